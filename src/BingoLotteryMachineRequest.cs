@@ -1,0 +1,70 @@
+using ShineEngine;
+
+/// <summary>
+/// 玩家点击抽奖
+/// </summary>
+public class BingoLotteryMachineRequest:HGameRequest
+{
+	/// <summary>
+	/// 数据类型ID
+	/// </summary>
+	public const int dataID=16078;
+
+	/** 功能类型 */
+	public int funcId;
+
+	public BingoLotteryMachineRequest()
+	{
+		_dataID=16078;
+	}
+
+	protected override void copyData()
+	{
+		base.copyData();
+	}
+
+	public override string getDataClassName()
+	{
+		return "BingoLotteryMachineRequest";
+	}
+
+	protected override void toWriteBytesFull(BytesWriteStream stream)
+	{
+		base.toWriteBytesFull(stream);
+
+		int _off1=stream.startWriteObj();
+
+		// funcId is the only field written after the base fields.
+		stream.writeInt(funcId);
+
+		stream.endWriteObj(_off1);
+	}
+
+	protected override void toWriteDataString(DataWriter writer)
+	{
+		base.toWriteDataString(writer);
+
+		writer.writeTabs();
+		writer.sb.Append("funcId");
+		writer.sb.Append(':');
+		writer.sb.Append(funcId);
+		writer.writeEnter();
+	}
+
+	protected override void toRelease(DataPool pool)
+	{
+		base.toRelease(pool);
+
+		// Reset so a pooled request, when reused, sends no stale funcId.
+		funcId=0;
+	}
+
+	/** 设置数据 */
+	public static BingoLotteryMachineRequest create(int funcId)
+	{
+		// Gets an instance by dataID; the cast holds only while 16078 maps to this class.
+		BingoLotteryMachineRequest re=(BingoLotteryMachineRequest)BytesControl.createRequest(dataID);
+		re.funcId=funcId;
+		return re;
+	}
+}

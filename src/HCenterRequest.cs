@@ -1,0 +1,9 @@
+using ShineEngine;
+
+/// <summary>
+/// 客户端向中心服请求
+/// </summary>
+public class HCenterRequest:GCenterRequest
+{
+
+}

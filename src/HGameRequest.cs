@@ -1,0 +1,9 @@
+using ShineEngine;
+
+
+/// <summary>
+/// 客户端向游服请求
+/// </summary>
+public class HGameRequest:GGameRequest
+{
+}

@@ -1,0 +1,32 @@
+using UnityEngine;
+
+namespace SubsectionRank
+{
+    public class LevelRankUtil : SubsectionRankUtil
+    { 
+        /// <summary>
+        /// Same as CommonRankUtil, except that SHOW_RANK_LIST_TIME is 1 here instead of 1.5. The
+        /// GGlobal values are copied at construction.
+        /// </summary>
+        public LevelRankUtil()
+        {
+            RANKING_BG_LEVEL1 = GGlobal.subsectionRankBgLevel1;
+            RANKING_BG_LEVEL2 = GGlobal.subsectionRankBgLevel2;
+            RANKING_BG_LEVEL3 = GGlobal.subsectionRankBgLevel3;
+            RANKING_BG_NORMAL = GGlobal.subsectionRankBgNormal;
+
+            RANKING_BORDER_LEVEL1 = GGlobal.subsectionRankBorderLevel1;
+            RANKING_BORDER_LEVEL2 = GGlobal.subsectionRankBorderLevel2;
+            RANKING_BORDER_LEVEL3 = GGlobal.subsectionRankBorderLevel3;
+
+            RANKING_GIFT_LEVEL1 = GGlobal.subsectionRankGiftLevel1;
+            RANKING_GIFT_LEVEL2 = GGlobal.subsectionRankGiftLevel2;
+            RANKING_GIFT_LEVEL3 = GGlobal.subsectionRankGiftLevel3;
+
+            SELF_ITEM_FINAL_SCALE = 1.1f;
+            SELF_ITEM_BIG_SCALE = 1.2f;
+            SHOW_RANK_LIST_TIME = 1f;//排行榜静置时间 
+            
+        }
+    }
+}

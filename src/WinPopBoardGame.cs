@@ -1,0 +1,7 @@
+/// <summary>
+/// Inherits the empty execute, so doExecute only runs the base checks.
+/// </summary>
+public class WinPopBoardGame : WinPopBase 
+{
+
+}
