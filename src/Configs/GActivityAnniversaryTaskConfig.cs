@@ -1,0 +1,107 @@
+using System;
+using ShineEngine;
+
+/// <summary>
+/// gactivity anniversary task表配置
+/// </summary>
+public class GActivityAnniversaryTaskConfig:BaseConfig
+{
+	/// <summary>
+	/// id
+	/// </summary>
+	public int id;
+
+	/// <summary>
+	/// func id
+	/// </summary>
+	public int funcID;
+
+	/// <summary>
+	/// score
+	/// </summary>
+	public int score;
+
+	/// <summary>
+	/// task id
+	/// </summary>
+	public int taskID;
+
+	/// <summary>
+	/// 存储集合(未读表时为空)
+	/// </summary>
+	private static IntObjectMap<GActivityAnniversaryTaskConfig> _dic=new IntObjectMap<GActivityAnniversaryTaskConfig>();
+
+	/// <summary>
+	/// 获取
+	/// </summary>
+	public static GActivityAnniversaryTaskConfig getG(int id)
+	{
+		return _dic.get(id);
+	}
+
+	/// <summary>
+	/// 设置字典
+	/// </summary>
+	public static void setGDic(IntObjectMap<GActivityAnniversaryTaskConfig> dic)
+	{
+		_dic=dic;
+	}
+
+	/// <summary>
+	/// 添加字典(增量,之后移除删除键)
+	/// </summary>
+	public static void addGDic(IntObjectMap<GActivityAnniversaryTaskConfig> dic)
+	{
+		_dic.putAll(dic);
+
+		string[] keys=BaseC.config.getRemoveKeyArr("gActivityAnniversaryTask");
+
+		if(keys==null)
+			return;
+
+		for(int i=0,len=keys.Length;i<len;++i)
+		{
+			_dic.remove(Convert.ToInt32(keys[i]));
+		}
+	}
+
+	/// <summary>
+	/// 读取字节流(完整版)
+	/// </summary>
+	protected override void toReadBytesFull(BytesReadStream stream)
+	{
+		base.toReadBytesFull(stream);
+
+		int _off=stream.startReadObj();
+
+		id=stream.readInt();
+
+		funcID=stream.readInt();
+
+		score=stream.readInt();
+
+		taskID=stream.readInt();
+
+		stream.endReadObj(_off);
+	}
+
+	/// <summary>
+	/// 写入字节流(完整版)
+	/// </summary>
+	protected override void toWriteBytesFull(BytesWriteStream stream)
+	{
+		base.toWriteBytesFull(stream);
+
+		int _off=stream.startWriteObj();
+
+		stream.writeInt(id);
+
+		stream.writeInt(funcID);
+
+		stream.writeInt(score);
+
+		stream.writeInt(taskID);
+
+		stream.endWriteObj(_off);
+	}
+}

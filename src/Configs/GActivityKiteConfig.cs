@@ -1,0 +1,97 @@
+using System;
+using ShineEngine;
+
+/// <summary>
+/// gactivity kite表配置
+/// </summary>
+public class GActivityKiteConfig:BaseConfig
+{
+	/// <summary>
+	/// id
+	/// </summary>
+	public int id;
+
+	/// <summary>
+	/// reward id
+	/// </summary>
+	public int rewardId;
+
+	/// <summary>
+	/// 存储集合(未读表时为空)
+	/// </summary>
+	private static IntObjectMap<GActivityKiteConfig> _dic=new IntObjectMap<GActivityKiteConfig>();
+
+	/// <summary>
+	/// 获取
+	/// </summary>
+	public static GActivityKiteConfig getG(int id)
+	{
+		return _dic.get(id);
+	}
+
+	/// <summary>
+	/// 设置字典
+	/// </summary>
+	public static void setGDic(IntObjectMap<GActivityKiteConfig> dic)
+	{
+		_dic=dic;
+	}
+
+	/// <summary>
+	/// 添加字典(增量,之后移除删除键)
+	/// </summary>
+	public static void addGDic(IntObjectMap<GActivityKiteConfig> dic)
+	{
+		_dic.putAll(dic);
+
+		string[] keys=BaseC.config.getRemoveKeyArr("gActivityKite");
+
+		if(keys==null)
+			return;
+
+		for(int i=0,len=keys.Length;i<len;++i)
+		{
+			_dic.remove(Convert.ToInt32(keys[i]));
+		}
+	}
+
+	/// <summary>
+	/// 获取字典
+	/// </summary>
+	public static IntObjectMap<GActivityKiteConfig> getGDic()
+	{
+		return _dic;
+	}
+
+	/// <summary>
+	/// 读取字节流(完整版)
+	/// </summary>
+	protected override void toReadBytesFull(BytesReadStream stream)
+	{
+		base.toReadBytesFull(stream);
+
+		int _off=stream.startReadObj();
+
+		id=stream.readInt();
+
+		rewardId=stream.readInt();
+
+		stream.endReadObj(_off);
+	}
+
+	/// <summary>
+	/// 写入字节流(完整版)
+	/// </summary>
+	protected override void toWriteBytesFull(BytesWriteStream stream)
+	{
+		base.toWriteBytesFull(stream);
+
+		int _off=stream.startWriteObj();
+
+		stream.writeInt(id);
+
+		stream.writeInt(rewardId);
+
+		stream.endWriteObj(_off);
+	}
+}

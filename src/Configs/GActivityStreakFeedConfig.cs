@@ -1,0 +1,113 @@
+using System;
+using ShineEngine;
+
+/// <summary>
+/// gactivity streak feed表配置
+/// </summary>
+public class GActivityStreakFeedConfig:BaseConfig
+{
+	/// <summary>
+	/// id
+	/// </summary>
+	public int id;
+
+	/// <summary>
+	/// reward
+	/// </summary>
+	public int[] reward;
+
+	/// <summary>
+	/// 存储集合(未读表时为空)
+	/// </summary>
+	private static IntObjectMap<GActivityStreakFeedConfig> _dic=new IntObjectMap<GActivityStreakFeedConfig>();
+
+	/// <summary>
+	/// 获取
+	/// </summary>
+	public static GActivityStreakFeedConfig getG(int id)
+	{
+		return _dic.get(id);
+	}
+
+	/// <summary>
+	/// 设置字典
+	/// </summary>
+	public static void setGDic(IntObjectMap<GActivityStreakFeedConfig> dic)
+	{
+		_dic=dic;
+	}
+
+	/// <summary>
+	/// 添加字典(增量,之后移除删除键)
+	/// </summary>
+	public static void addGDic(IntObjectMap<GActivityStreakFeedConfig> dic)
+	{
+		_dic.putAll(dic);
+
+		string[] keys=BaseC.config.getRemoveKeyArr("gActivityStreakFeed");
+
+		if(keys==null)
+			return;
+
+		for(int i=0,len=keys.Length;i<len;++i)
+		{
+			_dic.remove(Convert.ToInt32(keys[i]));
+		}
+	}
+
+	/// <summary>
+	/// 读取字节流(完整版)
+	/// </summary>
+	protected override void toReadBytesFull(BytesReadStream stream)
+	{
+		base.toReadBytesFull(stream);
+
+		int _off=stream.startReadObj();
+
+		id=stream.readInt();
+
+		{
+			int len1=stream.readLen();
+			if(reward==null || reward.Length!=len1)
+				reward=new int[len1];
+			int[] arr1=reward;
+			for(int i1=0;i1<len1;++i1)
+			{
+				int val1;
+				val1=stream.readInt();
+				arr1[i1]=val1;
+			}
+		}
+
+		stream.endReadObj(_off);
+	}
+
+	/// <summary>
+	/// 写入字节流(完整版)
+	/// </summary>
+	protected override void toWriteBytesFull(BytesWriteStream stream)
+	{
+		base.toWriteBytesFull(stream);
+
+		int _off=stream.startWriteObj();
+
+		stream.writeInt(id);
+
+		if(reward!=null)
+		{
+			int[] arr1=reward;
+			stream.writeLen(arr1.Length);
+			for(int i1=0,len1=arr1.Length;i1<len1;++i1)
+			{
+				int val1=arr1[i1];
+				stream.writeInt(val1);
+			}
+		}
+		else
+		{
+			nullObjError("reward");
+		}
+
+		stream.endWriteObj(_off);
+	}
+}

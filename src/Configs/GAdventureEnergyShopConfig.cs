@@ -1,0 +1,98 @@
+using System;
+using ShineEngine;
+
+/// <summary>
+/// gadventure energy shop表配置
+/// </summary>
+public class GAdventureEnergyShopConfig:BaseConfig
+{
+	/// <summary>
+	/// id
+	/// </summary>
+	public int id;
+
+	/// <summary>
+	/// coin shop id
+	/// </summary>
+	public int coinShopId;
+
+	/// <summary>
+	/// type
+	/// </summary>
+	public int type;
+
+	/// <summary>
+	/// 存储集合(未读表时为空)
+	/// </summary>
+	private static IntObjectMap<GAdventureEnergyShopConfig> _dic=new IntObjectMap<GAdventureEnergyShopConfig>();
+
+	/// <summary>
+	/// 获取
+	/// </summary>
+	public static GAdventureEnergyShopConfig getG(int id)
+	{
+		return _dic.get(id);
+	}
+
+	/// <summary>
+	/// 设置字典
+	/// </summary>
+	public static void setGDic(IntObjectMap<GAdventureEnergyShopConfig> dic)
+	{
+		_dic=dic;
+	}
+
+	/// <summary>
+	/// 添加字典(增量,之后移除删除键)
+	/// </summary>
+	public static void addGDic(IntObjectMap<GAdventureEnergyShopConfig> dic)
+	{
+		_dic.putAll(dic);
+
+		string[] keys=BaseC.config.getRemoveKeyArr("gAdventureEnergyShop");
+
+		if(keys==null)
+			return;
+
+		for(int i=0,len=keys.Length;i<len;++i)
+		{
+			_dic.remove(Convert.ToInt32(keys[i]));
+		}
+	}
+
+	/// <summary>
+	/// 读取字节流(完整版)
+	/// </summary>
+	protected override void toReadBytesFull(BytesReadStream stream)
+	{
+		base.toReadBytesFull(stream);
+
+		int _off=stream.startReadObj();
+
+		id=stream.readInt();
+
+		coinShopId=stream.readInt();
+
+		type=stream.readInt();
+
+		stream.endReadObj(_off);
+	}
+
+	/// <summary>
+	/// 写入字节流(完整版)
+	/// </summary>
+	protected override void toWriteBytesFull(BytesWriteStream stream)
+	{
+		base.toWriteBytesFull(stream);
+
+		int _off=stream.startWriteObj();
+
+		stream.writeInt(id);
+
+		stream.writeInt(coinShopId);
+
+		stream.writeInt(type);
+
+		stream.endWriteObj(_off);
+	}
+}

@@ -1,0 +1,140 @@
+using System;
+using ShineEngine;
+
+/// <summary>
+/// gbeat boss main表配置
+/// </summary>
+public class GBeatBossMainConfig:BaseConfig
+{
+	/// <summary>
+	/// id
+	/// </summary>
+	public int id;
+
+	/// <summary>
+	/// critical rate
+	/// </summary>
+	public int criticalRate;
+
+	/// <summary>
+	/// fail action id
+	/// </summary>
+	public int failActionId;
+
+	/// <summary>
+	/// reward
+	/// </summary>
+	public int[] reward;
+
+	/// <summary>
+	/// success action id
+	/// </summary>
+	public int successActionId;
+
+	/// <summary>
+	/// 存储集合(未读表时为空)
+	/// </summary>
+	private static IntObjectMap<GBeatBossMainConfig> _dic=new IntObjectMap<GBeatBossMainConfig>();
+
+	/// <summary>
+	/// 获取
+	/// </summary>
+	public static GBeatBossMainConfig getG(int id)
+	{
+		return _dic.get(id);
+	}
+
+	/// <summary>
+	/// 设置字典
+	/// </summary>
+	public static void setGDic(IntObjectMap<GBeatBossMainConfig> dic)
+	{
+		_dic=dic;
+	}
+
+	/// <summary>
+	/// 添加字典(增量,之后移除删除键)
+	/// </summary>
+	public static void addGDic(IntObjectMap<GBeatBossMainConfig> dic)
+	{
+		_dic.putAll(dic);
+
+		string[] keys=BaseC.config.getRemoveKeyArr("gBeatBossMain");
+
+		if(keys==null)
+			return;
+
+		for(int i=0,len=keys.Length;i<len;++i)
+		{
+			_dic.remove(Convert.ToInt32(keys[i]));
+		}
+	}
+
+	/// <summary>
+	/// 读取字节流(完整版)
+	/// </summary>
+	protected override void toReadBytesFull(BytesReadStream stream)
+	{
+		base.toReadBytesFull(stream);
+
+		int _off=stream.startReadObj();
+
+		id=stream.readInt();
+
+		criticalRate=stream.readInt();
+
+		failActionId=stream.readInt();
+
+		{
+			int len1=stream.readLen();
+			if(reward==null || reward.Length!=len1)
+				reward=new int[len1];
+			int[] arr1=reward;
+			for(int i1=0;i1<len1;++i1)
+			{
+				int val1;
+				val1=stream.readInt();
+				arr1[i1]=val1;
+			}
+		}
+
+		successActionId=stream.readInt();
+
+		stream.endReadObj(_off);
+	}
+
+	/// <summary>
+	/// 写入字节流(完整版)
+	/// </summary>
+	protected override void toWriteBytesFull(BytesWriteStream stream)
+	{
+		base.toWriteBytesFull(stream);
+
+		int _off=stream.startWriteObj();
+
+		stream.writeInt(id);
+
+		stream.writeInt(criticalRate);
+
+		stream.writeInt(failActionId);
+
+		if(reward!=null)
+		{
+			int[] arr1=reward;
+			stream.writeLen(arr1.Length);
+			for(int i1=0,len1=arr1.Length;i1<len1;++i1)
+			{
+				int val1=arr1[i1];
+				stream.writeInt(val1);
+			}
+		}
+		else
+		{
+			nullObjError("reward");
+		}
+
+		stream.writeInt(successActionId);
+
+		stream.endWriteObj(_off);
+	}
+}

@@ -1,0 +1,138 @@
+using System;
+using ShineEngine;
+
+/// <summary>
+/// gbuilding task stage表配置
+/// </summary>
+public class GBuildingTaskStageConfig:BaseConfig
+{
+	/// <summary>
+	/// id
+	/// </summary>
+	public int id;
+
+	/// <summary>
+	/// stage reward
+	/// </summary>
+	public DIntData[] stageReward;
+
+	/// <summary>
+	/// task range
+	/// </summary>
+	public DIntData taskRange;
+
+	/// <summary>
+	/// 存储集合(未读表时为空)
+	/// </summary>
+	private static IntObjectMap<GBuildingTaskStageConfig> _dic=new IntObjectMap<GBuildingTaskStageConfig>();
+
+	/// <summary>
+	/// 获取
+	/// </summary>
+	public static GBuildingTaskStageConfig getG(int id)
+	{
+		return _dic.get(id);
+	}
+
+	/// <summary>
+	/// 设置字典
+	/// </summary>
+	public static void setGDic(IntObjectMap<GBuildingTaskStageConfig> dic)
+	{
+		_dic=dic;
+	}
+
+	/// <summary>
+	/// 添加字典(增量,之后移除删除键)
+	/// </summary>
+	public static void addGDic(IntObjectMap<GBuildingTaskStageConfig> dic)
+	{
+		_dic.putAll(dic);
+
+		string[] keys=BaseC.config.getRemoveKeyArr("gBuildingTaskStage");
+
+		if(keys==null)
+			return;
+
+		for(int i=0,len=keys.Length;i<len;++i)
+		{
+			_dic.remove(Convert.ToInt32(keys[i]));
+		}
+	}
+
+	/// <summary>
+	/// 读取字节流(完整版)
+	/// </summary>
+	protected override void toReadBytesFull(BytesReadStream stream)
+	{
+		base.toReadBytesFull(stream);
+
+		int _off=stream.startReadObj();
+
+		id=stream.readInt();
+
+		{
+			int len1=stream.readLen();
+			if(stageReward==null || stageReward.Length!=len1)
+				stageReward=new DIntData[len1];
+			DIntData[] arr1=stageReward;
+			for(int i1=0;i1<len1;++i1)
+			{
+				DIntData val1;
+				val1=new DIntData();
+				val1.readBytesFull(stream);
+				arr1[i1]=val1;
+			}
+		}
+
+		taskRange=new DIntData();
+		taskRange.readBytesFull(stream);
+
+		stream.endReadObj(_off);
+	}
+
+	/// <summary>
+	/// 写入字节流(完整版)
+	/// </summary>
+	protected override void toWriteBytesFull(BytesWriteStream stream)
+	{
+		base.toWriteBytesFull(stream);
+
+		int _off=stream.startWriteObj();
+
+		stream.writeInt(id);
+
+		if(stageReward!=null)
+		{
+			DIntData[] arr1=stageReward;
+			stream.writeLen(arr1.Length);
+			for(int i1=0,len1=arr1.Length;i1<len1;++i1)
+			{
+				DIntData val1=arr1[i1];
+				if(val1!=null)
+				{
+					val1.writeBytesFull(stream);
+				}
+				else
+				{
+					nullObjError("stageReward");
+				}
+			}
+		}
+		else
+		{
+			nullObjError("stageReward");
+		}
+
+		if(taskRange!=null)
+		{
+			taskRange.writeBytesFull(stream);
+		}
+		else
+		{
+			nullObjError("taskRange");
+		}
+
+		stream.endWriteObj(_off);
+	}
+}

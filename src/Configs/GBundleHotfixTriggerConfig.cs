@@ -1,0 +1,98 @@
+using System;
+using ShineEngine;
+
+/// <summary>
+/// gbundle hotfix trigger表配置
+/// </summary>
+public class GBundleHotfixTriggerConfig:BaseConfig
+{
+	/// <summary>
+	/// id
+	/// </summary>
+	public int id;
+
+	/// <summary>
+	/// bundle hotfix end id
+	/// </summary>
+	public int bundleHotfixEndID;
+
+	/// <summary>
+	/// bundle hotfix start id
+	/// </summary>
+	public int bundleHotfixStartID;
+
+	/// <summary>
+	/// 存储集合(未读表时为空)
+	/// </summary>
+	private static IntObjectMap<GBundleHotfixTriggerConfig> _dic=new IntObjectMap<GBundleHotfixTriggerConfig>();
+
+	/// <summary>
+	/// 获取
+	/// </summary>
+	public static GBundleHotfixTriggerConfig getG(int id)
+	{
+		return _dic.get(id);
+	}
+
+	/// <summary>
+	/// 设置字典
+	/// </summary>
+	public static void setGDic(IntObjectMap<GBundleHotfixTriggerConfig> dic)
+	{
+		_dic=dic;
+	}
+
+	/// <summary>
+	/// 添加字典(增量,之后移除删除键)
+	/// </summary>
+	public static void addGDic(IntObjectMap<GBundleHotfixTriggerConfig> dic)
+	{
+		_dic.putAll(dic);
+
+		string[] keys=BaseC.config.getRemoveKeyArr("gBundleHotfixTrigger");
+
+		if(keys==null)
+			return;
+
+		for(int i=0,len=keys.Length;i<len;++i)
+		{
+			_dic.remove(Convert.ToInt32(keys[i]));
+		}
+	}
+
+	/// <summary>
+	/// 读取字节流(完整版)
+	/// </summary>
+	protected override void toReadBytesFull(BytesReadStream stream)
+	{
+		base.toReadBytesFull(stream);
+
+		int _off=stream.startReadObj();
+
+		id=stream.readInt();
+
+		bundleHotfixEndID=stream.readInt();
+
+		bundleHotfixStartID=stream.readInt();
+
+		stream.endReadObj(_off);
+	}
+
+	/// <summary>
+	/// 写入字节流(完整版)
+	/// </summary>
+	protected override void toWriteBytesFull(BytesWriteStream stream)
+	{
+		base.toWriteBytesFull(stream);
+
+		int _off=stream.startWriteObj();
+
+		stream.writeInt(id);
+
+		stream.writeInt(bundleHotfixEndID);
+
+		stream.writeInt(bundleHotfixStartID);
+
+		stream.endWriteObj(_off);
+	}
+}

@@ -1,0 +1,107 @@
+using System;
+using ShineEngine;
+
+/// <summary>
+/// gdecorate quality表配置
+/// </summary>
+public class GDecorateQualityConfig:BaseConfig
+{
+	/// <summary>
+	/// id
+	/// </summary>
+	public int id;
+
+	/// <summary>
+	/// bg icon
+	/// </summary>
+	public string bgIcon;
+
+	/// <summary>
+	/// btn icon
+	/// </summary>
+	public string btnIcon;
+
+	/// <summary>
+	/// icon
+	/// </summary>
+	public string icon;
+
+	/// <summary>
+	/// 存储集合(未读表时为空)
+	/// </summary>
+	private static IntObjectMap<GDecorateQualityConfig> _dic=new IntObjectMap<GDecorateQualityConfig>();
+
+	/// <summary>
+	/// 获取
+	/// </summary>
+	public static GDecorateQualityConfig getG(int id)
+	{
+		return _dic.get(id);
+	}
+
+	/// <summary>
+	/// 设置字典
+	/// </summary>
+	public static void setGDic(IntObjectMap<GDecorateQualityConfig> dic)
+	{
+		_dic=dic;
+	}
+
+	/// <summary>
+	/// 添加字典(增量,之后移除删除键)
+	/// </summary>
+	public static void addGDic(IntObjectMap<GDecorateQualityConfig> dic)
+	{
+		_dic.putAll(dic);
+
+		string[] keys=BaseC.config.getRemoveKeyArr("gDecorateQuality");
+
+		if(keys==null)
+			return;
+
+		for(int i=0,len=keys.Length;i<len;++i)
+		{
+			_dic.remove(Convert.ToInt32(keys[i]));
+		}
+	}
+
+	/// <summary>
+	/// 读取字节流(完整版)
+	/// </summary>
+	protected override void toReadBytesFull(BytesReadStream stream)
+	{
+		base.toReadBytesFull(stream);
+
+		int _off=stream.startReadObj();
+
+		id=stream.readInt();
+
+		bgIcon=stream.readUTF();
+
+		btnIcon=stream.readUTF();
+
+		icon=stream.readUTF();
+
+		stream.endReadObj(_off);
+	}
+
+	/// <summary>
+	/// 写入字节流(完整版)
+	/// </summary>
+	protected override void toWriteBytesFull(BytesWriteStream stream)
+	{
+		base.toWriteBytesFull(stream);
+
+		int _off=stream.startWriteObj();
+
+		stream.writeInt(id);
+
+		stream.writeUTF(bgIcon);
+
+		stream.writeUTF(btnIcon);
+
+		stream.writeUTF(icon);
+
+		stream.endWriteObj(_off);
+	}
+}

@@ -1,0 +1,106 @@
+using System;
+using ShineEngine;
+
+/// <summary>
+/// gflop cards resources表配置
+/// </summary>
+public class GFlopCardsResourcesConfig:BaseConfig
+{
+	/// <summary>
+	/// card front
+	/// </summary>
+	public string cardFront;
+
+	/// <summary>
+	/// group
+	/// </summary>
+	public int group;
+
+	/// <summary>
+	/// id
+	/// </summary>
+	public int id;
+
+	/// <summary>
+	/// 存储集合(未读表时为空)
+	/// </summary>
+	private static IntObjectMap<GFlopCardsResourcesConfig> _dic=new IntObjectMap<GFlopCardsResourcesConfig>();
+
+	/// <summary>
+	/// 获取
+	/// </summary>
+	public static GFlopCardsResourcesConfig getG(int id)
+	{
+		return _dic.get(id);
+	}
+
+	/// <summary>
+	/// 设置字典
+	/// </summary>
+	public static void setGDic(IntObjectMap<GFlopCardsResourcesConfig> dic)
+	{
+		_dic=dic;
+	}
+
+	/// <summary>
+	/// 添加字典(增量,之后移除删除键)
+	/// </summary>
+	public static void addGDic(IntObjectMap<GFlopCardsResourcesConfig> dic)
+	{
+		_dic.putAll(dic);
+
+		string[] keys=BaseC.config.getRemoveKeyArr("gFlopCardsResources");
+
+		if(keys==null)
+			return;
+
+		for(int i=0,len=keys.Length;i<len;++i)
+		{
+			_dic.remove(Convert.ToInt32(keys[i]));
+		}
+	}
+
+	/// <summary>
+	/// 获取字典
+	/// </summary>
+	public static IntObjectMap<GFlopCardsResourcesConfig> getGDic()
+	{
+		return _dic;
+	}
+
+	/// <summary>
+	/// 读取字节流(完整版)
+	/// </summary>
+	protected override void toReadBytesFull(BytesReadStream stream)
+	{
+		base.toReadBytesFull(stream);
+
+		int _off=stream.startReadObj();
+
+		cardFront=stream.readUTF();
+
+		group=stream.readInt();
+
+		id=stream.readInt();
+
+		stream.endReadObj(_off);
+	}
+
+	/// <summary>
+	/// 写入字节流(完整版)
+	/// </summary>
+	protected override void toWriteBytesFull(BytesWriteStream stream)
+	{
+		base.toWriteBytesFull(stream);
+
+		int _off=stream.startWriteObj();
+
+		stream.writeUTF(cardFront);
+
+		stream.writeInt(group);
+
+		stream.writeInt(id);
+
+		stream.endWriteObj(_off);
+	}
+}

@@ -1,0 +1,147 @@
+using System;
+using ShineEngine;
+
+/// <summary>
+/// gforest adventure main表配置
+/// </summary>
+public class GForestAdventureMainConfig:BaseConfig
+{
+	/// <summary>
+	/// id
+	/// </summary>
+	public int id;
+
+	/// <summary>
+	/// final reward tools
+	/// </summary>
+	public int[][] finalRewardTools;
+
+	/// <summary>
+	/// 存储集合(未读表时为空)
+	/// </summary>
+	private static IntObjectMap<GForestAdventureMainConfig> _dic=new IntObjectMap<GForestAdventureMainConfig>();
+
+	/// <summary>
+	/// 获取
+	/// </summary>
+	public static GForestAdventureMainConfig getG(int id)
+	{
+		return _dic.get(id);
+	}
+
+	/// <summary>
+	/// 设置字典
+	/// </summary>
+	public static void setGDic(IntObjectMap<GForestAdventureMainConfig> dic)
+	{
+		_dic=dic;
+	}
+
+	/// <summary>
+	/// 添加字典(增量,之后移除删除键)
+	/// </summary>
+	public static void addGDic(IntObjectMap<GForestAdventureMainConfig> dic)
+	{
+		_dic.putAll(dic);
+
+		string[] keys=BaseC.config.getRemoveKeyArr("gForestAdventureMain");
+
+		if(keys==null)
+			return;
+
+		for(int i=0,len=keys.Length;i<len;++i)
+		{
+			_dic.remove(Convert.ToInt32(keys[i]));
+		}
+	}
+
+	/// <summary>
+	/// 按玩家等级取最终奖励卡片物品id(finalRewardTools为[最低等级,物品id];没有为-1)
+	/// </summary>
+	public static int getFinalRewardTool(int funcId,int level)
+	{
+		GForestAdventureMainConfig config=getG(funcId);
+
+		if(config==null)
+			return -1;
+
+		return LevelSectionUtils.getValue(config.finalRewardTools,level);
+	}
+
+	/// <summary>
+	/// 读取字节流(完整版)
+	/// </summary>
+	protected override void toReadBytesFull(BytesReadStream stream)
+	{
+		base.toReadBytesFull(stream);
+
+		int _off=stream.startReadObj();
+
+		id=stream.readInt();
+
+		{
+			int len1=stream.readLen();
+			if(finalRewardTools==null || finalRewardTools.Length!=len1)
+				finalRewardTools=new int[len1][];
+			int[][] arr1=finalRewardTools;
+			for(int i1=0;i1<len1;++i1)
+			{
+				int[] val1;
+				int len2=stream.readLen();
+				int[] arr2=new int[len2];
+				for(int i2=0;i2<len2;++i2)
+				{
+					int val2;
+					val2=stream.readInt();
+					arr2[i2]=val2;
+				}
+				val1=arr2;
+				arr1[i1]=val1;
+			}
+		}
+
+		stream.endReadObj(_off);
+	}
+
+	/// <summary>
+	/// 写入字节流(完整版)
+	/// </summary>
+	protected override void toWriteBytesFull(BytesWriteStream stream)
+	{
+		base.toWriteBytesFull(stream);
+
+		int _off=stream.startWriteObj();
+
+		stream.writeInt(id);
+
+		if(finalRewardTools!=null)
+		{
+			int[][] arr1=finalRewardTools;
+			stream.writeLen(arr1.Length);
+			for(int i1=0,len1=arr1.Length;i1<len1;++i1)
+			{
+				int[] val1=arr1[i1];
+				if(val1!=null)
+				{
+					int[] arr2=val1;
+					stream.writeLen(arr2.Length);
+					for(int i2=0,len2=arr2.Length;i2<len2;++i2)
+					{
+						int val2=arr2[i2];
+						stream.writeInt(val2);
+					}
+				}
+				else
+				{
+					nullObjError("finalRewardTools");
+				}
+			}
+		}
+		else
+		{
+			nullObjError("finalRewardTools");
+		}
+
+		stream.endWriteObj(_off);
+	}
+}

@@ -1,0 +1,148 @@
+using System;
+using ShineEngine;
+
+/// <summary>
+/// ggift pack trigger表配置
+/// </summary>
+public class GGiftPackTriggerConfig:BaseConfig
+{
+	/// <summary>
+	/// condition
+	/// </summary>
+	public int[] condition;
+
+	/// <summary>
+	/// id
+	/// </summary>
+	public int id;
+
+	/// <summary>
+	/// is activity
+	/// </summary>
+	public bool isActivity;
+
+	/// <summary>
+	/// pack func id
+	/// </summary>
+	public int packFuncId;
+
+	/// <summary>
+	/// pack type id
+	/// </summary>
+	public int packTypeId;
+
+	/// <summary>
+	/// 存储集合(未读表时为空)
+	/// </summary>
+	private static IntObjectMap<GGiftPackTriggerConfig> _dic=new IntObjectMap<GGiftPackTriggerConfig>();
+
+	/// <summary>
+	/// 获取
+	/// </summary>
+	public static GGiftPackTriggerConfig getG(int id)
+	{
+		return _dic.get(id);
+	}
+
+	/// <summary>
+	/// 设置字典
+	/// </summary>
+	public static void setGDic(IntObjectMap<GGiftPackTriggerConfig> dic)
+	{
+		_dic=dic;
+	}
+
+	/// <summary>
+	/// 添加字典(增量,之后移除删除键)
+	/// </summary>
+	public static void addGDic(IntObjectMap<GGiftPackTriggerConfig> dic)
+	{
+		_dic.putAll(dic);
+
+		string[] keys=BaseC.config.getRemoveKeyArr("gGiftPackTrigger");
+
+		if(keys==null)
+			return;
+
+		for(int i=0,len=keys.Length;i<len;++i)
+		{
+			_dic.remove(Convert.ToInt32(keys[i]));
+		}
+	}
+
+	/// <summary>
+	/// 获取字典
+	/// </summary>
+	public static IntObjectMap<GGiftPackTriggerConfig> getGDic()
+	{
+		return _dic;
+	}
+
+	/// <summary>
+	/// 读取字节流(完整版)
+	/// </summary>
+	protected override void toReadBytesFull(BytesReadStream stream)
+	{
+		base.toReadBytesFull(stream);
+
+		int _off=stream.startReadObj();
+
+		{
+			int len1=stream.readLen();
+			if(condition==null || condition.Length!=len1)
+				condition=new int[len1];
+			int[] arr1=condition;
+			for(int i1=0;i1<len1;++i1)
+			{
+				int val1;
+				val1=stream.readInt();
+				arr1[i1]=val1;
+			}
+		}
+
+		id=stream.readInt();
+
+		isActivity=stream.readBoolean();
+
+		packFuncId=stream.readInt();
+
+		packTypeId=stream.readInt();
+
+		stream.endReadObj(_off);
+	}
+
+	/// <summary>
+	/// 写入字节流(完整版)
+	/// </summary>
+	protected override void toWriteBytesFull(BytesWriteStream stream)
+	{
+		base.toWriteBytesFull(stream);
+
+		int _off=stream.startWriteObj();
+
+		if(condition!=null)
+		{
+			int[] arr1=condition;
+			stream.writeLen(arr1.Length);
+			for(int i1=0,len1=arr1.Length;i1<len1;++i1)
+			{
+				int val1=arr1[i1];
+				stream.writeInt(val1);
+			}
+		}
+		else
+		{
+			nullObjError("condition");
+		}
+
+		stream.writeInt(id);
+
+		stream.writeBoolean(isActivity);
+
+		stream.writeInt(packFuncId);
+
+		stream.writeInt(packTypeId);
+
+		stream.endWriteObj(_off);
+	}
+}

@@ -1,0 +1,112 @@
+using System;
+using ShineEngine;
+
+/// <summary>
+/// gmemory type表配置
+/// </summary>
+public class GMemoryTypeConfig:BaseConfig
+{
+	/// <summary>
+	/// id
+	/// </summary>
+	public int id;
+
+	/// <summary>
+	/// lock tips
+	/// </summary>
+	public string lockTips;
+
+	/// <summary>
+	/// show txt
+	/// </summary>
+	public string showTxt;
+
+	/// <summary>
+	/// 存储集合(未读表时为空)
+	/// </summary>
+	private static GMemoryTypeConfig[] _dic=new GMemoryTypeConfig[0];
+
+	/// <summary>
+	/// 获取
+	/// </summary>
+	public static GMemoryTypeConfig getG(int id)
+	{
+		if(id<0 || id>=_dic.Length)
+			return null;
+
+		return _dic[id];
+	}
+
+	/// <summary>
+	/// 设置字典
+	/// </summary>
+	public static void setGDic(GMemoryTypeConfig[] dic)
+	{
+		_dic=dic;
+	}
+
+	/// <summary>
+	/// 添加字典(增量,之后移除删除键)
+	/// </summary>
+	public static void addGDic(GMemoryTypeConfig[] dic)
+	{
+		_dic=ObjectUtils.arrayPutAll(_dic,dic);
+
+		string[] keys=BaseC.config.getRemoveKeyArr("gMemoryType");
+
+		if(keys==null)
+			return;
+
+		for(int i=0,len=keys.Length;i<len;++i)
+		{
+			int id=Convert.ToInt32(keys[i]);
+
+			if(id>=0 && id<_dic.Length)
+				_dic[id]=null;
+		}
+	}
+
+	/// <summary>
+	/// 获取字典
+	/// </summary>
+	public static GMemoryTypeConfig[] getGDic()
+	{
+		return _dic;
+	}
+
+	/// <summary>
+	/// 读取字节流(完整版)
+	/// </summary>
+	protected override void toReadBytesFull(BytesReadStream stream)
+	{
+		base.toReadBytesFull(stream);
+
+		int _off=stream.startReadObj();
+
+		id=stream.readInt();
+
+		lockTips=stream.readUTF();
+
+		showTxt=stream.readUTF();
+
+		stream.endReadObj(_off);
+	}
+
+	/// <summary>
+	/// 写入字节流(完整版)
+	/// </summary>
+	protected override void toWriteBytesFull(BytesWriteStream stream)
+	{
+		base.toWriteBytesFull(stream);
+
+		int _off=stream.startWriteObj();
+
+		stream.writeInt(id);
+
+		stream.writeUTF(lockTips);
+
+		stream.writeUTF(showTxt);
+
+		stream.endWriteObj(_off);
+	}
+}

@@ -1,0 +1,98 @@
+using System;
+using ShineEngine;
+
+/// <summary>
+/// gmini game recharge表配置
+/// </summary>
+public class GMiniGameRechargeConfig:BaseConfig
+{
+	/// <summary>
+	/// id
+	/// </summary>
+	public int id;
+
+	/// <summary>
+	/// bg path
+	/// </summary>
+	public string bgPath;
+
+	/// <summary>
+	/// desc
+	/// </summary>
+	public string desc;
+
+	/// <summary>
+	/// 存储集合(未读表时为空)
+	/// </summary>
+	private static IntObjectMap<GMiniGameRechargeConfig> _dic=new IntObjectMap<GMiniGameRechargeConfig>();
+
+	/// <summary>
+	/// 获取
+	/// </summary>
+	public static GMiniGameRechargeConfig getG(int id)
+	{
+		return _dic.get(id);
+	}
+
+	/// <summary>
+	/// 设置字典
+	/// </summary>
+	public static void setGDic(IntObjectMap<GMiniGameRechargeConfig> dic)
+	{
+		_dic=dic;
+	}
+
+	/// <summary>
+	/// 添加字典(增量,之后移除删除键)
+	/// </summary>
+	public static void addGDic(IntObjectMap<GMiniGameRechargeConfig> dic)
+	{
+		_dic.putAll(dic);
+
+		string[] keys=BaseC.config.getRemoveKeyArr("gMiniGameRecharge");
+
+		if(keys==null)
+			return;
+
+		for(int i=0,len=keys.Length;i<len;++i)
+		{
+			_dic.remove(Convert.ToInt32(keys[i]));
+		}
+	}
+
+	/// <summary>
+	/// 读取字节流(完整版)
+	/// </summary>
+	protected override void toReadBytesFull(BytesReadStream stream)
+	{
+		base.toReadBytesFull(stream);
+
+		int _off=stream.startReadObj();
+
+		id=stream.readInt();
+
+		bgPath=stream.readUTF();
+
+		desc=stream.readUTF();
+
+		stream.endReadObj(_off);
+	}
+
+	/// <summary>
+	/// 写入字节流(完整版)
+	/// </summary>
+	protected override void toWriteBytesFull(BytesWriteStream stream)
+	{
+		base.toWriteBytesFull(stream);
+
+		int _off=stream.startWriteObj();
+
+		stream.writeInt(id);
+
+		stream.writeUTF(bgPath);
+
+		stream.writeUTF(desc);
+
+		stream.endWriteObj(_off);
+	}
+}

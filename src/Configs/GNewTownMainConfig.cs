@@ -1,0 +1,283 @@
+using System;
+using ShineEngine;
+
+/// <summary>
+/// gnew town main表配置
+/// </summary>
+public class GNewTownMainConfig:BaseConfig
+{
+	/// <summary>
+	/// id
+	/// </summary>
+	public int id;
+
+	/// <summary>
+	/// hotfix info id
+	/// </summary>
+	public int hotfixInfoId;
+
+	/// <summary>
+	/// lottery bright room order
+	/// </summary>
+	public int lotteryBrightRoomOrder;
+
+	/// <summary>
+	/// lottery bright time
+	/// </summary>
+	public int lotteryBrightTime;
+
+	/// <summary>
+	/// lottery camera size
+	/// </summary>
+	public int lotteryCameraSize;
+
+	/// <summary>
+	/// lottery center room
+	/// </summary>
+	public int lotteryCenterRoom;
+
+	/// <summary>
+	/// lottery dark color
+	/// </summary>
+	public float[] lotteryDarkColor;
+
+	/// <summary>
+	/// lottery dark time
+	/// </summary>
+	public int lotteryDarkTime;
+
+	/// <summary>
+	/// lottery result focus size
+	/// </summary>
+	public int lotteryResultFocusSize;
+
+	/// <summary>
+	/// lottery result focus time
+	/// </summary>
+	public float lotteryResultFocusTime;
+
+	/// <summary>
+	/// lottery resume time
+	/// </summary>
+	public int lotteryResumeTime;
+
+	/// <summary>
+	/// lottery start dark time
+	/// </summary>
+	public int lotteryStartDarkTime;
+
+	/// <summary>
+	/// lottery start focus time
+	/// </summary>
+	public int lotteryStartFocusTime;
+
+	/// <summary>
+	/// lottery start scale time
+	/// </summary>
+	public int lotteryStartScaleTime;
+
+	/// <summary>
+	/// lottery wait result time
+	/// </summary>
+	public int lotteryWaitResultTime;
+
+	/// <summary>
+	/// lottery wait spine time
+	/// </summary>
+	public int lotteryWaitSpineTime;
+
+	/// <summary>
+	/// lottery wait start time
+	/// </summary>
+	public int lotteryWaitStartTime;
+
+	/// <summary>
+	/// open action
+	/// </summary>
+	public int openAction;
+
+	/// <summary>
+	/// reward3
+	/// </summary>
+	public DIntData reward3;
+
+	/// <summary>
+	/// room id
+	/// </summary>
+	public int roomId;
+
+	/// <summary>
+	/// 存储集合(未读表时为空)
+	/// </summary>
+	private static IntObjectMap<GNewTownMainConfig> _dic=new IntObjectMap<GNewTownMainConfig>();
+
+	/// <summary>
+	/// 获取
+	/// </summary>
+	public static GNewTownMainConfig getG(int id)
+	{
+		return _dic.get(id);
+	}
+
+	/// <summary>
+	/// 设置字典
+	/// </summary>
+	public static void setGDic(IntObjectMap<GNewTownMainConfig> dic)
+	{
+		_dic=dic;
+	}
+
+	/// <summary>
+	/// 添加字典(增量,之后移除删除键)
+	/// </summary>
+	public static void addGDic(IntObjectMap<GNewTownMainConfig> dic)
+	{
+		_dic.putAll(dic);
+
+		string[] keys=BaseC.config.getRemoveKeyArr("gNewTownMain");
+
+		if(keys==null)
+			return;
+
+		for(int i=0,len=keys.Length;i<len;++i)
+		{
+			_dic.remove(Convert.ToInt32(keys[i]));
+		}
+	}
+
+	/// <summary>
+	/// 读取字节流(完整版)
+	/// </summary>
+	protected override void toReadBytesFull(BytesReadStream stream)
+	{
+		base.toReadBytesFull(stream);
+
+		int _off=stream.startReadObj();
+
+		id=stream.readInt();
+
+		hotfixInfoId=stream.readInt();
+
+		lotteryBrightRoomOrder=stream.readInt();
+
+		lotteryBrightTime=stream.readInt();
+
+		lotteryCameraSize=stream.readInt();
+
+		lotteryCenterRoom=stream.readInt();
+
+		{
+			int len1=stream.readLen();
+			if(lotteryDarkColor==null || lotteryDarkColor.Length!=len1)
+				lotteryDarkColor=new float[len1];
+			float[] arr1=lotteryDarkColor;
+			for(int i1=0;i1<len1;++i1)
+			{
+				float val1;
+				val1=stream.readFloat();
+				arr1[i1]=val1;
+			}
+		}
+
+		lotteryDarkTime=stream.readInt();
+
+		lotteryResultFocusSize=stream.readInt();
+
+		lotteryResultFocusTime=stream.readFloat();
+
+		lotteryResumeTime=stream.readInt();
+
+		lotteryStartDarkTime=stream.readInt();
+
+		lotteryStartFocusTime=stream.readInt();
+
+		lotteryStartScaleTime=stream.readInt();
+
+		lotteryWaitResultTime=stream.readInt();
+
+		lotteryWaitSpineTime=stream.readInt();
+
+		lotteryWaitStartTime=stream.readInt();
+
+		openAction=stream.readInt();
+
+		reward3=new DIntData();
+		reward3.readBytesFull(stream);
+
+		roomId=stream.readInt();
+
+		stream.endReadObj(_off);
+	}
+
+	/// <summary>
+	/// 写入字节流(完整版)
+	/// </summary>
+	protected override void toWriteBytesFull(BytesWriteStream stream)
+	{
+		base.toWriteBytesFull(stream);
+
+		int _off=stream.startWriteObj();
+
+		stream.writeInt(id);
+
+		stream.writeInt(hotfixInfoId);
+
+		stream.writeInt(lotteryBrightRoomOrder);
+
+		stream.writeInt(lotteryBrightTime);
+
+		stream.writeInt(lotteryCameraSize);
+
+		stream.writeInt(lotteryCenterRoom);
+
+		if(lotteryDarkColor!=null)
+		{
+			float[] arr1=lotteryDarkColor;
+			stream.writeLen(arr1.Length);
+			for(int i1=0,len1=arr1.Length;i1<len1;++i1)
+			{
+				float val1=arr1[i1];
+				stream.writeFloat(val1);
+			}
+		}
+		else
+		{
+			nullObjError("lotteryDarkColor");
+		}
+
+		stream.writeInt(lotteryDarkTime);
+
+		stream.writeInt(lotteryResultFocusSize);
+
+		stream.writeFloat(lotteryResultFocusTime);
+
+		stream.writeInt(lotteryResumeTime);
+
+		stream.writeInt(lotteryStartDarkTime);
+
+		stream.writeInt(lotteryStartFocusTime);
+
+		stream.writeInt(lotteryStartScaleTime);
+
+		stream.writeInt(lotteryWaitResultTime);
+
+		stream.writeInt(lotteryWaitSpineTime);
+
+		stream.writeInt(lotteryWaitStartTime);
+
+		stream.writeInt(openAction);
+
+		if(reward3!=null)
+		{
+			reward3.writeBytesFull(stream);
+		}
+		else
+		{
+			nullObjError("reward3");
+		}
+
+		stream.writeInt(roomId);
+
+		stream.endWriteObj(_off);
+	}
+}

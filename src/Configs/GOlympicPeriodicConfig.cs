@@ -1,0 +1,89 @@
+using System;
+using ShineEngine;
+
+/// <summary>
+/// golympic periodic表配置
+/// </summary>
+public class GOlympicPeriodicConfig:BaseConfig
+{
+	/// <summary>
+	/// id
+	/// </summary>
+	public int id;
+
+	/// <summary>
+	/// function id
+	/// </summary>
+	public int functionId;
+
+	/// <summary>
+	/// 存储集合(未读表时为空)
+	/// </summary>
+	private static LongObjectMap<GOlympicPeriodicConfig> _dic=new LongObjectMap<GOlympicPeriodicConfig>();
+
+	/// <summary>
+	/// 获取
+	/// </summary>
+	public static GOlympicPeriodicConfig getG(int functionId,int id)
+	{
+		return _dic.get((long)functionId<<32 | (uint)id);
+	}
+
+	/// <summary>
+	/// 设置字典
+	/// </summary>
+	public static void setGDic(LongObjectMap<GOlympicPeriodicConfig> dic)
+	{
+		_dic=dic;
+	}
+
+	/// <summary>
+	/// 添加字典(增量,之后移除删除键)
+	/// </summary>
+	public static void addGDic(LongObjectMap<GOlympicPeriodicConfig> dic)
+	{
+		_dic.putAll(dic);
+
+		string[] keys=BaseC.config.getRemoveKeyArr("gOlympicPeriodic");
+
+		if(keys==null)
+			return;
+
+		for(int i=0,len=keys.Length;i<len;++i)
+		{
+			_dic.remove(Convert.ToInt64(keys[i]));
+		}
+	}
+
+	/// <summary>
+	/// 读取字节流(完整版)
+	/// </summary>
+	protected override void toReadBytesFull(BytesReadStream stream)
+	{
+		base.toReadBytesFull(stream);
+
+		int _off=stream.startReadObj();
+
+		id=stream.readInt();
+
+		functionId=stream.readInt();
+
+		stream.endReadObj(_off);
+	}
+
+	/// <summary>
+	/// 写入字节流(完整版)
+	/// </summary>
+	protected override void toWriteBytesFull(BytesWriteStream stream)
+	{
+		base.toWriteBytesFull(stream);
+
+		int _off=stream.startWriteObj();
+
+		stream.writeInt(id);
+
+		stream.writeInt(functionId);
+
+		stream.endWriteObj(_off);
+	}
+}

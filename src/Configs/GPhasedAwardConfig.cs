@@ -1,0 +1,155 @@
+using System;
+using ShineEngine;
+
+/// <summary>
+/// gphased award表配置
+/// </summary>
+public class GPhasedAwardConfig:BaseConfig
+{
+	/// <summary>
+	/// id
+	/// </summary>
+	public int id;
+
+	/// <summary>
+	/// phaseds
+	/// </summary>
+	public int[] phaseds;
+
+	/// <summary>
+	/// reward ids
+	/// </summary>
+	public int[] rewardIDs;
+
+	/// <summary>
+	/// type
+	/// </summary>
+	public int type;
+
+	/// <summary>
+	/// 存储集合(未读表时为空)
+	/// </summary>
+	private static IntObjectMap<GPhasedAwardConfig> _dic=new IntObjectMap<GPhasedAwardConfig>();
+
+	/// <summary>
+	/// 获取
+	/// </summary>
+	public static GPhasedAwardConfig getG(int id)
+	{
+		return _dic.get(id);
+	}
+
+	/// <summary>
+	/// 设置字典
+	/// </summary>
+	public static void setGDic(IntObjectMap<GPhasedAwardConfig> dic)
+	{
+		_dic=dic;
+	}
+
+	/// <summary>
+	/// 添加字典(增量,之后移除删除键)
+	/// </summary>
+	public static void addGDic(IntObjectMap<GPhasedAwardConfig> dic)
+	{
+		_dic.putAll(dic);
+
+		string[] keys=BaseC.config.getRemoveKeyArr("gPhasedAward");
+
+		if(keys==null)
+			return;
+
+		for(int i=0,len=keys.Length;i<len;++i)
+		{
+			_dic.remove(Convert.ToInt32(keys[i]));
+		}
+	}
+
+	/// <summary>
+	/// 读取字节流(完整版)
+	/// </summary>
+	protected override void toReadBytesFull(BytesReadStream stream)
+	{
+		base.toReadBytesFull(stream);
+
+		int _off=stream.startReadObj();
+
+		id=stream.readInt();
+
+		{
+			int len1=stream.readLen();
+			if(phaseds==null || phaseds.Length!=len1)
+				phaseds=new int[len1];
+			int[] arr1=phaseds;
+			for(int i1=0;i1<len1;++i1)
+			{
+				int val1;
+				val1=stream.readInt();
+				arr1[i1]=val1;
+			}
+		}
+
+		{
+			int len1=stream.readLen();
+			if(rewardIDs==null || rewardIDs.Length!=len1)
+				rewardIDs=new int[len1];
+			int[] arr1=rewardIDs;
+			for(int i1=0;i1<len1;++i1)
+			{
+				int val1;
+				val1=stream.readInt();
+				arr1[i1]=val1;
+			}
+		}
+
+		type=stream.readInt();
+
+		stream.endReadObj(_off);
+	}
+
+	/// <summary>
+	/// 写入字节流(完整版)
+	/// </summary>
+	protected override void toWriteBytesFull(BytesWriteStream stream)
+	{
+		base.toWriteBytesFull(stream);
+
+		int _off=stream.startWriteObj();
+
+		stream.writeInt(id);
+
+		if(phaseds!=null)
+		{
+			int[] arr1=phaseds;
+			stream.writeLen(arr1.Length);
+			for(int i1=0,len1=arr1.Length;i1<len1;++i1)
+			{
+				int val1=arr1[i1];
+				stream.writeInt(val1);
+			}
+		}
+		else
+		{
+			nullObjError("phaseds");
+		}
+
+		if(rewardIDs!=null)
+		{
+			int[] arr1=rewardIDs;
+			stream.writeLen(arr1.Length);
+			for(int i1=0,len1=arr1.Length;i1<len1;++i1)
+			{
+				int val1=arr1[i1];
+				stream.writeInt(val1);
+			}
+		}
+		else
+		{
+			nullObjError("rewardIDs");
+		}
+
+		stream.writeInt(type);
+
+		stream.endWriteObj(_off);
+	}
+}

@@ -1,0 +1,147 @@
+using System;
+using ShineEngine;
+
+/// <summary>
+/// gpve submit prop表配置
+/// </summary>
+public class GPveSubmitPropConfig:BaseConfig
+{
+	/// <summary>
+	/// id
+	/// </summary>
+	public int id;
+
+	/// <summary>
+	/// commit item
+	/// </summary>
+	public DIntData commitItem;
+
+	/// <summary>
+	/// game start ani id
+	/// </summary>
+	public int gameStartAniId;
+
+	/// <summary>
+	/// reward
+	/// </summary>
+	public DIntData[] reward;
+
+	/// <summary>
+	/// 存储集合(未读表时为空)
+	/// </summary>
+	private static IntObjectMap<GPveSubmitPropConfig> _dic=new IntObjectMap<GPveSubmitPropConfig>();
+
+	/// <summary>
+	/// 获取
+	/// </summary>
+	public static GPveSubmitPropConfig getG(int id)
+	{
+		return _dic.get(id);
+	}
+
+	/// <summary>
+	/// 设置字典
+	/// </summary>
+	public static void setGDic(IntObjectMap<GPveSubmitPropConfig> dic)
+	{
+		_dic=dic;
+	}
+
+	/// <summary>
+	/// 添加字典(增量,之后移除删除键)
+	/// </summary>
+	public static void addGDic(IntObjectMap<GPveSubmitPropConfig> dic)
+	{
+		_dic.putAll(dic);
+
+		string[] keys=BaseC.config.getRemoveKeyArr("gPveSubmitProp");
+
+		if(keys==null)
+			return;
+
+		for(int i=0,len=keys.Length;i<len;++i)
+		{
+			_dic.remove(Convert.ToInt32(keys[i]));
+		}
+	}
+
+	/// <summary>
+	/// 读取字节流(完整版)
+	/// </summary>
+	protected override void toReadBytesFull(BytesReadStream stream)
+	{
+		base.toReadBytesFull(stream);
+
+		int _off=stream.startReadObj();
+
+		id=stream.readInt();
+
+		commitItem=new DIntData();
+		commitItem.readBytesFull(stream);
+
+		gameStartAniId=stream.readInt();
+
+		{
+			int len1=stream.readLen();
+			if(reward==null || reward.Length!=len1)
+				reward=new DIntData[len1];
+			DIntData[] arr1=reward;
+			for(int i1=0;i1<len1;++i1)
+			{
+				DIntData val1;
+				val1=new DIntData();
+				val1.readBytesFull(stream);
+				arr1[i1]=val1;
+			}
+		}
+
+		stream.endReadObj(_off);
+	}
+
+	/// <summary>
+	/// 写入字节流(完整版)
+	/// </summary>
+	protected override void toWriteBytesFull(BytesWriteStream stream)
+	{
+		base.toWriteBytesFull(stream);
+
+		int _off=stream.startWriteObj();
+
+		stream.writeInt(id);
+
+		if(commitItem!=null)
+		{
+			commitItem.writeBytesFull(stream);
+		}
+		else
+		{
+			nullObjError("commitItem");
+		}
+
+		stream.writeInt(gameStartAniId);
+
+		if(reward!=null)
+		{
+			DIntData[] arr1=reward;
+			stream.writeLen(arr1.Length);
+			for(int i1=0,len1=arr1.Length;i1<len1;++i1)
+			{
+				DIntData val1=arr1[i1];
+				if(val1!=null)
+				{
+					val1.writeBytesFull(stream);
+				}
+				else
+				{
+					nullObjError("reward");
+				}
+			}
+		}
+		else
+		{
+			nullObjError("reward");
+		}
+
+		stream.endWriteObj(_off);
+	}
+}

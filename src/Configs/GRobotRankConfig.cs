@@ -1,0 +1,106 @@
+using System;
+using ShineEngine;
+
+/// <summary>
+/// grobot rank表配置
+/// </summary>
+public class GRobotRankConfig:BaseConfig
+{
+	/// <summary>
+	/// avatar
+	/// </summary>
+	public string avatar;
+
+	/// <summary>
+	/// id
+	/// </summary>
+	public int id;
+
+	/// <summary>
+	/// name
+	/// </summary>
+	public string name;
+
+	/// <summary>
+	/// 存储集合(未读表时为空)
+	/// </summary>
+	private static IntObjectMap<GRobotRankConfig> _dic=new IntObjectMap<GRobotRankConfig>();
+
+	/// <summary>
+	/// 获取
+	/// </summary>
+	public static GRobotRankConfig getG(int id)
+	{
+		return _dic.get(id);
+	}
+
+	/// <summary>
+	/// 设置字典
+	/// </summary>
+	public static void setGDic(IntObjectMap<GRobotRankConfig> dic)
+	{
+		_dic=dic;
+	}
+
+	/// <summary>
+	/// 添加字典(增量,之后移除删除键)
+	/// </summary>
+	public static void addGDic(IntObjectMap<GRobotRankConfig> dic)
+	{
+		_dic.putAll(dic);
+
+		string[] keys=BaseC.config.getRemoveKeyArr("gRobotRank");
+
+		if(keys==null)
+			return;
+
+		for(int i=0,len=keys.Length;i<len;++i)
+		{
+			_dic.remove(Convert.ToInt32(keys[i]));
+		}
+	}
+
+	/// <summary>
+	/// 获取字典
+	/// </summary>
+	public static IntObjectMap<GRobotRankConfig> getGDic()
+	{
+		return _dic;
+	}
+
+	/// <summary>
+	/// 读取字节流(完整版)
+	/// </summary>
+	protected override void toReadBytesFull(BytesReadStream stream)
+	{
+		base.toReadBytesFull(stream);
+
+		int _off=stream.startReadObj();
+
+		avatar=stream.readUTF();
+
+		id=stream.readInt();
+
+		name=stream.readUTF();
+
+		stream.endReadObj(_off);
+	}
+
+	/// <summary>
+	/// 写入字节流(完整版)
+	/// </summary>
+	protected override void toWriteBytesFull(BytesWriteStream stream)
+	{
+		base.toWriteBytesFull(stream);
+
+		int _off=stream.startWriteObj();
+
+		stream.writeUTF(avatar);
+
+		stream.writeInt(id);
+
+		stream.writeUTF(name);
+
+		stream.endWriteObj(_off);
+	}
+}

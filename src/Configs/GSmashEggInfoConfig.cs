@@ -1,0 +1,155 @@
+using System;
+using ShineEngine;
+
+/// <summary>
+/// gsmash egg info表配置
+/// </summary>
+public class GSmashEggInfoConfig:BaseConfig
+{
+	/// <summary>
+	/// id
+	/// </summary>
+	public int id;
+
+	/// <summary>
+	/// score section rewards
+	/// </summary>
+	public int[][] scoreSectionRewards;
+
+	/// <summary>
+	/// 分数段工具(功能id->分数->等级段奖励)
+	/// </summary>
+	public static ScoreSectionTool scoreSectionTool=new ScoreSectionTool();
+
+	/// <summary>
+	/// 存储集合(未读表时为空)
+	/// </summary>
+	private static IntObjectMap<GSmashEggInfoConfig> _dic=new IntObjectMap<GSmashEggInfoConfig>();
+
+	/// <summary>
+	/// 获取
+	/// </summary>
+	public static GSmashEggInfoConfig getG(int id)
+	{
+		return _dic.get(id);
+	}
+
+	/// <summary>
+	/// 设置字典
+	/// </summary>
+	public static void setGDic(IntObjectMap<GSmashEggInfoConfig> dic)
+	{
+		_dic=dic;
+	}
+
+	/// <summary>
+	/// 添加字典(增量,之后移除删除键)
+	/// </summary>
+	public static void addGDic(IntObjectMap<GSmashEggInfoConfig> dic)
+	{
+		_dic.putAll(dic);
+
+		string[] keys=BaseC.config.getRemoveKeyArr("gSmashEggInfo");
+
+		if(keys==null)
+			return;
+
+		for(int i=0,len=keys.Length;i<len;++i)
+		{
+			_dic.remove(Convert.ToInt32(keys[i]));
+		}
+	}
+
+	/// <summary>
+	/// 读完全部配置后(构造查询用的索引)
+	/// </summary>
+	public static void afterReadConfigAll()
+	{
+		ScoreSectionTool tool=new ScoreSectionTool();
+
+		_dic.forEachValue(v=>
+		{
+			tool.InitOneConfig(v.id,v.scoreSectionRewards);
+		});
+
+		tool.MakeSectionTool();
+		scoreSectionTool=tool;
+	}
+
+	/// <summary>
+	/// 读取字节流(完整版)
+	/// </summary>
+	protected override void toReadBytesFull(BytesReadStream stream)
+	{
+		base.toReadBytesFull(stream);
+
+		int _off=stream.startReadObj();
+
+		id=stream.readInt();
+
+		{
+			int len1=stream.readLen();
+			if(scoreSectionRewards==null || scoreSectionRewards.Length!=len1)
+				scoreSectionRewards=new int[len1][];
+			int[][] arr1=scoreSectionRewards;
+			for(int i1=0;i1<len1;++i1)
+			{
+				int[] val1;
+				int len2=stream.readLen();
+				int[] arr2=new int[len2];
+				for(int i2=0;i2<len2;++i2)
+				{
+					int val2;
+					val2=stream.readInt();
+					arr2[i2]=val2;
+				}
+				val1=arr2;
+				arr1[i1]=val1;
+			}
+		}
+
+		stream.endReadObj(_off);
+	}
+
+	/// <summary>
+	/// 写入字节流(完整版)
+	/// </summary>
+	protected override void toWriteBytesFull(BytesWriteStream stream)
+	{
+		base.toWriteBytesFull(stream);
+
+		int _off=stream.startWriteObj();
+
+		stream.writeInt(id);
+
+		if(scoreSectionRewards!=null)
+		{
+			int[][] arr1=scoreSectionRewards;
+			stream.writeLen(arr1.Length);
+			for(int i1=0,len1=arr1.Length;i1<len1;++i1)
+			{
+				int[] val1=arr1[i1];
+				if(val1!=null)
+				{
+					int[] arr2=val1;
+					stream.writeLen(arr2.Length);
+					for(int i2=0,len2=arr2.Length;i2<len2;++i2)
+					{
+						int val2=arr2[i2];
+						stream.writeInt(val2);
+					}
+				}
+				else
+				{
+					nullObjError("scoreSectionRewards");
+				}
+			}
+		}
+		else
+		{
+			nullObjError("scoreSectionRewards");
+		}
+
+		stream.endWriteObj(_off);
+	}
+}

@@ -1,0 +1,115 @@
+using System;
+using ShineEngine;
+
+/// <summary>
+/// gwinning card main表配置
+/// </summary>
+public class GWinningCardMainConfig:BaseConfig
+{
+	/// <summary>
+	/// id
+	/// </summary>
+	public int id;
+
+	/// <summary>
+	/// func id
+	/// </summary>
+	public int funcId;
+
+	/// <summary>
+	/// item id
+	/// </summary>
+	public int itemId;
+
+	/// <summary>
+	/// need value
+	/// </summary>
+	public int needValue;
+
+	/// <summary>
+	/// 存储集合(未读表时为空)
+	/// </summary>
+	private static IntObjectMap<GWinningCardMainConfig> _dic=new IntObjectMap<GWinningCardMainConfig>();
+
+	/// <summary>
+	/// 获取
+	/// </summary>
+	public static GWinningCardMainConfig getG(int id)
+	{
+		return _dic.get(id);
+	}
+
+	/// <summary>
+	/// 设置字典
+	/// </summary>
+	public static void setGDic(IntObjectMap<GWinningCardMainConfig> dic)
+	{
+		_dic=dic;
+	}
+
+	/// <summary>
+	/// 添加字典(增量,之后移除删除键)
+	/// </summary>
+	public static void addGDic(IntObjectMap<GWinningCardMainConfig> dic)
+	{
+		_dic.putAll(dic);
+
+		string[] keys=BaseC.config.getRemoveKeyArr("gWinningCardMain");
+
+		if(keys==null)
+			return;
+
+		for(int i=0,len=keys.Length;i<len;++i)
+		{
+			_dic.remove(Convert.ToInt32(keys[i]));
+		}
+	}
+
+	/// <summary>
+	/// 获取字典
+	/// </summary>
+	public static IntObjectMap<GWinningCardMainConfig> getGDic()
+	{
+		return _dic;
+	}
+
+	/// <summary>
+	/// 读取字节流(完整版)
+	/// </summary>
+	protected override void toReadBytesFull(BytesReadStream stream)
+	{
+		base.toReadBytesFull(stream);
+
+		int _off=stream.startReadObj();
+
+		id=stream.readInt();
+
+		funcId=stream.readInt();
+
+		itemId=stream.readInt();
+
+		needValue=stream.readInt();
+
+		stream.endReadObj(_off);
+	}
+
+	/// <summary>
+	/// 写入字节流(完整版)
+	/// </summary>
+	protected override void toWriteBytesFull(BytesWriteStream stream)
+	{
+		base.toWriteBytesFull(stream);
+
+		int _off=stream.startWriteObj();
+
+		stream.writeInt(id);
+
+		stream.writeInt(funcId);
+
+		stream.writeInt(itemId);
+
+		stream.writeInt(needValue);
+
+		stream.endWriteObj(_off);
+	}
+}

@@ -1,0 +1,140 @@
+using System;
+using ShineEngine;
+
+/// <summary>
+/// task表配置
+/// </summary>
+public class TaskConfig:BaseConfig
+{
+	/// <summary>
+	/// args
+	/// </summary>
+	public int[] args;
+
+	/// <summary>
+	/// explain
+	/// </summary>
+	public string explain;
+
+	/// <summary>
+	/// id
+	/// </summary>
+	public int id;
+
+	/// <summary>
+	/// need num
+	/// </summary>
+	public int needNum;
+
+	/// <summary>
+	/// type
+	/// </summary>
+	public int type;
+
+	/// <summary>
+	/// 存储集合(未读表时为空)
+	/// </summary>
+	private static IntObjectMap<TaskConfig> _dic=new IntObjectMap<TaskConfig>();
+
+	/// <summary>
+	/// 获取
+	/// </summary>
+	public static TaskConfig get(int id)
+	{
+		return _dic.get(id);
+	}
+
+	/// <summary>
+	/// 设置字典
+	/// </summary>
+	public static void setDic(IntObjectMap<TaskConfig> dic)
+	{
+		_dic=dic;
+	}
+
+	/// <summary>
+	/// 添加字典(增量,之后移除删除键)
+	/// </summary>
+	public static void addDic(IntObjectMap<TaskConfig> dic)
+	{
+		_dic.putAll(dic);
+
+		string[] keys=BaseC.config.getRemoveKeyArr("task");
+
+		if(keys==null)
+			return;
+
+		for(int i=0,len=keys.Length;i<len;++i)
+		{
+			_dic.remove(Convert.ToInt32(keys[i]));
+		}
+	}
+
+	/// <summary>
+	/// 读取字节流(完整版)
+	/// </summary>
+	protected override void toReadBytesFull(BytesReadStream stream)
+	{
+		base.toReadBytesFull(stream);
+
+		int _off=stream.startReadObj();
+
+		{
+			int len1=stream.readLen();
+			if(args==null || args.Length!=len1)
+				args=new int[len1];
+			int[] arr1=args;
+			for(int i1=0;i1<len1;++i1)
+			{
+				int val1;
+				val1=stream.readInt();
+				arr1[i1]=val1;
+			}
+		}
+
+		explain=stream.readUTF();
+
+		id=stream.readInt();
+
+		needNum=stream.readInt();
+
+		type=stream.readInt();
+
+		stream.endReadObj(_off);
+	}
+
+	/// <summary>
+	/// 写入字节流(完整版)
+	/// </summary>
+	protected override void toWriteBytesFull(BytesWriteStream stream)
+	{
+		base.toWriteBytesFull(stream);
+
+		int _off=stream.startWriteObj();
+
+		if(args!=null)
+		{
+			int[] arr1=args;
+			stream.writeLen(arr1.Length);
+			for(int i1=0,len1=arr1.Length;i1<len1;++i1)
+			{
+				int val1=arr1[i1];
+				stream.writeInt(val1);
+			}
+		}
+		else
+		{
+			nullObjError("args");
+		}
+
+		stream.writeUTF(explain);
+
+		stream.writeInt(id);
+
+		stream.writeInt(needNum);
+
+		stream.writeInt(type);
+
+		stream.endWriteObj(_off);
+	}
+}

@@ -1,0 +1,113 @@
+using ShineEngine;
+using hotfix;
+using TriPeaks.Controller;
+
+/// <summary>
+/// 热更层工厂:创建H类并同时填好HGameC的各句柄
+/// </summary>
+public class HGameFactoryControl:GameFactoryControl
+{
+	public override GConfigControl createConfigControl()
+	{
+		return new HConfigControl();
+	}
+
+	public override ConfigReadData createConfigReadData()
+	{
+		return new HConfigReadData();
+	}
+
+	public override GameMainControl createGameMainControl()
+	{
+		return HGameC.main=new HGameMainControl();
+	}
+
+	public override Player createPlayer()
+	{
+		return HGameC.player=new HPlayer();
+	}
+
+	public override GameUIControl createGameUIControl()
+	{
+		return HGameC.ui=new HGameUIControl();
+	}
+
+	public override SceneControl createSceneControl()
+	{
+		return HGameC.scene=new HSceneControl();
+	}
+
+	public override PlayerSaveControl createPlayerSaveControl()
+	{
+		return HGameC.playerSave=new HPlayerSaveControl();
+	}
+
+	public override ClientPlayerLocalCacheData createClientPlayerLocalCacheData()
+	{
+		return new HClientPlayerLocalCacheData();
+	}
+
+	public override RedPointControl createRedPointControl()
+	{
+		return HGameC.redPoint=new HRedPointControl();
+	}
+
+	public override GameResourceInfoControl createGameResourceInfoControl()
+	{
+		return HGameC.resourceInfo=new HGameResourceInfoControl();
+	}
+
+	public override KeyboardControl createKeyboardControl()
+	{
+		return new HKeyboardControl();
+	}
+
+	public override GameServer createGameServer()
+	{
+		return new HGameServer();
+	}
+
+	public override InfoControl createInfoControl()
+	{
+		return new HInfoControl();
+	}
+
+	public override ClientGMControl createClientGMControl()
+	{
+		return HGameC.clientGm=new HClientGMControl();
+	}
+
+	public override PlayerVersionControl createPlayerVersionControl()
+	{
+		return new HPlayerVersionControl();
+	}
+
+	public override GameDataRegister createGameDataRegister()
+	{
+		return new HGameDataRegister();
+	}
+
+	/// <summary>
+	/// 热更层自己的控制(依赖场景物体的初始化由场景加载后各自调用)
+	/// </summary>
+	public override void createHotfixControls()
+	{
+		HGameC.building=new BuildingControl();
+		HGameC.card=new CardControl();
+		HGameC.cardRecord=new CardRecordControl();
+		HGameC.cardRestore=new CardRestoreControl();
+		HGameC.checkConfig=new HCheckConfigControl();
+
+		HGameC.playerUtil=new HPlayerUtilControl();
+		GGameC.playerUtil=HGameC.playerUtil;
+
+		HGameC.tutorial=new HTutorialManager();
+		GGameC.tutorial=HGameC.tutorial;
+
+		HGameC.purchase=new HPurchaseControl();
+		HGameC.purchase.init();
+
+		HGameC.loginController=new LoginController();
+		HGameC.loginController.Init();
+	}
+}

@@ -1,0 +1,12 @@
+using ShineEngine;
+
+/// <summary>
+/// 中心服回复基类(经游戏服连接转发,在角色上执行)
+/// </summary>
+public abstract class CenterResponse:BaseResponse
+{
+	/// <summary>
+	/// 自己
+	/// </summary>
+	public Player me=>GameC.player;
+}

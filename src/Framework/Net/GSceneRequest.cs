@@ -1,0 +1,16 @@
+using ShineEngine;
+
+/// <summary>
+/// 场景服请求(游戏层)
+/// </summary>
+public abstract class GSceneRequest:SceneRequest
+{
+	/// <summary>
+	/// 场景服请求ID段起点(含)
+	/// </summary>
+	public const int dataID=16912;
+	/// <summary>
+	/// 场景服请求ID段终点(不含,本游戏无场景服请求)
+	/// </summary>
+	public const int dataMaxSize=16912;
+}

@@ -1,0 +1,12 @@
+using ShineEngine;
+
+/// <summary>
+/// 场景服回复基类(与游戏服共用一条连接)
+/// </summary>
+public abstract class SceneResponse:BaseResponse
+{
+	/// <summary>
+	/// 自己
+	/// </summary>
+	public Player me=>GameC.player;
+}

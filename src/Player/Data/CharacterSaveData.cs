@@ -1,0 +1,117 @@
+using ShineEngine;
+
+/// <summary>
+/// 主角存储数据
+/// </summary>
+public class CharacterSaveData:BaseData
+{
+	/// <summary>
+	/// 数据类型ID
+	/// </summary>
+	public const int dataID=2066;
+
+	public CharacterSaveData()
+	{
+		_dataID=dataID;
+	}
+
+	/// <summary>
+	/// 获取数据类名
+	/// </summary>
+	public override string getDataClassName()
+	{
+		return "CharacterSaveData";
+	}
+
+	/// <summary>
+	/// 读取字节流(完整版)
+	/// </summary>
+	protected override void toReadBytesFull(BytesReadStream stream)
+	{
+		int _off=stream.startReadObj();
+
+
+		stream.endReadObj(_off);
+	}
+
+	/// <summary>
+	/// 写入字节流(完整版)
+	/// </summary>
+	protected override void toWriteBytesFull(BytesWriteStream stream)
+	{
+		int _off=stream.startWriteObj();
+
+
+		stream.endWriteObj(_off);
+	}
+
+	/// <summary>
+	/// 读取字节流(简版)
+	/// </summary>
+	protected override void toReadBytesSimple(BytesReadStream stream)
+	{
+	}
+
+	/// <summary>
+	/// 写入字节流(简版)
+	/// </summary>
+	protected override void toWriteBytesSimple(BytesWriteStream stream)
+	{
+	}
+
+	/// <summary>
+	/// 复制(潜拷贝)
+	/// </summary>
+	protected override void toShadowCopy(BaseData data)
+	{
+		if(!(data is CharacterSaveData))
+			return;
+
+		CharacterSaveData mData=(CharacterSaveData)data;
+
+	}
+
+	/// <summary>
+	/// 复制(深拷贝)
+	/// </summary>
+	protected override void toCopy(BaseData data)
+	{
+		if(!(data is CharacterSaveData))
+			return;
+
+		CharacterSaveData mData=(CharacterSaveData)data;
+
+	}
+
+	/// <summary>
+	/// 是否数据一致
+	/// </summary>
+	protected override bool toDataEquals(BaseData data)
+	{
+		CharacterSaveData mData=(CharacterSaveData)data;
+
+
+		return true;
+	}
+
+	/// <summary>
+	/// 转文本输出
+	/// </summary>
+	protected override void toWriteDataString(DataWriter writer)
+	{
+	}
+
+	/// <summary>
+	/// 初始化初值
+	/// </summary>
+	public override void initDefault()
+	{
+	}
+
+	/// <summary>
+	/// 回池
+	/// </summary>
+	protected override void toRelease(DataPool pool)
+	{
+	}
+}

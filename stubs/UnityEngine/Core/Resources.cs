@@ -1,0 +1,171 @@
+// Stand-in for the Unity engine: UnityEngine.Resources; files under the resources folder load for real, missing art and prefabs load as blank placeholders named after the path.
+using System;
+using System.Collections.Generic;
+using System.IO;
+
+namespace UnityEngine
+{
+	/// <summary>
+	/// Loads from the folder $UNITY_RESOURCES_PATH (else &lt;dataPath&gt;/Resources): a file "path.*" there loads as a
+	/// TextAsset. A typed load of anything the folder lacks (prefab, sprite, texture, ...) hands back a blank placeholder of
+	/// that type named after the path; the untyped Load returns null for a missing file, as Unity does for a missing asset.
+	/// The same path and type give the same object until it is destroyed.
+	/// </summary>
+	public static class Resources
+	{
+		private static readonly Dictionary<string, Object> s_Loaded = new Dictionary<string, Object>();
+
+		public static string rootPath
+		{
+			get
+			{
+				string path = Environment.GetEnvironmentVariable("UNITY_RESOURCES_PATH");
+				return string.IsNullOrEmpty(path) ? Path.Combine(Application.dataPath, "Resources") : path;
+			}
+		}
+
+		internal static string findFile(string path)
+		{
+			string root = rootPath;
+			string full = Path.Combine(root, path);
+			string dir = Path.GetDirectoryName(full);
+			if (dir == null || !Directory.Exists(dir)) return null;
+			string stem = Path.GetFileName(full);
+			foreach (string f in Directory.GetFiles(dir, stem + ".*"))
+			{
+				if (Path.GetFileNameWithoutExtension(f) == stem && !f.EndsWith(".meta")) return f;
+			}
+			return File.Exists(full) ? full : null;
+		}
+
+		public static Object Load(string path)
+		{
+			string file = findFile(path);
+			if (file == null) return null;
+			return Load(path, typeof(TextAsset));
+		}
+
+		public static T Load<T>(string path) where T : Object
+		{
+			return (T)Load(path, typeof(T));
+		}
+
+		public static Object Load(string path, Type systemTypeInstance)
+		{
+			string key = systemTypeInstance.FullName + ":" + path;
+			Object cached;
+			if (s_Loaded.TryGetValue(key, out cached) && cached != null) return cached;
+			Object result = AssetFactory.create(path, systemTypeInstance, findFile(path));
+			if (result != null) s_Loaded[key] = result;
+			return result;
+		}
+
+		public static ResourceRequest LoadAsync(string path)
+		{
+			return LoadAsync(path, typeof(Object));
+		}
+
+		public static ResourceRequest LoadAsync<T>(string path) where T : Object
+		{
+			return LoadAsync(path, typeof(T));
+		}
+
+		public static ResourceRequest LoadAsync(string path, Type type)
+		{
+			ResourceRequest r = new ResourceRequest(type == typeof(Object) ? Load(path) : Load(path, type));
+			return r;
+		}
+
+		public static void UnloadAsset(Object assetToUnload)
+		{
+			foreach (KeyValuePair<string, Object> pair in new List<KeyValuePair<string, Object>>(s_Loaded))
+			{
+				if (ReferenceEquals(pair.Value, assetToUnload)) s_Loaded.Remove(pair.Key);
+			}
+		}
+
+		public static AsyncOperation UnloadUnusedAssets()
+		{
+			AsyncOperation op = new AsyncOperation();
+			op.completeNextFrame();
+			return op;
+		}
+	}
+
+	public class ResourceRequest : AsyncOperation
+	{
+		private readonly Object m_Asset;
+
+		internal ResourceRequest(Object asset)
+		{
+			m_Asset = asset;
+			completeNextFrame();
+		}
+
+		public Object asset { get { return m_Asset; } }
+	}
+
+	/// <summary>Makes the object a load hands back: a TextAsset from a file, or a blank placeholder of the asked type.</summary>
+	internal static class AssetFactory
+	{
+		public static Object create(string path, Type type, string file)
+		{
+			string name = Path.GetFileName(path.TrimEnd('/'));
+			if (file != null && (type == typeof(TextAsset) || type == typeof(Object)))
+			{
+				TextAsset t = new TextAsset(File.ReadAllBytes(file));
+				t.name = name;
+				return t;
+			}
+			if (type == typeof(Object) || type == typeof(GameObject))
+			{
+				return placeholderGameObject(name);
+			}
+			if (typeof(Component).IsAssignableFrom(type))
+			{
+				GameObject go = placeholderGameObject(name);
+				return go.GetComponent(type);
+			}
+			if (type == typeof(Sprite)) return Sprite.placeholder(name);
+			if (type == typeof(Texture2D) || type == typeof(Texture))
+			{
+				Texture2D tex = new Texture2D(0, 0);
+				tex.name = name;
+				return tex;
+			}
+			if (type == typeof(TextAsset))
+			{
+				TextAsset t = new TextAsset("");
+				t.name = name;
+				return t;
+			}
+			if (type == typeof(Material))
+			{
+				Material m = new Material(Shader.Find("Standard"));
+				m.name = name;
+				return m;
+			}
+			if (typeof(ScriptableObject).IsAssignableFrom(type) && !type.IsAbstract)
+			{
+				ScriptableObject so = ScriptableObject.CreateInstance(type);
+				so.name = name;
+				return so;
+			}
+			if (!type.IsAbstract && type.GetConstructor(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null)
+			{
+				Object o = (Object)Activator.CreateInstance(type, true);
+				o.name = name;
+				return o;
+			}
+			return null;
+		}
+
+		/// <summary>A blank prefab asset (in no scene) with a RectTransform; it hands out the components and children asked for.</summary>
+		public static GameObject placeholderGameObject(string name)
+		{
+			GameObject go = new GameObject(name, true, true);
+			go.m_IsAsset = true;
+			return go;
+		}
+	}
+}

@@ -1,0 +1,45 @@
+// Stand-in for the Unity engine: UnityEngine.Time, advanced by Host.runFrames.
+using System.Diagnostics;
+
+namespace UnityEngine
+{
+	public static class Time
+	{
+		private static readonly Stopwatch s_Clock = Stopwatch.StartNew();
+		private static float s_TimeScale = 1f;
+
+		/// <summary>Game time at the start of this frame (scaled).</summary>
+		public static float time { get; private set; }
+		public static float deltaTime { get; private set; }
+		public static float unscaledTime { get; private set; }
+		public static float unscaledDeltaTime { get; private set; }
+		public static float timeSinceLevelLoad { get { return time - s_LevelLoadTime; } }
+		public static int frameCount { get; private set; }
+		public static float fixedDeltaTime { get; set; } = 0.02f;
+		public static float maximumDeltaTime { get; set; } = 0.3333333f;
+
+		public static float realtimeSinceStartup { get { return (float)s_Clock.Elapsed.TotalSeconds; } }
+
+		public static float timeScale
+		{
+			get { return s_TimeScale; }
+			set { s_TimeScale = value < 0f ? 0f : value; }
+		}
+
+		private static float s_LevelLoadTime;
+
+		internal static void beginFrame(float unscaledDelta)
+		{
+			frameCount++;
+			unscaledDeltaTime = unscaledDelta;
+			deltaTime = System.Math.Min(unscaledDelta, maximumDeltaTime) * s_TimeScale;
+			unscaledTime += unscaledDelta;
+			time += deltaTime;
+		}
+
+		internal static void markLevelLoad()
+		{
+			s_LevelLoadTime = time;
+		}
+	}
+}

@@ -1,0 +1,10 @@
+// Stand-in for XLua (Lua scripting for Unity): the namespaces that the code names in usings without using their types (XLua).
+// A namespace with no type is not written to the assembly, so each holds one internal marker class.
+
+namespace XLua
+{
+	/// <summary>Keeps the namespace in the assembly's metadata.</summary>
+	internal static class NamespaceMarker
+	{
+	}
+}
