@@ -7,7 +7,6 @@ using GamePlus.utils;
 using TriPeaks.Global;
 using TriPeaks.HotFix;
 using ShineEngine;
-using TriPeaks.GameC.Networks.Request;
 using UnityEngine;
 using Game.src.game.logUtils;
 

@@ -2,6 +2,7 @@ using System;
 using DG.Tweening;
 using TriPeaks.Card;
 using UnityEngine;
+using ShineEngine;
 using TriPeaks;
 
 /// <summary>

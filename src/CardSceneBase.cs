@@ -204,7 +204,6 @@ public partial class CardSceneBase
     protected Transform _desktopTrans;
     private Transform _desktopUpperTrans;
     private Transform _spareTrans;
-    private Transform _handTrans;
     private Transform _streakTrans;
     private Transform _chestTrans;
     private Transform _trapTrans;

@@ -394,7 +394,7 @@ public class FunEventGroupPart:PlayerBasePart
 
     /// <summary> 返回 同一个函数ID下 全部事件开启的 最短的结束时间 
     /// 当args==-1 的时候表示只匹配功能ID </summary>
-    public long getEventEndTime(int functionID,int args)
+    public long getEventEndTime(int functionID,int args=-1)
     {
         var v1 = getFunData(functionID, args);
         if (v1 == null)
@@ -409,7 +409,7 @@ public class FunEventGroupPart:PlayerBasePart
     
     /// <summary>活动剩余时间 
     /// 当args==-1 的时候表示只匹配功能ID </summary>
-    public long getEventLastTime(int functionID,int args)
+    public long getEventLastTime(int functionID,int args=-1)
     {
         var v1 = getFunData(functionID, args);
         if (v1 == null)
@@ -424,7 +424,7 @@ public class FunEventGroupPart:PlayerBasePart
 
     /// <summary> 判断是否包含该事件 
     /// 当args==-1 的时候表示只匹配功能ID </summary>
-    public bool isEventOpen(int functionID,int args,bool checkBundleHotfix = true)
+    public bool isEventOpen(int functionID,int args=-1,bool checkBundleHotfix = true)
     {
          var data = getFunData(functionID, args,checkBundleHotfix);
          return data != null;
@@ -610,7 +610,7 @@ public class FunEventGroupPart:PlayerBasePart
     }
 
     /// <summary> 功能结束 </summary>
-    public void functionOver(int functionID,int args)
+    public void functionOver(int functionID,int args=-1)
     {
         // Clears isOpen on the whole event, so all its functions stop being found, not only this
         // one.

@@ -163,7 +163,7 @@ public class GameInnerNightmare
 		    // The bar is drawn by the UI camera and the desktop by the card camera, so the target
 		    // goes through screen space.
 		    Vector2 pos = UIControl.getUICameraComponent().WorldToScreenPoint(_model.progress_fill.transform.position);
-		    if (RectTransformUtility.ScreenPointToLocalPointInRectangle(HGameC.card.GetCardSceneBase().desktopTrans, pos, cardCamera, out Vector2 tipPos))
+		    if (RectTransformUtility.ScreenPointToLocalPointInRectangle((RectTransform)HGameC.card.GetCardSceneBase().desktopTrans, pos, cardCamera, out Vector2 tipPos))
 		    {
 			    //使用路线动画生成器
 			    Vector3[] paths = new Vector3[3];

@@ -140,7 +140,7 @@ public class HActivityImageHelp6UI:HGameUIBase
 	/// <param name="word">简介</param>
 	/// <param name="afId">活动配置ID</param>
 	/// <param name="isActivity">是否是活动界面打开</param>
-	public void ShowTip(string title, string word,int afId, bool isActivity, string activityIntegralIcon="")
+	public void ShowTip(string title, string word,int afId, bool isActivity = true, string activityIntegralIcon="")
 	{
 		var imgConfig = GActivityImageHelpConfig.getGDic()
 			.Where(c => c.afId == afId && c.isActivity == isActivity)

@@ -105,7 +105,7 @@ public class HActivityImageHelpUI : HGameUIBase {
 	/// <param name="word">文字</param>
 	/// <param name="afId">活动id</param>
 	/// <param name="isActivity">是否是活动里的帮助</param>
-	public void ShowTips(string title, string word, int afId, bool isActivity,string activityIntegralIcon ="") {
+	public void ShowTips(string title, string word, int afId, bool isActivity = true,string activityIntegralIcon ="") {
 		List<GActivityImageHelpConfig> list =
 			GActivityImageHelpConfig.getGDic().Where(c => c.afId == afId && c.isActivity == isActivity)
 				.OrderBy(c => c.index).ToList();

@@ -9,7 +9,6 @@ using TriPeaks.Global;
 using UnityEngine.Purchasing;
 using MapCat;
 using Facebook.Unity;
-using NativeGallery;
 using Tripeaks.Utils;
 
 /// <summary>

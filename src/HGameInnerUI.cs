@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using DG.Tweening;
 using EngineCore;
+using ShineEngine;
 using TriPeaks.Card;
 using TriPeaks.Global;
 using UnityEngine;
@@ -713,7 +714,7 @@ public class HGameInnerUI : HGameInnerUIBase
             Vector2 localPos = new Vector2();
             // If the screen point cannot be mapped into the desktop rectangle, nothing flies,
             // trans is left alive and callback is never called.
-            if (RectTransformUtility.ScreenPointToLocalPointInRectangle(HGameC.card.GetCardSceneBase().desktopTrans, screenPos, cardCamera, out localPos))
+            if (RectTransformUtility.ScreenPointToLocalPointInRectangle((RectTransform)HGameC.card.GetCardSceneBase().desktopTrans, screenPos, cardCamera, out localPos))
             {
                 Vector3[] paraArr = new Vector3[3]
                 {

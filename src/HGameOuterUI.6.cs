@@ -269,11 +269,6 @@ public partial class HGameOuterUI:HGameUIBase
 		gameOuterActivity.onRefreshTimeLimitReward(obj);
 	}
 	
-	void onRefreshActivity(object obj)
-	{
-		gameOuterActivity.onRefreshActivity(obj);
-	}
-	
 	void onRemoveOneLeftBtn(object obj)
 	{
 		gameOuterActivity.RemoveOneLeftBtnByFunctionId(obj);

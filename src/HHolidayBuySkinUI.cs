@@ -1,4 +1,5 @@
 using System.Linq;
+using DG.Tweening;
 using ShineEngine;
 using UnityEngine;
 using TriPeaks.UI;

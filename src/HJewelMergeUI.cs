@@ -256,7 +256,7 @@ public class HJewelMergeUI : HGameUIBase
     protected override void onExit() {
         base.onExit();
 
-        EngineCore.GGameC.touch.SetBuildingAndUITouchEnable(true);
+        GGameC.touch.SetBuildingAndUITouchEnable(true);
         Input.multiTouchEnabled = true;
         PlaySoundByID(1);
         foreach (var assetName in _ornamentPrefabLoadList) {
@@ -2246,9 +2246,9 @@ public class HJewelMergeUI : HGameUIBase
         ReceiveResponse();
         _isOperating = true;
         // Touch is disabled for the whole auto-merge chain and restored in its final callback.
-        EngineCore.GGameC.touch.SetBuildingAndUITouchEnable(false);
+        GGameC.touch.SetBuildingAndUITouchEnable(false);
         AutoMerge(()=>{
-            EngineCore.GGameC.touch.SetBuildingAndUITouchEnable(true);
+            GGameC.touch.SetBuildingAndUITouchEnable(true);
             FinishOperation();
         });
     }

@@ -1,7 +1,6 @@
 using System;
 using GamePlus.Analysis;
 using ShineEngine;
-using UIModel;
 
 /// <summary>
 /// 噩梦选择关卡界面

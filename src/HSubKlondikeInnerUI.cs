@@ -2,7 +2,7 @@ using System.Linq;
 using DG.Tweening;
 using EngineCore;
 using hotfix;
-using hotfix.MiniGameUtil;
+using static hotfix.MiniGameUtil;
 using Hotfix.subGame;
 using Klondike;
 using ShineEngine;

@@ -1,3 +1,4 @@
+using DG.Tweening;
 using ShineEngine;
 using src.game.view.tool;
 using Tripeaks.Utils;

@@ -801,22 +801,6 @@ namespace Hotfix.SwitchScene
 {
 }
 
-namespace hotfix.Tripeaks
-{
-}
-
-namespace hotfix.Tripeaks.BoardGame
-{
-}
-
-namespace hotfix.Tripeaks.Level
-{
-}
-
-namespace hotfix.Tripeaks.Utils
-{
-}
-
 namespace hotfix.triplepeek
 {
 }
@@ -1174,38 +1158,6 @@ namespace src.hotfix.component.interactive.InteractiveUtils
 }
 
 namespace src.hotfix.component.outcomeGenes
-{
-}
-
-namespace src.hotfix.component.Tripeaks
-{
-}
-
-namespace src.hotfix.component.Tripeaks.Achievement
-{
-}
-
-namespace src.hotfix.component.Tripeaks.Activity.Dd
-{
-}
-
-namespace src.hotfix.component.Tripeaks.Activity.Notification
-{
-}
-
-namespace src.hotfix.component.Tripeaks.Part
-{
-}
-
-namespace src.hotfix.component.Tripeaks.Ui.nightmare
-{
-}
-
-namespace src.hotfix.component.Tripeaks.Utils
-{
-}
-
-namespace src.hotfix.component.Tripeaks.Utils.events
 {
 }
 
@@ -1686,10 +1638,6 @@ namespace Tripeaks.Game.subGame
 }
 
 namespace TriPeaks.Game.Tripeaks
-{
-}
-
-namespace TriPeaks.GameC.Networks.Request
 {
 }
 

@@ -1,5 +1,4 @@
 using System.Numerics;
-using EasyTouch;
 using HGame;
 using ShineEngine;
 using TriPeaks.Global;

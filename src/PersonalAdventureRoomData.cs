@@ -46,10 +46,10 @@ public class PersonalAdventureRoomData:BaseData
 		
 		// An existing map is reused: it is cleared so old entries are dropped, then sized for len
 		// entries.
-		if(furnitureLevelDataMap!=null)
+		if(this.furnitureLevelDataMap!=null)
 		{
-			furnitureLevelDataMap.clear();
-			furnitureLevelDataMap.ensureCapacity(len);
+			this.furnitureLevelDataMap.clear();
+			this.furnitureLevelDataMap.ensureCapacity(len);
 		}
 		else
 		{
@@ -130,10 +130,10 @@ public class PersonalAdventureRoomData:BaseData
 		
 		int len=stream.readLen();
 		
-		if(furnitureLevelDataMap!=null)
+		if(this.furnitureLevelDataMap!=null)
 		{
-			furnitureLevelDataMap.clear();
-			furnitureLevelDataMap.ensureCapacity(len);
+			this.furnitureLevelDataMap.clear();
+			this.furnitureLevelDataMap.ensureCapacity(len);
 		}
 		else
 		{
@@ -223,10 +223,10 @@ public class PersonalAdventureRoomData:BaseData
 		// The deep copy refills this object's own map instead of taking the source's.
 		if(mData.furnitureLevelDataMap!=null)
 		{
-			if(furnitureLevelDataMap!=null)
+			if(this.furnitureLevelDataMap!=null)
 			{
-				furnitureLevelDataMap.clear();
-				furnitureLevelDataMap.ensureCapacity(mData.furnitureLevelDataMap.size());
+				this.furnitureLevelDataMap.clear();
+				this.furnitureLevelDataMap.ensureCapacity(mData.furnitureLevelDataMap.size());
 			}
 			else
 			{

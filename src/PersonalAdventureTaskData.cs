@@ -50,10 +50,10 @@ public class PersonalAdventureTaskData:BaseData
 		
 		int len=stream.readLen();
 		
-		if(residentIdList!=null)
+		if(this.residentIdList!=null)
 		{
-			residentIdList.clear();
-			residentIdList.ensureCapacity(len);
+			this.residentIdList.clear();
+			this.residentIdList.ensureCapacity(len);
 		}
 		else
 		{
@@ -131,10 +131,10 @@ public class PersonalAdventureTaskData:BaseData
 		
 		int len=stream.readLen();
 		
-		if(residentIdList!=null)
+		if(this.residentIdList!=null)
 		{
-			residentIdList.clear();
-			residentIdList.ensureCapacity(len);
+			this.residentIdList.clear();
+			this.residentIdList.ensureCapacity(len);
 		}
 		else
 		{
@@ -223,10 +223,10 @@ public class PersonalAdventureTaskData:BaseData
 		// The deep copy refills this object's own list with the source's ids.
 		if(mData.residentIdList!=null)
 		{
-			if(residentIdList!=null)
+			if(this.residentIdList!=null)
 			{
-				residentIdList.clear();
-				residentIdList.ensureCapacity(mData.residentIdList.size());
+				this.residentIdList.clear();
+				this.residentIdList.ensureCapacity(mData.residentIdList.size());
 			}
 			else
 			{

@@ -39,10 +39,10 @@ public class PhasedAwardFunOneData:BaseData
 		
 		int len=stream.readLen();
 		
-		if(receiveSet!=null)
+		if(this.receiveSet!=null)
 		{
-			receiveSet.clear();
-			receiveSet.ensureCapacity(len);
+			this.receiveSet.clear();
+			this.receiveSet.ensureCapacity(len);
 		}
 		else
 		{
@@ -114,10 +114,10 @@ public class PhasedAwardFunOneData:BaseData
 		
 		int len=stream.readLen();
 		
-		if(receiveSet!=null)
+		if(this.receiveSet!=null)
 		{
-			receiveSet.clear();
-			receiveSet.ensureCapacity(len);
+			this.receiveSet.clear();
+			this.receiveSet.ensureCapacity(len);
 		}
 		else
 		{
@@ -197,10 +197,10 @@ public class PhasedAwardFunOneData:BaseData
 		
 		if(mData.receiveSet!=null)
 		{
-			if(receiveSet!=null)
+			if(this.receiveSet!=null)
 			{
-				receiveSet.clear();
-				receiveSet.ensureCapacity(mData.receiveSet.size());
+				this.receiveSet.clear();
+				this.receiveSet.ensureCapacity(mData.receiveSet.size());
 			}
 			else
 			{

@@ -254,7 +254,7 @@ public class RoomEntity : BuildEntityBase, IBuildingEvent
     /// The lookup uses the requested id, but entries are stored under entity.itemID, which id
     /// mapping may have changed. The main item is not stored here; SetBuildItem stores it.
     /// </summary>
-    public virtual BuildItemEntity CreateBuildItem(int buildId, bool isGarbage)
+    public virtual BuildItemEntity CreateBuildItem(int buildId, bool isGarbage = false)
     {
         if (m_itemEntity.ContainsKey(buildId))
         {
@@ -356,7 +356,7 @@ public class RoomEntity : BuildEntityBase, IBuildingEvent
     /// <summary>
     /// Stored under the entity's itemID, which can differ from buildId after id mapping.
     /// </summary>
-    public BuildItemEntity SetBuildItem(int buildId, bool isGarbage)
+    public BuildItemEntity SetBuildItem(int buildId, bool isGarbage = false)
     {
         BuildItemEntity entity = CreateBuildItem(buildId, isGarbage);
         if (entity != null)

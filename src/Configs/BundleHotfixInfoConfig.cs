@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// bundle hotfix info表配置
+/// bundleHotfixInfo表配置
 /// </summary>
 public class BundleHotfixInfoConfig:BaseConfig
 {

@@ -8,7 +8,8 @@ using ShineEngine;
 /// 之后由readBytes读:
 /// len 热更字段开关表数 { utf 表名,len 数,int... }, len 删除键表数 { utf 表名,len 数,utf... },
 /// len 表数 { int 配置类型(ConfigType), 表数据 },
-/// 表数据: len 条数 { 每条配置的writeBytesFull },数组存储的表在条数后再写 len 数组长度(id须在[0,长度)内)
+/// 表数据: len 条数 { 每条配置的writeBytesFull },数组存储的表在条数后再写 len 数组长度(id须在[0,长度)内);
+/// 全局表(ConfigType.Global)只有一条:全局读取数据(GGlobalReadData,热更层为HGlobalReadData)的writeBytesFull
 /// </summary>
 public class ConfigReadData
 {
@@ -812,17 +813,6 @@ public class ConfigReadData
 				UILogicConfig.setDic(uiLogicDic);
 			}
 				break;
-		}
-	}
-
-	/// <summary>
-	/// 把读到的表增量添加到各配置类
-	/// </summary>
-	public void addToConfig()
-	{
-		for(int i=0,len=_typeList.size();i<len;++i)
-		{
-			addToConfigOne(_typeList.get(i));
 		}
 	}
 

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gachievement career表配置
+/// achievementCareer表配置
 /// </summary>
 public class GAchievementCareerConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gachievement group表配置
+/// achievementGroup表配置
 /// </summary>
 public class GAchievementGroupConfig:BaseConfig
 {

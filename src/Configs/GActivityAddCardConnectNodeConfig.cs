@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gactivity add card connect node表配置
+/// activityAddCardConnectNode表配置
 /// </summary>
 public class GActivityAddCardConnectNodeConfig:BaseConfig
 {

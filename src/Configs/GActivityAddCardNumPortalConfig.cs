@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gactivity add card num portal表配置
+/// activityAddCardNumPortal表配置
 /// </summary>
 public class GActivityAddCardNumPortalConfig:BaseConfig
 {

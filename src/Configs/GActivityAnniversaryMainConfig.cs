@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gactivity anniversary main表配置
+/// activityAnniversaryMain表配置
 /// </summary>
 public class GActivityAnniversaryMainConfig:BaseConfig
 {

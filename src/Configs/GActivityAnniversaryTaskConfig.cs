@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gactivity anniversary task表配置
+/// activityAnniversaryTask表配置
 /// </summary>
 public class GActivityAnniversaryTaskConfig:BaseConfig
 {

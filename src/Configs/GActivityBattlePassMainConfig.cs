@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gactivity battle pass main表配置
+/// activityBattlePassMain表配置
 /// </summary>
 public class GActivityBattlePassMainConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gactivity battle pass stage reward表配置
+/// activityBattlePassStageReward表配置
 /// </summary>
 public class GActivityBattlePassStageRewardConfig:BaseConfig
 {

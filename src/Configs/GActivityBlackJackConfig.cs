@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gactivity black jack表配置
+/// activityBlackJack表配置
 /// </summary>
 public class GActivityBlackJackConfig:BaseConfig
 {

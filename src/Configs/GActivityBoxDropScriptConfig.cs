@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gactivity box drop script表配置
+/// activityBoxDropScript表配置
 /// </summary>
 public class GActivityBoxDropScriptConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gactivity box item表配置
+/// activityBoxItem表配置
 /// </summary>
 public class GActivityBoxItemConfig:BaseConfig
 {

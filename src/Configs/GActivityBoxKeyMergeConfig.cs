@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gactivity box key merge表配置
+/// activityBoxKeyMerge表配置
 /// </summary>
 public class GActivityBoxKeyMergeConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gactivity box main表配置
+/// activityBoxMain表配置
 /// </summary>
 public class GActivityBoxMainConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gactivity building item pre sale表配置
+/// activityBuildingItemPreSale表配置
 /// </summary>
 public class GActivityBuildingItemPreSaleConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gactivity表配置
+/// activity表配置
 /// </summary>
 public class GActivityConfig:ActivityConfig
 {
@@ -40,11 +40,6 @@ public class GActivityConfig:ActivityConfig
 	/// function id
 	/// </summary>
 	public int functionID;
-
-	/// <summary>
-	/// id
-	/// </summary>
-	public int id;
 
 	/// <summary>
 	/// limit bg
@@ -248,8 +243,6 @@ public class GActivityConfig:ActivityConfig
 
 		functionID=stream.readInt();
 
-		id=stream.readInt();
-
 		limitBg=stream.readUTF();
 
 		limitCount=stream.readInt();
@@ -325,8 +318,6 @@ public class GActivityConfig:ActivityConfig
 		stream.writeInt(endActionID);
 
 		stream.writeInt(functionID);
-
-		stream.writeInt(id);
 
 		stream.writeUTF(limitBg);
 

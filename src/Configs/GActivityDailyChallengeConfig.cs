@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gactivity daily challenge表配置
+/// activityDailyChallenge表配置
 /// </summary>
 public class GActivityDailyChallengeConfig:BaseConfig
 {

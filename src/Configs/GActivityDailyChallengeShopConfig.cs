@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gactivity daily challenge shop表配置
+/// activityDailyChallengeShop表配置
 /// </summary>
 public class GActivityDailyChallengeShopConfig:BaseConfig
 {

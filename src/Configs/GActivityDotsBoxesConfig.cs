@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gactivity dots boxes表配置
+/// activityDotsBoxes表配置
 /// </summary>
 public class GActivityDotsBoxesConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gactivity gift show表配置
+/// activityGiftShow表配置
 /// </summary>
 public class GActivityGiftShowConfig:BaseConfig
 {

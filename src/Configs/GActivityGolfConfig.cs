@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gactivity golf表配置
+/// activityGolf表配置
 /// </summary>
 public class GActivityGolfConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gactivity grand reward表配置
+/// activityGrandReward表配置
 /// </summary>
 public class GActivityGrandRewardConfig:BaseConfig
 {

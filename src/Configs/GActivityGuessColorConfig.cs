@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gactivity guess color表配置
+/// activityGuessColor表配置
 /// </summary>
 public class GActivityGuessColorConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gactivity image help表配置
+/// activityImageHelp表配置
 /// </summary>
 public class GActivityImageHelpConfig:BaseConfig
 {
@@ -29,7 +29,7 @@ public class GActivityImageHelpConfig:BaseConfig
 	/// <summary>
 	/// is hide collect
 	/// </summary>
-	public int isHideCollect;
+	public bool isHideCollect;
 
 	/// <summary>
 	/// is native size
@@ -115,7 +115,7 @@ public class GActivityImageHelpConfig:BaseConfig
 
 		isActivity=stream.readBoolean();
 
-		isHideCollect=stream.readInt();
+		isHideCollect=stream.readBoolean();
 
 		isNativeSize=stream.readBoolean();
 
@@ -145,7 +145,7 @@ public class GActivityImageHelpConfig:BaseConfig
 
 		stream.writeBoolean(isActivity);
 
-		stream.writeInt(isHideCollect);
+		stream.writeBoolean(isHideCollect);
 
 		stream.writeBoolean(isNativeSize);
 

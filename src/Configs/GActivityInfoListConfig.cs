@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gactivity info list表配置
+/// activityInfoList表配置
 /// </summary>
 public class GActivityInfoListConfig:BaseConfig
 {

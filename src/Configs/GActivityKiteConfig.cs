@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gactivity kite表配置
+/// activityKite表配置
 /// </summary>
 public class GActivityKiteConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gactivity last win表配置
+/// activityLastWin表配置
 /// </summary>
 public class GActivityLastWinConfig:BaseConfig
 {

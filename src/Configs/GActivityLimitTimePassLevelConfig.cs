@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gactivity limit time pass level表配置
+/// activityLimitTimePassLevel表配置
 /// </summary>
 public class GActivityLimitTimePassLevelConfig:BaseConfig
 {

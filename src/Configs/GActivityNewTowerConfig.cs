@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gactivity new tower表配置
+/// activityNewTower表配置
 /// </summary>
 public class GActivityNewTowerConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gactivity notice表配置
+/// activityNotice表配置
 /// </summary>
 public class GActivityNoticeConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gactivity pvpcamp info表配置
+/// activityPVPCampInfo表配置
 /// </summary>
 public class GActivityPVPCampInfoConfig:BaseConfig
 {

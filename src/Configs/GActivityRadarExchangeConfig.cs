@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gactivity radar exchange表配置
+/// activityRadarExchange表配置
 /// </summary>
 public class GActivityRadarExchangeConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gactivity radar identity表配置
+/// activityRadarIdentity表配置
 /// </summary>
 public class GActivityRadarIdentityConfig:BaseConfig
 {

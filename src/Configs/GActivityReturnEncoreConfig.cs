@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gactivity return encore表配置
+/// activityReturnEncore表配置
 /// </summary>
 public class GActivityReturnEncoreConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gactivity shake表配置
+/// activityShake表配置
 /// </summary>
 public class GActivityShakeConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gactivity shop表配置
+/// activityShop表配置
 /// </summary>
 public class GActivityShopConfig:BaseConfig
 {

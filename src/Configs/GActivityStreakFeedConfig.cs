@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gactivity streak feed表配置
+/// activityStreakFeed表配置
 /// </summary>
 public class GActivityStreakFeedConfig:BaseConfig
 {

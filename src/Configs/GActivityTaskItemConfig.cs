@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gactivity task item表配置
+/// activityTaskItem表配置
 /// </summary>
 public class GActivityTaskItemConfig:BaseConfig
 {

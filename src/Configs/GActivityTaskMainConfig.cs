@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gactivity task main表配置
+/// activityTaskMain表配置
 /// </summary>
 public class GActivityTaskMainConfig:BaseConfig
 {

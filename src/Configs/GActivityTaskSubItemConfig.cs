@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gactivity task sub item表配置
+/// activityTaskSubItem表配置
 /// </summary>
 public class GActivityTaskSubItemConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gactivity tigger slots表配置
+/// activityTiggerSlots表配置
 /// </summary>
 public class GActivityTiggerSlotsConfig:BaseConfig
 {
@@ -19,7 +19,7 @@ public class GActivityTiggerSlotsConfig:BaseConfig
 	/// <summary>
 	/// tigger slot base token
 	/// </summary>
-	public long tiggerSlotBaseToken;
+	public int tiggerSlotBaseToken;
 
 	/// <summary>
 	/// tigger slot rand id
@@ -120,7 +120,7 @@ public class GActivityTiggerSlotsConfig:BaseConfig
 
 		tiggerSlotBasePoints=stream.readInt();
 
-		tiggerSlotBaseToken=stream.readLong();
+		tiggerSlotBaseToken=stream.readInt();
 
 		tiggerSlotRandId=stream.readInt();
 
@@ -171,7 +171,7 @@ public class GActivityTiggerSlotsConfig:BaseConfig
 
 		stream.writeInt(tiggerSlotBasePoints);
 
-		stream.writeLong(tiggerSlotBaseToken);
+		stream.writeInt(tiggerSlotBaseToken);
 
 		stream.writeInt(tiggerSlotRandId);
 

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gactivity tower表配置
+/// activityTower表配置
 /// </summary>
 public class GActivityTowerConfig:BaseConfig
 {

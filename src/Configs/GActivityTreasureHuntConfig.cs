@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gactivity treasure hunt表配置
+/// activityTreasureHunt表配置
 /// </summary>
 public class GActivityTreasureHuntConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gad campaign keyword表配置
+/// adCampaignKeyword表配置
 /// </summary>
 public class GAdCampaignKeywordConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gadventure daily task表配置
+/// adventureDailyTask表配置
 /// </summary>
 public class GAdventureDailyTaskConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gadventure energy shop表配置
+/// adventureEnergyShop表配置
 /// </summary>
 public class GAdventureEnergyShopConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gadventure init controller表配置
+/// adventureInitController表配置
 /// </summary>
 public class GAdventureInitControllerConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gadventure item表配置
+/// adventureItem表配置
 /// </summary>
 public class GAdventureItemConfig:BaseConfig
 {
@@ -59,7 +59,7 @@ public class GAdventureItemConfig:BaseConfig
 	/// <summary>
 	/// cost currency
 	/// </summary>
-	public long costCurrency;
+	public int costCurrency;
 
 	/// <summary>
 	/// drop item
@@ -241,7 +241,7 @@ public class GAdventureItemConfig:BaseConfig
 
 		clearScore=stream.readInt();
 
-		costCurrency=stream.readLong();
+		costCurrency=stream.readInt();
 
 		{
 			int len1=stream.readLen();
@@ -400,7 +400,7 @@ public class GAdventureItemConfig:BaseConfig
 
 		stream.writeInt(clearScore);
 
-		stream.writeLong(costCurrency);
+		stream.writeInt(costCurrency);
 
 		if(dropItem!=null)
 		{

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gadventure main表配置
+/// adventureMain表配置
 /// </summary>
 public class GAdventureMainConfig:BaseConfig
 {
@@ -15,6 +15,11 @@ public class GAdventureMainConfig:BaseConfig
 	/// adventure score outer icon
 	/// </summary>
 	public string adventureScoreOuterIcon;
+
+	/// <summary>
+	/// adventure tigger fade in out distance
+	/// </summary>
+	public float adventureTiggerFadeInOutDistance;
 
 	/// <summary>
 	/// audio bgm id
@@ -77,6 +82,16 @@ public class GAdventureMainConfig:BaseConfig
 	public string grandPrizeImage;
 
 	/// <summary>
+	/// grand prize reward
+	/// </summary>
+	public string grandPrizeReward;
+
+	/// <summary>
+	/// grand prize title
+	/// </summary>
+	public string grandPrizeTitle;
+
+	/// <summary>
 	/// hall init data id
 	/// </summary>
 	public int[] hallInitDataId;
@@ -102,6 +117,21 @@ public class GAdventureMainConfig:BaseConfig
 	public int[] needScore;
 
 	/// <summary>
+	/// package day count
+	/// </summary>
+	public int packageDayCount;
+
+	/// <summary>
+	/// package show count not enough
+	/// </summary>
+	public int packageShowCountNotEnough;
+
+	/// <summary>
+	/// package show when not enough
+	/// </summary>
+	public bool packageShowWhenNotEnough;
+
+	/// <summary>
 	/// phased icons
 	/// </summary>
 	public string[] phasedIcons;
@@ -117,6 +147,11 @@ public class GAdventureMainConfig:BaseConfig
 	public int[] phasedRewardIDs;
 
 	/// <summary>
+	/// phased score icon
+	/// </summary>
+	public string phasedScoreIcon;
+
+	/// <summary>
 	/// phased show item ids
 	/// </summary>
 	public int[] phasedShowItemIDs;
@@ -130,6 +165,11 @@ public class GAdventureMainConfig:BaseConfig
 	/// reward
 	/// </summary>
 	public int[] reward;
+
+	/// <summary>
+	/// score icon
+	/// </summary>
+	public string scoreIcon;
 
 	/// <summary>
 	/// score reward ids
@@ -206,6 +246,8 @@ public class GAdventureMainConfig:BaseConfig
 
 		adventureScoreOuterIcon=stream.readUTF();
 
+		adventureTiggerFadeInOutDistance=stream.readFloat();
+
 		audioBgmId=stream.readInt();
 
 		autoFindCost=new DIntData();
@@ -272,6 +314,10 @@ public class GAdventureMainConfig:BaseConfig
 
 		grandPrizeImage=stream.readUTF();
 
+		grandPrizeReward=stream.readUTF();
+
+		grandPrizeTitle=stream.readUTF();
+
 		{
 			int len1=stream.readLen();
 			if(hallInitDataId==null || hallInitDataId.Length!=len1)
@@ -326,6 +372,12 @@ public class GAdventureMainConfig:BaseConfig
 			}
 		}
 
+		packageDayCount=stream.readInt();
+
+		packageShowCountNotEnough=stream.readInt();
+
+		packageShowWhenNotEnough=stream.readBoolean();
+
 		{
 			int len1=stream.readLen();
 			if(phasedIcons==null || phasedIcons.Length!=len1)
@@ -365,6 +417,8 @@ public class GAdventureMainConfig:BaseConfig
 			}
 		}
 
+		phasedScoreIcon=stream.readUTF();
+
 		{
 			int len1=stream.readLen();
 			if(phasedShowItemIDs==null || phasedShowItemIDs.Length!=len1)
@@ -392,6 +446,8 @@ public class GAdventureMainConfig:BaseConfig
 				arr1[i1]=val1;
 			}
 		}
+
+		scoreIcon=stream.readUTF();
 
 		{
 			int len1=stream.readLen();
@@ -425,6 +481,8 @@ public class GAdventureMainConfig:BaseConfig
 		stream.writeInt(adventureScoreCurrencyId);
 
 		stream.writeUTF(adventureScoreOuterIcon);
+
+		stream.writeFloat(adventureTiggerFadeInOutDistance);
 
 		stream.writeInt(audioBgmId);
 
@@ -509,6 +567,10 @@ public class GAdventureMainConfig:BaseConfig
 
 		stream.writeUTF(grandPrizeImage);
 
+		stream.writeUTF(grandPrizeReward);
+
+		stream.writeUTF(grandPrizeTitle);
+
 		if(hallInitDataId!=null)
 		{
 			int[] arr1=hallInitDataId;
@@ -571,6 +633,12 @@ public class GAdventureMainConfig:BaseConfig
 			nullObjError("needScore");
 		}
 
+		stream.writeInt(packageDayCount);
+
+		stream.writeInt(packageShowCountNotEnough);
+
+		stream.writeBoolean(packageShowWhenNotEnough);
+
 		if(phasedIcons!=null)
 		{
 			string[] arr1=phasedIcons;
@@ -616,6 +684,8 @@ public class GAdventureMainConfig:BaseConfig
 			nullObjError("phasedRewardIDs");
 		}
 
+		stream.writeUTF(phasedScoreIcon);
+
 		if(phasedShowItemIDs!=null)
 		{
 			int[] arr1=phasedShowItemIDs;
@@ -647,6 +717,8 @@ public class GAdventureMainConfig:BaseConfig
 		{
 			nullObjError("reward");
 		}
+
+		stream.writeUTF(scoreIcon);
 
 		if(scoreRewardIDs!=null)
 		{

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gadventure task表配置
+/// adventureTask表配置
 /// </summary>
 public class GAdventureTaskConfig:BaseConfig
 {
@@ -14,7 +14,7 @@ public class GAdventureTaskConfig:BaseConfig
 	/// <summary>
 	/// aim
 	/// </summary>
-	public int[] aim;
+	public int[][] aim;
 
 	/// <summary>
 	/// describe
@@ -104,12 +104,20 @@ public class GAdventureTaskConfig:BaseConfig
 		{
 			int len1=stream.readLen();
 			if(aim==null || aim.Length!=len1)
-				aim=new int[len1];
-			int[] arr1=aim;
+				aim=new int[len1][];
+			int[][] arr1=aim;
 			for(int i1=0;i1<len1;++i1)
 			{
-				int val1;
-				val1=stream.readInt();
+				int[] val1;
+				int len2=stream.readLen();
+				int[] arr2=new int[len2];
+				for(int i2=0;i2<len2;++i2)
+				{
+					int val2;
+					val2=stream.readInt();
+					arr2[i2]=val2;
+				}
+				val1=arr2;
 				arr1[i1]=val1;
 			}
 		}
@@ -166,12 +174,25 @@ public class GAdventureTaskConfig:BaseConfig
 
 		if(aim!=null)
 		{
-			int[] arr1=aim;
+			int[][] arr1=aim;
 			stream.writeLen(arr1.Length);
 			for(int i1=0,len1=arr1.Length;i1<len1;++i1)
 			{
-				int val1=arr1[i1];
-				stream.writeInt(val1);
+				int[] val1=arr1[i1];
+				if(val1!=null)
+				{
+					int[] arr2=val1;
+					stream.writeLen(arr2.Length);
+					for(int i2=0,len2=arr2.Length;i2<len2;++i2)
+					{
+						int val2=arr2[i2];
+						stream.writeInt(val2);
+					}
+				}
+				else
+				{
+					nullObjError("aim");
+				}
 			}
 		}
 		else

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gair balloon main表配置
+/// airBalloonMain表配置
 /// </summary>
 public class GAirBalloonMainConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gair balloon stage表配置
+/// airBalloonStage表配置
 /// </summary>
 public class GAirBalloonStageConfig:BaseConfig
 {

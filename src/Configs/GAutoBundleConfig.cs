@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gauto bundle表配置
+/// autoBundle表配置
 /// </summary>
 public class GAutoBundleConfig:BaseConfig
 {

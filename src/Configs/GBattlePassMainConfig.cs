@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gbattle pass main表配置
+/// battlePassMain表配置
 /// </summary>
 public class GBattlePassMainConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gbattle pass new main表配置
+/// battlePassNewMain表配置
 /// </summary>
 public class GBattlePassNewMainConfig:BaseConfig
 {

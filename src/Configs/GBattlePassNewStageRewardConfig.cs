@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gbattle pass new stage reward表配置
+/// battlePassNewStageReward表配置
 /// </summary>
 public class GBattlePassNewStageRewardConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gbattle pass pro layer表配置
+/// battlePassProLayer表配置
 /// </summary>
 public class GBattlePassProLayerConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gbattle pass pro main表配置
+/// battlePassProMain表配置
 /// </summary>
 public class GBattlePassProMainConfig:BaseConfig
 {

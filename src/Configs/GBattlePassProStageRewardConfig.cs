@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gbattle pass pro stage reward表配置
+/// battlePassProStageReward表配置
 /// </summary>
 public class GBattlePassProStageRewardConfig:BaseConfig
 {

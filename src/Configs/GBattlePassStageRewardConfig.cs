@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gbattle pass stage reward表配置
+/// battlePassStageReward表配置
 /// </summary>
 public class GBattlePassStageRewardConfig:BaseConfig
 {

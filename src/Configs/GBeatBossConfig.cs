@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gbeat boss表配置
+/// beatBoss表配置
 /// </summary>
 public class GBeatBossConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gbeat boss main表配置
+/// beatBossMain表配置
 /// </summary>
 public class GBeatBossMainConfig:BaseConfig
 {

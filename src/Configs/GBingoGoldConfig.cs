@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gbingo gold表配置
+/// bingoGold表配置
 /// </summary>
 public class GBingoGoldConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gbingo main表配置
+/// bingoMain表配置
 /// </summary>
 public class GBingoMainConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gblock color表配置
+/// blockColor表配置
 /// </summary>
 public class GBlockColorConfig:BaseConfig
 {

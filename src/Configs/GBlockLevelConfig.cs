@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gblock level表配置
+/// blockLevel表配置
 /// </summary>
 public class GBlockLevelConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gblock main表配置
+/// blockMain表配置
 /// </summary>
 public class GBlockMainConfig:BaseConfig
 {

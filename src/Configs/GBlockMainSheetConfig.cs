@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gblock main sheet表配置
+/// blockMainSheet表配置
 /// </summary>
 public class GBlockMainSheetConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gboard game表配置
+/// boardGame表配置
 /// </summary>
 public class GBoardGameConfig:BaseConfig
 {

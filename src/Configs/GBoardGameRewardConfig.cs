@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gboard game reward表配置
+/// boardGameReward表配置
 /// </summary>
 public class GBoardGameRewardConfig:BaseConfig
 {

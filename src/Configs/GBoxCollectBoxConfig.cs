@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gbox collect box表配置
+/// boxCollectBox表配置
 /// </summary>
 public class GBoxCollectBoxConfig:BaseConfig
 {

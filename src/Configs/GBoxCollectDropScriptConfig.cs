@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gbox collect drop script表配置
+/// boxCollectDropScript表配置
 /// </summary>
 public class GBoxCollectDropScriptConfig:BaseConfig
 {

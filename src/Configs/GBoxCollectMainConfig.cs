@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gbox collect main表配置
+/// boxCollectMain表配置
 /// </summary>
 public class GBoxCollectMainConfig:BaseConfig
 {

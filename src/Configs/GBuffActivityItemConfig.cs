@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gbuff activity item表配置
+/// buffActivityItem表配置
 /// </summary>
 public class GBuffActivityItemConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gbuff activity main表配置
+/// buffActivityMain表配置
 /// </summary>
 public class GBuffActivityMainConfig:BaseConfig
 {

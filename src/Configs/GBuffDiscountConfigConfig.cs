@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gbuff discount config表配置
+/// buffDiscountConfig表配置
 /// </summary>
 public class GBuffDiscountConfigConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gbuilding anim表配置
+/// buildingAnim表配置
 /// </summary>
 public class GBuildingAnimConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gbuilding block表配置
+/// buildingBlock表配置
 /// </summary>
 public class GBuildingBlockConfig:BaseConfig
 {

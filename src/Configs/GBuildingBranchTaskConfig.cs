@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gbuilding branch task表配置
+/// buildingBranchTask表配置
 /// </summary>
 public class GBuildingBranchTaskConfig:BaseConfig
 {

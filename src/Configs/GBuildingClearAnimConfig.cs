@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gbuilding clear anim表配置
+/// buildingClearAnim表配置
 /// </summary>
 public class GBuildingClearAnimConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gbuilding collection item表配置
+/// buildingCollectionItem表配置
 /// </summary>
 public class GBuildingCollectionItemConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gbuilding dlc init controller表配置
+/// buildingDlcInitController表配置
 /// </summary>
 public class GBuildingDlcInitControllerConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gbuilding dlc init data表配置
+/// buildingDlcInitData表配置
 /// </summary>
 public class GBuildingDlcInitDataConfig:BaseConfig
 {
@@ -24,7 +24,7 @@ public class GBuildingDlcInitDataConfig:BaseConfig
 	/// <summary>
 	/// param string
 	/// </summary>
-	public int param_string;
+	public string[] param_string;
 
 	/// <summary>
 	/// type
@@ -123,7 +123,18 @@ public class GBuildingDlcInitDataConfig:BaseConfig
 			}
 		}
 
-		param_string=stream.readInt();
+		{
+			int len1=stream.readLen();
+			if(param_string==null || param_string.Length!=len1)
+				param_string=new string[len1];
+			string[] arr1=param_string;
+			for(int i1=0;i1<len1;++i1)
+			{
+				string val1;
+				val1=stream.readUTF();
+				arr1[i1]=val1;
+			}
+		}
 
 		type=stream.readInt();
 
@@ -197,7 +208,20 @@ public class GBuildingDlcInitDataConfig:BaseConfig
 			nullObjError("param_int_2");
 		}
 
-		stream.writeInt(param_string);
+		if(param_string!=null)
+		{
+			string[] arr1=param_string;
+			stream.writeLen(arr1.Length);
+			for(int i1=0,len1=arr1.Length;i1<len1;++i1)
+			{
+				string val1=arr1[i1];
+				stream.writeUTF(val1);
+			}
+		}
+		else
+		{
+			nullObjError("param_string");
+		}
 
 		stream.writeInt(type);
 

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gbuilding dlc task表配置
+/// buildingDlcTask表配置
 /// </summary>
 public class GBuildingDlcTaskConfig:BaseConfig
 {
@@ -14,12 +14,12 @@ public class GBuildingDlcTaskConfig:BaseConfig
 	/// <summary>
 	/// complete actions
 	/// </summary>
-	public string[] completeActions;
+	public int[][][] completeActions;
 
 	/// <summary>
 	/// cost star
 	/// </summary>
-	public long[] costStar;
+	public int[] costStar;
 
 	/// <summary>
 	/// describe
@@ -158,12 +158,28 @@ public class GBuildingDlcTaskConfig:BaseConfig
 		{
 			int len1=stream.readLen();
 			if(completeActions==null || completeActions.Length!=len1)
-				completeActions=new string[len1];
-			string[] arr1=completeActions;
+				completeActions=new int[len1][][];
+			int[][][] arr1=completeActions;
 			for(int i1=0;i1<len1;++i1)
 			{
-				string val1;
-				val1=stream.readUTF();
+				int[][] val1;
+				int len2=stream.readLen();
+				int[][] arr2=new int[len2][];
+				for(int i2=0;i2<len2;++i2)
+				{
+					int[] val2;
+					int len3=stream.readLen();
+					int[] arr3=new int[len3];
+					for(int i3=0;i3<len3;++i3)
+					{
+						int val3;
+						val3=stream.readInt();
+						arr3[i3]=val3;
+					}
+					val2=arr3;
+					arr2[i2]=val2;
+				}
+				val1=arr2;
 				arr1[i1]=val1;
 			}
 		}
@@ -171,12 +187,12 @@ public class GBuildingDlcTaskConfig:BaseConfig
 		{
 			int len1=stream.readLen();
 			if(costStar==null || costStar.Length!=len1)
-				costStar=new long[len1];
-			long[] arr1=costStar;
+				costStar=new int[len1];
+			int[] arr1=costStar;
 			for(int i1=0;i1<len1;++i1)
 			{
-				long val1;
-				val1=stream.readLong();
+				int val1;
+				val1=stream.readInt();
 				arr1[i1]=val1;
 			}
 		}
@@ -322,12 +338,38 @@ public class GBuildingDlcTaskConfig:BaseConfig
 
 		if(completeActions!=null)
 		{
-			string[] arr1=completeActions;
+			int[][][] arr1=completeActions;
 			stream.writeLen(arr1.Length);
 			for(int i1=0,len1=arr1.Length;i1<len1;++i1)
 			{
-				string val1=arr1[i1];
-				stream.writeUTF(val1);
+				int[][] val1=arr1[i1];
+				if(val1!=null)
+				{
+					int[][] arr2=val1;
+					stream.writeLen(arr2.Length);
+					for(int i2=0,len2=arr2.Length;i2<len2;++i2)
+					{
+						int[] val2=arr2[i2];
+						if(val2!=null)
+						{
+							int[] arr3=val2;
+							stream.writeLen(arr3.Length);
+							for(int i3=0,len3=arr3.Length;i3<len3;++i3)
+							{
+								int val3=arr3[i3];
+								stream.writeInt(val3);
+							}
+						}
+						else
+						{
+							nullObjError("completeActions");
+						}
+					}
+				}
+				else
+				{
+					nullObjError("completeActions");
+				}
 			}
 		}
 		else
@@ -337,12 +379,12 @@ public class GBuildingDlcTaskConfig:BaseConfig
 
 		if(costStar!=null)
 		{
-			long[] arr1=costStar;
+			int[] arr1=costStar;
 			stream.writeLen(arr1.Length);
 			for(int i1=0,len1=arr1.Length;i1<len1;++i1)
 			{
-				long val1=arr1[i1];
-				stream.writeLong(val1);
+				int val1=arr1[i1];
+				stream.writeInt(val1);
 			}
 		}
 		else

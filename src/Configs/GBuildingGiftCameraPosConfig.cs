@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gbuilding gift camera pos表配置
+/// buildingGiftCameraPos表配置
 /// </summary>
 public class GBuildingGiftCameraPosConfig:BaseConfig
 {

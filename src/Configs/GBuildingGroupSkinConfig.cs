@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gbuilding group skin表配置
+/// buildingGroupSkin表配置
 /// </summary>
 public class GBuildingGroupSkinConfig:BaseConfig
 {

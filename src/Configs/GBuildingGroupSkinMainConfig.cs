@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gbuilding group skin main表配置
+/// buildingGroupSkinMain表配置
 /// </summary>
 public class GBuildingGroupSkinMainConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gbuilding init controller表配置
+/// buildingInitController表配置
 /// </summary>
 public class GBuildingInitControllerConfig:BaseConfig
 {

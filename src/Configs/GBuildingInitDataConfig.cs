@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gbuilding init data表配置
+/// buildingInitData表配置
 /// </summary>
 public class GBuildingInitDataConfig:BaseConfig
 {

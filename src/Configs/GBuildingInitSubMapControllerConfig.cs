@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gbuilding init sub map controller表配置
+/// buildingInitSubMapController表配置
 /// </summary>
 public class GBuildingInitSubMapControllerConfig:BaseConfig
 {

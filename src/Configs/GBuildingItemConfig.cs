@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gbuilding item表配置
+/// buildingItem表配置
 /// </summary>
 public class GBuildingItemConfig:BaseConfig
 {
@@ -69,7 +69,7 @@ public class GBuildingItemConfig:BaseConfig
 	/// <summary>
 	/// prosperity
 	/// </summary>
-	public long prosperity;
+	public int prosperity;
 
 	/// <summary>
 	/// random behavior
@@ -219,7 +219,7 @@ public class GBuildingItemConfig:BaseConfig
 
 		needHide=stream.readBoolean();
 
-		prosperity=stream.readLong();
+		prosperity=stream.readInt();
 
 		{
 			int len1=stream.readLen();
@@ -369,7 +369,7 @@ public class GBuildingItemConfig:BaseConfig
 
 		stream.writeBoolean(needHide);
 
-		stream.writeLong(prosperity);
+		stream.writeInt(prosperity);
 
 		if(randomBehavior!=null)
 		{

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gbuilding item group表配置
+/// buildingItemGroup表配置
 /// </summary>
 public class GBuildingItemGroupConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gbuilding item skin表配置
+/// buildingItemSkin表配置
 /// </summary>
 public class GBuildingItemSkinConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gbuilding item suit income表配置
+/// buildingItemSuitIncome表配置
 /// </summary>
 public class GBuildingItemSuitIncomeConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gbuilding main表配置
+/// buildingMain表配置
 /// </summary>
 public class GBuildingMainConfig:BaseConfig
 {

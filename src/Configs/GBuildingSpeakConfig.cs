@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gbuilding speak表配置
+/// buildingSpeak表配置
 /// </summary>
 public class GBuildingSpeakConfig:BaseConfig
 {

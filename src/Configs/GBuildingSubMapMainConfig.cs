@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gbuilding sub map main表配置
+/// buildingSubMapMain表配置
 /// </summary>
 public class GBuildingSubMapMainConfig:BaseConfig
 {
@@ -55,6 +55,16 @@ public class GBuildingSubMapMainConfig:BaseConfig
 	/// entry star icon
 	/// </summary>
 	public string entryStarIcon;
+
+	/// <summary>
+	/// exit action
+	/// </summary>
+	public int exitAction;
+
+	/// <summary>
+	/// exit build id
+	/// </summary>
+	public int[] exitBuildId;
 
 	/// <summary>
 	/// exit icon
@@ -223,6 +233,21 @@ public class GBuildingSubMapMainConfig:BaseConfig
 
 		entryStarIcon=stream.readUTF();
 
+		exitAction=stream.readInt();
+
+		{
+			int len1=stream.readLen();
+			if(exitBuildId==null || exitBuildId.Length!=len1)
+				exitBuildId=new int[len1];
+			int[] arr1=exitBuildId;
+			for(int i1=0;i1<len1;++i1)
+			{
+				int val1;
+				val1=stream.readInt();
+				arr1[i1]=val1;
+			}
+		}
+
 		exitIcon=stream.readUTF();
 
 		id=stream.readInt();
@@ -336,6 +361,23 @@ public class GBuildingSubMapMainConfig:BaseConfig
 		stream.writeInt(entryRoomId);
 
 		stream.writeUTF(entryStarIcon);
+
+		stream.writeInt(exitAction);
+
+		if(exitBuildId!=null)
+		{
+			int[] arr1=exitBuildId;
+			stream.writeLen(arr1.Length);
+			for(int i1=0,len1=arr1.Length;i1<len1;++i1)
+			{
+				int val1=arr1[i1];
+				stream.writeInt(val1);
+			}
+		}
+		else
+		{
+			nullObjError("exitBuildId");
+		}
 
 		stream.writeUTF(exitIcon);
 

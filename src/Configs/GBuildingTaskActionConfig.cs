@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gbuilding task action表配置
+/// buildingTaskAction表配置
 /// </summary>
 public class GBuildingTaskActionConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gbuilding task表配置
+/// buildingTask表配置
 /// </summary>
 public class GBuildingTaskConfig:BaseConfig
 {
@@ -19,7 +19,7 @@ public class GBuildingTaskConfig:BaseConfig
 	/// <summary>
 	/// cost star
 	/// </summary>
-	public long[] costStar;
+	public int[] costStar;
 
 	/// <summary>
 	/// display day
@@ -213,12 +213,12 @@ public class GBuildingTaskConfig:BaseConfig
 		{
 			int len1=stream.readLen();
 			if(costStar==null || costStar.Length!=len1)
-				costStar=new long[len1];
-			long[] arr1=costStar;
+				costStar=new int[len1];
+			int[] arr1=costStar;
 			for(int i1=0;i1<len1;++i1)
 			{
-				long val1;
-				val1=stream.readLong();
+				int val1;
+				val1=stream.readInt();
 				arr1[i1]=val1;
 			}
 		}
@@ -407,12 +407,12 @@ public class GBuildingTaskConfig:BaseConfig
 
 		if(costStar!=null)
 		{
-			long[] arr1=costStar;
+			int[] arr1=costStar;
 			stream.writeLen(arr1.Length);
 			for(int i1=0,len1=arr1.Length;i1<len1;++i1)
 			{
-				long val1=arr1[i1];
-				stream.writeLong(val1);
+				int val1=arr1[i1];
+				stream.writeInt(val1);
 			}
 		}
 		else

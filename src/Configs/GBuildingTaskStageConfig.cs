@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gbuilding task stage表配置
+/// buildingTaskStage表配置
 /// </summary>
 public class GBuildingTaskStageConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gbundle表配置
+/// bundle表配置
 /// </summary>
 public class GBundleConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gbundle hotfix trigger表配置
+/// bundleHotfixTrigger表配置
 /// </summary>
 public class GBundleHotfixTriggerConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gcard collect card表配置
+/// cardCollectCard表配置
 /// </summary>
 public class GCardCollectCardConfig:BaseConfig
 {

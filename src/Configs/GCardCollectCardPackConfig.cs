@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gcard collect card pack表配置
+/// cardCollectCardPack表配置
 /// </summary>
 public class GCardCollectCardPackConfig:BaseConfig
 {

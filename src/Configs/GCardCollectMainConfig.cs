@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gcard collect main表配置
+/// cardCollectMain表配置
 /// </summary>
 public class GCardCollectMainConfig:BaseConfig
 {

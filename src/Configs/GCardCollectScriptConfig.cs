@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gcard collect script表配置
+/// cardCollectScript表配置
 /// </summary>
 public class GCardCollectScriptConfig:BaseConfig
 {

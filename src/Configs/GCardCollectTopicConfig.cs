@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gcard collect topic表配置
+/// cardCollectTopic表配置
 /// </summary>
 public class GCardCollectTopicConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gcard random reward node表配置
+/// cardRandomRewardNode表配置
 /// </summary>
 public class GCardRandomRewardNodeConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gcard random reward node event表配置
+/// cardRandomRewardNodeEvent表配置
 /// </summary>
 public class GCardRandomRewardNodeEventConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gcard suit表配置
+/// cardSuit表配置
 /// </summary>
 public class GCardSuitConfig:BaseConfig
 {

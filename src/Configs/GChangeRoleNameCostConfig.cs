@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gchange role name cost表配置
+/// changeRoleNameCost表配置
 /// </summary>
 public class GChangeRoleNameCostConfig:BaseConfig
 {

@@ -4,7 +4,7 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
 /// <summary>
-/// gcharge remark key表配置
+/// chargeRemarkKey表配置
 /// </summary>
 public class GChargeRemarkKeyConfig:BaseConfig
 {

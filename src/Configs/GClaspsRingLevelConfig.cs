@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gclasps ring level表配置
+/// claspsRingLevel表配置
 /// </summary>
 public class GClaspsRingLevelConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gclient log info表配置
+/// clientLogInfo表配置
 /// </summary>
 public class GClientLogInfoConfig:BaseConfig
 {

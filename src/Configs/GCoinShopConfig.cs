@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gcoin shop表配置
+/// coinShop表配置
 /// </summary>
 public class GCoinShopConfig:BaseConfig
 {

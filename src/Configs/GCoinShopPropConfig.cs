@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gcoin shop prop表配置
+/// coinShopProp表配置
 /// </summary>
 public class GCoinShopPropConfig:BaseConfig
 {
@@ -19,7 +19,7 @@ public class GCoinShopPropConfig:BaseConfig
 	/// <summary>
 	/// describe
 	/// </summary>
-	public int describe;
+	public string describe;
 
 	/// <summary>
 	/// num bet
@@ -94,7 +94,7 @@ public class GCoinShopPropConfig:BaseConfig
 			}
 		}
 
-		describe=stream.readInt();
+		describe=stream.readUTF();
 
 		{
 			int len1=stream.readLen();
@@ -151,7 +151,7 @@ public class GCoinShopPropConfig:BaseConfig
 			nullObjError("betShopIDs");
 		}
 
-		stream.writeInt(describe);
+		stream.writeUTF(describe);
 
 		if(numBet!=null)
 		{

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gcolored eggs表配置
+/// coloredEggs表配置
 /// </summary>
 public class GColoredEggsConfig:BaseConfig
 {

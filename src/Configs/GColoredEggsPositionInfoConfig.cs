@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gcolored eggs position info表配置
+/// coloredEggsPositionInfo表配置
 /// </summary>
 public class GColoredEggsPositionInfoConfig:BaseConfig
 {

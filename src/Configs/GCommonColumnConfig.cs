@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gcommon column表配置
+/// commonColumn表配置
 /// </summary>
 public class GCommonColumnConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gcommunity activation表配置
+/// communityActivation表配置
 /// </summary>
 public class GCommunityActivationConfig:BaseConfig
 {

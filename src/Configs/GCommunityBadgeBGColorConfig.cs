@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gcommunity badge bgcolor表配置
+/// communityBadgeBGColor表配置
 /// </summary>
 public class GCommunityBadgeBGColorConfig:BaseConfig
 {

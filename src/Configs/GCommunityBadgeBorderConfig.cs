@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gcommunity badge border表配置
+/// communityBadgeBorder表配置
 /// </summary>
 public class GCommunityBadgeBorderConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gcommunity badge decor表配置
+/// communityBadgeDecor表配置
 /// </summary>
 public class GCommunityBadgeDecorConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gcommunity badge icon表配置
+/// communityBadgeIcon表配置
 /// </summary>
 public class GCommunityBadgeIconConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gcommunity表配置
+/// community表配置
 /// </summary>
 public class GCommunityConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gcommunity message表配置
+/// communityMessage表配置
 /// </summary>
 public class GCommunityMessageConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gcommunity task表配置
+/// communityTask表配置
 /// </summary>
 public class GCommunityTaskConfig:BaseConfig
 {

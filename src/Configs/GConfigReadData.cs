@@ -287,6 +287,11 @@ public class GConfigReadData:ConfigReadData
 	public GAdCampaignKeywordConfig[] gAdCampaignKeywordDic;
 
 	/// <summary>
+	/// gAdventureCollectItem
+	/// </summary>
+	public IntObjectMap<GAdventureCollectItemConfig> gAdventureCollectItemDic;
+
+	/// <summary>
 	/// gAdventureDailyTask
 	/// </summary>
 	public IntObjectMap<GAdventureDailyTaskConfig> gAdventureDailyTaskDic;
@@ -949,7 +954,7 @@ public class GConfigReadData:ConfigReadData
 	/// <summary>
 	/// gFavorType
 	/// </summary>
-	public IntObjectMap<GFavorTypeConfig> gFavorTypeDic;
+	public SMap<string,GFavorTypeConfig> gFavorTypeDic;
 
 	/// <summary>
 	/// gFestivalPackMain
@@ -1079,12 +1084,12 @@ public class GConfigReadData:ConfigReadData
 	/// <summary>
 	/// gGameLevelAdd5
 	/// </summary>
-	public IntObjectMap<GGameLevelAdd5Config> gGameLevelAdd5Dic;
+	public LongObjectMap<GGameLevelAdd5Config> gGameLevelAdd5Dic;
 
 	/// <summary>
 	/// gGameLevelAdd5Script
 	/// </summary>
-	public IntObjectMap<GGameLevelAdd5ScriptConfig> gGameLevelAdd5ScriptDic;
+	public LongObjectMap<GGameLevelAdd5ScriptConfig> gGameLevelAdd5ScriptDic;
 
 	/// <summary>
 	/// gGameLevelDrop
@@ -1094,22 +1099,22 @@ public class GConfigReadData:ConfigReadData
 	/// <summary>
 	/// gGameLevelDynamic3Condition
 	/// </summary>
-	public IntObjectMap<GGameLevelDynamic3ConditionConfig> gGameLevelDynamic3ConditionDic;
+	public LongObjectMap<GGameLevelDynamic3ConditionConfig> gGameLevelDynamic3ConditionDic;
 
 	/// <summary>
 	/// gGameLevelDynamic3
 	/// </summary>
-	public IntObjectMap<GGameLevelDynamic3Config> gGameLevelDynamic3Dic;
+	public LongObjectMap<GGameLevelDynamic3Config> gGameLevelDynamic3Dic;
 
 	/// <summary>
 	/// gGameLevelDynamic3Dynamic
 	/// </summary>
-	public IntObjectMap<GGameLevelDynamic3DynamicConfig> gGameLevelDynamic3DynamicDic;
+	public LongObjectMap<GGameLevelDynamic3DynamicConfig> gGameLevelDynamic3DynamicDic;
 
 	/// <summary>
 	/// gGameLevelDynamic3Random
 	/// </summary>
-	public IntObjectMap<GGameLevelDynamic3RandomConfig> gGameLevelDynamic3RandomDic;
+	public LongObjectMap<GGameLevelDynamic3RandomConfig> gGameLevelDynamic3RandomDic;
 
 	/// <summary>
 	/// gGameLevelItem
@@ -2172,6 +2177,11 @@ public class GConfigReadData:ConfigReadData
 			case ConfigType.AdCampaignKeyword:
 			{
 				readAdCampaignKeyword(stream);
+			}
+				break;
+			case ConfigType.AdventureCollectItem:
+			{
+				readAdventureCollectItem(stream);
 			}
 				break;
 			case ConfigType.AdventureDailyTask:
@@ -4930,6 +4940,25 @@ public class GConfigReadData:ConfigReadData
 	}
 
 	/// <summary>
+	/// 读取gAdventureCollectItem
+	/// </summary>
+	protected virtual void readAdventureCollectItem(BytesReadStream stream)
+	{
+		int num=stream.readLen();
+
+		gAdventureCollectItemDic=new IntObjectMap<GAdventureCollectItemConfig>(num);
+
+		GAdventureCollectItemConfig obj;
+
+		for(int i=0;i<num;i++)
+		{
+			obj=new GAdventureCollectItemConfig();
+			obj.readBytesFull(stream);
+			gAdventureCollectItemDic.put(obj.id,obj);
+		}
+	}
+
+	/// <summary>
 	/// 读取gAdventureDailyTask
 	/// </summary>
 	protected virtual void readAdventureDailyTask(BytesReadStream stream)
@@ -7445,7 +7474,7 @@ public class GConfigReadData:ConfigReadData
 	{
 		int num=stream.readLen();
 
-		gFavorTypeDic=new IntObjectMap<GFavorTypeConfig>(num);
+		gFavorTypeDic=new SMap<string,GFavorTypeConfig>(num);
 
 		GFavorTypeConfig obj;
 
@@ -7939,7 +7968,7 @@ public class GConfigReadData:ConfigReadData
 	{
 		int num=stream.readLen();
 
-		gGameLevelAdd5Dic=new IntObjectMap<GGameLevelAdd5Config>(num);
+		gGameLevelAdd5Dic=new LongObjectMap<GGameLevelAdd5Config>(num);
 
 		GGameLevelAdd5Config obj;
 
@@ -7947,7 +7976,7 @@ public class GConfigReadData:ConfigReadData
 		{
 			obj=new GGameLevelAdd5Config();
 			obj.readBytesFull(stream);
-			gGameLevelAdd5Dic.put(obj.id,obj);
+			gGameLevelAdd5Dic.put((long)obj.abnType<<32 | (uint)obj.id,obj);
 		}
 	}
 
@@ -7958,7 +7987,7 @@ public class GConfigReadData:ConfigReadData
 	{
 		int num=stream.readLen();
 
-		gGameLevelAdd5ScriptDic=new IntObjectMap<GGameLevelAdd5ScriptConfig>(num);
+		gGameLevelAdd5ScriptDic=new LongObjectMap<GGameLevelAdd5ScriptConfig>(num);
 
 		GGameLevelAdd5ScriptConfig obj;
 
@@ -7966,7 +7995,7 @@ public class GConfigReadData:ConfigReadData
 		{
 			obj=new GGameLevelAdd5ScriptConfig();
 			obj.readBytesFull(stream);
-			gGameLevelAdd5ScriptDic.put(obj.id,obj);
+			gGameLevelAdd5ScriptDic.put((long)obj.abnType<<32 | (uint)obj.id,obj);
 		}
 	}
 
@@ -7996,7 +8025,7 @@ public class GConfigReadData:ConfigReadData
 	{
 		int num=stream.readLen();
 
-		gGameLevelDynamic3ConditionDic=new IntObjectMap<GGameLevelDynamic3ConditionConfig>(num);
+		gGameLevelDynamic3ConditionDic=new LongObjectMap<GGameLevelDynamic3ConditionConfig>(num);
 
 		GGameLevelDynamic3ConditionConfig obj;
 
@@ -8004,7 +8033,7 @@ public class GConfigReadData:ConfigReadData
 		{
 			obj=new GGameLevelDynamic3ConditionConfig();
 			obj.readBytesFull(stream);
-			gGameLevelDynamic3ConditionDic.put(obj.id,obj);
+			gGameLevelDynamic3ConditionDic.put((long)obj.abnType<<32 | (uint)obj.id,obj);
 		}
 	}
 
@@ -8015,7 +8044,7 @@ public class GConfigReadData:ConfigReadData
 	{
 		int num=stream.readLen();
 
-		gGameLevelDynamic3Dic=new IntObjectMap<GGameLevelDynamic3Config>(num);
+		gGameLevelDynamic3Dic=new LongObjectMap<GGameLevelDynamic3Config>(num);
 
 		GGameLevelDynamic3Config obj;
 
@@ -8023,7 +8052,7 @@ public class GConfigReadData:ConfigReadData
 		{
 			obj=new GGameLevelDynamic3Config();
 			obj.readBytesFull(stream);
-			gGameLevelDynamic3Dic.put(obj.id,obj);
+			gGameLevelDynamic3Dic.put((long)obj.abnType<<32 | (uint)obj.id,obj);
 		}
 	}
 
@@ -8034,7 +8063,7 @@ public class GConfigReadData:ConfigReadData
 	{
 		int num=stream.readLen();
 
-		gGameLevelDynamic3DynamicDic=new IntObjectMap<GGameLevelDynamic3DynamicConfig>(num);
+		gGameLevelDynamic3DynamicDic=new LongObjectMap<GGameLevelDynamic3DynamicConfig>(num);
 
 		GGameLevelDynamic3DynamicConfig obj;
 
@@ -8042,7 +8071,7 @@ public class GConfigReadData:ConfigReadData
 		{
 			obj=new GGameLevelDynamic3DynamicConfig();
 			obj.readBytesFull(stream);
-			gGameLevelDynamic3DynamicDic.put(obj.id,obj);
+			gGameLevelDynamic3DynamicDic.put((long)obj.abnType<<32 | (uint)obj.id,obj);
 		}
 	}
 
@@ -8053,7 +8082,7 @@ public class GConfigReadData:ConfigReadData
 	{
 		int num=stream.readLen();
 
-		gGameLevelDynamic3RandomDic=new IntObjectMap<GGameLevelDynamic3RandomConfig>(num);
+		gGameLevelDynamic3RandomDic=new LongObjectMap<GGameLevelDynamic3RandomConfig>(num);
 
 		GGameLevelDynamic3RandomConfig obj;
 
@@ -8061,7 +8090,7 @@ public class GConfigReadData:ConfigReadData
 		{
 			obj=new GGameLevelDynamic3RandomConfig();
 			obj.readBytesFull(stream);
-			gGameLevelDynamic3RandomDic.put(obj.id,obj);
+			gGameLevelDynamic3RandomDic.put((long)obj.abnType<<32 | (uint)obj.id,obj);
 		}
 	}
 
@@ -11550,6 +11579,11 @@ public class GConfigReadData:ConfigReadData
 				GAdCampaignKeywordConfig.setGDic(gAdCampaignKeywordDic);
 			}
 				break;
+			case ConfigType.AdventureCollectItem:
+			{
+				GAdventureCollectItemConfig.setGDic(gAdventureCollectItemDic);
+			}
+				break;
 			case ConfigType.AdventureDailyTask:
 			{
 				GAdventureDailyTaskConfig.setGDic(gAdventureDailyTaskDic);
@@ -13507,6 +13541,11 @@ public class GConfigReadData:ConfigReadData
 				GAdCampaignKeywordConfig.addGDic(gAdCampaignKeywordDic);
 			}
 				break;
+			case ConfigType.AdventureCollectItem:
+			{
+				GAdventureCollectItemConfig.addGDic(gAdventureCollectItemDic);
+			}
+				break;
 			case ConfigType.AdventureDailyTask:
 			{
 				GAdventureDailyTaskConfig.addGDic(gAdventureDailyTaskDic);
@@ -15226,6 +15265,7 @@ public class GConfigReadData:ConfigReadData
 		afterReadConfigAllOne(ConfigType.ActivityTower);
 		afterReadConfigAllOne(ConfigType.ActivityTreasureHunt);
 		afterReadConfigAllOne(ConfigType.AdCampaignKeyword);
+		afterReadConfigAllOne(ConfigType.AdventureCollectItem);
 		afterReadConfigAllOne(ConfigType.AdventureDailyTask);
 		afterReadConfigAllOne(ConfigType.AdventureEnergyShop);
 		afterReadConfigAllOne(ConfigType.AdventureInitController);
@@ -15735,14 +15775,34 @@ public class GConfigReadData:ConfigReadData
 				GGameItemSortConfig.afterReadConfigAll();
 			}
 				break;
+			case ConfigType.GameLevelDynamic3Condition:
+			{
+				GGameLevelDynamic3ConditionConfig.afterReadConfigAll();
+			}
+				break;
 			case ConfigType.GameLevelItem:
 			{
 				GGameLevelItemConfig.afterReadConfigAll();
 			}
 				break;
+			case ConfigType.GameLevelScript:
+			{
+				GGameLevelScriptConfig.afterReadConfigAll();
+			}
+				break;
+			case ConfigType.GameLevelStreak:
+			{
+				GGameLevelStreakConfig.afterReadConfigAll();
+			}
+				break;
 			case ConfigType.GameNightmare:
 			{
 				GGameNightmareConfig.afterReadConfigAll();
+			}
+				break;
+			case ConfigType.GamePersonalRank:
+			{
+				GGamePersonalRankConfig.afterReadConfigAll();
 			}
 				break;
 			case ConfigType.GameStartAnimation:
@@ -15768,6 +15828,11 @@ public class GConfigReadData:ConfigReadData
 			case ConfigType.LuckSpinMainStar:
 			{
 				GLuckSpinMainStarConfig.afterReadConfigAll();
+			}
+				break;
+			case ConfigType.MapLevel:
+			{
+				GMapLevelConfig.afterReadConfigAll();
 			}
 				break;
 			case ConfigType.MapLevelGlobal:

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gconstell challenge表配置
+/// constellChallenge表配置
 /// </summary>
 public class GConstellChallengeConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gconstellation表配置
+/// constellation表配置
 /// </summary>
 public class GConstellationConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gcontinuous level main表配置
+/// continuousLevelMain表配置
 /// </summary>
 public class GContinuousLevelMainConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gcurrency表配置
+/// currency表配置
 /// </summary>
 public class GCurrencyConfig:CurrencyConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gdan grading function info表配置
+/// danGradingFunctionInfo表配置
 /// </summary>
 public class GDanGradingFunctionInfoConfig:BaseConfig
 {

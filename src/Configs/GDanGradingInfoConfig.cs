@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gdan grading info表配置
+/// danGradingInfo表配置
 /// </summary>
 public class GDanGradingInfoConfig:BaseConfig
 {

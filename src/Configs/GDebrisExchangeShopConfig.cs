@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gdebris exchange shop表配置
+/// debrisExchangeShop表配置
 /// </summary>
 public class GDebrisExchangeShopConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gdecorate area表配置
+/// decorateArea表配置
 /// </summary>
 public class GDecorateAreaConfig:BaseConfig
 {

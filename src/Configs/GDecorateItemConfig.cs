@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gdecorate item表配置
+/// decorateItem表配置
 /// </summary>
 public class GDecorateItemConfig:BaseConfig
 {

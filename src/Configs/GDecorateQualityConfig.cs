@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gdecorate quality表配置
+/// decorateQuality表配置
 /// </summary>
 public class GDecorateQualityConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gdecorate tag表配置
+/// decorateTag表配置
 /// </summary>
 public class GDecorateTagConfig:BaseConfig
 {

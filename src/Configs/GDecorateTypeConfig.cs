@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gdecorate type表配置
+/// decorateType表配置
 /// </summary>
 public class GDecorateTypeConfig:BaseConfig
 {

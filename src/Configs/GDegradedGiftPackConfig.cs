@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gdegraded gift pack表配置
+/// degradedGiftPack表配置
 /// </summary>
 public class GDegradedGiftPackConfig:BaseConfig
 {

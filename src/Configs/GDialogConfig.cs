@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gdialog表配置
+/// dialog表配置
 /// </summary>
 public class GDialogConfig:BaseConfig
 {

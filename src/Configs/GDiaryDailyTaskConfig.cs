@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gdiary daily task表配置
+/// diaryDailyTask表配置
 /// </summary>
 public class GDiaryDailyTaskConfig:BaseConfig
 {

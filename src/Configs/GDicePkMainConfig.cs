@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gdice pk main表配置
+/// dicePkMain表配置
 /// </summary>
 public class GDicePkMainConfig:BaseConfig
 {

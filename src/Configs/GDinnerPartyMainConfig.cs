@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gdinner party main表配置
+/// dinnerPartyMain表配置
 /// </summary>
 public class GDinnerPartyMainConfig:BaseConfig
 {
@@ -94,7 +94,7 @@ public class GDinnerPartyMainConfig:BaseConfig
 	/// <summary>
 	/// enter action
 	/// </summary>
-	public string enterAction;
+	public int enterAction;
 
 	/// <summary>
 	/// give currency num
@@ -278,7 +278,7 @@ public class GDinnerPartyMainConfig:BaseConfig
 
 		completeVideo=stream.readUTF();
 
-		enterAction=stream.readUTF();
+		enterAction=stream.readInt();
 
 		giveCurrencyNum=stream.readLong();
 
@@ -444,7 +444,7 @@ public class GDinnerPartyMainConfig:BaseConfig
 
 		stream.writeUTF(completeVideo);
 
-		stream.writeUTF(enterAction);
+		stream.writeInt(enterAction);
 
 		stream.writeLong(giveCurrencyNum);
 

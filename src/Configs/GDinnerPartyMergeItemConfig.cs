@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gdinner party merge item表配置
+/// dinnerPartyMergeItem表配置
 /// </summary>
 public class GDinnerPartyMergeItemConfig:BaseConfig
 {

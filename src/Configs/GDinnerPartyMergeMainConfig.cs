@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gdinner party merge main表配置
+/// dinnerPartyMergeMain表配置
 /// </summary>
 public class GDinnerPartyMergeMainConfig:BaseConfig
 {
@@ -114,7 +114,7 @@ public class GDinnerPartyMergeMainConfig:BaseConfig
 	/// <summary>
 	/// enter action
 	/// </summary>
-	public string enterAction;
+	public int enterAction;
 
 	/// <summary>
 	/// init checkerboard
@@ -332,7 +332,7 @@ public class GDinnerPartyMergeMainConfig:BaseConfig
 
 		endActionId=stream.readInt();
 
-		enterAction=stream.readUTF();
+		enterAction=stream.readInt();
 
 		{
 			int len1=stream.readLen();
@@ -594,7 +594,7 @@ public class GDinnerPartyMergeMainConfig:BaseConfig
 
 		stream.writeInt(endActionId);
 
-		stream.writeUTF(enterAction);
+		stream.writeInt(enterAction);
 
 		if(initCheckerboard!=null)
 		{

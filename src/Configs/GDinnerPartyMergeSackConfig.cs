@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gdinner party merge sack表配置
+/// dinnerPartyMergeSack表配置
 /// </summary>
 public class GDinnerPartyMergeSackConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gdinner party merge task表配置
+/// dinnerPartyMergeTask表配置
 /// </summary>
 public class GDinnerPartyMergeTaskConfig:BaseConfig
 {

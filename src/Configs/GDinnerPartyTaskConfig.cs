@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gdinner party task表配置
+/// dinnerPartyTask表配置
 /// </summary>
 public class GDinnerPartyTaskConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gdiy collection box表配置
+/// diyCollectionBox表配置
 /// </summary>
 public class GDiyCollectionBoxConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gdiy collection item表配置
+/// diyCollectionItem表配置
 /// </summary>
 public class GDiyCollectionItemConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gdiy collection main表配置
+/// diyCollectionMain表配置
 /// </summary>
 public class GDiyCollectionMainConfig:BaseConfig
 {

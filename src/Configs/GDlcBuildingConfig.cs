@@ -2,10 +2,15 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gdlc building表配置
+/// dlcBuilding表配置
 /// </summary>
 public class GDlcBuildingConfig:BaseConfig
 {
+	/// <summary>
+	/// action id
+	/// </summary>
+	public int actionId;
+
 	/// <summary>
 	/// build id
 	/// </summary>
@@ -70,6 +75,11 @@ public class GDlcBuildingConfig:BaseConfig
 	/// rmb shop id
 	/// </summary>
 	public int rmbShopId;
+
+	/// <summary>
+	/// show reward id
+	/// </summary>
+	public int showRewardId;
 
 	/// <summary>
 	/// skin1 big icon
@@ -192,6 +202,8 @@ public class GDlcBuildingConfig:BaseConfig
 
 		int _off=stream.startReadObj();
 
+		actionId=stream.readInt();
+
 		buildId=stream.readInt();
 
 		bundleHotfixInfoID=stream.readInt();
@@ -217,6 +229,8 @@ public class GDlcBuildingConfig:BaseConfig
 		reward=stream.readInt();
 
 		rmbShopId=stream.readInt();
+
+		showRewardId=stream.readInt();
 
 		skin1_BigIcon=stream.readUTF();
 
@@ -256,6 +270,8 @@ public class GDlcBuildingConfig:BaseConfig
 
 		int _off=stream.startWriteObj();
 
+		stream.writeInt(actionId);
+
 		stream.writeInt(buildId);
 
 		stream.writeInt(bundleHotfixInfoID);
@@ -281,6 +297,8 @@ public class GDlcBuildingConfig:BaseConfig
 		stream.writeInt(reward);
 
 		stream.writeInt(rmbShopId);
+
+		stream.writeInt(showRewardId);
 
 		stream.writeUTF(skin1_BigIcon);
 

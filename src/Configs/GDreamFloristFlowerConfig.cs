@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gdream florist flower表配置
+/// dreamFloristFlower表配置
 /// </summary>
 public class GDreamFloristFlowerConfig:BaseConfig
 {

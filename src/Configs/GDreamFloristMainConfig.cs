@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gdream florist main表配置
+/// dreamFloristMain表配置
 /// </summary>
 public class GDreamFloristMainConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gdream florist order表配置
+/// dreamFloristOrder表配置
 /// </summary>
 public class GDreamFloristOrderConfig:BaseConfig
 {

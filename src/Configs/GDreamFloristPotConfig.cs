@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gdream florist pot表配置
+/// dreamFloristPot表配置
 /// </summary>
 public class GDreamFloristPotConfig:BaseConfig
 {

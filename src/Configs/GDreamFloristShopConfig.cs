@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gdream florist shop表配置
+/// dreamFloristShop表配置
 /// </summary>
 public class GDreamFloristShopConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gdrifting bottle表配置
+/// driftingBottle表配置
 /// </summary>
 public class GDriftingBottleConfig:BaseConfig
 {

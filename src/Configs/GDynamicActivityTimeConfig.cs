@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gdynamic activity time表配置
+/// dynamicActivityTime表配置
 /// </summary>
 public class GDynamicActivityTimeConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// geat chicken dan grading表配置
+/// eatChickenDanGrading表配置
 /// </summary>
 public class GEatChickenDanGradingConfig:BaseConfig
 {

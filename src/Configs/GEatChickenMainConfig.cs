@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// geat chicken main表配置
+/// eatChickenMain表配置
 /// </summary>
 public class GEatChickenMainConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// geffect表配置
+/// effect表配置
 /// </summary>
 public class GEffectConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gemigrated competition group表配置
+/// emigratedCompetitionGroup表配置
 /// </summary>
 public class GEmigratedCompetitionGroupConfig:BaseConfig
 {

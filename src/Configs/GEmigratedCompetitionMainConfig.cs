@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gemigrated competition main表配置
+/// emigratedCompetitionMain表配置
 /// </summary>
 public class GEmigratedCompetitionMainConfig:BaseConfig
 {
@@ -44,7 +44,7 @@ public class GEmigratedCompetitionMainConfig:BaseConfig
 	/// <summary>
 	/// join show anim
 	/// </summary>
-	public float[] joinShowAnim;
+	public string joinShowAnim;
 
 	/// <summary>
 	/// join show title
@@ -163,18 +163,7 @@ public class GEmigratedCompetitionMainConfig:BaseConfig
 			}
 		}
 
-		{
-			int len1=stream.readLen();
-			if(joinShowAnim==null || joinShowAnim.Length!=len1)
-				joinShowAnim=new float[len1];
-			float[] arr1=joinShowAnim;
-			for(int i1=0;i1<len1;++i1)
-			{
-				float val1;
-				val1=stream.readFloat();
-				arr1[i1]=val1;
-			}
-		}
+		joinShowAnim=stream.readUTF();
 
 		joinShowTitle=stream.readUTF();
 
@@ -238,20 +227,7 @@ public class GEmigratedCompetitionMainConfig:BaseConfig
 			nullObjError("joinNpcScale");
 		}
 
-		if(joinShowAnim!=null)
-		{
-			float[] arr1=joinShowAnim;
-			stream.writeLen(arr1.Length);
-			for(int i1=0,len1=arr1.Length;i1<len1;++i1)
-			{
-				float val1=arr1[i1];
-				stream.writeFloat(val1);
-			}
-		}
-		else
-		{
-			nullObjError("joinShowAnim");
-		}
+		stream.writeUTF(joinShowAnim);
 
 		stream.writeUTF(joinShowTitle);
 

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gescape main表配置
+/// escapeMain表配置
 /// </summary>
 public class GEscapeMainConfig:BaseConfig
 {
@@ -79,7 +79,7 @@ public class GEscapeMainConfig:BaseConfig
 	/// <summary>
 	/// robot num
 	/// </summary>
-	public long robotNum;
+	public int robotNum;
 
 	/// <summary>
 	/// robot show count
@@ -190,7 +190,7 @@ public class GEscapeMainConfig:BaseConfig
 			}
 		}
 
-		robotNum=stream.readLong();
+		robotNum=stream.readInt();
 
 		robotShowCount=stream.readInt();
 
@@ -268,7 +268,7 @@ public class GEscapeMainConfig:BaseConfig
 			nullObjError("rewardBoxSpine");
 		}
 
-		stream.writeLong(robotNum);
+		stream.writeInt(robotNum);
 
 		stream.writeInt(robotShowCount);
 

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gescape player layer表配置
+/// escapePlayerLayer表配置
 /// </summary>
 public class GEscapePlayerLayerConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gescape stage表配置
+/// escapeStage表配置
 /// </summary>
 public class GEscapeStageConfig:BaseConfig
 {

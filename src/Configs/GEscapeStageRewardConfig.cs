@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gescape stage reward表配置
+/// escapeStageReward表配置
 /// </summary>
 public class GEscapeStageRewardConfig:BaseConfig
 {

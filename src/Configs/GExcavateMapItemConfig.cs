@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gexcavate map item表配置
+/// excavateMapItem表配置
 /// </summary>
 public class GExcavateMapItemConfig:BaseConfig
 {

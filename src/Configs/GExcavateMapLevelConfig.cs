@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gexcavate map level表配置
+/// excavateMapLevel表配置
 /// </summary>
 public class GExcavateMapLevelConfig:BaseConfig
 {

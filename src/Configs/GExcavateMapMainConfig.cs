@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gexcavate map main表配置
+/// excavateMapMain表配置
 /// </summary>
 public class GExcavateMapMainConfig:BaseConfig
 {

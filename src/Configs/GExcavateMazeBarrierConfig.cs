@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gexcavate maze barrier表配置
+/// excavateMazeBarrier表配置
 /// </summary>
 public class GExcavateMazeBarrierConfig:BaseConfig
 {

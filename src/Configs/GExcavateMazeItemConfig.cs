@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gexcavate maze item表配置
+/// excavateMazeItem表配置
 /// </summary>
 public class GExcavateMazeItemConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gexcavate maze main表配置
+/// excavateMazeMain表配置
 /// </summary>
 public class GExcavateMazeMainConfig:BaseConfig
 {

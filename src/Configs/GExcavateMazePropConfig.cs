@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gexcavate maze prop表配置
+/// excavateMazeProp表配置
 /// </summary>
 public class GExcavateMazePropConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gexcavate reward main表配置
+/// excavateRewardMain表配置
 /// </summary>
 public class GExcavateRewardMainConfig:BaseConfig
 {

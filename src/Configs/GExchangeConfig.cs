@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gexchange表配置
+/// exchange表配置
 /// </summary>
 public class GExchangeConfig:ExchangeConfig
 {

@@ -2,14 +2,14 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gfavor type表配置
+/// favorType表配置
 /// </summary>
 public class GFavorTypeConfig:BaseConfig
 {
 	/// <summary>
 	/// id
 	/// </summary>
-	public int id;
+	public string id;
 
 	/// <summary>
 	/// desc
@@ -34,12 +34,12 @@ public class GFavorTypeConfig:BaseConfig
 	/// <summary>
 	/// 存储集合(未读表时为空)
 	/// </summary>
-	private static IntObjectMap<GFavorTypeConfig> _dic=new IntObjectMap<GFavorTypeConfig>();
+	private static SMap<string,GFavorTypeConfig> _dic=new SMap<string,GFavorTypeConfig>();
 
 	/// <summary>
 	/// 获取
 	/// </summary>
-	public static GFavorTypeConfig getG(int id)
+	public static GFavorTypeConfig getG(string id)
 	{
 		return _dic.get(id);
 	}
@@ -47,7 +47,7 @@ public class GFavorTypeConfig:BaseConfig
 	/// <summary>
 	/// 设置字典
 	/// </summary>
-	public static void setGDic(IntObjectMap<GFavorTypeConfig> dic)
+	public static void setGDic(SMap<string,GFavorTypeConfig> dic)
 	{
 		_dic=dic;
 	}
@@ -55,7 +55,7 @@ public class GFavorTypeConfig:BaseConfig
 	/// <summary>
 	/// 添加字典(增量,之后移除删除键)
 	/// </summary>
-	public static void addGDic(IntObjectMap<GFavorTypeConfig> dic)
+	public static void addGDic(SMap<string,GFavorTypeConfig> dic)
 	{
 		_dic.putAll(dic);
 
@@ -66,7 +66,7 @@ public class GFavorTypeConfig:BaseConfig
 
 		for(int i=0,len=keys.Length;i<len;++i)
 		{
-			_dic.remove(Convert.ToInt32(keys[i]));
+			_dic.remove(keys[i]);
 		}
 	}
 
@@ -79,7 +79,7 @@ public class GFavorTypeConfig:BaseConfig
 
 		int _off=stream.startReadObj();
 
-		id=stream.readInt();
+		id=stream.readUTF();
 
 		desc=stream.readUTF();
 
@@ -101,7 +101,7 @@ public class GFavorTypeConfig:BaseConfig
 
 		int _off=stream.startWriteObj();
 
-		stream.writeInt(id);
+		stream.writeUTF(id);
 
 		stream.writeUTF(desc);
 

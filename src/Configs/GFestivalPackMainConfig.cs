@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gfestival pack main表配置
+/// festivalPackMain表配置
 /// </summary>
 public class GFestivalPackMainConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gfishing collect表配置
+/// fishingCollect表配置
 /// </summary>
 public class GFishingCollectConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gfishing fish表配置
+/// fishingFish表配置
 /// </summary>
 public class GFishingFishConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gfishing main表配置
+/// fishingMain表配置
 /// </summary>
 public class GFishingMainConfig:BaseConfig
 {

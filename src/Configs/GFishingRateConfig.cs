@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gfishing rate表配置
+/// fishingRate表配置
 /// </summary>
 public class GFishingRateConfig:BaseConfig
 {
@@ -24,7 +24,7 @@ public class GFishingRateConfig:BaseConfig
 	/// <summary>
 	/// fish count
 	/// </summary>
-	public float fishCount;
+	public int[] fishCount;
 
 	/// <summary>
 	/// fish min
@@ -105,7 +105,18 @@ public class GFishingRateConfig:BaseConfig
 
 		downTime=stream.readFloat();
 
-		fishCount=stream.readFloat();
+		{
+			int len1=stream.readLen();
+			if(fishCount==null || fishCount.Length!=len1)
+				fishCount=new int[len1];
+			int[] arr1=fishCount;
+			for(int i1=0;i1<len1;++i1)
+			{
+				int val1;
+				val1=stream.readInt();
+				arr1[i1]=val1;
+			}
+		}
 
 		fishMin=stream.readInt();
 
@@ -146,7 +157,20 @@ public class GFishingRateConfig:BaseConfig
 
 		stream.writeFloat(downTime);
 
-		stream.writeFloat(fishCount);
+		if(fishCount!=null)
+		{
+			int[] arr1=fishCount;
+			stream.writeLen(arr1.Length);
+			for(int i1=0,len1=arr1.Length;i1<len1;++i1)
+			{
+				int val1=arr1[i1];
+				stream.writeInt(val1);
+			}
+		}
+		else
+		{
+			nullObjError("fishCount");
+		}
 
 		stream.writeInt(fishMin);
 

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gfishing stage表配置
+/// fishingStage表配置
 /// </summary>
 public class GFishingStageConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gflop cards level表配置
+/// flopCardsLevel表配置
 /// </summary>
 public class GFlopCardsLevelConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gflop cards main表配置
+/// flopCardsMain表配置
 /// </summary>
 public class GFlopCardsMainConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gflop cards resources表配置
+/// flopCardsResources表配置
 /// </summary>
 public class GFlopCardsResourcesConfig:BaseConfig
 {

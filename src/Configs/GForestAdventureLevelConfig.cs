@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gforest adventure level表配置
+/// forestAdventureLevel表配置
 /// </summary>
 public class GForestAdventureLevelConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gforest adventure main表配置
+/// forestAdventureMain表配置
 /// </summary>
 public class GForestAdventureMainConfig:BaseConfig
 {

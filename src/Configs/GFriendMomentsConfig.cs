@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gfriend moments表配置
+/// friendMoments表配置
 /// </summary>
 public class GFriendMomentsConfig:BaseConfig
 {

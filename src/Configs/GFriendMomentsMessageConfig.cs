@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gfriend moments message表配置
+/// friendMomentsMessage表配置
 /// </summary>
 public class GFriendMomentsMessageConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gfruit slots info表配置
+/// fruitSlotsInfo表配置
 /// </summary>
 public class GFruitSlotsInfoConfig:BaseConfig
 {
@@ -34,7 +34,7 @@ public class GFruitSlotsInfoConfig:BaseConfig
 	/// <summary>
 	/// multiple cost
 	/// </summary>
-	public long multipleCost;
+	public int multipleCost;
 
 	/// <summary>
 	/// multiple shop currency type
@@ -49,7 +49,7 @@ public class GFruitSlotsInfoConfig:BaseConfig
 	/// <summary>
 	/// multiple times
 	/// </summary>
-	public long multipleTimes;
+	public int multipleTimes;
 
 	/// <summary>
 	/// normal reward slot
@@ -59,7 +59,7 @@ public class GFruitSlotsInfoConfig:BaseConfig
 	/// <summary>
 	/// one cost
 	/// </summary>
-	public long oneCost;
+	public int oneCost;
 
 	/// <summary>
 	/// open multiple
@@ -166,17 +166,17 @@ public class GFruitSlotsInfoConfig:BaseConfig
 
 		hardRewardSlot=stream.readInt();
 
-		multipleCost=stream.readLong();
+		multipleCost=stream.readInt();
 
 		multipleShopCurrencyType=stream.readInt();
 
 		multipleSlotIcon=stream.readUTF();
 
-		multipleTimes=stream.readLong();
+		multipleTimes=stream.readInt();
 
 		normalRewardSlot=stream.readInt();
 
-		oneCost=stream.readLong();
+		oneCost=stream.readInt();
 
 		openMultiple=stream.readBoolean();
 
@@ -247,17 +247,17 @@ public class GFruitSlotsInfoConfig:BaseConfig
 
 		stream.writeInt(hardRewardSlot);
 
-		stream.writeLong(multipleCost);
+		stream.writeInt(multipleCost);
 
 		stream.writeInt(multipleShopCurrencyType);
 
 		stream.writeUTF(multipleSlotIcon);
 
-		stream.writeLong(multipleTimes);
+		stream.writeInt(multipleTimes);
 
 		stream.writeInt(normalRewardSlot);
 
-		stream.writeLong(oneCost);
+		stream.writeInt(oneCost);
 
 		stream.writeBoolean(openMultiple);
 

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gfruit slots reward表配置
+/// fruitSlotsReward表配置
 /// </summary>
 public class GFruitSlotsRewardConfig:BaseConfig
 {

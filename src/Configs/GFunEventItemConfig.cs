@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gfun event item表配置
+/// funEventItem表配置
 /// </summary>
 public class GFunEventItemConfig:BaseConfig
 {

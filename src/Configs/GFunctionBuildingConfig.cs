@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gfunction building表配置
+/// functionBuilding表配置
 /// </summary>
 public class GFunctionBuildingConfig:BaseConfig
 {

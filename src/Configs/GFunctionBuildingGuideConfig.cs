@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gfunction building guide表配置
+/// functionBuildingGuide表配置
 /// </summary>
 public class GFunctionBuildingGuideConfig:BaseConfig
 {

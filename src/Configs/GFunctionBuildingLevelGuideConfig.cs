@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gfunction building level guide表配置
+/// functionBuildingLevelGuide表配置
 /// </summary>
 public class GFunctionBuildingLevelGuideConfig:BaseConfig
 {

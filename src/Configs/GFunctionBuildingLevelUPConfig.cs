@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gfunction building level up表配置
+/// functionBuildingLevelUP表配置
 /// </summary>
 public class GFunctionBuildingLevelUPConfig:BaseConfig
 {

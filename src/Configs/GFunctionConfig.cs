@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gfunction表配置
+/// function表配置
 /// </summary>
 public class GFunctionConfig:FunctionConfig
 {

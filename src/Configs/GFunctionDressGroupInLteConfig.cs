@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gfunction dress group in lte表配置
+/// functionDressGroupInLte表配置
 /// </summary>
 public class GFunctionDressGroupInLteConfig:BaseConfig
 {

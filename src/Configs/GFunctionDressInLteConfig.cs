@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gfunction dress in lte表配置
+/// functionDressInLte表配置
 /// </summary>
 public class GFunctionDressInLteConfig:BaseConfig
 {

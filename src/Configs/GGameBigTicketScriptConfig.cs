@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// ggame big ticket script表配置
+/// gameBigTicketScript表配置
 /// </summary>
 public class GGameBigTicketScriptConfig:BaseConfig
 {

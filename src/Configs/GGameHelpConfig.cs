@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// ggame help表配置
+/// gameHelp表配置
 /// </summary>
 public class GGameHelpConfig:BaseConfig
 {

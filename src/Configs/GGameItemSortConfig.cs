@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// ggame item sort表配置
+/// gameItemSort表配置
 /// </summary>
 public class GGameItemSortConfig:BaseConfig
 {

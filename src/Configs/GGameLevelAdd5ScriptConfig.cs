@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// ggame level add5 script表配置
+/// gameLevelAdd5Script表配置
 /// </summary>
 public class GGameLevelAdd5ScriptConfig:BaseConfig
 {
@@ -10,6 +10,11 @@ public class GGameLevelAdd5ScriptConfig:BaseConfig
 	/// id
 	/// </summary>
 	public int id;
+
+	/// <summary>
+	/// abn type
+	/// </summary>
+	public int abnType;
 
 	/// <summary>
 	/// end step
@@ -29,20 +34,20 @@ public class GGameLevelAdd5ScriptConfig:BaseConfig
 	/// <summary>
 	/// 存储集合(未读表时为空)
 	/// </summary>
-	private static IntObjectMap<GGameLevelAdd5ScriptConfig> _dic=new IntObjectMap<GGameLevelAdd5ScriptConfig>();
+	private static LongObjectMap<GGameLevelAdd5ScriptConfig> _dic=new LongObjectMap<GGameLevelAdd5ScriptConfig>();
 
 	/// <summary>
 	/// 获取
 	/// </summary>
-	public static GGameLevelAdd5ScriptConfig getG(int id)
+	public static GGameLevelAdd5ScriptConfig getG(int abnType,int id)
 	{
-		return _dic.get(id);
+		return _dic.get((long)abnType<<32 | (uint)id);
 	}
 
 	/// <summary>
 	/// 设置字典
 	/// </summary>
-	public static void setGDic(IntObjectMap<GGameLevelAdd5ScriptConfig> dic)
+	public static void setGDic(LongObjectMap<GGameLevelAdd5ScriptConfig> dic)
 	{
 		_dic=dic;
 	}
@@ -50,7 +55,7 @@ public class GGameLevelAdd5ScriptConfig:BaseConfig
 	/// <summary>
 	/// 添加字典(增量,之后移除删除键)
 	/// </summary>
-	public static void addGDic(IntObjectMap<GGameLevelAdd5ScriptConfig> dic)
+	public static void addGDic(LongObjectMap<GGameLevelAdd5ScriptConfig> dic)
 	{
 		_dic.putAll(dic);
 
@@ -61,7 +66,7 @@ public class GGameLevelAdd5ScriptConfig:BaseConfig
 
 		for(int i=0,len=keys.Length;i<len;++i)
 		{
-			_dic.remove(Convert.ToInt32(keys[i]));
+			_dic.remove(Convert.ToInt64(keys[i]));
 		}
 	}
 
@@ -75,6 +80,8 @@ public class GGameLevelAdd5ScriptConfig:BaseConfig
 		int _off=stream.startReadObj();
 
 		id=stream.readInt();
+
+		abnType=stream.readInt();
 
 		endStep=stream.readInt();
 
@@ -106,6 +113,8 @@ public class GGameLevelAdd5ScriptConfig:BaseConfig
 		int _off=stream.startWriteObj();
 
 		stream.writeInt(id);
+
+		stream.writeInt(abnType);
 
 		stream.writeInt(endStep);
 

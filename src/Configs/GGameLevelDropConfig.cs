@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// ggame level drop表配置
+/// gameLevelDrop表配置
 /// </summary>
 public class GGameLevelDropConfig:BaseConfig
 {

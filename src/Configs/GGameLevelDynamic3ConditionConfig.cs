@@ -2,10 +2,15 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// ggame level dynamic3 condition表配置
+/// gameLevelDynamic3Condition表配置
 /// </summary>
 public class GGameLevelDynamic3ConditionConfig:BaseConfig
 {
+	/// <summary>
+	/// abn type
+	/// </summary>
+	public int abnType;
+
 	/// <summary>
 	/// blackhole
 	/// </summary>
@@ -89,25 +94,30 @@ public class GGameLevelDynamic3ConditionConfig:BaseConfig
 	/// <summary>
 	/// user type
 	/// </summary>
-	public int[] userType;
+	public int userType;
+
+	/// <summary>
+	/// ab测试类型->(id->配置)
+	/// </summary>
+	private static IntObjectMap<IntObjectMap<GGameLevelDynamic3ConditionConfig>> _abnDic=new IntObjectMap<IntObjectMap<GGameLevelDynamic3ConditionConfig>>();
 
 	/// <summary>
 	/// 存储集合(未读表时为空)
 	/// </summary>
-	private static IntObjectMap<GGameLevelDynamic3ConditionConfig> _dic=new IntObjectMap<GGameLevelDynamic3ConditionConfig>();
+	private static LongObjectMap<GGameLevelDynamic3ConditionConfig> _dic=new LongObjectMap<GGameLevelDynamic3ConditionConfig>();
 
 	/// <summary>
 	/// 获取
 	/// </summary>
-	public static GGameLevelDynamic3ConditionConfig getG(int id)
+	public static GGameLevelDynamic3ConditionConfig getG(int abnType,int id)
 	{
-		return _dic.get(id);
+		return _dic.get((long)abnType<<32 | (uint)id);
 	}
 
 	/// <summary>
 	/// 设置字典
 	/// </summary>
-	public static void setGDic(IntObjectMap<GGameLevelDynamic3ConditionConfig> dic)
+	public static void setGDic(LongObjectMap<GGameLevelDynamic3ConditionConfig> dic)
 	{
 		_dic=dic;
 	}
@@ -115,7 +125,7 @@ public class GGameLevelDynamic3ConditionConfig:BaseConfig
 	/// <summary>
 	/// 添加字典(增量,之后移除删除键)
 	/// </summary>
-	public static void addGDic(IntObjectMap<GGameLevelDynamic3ConditionConfig> dic)
+	public static void addGDic(LongObjectMap<GGameLevelDynamic3ConditionConfig> dic)
 	{
 		_dic.putAll(dic);
 
@@ -126,16 +136,42 @@ public class GGameLevelDynamic3ConditionConfig:BaseConfig
 
 		for(int i=0,len=keys.Length;i<len;++i)
 		{
-			_dic.remove(Convert.ToInt32(keys[i]));
+			_dic.remove(Convert.ToInt64(keys[i]));
 		}
 	}
 
 	/// <summary>
 	/// 获取字典
 	/// </summary>
-	public static IntObjectMap<GGameLevelDynamic3ConditionConfig> getGDic()
+	public static LongObjectMap<GGameLevelDynamic3ConditionConfig> getGDic()
 	{
 		return _dic;
+	}
+
+	/// <summary>
+	/// 读完全部配置后(构造查询用的索引)
+	/// </summary>
+	public static void afterReadConfigAll()
+	{
+		_abnDic=new IntObjectMap<IntObjectMap<GGameLevelDynamic3ConditionConfig>>();
+
+		_dic.forEachValue(v=>
+		{
+			_abnDic.computeIfAbsent(v.abnType,k=>new IntObjectMap<GGameLevelDynamic3ConditionConfig>()).put(v.id,v);
+		});
+	}
+
+	/// <summary>
+	/// 获取ab测试类型的表(id->配置,没有为空)
+	/// </summary>
+	public static IntObjectMap<GGameLevelDynamic3ConditionConfig> getGDic(int abnType)
+	{
+		IntObjectMap<GGameLevelDynamic3ConditionConfig> re=_abnDic.get(abnType);
+
+		if(re==null)
+			return new IntObjectMap<GGameLevelDynamic3ConditionConfig>();
+
+		return re;
 	}
 
 	/// <summary>
@@ -146,6 +182,8 @@ public class GGameLevelDynamic3ConditionConfig:BaseConfig
 		base.toReadBytesFull(stream);
 
 		int _off=stream.startReadObj();
+
+		abnType=stream.readInt();
 
 		blackhole=stream.readInt();
 
@@ -223,18 +261,7 @@ public class GGameLevelDynamic3ConditionConfig:BaseConfig
 
 		slot=stream.readInt();
 
-		{
-			int len1=stream.readLen();
-			if(userType==null || userType.Length!=len1)
-				userType=new int[len1];
-			int[] arr1=userType;
-			for(int i1=0;i1<len1;++i1)
-			{
-				int val1;
-				val1=stream.readInt();
-				arr1[i1]=val1;
-			}
-		}
+		userType=stream.readInt();
 
 		stream.endReadObj(_off);
 	}
@@ -247,6 +274,8 @@ public class GGameLevelDynamic3ConditionConfig:BaseConfig
 		base.toWriteBytesFull(stream);
 
 		int _off=stream.startWriteObj();
+
+		stream.writeInt(abnType);
 
 		stream.writeInt(blackhole);
 
@@ -332,20 +361,7 @@ public class GGameLevelDynamic3ConditionConfig:BaseConfig
 
 		stream.writeInt(slot);
 
-		if(userType!=null)
-		{
-			int[] arr1=userType;
-			stream.writeLen(arr1.Length);
-			for(int i1=0,len1=arr1.Length;i1<len1;++i1)
-			{
-				int val1=arr1[i1];
-				stream.writeInt(val1);
-			}
-		}
-		else
-		{
-			nullObjError("userType");
-		}
+		stream.writeInt(userType);
 
 		stream.endWriteObj(_off);
 	}

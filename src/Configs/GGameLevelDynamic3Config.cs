@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// ggame level dynamic3表配置
+/// gameLevelDynamic3表配置
 /// </summary>
 public class GGameLevelDynamic3Config:BaseConfig
 {
@@ -10,6 +10,11 @@ public class GGameLevelDynamic3Config:BaseConfig
 	/// id
 	/// </summary>
 	public int id;
+
+	/// <summary>
+	/// abn type
+	/// </summary>
+	public int abnType;
 
 	/// <summary>
 	/// loop array
@@ -24,20 +29,20 @@ public class GGameLevelDynamic3Config:BaseConfig
 	/// <summary>
 	/// 存储集合(未读表时为空)
 	/// </summary>
-	private static IntObjectMap<GGameLevelDynamic3Config> _dic=new IntObjectMap<GGameLevelDynamic3Config>();
+	private static LongObjectMap<GGameLevelDynamic3Config> _dic=new LongObjectMap<GGameLevelDynamic3Config>();
 
 	/// <summary>
 	/// 获取
 	/// </summary>
-	public static GGameLevelDynamic3Config getG(int id)
+	public static GGameLevelDynamic3Config getG(int abnType,int id)
 	{
-		return _dic.get(id);
+		return _dic.get((long)abnType<<32 | (uint)id);
 	}
 
 	/// <summary>
 	/// 设置字典
 	/// </summary>
-	public static void setGDic(IntObjectMap<GGameLevelDynamic3Config> dic)
+	public static void setGDic(LongObjectMap<GGameLevelDynamic3Config> dic)
 	{
 		_dic=dic;
 	}
@@ -45,7 +50,7 @@ public class GGameLevelDynamic3Config:BaseConfig
 	/// <summary>
 	/// 添加字典(增量,之后移除删除键)
 	/// </summary>
-	public static void addGDic(IntObjectMap<GGameLevelDynamic3Config> dic)
+	public static void addGDic(LongObjectMap<GGameLevelDynamic3Config> dic)
 	{
 		_dic.putAll(dic);
 
@@ -56,7 +61,7 @@ public class GGameLevelDynamic3Config:BaseConfig
 
 		for(int i=0,len=keys.Length;i<len;++i)
 		{
-			_dic.remove(Convert.ToInt32(keys[i]));
+			_dic.remove(Convert.ToInt64(keys[i]));
 		}
 	}
 
@@ -70,6 +75,8 @@ public class GGameLevelDynamic3Config:BaseConfig
 		int _off=stream.startReadObj();
 
 		id=stream.readInt();
+
+		abnType=stream.readInt();
 
 		{
 			int len1=stream.readLen();
@@ -99,6 +106,8 @@ public class GGameLevelDynamic3Config:BaseConfig
 		int _off=stream.startWriteObj();
 
 		stream.writeInt(id);
+
+		stream.writeInt(abnType);
 
 		if(loopArray!=null)
 		{

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// ggame level dynamic3 dynamic表配置
+/// gameLevelDynamic3Dynamic表配置
 /// </summary>
 public class GGameLevelDynamic3DynamicConfig:BaseConfig
 {
@@ -12,6 +12,11 @@ public class GGameLevelDynamic3DynamicConfig:BaseConfig
 	public int id;
 
 	/// <summary>
+	/// abn type
+	/// </summary>
+	public int abnType;
+
+	/// <summary>
 	/// dynamic order
 	/// </summary>
 	public int[] dynamicOrder;
@@ -19,25 +24,25 @@ public class GGameLevelDynamic3DynamicConfig:BaseConfig
 	/// <summary>
 	/// fail condition
 	/// </summary>
-	public string failCondition;
+	public int failCondition;
 
 	/// <summary>
 	/// 存储集合(未读表时为空)
 	/// </summary>
-	private static IntObjectMap<GGameLevelDynamic3DynamicConfig> _dic=new IntObjectMap<GGameLevelDynamic3DynamicConfig>();
+	private static LongObjectMap<GGameLevelDynamic3DynamicConfig> _dic=new LongObjectMap<GGameLevelDynamic3DynamicConfig>();
 
 	/// <summary>
 	/// 获取
 	/// </summary>
-	public static GGameLevelDynamic3DynamicConfig getG(int id)
+	public static GGameLevelDynamic3DynamicConfig getG(int abnType,int id)
 	{
-		return _dic.get(id);
+		return _dic.get((long)abnType<<32 | (uint)id);
 	}
 
 	/// <summary>
 	/// 设置字典
 	/// </summary>
-	public static void setGDic(IntObjectMap<GGameLevelDynamic3DynamicConfig> dic)
+	public static void setGDic(LongObjectMap<GGameLevelDynamic3DynamicConfig> dic)
 	{
 		_dic=dic;
 	}
@@ -45,7 +50,7 @@ public class GGameLevelDynamic3DynamicConfig:BaseConfig
 	/// <summary>
 	/// 添加字典(增量,之后移除删除键)
 	/// </summary>
-	public static void addGDic(IntObjectMap<GGameLevelDynamic3DynamicConfig> dic)
+	public static void addGDic(LongObjectMap<GGameLevelDynamic3DynamicConfig> dic)
 	{
 		_dic.putAll(dic);
 
@@ -56,7 +61,7 @@ public class GGameLevelDynamic3DynamicConfig:BaseConfig
 
 		for(int i=0,len=keys.Length;i<len;++i)
 		{
-			_dic.remove(Convert.ToInt32(keys[i]));
+			_dic.remove(Convert.ToInt64(keys[i]));
 		}
 	}
 
@@ -71,6 +76,8 @@ public class GGameLevelDynamic3DynamicConfig:BaseConfig
 
 		id=stream.readInt();
 
+		abnType=stream.readInt();
+
 		{
 			int len1=stream.readLen();
 			if(dynamicOrder==null || dynamicOrder.Length!=len1)
@@ -84,7 +91,7 @@ public class GGameLevelDynamic3DynamicConfig:BaseConfig
 			}
 		}
 
-		failCondition=stream.readUTF();
+		failCondition=stream.readInt();
 
 		stream.endReadObj(_off);
 	}
@@ -99,6 +106,8 @@ public class GGameLevelDynamic3DynamicConfig:BaseConfig
 		int _off=stream.startWriteObj();
 
 		stream.writeInt(id);
+
+		stream.writeInt(abnType);
 
 		if(dynamicOrder!=null)
 		{
@@ -115,7 +124,7 @@ public class GGameLevelDynamic3DynamicConfig:BaseConfig
 			nullObjError("dynamicOrder");
 		}
 
-		stream.writeUTF(failCondition);
+		stream.writeInt(failCondition);
 
 		stream.endWriteObj(_off);
 	}

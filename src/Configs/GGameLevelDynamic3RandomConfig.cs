@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// ggame level dynamic3 random表配置
+/// gameLevelDynamic3Random表配置
 /// </summary>
 public class GGameLevelDynamic3RandomConfig:BaseConfig
 {
@@ -10,6 +10,11 @@ public class GGameLevelDynamic3RandomConfig:BaseConfig
 	/// id
 	/// </summary>
 	public int id;
+
+	/// <summary>
+	/// abn type
+	/// </summary>
+	public int abnType;
 
 	/// <summary>
 	/// difficulty dynamic id
@@ -24,20 +29,20 @@ public class GGameLevelDynamic3RandomConfig:BaseConfig
 	/// <summary>
 	/// 存储集合(未读表时为空)
 	/// </summary>
-	private static IntObjectMap<GGameLevelDynamic3RandomConfig> _dic=new IntObjectMap<GGameLevelDynamic3RandomConfig>();
+	private static LongObjectMap<GGameLevelDynamic3RandomConfig> _dic=new LongObjectMap<GGameLevelDynamic3RandomConfig>();
 
 	/// <summary>
 	/// 获取
 	/// </summary>
-	public static GGameLevelDynamic3RandomConfig getG(int id)
+	public static GGameLevelDynamic3RandomConfig getG(int abnType,int id)
 	{
-		return _dic.get(id);
+		return _dic.get((long)abnType<<32 | (uint)id);
 	}
 
 	/// <summary>
 	/// 设置字典
 	/// </summary>
-	public static void setGDic(IntObjectMap<GGameLevelDynamic3RandomConfig> dic)
+	public static void setGDic(LongObjectMap<GGameLevelDynamic3RandomConfig> dic)
 	{
 		_dic=dic;
 	}
@@ -45,7 +50,7 @@ public class GGameLevelDynamic3RandomConfig:BaseConfig
 	/// <summary>
 	/// 添加字典(增量,之后移除删除键)
 	/// </summary>
-	public static void addGDic(IntObjectMap<GGameLevelDynamic3RandomConfig> dic)
+	public static void addGDic(LongObjectMap<GGameLevelDynamic3RandomConfig> dic)
 	{
 		_dic.putAll(dic);
 
@@ -56,7 +61,7 @@ public class GGameLevelDynamic3RandomConfig:BaseConfig
 
 		for(int i=0,len=keys.Length;i<len;++i)
 		{
-			_dic.remove(Convert.ToInt32(keys[i]));
+			_dic.remove(Convert.ToInt64(keys[i]));
 		}
 	}
 
@@ -70,6 +75,8 @@ public class GGameLevelDynamic3RandomConfig:BaseConfig
 		int _off=stream.startReadObj();
 
 		id=stream.readInt();
+
+		abnType=stream.readInt();
 
 		{
 			int len1=stream.readLen();
@@ -110,6 +117,8 @@ public class GGameLevelDynamic3RandomConfig:BaseConfig
 		int _off=stream.startWriteObj();
 
 		stream.writeInt(id);
+
+		stream.writeInt(abnType);
 
 		if(difficultyDynamicId!=null)
 		{

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// ggame level item表配置
+/// gameLevelItem表配置
 /// </summary>
 public class GGameLevelItemConfig:BaseConfig
 {

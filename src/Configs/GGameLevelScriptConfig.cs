@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// ggame level script表配置
+/// gameLevelScript表配置
 /// </summary>
 public class GGameLevelScriptConfig:BaseConfig
 {
@@ -82,6 +82,11 @@ public class GGameLevelScriptConfig:BaseConfig
 	public int userType;
 
 	/// <summary>
+	/// ab测试类型->(id->配置)
+	/// </summary>
+	private static IntObjectMap<IntObjectMap<GGameLevelScriptConfig>> _abnDic=new IntObjectMap<IntObjectMap<GGameLevelScriptConfig>>();
+
+	/// <summary>
 	/// 存储集合(未读表时为空)
 	/// </summary>
 	private static LongObjectMap<GGameLevelScriptConfig> _dic=new LongObjectMap<GGameLevelScriptConfig>();
@@ -126,6 +131,32 @@ public class GGameLevelScriptConfig:BaseConfig
 	public static LongObjectMap<GGameLevelScriptConfig> getGDic()
 	{
 		return _dic;
+	}
+
+	/// <summary>
+	/// 读完全部配置后(构造查询用的索引)
+	/// </summary>
+	public static void afterReadConfigAll()
+	{
+		_abnDic=new IntObjectMap<IntObjectMap<GGameLevelScriptConfig>>();
+
+		_dic.forEachValue(v=>
+		{
+			_abnDic.computeIfAbsent(v.abnType,k=>new IntObjectMap<GGameLevelScriptConfig>()).put(v.id,v);
+		});
+	}
+
+	/// <summary>
+	/// 获取ab测试类型的表(id->配置,没有为空)
+	/// </summary>
+	public static IntObjectMap<GGameLevelScriptConfig> getGDic(int abnType)
+	{
+		IntObjectMap<GGameLevelScriptConfig> re=_abnDic.get(abnType);
+
+		if(re==null)
+			return new IntObjectMap<GGameLevelScriptConfig>();
+
+		return re;
 	}
 
 	/// <summary>

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// ggame level streak表配置
+/// gameLevelStreak表配置
 /// </summary>
 public class GGameLevelStreakConfig:BaseConfig
 {
@@ -72,6 +72,11 @@ public class GGameLevelStreakConfig:BaseConfig
 	public int streakBonusID;
 
 	/// <summary>
+	/// ab测试类型->(id->配置)
+	/// </summary>
+	private static IntObjectMap<IntObjectMap<GGameLevelStreakConfig>> _abnDic=new IntObjectMap<IntObjectMap<GGameLevelStreakConfig>>();
+
+	/// <summary>
 	/// 存储集合(未读表时为空)
 	/// </summary>
 	private static LongObjectMap<GGameLevelStreakConfig> _dic=new LongObjectMap<GGameLevelStreakConfig>();
@@ -116,6 +121,32 @@ public class GGameLevelStreakConfig:BaseConfig
 	public static LongObjectMap<GGameLevelStreakConfig> getGDic()
 	{
 		return _dic;
+	}
+
+	/// <summary>
+	/// 读完全部配置后(构造查询用的索引)
+	/// </summary>
+	public static void afterReadConfigAll()
+	{
+		_abnDic=new IntObjectMap<IntObjectMap<GGameLevelStreakConfig>>();
+
+		_dic.forEachValue(v=>
+		{
+			_abnDic.computeIfAbsent(v.abnType,k=>new IntObjectMap<GGameLevelStreakConfig>()).put(v.id,v);
+		});
+	}
+
+	/// <summary>
+	/// 获取ab测试类型的表(id->配置,没有为空)
+	/// </summary>
+	public static IntObjectMap<GGameLevelStreakConfig> getGDic(int abnType)
+	{
+		IntObjectMap<GGameLevelStreakConfig> re=_abnDic.get(abnType);
+
+		if(re==null)
+			return new IntObjectMap<GGameLevelStreakConfig>();
+
+		return re;
 	}
 
 	/// <summary>

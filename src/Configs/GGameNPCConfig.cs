@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// ggame npc表配置
+/// gameNPC表配置
 /// </summary>
 public class GGameNPCConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// ggame nightmare choose question表配置
+/// gameNightmareChooseQuestion表配置
 /// </summary>
 public class GGameNightmareChooseQuestionConfig:BaseConfig
 {

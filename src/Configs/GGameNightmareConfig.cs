@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// ggame nightmare表配置
+/// gameNightmare表配置
 /// </summary>
 public class GGameNightmareConfig:BaseConfig
 {

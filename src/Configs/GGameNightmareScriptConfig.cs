@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// ggame nightmare script表配置
+/// gameNightmareScript表配置
 /// </summary>
 public class GGameNightmareScriptConfig:BaseConfig
 {

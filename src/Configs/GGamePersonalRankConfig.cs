@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// ggame personal rank表配置
+/// gamePersonalRank表配置
 /// </summary>
 public class GGamePersonalRankConfig:BaseConfig
 {
@@ -57,6 +57,11 @@ public class GGamePersonalRankConfig:BaseConfig
 	public int userType;
 
 	/// <summary>
+	/// ab测试类型->(id->配置)
+	/// </summary>
+	private static IntObjectMap<IntObjectMap<GGamePersonalRankConfig>> _abnDic=new IntObjectMap<IntObjectMap<GGamePersonalRankConfig>>();
+
+	/// <summary>
 	/// 存储集合(未读表时为空)
 	/// </summary>
 	private static LongObjectMap<GGamePersonalRankConfig> _dic=new LongObjectMap<GGamePersonalRankConfig>();
@@ -101,6 +106,32 @@ public class GGamePersonalRankConfig:BaseConfig
 	public static LongObjectMap<GGamePersonalRankConfig> getGDic()
 	{
 		return _dic;
+	}
+
+	/// <summary>
+	/// 读完全部配置后(构造查询用的索引)
+	/// </summary>
+	public static void afterReadConfigAll()
+	{
+		_abnDic=new IntObjectMap<IntObjectMap<GGamePersonalRankConfig>>();
+
+		_dic.forEachValue(v=>
+		{
+			_abnDic.computeIfAbsent(v.abnType,k=>new IntObjectMap<GGamePersonalRankConfig>()).put(v.id,v);
+		});
+	}
+
+	/// <summary>
+	/// 获取ab测试类型的表(id->配置,没有为空)
+	/// </summary>
+	public static IntObjectMap<GGamePersonalRankConfig> getGDic(int abnType)
+	{
+		IntObjectMap<GGamePersonalRankConfig> re=_abnDic.get(abnType);
+
+		if(re==null)
+			return new IntObjectMap<GGamePersonalRankConfig>();
+
+		return re;
 	}
 
 	/// <summary>

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// ggame spine guide表配置
+/// gameSpineGuide表配置
 /// </summary>
 public class GGameSpineGuideConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// ggame start animation表配置
+/// gameStartAnimation表配置
 /// </summary>
 public class GGameStartAnimationConfig:BaseConfig
 {

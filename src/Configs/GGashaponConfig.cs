@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// ggashapon表配置
+/// gashapon表配置
 /// </summary>
 public class GGashaponConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// ggashapon info表配置
+/// gashaponInfo表配置
 /// </summary>
 public class GGashaponInfoConfig:BaseConfig
 {

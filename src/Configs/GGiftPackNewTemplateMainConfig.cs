@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// ggift pack new template main表配置
+/// giftPackNewTemplateMain表配置
 /// </summary>
 public class GGiftPackNewTemplateMainConfig:BaseConfig
 {

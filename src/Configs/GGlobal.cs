@@ -444,7 +444,7 @@ public class GGlobal
 	/// <summary>
 	/// card solitaire score rate
 	/// </summary>
-	public static int[] cardSolitaireScoreRate;
+	public static float[] cardSolitaireScoreRate;
 
 	/// <summary>
 	/// card solitaire shuffle icon
@@ -1319,7 +1319,7 @@ public class GGlobal
 	/// <summary>
 	/// limit time pass level add score
 	/// </summary>
-	public static int limitTimePassLevelAddScore;
+	public static int[] limitTimePassLevelAddScore;
 
 	/// <summary>
 	/// limited time icon path
@@ -1709,12 +1709,12 @@ public class GGlobal
 	/// <summary>
 	/// piggy consist time
 	/// </summary>
-	public static int piggyConsistTime;
+	public static long piggyConsistTime;
 
 	/// <summary>
 	/// piggy cool time
 	/// </summary>
-	public static float piggyCoolTime;
+	public static long piggyCoolTime;
 
 	/// <summary>
 	/// piggy max charge num

@@ -444,7 +444,7 @@ public class GGlobalReadData:BaseData
 	/// <summary>
 	/// card solitaire score rate
 	/// </summary>
-	public int[] cardSolitaireScoreRate;
+	public float[] cardSolitaireScoreRate;
 
 	/// <summary>
 	/// card solitaire shuffle icon
@@ -1319,7 +1319,7 @@ public class GGlobalReadData:BaseData
 	/// <summary>
 	/// limit time pass level add score
 	/// </summary>
-	public int limitTimePassLevelAddScore;
+	public int[] limitTimePassLevelAddScore;
 
 	/// <summary>
 	/// limited time icon path
@@ -1709,12 +1709,12 @@ public class GGlobalReadData:BaseData
 	/// <summary>
 	/// piggy consist time
 	/// </summary>
-	public int piggyConsistTime;
+	public long piggyConsistTime;
 
 	/// <summary>
 	/// piggy cool time
 	/// </summary>
-	public float piggyCoolTime;
+	public long piggyCoolTime;
 
 	/// <summary>
 	/// piggy max charge num
@@ -2568,12 +2568,12 @@ public class GGlobalReadData:BaseData
 		{
 			int len1=stream.readLen();
 			if(cardSolitaireScoreRate==null || cardSolitaireScoreRate.Length!=len1)
-				cardSolitaireScoreRate=new int[len1];
-			int[] arr1=cardSolitaireScoreRate;
+				cardSolitaireScoreRate=new float[len1];
+			float[] arr1=cardSolitaireScoreRate;
 			for(int i1=0;i1<len1;++i1)
 			{
-				int val1;
-				val1=stream.readInt();
+				float val1;
+				val1=stream.readFloat();
 				arr1[i1]=val1;
 			}
 		}
@@ -3090,7 +3090,18 @@ public class GGlobalReadData:BaseData
 
 		limitGiftIcon=stream.readUTF();
 
-		limitTimePassLevelAddScore=stream.readInt();
+		{
+			int len1=stream.readLen();
+			if(limitTimePassLevelAddScore==null || limitTimePassLevelAddScore.Length!=len1)
+				limitTimePassLevelAddScore=new int[len1];
+			int[] arr1=limitTimePassLevelAddScore;
+			for(int i1=0;i1<len1;++i1)
+			{
+				int val1;
+				val1=stream.readInt();
+				arr1[i1]=val1;
+			}
+		}
 
 		limitedTimeIconPath=stream.readUTF();
 
@@ -3302,9 +3313,9 @@ public class GGlobalReadData:BaseData
 
 		piggyCoinMultiple=stream.readLong();
 
-		piggyConsistTime=stream.readInt();
+		piggyConsistTime=stream.readLong();
 
-		piggyCoolTime=stream.readFloat();
+		piggyCoolTime=stream.readLong();
 
 		piggyMaxChargeNum=stream.readLong();
 
@@ -4045,12 +4056,12 @@ public class GGlobalReadData:BaseData
 
 		if(cardSolitaireScoreRate!=null)
 		{
-			int[] arr1=cardSolitaireScoreRate;
+			float[] arr1=cardSolitaireScoreRate;
 			stream.writeLen(arr1.Length);
 			for(int i1=0,len1=arr1.Length;i1<len1;++i1)
 			{
-				int val1=arr1[i1];
-				stream.writeInt(val1);
+				float val1=arr1[i1];
+				stream.writeFloat(val1);
 			}
 		}
 		else
@@ -4615,7 +4626,20 @@ public class GGlobalReadData:BaseData
 
 		stream.writeUTF(limitGiftIcon);
 
-		stream.writeInt(limitTimePassLevelAddScore);
+		if(limitTimePassLevelAddScore!=null)
+		{
+			int[] arr1=limitTimePassLevelAddScore;
+			stream.writeLen(arr1.Length);
+			for(int i1=0,len1=arr1.Length;i1<len1;++i1)
+			{
+				int val1=arr1[i1];
+				stream.writeInt(val1);
+			}
+		}
+		else
+		{
+			nullObjError("limitTimePassLevelAddScore");
+		}
 
 		stream.writeUTF(limitedTimeIconPath);
 
@@ -4843,9 +4867,9 @@ public class GGlobalReadData:BaseData
 
 		stream.writeLong(piggyCoinMultiple);
 
-		stream.writeInt(piggyConsistTime);
+		stream.writeLong(piggyConsistTime);
 
-		stream.writeFloat(piggyCoolTime);
+		stream.writeLong(piggyCoolTime);
 
 		stream.writeLong(piggyMaxChargeNum);
 

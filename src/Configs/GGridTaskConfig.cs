@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// ggrid task表配置
+/// gridTask表配置
 /// </summary>
 public class GGridTaskConfig:BaseConfig
 {

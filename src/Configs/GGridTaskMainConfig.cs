@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// ggrid task main表配置
+/// gridTaskMain表配置
 /// </summary>
 public class GGridTaskMainConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// ggrowth found表配置
+/// growthFound表配置
 /// </summary>
 public class GGrowthFoundConfig:BaseConfig
 {

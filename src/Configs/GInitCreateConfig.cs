@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// ginit create表配置
+/// initCreate表配置
 /// </summary>
 public class GInitCreateConfig:BaseConfig
 {

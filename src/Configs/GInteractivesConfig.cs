@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// ginteractives表配置
+/// interactives表配置
 /// </summary>
 public class GInteractivesConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gitem表配置
+/// item表配置
 /// </summary>
 public class GItemConfig:ItemConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gjam clear level表配置
+/// jamClearLevel表配置
 /// </summary>
 public class GJamClearLevelConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gjewel merge jewel表配置
+/// jewelMergeJewel表配置
 /// </summary>
 public class GJewelMergeJewelConfig:BaseConfig
 {

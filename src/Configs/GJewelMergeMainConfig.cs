@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gjewel merge main表配置
+/// jewelMergeMain表配置
 /// </summary>
 public class GJewelMergeMainConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gjewel merge ornament表配置
+/// jewelMergeOrnament表配置
 /// </summary>
 public class GJewelMergeOrnamentConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gjewel merge sack表配置
+/// jewelMergeSack表配置
 /// </summary>
 public class GJewelMergeSackConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// glanguage表配置
+/// language表配置
 /// </summary>
 public class GLanguageConfig:LanguageConfig
 {

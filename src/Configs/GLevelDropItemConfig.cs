@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// glevel drop item表配置
+/// levelDropItem表配置
 /// </summary>
 public class GLevelDropItemConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// glevel failed表配置
+/// levelFailed表配置
 /// </summary>
 public class GLevelFailedConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// glevel failed rate表配置
+/// levelFailedRate表配置
 /// </summary>
 public class GLevelFailedRateConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// glevel winning activity tips表配置
+/// levelWinningActivityTips表配置
 /// </summary>
 public class GLevelWinningActivityTipsConfig:BaseConfig
 {

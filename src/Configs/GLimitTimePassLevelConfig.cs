@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// glimit time pass level表配置
+/// limitTimePassLevel表配置
 /// </summary>
 public class GLimitTimePassLevelConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gload spine表配置
+/// loadSpine表配置
 /// </summary>
 public class GLoadSpineConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// glte resident info表配置
+/// lteResidentInfo表配置
 /// </summary>
 public class GLteResidentInfoConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// glte resident task表配置
+/// lteResidentTask表配置
 /// </summary>
 public class GLteResidentTaskConfig:BaseConfig
 {

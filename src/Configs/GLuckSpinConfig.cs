@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gluck spin表配置
+/// luckSpin表配置
 /// </summary>
 public class GLuckSpinConfig:BaseConfig
 {

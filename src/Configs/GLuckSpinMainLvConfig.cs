@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gluck spin main lv表配置
+/// luckSpinMainLv表配置
 /// </summary>
 public class GLuckSpinMainLvConfig:BaseConfig
 {

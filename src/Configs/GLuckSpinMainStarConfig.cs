@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gluck spin main star表配置
+/// luckSpinMainStar表配置
 /// </summary>
 public class GLuckSpinMainStarConfig:BaseConfig
 {

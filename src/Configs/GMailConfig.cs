@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gmail表配置
+/// mail表配置
 /// </summary>
 public class GMailConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gmain level collect group表配置
+/// mainLevelCollectGroup表配置
 /// </summary>
 public class GMainLevelCollectGroupConfig:BaseConfig
 {

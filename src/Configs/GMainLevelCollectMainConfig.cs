@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gmain level collect main表配置
+/// mainLevelCollectMain表配置
 /// </summary>
 public class GMainLevelCollectMainConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gmain level collect reward表配置
+/// mainLevelCollectReward表配置
 /// </summary>
 public class GMainLevelCollectRewardConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gmakeup actions表配置
+/// makeupActions表配置
 /// </summary>
 public class GMakeupActionsConfig:BaseConfig
 {

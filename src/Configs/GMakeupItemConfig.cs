@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gmakeup item表配置
+/// makeupItem表配置
 /// </summary>
 public class GMakeupItemConfig:BaseConfig
 {

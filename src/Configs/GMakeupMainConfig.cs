@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gmakeup main表配置
+/// makeupMain表配置
 /// </summary>
 public class GMakeupMainConfig:BaseConfig
 {

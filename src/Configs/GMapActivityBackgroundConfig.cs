@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gmap activity background表配置
+/// mapActivityBackground表配置
 /// </summary>
 public class GMapActivityBackgroundConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gmap level bg表配置
+/// mapLevelBg表配置
 /// </summary>
 public class GMapLevelBgConfig:BaseConfig
 {

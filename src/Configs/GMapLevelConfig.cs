@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gmap level表配置
+/// mapLevel表配置
 /// </summary>
 public class GMapLevelConfig:BaseConfig
 {
@@ -392,6 +392,11 @@ public class GMapLevelConfig:BaseConfig
 	public int[] winCoins;
 
 	/// <summary>
+	/// ab测试类型->(level->配置)
+	/// </summary>
+	private static IntObjectMap<IntObjectMap<GMapLevelConfig>> _abnDic=new IntObjectMap<IntObjectMap<GMapLevelConfig>>();
+
+	/// <summary>
 	/// 存储集合(未读表时为空)
 	/// </summary>
 	private static LongObjectMap<GMapLevelConfig> _dic=new LongObjectMap<GMapLevelConfig>();
@@ -436,6 +441,32 @@ public class GMapLevelConfig:BaseConfig
 	public static LongObjectMap<GMapLevelConfig> getGDic()
 	{
 		return _dic;
+	}
+
+	/// <summary>
+	/// 读完全部配置后(构造查询用的索引)
+	/// </summary>
+	public static void afterReadConfigAll()
+	{
+		_abnDic=new IntObjectMap<IntObjectMap<GMapLevelConfig>>();
+
+		_dic.forEachValue(v=>
+		{
+			_abnDic.computeIfAbsent(v.abnType,k=>new IntObjectMap<GMapLevelConfig>()).put(v.level,v);
+		});
+	}
+
+	/// <summary>
+	/// 获取ab测试类型的表(level->配置,没有为空)
+	/// </summary>
+	public static IntObjectMap<GMapLevelConfig> getGDic(int abnType)
+	{
+		IntObjectMap<GMapLevelConfig> re=_abnDic.get(abnType);
+
+		if(re==null)
+			return new IntObjectMap<GMapLevelConfig>();
+
+		return re;
 	}
 
 	/// <summary>

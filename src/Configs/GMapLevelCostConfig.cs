@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gmap level cost表配置
+/// mapLevelCost表配置
 /// </summary>
 public class GMapLevelCostConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gmap level global表配置
+/// mapLevelGlobal表配置
 /// </summary>
 public class GMapLevelGlobalConfig:BaseConfig
 {

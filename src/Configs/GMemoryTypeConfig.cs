@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gmemory type表配置
+/// memoryType表配置
 /// </summary>
 public class GMemoryTypeConfig:BaseConfig
 {

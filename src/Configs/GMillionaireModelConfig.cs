@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gmillionaire model表配置
+/// millionaireModel表配置
 /// </summary>
 public class GMillionaireModelConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gmillionaire type表配置
+/// millionaireType表配置
 /// </summary>
 public class GMillionaireTypeConfig:BaseConfig
 {

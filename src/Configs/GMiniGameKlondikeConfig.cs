@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gmini game klondike表配置
+/// miniGameKlondike表配置
 /// </summary>
 public class GMiniGameKlondikeConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gmini game klondike map表配置
+/// miniGameKlondikeMap表配置
 /// </summary>
 public class GMiniGameKlondikeMapConfig:BaseConfig
 {

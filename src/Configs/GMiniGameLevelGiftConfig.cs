@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gmini game level gift表配置
+/// miniGameLevelGift表配置
 /// </summary>
 public class GMiniGameLevelGiftConfig:BaseConfig
 {

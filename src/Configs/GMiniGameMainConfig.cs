@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gmini game main表配置
+/// miniGameMain表配置
 /// </summary>
 public class GMiniGameMainConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gmini game recharge表配置
+/// miniGameRecharge表配置
 /// </summary>
 public class GMiniGameRechargeConfig:BaseConfig
 {

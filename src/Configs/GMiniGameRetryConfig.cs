@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gmini game retry表配置
+/// miniGameRetry表配置
 /// </summary>
 public class GMiniGameRetryConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gmini game shop表配置
+/// miniGameShop表配置
 /// </summary>
 public class GMiniGameShopConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gmonoply map表配置
+/// monoplyMap表配置
 /// </summary>
 public class GMonoplyMapConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gmonoply task表配置
+/// monoplyTask表配置
 /// </summary>
 public class GMonoplyTaskConfig:BaseConfig
 {

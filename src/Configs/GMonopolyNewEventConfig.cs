@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gmonopoly new event表配置
+/// monopolyNewEvent表配置
 /// </summary>
 public class GMonopolyNewEventConfig:BaseConfig
 {

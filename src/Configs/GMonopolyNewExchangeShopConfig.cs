@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gmonopoly new exchange shop表配置
+/// monopolyNewExchangeShop表配置
 /// </summary>
 public class GMonopolyNewExchangeShopConfig:BaseConfig
 {

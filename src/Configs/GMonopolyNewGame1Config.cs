@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gmonopoly new game1表配置
+/// monopolyNewGame1表配置
 /// </summary>
 public class GMonopolyNewGame1Config:BaseConfig
 {

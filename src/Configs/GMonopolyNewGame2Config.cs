@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gmonopoly new game2表配置
+/// monopolyNewGame2表配置
 /// </summary>
 public class GMonopolyNewGame2Config:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gmonopoly new main表配置
+/// monopolyNewMain表配置
 /// </summary>
 public class GMonopolyNewMainConfig:BaseConfig
 {
@@ -24,7 +24,7 @@ public class GMonopolyNewMainConfig:BaseConfig
 	/// <summary>
 	/// game2 move speed
 	/// </summary>
-	public float game2MoveSpeed;
+	public int[] game2MoveSpeed;
 
 	/// <summary>
 	/// game2 move time
@@ -149,7 +149,18 @@ public class GMonopolyNewMainConfig:BaseConfig
 
 		game2CreatTime=stream.readInt();
 
-		game2MoveSpeed=stream.readFloat();
+		{
+			int len1=stream.readLen();
+			if(game2MoveSpeed==null || game2MoveSpeed.Length!=len1)
+				game2MoveSpeed=new int[len1];
+			int[] arr1=game2MoveSpeed;
+			for(int i1=0;i1<len1;++i1)
+			{
+				int val1;
+				val1=stream.readInt();
+				arr1[i1]=val1;
+			}
+		}
 
 		game2MoveTime=stream.readInt();
 
@@ -225,7 +236,20 @@ public class GMonopolyNewMainConfig:BaseConfig
 
 		stream.writeInt(game2CreatTime);
 
-		stream.writeFloat(game2MoveSpeed);
+		if(game2MoveSpeed!=null)
+		{
+			int[] arr1=game2MoveSpeed;
+			stream.writeLen(arr1.Length);
+			for(int i1=0,len1=arr1.Length;i1<len1;++i1)
+			{
+				int val1=arr1[i1];
+				stream.writeInt(val1);
+			}
+		}
+		else
+		{
+			nullObjError("game2MoveSpeed");
+		}
 
 		stream.writeInt(game2MoveTime);
 

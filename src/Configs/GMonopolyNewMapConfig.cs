@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gmonopoly new map表配置
+/// monopolyNewMap表配置
 /// </summary>
 public class GMonopolyNewMapConfig:BaseConfig
 {

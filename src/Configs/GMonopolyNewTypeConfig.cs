@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gmonopoly new type表配置
+/// monopolyNewType表配置
 /// </summary>
 public class GMonopolyNewTypeConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gmonopoly token info表配置
+/// monopolyTokenInfo表配置
 /// </summary>
 public class GMonopolyTokenInfoConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gmonth sign表配置
+/// monthSign表配置
 /// </summary>
 public class GMonthSignConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gmulti core level表配置
+/// multiCoreLevel表配置
 /// </summary>
 public class GMultiCoreLevelConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gmulti core main表配置
+/// multiCoreMain表配置
 /// </summary>
 public class GMultiCoreMainConfig:BaseConfig
 {

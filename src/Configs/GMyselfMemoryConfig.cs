@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gmyself memory表配置
+/// myselfMemory表配置
 /// </summary>
 public class GMyselfMemoryConfig:BaseConfig
 {

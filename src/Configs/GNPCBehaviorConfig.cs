@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gnpcbehavior表配置
+/// npcBehavior表配置
 /// </summary>
 public class GNPCBehaviorConfig:BaseConfig
 {

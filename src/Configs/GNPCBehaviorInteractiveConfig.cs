@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gnpcbehavior interactive表配置
+/// npcBehaviorInteractive表配置
 /// </summary>
 public class GNPCBehaviorInteractiveConfig:BaseConfig
 {

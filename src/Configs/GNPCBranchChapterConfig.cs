@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gnpcbranch chapter表配置
+/// npcBranchChapter表配置
 /// </summary>
 public class GNPCBranchChapterConfig:BaseConfig
 {

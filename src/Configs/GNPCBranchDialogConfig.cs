@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gnpcbranch dialog表配置
+/// npcBranchDialog表配置
 /// </summary>
 public class GNPCBranchDialogConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gnpcbranch option表配置
+/// npcBranchOption表配置
 /// </summary>
 public class GNPCBranchOptionConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gnpcbranch package表配置
+/// npcBranchPackage表配置
 /// </summary>
 public class GNPCBranchPackageConfig:BaseConfig
 {

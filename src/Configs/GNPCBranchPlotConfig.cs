@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gnpcbranch plot表配置
+/// npcBranchPlot表配置
 /// </summary>
 public class GNPCBranchPlotConfig:BaseConfig
 {
@@ -39,7 +39,7 @@ public class GNPCBranchPlotConfig:BaseConfig
 	/// <summary>
 	/// init anim
 	/// </summary>
-	public float[] initAnim;
+	public string initAnim;
 
 	/// <summary>
 	/// init favor
@@ -209,18 +209,7 @@ public class GNPCBranchPlotConfig:BaseConfig
 			}
 		}
 
-		{
-			int len1=stream.readLen();
-			if(initAnim==null || initAnim.Length!=len1)
-				initAnim=new float[len1];
-			float[] arr1=initAnim;
-			for(int i1=0;i1<len1;++i1)
-			{
-				float val1;
-				val1=stream.readFloat();
-				arr1[i1]=val1;
-			}
-		}
+		initAnim=stream.readUTF();
 
 		initFavor=stream.readInt();
 
@@ -350,20 +339,7 @@ public class GNPCBranchPlotConfig:BaseConfig
 			nullObjError("favorReward");
 		}
 
-		if(initAnim!=null)
-		{
-			float[] arr1=initAnim;
-			stream.writeLen(arr1.Length);
-			for(int i1=0,len1=arr1.Length;i1<len1;++i1)
-			{
-				float val1=arr1[i1];
-				stream.writeFloat(val1);
-			}
-		}
-		else
-		{
-			nullObjError("initAnim");
-		}
+		stream.writeUTF(initAnim);
 
 		stream.writeInt(initFavor);
 

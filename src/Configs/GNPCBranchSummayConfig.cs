@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gnpcbranch summay表配置
+/// npcBranchSummay表配置
 /// </summary>
 public class GNPCBranchSummayConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gnpcbranch we chat表配置
+/// npcBranchWeChat表配置
 /// </summary>
 public class GNPCBranchWeChatConfig:BaseConfig
 {

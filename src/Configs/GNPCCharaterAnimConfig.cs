@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gnpccharater anim表配置
+/// npcCharaterAnim表配置
 /// </summary>
 public class GNPCCharaterAnimConfig:BaseConfig
 {

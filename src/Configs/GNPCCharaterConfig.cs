@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gnpccharater表配置
+/// npcCharater表配置
 /// </summary>
 public class GNPCCharaterConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gnpcinteractive表配置
+/// npcInteractive表配置
 /// </summary>
 public class GNPCInteractiveConfig:BaseConfig
 {

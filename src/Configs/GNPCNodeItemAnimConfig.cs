@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gnpcnode item anim表配置
+/// npcNodeItemAnim表配置
 /// </summary>
 public class GNPCNodeItemAnimConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gnpcphoto表配置
+/// npcPhoto表配置
 /// </summary>
 public class GNPCPhotoConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gnew pve commit props hard表配置
+/// newPveCommitPropsHard表配置
 /// </summary>
 public class GNewPveCommitPropsHardConfig:BaseConfig
 {
@@ -14,7 +14,7 @@ public class GNewPveCommitPropsHardConfig:BaseConfig
 	/// <summary>
 	/// coin count
 	/// </summary>
-	public int[] coinCount;
+	public long[] coinCount;
 
 	/// <summary>
 	/// commit props num
@@ -184,12 +184,12 @@ public class GNewPveCommitPropsHardConfig:BaseConfig
 		{
 			int len1=stream.readLen();
 			if(coinCount==null || coinCount.Length!=len1)
-				coinCount=new int[len1];
-			int[] arr1=coinCount;
+				coinCount=new long[len1];
+			long[] arr1=coinCount;
 			for(int i1=0;i1<len1;++i1)
 			{
-				int val1;
-				val1=stream.readInt();
+				long val1;
+				val1=stream.readLong();
 				arr1[i1]=val1;
 			}
 		}
@@ -350,12 +350,12 @@ public class GNewPveCommitPropsHardConfig:BaseConfig
 
 		if(coinCount!=null)
 		{
-			int[] arr1=coinCount;
+			long[] arr1=coinCount;
 			stream.writeLen(arr1.Length);
 			for(int i1=0,len1=arr1.Length;i1<len1;++i1)
 			{
-				int val1=arr1[i1];
-				stream.writeInt(val1);
+				long val1=arr1[i1];
+				stream.writeLong(val1);
 			}
 		}
 		else

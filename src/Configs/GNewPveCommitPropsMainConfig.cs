@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gnew pve commit props main表配置
+/// newPveCommitPropsMain表配置
 /// </summary>
 public class GNewPveCommitPropsMainConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gnew pve commit props npc表配置
+/// newPveCommitPropsNpc表配置
 /// </summary>
 public class GNewPveCommitPropsNpcConfig:BaseConfig
 {

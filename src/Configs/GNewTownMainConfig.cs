@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gnew town main表配置
+/// newTownMain表配置
 /// </summary>
 public class GNewTownMainConfig:BaseConfig
 {
@@ -29,7 +29,7 @@ public class GNewTownMainConfig:BaseConfig
 	/// <summary>
 	/// lottery camera size
 	/// </summary>
-	public int lotteryCameraSize;
+	public float lotteryCameraSize;
 
 	/// <summary>
 	/// lottery center room
@@ -49,12 +49,12 @@ public class GNewTownMainConfig:BaseConfig
 	/// <summary>
 	/// lottery result focus size
 	/// </summary>
-	public int lotteryResultFocusSize;
+	public float lotteryResultFocusSize;
 
 	/// <summary>
 	/// lottery result focus time
 	/// </summary>
-	public float lotteryResultFocusTime;
+	public int lotteryResultFocusTime;
 
 	/// <summary>
 	/// lottery resume time
@@ -162,7 +162,7 @@ public class GNewTownMainConfig:BaseConfig
 
 		lotteryBrightTime=stream.readInt();
 
-		lotteryCameraSize=stream.readInt();
+		lotteryCameraSize=stream.readFloat();
 
 		lotteryCenterRoom=stream.readInt();
 
@@ -181,9 +181,9 @@ public class GNewTownMainConfig:BaseConfig
 
 		lotteryDarkTime=stream.readInt();
 
-		lotteryResultFocusSize=stream.readInt();
+		lotteryResultFocusSize=stream.readFloat();
 
-		lotteryResultFocusTime=stream.readFloat();
+		lotteryResultFocusTime=stream.readInt();
 
 		lotteryResumeTime=stream.readInt();
 
@@ -226,7 +226,7 @@ public class GNewTownMainConfig:BaseConfig
 
 		stream.writeInt(lotteryBrightTime);
 
-		stream.writeInt(lotteryCameraSize);
+		stream.writeFloat(lotteryCameraSize);
 
 		stream.writeInt(lotteryCenterRoom);
 
@@ -247,9 +247,9 @@ public class GNewTownMainConfig:BaseConfig
 
 		stream.writeInt(lotteryDarkTime);
 
-		stream.writeInt(lotteryResultFocusSize);
+		stream.writeFloat(lotteryResultFocusSize);
 
-		stream.writeFloat(lotteryResultFocusTime);
+		stream.writeInt(lotteryResultFocusTime);
 
 		stream.writeInt(lotteryResumeTime);
 

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gnew town room表配置
+/// newTownRoom表配置
 /// </summary>
 public class GNewTownRoomConfig:BaseConfig
 {

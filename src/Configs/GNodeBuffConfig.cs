@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gnode buff表配置
+/// nodeBuff表配置
 /// </summary>
 public class GNodeBuffConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gnormal rank info reward表配置
+/// normalRankInfoReward表配置
 /// </summary>
 public class GNormalRankInfoRewardConfig:BaseConfig
 {

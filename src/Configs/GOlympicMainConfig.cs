@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// golympic main表配置
+/// olympicMain表配置
 /// </summary>
 public class GOlympicMainConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// golympic periodic表配置
+/// olympicPeriodic表配置
 /// </summary>
 public class GOlympicPeriodicConfig:BaseConfig
 {

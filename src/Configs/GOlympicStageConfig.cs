@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// golympic stage表配置
+/// olympicStage表配置
 /// </summary>
 public class GOlympicStageConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// goperations activity1表配置
+/// operationsActivity1表配置
 /// </summary>
 public class GOperationsActivity1Config:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// goperations activity1 dynamic coin表配置
+/// operationsActivity1DynamicCoin表配置
 /// </summary>
 public class GOperationsActivity1DynamicCoinConfig:BaseConfig
 {

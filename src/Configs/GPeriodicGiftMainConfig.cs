@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gperiodic gift main表配置
+/// periodicGiftMain表配置
 /// </summary>
 public class GPeriodicGiftMainConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gperiodic gift shop表配置
+/// periodicGiftShop表配置
 /// </summary>
 public class GPeriodicGiftShopConfig:BaseConfig
 {

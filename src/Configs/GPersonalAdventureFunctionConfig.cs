@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gpersonal adventure function表配置
+/// personalAdventureFunction表配置
 /// </summary>
 public class GPersonalAdventureFunctionConfig:BaseConfig
 {

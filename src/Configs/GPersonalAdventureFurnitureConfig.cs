@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gpersonal adventure furniture表配置
+/// personalAdventureFurniture表配置
 /// </summary>
 public class GPersonalAdventureFurnitureConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gpersonal adventure level up表配置
+/// personalAdventureLevelUP表配置
 /// </summary>
 public class GPersonalAdventureLevelUPConfig:BaseConfig
 {

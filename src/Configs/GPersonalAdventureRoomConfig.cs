@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gpersonal adventure room表配置
+/// personalAdventureRoom表配置
 /// </summary>
 public class GPersonalAdventureRoomConfig:BaseConfig
 {
@@ -20,6 +20,11 @@ public class GPersonalAdventureRoomConfig:BaseConfig
 	/// big icon
 	/// </summary>
 	public string bigIcon;
+
+	/// <summary>
+	/// blur bg
+	/// </summary>
+	public string blurBg;
 
 	/// <summary>
 	/// build id
@@ -158,6 +163,8 @@ public class GPersonalAdventureRoomConfig:BaseConfig
 
 		bigIcon=stream.readUTF();
 
+		blurBg=stream.readUTF();
+
 		{
 			int len1=stream.readLen();
 			if(buildId==null || buildId.Length!=len1)
@@ -247,6 +254,8 @@ public class GPersonalAdventureRoomConfig:BaseConfig
 		stream.writeInt(baseCurrency);
 
 		stream.writeUTF(bigIcon);
+
+		stream.writeUTF(blurBg);
 
 		if(buildId!=null)
 		{

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gphased award表配置
+/// phasedAward表配置
 /// </summary>
 public class GPhasedAwardConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gpig fly shop表配置
+/// pigFlyShop表配置
 /// </summary>
 public class GPigFlyShopConfig:BaseConfig
 {

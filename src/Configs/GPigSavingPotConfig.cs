@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gpig saving pot表配置
+/// pigSavingPot表配置
 /// </summary>
 public class GPigSavingPotConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gpig saving pot main表配置
+/// pigSavingPotMain表配置
 /// </summary>
 public class GPigSavingPotMainConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gpiggy bank表配置
+/// piggyBank表配置
 /// </summary>
 public class GPiggyBankConfig:BaseConfig
 {

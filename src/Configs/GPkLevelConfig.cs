@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gpk level表配置
+/// pkLevel表配置
 /// </summary>
 public class GPkLevelConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gpk main表配置
+/// pkMain表配置
 /// </summary>
 public class GPkMainConfig:BaseConfig
 {

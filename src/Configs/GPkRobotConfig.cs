@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gpk robot表配置
+/// pkRobot表配置
 /// </summary>
 public class GPkRobotConfig:BaseConfig
 {
@@ -24,7 +24,7 @@ public class GPkRobotConfig:BaseConfig
 	/// <summary>
 	/// max score
 	/// </summary>
-	public float maxScore;
+	public int maxScore;
 
 	/// <summary>
 	/// robt rank id
@@ -86,7 +86,7 @@ public class GPkRobotConfig:BaseConfig
 
 		addSpaceTime=stream.readLong();
 
-		maxScore=stream.readFloat();
+		maxScore=stream.readInt();
 
 		robtRankID=stream.readInt();
 
@@ -115,7 +115,7 @@ public class GPkRobotConfig:BaseConfig
 
 		stream.writeLong(addSpaceTime);
 
-		stream.writeFloat(maxScore);
+		stream.writeInt(maxScore);
 
 		stream.writeInt(robtRankID);
 

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gprerogative gift表配置
+/// prerogativeGift表配置
 /// </summary>
 public class GPrerogativeGiftConfig:BaseConfig
 {

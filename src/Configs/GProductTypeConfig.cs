@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gproduct type表配置
+/// productType表配置
 /// </summary>
 public class GProductTypeConfig:BaseConfig
 {

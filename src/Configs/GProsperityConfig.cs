@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gprosperity表配置
+/// prosperity表配置
 /// </summary>
 public class GProsperityConfig:BaseConfig
 {
@@ -19,7 +19,7 @@ public class GProsperityConfig:BaseConfig
 	/// <summary>
 	/// exp
 	/// </summary>
-	public long exp;
+	public int exp;
 
 	/// <summary>
 	/// id
@@ -137,7 +137,7 @@ public class GProsperityConfig:BaseConfig
 
 		abnType=stream.readInt();
 
-		exp=stream.readLong();
+		exp=stream.readInt();
 
 		id=stream.readInt();
 
@@ -177,7 +177,7 @@ public class GProsperityConfig:BaseConfig
 
 		stream.writeInt(abnType);
 
-		stream.writeLong(exp);
+		stream.writeInt(exp);
 
 		stream.writeInt(id);
 

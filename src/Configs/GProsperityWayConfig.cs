@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gprosperity way表配置
+/// prosperityWay表配置
 /// </summary>
 public class GProsperityWayConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gpush topic type表配置
+/// pushTopicType表配置
 /// </summary>
 public class GPushTopicTypeConfig:PushTopicTypeConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gpuzzle game debris表配置
+/// puzzleGameDebris表配置
 /// </summary>
 public class GPuzzleGameDebrisConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gpuzzle game main表配置
+/// puzzleGameMain表配置
 /// </summary>
 public class GPuzzleGameMainConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gpuzzle game picture表配置
+/// puzzleGamePicture表配置
 /// </summary>
 public class GPuzzleGamePictureConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gpve submit prop表配置
+/// pveSubmitProp表配置
 /// </summary>
 public class GPveSubmitPropConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gpvp collect exchange dishes表配置
+/// pvpCollectExchangeDishes表配置
 /// </summary>
 public class GPvpCollectExchangeDishesConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gpvp collect exchange main表配置
+/// pvpCollectExchangeMain表配置
 /// </summary>
 public class GPvpCollectExchangeMainConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gpvp collect exchange material表配置
+/// pvpCollectExchangeMaterial表配置
 /// </summary>
 public class GPvpCollectExchangeMaterialConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gpvp collect exchange menus表配置
+/// pvpCollectExchangeMenus表配置
 /// </summary>
 public class GPvpCollectExchangeMenusConfig:BaseConfig
 {

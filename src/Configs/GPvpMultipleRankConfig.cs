@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gpvp multiple rank表配置
+/// pvpMultipleRank表配置
 /// </summary>
 public class GPvpMultipleRankConfig:BaseConfig
 {
@@ -52,9 +52,9 @@ public class GPvpMultipleRankConfig:BaseConfig
 	public string select_bg;
 
 	/// <summary>
-	/// 主功能id->子段配置(按子功能id排)
+	/// 主功能id->子功能id(从小到大)
 	/// </summary>
-	public static IntObjectMap<SList<GPvpMultipleRankConfig>> FunctionMap=new IntObjectMap<SList<GPvpMultipleRankConfig>>();
+	public static IntObjectMap<SList<int>> FunctionMap=new IntObjectMap<SList<int>>();
 
 	/// <summary>
 	/// 存储集合(未读表时为空)
@@ -108,14 +108,14 @@ public class GPvpMultipleRankConfig:BaseConfig
 	/// </summary>
 	public static void afterReadConfigAll()
 	{
-		FunctionMap=new IntObjectMap<SList<GPvpMultipleRankConfig>>();
+		FunctionMap=new IntObjectMap<SList<int>>();
 
 		_dic.forEachValue(v=>
 		{
-			FunctionMap.computeIfAbsent(v.mainFuncID,k=>new SList<GPvpMultipleRankConfig>()).add(v);
+			FunctionMap.computeIfAbsent(v.mainFuncID,k=>new SList<int>()).add(v.childFuncID);
 		});
 
-		FunctionMap.forEachValue(v=>v.sort((a,b)=>a.childFuncID.CompareTo(b.childFuncID)));
+		FunctionMap.forEachValue(v=>v.sort());
 	}
 
 	/// <summary>

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gres base info表配置
+/// resBaseInfo表配置
 /// </summary>
 public class GResBaseInfoConfig:BaseConfig
 {

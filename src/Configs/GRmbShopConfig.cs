@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// grmb shop表配置
+/// rmbShop表配置
 /// </summary>
 public class GRmbShopConfig:BaseConfig
 {

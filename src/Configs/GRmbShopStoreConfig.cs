@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// grmb shop store表配置
+/// rmbShopStore表配置
 /// </summary>
 public class GRmbShopStoreConfig:BaseConfig
 {

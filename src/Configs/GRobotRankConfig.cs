@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// grobot rank表配置
+/// robotRank表配置
 /// </summary>
 public class GRobotRankConfig:BaseConfig
 {

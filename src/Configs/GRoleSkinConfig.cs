@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// grole skin表配置
+/// roleSkin表配置
 /// </summary>
 public class GRoleSkinConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// groom completed表配置
+/// roomCompleted表配置
 /// </summary>
 public class GRoomCompletedConfig:BaseConfig
 {
@@ -14,7 +14,7 @@ public class GRoomCompletedConfig:BaseConfig
 	/// <summary>
 	/// camera pos
 	/// </summary>
-	public int[] cameraPos;
+	public float[] cameraPos;
 
 	/// <summary>
 	/// camera size
@@ -92,12 +92,12 @@ public class GRoomCompletedConfig:BaseConfig
 		{
 			int len1=stream.readLen();
 			if(cameraPos==null || cameraPos.Length!=len1)
-				cameraPos=new int[len1];
-			int[] arr1=cameraPos;
+				cameraPos=new float[len1];
+			float[] arr1=cameraPos;
 			for(int i1=0;i1<len1;++i1)
 			{
-				int val1;
-				val1=stream.readInt();
+				float val1;
+				val1=stream.readFloat();
 				arr1[i1]=val1;
 			}
 		}
@@ -124,12 +124,12 @@ public class GRoomCompletedConfig:BaseConfig
 
 		if(cameraPos!=null)
 		{
-			int[] arr1=cameraPos;
+			float[] arr1=cameraPos;
 			stream.writeLen(arr1.Length);
 			for(int i1=0,len1=arr1.Length;i1<len1;++i1)
 			{
-				int val1=arr1[i1];
-				stream.writeInt(val1);
+				float val1=arr1[i1];
+				stream.writeFloat(val1);
 			}
 		}
 		else

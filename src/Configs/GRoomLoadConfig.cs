@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// groom load表配置
+/// roomLoad表配置
 /// </summary>
 public class GRoomLoadConfig:BaseConfig
 {

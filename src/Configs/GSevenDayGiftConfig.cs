@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gseven day gift表配置
+/// sevenDayGift表配置
 /// </summary>
 public class GSevenDayGiftConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gshare表配置
+/// share表配置
 /// </summary>
 public class GShareConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gsign in main表配置
+/// signInMain表配置
 /// </summary>
 public class GSignInMainConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gsmall amount pack main表配置
+/// smallAmountPackMain表配置
 /// </summary>
 public class GSmallAmountPackMainConfig:BaseConfig
 {

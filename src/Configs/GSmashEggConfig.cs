@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gsmash egg表配置
+/// smashEgg表配置
 /// </summary>
 public class GSmashEggConfig:BaseConfig
 {

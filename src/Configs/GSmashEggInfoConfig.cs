@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gsmash egg info表配置
+/// smashEggInfo表配置
 /// </summary>
 public class GSmashEggInfoConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gspecial task表配置
+/// specialTask表配置
 /// </summary>
 public class GSpecialTaskConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gstar detail表配置
+/// starDetail表配置
 /// </summary>
 public class GStarDetailConfig:BaseConfig
 {

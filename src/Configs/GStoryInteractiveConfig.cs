@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gstory interactive表配置
+/// storyInteractive表配置
 /// </summary>
 public class GStoryInteractiveConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gstreak bonus表配置
+/// streakBonus表配置
 /// </summary>
 public class GStreakBonusConfig:BaseConfig
 {

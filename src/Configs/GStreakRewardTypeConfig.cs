@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gstreak reward type表配置
+/// streakRewardType表配置
 /// </summary>
 public class GStreakRewardTypeConfig:BaseConfig
 {

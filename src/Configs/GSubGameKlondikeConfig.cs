@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gsub game klondike表配置
+/// subGameKlondike表配置
 /// </summary>
 public class GSubGameKlondikeConfig:BaseConfig
 {

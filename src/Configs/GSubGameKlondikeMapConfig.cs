@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gsub game klondike map表配置
+/// subGameKlondikeMap表配置
 /// </summary>
 public class GSubGameKlondikeMapConfig:BaseConfig
 {

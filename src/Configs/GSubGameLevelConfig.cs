@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gsub game level表配置
+/// subGameLevel表配置
 /// </summary>
 public class GSubGameLevelConfig:BaseConfig
 {

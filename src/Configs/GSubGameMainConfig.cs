@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gsub game main表配置
+/// subGameMain表配置
 /// </summary>
 public class GSubGameMainConfig:BaseConfig
 {

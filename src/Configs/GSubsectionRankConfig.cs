@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gsubsection rank表配置
+/// subsectionRank表配置
 /// </summary>
 public class GSubsectionRankConfig:SubsectionRankConfig
 {
@@ -10,11 +10,6 @@ public class GSubsectionRankConfig:SubsectionRankConfig
 	/// des icon
 	/// </summary>
 	public string desIcon;
-
-	/// <summary>
-	/// id
-	/// </summary>
-	public int id;
 
 	/// <summary>
 	/// join des
@@ -136,8 +131,6 @@ public class GSubsectionRankConfig:SubsectionRankConfig
 
 		desIcon=stream.readUTF();
 
-		id=stream.readInt();
-
 		joinDes=stream.readUTF();
 
 		joinDes2=stream.readUTF();
@@ -201,8 +194,6 @@ public class GSubsectionRankConfig:SubsectionRankConfig
 		int _off=stream.startWriteObj();
 
 		stream.writeUTF(desIcon);
-
-		stream.writeInt(id);
 
 		stream.writeUTF(joinDes);
 

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gsubsection rank reward表配置
+/// subsectionRankReward表配置
 /// </summary>
 public class GSubsectionRankRewardConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gtangram debris表配置
+/// tangramDebris表配置
 /// </summary>
 public class GTangramDebrisConfig:BaseConfig
 {

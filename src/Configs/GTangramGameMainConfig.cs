@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gtangram game main表配置
+/// tangramGameMain表配置
 /// </summary>
 public class GTangramGameMainConfig:BaseConfig
 {

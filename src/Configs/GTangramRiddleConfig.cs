@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gtangram riddle表配置
+/// tangramRiddle表配置
 /// </summary>
 public class GTangramRiddleConfig:BaseConfig
 {

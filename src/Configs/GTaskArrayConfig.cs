@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gtask array表配置
+/// taskArray表配置
 /// </summary>
 public class GTaskArrayConfig:BaseConfig
 {

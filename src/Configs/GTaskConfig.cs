@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gtask表配置
+/// task表配置
 /// </summary>
 public class GTaskConfig:TaskConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gtext表配置
+/// text表配置
 /// </summary>
 public class GTextConfig:TextConfig
 {

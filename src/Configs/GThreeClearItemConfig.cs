@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gthree clear item表配置
+/// threeClearItem表配置
 /// </summary>
 public class GThreeClearItemConfig:BaseConfig
 {

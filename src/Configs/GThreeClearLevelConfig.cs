@@ -3,7 +3,7 @@ using ShineEngine;
 using System.Collections.Generic;
 
 /// <summary>
-/// gthree clear level表配置
+/// threeClearLevel表配置
 /// </summary>
 public class GThreeClearLevelConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gtutorial card表配置
+/// tutorialCard表配置
 /// </summary>
 public class GTutorialCardConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gtutorial表配置
+/// tutorial表配置
 /// </summary>
 public class GTutorialConfig:BaseConfig
 {

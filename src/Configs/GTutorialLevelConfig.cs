@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gtutorial level表配置
+/// tutorialLevel表配置
 /// </summary>
 public class GTutorialLevelConfig:BaseConfig
 {

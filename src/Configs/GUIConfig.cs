@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gui表配置
+/// ui表配置
 /// </summary>
 public class GUIConfig:UIConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// guilogic表配置
+/// uiLogic表配置
 /// </summary>
 public class GUILogicConfig:UILogicConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// guser type表配置
+/// userType表配置
 /// </summary>
 public class GUserTypeConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gvip level表配置
+/// vipLevel表配置
 /// </summary>
 public class GVipLevelConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gwardrobe item表配置
+/// wardrobeItem表配置
 /// </summary>
 public class GWardrobeItemConfig:BaseConfig
 {
@@ -49,7 +49,7 @@ public class GWardrobeItemConfig:BaseConfig
 	/// <summary>
 	/// prosperity
 	/// </summary>
-	public float prosperity;
+	public int prosperity;
 
 	/// <summary>
 	/// res path
@@ -170,7 +170,7 @@ public class GWardrobeItemConfig:BaseConfig
 
 		npcCharaterID=stream.readInt();
 
-		prosperity=stream.readFloat();
+		prosperity=stream.readInt();
 
 		resPath=stream.readUTF();
 
@@ -232,7 +232,7 @@ public class GWardrobeItemConfig:BaseConfig
 
 		stream.writeInt(npcCharaterID);
 
-		stream.writeFloat(prosperity);
+		stream.writeInt(prosperity);
 
 		stream.writeUTF(resPath);
 

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gwardrobe kind表配置
+/// wardrobeKind表配置
 /// </summary>
 public class GWardrobeKindConfig:BaseConfig
 {

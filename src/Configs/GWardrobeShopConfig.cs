@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gwardrobe shop表配置
+/// wardrobeShop表配置
 /// </summary>
 public class GWardrobeShopConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gwardrobe theme表配置
+/// wardrobeTheme表配置
 /// </summary>
 public class GWardrobeThemeConfig:BaseConfig
 {

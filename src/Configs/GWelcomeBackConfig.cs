@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gwelcome back表配置
+/// welcomeBack表配置
 /// </summary>
 public class GWelcomeBackConfig:BaseConfig
 {

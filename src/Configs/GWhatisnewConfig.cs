@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gwhatisnew表配置
+/// whatisnew表配置
 /// </summary>
 public class GWhatisnewConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gwin anim type表配置
+/// winAnimType表配置
 /// </summary>
 public class GWinAnimTypeConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gwin pop表配置
+/// winPop表配置
 /// </summary>
 public class GWinPopConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gwinning card main表配置
+/// winningCardMain表配置
 /// </summary>
 public class GWinningCardMainConfig:BaseConfig
 {

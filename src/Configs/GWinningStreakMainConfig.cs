@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// gwinning streak main表配置
+/// winningStreakMain表配置
 /// </summary>
 public class GWinningStreakMainConfig:BaseConfig
 {

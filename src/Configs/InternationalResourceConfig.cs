@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// international resource表配置
+/// internationalResource表配置
 /// </summary>
 public class InternationalResourceConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// language type表配置
+/// languageType表配置
 /// </summary>
 public class LanguageTypeConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// normal rank info表配置
+/// normalRankInfo表配置
 /// </summary>
 public class NormalRankInfoConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// push topic type表配置
+/// pushTopicType表配置
 /// </summary>
 public class PushTopicTypeConfig:BaseConfig
 {

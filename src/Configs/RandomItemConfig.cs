@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// random item表配置
+/// randomItem表配置
 /// </summary>
 public class RandomItemConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// random item list表配置
+/// randomItemList表配置
 /// </summary>
 public class RandomItemListConfig:BaseConfig
 {

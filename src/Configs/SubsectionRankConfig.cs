@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// subsection rank表配置
+/// subsectionRank表配置
 /// </summary>
 public class SubsectionRankConfig:BaseConfig
 {

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 
 /// <summary>
-/// uilogic表配置
+/// uiLogic表配置
 /// </summary>
 public class UILogicConfig:BaseConfig
 {

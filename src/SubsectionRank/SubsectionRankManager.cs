@@ -116,7 +116,7 @@ namespace SubsectionRank
                     isSelf = true,
                     number = -1,
                     count = 0,
-                    role = this._hme.role.createRoleShowData(),
+                    role = (HRoleShowData)this._hme.role.createRoleShowData(),
                     nickname = this._hme.role.name
                 };
                 // This placeholder hides the hint inside ShowRankItem, and the check below may
@@ -396,7 +396,7 @@ namespace SubsectionRank
                     isSelf = true,
                     number = tool.getRank(),
                     count = rankData.value,
-                    role = this._hme.role.createRoleShowData(),
+                    role = (HRoleShowData)this._hme.role.createRoleShowData(),
                     nickname = this._hme.role.name
                 };
                 this._self.setActive(true);

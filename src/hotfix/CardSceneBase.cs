@@ -19,8 +19,7 @@ using TriPeaks.Global;
 using TriPeaks.HintSystem;
 using Debug = UnityEngine.Debug;
 
-namespace hotfix
-{
+using hotfix;
     public partial class CardSceneBase
     {
         public void GiftPackCDStart()
@@ -1112,4 +1111,3 @@ namespace hotfix
 
         #endregion
     }
-}

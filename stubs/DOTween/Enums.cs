@@ -1,4 +1,4 @@
-// Stand-in for DOTween (DG.Tweening): the enums that set up tweens (Ease, LoopType, RotateMode, PathType, PathMode, UpdateType, AxisConstraint).
+// Stand-in for DOTween (DG.Tweening): the enums that set up tweens (Ease, LoopType, RotateMode, PathType, PathMode, AxisConstraint).
 using System;
 
 namespace DG.Tweening
@@ -82,15 +82,6 @@ namespace DG.Tweening
 		Sidescroller2D = 3,
 	}
 
-	/// <summary>Which frame callback updates a tween.</summary>
-	public enum UpdateType
-	{
-		/// <summary>Updated in Update.</summary>
-		Normal = 0,
-		/// <summary>Updated in LateUpdate.</summary>
-		Late = 1,
-	}
-
 	/// <summary>Axes a vector tween is limited to.</summary>
 	[Flags]
 	public enum AxisConstraint
@@ -110,9 +101,7 @@ namespace DG.Tweening.Core.Enums
 	{
 		/// <summary>A frame update: OnStart, OnStepComplete and sequence callbacks fire.</summary>
 		Update = 0,
-		/// <summary>A jump (Goto, Complete, Restart): only OnUpdate and OnComplete fire.</summary>
+		/// <summary>A jump (Goto, Complete): only OnUpdate and OnComplete fire.</summary>
 		Goto = 1,
-		/// <summary>A jump that fires no OnUpdate.</summary>
-		IgnoreOnUpdate = 2,
 	}
 }

@@ -61,7 +61,6 @@ namespace DG.Tweening
 		/// <summary>False once the tween has been killed.</summary>
 		public bool active { get; internal set; }
 
-		internal UpdateType updateType;
 		internal bool isIndependentUpdate;
 		internal bool isSequenced;
 		internal Sequence sequenceParent;
@@ -208,7 +207,7 @@ namespace DG.Tweening
 				return true;
 			}
 
-			if (t.onUpdate != null && updateMode != UpdateMode.IgnoreOnUpdate)
+			if (t.onUpdate != null)
 			{
 				OnTweenCallback(t.onUpdate, t);
 			}

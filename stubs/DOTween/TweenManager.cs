@@ -1,4 +1,4 @@
-// Stand-in for DOTween (DG.Tweening): the tween manager and DOTweenComponent, the MonoBehaviour through which the engine's frame loop (Update, LateUpdate) drives every tween.
+// Stand-in for DOTween (DG.Tweening): the tween manager and DOTweenComponent, the MonoBehaviour through which the engine's frame loop (its Update) drives every tween.
 using System.Collections.Generic;
 using DG.Tweening.Core.Enums;
 using UnityEngine;
@@ -9,11 +9,6 @@ namespace DG.Tweening.Core
 	internal static class TweenManager
 	{
 		private static readonly List<Tween> activeTweens = new List<Tween>();
-
-		internal static int activeCount
-		{
-			get { return activeTweens.Count; }
-		}
 
 		internal static void SetCapacity(int capacity)
 		{
@@ -110,12 +105,12 @@ namespace DG.Tweening.Core
 			return needsKilling;
 		}
 
-		/// <summary>Advances every playing tween of one update type by the frame's time.</summary>
-		internal static void Update(UpdateType updateType, float deltaTime, float independentTime)
+		/// <summary>Advances every playing tween by the frame's time (real time for independent tweens).</summary>
+		internal static void Update(float deltaTime, float independentTime)
 		{
 			foreach (Tween t in activeTweens.ToArray())
 			{
-				if (!t.active || t.updateType != updateType)
+				if (!t.active)
 				{
 					continue;
 				}
@@ -202,19 +197,14 @@ namespace DG.Tweening.Core
 	}
 
 	/// <summary>
-	/// The behaviour DOTween puts on its own GameObject ("[DOTween]", kept across scene loads): its Update and LateUpdate,
-	/// called by the engine's frame loop, advance the tweens.
+	/// The behaviour DOTween puts on its own GameObject ("[DOTween]", kept across scene loads): its Update, called by the
+	/// engine's frame loop, advances the tweens.
 	/// </summary>
 	public class DOTweenComponent : MonoBehaviour
 	{
 		private void Update()
 		{
-			TweenManager.Update(UpdateType.Normal, Time.deltaTime, Time.unscaledDeltaTime);
-		}
-
-		private void LateUpdate()
-		{
-			TweenManager.Update(UpdateType.Late, Time.deltaTime, Time.unscaledDeltaTime);
+			TweenManager.Update(Time.deltaTime, Time.unscaledDeltaTime);
 		}
 	}
 }

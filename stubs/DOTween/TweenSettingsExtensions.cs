@@ -1,10 +1,11 @@
 // Stand-in for DOTween (DG.Tweening.TweenSettingsExtensions): the chained settings of a tween (ease, delay, loops, update, callbacks) and building sequences.
 using DG.Tweening.Core;
+using UnityEngine;
 
 namespace DG.Tweening
 {
 	/// <summary>Chained settings of tweens and sequences.</summary>
-	public static partial class TweenSettingsExtensions
+	public static class TweenSettingsExtensions
 	{
 		/// <summary>Sets whether the tween is killed when it completes.</summary>
 		public static T SetAutoKill<T>(this T t) where T : Tween
@@ -74,6 +75,22 @@ namespace DG.Tweening
 			return t;
 		}
 
+		/// <summary>Eases with a curve: the curve's time axis is stretched over the tween's duration.</summary>
+		public static T SetEase<T>(this T t, AnimationCurve animCurve) where T : Tween
+		{
+			if (t == null || !t.active)
+			{
+				return t;
+			}
+			t.easeType = Ease.INTERNAL_Custom;
+			t.customEase = (time, duration, overshootOrAmplitude, period) =>
+			{
+				float curveLen = animCurve.length == 0 ? 0 : animCurve[animCurve.length - 1].time;
+				float curveTime = duration <= 0 ? curveLen : time / duration * curveLen;
+				return animCurve.Evaluate(curveTime);
+			};
+			return t;
+		}
 		/// <summary>Makes the end value relative to the start value.</summary>
 		public static T SetRelative<T>(this T t) where T : Tween
 		{
@@ -92,7 +109,6 @@ namespace DG.Tweening
 			{
 				return t;
 			}
-			t.updateType = UpdateType.Normal;
 			t.isIndependentUpdate = isIndependentUpdate;
 			return t;
 		}

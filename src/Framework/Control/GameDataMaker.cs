@@ -51,7 +51,16 @@ public class GameDataMaker:DataMaker
 
 			if(dic.TryGetValue(id,out old))
 			{
-				Ctrl.warnLog("数据ID重复:",id,old.Name,type.Name);
+				//子类沿用父类ID的,取子类
+				if(old.IsAssignableFrom(type))
+				{
+					dic[id]=type;
+				}
+				else if(!type.IsAssignableFrom(old))
+				{
+					Ctrl.warnLog("数据ID重复:",id,old.Name,type.Name);
+				}
+
 				continue;
 			}
 

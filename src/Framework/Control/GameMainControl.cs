@@ -185,8 +185,29 @@ public class GameMainControl
 	/// </summary>
 	protected virtual string createVisitorUID()
 	{
-		return SystemInfo.deviceUniqueIdentifier;
+		return getDeviceID();
 	}
+
+	/// <summary>
+	/// 本机标识(第一次生成后存于本地存储)
+	/// </summary>
+	public string getDeviceID()
+	{
+		string re=MainC.save.getString(DeviceIDKey);
+
+		if(string.IsNullOrEmpty(re))
+		{
+			re=Guid.NewGuid().ToString("N");
+			MainC.save.setString(DeviceIDKey,re);
+		}
+
+		return re;
+	}
+
+	/// <summary>
+	/// 本机标识的存储键
+	/// </summary>
+	public const string DeviceIDKey="main_deviceID";
 
 	/// <summary>
 	/// 刷新登录账号(并存为登录缓存)
@@ -209,7 +230,7 @@ public class GameMainControl
 		data.visitorUID=createVisitorUID();
 		data.areaID=MainC.save.getLoginCache().areaID;
 		data.deviceType=(int)Application.platform;
-		data.deviceUniqueIdentifier=SystemInfo.deviceUniqueIdentifier;
+		data.deviceUniqueIdentifier=getDeviceID();
 		data.appVersion=ResourceInfoControl.getPackVersionData().appVersion;
 		data.resourceVersion=ResourceInfoControl.getPackVersionData().resourceVersion;
 		data.languageType=CommonSetting.languageType;

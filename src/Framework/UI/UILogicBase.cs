@@ -81,6 +81,10 @@ public class UILogicBase
 	private bool _loading=false;
 	private bool _hiding=false;
 	private bool _resourceLoaded=false;
+	/// <summary>
+	/// 已加载的资源组
+	/// </summary>
+	private IntList _loadedList;
 	private int _loadIndex=0;
 
 	/// <summary>
@@ -292,15 +296,35 @@ public class UILogicBase
 			makeModelResources(_resourceList);
 		}
 
+		//同一组资源已加载着(预制保留时),直接显示
+		if(_resourceLoaded && _loadedList==_resourceList)
+		{
+			executeShow();
+			return;
+		}
+
 		int index=++_loadIndex;
 		_loading=true;
 
-		LoadControl.loadList(_resourceList,()=>
+		IntList list=_resourceList;
+
+		LoadControl.loadList(list,()=>
 		{
 			if(index!=_loadIndex)
+			{
+				LoadControl.unloadList(list);
 				return;
+			}
 
 			_loading=false;
+
+			//换了资源组的,放掉旧的
+			if(_resourceLoaded && _loadedList!=null)
+			{
+				LoadControl.unloadList(_loadedList);
+			}
+
+			_loadedList=list;
 			_resourceLoaded=true;
 
 			executeShow();
@@ -681,9 +705,10 @@ public class UILogicBase
 			_playerListeners.clear();
 		}
 
-		if(_resourceLoaded && _resourceList!=null)
+		if(_resourceLoaded && _loadedList!=null)
 		{
-			LoadControl.unloadList(_resourceList);
+			LoadControl.unloadList(_loadedList);
+			_loadedList=null;
 			_resourceLoaded=false;
 		}
 	}

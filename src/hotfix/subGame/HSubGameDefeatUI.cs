@@ -37,22 +37,6 @@ using Tripeaks.Tinker;
 using ProtoGame = Tripeaks.Tinker.ProtoGame;
 using UnityEngine.Events;
 
-namespace Hotfix.subGame
-{
-    /// <summary>
-    /// Passed as the first show argument. FunctionId and Level pick the GSubGameLevelConfig. Either
-    /// handler may be null, in which case it is skipped.
-    /// </summary>
-    public class SubGameDefeatUIData
-    {
-        public int FunctionId;                  //玩法id
-        public int Level;                       //卡关的关卡
-
-        public UnityAction EndLevelHandler;     //结束游戏回调
-        public UnityAction SkipLevelHandler;     //跳关回调
-    }
-}
-
 /// <summary>
 /// 直接结束游戏关卡界面
 /// </summary>

@@ -1,0 +1,10 @@
+namespace GEnum
+{
+	/// <summary>
+	/// Red point kinds.
+	/// </summary>
+	public enum RedPointTypeEnum
+	{
+		Achieve
+	}
+}

@@ -1,0 +1,11 @@
+namespace src.game.view.tool
+{
+	/// <summary>
+	/// Tag kinds of an item view.
+	/// </summary>
+	public enum GTagType
+	{
+		itemTag_building,
+		itemTag_diy
+	}
+}

@@ -1,0 +1,11 @@
+/// <summary>
+/// AIStatus. The code shows no numbers for its members: they follow in name order
+/// from 0.
+/// </summary>
+public enum AIStatus
+{
+	Desicion,
+	Pause,
+	Running,
+	Stop,
+}

@@ -1,0 +1,10 @@
+/// <summary>
+/// BuildAction. The code shows no numbers for its members: they follow in name order
+/// from 0.
+/// </summary>
+public enum BuildAction
+{
+	ChangeToHighMat,
+	LockCamera,
+	PlayShowAnim,
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// BuildAssetType. The code shows no numbers for its members: they follow in name order
+/// from 0.
+/// </summary>
+public enum BuildAssetType
+{
+	Prefab,
+	SpriteMutile,
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// DoTweenStyle. The code shows no numbers for its members: they follow in name order
+/// from 0.
+/// </summary>
+public enum DoTweenStyle
+{
+	OnAwake,
+}

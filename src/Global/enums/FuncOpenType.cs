@@ -1,0 +1,16 @@
+/// <summary>
+/// FuncOpenType constants. The code shows no numbers for them: they are numbered in name order
+/// from 1, so that each is distinct and none is 0.
+/// </summary>
+public class FuncOpenType
+{
+	public const int ActivityReturnEncore=1;
+	
+	public const int BLIND_BOX_QUEST=2;
+	
+	public const int ConstellChallenge=3;
+	
+	public const int decorate=4;
+	
+	public const int prosperity=5;
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// HActivityTopicType constants. The code shows no numbers for them: they are numbered in name order
+/// from 1, so that each is distinct and none is 0.
+/// </summary>
+public class HActivityTopicType
+{
+	public const int SubSectionRankRewardScore=1;
+}

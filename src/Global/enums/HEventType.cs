@@ -1,0 +1,19 @@
+/// <summary>
+/// Event ids of HEventType, sent through the player's dispatch and registPlayerEventListener. The code
+/// shows no numbers for them: they are numbered in name order from 21001, a range that no other
+/// event class uses, so that no two events share an id.
+/// </summary>
+public class HEventType
+{
+	public const int EVENT_BUILDING_ENTER_COMMON_BUILDING_UI=21001;
+	
+	public const int EVENT_BUILDING_QUIT_ENTER_COMMON_BUILDING_UI=21002;
+	
+	public const int REFRESH_PREROGATIVE_LAST_TIMES=21003;
+	
+	public const int SPIN_RESULT=21004;
+	
+	public const int STOP_PAID_ACTIVITY=21005;
+	
+	public const int ViewPlayerReFresh=21006;
+}

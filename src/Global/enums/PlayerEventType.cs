@@ -1,0 +1,45 @@
+/// <summary>
+/// Event ids of PlayerEventType, sent through the player's dispatch and registPlayerEventListener. The code
+/// shows no numbers for them: they are numbered in name order from 16001, a range that no other
+/// event class uses, so that no two events share an id.
+/// </summary>
+public class PlayerEventType
+{
+	public const int ActivityBattlePassBuyVip=16001;
+	
+	public const int ActivityBattlePassReward=16002;
+	
+	public const int AppPause=16003;
+	
+	public const int ChangeCardSkin=16004;
+	
+	public const int CommunityInfoCJRTV_COM=16005;
+	
+	public const int CommunityRequestCode=16006;
+	
+	public const int GEN_TASK_FLY=16007;
+	
+	public const int JoinCommunityInfoVCTV_COM=16008;
+	
+	public const int RedPointChanged=16009;
+	
+	public const int REFRESH_COMMUNITYEXP=16010;
+	
+	public const int REFRESH_CommunityToEditorInfoTV_COM=16011;
+	
+	public const int REFRESH_REDPOINT=16012;
+	
+	public const int RefreshCurrency=16013;
+	
+	public const int RefreshLanguage=16014;
+	
+	public const int RefreshSelectExperienceCardSkin=16015;
+	
+	public const int SELECT_CARD_SKIN=16016;
+	
+	public const int SELECT_ROLE_SKIN=16017;
+	
+	public const int TOP_RED_POINT_STATE_CHANGE=16018;
+	
+	public const int UnLockCardSkin=16019;
+}

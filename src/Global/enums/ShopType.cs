@@ -1,0 +1,10 @@
+/// <summary>
+/// ShopType constants. The code shows no numbers for them: they are numbered in name order
+/// from 1, so that each is distinct and none is 0.
+/// </summary>
+public class ShopType
+{
+	public const int FlopCard=1;
+	
+	public const int NpcCoinGiftPack=2;
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// ViewNameIds constants. The code shows no numbers for them: they are numbered in name order
+/// from 1, so that each is distinct and none is 0.
+/// </summary>
+public class ViewNameIds
+{
+	public const int MainLevel_ID=1;
+}

@@ -1,0 +1,11 @@
+namespace Sequenece
+{
+	/// <summary>
+	/// Kinds of screen transition.
+	/// </summary>
+	public enum TransitionType
+	{
+		Cross,
+		DayNight
+	}
+}

@@ -1,0 +1,11 @@
+namespace TriPeaks.Controller
+{
+	/// <summary>
+	/// What a Google sign-in is done for.
+	/// </summary>
+	public enum GoogleOperate
+	{
+		Bind,
+		Login
+	}
+}

@@ -1,0 +1,28 @@
+namespace TriPeaks.EnumDeclare
+{
+	/// <summary>
+	/// How a card game ended.
+	/// </summary>
+	public enum EndState
+	{
+		NONE,
+		None,
+		ChestMiss,
+		EndWholeGame_Return_V19_4,
+		ERROR_CARD_GUIDE,
+		GAME_WIN,
+		GiveUp,
+		GuideLevelFail,
+		LOSS_OF_SAVE,
+		LowBattery,
+		OMIT,
+		PASS,
+		PowerTime,
+		quickOver,
+		QuitGame,
+		Skip,
+		STACK_OVER,
+		Success,
+		waitCheck
+	}
+}

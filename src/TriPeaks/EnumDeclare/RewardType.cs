@@ -1,0 +1,11 @@
+namespace TriPeaks.EnumDeclare
+{
+	/// <summary>
+	/// Kinds of reward the reward window shows.
+	/// </summary>
+	public enum RewardType
+	{
+		Coins,
+		Currency
+	}
+}

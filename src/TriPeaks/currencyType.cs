@@ -1,0 +1,10 @@
+namespace TriPeaks
+{
+	/// <summary>
+	/// Currency ids.
+	/// </summary>
+	public static class currencyType
+	{
+		public const int GOLD = 1;
+	}
+}

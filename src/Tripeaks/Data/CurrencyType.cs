@@ -1,0 +1,10 @@
+namespace Tripeaks.Data
+{
+	/// <summary>
+	/// Currency ids.
+	/// </summary>
+	public static class CurrencyType
+	{
+		public const int GOLD = 1;
+	}
+}

@@ -1,0 +1,10 @@
+namespace hotfix
+{
+	/// <summary>
+	/// Kinds of card operation.
+	/// </summary>
+	public enum CardOperationType
+	{
+		AddConnect
+	}
+}

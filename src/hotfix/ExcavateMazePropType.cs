@@ -1,0 +1,12 @@
+namespace hotfix
+{
+	/// <summary>
+	/// Props of the maze.
+	/// </summary>
+	public enum ExcavateMazePropType
+	{
+		Column,
+		Row,
+		Three
+	}
+}
