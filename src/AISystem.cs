@@ -27,7 +27,7 @@ public class AISystem : Singleton<AISystem>
     /// Ids must be unique across all types. A duplicate logs an error and returns the existing
     /// item, ignoring the new data and decision.
     /// </summary>
-    public AISystemItem CreateAI(AIType type, int id, AIBaseDataParse dataParse, AIDecisionBase decisionBase)
+    public AISystemItem CreateAI(AIType type, int id, AIBaseDataParse dataParse, AIDecisionBase decisionBase = null)
     {
         int aiId = id;
         if (aiItem.ContainsKey(aiId))

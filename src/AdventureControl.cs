@@ -976,7 +976,7 @@ public class AdventureControl : Singleton<AdventureControl>
     /// <param name="preItemIdSet">查询所有需要的前置物体,当清除物体和前置物体为同一个时为空</param>
     /// <param name="multi">是否允许多个目标</param>
     /// <returns>返回清除的物体数组（大概率是一个）</returns>
-    public IntSet FindTaskBuildingItem(GAdventureTaskConfig config, IntSet preItemIdSet, bool multi)
+    public IntSet FindTaskBuildingItem(GAdventureTaskConfig config, IntSet preItemIdSet, bool multi = false)
     {
         // Aim rows are [ByItem, itemId], [ByCollection, collectionItemId, x] or
         // [ByCollectionItemTime, itemId]. Rows of any other length are skipped. With multi false,
@@ -1078,7 +1078,7 @@ public class AdventureControl : Singleton<AdventureControl>
     /// of items that can be cleared now. Example: C needs B, B needs A, none collected:
     /// FindPreItem(C) yields {A}. Collected items add nothing.
     /// </summary>
-    public void FindPreItem(int itemId, IntSet result, bool multi)
+    public void FindPreItem(int itemId, IntSet result, bool multi = false)
     {
         if (result == null)
         {

@@ -553,7 +553,7 @@ public class AdvertisePart : PlayerBasePart
     }
 
     /** 屏蔽插屏广告的时间 */
-    public long AdBlockTime(bool isLog)
+    public long AdBlockTime(bool isLog = false)
     {
         // This is a millisecond timestamp. An active subscription adds its time on top of the
         // later of now and forbidIntersTime.

@@ -199,7 +199,7 @@ public class BuildItemPreSalePart : PlayerBasePart
     /// </summary>
     /// <param name="functionId"></param>
     /// <param name="index"></param>
-    public void ReceiveBuild(int functionId, int index, bool replace)
+    public void ReceiveBuild(int functionId, int index, bool replace = true)
     {
         ReceiveBuildItemPreSaleBuildRewardRequest.create(functionId, index, replace).send();
     }

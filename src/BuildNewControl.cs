@@ -1108,7 +1108,7 @@ public class BuildNewControl:Singleton<BuildNewControl>
     }
 
 
-    public void HideLobby(int[] rooms)
+    public void HideLobby(params int[] rooms)
     {
         foreach (var item in Singleton<BuildNewControl>.Instance.RoomEntityDic)
         {

@@ -142,7 +142,7 @@ public class BuildingTaskActionController : Singleton<BuildingTaskActionControll
     /// the run ends. Rows are read from index 1 until the first missing index, so a gap ends the
     /// sequence. needSkipAll marks this run as the one SkinDialogAction finishes.
     /// </summary>
-    public int Excute(int actionId, Action<int> callback, bool needStopAI = true, bool needSkipAll = false)
+    public int Excute(int actionId, Action<int> callback = null, bool needStopAI = true, bool needSkipAll = false)
     {
         // Fade state is reset on every run.
         IsFadeInOut = false;

@@ -923,7 +923,7 @@ public class CardBaseNode : BaseNode
 	/// </summary>
 	/// <param name="level"></param>
 	/// <returns></returns>
-	public int CheckUpLevel(int level)
+	public int CheckUpLevel(int level = 0)
 	{
 		// Returns the depth of the deepest chain of cards above, and the level passed in when
 		// nothing covers the card. Example: A is covered by B, which is covered by C;
@@ -2258,7 +2258,7 @@ public class CardBaseNode : BaseNode
 	/// 播放快抖动或者慢抖动
 	/// </summary>
 	/// <param name="quick"></param>
-	public void playCardQuickOrSlowShake(bool quick)
+	public void playCardQuickOrSlowShake(bool quick = false)
 	{
 		if (null != _animAnimator)
 		{

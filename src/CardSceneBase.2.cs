@@ -602,7 +602,7 @@ public partial class CardSceneBase
 	 * buff触发逻辑【底层buff触发逻辑】
 	 * @return
 	 */
-    private void onBuffStep(bool isSpare, int ignoreCardId = 0)
+    private void onBuffStep(bool isSpare = false, int ignoreCardId = 0)
     {
         _desktopSets.forEach(instanceID =>
         {

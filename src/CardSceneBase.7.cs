@@ -163,7 +163,7 @@ public partial class CardSceneBase
     /// <summary>
     /// 显示或隐藏起始位置
     /// </summary>
-    public void showLeft(bool available)
+    public void showLeft(bool available = true)
     {
         start_left.gameObject.SetActive(available);
     }

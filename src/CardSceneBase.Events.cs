@@ -261,7 +261,7 @@ public partial class CardSceneBase
     /// Removes the top hand card and returns it, or null for an empty hand. When the hand empties
     /// outside an undo, the next stock card is drawn at once.
     /// </summary>
-    private CardBaseNode removeOneHandCard(bool isBackOperate)
+    private CardBaseNode removeOneHandCard(bool isBackOperate = true)
     {
         if (_handList.length() == 0)
         {
@@ -312,7 +312,7 @@ public partial class CardSceneBase
     /// <summary>
     /// An index of -1 appends to the target list.
     /// </summary>
-    public void initCard(CardBaseNode node, CardNodePosition position, int index)
+    public void initCard(CardBaseNode node, CardNodePosition position, int index = -1)
     {
         node.initPosition(position);
         _nodeMap.put(node.instanceID, node);
@@ -629,7 +629,7 @@ public partial class CardSceneBase
     /// <summary>
     /// 消除备用牌
     /// </summary>
-    public void eliminateSpareCard(int instanceID, bool isActive, bool initiative = true, bool needRecordOperate = true, Action finishHandler = null)
+    public void eliminateSpareCard(int instanceID, bool isActive = true, bool initiative = true, bool needRecordOperate = true, Action finishHandler = null)
     {
         if (!ready) {
             return;
@@ -708,7 +708,7 @@ public partial class CardSceneBase
         // A folded stock card is revealed before the draw, so the visible stock stays filled.
         AddFoldCard();
         preStep();
-        onBuffStep();
+        onBuffStep(true);
 
         switchCard2(node, CardNodePosition.Hand, true, needRecordOperate);
         node.transform.SetAsLastSibling();

@@ -1160,7 +1160,7 @@ public partial class CardSceneBase
         return _desktopSets.Count;
     }
 
-    protected virtual void moveDeskTable(int nodeInstance)
+    protected virtual void moveDeskTable(int nodeInstance = -1)
     {
     }
 

@@ -498,7 +498,7 @@ public class DecoratePart:PlayerBasePart
     /// Copies beyond buyLimit become currency instead of items. reAdd suppresses the prosperity
     /// reward.
     /// </summary>
-    public void addItem(int itemId, int num, bool reAdd, bool addRedPoint = false)
+    public void addItem(int itemId, int num, bool reAdd = false, bool addRedPoint = false)
     {
         GDecorateItemConfig itemConfig = GDecorateItemConfig.getG(itemId);
         DecorateItemInfoData data = _d.dcItems.get(itemId);

@@ -9,7 +9,6 @@ using src.hotfix;
 using src.hotfix.logUtils;
 using Tripeaks.Utils;
 using UnityEngine;
-using Serialization = Tripeaks.Utils.Serialization;
 
 /// <summary>
 /// 闯关竞赛--玩家

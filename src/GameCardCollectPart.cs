@@ -172,7 +172,7 @@ public class GameCardCollectPart
     public void ShowCardPack(Action callBack = null)
     {
         // Board clicks stay off from here until OnComplete turns them back on.
-        _scene.allclickEnable(false);
+        _scene.allclickEnable(false, false);
         LoadControl.loadOne(CardResource.GAME_CARD_PACK_PREFABS_PATH_S, () =>
         {
             GameObject cardPack = LoadControl.getAsset(CardResource.GAME_CARD_PACK_PREFABS_PATH_S);
@@ -242,7 +242,7 @@ public class GameCardCollectPart
                     UnityEngine.Object.Destroy(cardPack);
                 }
                 LoadControl.unloadOne(CardResource.GAME_CARD_PACK_PREFABS_PATH_S);
-                _scene.allclickEnable(true);
+                _scene.allclickEnable(true, true);
                 // callBack runs before the pack is shown in the collect view.
                 callBack?.Invoke();
                 _scene.GetGameInner().GameInnerCollectView.SetCardPackActive(true, icon, _cardPackItemIdNum.value);

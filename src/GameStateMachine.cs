@@ -94,7 +94,7 @@ public class GameStateMachine : Singleton<GameStateMachine>
         ChangeState(_preState.GetStateType(), finishCallback, _preArgs);
     }
 
-    public void ChangeState(int type, Action<bool> finishCallback, params object[] args)
+    public void ChangeState(int type, Action<bool> finishCallback = null, params object[] args)
     {
         Ctrl.localLog($"ChangeState: {type}");
         

@@ -1588,7 +1588,7 @@ public class HCommonColumnUI : HGameUIBase
 		return _model.Node_currency.transform.position;
 	}
 
-	public void RefreshCurrencyNumber(float duration)
+	public void RefreshCurrencyNumber(float duration = 0.5f)
 	{
 		int[] showData = GetShowData(5);
 		if (showData != null && showData.Length > 2)

@@ -2018,7 +2018,7 @@ public class HDinnerPartyMergeUI : HGameUIBase
         margeView?.OnDinnerPartyMergeConversion(targetXY);
     }
 
-    public void OpenMargeView(bool initTable)
+    public void OpenMargeView(bool initTable = true)
     {
         // With no current task, the sack is opened and the merge panel stays closed.
         if (CurrentTaskConfig == null)

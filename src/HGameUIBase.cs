@@ -268,7 +268,7 @@ public class HGameUIBase : GameUIBase
 	}
 
 	//不要删，滑动解锁界面上线初期与Open不一样，指引执行中打滑动解锁
-	public void Open2(bool isSub, params object[] args)
+	public void Open2(bool isSub = false, params object[] args)
 	{
 		// Refuses to open while the outer guide is running.
 		if (HGameUI.gameOuter.isGuiding())

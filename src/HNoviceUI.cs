@@ -410,7 +410,7 @@ public class HNoviceUI:HGameUIBase
 	}
 
 	/** 显示指引 等待时触发wait */
-	public void showDialog(int id,Action endAction,Action<int> wait=null,bool showbg = true,bool showSkip = true,bool isInStack = true)
+	public void showDialog(int id,Action endAction=null,Action<int> wait=null,bool showbg = true,bool showSkip = true,bool isInStack = true)
 	{
 		// A call while a stop node is waiting replaces the running dialog in place. The previous
 		// end action fires, and the index restarts so the next advance reads node 1 of the new id.

@@ -1852,7 +1852,7 @@ public class HRolePart : RolePart
 	/// Rewards and the nightmare clear happen only on a pass. FinishNightmareLevel clears the
 	/// nightmare either way.
 	/// </summary>
-	public void FinishNightmareFlopCard(bool isPass, SList<ItemData> reward)
+	public void FinishNightmareFlopCard(bool isPass, SList<ItemData> reward = null)
 	{
 		var nightmareId = Singleton<CardConditionUtil>.Instance.getNightmareId();
 		if (isPass)
@@ -1880,7 +1880,7 @@ public class HRolePart : RolePart
 			.LogEvent("nightmare_finish");
 	}
 
-	public void FinishNightmareLevel(bool isPass, SList<ItemData> rewardItems)
+	public void FinishNightmareLevel(bool isPass, SList<ItemData> rewardItems = null)
 	{
 		var LevelLevelId = getCurLevelLevel2();
 
@@ -4533,7 +4533,7 @@ public class HRolePart : RolePart
 		return discount;
 	}
 
-	public bool hasBuffDiscount(int type, bool isLimitTime)
+	public bool hasBuffDiscount(int type, bool isLimitTime = false)
 	{
 		if (!_d.buffDiscountMap.contains(type))
 		{

@@ -267,7 +267,7 @@ public class HSceneTipsUI : HGameUIBase
     /// <summary>
     /// Creates the component if it is missing, then passes paramArray straight through.
     /// </summary>
-    public void RefreshComponent<T>(object[] paramArray) where T:SceneTipsComponent
+    public void RefreshComponent<T>(params object[] paramArray) where T:SceneTipsComponent
     {
         var component = GetTipsComponentOrAdd<T>();
         component.RefreshComponent(paramArray);
@@ -757,7 +757,7 @@ public class HSceneTipsUI : HGameUIBase
         }
     }
 
-    public void NewTownShowUpCoinEffect(int roomId, System.Action callback)
+    public void NewTownShowUpCoinEffect(int roomId, System.Action callback = null)
     {
         if (!isShowAndInited) return;
         if (tipsDic.ContainsKey(typeof(NewTownTipsComponent)))

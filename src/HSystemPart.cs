@@ -388,7 +388,7 @@ public class HSystemPart:SystemPart
 	    saveKeepIntOffLine(funcID*1000+type, value);
     }
 
-    public int getFuncSaveKeepIntInt(int funcID,int type)
+    public int getFuncSaveKeepIntInt(int funcID,int type=0)
     {
 		return getKeepInt(funcID*1000+type);
     }

@@ -437,7 +437,7 @@ public class JewelMergePart : PlayerBasePart
 	/// <summary>
 	/// 返回身上或背包内指定的宝石
 	/// </summary>
-	public IntList getAllJewelId(bool idMerger)
+	public IntList getAllJewelId(bool idMerger = false)
 	{
 		// With idMerger true, each owned jewel id appears once. Otherwise it appears once per item
 		// owned, so owning 3 of a jewel adds three entries.

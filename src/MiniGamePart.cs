@@ -582,7 +582,7 @@ public class MiniGamePart : PlayerBasePart
 		HGameUI.miniGameRank.show(param);
 	}
 
-	public void EnterMiniGame(int activityId, int openType)
+	public void EnterMiniGame(int activityId, int openType = 0)
 	{
 		int functionId = GActivityConfig.getG(activityId).functionID;
 		hme.threeClear.Log_sheep_open(functionId, openType);

@@ -33,14 +33,6 @@ namespace Analysis
 {
 }
 
-namespace App
-{
-}
-
-namespace App.App
-{
-}
-
 namespace App.Common
 {
 }
@@ -202,10 +194,6 @@ namespace com.zaldevex.view
 }
 
 namespace com.zalsavio.mergingpuzzle.game
-{
-}
-
-namespace Common
 {
 }
 
@@ -429,10 +417,6 @@ namespace Game.src.db
 {
 }
 
-namespace Game.src.game.logUtils
-{
-}
-
 namespace Game.src.hotfix.GameC
 {
 }
@@ -454,10 +438,6 @@ namespace GameCfg
 }
 
 namespace GameChart.Cache
-{
-}
-
-namespace GameData
 {
 }
 
@@ -489,10 +469,6 @@ namespace GameNet.proto
 {
 }
 
-namespace GamePlus
-{
-}
-
 namespace GamePlus.activity_animation
 {
 }
@@ -505,19 +481,11 @@ namespace GamePlus.activity_unlock
 {
 }
 
-namespace GamePlus.Analysis
-{
-}
-
 namespace GamePlus.Analysis.Interface
 {
 }
 
 namespace GamePlus.ATracking.applovin
-{
-}
-
-namespace GamePlus.bean
 {
 }
 
@@ -549,10 +517,6 @@ namespace GamePlus.GPromotion
 {
 }
 
-namespace GamePlus.manager
-{
-}
-
 namespace GamePlus.Models
 {
 }
@@ -577,10 +541,6 @@ namespace GamePlus.Service
 {
 }
 
-namespace GamePlus.support
-{
-}
-
 namespace GamePlus.ThinkingData
 {
 }
@@ -597,10 +557,6 @@ namespace GamePlus.Utils
 {
 }
 
-namespace GamePlus.utils
-{
-}
-
 namespace GamePlus.View
 {
 }
@@ -614,10 +570,6 @@ namespace GameScene
 }
 
 namespace Generic
-{
-}
-
-namespace GEnum
 {
 }
 
@@ -666,10 +618,6 @@ namespace hg.UI.Extension.SpriteSheet
 }
 
 namespace hg.UI.Spine
-{
-}
-
-namespace HGame
 {
 }
 
@@ -933,27 +881,11 @@ namespace Ota.Common
 {
 }
 
-namespace PeltaLor
-{
-}
-
-namespace PeltaLor.Analysis
-{
-}
-
 namespace PeltaLor.Browser
 {
 }
 
-namespace PeltaLor.manager
-{
-}
-
 namespace PeltaLor.MGAdsPlugin
-{
-}
-
-namespace PeltaLor.utils
 {
 }
 
@@ -998,10 +930,6 @@ namespace Sdk
 }
 
 namespace SGuideLine
-{
-}
-
-namespace Shine
 {
 }
 
@@ -1062,10 +990,6 @@ namespace src.core.time.data
 }
 
 namespace src.core.ui
-{
-}
-
-namespace src.functions
 {
 }
 
@@ -1469,10 +1393,6 @@ namespace TriPeaks.Currency
 {
 }
 
-namespace Tripeaks.Data
-{
-}
-
 namespace TriPeaks.Data.Card
 {
 }
@@ -1521,10 +1441,6 @@ namespace TriPeaks.Enum
 {
 }
 
-namespace TriPeaks.EnumDeclare
-{
-}
-
 namespace TriPeaks.EnumDeclare.Activity
 {
 }
@@ -1554,10 +1470,6 @@ namespace TriPeaks.Feature.TriPeaks.InstantReward
 }
 
 namespace TriPeaks.Fish
-{
-}
-
-namespace Tripeaks.Framework
 {
 }
 
@@ -1613,10 +1525,6 @@ namespace Tripeaks.Framework.UI.UGUI
 {
 }
 
-namespace Tripeaks.Framework.Utility
-{
-}
-
 namespace Tripeaks.Function
 {
 }
@@ -1650,10 +1558,6 @@ namespace Tripeaks.GameSys
 }
 
 namespace TriPeaks.GDataModel
-{
-}
-
-namespace TriPeaks.Global
 {
 }
 
@@ -1702,10 +1606,6 @@ namespace Tripeaks.Hotfix.Utility
 }
 
 namespace TriPeaks.Instrument
-{
-}
-
-namespace TriPeaks.Language
 {
 }
 
@@ -1974,10 +1874,6 @@ namespace TriPeaks.Util
 }
 
 namespace TriPeaks.Utils
-{
-}
-
-namespace Tripeaks.Utils.bean
 {
 }
 

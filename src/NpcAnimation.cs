@@ -87,7 +87,7 @@ public class NpcAnimation
     /// otherwise this one waits behind them. Entities are cached per id and reused. keepTime is in
     /// milliseconds.
     /// </summary>
-    public void Play(int animId, bool isForce, int keepTime)
+    public void Play(int animId, bool isForce = false, int keepTime = 0)
     {
         if (GNPCCharaterAnimConfig.getG(animId, HGameC.player.hrole.IsUseNewRole()) == null)
         {

@@ -671,7 +671,7 @@ public class NpcBranchPart:PlayerBasePart
     /// <param name="npcId"></param>
     /// <param name="chapterId"></param>
     /// <param name="callBack">执行结果</param>
-    public void FinishChapter(int npcId, int chapterId, Action<bool> callBack)
+    public void FinishChapter(int npcId, int chapterId, Action<bool> callBack = null)
     {
         // Offline work is queued only on success, while the task tip is refreshed either way.
         var re = finishChapter(npcId, chapterId);

@@ -1433,7 +1433,7 @@ public class StorePart:PlayerBasePart
 		 return buyProps.get(itemId);
 	}
 	
-	public void checkBuyPreProp(int itemId, bool onlyRemove)
+	public void checkBuyPreProp(int itemId, bool onlyRemove = false)
 	{
 		if (buyProps.contains(itemId))
 		{

@@ -1406,7 +1406,7 @@ public class TreasureHunt2Part : PlayerBasePart
 	/// Returns 1 when the activity has not been joined yet, so the badge also invites joining. A
 	/// function id of 0 means no hunt was found.
 	/// </summary>
-	public int CheckRedPoint(bool isActivity)
+	public int CheckRedPoint(bool isActivity = false)
 	{
 		int functionId = 0;
 		if (isActivity)

@@ -47,7 +47,7 @@ public class VideoPlayTool
     /// Tries Resources first. If no clip is found there, it falls through to the local cache or the
     /// CDN download.
     /// </summary>
-    public void PlayVideo(string videoPath, bool needSkip, Action<bool, bool> callback,bool isAutoHide = true)
+    public void PlayVideo(string videoPath, bool needSkip, Action<bool, bool> callback = null,bool isAutoHide = true)
     {
         _callBack = callback;
         _videoPath = videoPath;

@@ -1087,7 +1087,7 @@ public class BuildItemEntity : BuildEntityBase, IBuildingEvent
         HGameUI.gameOuter.ShowClearBuildingAnim(this, callback);
     }
 
-    public void PlayChangeAnim(Action callback)
+    public void PlayChangeAnim(Action callback = null)
     {
         HGameUI.gameOuter.ShowChangeBuildingAnim(this, callback);
     }

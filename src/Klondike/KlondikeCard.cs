@@ -421,7 +421,7 @@ namespace Klondike
             return _buff4Transform;
         }
 
-        public void MoveUiPosition(Vector2 position,float time,Action callback)
+        public void MoveUiPosition(Vector2 position,float time,Action callback = null)
         {
             var localPosition = _rootTransform.localPosition;
             _rootTransform.localPosition = new Vector3(localPosition.x,localPosition.y, 0);

@@ -589,7 +589,7 @@ using hotfix;
             }
             else
             {
-                allclickEnable(false);
+                allclickEnable(false, false);
             }
 
             // The card stays hidden until the fly-to-hand animation ends.

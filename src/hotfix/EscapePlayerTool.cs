@@ -511,7 +511,7 @@ namespace hotfix
         /// <summary>
         /// 根据行列处理随机出一部分位置
         /// </summary>
-        public void SetRobotPos(Vector3 rootPos,float setScale)
+        public void SetRobotPos(Vector3 rootPos,float setScale = 1f)
         {
             Vector3 _pos = rootPos;
             // Robot count over 10 is integer division, so 9 robots give 1 row and 10 to 19 give 2.

@@ -885,7 +885,7 @@ namespace hotfix
             _openSequence.OnKill(() => { _openSequence = null; });
         }
 
-        public void PlayPropSkillLockAnim(float delay, Action callback = null, Action finishCb=null)
+        public void PlayPropSkillLockAnim(float delay = 0, Action callback = null, Action finishCb=null)
         {
             // finishCb runs when the one-shot shake animation completes.
             PlaySpine(coverElement.lockSpine, lockChainRock, false,finishCb);

@@ -124,7 +124,7 @@ namespace hotfix
 			_element.end_up.setActive(avaliable);
 		}
 
-		public void showRight(bool avaliable)
+		public void showRight(bool avaliable = true)
 		{
 			_element.end_right.setActive(avaliable);
 		}
@@ -140,9 +140,9 @@ namespace hotfix
 		{
 			// Every child under the box root is removed before the early returns below. A level
 			// that is not DOUDIZHU therefore ends up with no boxes.
-			for (int index = _element.mobile_BoxRoot.transform.childCount - 1; index >= 0; index --)
+			for (int i = _element.mobile_BoxRoot.transform.childCount - 1; i >= 0; i --)
 			{
-				GameObject.Destroy(_element.mobile_BoxRoot.transform.GetChild(index).gameObject);
+				GameObject.Destroy(_element.mobile_BoxRoot.transform.GetChild(i).gameObject);
 			}
 
 			if (levelConfig.useType != MapLevelFunctionConfigType.DOUDIZHU)

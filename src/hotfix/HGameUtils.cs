@@ -14,7 +14,7 @@ namespace Hotfix
         /// <summary>
         ///	给spine骨骼动画附加播放回调
         /// </summary>
-        public static void Play(this SkeletonGraphic anim, string name, bool isLoop, Action callBack)
+        public static void Play(this SkeletonGraphic anim, string name, bool isLoop = true, Action callBack = null)
         {
             // A null anim is logged and the callback never runs.
             if (anim == null)

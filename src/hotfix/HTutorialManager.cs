@@ -309,7 +309,7 @@ namespace hotfix
             object1.SetActive(active);
         }
 
-        public override void func_ShowOrHideUIByName(string name, bool active)
+        public override void func_ShowOrHideUIByName(string name = "", bool active = false)
         {
             if (string.IsNullOrEmpty(name))
             {
@@ -764,7 +764,7 @@ namespace hotfix
         /// inset 20 at the left and bottom and 30 at the right and top. Area (-115,-65,115,65) with
         /// edgeWidth 0 gives Rect(-95,-45,180,80). Always returns true.
         /// </summary>
-        public bool AddHighLightForTransform(Transform target, bool canClick, bool showHand, Vector2 handOffset,
+        public bool AddHighLightForTransform(Transform target, bool canClick = true, bool showHand = true, Vector2 handOffset = default,
             bool isAdd = false, float edgeWidth = 0)
         {
             Vector4 minMaxPos = Vector4.zero;
@@ -864,8 +864,8 @@ namespace hotfix
         /// Touches pass through the circle's bounding square. Position (0,0) with radius 80 gives
         /// Rect(-80,-80,160,160).
         /// </summary>
-        public bool AddHighLightForBuilding2(Transform target, bool canClick, int circleRadius, bool showHand,
-            Vector2 handOffset, bool isAdd = false)
+        public bool AddHighLightForBuilding2(Transform target, bool canClick, int circleRadius, bool showHand = true,
+            Vector2 handOffset = default, bool isAdd = false)
         {
             Vector4 minMaxPos = Vector4.zero;
 

@@ -13,7 +13,7 @@ namespace hotfix
         public Vector2 initPos;
         private CanvasGroup _canvasGroup;
 
-        public EscapeGoldView(UIElement_escapeGoldView element, bool showTitle)
+        public EscapeGoldView(UIElement_escapeGoldView element, bool showTitle = true)
         {
             _model = element;
             // Position at construction. MoveInitPos tweens back to it.

@@ -310,11 +310,15 @@ namespace Spine.Unity
 			skeleton.UpdateWorldTransform();
 		}
 
-		/// <summary>
-		/// How many UI units one skeleton unit is: a canvas's reference pixels per unit, which is 100 unless set (the
-		/// engine stand-in's Canvas has no such setting, so it is always 100 here).
-		/// </summary>
-		internal const float MeshScale = 100;
+		/// <summary>How many UI units one skeleton unit is: the reference pixels per unit of the canvas it is under (100 without a canvas).</summary>
+		public float MeshScale
+		{
+			get
+			{
+				Canvas c = canvas;
+				return c == null ? 100f : c.referencePixelsPerUnit;
+			}
+		}
 	}
 
 	/// <summary>Keeps its transform on a bone of a SkeletonGraphic, each LateUpdate.</summary>
@@ -354,7 +358,7 @@ namespace Spine.Unity
 			{
 				return;
 			}
-			float scale = SkeletonGraphic.MeshScale;
+			float scale = skeletonGraphic.MeshScale;
 			Transform skeletonTransform = skeletonGraphic.transform;
 			transform.position = skeletonTransform.TransformPoint(new Vector3(bone.WorldX * scale, bone.WorldY * scale, 0f));
 			if (followBoneRotation)

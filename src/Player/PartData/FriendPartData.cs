@@ -6,6 +6,11 @@ using ShineEngine;
 public class FriendPartData:BaseData
 {
 	/// <summary>
+	/// 好友组(key:角色ID)
+	/// </summary>
+	public LongObjectMap<FriendData> friends;
+
+	/// <summary>
 	/// 好友申请组(key:角色ID)
 	/// </summary>
 	public LongObjectMap<ApplyAddFriendData> applyDic;
@@ -34,6 +39,50 @@ public class FriendPartData:BaseData
 	protected override void toReadBytesFull(BytesReadStream stream)
 	{
 		int _off=stream.startReadObj();
+
+		{
+			int friendsLen=stream.readLen();
+			if(friends!=null)
+			{
+				friends.clear();
+				friends.ensureCapacity(friendsLen);
+			}
+			else
+			{
+				friends=new LongObjectMap<FriendData>(friendsLen);
+			}
+			LongObjectMap<FriendData> friendsT=friends;
+			for(int friendsI=friendsLen - 1;friendsI >= 0;--friendsI)
+			{
+				long friendsK;
+				FriendData friendsV;
+				friendsK=stream.readLong();
+				{
+					BaseData friendsV_b=stream.readDataFullNotNull();
+					if(friendsV_b!=null)
+					{
+						if(friendsV_b is FriendData)
+						{
+							friendsV=(FriendData)friendsV_b;
+						}
+						else
+						{
+							friendsV=new FriendData();
+							if(!friendsV_b.GetType().IsAssignableFrom(typeof(FriendData)))
+							{
+								stream.throwTypeReadError(typeof(FriendData),friendsV_b.GetType());
+							}
+							friendsV.shadowCopy(friendsV_b);
+						}
+					}
+					else
+					{
+						friendsV=null;
+					}
+				}
+				friendsT.put(friendsK,friendsV);
+			}
+		}
 
 		{
 			int applyDicLen=stream.readLen();
@@ -89,6 +138,38 @@ public class FriendPartData:BaseData
 	{
 		int _off=stream.startWriteObj();
 
+		if(friends!=null)
+		{
+			stream.writeLen(friends.size());
+			if(!friends.isEmpty())
+			{
+				long friendsFree=friends.getFreeValue();
+				long[] friendsKeys=friends.getKeys();
+				FriendData[] friendsValues=friends.getValues();
+				for(int friendsI=friendsKeys.Length - 1;friendsI >= 0;--friendsI)
+				{
+					long friendsK=friendsKeys[friendsI];
+					if(friendsK!=friendsFree)
+					{
+						FriendData friendsV=friendsValues[friendsI];
+						stream.writeLong(friendsK);
+						if(friendsV!=null)
+						{
+							stream.writeDataFullNotNull(friendsV);
+						}
+						else
+						{
+							nullObjError("friendsV");
+						}
+					}
+				}
+			}
+		}
+		else
+		{
+			nullObjError("friends");
+		}
+
 		if(applyDic!=null)
 		{
 			stream.writeLen(applyDic.size());
@@ -130,6 +211,28 @@ public class FriendPartData:BaseData
 	protected override void toReadBytesSimple(BytesReadStream stream)
 	{
 		{
+			int friendsLen=stream.readLen();
+			if(friends!=null)
+			{
+				friends.clear();
+				friends.ensureCapacity(friendsLen);
+			}
+			else
+			{
+				friends=new LongObjectMap<FriendData>(friendsLen);
+			}
+			LongObjectMap<FriendData> friendsT=friends;
+			for(int friendsI=friendsLen - 1;friendsI >= 0;--friendsI)
+			{
+				long friendsK;
+				FriendData friendsV;
+				friendsK=stream.readLong();
+				friendsV=(FriendData)stream.readDataSimpleNotNull();
+				friendsT.put(friendsK,friendsV);
+			}
+		}
+
+		{
 			int applyDicLen=stream.readLen();
 			if(applyDic!=null)
 			{
@@ -157,6 +260,38 @@ public class FriendPartData:BaseData
 	/// </summary>
 	protected override void toWriteBytesSimple(BytesWriteStream stream)
 	{
+		if(friends!=null)
+		{
+			stream.writeLen(friends.size());
+			if(!friends.isEmpty())
+			{
+				long friendsFree=friends.getFreeValue();
+				long[] friendsKeys=friends.getKeys();
+				FriendData[] friendsValues=friends.getValues();
+				for(int friendsI=friendsKeys.Length - 1;friendsI >= 0;--friendsI)
+				{
+					long friendsK=friendsKeys[friendsI];
+					if(friendsK!=friendsFree)
+					{
+						FriendData friendsV=friendsValues[friendsI];
+						stream.writeLong(friendsK);
+						if(friendsV!=null)
+						{
+							stream.writeDataSimpleNotNull(friendsV);
+						}
+						else
+						{
+							nullObjError("friendsV");
+						}
+					}
+				}
+			}
+		}
+		else
+		{
+			nullObjError("friends");
+		}
+
 		if(applyDic!=null)
 		{
 			stream.writeLen(applyDic.size());
@@ -200,6 +335,7 @@ public class FriendPartData:BaseData
 
 		FriendPartData mData=(FriendPartData)data;
 
+		friends=mData.friends;
 		applyDic=mData.applyDic;
 	}
 
@@ -212,6 +348,48 @@ public class FriendPartData:BaseData
 			return;
 
 		FriendPartData mData=(FriendPartData)data;
+
+		if(mData.friends!=null)
+		{
+			if(friends!=null)
+			{
+				friends.clear();
+				friends.ensureCapacity(mData.friends.size());
+			}
+			else
+			{
+				friends=new LongObjectMap<FriendData>(mData.friends.size());
+			}
+			LongObjectMap<FriendData> friendsT=friends;
+			if(!mData.friends.isEmpty())
+			{
+				long friendsFree=mData.friends.getFreeValue();
+				long[] friendsKeys=mData.friends.getKeys();
+				FriendData[] friendsValues=mData.friends.getValues();
+				for(int friendsI=friendsKeys.Length - 1;friendsI >= 0;--friendsI)
+				{
+					long friendsK=friendsKeys[friendsI];
+					if(friendsK!=friendsFree)
+					{
+						FriendData friendsV=friendsValues[friendsI];
+						if(friendsV!=null)
+						{
+							friendsT.put(friendsK,(FriendData)friendsV.clone());
+						}
+						else
+						{
+							friendsT.put(friendsK,null);
+							nullObjError("friendsV");
+						}
+					}
+				}
+			}
+		}
+		else
+		{
+			friends=null;
+			nullObjError("friends");
+		}
 
 		if(mData.applyDic!=null)
 		{
@@ -263,6 +441,39 @@ public class FriendPartData:BaseData
 	{
 		FriendPartData mData=(FriendPartData)data;
 
+		if(mData.friends!=null)
+		{
+			if(friends==null)
+				return false;
+			if(friends.size()!=mData.friends.size())
+				return false;
+			if(!friends.isEmpty())
+			{
+				long friendsFree=friends.getFreeValue();
+				long[] friendsKeys=friends.getKeys();
+				FriendData[] friendsValues=friends.getValues();
+				for(int friendsI=friendsKeys.Length - 1;friendsI >= 0;--friendsI)
+				{
+					long friendsK=friendsKeys[friendsI];
+					if(friendsK==friendsFree)
+						continue;
+					if(!mData.friends.contains(friendsK))
+						return false;
+					if(mData.friends.get(friendsK)!=null)
+					{
+						if(friendsValues[friendsI]==null)
+							return false;
+						if(!friendsValues[friendsI].dataEquals(mData.friends.get(friendsK)))
+							return false;
+					}
+					else if(friendsValues[friendsI]!=null)
+						return false;
+				}
+			}
+		}
+		else if(friends!=null)
+			return false;
+
 		if(mData.applyDic!=null)
 		{
 			if(applyDic==null)
@@ -304,6 +515,50 @@ public class FriendPartData:BaseData
 	/// </summary>
 	protected override void toWriteDataString(DataWriter writer)
 	{
+		writer.writeTabs();
+		writer.sb.Append("friends");
+		writer.sb.Append(':');
+		writer.sb.Append("Map<long,FriendData>");
+		if(friends!=null)
+		{
+			writer.sb.Append('(');
+			writer.sb.Append(friends.size());
+			writer.sb.Append(')');
+			writer.writeEnter();
+			writer.writeLeftBrace();
+			if(!friends.isEmpty())
+			{
+				long friendsFree=friends.getFreeValue();
+				long[] friendsKeys=friends.getKeys();
+				FriendData[] friendsValues=friends.getValues();
+				for(int friendsI=friendsKeys.Length - 1;friendsI >= 0;--friendsI)
+				{
+					long friendsK=friendsKeys[friendsI];
+					if(friendsK==friendsFree)
+						continue;
+					FriendData friendsV=friendsValues[friendsI];
+					writer.writeTabs();
+					writer.sb.Append(friendsK);
+					writer.sb.Append(':');
+					if(friendsV!=null)
+					{
+						friendsV.writeDataString(writer);
+					}
+					else
+					{
+						writer.sb.Append("FriendData=null");
+					}
+					writer.writeEnter();
+				}
+			}
+			writer.writeRightBrace();
+		}
+		else
+		{
+			writer.sb.Append("=null");
+		}
+		writer.writeEnter();
+
 		writer.writeTabs();
 		writer.sb.Append("applyDic");
 		writer.sb.Append(':');
@@ -354,6 +609,7 @@ public class FriendPartData:BaseData
 	/// </summary>
 	public override void initDefault()
 	{
+		friends=new LongObjectMap<FriendData>();
 		applyDic=new LongObjectMap<ApplyAddFriendData>();
 	}
 
@@ -362,6 +618,7 @@ public class FriendPartData:BaseData
 	/// </summary>
 	protected override void toRelease(DataPool pool)
 	{
+		friends=null;
 		applyDic=null;
 	}
 }

@@ -449,6 +449,14 @@ namespace ShineEngine
 		}
 
 		/// <summary>
+		/// 元素数组(同toArray;作为id集合遍历时用)
+		/// </summary>
+		public int[] getKeys()
+		{
+			return toArray();
+		}
+
+		/// <summary>
 		/// 转系统List
 		/// </summary>
 		public List<int> toNatureList()

@@ -341,6 +341,14 @@ namespace ShineEngine
 		}
 
 		/// <summary>
+		/// 转成系统List(顺序同toArray)
+		/// </summary>
+		public List<int> ToList()
+		{
+			return new List<int>(toArray());
+		}
+
+		/// <summary>
 		/// 升序排好的键列表
 		/// </summary>
 		public IntList getSortedKeyList()

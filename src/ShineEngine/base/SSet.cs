@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Text;
 
 namespace ShineEngine
 {
@@ -311,6 +312,25 @@ namespace ShineEngine
 			}
 
 			return re;
+		}
+
+		/// <summary>
+		/// 序列化成以separator分隔的字符串(顺序同toArray;空集合为空串)
+		/// </summary>
+		public string SerializeSplitEx(char separator)
+		{
+			StringBuilder sb=StringBuilderPool.create();
+			K[] keys=toArray();
+
+			for(int i=0;i<keys.Length;++i)
+			{
+				if(i>0)
+					sb.Append(separator);
+
+				sb.Append(keys[i]);
+			}
+
+			return StringBuilderPool.releaseStr(sb);
 		}
 
 		/// <summary>

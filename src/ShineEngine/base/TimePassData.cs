@@ -1,30 +1,30 @@
 namespace ShineEngine
 {
 	/// <summary>
-	/// 时间经过数据(记一个起点,经过设定毫秒数后算结束;用于点击防抖等)
+	/// 时间经过数据(记经过的毫秒数,达到设定时长后算结束;用于点击防抖等)
 	/// </summary>
 	public class TimePassData
 	{
 		/// <summary>
 		/// 时长(毫秒)
 		/// </summary>
-		private long _timeMax;
+		public int timeMax;
 		/// <summary>
-		/// 起点(Ctrl.getTimer)
+		/// 已经过的时间(毫秒)
 		/// </summary>
-		private long _startTime;
+		public long timePass;
 		/// <summary>
-		/// 是否已强制结束
+		/// 上次计入经过时间的时刻(DateControl.getTimeMillis)
 		/// </summary>
-		private bool _isOver;
+		protected long _lastCheckTime;
 
 		/// <summary>
 		/// 创建(从现在开始计时)
 		/// </summary>
-		public static TimePassData create(long timeMax)
+		public static TimePassData create(int timeMax)
 		{
 			TimePassData re=new TimePassData();
-			re._timeMax=timeMax;
+			re.timeMax=timeMax;
 			re.reStart();
 			return re;
 		}
@@ -32,10 +32,11 @@ namespace ShineEngine
 		/// <summary>
 		/// 创建(一开始就是结束状态)
 		/// </summary>
-		public static TimePassData createForOver(long timeMax)
+		public static TimePassData createForOver(int timeMax)
 		{
 			TimePassData re=new TimePassData();
-			re._timeMax=timeMax;
+			re.timeMax=timeMax;
+			re._lastCheckTime=DateControl.getTimeMillis();
 			re.setOver();
 			return re;
 		}
@@ -43,9 +44,9 @@ namespace ShineEngine
 		/// <summary>
 		/// 设时长(毫秒)
 		/// </summary>
-		public void setTimeMax(long timeMax)
+		public void setTimeMax(int timeMax)
 		{
-			_timeMax=timeMax;
+			this.timeMax=timeMax;
 		}
 
 		/// <summary>
@@ -53,8 +54,8 @@ namespace ShineEngine
 		/// </summary>
 		public void reStart()
 		{
-			_startTime=Ctrl.getTimer();
-			_isOver=false;
+			timePass=0;
+			_lastCheckTime=DateControl.getTimeMillis();
 		}
 
 		/// <summary>
@@ -62,7 +63,7 @@ namespace ShineEngine
 		/// </summary>
 		public void setOver()
 		{
-			_isOver=true;
+			timePass=timeMax;
 		}
 
 		/// <summary>
@@ -78,16 +79,35 @@ namespace ShineEngine
 		/// </summary>
 		public bool isOver()
 		{
-			if(_isOver)
-				return true;
+			check();
+			return timePass>=timeMax;
+		}
 
-			if(Ctrl.getTimer()-_startTime>=_timeMax)
+		/// <summary>
+		/// 剩余时间(毫秒,结束后为0)
+		/// </summary>
+		public long getLastTime()
+		{
+			check();
+			return timePass>=timeMax ? 0 : timeMax-timePass;
+		}
+
+		/// <summary>
+		/// 把上次计入以来经过的时间计入(满时长后不再增加)
+		/// </summary>
+		private void check()
+		{
+			long now=DateControl.getTimeMillis();
+
+			if(timePass<timeMax)
 			{
-				_isOver=true;
-				return true;
+				timePass+=now-_lastCheckTime;
+
+				if(timePass>timeMax)
+					timePass=timeMax;
 			}
 
-			return false;
+			_lastCheckTime=now;
 		}
 	}
 }

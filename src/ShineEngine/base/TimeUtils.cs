@@ -6,7 +6,7 @@ namespace ShineEngine
 	/// <summary>
 	/// 时间工具(毫秒时间戳,按本地时区的每日零点划分天)
 	/// </summary>
-	public class TimeUtils
+	public static class TimeUtils
 	{
 		/// <summary>
 		/// 一秒的毫秒数
@@ -97,7 +97,7 @@ namespace ShineEngine
 		/// <summary>
 		/// 秒转毫秒
 		/// </summary>
-		public static long secondToMillisecond(long second)
+		public static long secondToMillisecond(this long second)
 		{
 			return second*secondTime;
 		}

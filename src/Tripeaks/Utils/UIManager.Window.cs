@@ -428,7 +428,7 @@ namespace Tripeaks.Utils
         /// <summary>
         /// A negative count, or one larger than the stack, empties the whole stack.
         /// </summary>
-        public void RemoveStack(int num)
+        public void RemoveStack(int num = -1)
         {
             if (num < 0 || num > stackWinds.Count)
             {

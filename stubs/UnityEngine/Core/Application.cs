@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: UnityEngine.Application (paths, platform, language, version, URLs, quit) for a desktop host.
+// Stand-in for the Unity engine: UnityEngine.Application (paths, platform, language, version, installer, URLs, quit) for a desktop host.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -137,6 +137,9 @@ namespace UnityEngine
 				return RuntimePlatform.LinuxPlayer;
 			}
 		}
+
+		/// <summary>The store or package that installed the program ($UNITY_INSTALLER_NAME); null when none is known.</summary>
+		public static string installerName { get { return Environment.GetEnvironmentVariable("UNITY_INSTALLER_NAME"); } }
 
 		/// <summary>The URL the program was opened with ($UNITY_ABSOLUTE_URL); empty when none.</summary>
 		public static string absoluteURL { get { return Environment.GetEnvironmentVariable("UNITY_ABSOLUTE_URL") ?? ""; } }

@@ -216,6 +216,12 @@ namespace UnityEngine
 		}
 	}
 
+	public enum SpriteMeshType
+	{
+		FullRect = 0,
+		Tight = 1
+	}
+
 	public sealed class Sprite : Object
 	{
 		[SerializeField] private Texture2D m_Texture;
@@ -242,6 +248,14 @@ namespace UnityEngine
 			s.m_Pivot = new Vector2(pivot.x * rect.width, pivot.y * rect.height);
 			s.m_PixelsPerUnit = pixelsPerUnit;
 			s.name = (object)texture != null ? texture.name : "";
+			return s;
+		}
+
+		/// <summary>As the four-argument form, with the nine-slice border (left, bottom, right, top) kept; extrude and mesh type shape no mesh here.</summary>
+		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit, uint extrude, SpriteMeshType meshType, Vector4 border)
+		{
+			Sprite s = Create(texture, rect, pivot, pixelsPerUnit);
+			s.m_Border = border;
 			return s;
 		}
 

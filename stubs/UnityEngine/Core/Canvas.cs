@@ -36,6 +36,9 @@ namespace UnityEngine
 
 		public float planeDistance { get; set; } = 100f;
 
+		/// <summary>Pixels per unit that UI content takes as its reference (100 unless set).</summary>
+		public float referencePixelsPerUnit { get; set; } = 100f;
+
 		[SerializeField] private float m_ScaleFactor = 1f;
 
 		/// <summary>A root screen-space canvas spans Screen size divided by the scale factor.</summary>

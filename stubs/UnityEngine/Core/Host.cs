@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: the player loop. Host.runFrames drives every MonoBehaviour (Awake, OnEnable, Start, Update, LateUpdate, OnDisable, OnDestroy), coroutines, Invoke and end-of-frame Destroy.
+// Stand-in for the Unity engine: the player loop. Host.runFrames drives every MonoBehaviour (Awake, OnEnable, Start, FixedUpdate, Update, LateUpdate, OnDisable, OnDestroy), coroutines, Invoke and end-of-frame Destroy.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -20,7 +20,7 @@ namespace UnityEngine
 
 	/// <summary>
 	/// The frame loop of the stand-in engine. A host program or a test calls <see cref="runFrames"/>; each frame advances
-	/// Time (frameCount, time, deltaTime), calls Start on behaviours not yet started, Update, resumes coroutines and due
+	/// Time (frameCount, time, deltaTime), calls Start on behaviours not yet started, FixedUpdate for each fixed step due, Update, resumes coroutines and due
 	/// Invoke calls, advances engine components (Animator, ...), LateUpdate, lays out the UI, end-of-frame coroutines, and finally carries out the Destroy calls of the frame.
 	/// </summary>
 	public static class Host
@@ -101,6 +101,7 @@ namespace UnityEngine
 				foreach (AsyncOperation op in ops) op.setDone();
 			}
 			runPendingStarts();
+			runFixedSteps();
 			foreach (MonoBehaviour b in s_Behaviours.ToArray())
 			{
 				if (b.m_Started && b.isActiveAndEnabled) sendLifecycle(b, "Update");
@@ -119,6 +120,19 @@ namespace UnityEngine
 			UI.LayoutRebuilder.rebuildMarked();
 			resumeCoroutines(true);
 			runDestroys();
+		}
+
+		/// <summary>Calls FixedUpdate once per fixed step (Time.fixedDeltaTime of game time) that this frame's time has reached, before Update, as Unity does.</summary>
+		private static void runFixedSteps()
+		{
+			while (Time.beginFixedStep())
+			{
+				foreach (MonoBehaviour b in s_Behaviours.ToArray())
+				{
+					if (b.m_Started && b.isActiveAndEnabled) sendLifecycle(b, "FixedUpdate");
+				}
+				Time.endFixedStep();
+			}
 		}
 
 		private static void runPendingStarts()

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: smaller pieces (KeyCode, image decoding, sprite atlases, sprite UVs, crash, assertions, serialization attributes, rendering enums).
+// Stand-in for the Unity engine: smaller pieces (KeyCode, image decoding, sprite atlases, sprite UVs, clipboard, crash, assertions, serialization attributes, rendering enums).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -186,6 +186,18 @@ namespace UnityEngine.Diagnostics
 		Abort = 2,
 		PureVirtualFunction = 3,
 		MonoAbort = 4
+	}
+
+	/// <summary>The system clipboard, kept by the host in memory.</summary>
+	public class GUIUtility
+	{
+		private static string s_CopyBuffer = "";
+
+		public static string systemCopyBuffer
+		{
+			get { return s_CopyBuffer; }
+			set { s_CopyBuffer = value ?? ""; }
+		}
 	}
 
 	public static class Utils

@@ -37,6 +37,25 @@ namespace UnityEngine
 			time += deltaTime;
 		}
 
+		/// <summary>Game time reached by the fixed steps run so far.</summary>
+		private static float s_FixedTime;
+		private static float s_FrameDeltaTime;
+
+		/// <summary>Starts the next fixed step if one is due by this frame's time: advances the fixed clock by fixedDeltaTime, and deltaTime reads fixedDeltaTime until endFixedStep.</summary>
+		internal static bool beginFixedStep()
+		{
+			if (fixedDeltaTime <= 0f || s_FixedTime + fixedDeltaTime > time) return false;
+			s_FixedTime += fixedDeltaTime;
+			s_FrameDeltaTime = deltaTime;
+			deltaTime = fixedDeltaTime;
+			return true;
+		}
+
+		internal static void endFixedStep()
+		{
+			deltaTime = s_FrameDeltaTime;
+		}
+
 		internal static void markLevelLoad()
 		{
 			s_LevelLoadTime = time;

@@ -126,7 +126,7 @@ public class EnterLevelBetShowTool
 		}
 	}
 
-	public void SetBetLock(bool bet2LockState, bool bet3LockState, string bet2LockPrompt, string bet3LockPrompt)
+	public void SetBetLock(bool bet2LockState, bool bet3LockState = true, string bet2LockPrompt = "", string bet3LockPrompt = "")
 	{
 		CloseTips();
 		SetLockState(bet2LockState, bet3LockState);

@@ -277,7 +277,7 @@ public class ItemAwesomeShowTool : ItemCommonShowTool
     /// Cancels any pending reveal and hides both effects. After showOffset, scales the slot from 0
     /// to 1 over 0.15 s and turns on one effect.
     /// </summary>
-    public void showDelay(int showOffset, bool isSlot)
+    public void showDelay(int showOffset, bool isSlot = false)
     {
         ClearShowState();
         _model.eff.setActive(false);

@@ -113,7 +113,7 @@ namespace src.game.view.tool
         /// </summary>
         /// <param name="hashCode">资源唯一hashCode</param>
         /// <param name="duration">动画时长</param>
-        public void RefreshNumberAnimation(int hashCode, float duration)
+        public void RefreshNumberAnimation(int hashCode, float duration = 0.5f)
         {
             ResourceColumnData resourceColumnData = GetResourceByHashCode(hashCode);
             if (resourceColumnData != null)

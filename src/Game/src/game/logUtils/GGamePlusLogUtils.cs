@@ -34,19 +34,26 @@ namespace Game.src.game.logUtils
 		}
 
 		/// <summary>
-		/// Logs the items of a reward and where it came from; type tells the kind of reward (0 for a common one).
+		/// Logs the items of a reward ("id:num" joined by commas) and where it came from; type tells
+		/// the kind of reward (0 for a common one).
 		/// </summary>
 		public void LogReward(SList<ItemData> items, string from, int type)
 		{
-			if (items == null)
+			if (items == null || items.size() == 0)
 			{
 				return;
 			}
+			System.Text.StringBuilder sb = new System.Text.StringBuilder();
 			for (int i = 0; i < items.size(); i++)
 			{
 				ItemData item = items.get(i);
-				EventTracker.Instance().Add("item_id", item.id).Add("item_num", item.num).Add("from", from).Add("type", type).LogEvent("get_reward");
+				if (i > 0)
+				{
+					sb.Append(',');
+				}
+				sb.Append(item.id).Append(':').Append(item.num);
 			}
+			EventTracker.Instance().Add("reward_items", sb.ToString()).Add("from", from).Add("type", type).LogEvent("get_reward");
 		}
 
 		/// <summary>Resets the per-level counters when a level starts.</summary>

@@ -1,0 +1,32 @@
+/// <summary>
+/// 全局定义
+/// </summary>
+public static class GlobalDefine
+{
+	/// <summary>
+	/// 功能id
+	/// </summary>
+	public static class FunctionType
+	{
+		/// <summary>
+		/// 成长基金
+		/// </summary>
+		public const int GrowthFund=1;
+		
+		/// <summary>
+		/// 世界礼包4
+		/// </summary>
+		public const int GiftPackage4World1=2;
+	}
+	
+	/// <summary>
+	/// 商店的货币类型(shopCurrencyType: 1为金币商店, 2为人民币)
+	/// </summary>
+	public static class GShopCurrencyType
+	{
+		/// <summary>
+		/// 人民币
+		/// </summary>
+		public const int rmb=2;
+	}
+}

@@ -1,0 +1,20 @@
+namespace PeltaLor.utils
+{
+	/// <summary>
+	/// Device helpers under their second name; each hands on to GamePlus.utils.DeviceUtils.
+	/// </summary>
+	public static class DeviceUtils
+	{
+		/// <summary>The id of this device.</summary>
+		public static string GetUuid()
+		{
+			return GamePlus.utils.DeviceUtils.GetUuid();
+		}
+
+		/// <summary>Keeps a value on the device under a key.</summary>
+		public static void saveData(string key, string value)
+		{
+			GamePlus.utils.DeviceUtils.saveData(key, value);
+		}
+	}
+}

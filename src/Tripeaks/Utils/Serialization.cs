@@ -1,0 +1,40 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace Tripeaks.Utils
+{
+	/// <summary>
+	/// Wraps a list so that JsonUtility, which cannot write a bare list, can write and read it.
+	/// </summary>
+	[Serializable]
+	public class Serialization<T>
+	{
+		[SerializeField]
+		private List<T> target;
+
+		public Serialization()
+		{
+			target = new List<T>();
+		}
+
+		public Serialization(List<T> target)
+		{
+			this.target = target;
+		}
+
+		/// <summary>The wrapped list.</summary>
+		public List<T> ToList()
+		{
+			return target;
+		}
+	}
+
+	/// <summary>
+	/// The non-generic name of the list wrapper, which a using alias of the code names; the
+	/// wrapping itself is Serialization&lt;T&gt;.
+	/// </summary>
+	public static class Serialization
+	{
+	}
+}
