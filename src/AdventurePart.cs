@@ -5,6 +5,7 @@ using PeltaLor;
 using PeltaLor.utils;
 using PeltaLor.Analysis;
 using src.hotfix.logUtils;
+using TriPeaks.Global;
 
 /// <summary>
 /// 探险部件

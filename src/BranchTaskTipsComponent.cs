@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using ShineEngine;
 using UnityEngine;
+using hotfix;
 
 /// <summary>
 /// 支线任务气泡组件

@@ -1,3 +1,4 @@
+using hotfix;
 public class BuildEntityFactory
 {
     /// <summary>

@@ -1,4 +1,5 @@
 using UnityEngine;
+using hotfix;
 
 public class BuildEntityPipelineIdMapping : BuildEntityPipelineBase
 {

@@ -2,6 +2,8 @@ using System;
 using GamePlus.Analysis;
 using GamePlus.utils;
 using ShineEngine;
+using TriPeaks.Global;
+using TriPeaks.EnumDeclare;
 
 /// <summary>
 /// Player part for the pre-sale event. Progress is kept per function id in funcDataMap, and each

@@ -4,6 +4,7 @@ using ShineEngine;
 using System;
 using TriPeaks.Global;
 using UnityEngine;
+using hotfix;
 
 /// <summary>
 /// 建筑系统总控制

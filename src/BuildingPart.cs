@@ -2072,7 +2072,7 @@ public class BuildingPart:PlayerBasePart
 	}
 
 	///<返回金币倍率加成>[isAfterAd]是否是广告领取后
-	public float harvestCoinFactor(bool isAfterAd)
+	public float harvestCoinFactor(bool isAfterAd = false)
 	{
 		// The factor is 1 + rewardFactor × ad plays, leaving out the play just finished when
 		// isAfterAd. Example: rewardFactor 0.5 and 3 plays after an ad give 1 + 0.5 × 2 = 2.0.
@@ -2649,7 +2649,7 @@ public class BuildingPart:PlayerBasePart
 			return;
 		}
 
-		HGameC.purchase.Purchase(id, result => { callBack?.Invoke(result.Result); },subIdKeyValue: string.Format("{0}", FunctionGroupType.kProsperityRank));
+		HGameC.purchase.Purchase(id, result => { callBack?.Invoke(result.Result); },enter: string.Format("{0}", FunctionGroupType.kProsperityRank));
 	}
 
 	public void EndCharge(ChargeResultData result)

@@ -8,6 +8,7 @@ using UnityEngine;
 using TriPeaks.Global;
 using DG.Tweening;
 using UnityEngine.UI;
+using hotfix;
 
 /// <summary>
 /// 箭头牌

@@ -4,6 +4,7 @@ using ShineEngine;
 using Spine.Unity;
 using UnityEngine;
 using UnityEngine.UI;
+using hotfix;
 
 /// <summary>
 /// Bomb card that becomes a plain number card once eliminated. _normalNum then decides removal, the

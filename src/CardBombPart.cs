@@ -1,6 +1,7 @@
 using System;
 using ShineEngine;
 using UnityEngine;
+using hotfix;
 
 /// <summary>
 /// Clears cards from the front of the spare pile when desktop bombs go off. spareFallList and

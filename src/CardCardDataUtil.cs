@@ -8,6 +8,7 @@ using TriPeaks.EnumDeclare;
 using TriPeaks.Global;
 using TriPeaks.UI;
 using UnityEngine;
+using hotfix;
 
 
 public class CardCardDataUtil

@@ -5,6 +5,7 @@ using Coffee.UIExtensions.Old;
 using DG.Tweening;
 using System;
 using TriPeaks;
+using hotfix;
 
 /// <summary>
 /// Special card that, once removed from the desk, adds _addCardCount cards to the spare pile. A

@@ -5,6 +5,7 @@ using UnityEngine;
 using Spine;
 using TriPeaks;
 using Object = UnityEngine.Object;
+using hotfix;
 
 /// <summary>
 /// Number card under _coverLayer jelly layers. Each elimination peels one layer and plays that

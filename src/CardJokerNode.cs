@@ -5,6 +5,8 @@ using TriPeaks.Global;
 using Spine;
 using CodeStage.AntiCheat.ObscuredTypes;
 using Object = UnityEngine.Object;
+using hotfix;
+using TriPeaks.EnumDeclare;
 
 /// <summary>
 /// 万能牌

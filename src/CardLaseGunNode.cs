@@ -2,6 +2,7 @@ using System;
 using TriPeaks;
 using UnityEngine;
 using Object = UnityEngine.Object;
+using hotfix;
 
 
 /// <summary>

@@ -4,6 +4,7 @@ using UnityEngine;
 using ShineEngine;
 using Spine;
 using TriPeaks.Global;
+using hotfix;
 
 /// <summary>
 /// Locker card. Its logic object exists only after the card turns face up, so until then isLocked

@@ -7,6 +7,8 @@ using TriPeaks;
 using TriPeaks.Global;
 using TriPeaks.Runtime;
 using UnityEngine.UI;
+using hotfix;
+using EnumDeclare = TriPeaks.EnumDeclare;
 
 /// <summary>
 /// Paired card. It clears against another match card of the same order group. An RND nodeType uses

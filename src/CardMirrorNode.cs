@@ -3,6 +3,8 @@ using TriPeaks;
 using TriPeaks.Global;
 using UnityEngine;
 using UnityEngine.UI;
+using hotfix;
+using EnumDeclare = TriPeaks.EnumDeclare;
 
 /// <summary>
 /// 镜像牌

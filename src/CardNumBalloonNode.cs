@@ -2,6 +2,7 @@ using ShineEngine;
 using System;
 using TriPeaks.Global;
 using UnityEngine;
+using hotfix;
 
 /// <summary>
 /// 气球牌

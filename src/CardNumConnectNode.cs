@@ -4,6 +4,8 @@ using TriPeaks.Card;
 using UnityEngine;
 using ShineEngine;
 using TriPeaks;
+using hotfix;
+using TriPeaks.EnumDeclare;
 
 /// <summary>
 /// 连接数字牌

@@ -3,6 +3,7 @@ using ShineEngine;
 using TriPeaks.EnumDeclare;
 using TriPeaks.Global;
 using UnityEngine;
+using hotfix;
 
 /// <summary>
 /// 消除剪刀牌

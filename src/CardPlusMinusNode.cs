@@ -181,11 +181,11 @@ public class CardPlusMinusNode : CardNumNode
 			}
 			if (nodeType == NodeType.plus)
 			{
-				plusMinusChangeExecuteAction(isAddNum: true);
+				plusMinusChangeExecuteAction(true);
 			}
 			else if (nodeType == NodeType.minus)
 			{
-				plusMinusChangeExecuteAction(isAddNum: false);
+				plusMinusChangeExecuteAction(false);
 			}
 			playSpineAnim(1);
 		}
@@ -231,11 +231,11 @@ public class CardPlusMinusNode : CardNumNode
 			}
 			if (nodeType == NodeType.plus)
 			{
-				plusMinusChangeExecuteAction(isAddNum: false);
+				plusMinusChangeExecuteAction(false);
 			}
 			else if (nodeType == NodeType.minus)
 			{
-				plusMinusChangeExecuteAction(isAddNum: true);
+				plusMinusChangeExecuteAction(true);
 			}
 			playSpineAnim(1);
 		}

@@ -7,6 +7,7 @@ using System;
 using TriPeaks.Card;
 using TriPeaks.Global;
 using UnityEngine;
+using TriPeaks.EnumDeclare;
 
 /// <summary>
 /// Card that clears nearby cards when eliminated. rectKillType picks the shape: 1 clears a row, 2 a

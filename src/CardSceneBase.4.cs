@@ -16,7 +16,6 @@ using TriPeaks.Card;
 using TriPeaks.EnumDeclare;
 using TriPeaks.Global;
 using TriPeaks.Skin;
-using UIDefine;
 using UnityEngine;
 using TriPeaks.Debugger;
 using hotfix;
@@ -72,7 +71,7 @@ public partial class CardSceneBase
 		}
 	}
 
-	private void initCardByReward(CardBaseNode node, CardNodePosition position, int index)
+	private void initCardByReward(CardBaseNode node, CardNodePosition position, int index = -1)
 	{
 		// The card starts at the reward position and is put in _nodeMap before addCard. Its
 		// cardPosition is set only after that.
@@ -156,10 +155,10 @@ public partial class CardSceneBase
 			cardBaseProp = new CardPropBlackHole();
 			break;
 		case 118:
-			cardBaseProp = new CardPropColorWild(isAll: false);
+			cardBaseProp = new CardPropColorWild(false);
 			break;
 		case 119:
-			cardBaseProp = new CardPropColorWild(isAll: true);
+			cardBaseProp = new CardPropColorWild(true);
 			break;
 		}
 		cardBaseProp.init(itemId);
@@ -253,7 +252,7 @@ public partial class CardSceneBase
 
 	public void closeMask()
 	{
-		GetGameInner().ShowRootUI(isShow: true);
+		GetGameInner().ShowRootUI(true);
 	}
 
 	public void checkSpareMoreCard(bool needLog = true)
@@ -297,13 +296,13 @@ public partial class CardSceneBase
 	public System.Collections.IEnumerator addMoreCardToSpareFromDeskNew(Vector3 localPosition, int addNum, SpareGenFunc randomFunc)
 	{
 		isAddMoreCardToSpareFromDesk = true;
-		GetGameInner().bottomLogic.SetEndGameAndMoreCardActive(isActive: false);
+		GetGameInner().bottomLogic.SetEndGameAndMoreCardActive(false);
 		// This is the vertical spawn offset, the desktop offset over desktopScale plus the spare
 		// delta over handScale. For example, 100 / 2 + 30 / 1.5 = 70.
 		float num = desktopYOffset / desktopScale + spareDelta / handScale;
 		Vector3 genPos = localPosition + new Vector3(0f, num);
 		CardBaseNode[] spareNodes = addMoreCardToSpareFromDesk(addNum, randomFunc, true);
-		RecordRestoreInfo(needLog: false);
+		RecordRestoreInfo(false);
 		List<int> randomList = new List<int>(addNum);
 		for (int j = 0; j < addNum; j++)
 		{
@@ -348,12 +347,12 @@ public partial class CardSceneBase
 	public System.Collections.IEnumerator addMoreCardToSpareFromDesk(Vector3 localPosition, int addNum, SpareGenFunc randomFunc)
 	{
 		isAddMoreCardToSpareFromDesk = true;
-		GetGameInner().bottomLogic.SetEndGameAndMoreCardActive(isActive: false);
+		GetGameInner().bottomLogic.SetEndGameAndMoreCardActive(false);
 		yield return new WaitForSeconds(CardResource.ADD_CARD_ANIM_START_PLAY_TIME_F);
 		float num = desktopYOffset / desktopScale + spareDelta / handScale;
 		Vector3 genPos = localPosition + new Vector3(0f, num);
 		CardBaseNode[] spareNodes = addMoreCardToSpareFromDesk(addNum, randomFunc, true);
-		RecordRestoreInfo(needLog: false);
+		RecordRestoreInfo(false);
 		// Set before the loop, so the gap between cards is ADD_CARD_ANIM_START_PLAY_TIME_F /
 		// EXTRA_MOVE_CLICK_SPEED unless the flag is cleared during the loop. For example, 0.3 / 3
 		// = 0.1 s.
@@ -424,7 +423,7 @@ public partial class CardSceneBase
 		{
 			initCard(cardBaseNode, CardNodePosition.Spare);
 		}
-		cardBaseNode.setShadowEnable(isEnable: false);
+		cardBaseNode.setShadowEnable(false);
 		cardBaseNode.refreshCardFront(HGameC.card.RoleSkinFront);
 		cardBaseNode.showCardBack(HGameC.card.CardBackPath);
 		cardBaseNode.addSpareNodeInit();
@@ -434,7 +433,7 @@ public partial class CardSceneBase
 			// cards and spacing 20, it is center minus (40, 0).
 			cardBaseNode.spareEndPos = CardResource.SPARE_NODE_CENTER_VECTOR3 - (float)(_spareList.Count - 1) * new Vector3(CardResource.SUB_CARD_SPACE_F, 0f);
 		}
-		cardBaseNode.setBackActive(isActive: false);
+		cardBaseNode.setBackActive(false);
 		if (cardBaseNode is CardNumNode cardNumNode)
 		{
 			cardNumNode.spareGenFunc = randomFunc;
@@ -582,7 +581,7 @@ public partial class CardSceneBase
 			break;
 		}
 		// The restore snapshot is taken after every branch has added its cards.
-		RecordRestoreInfo(needLog: false);
+		RecordRestoreInfo(false);
 	}
 
 	private StringBuilder getScritValidSeries(int[] matchPos)
@@ -878,7 +877,7 @@ public partial class CardSceneBase
 			StartCoroutine(moreCardStartAnim(array));
 		}
 		resetSpareSiblingIndex();
-		RecordRestoreInfo(needLog: false);
+		RecordRestoreInfo(false);
 	}
 
 	public void addLastSpareNodeToSpare(int startIndex, int count)
@@ -924,7 +923,7 @@ public partial class CardSceneBase
 		_gameTargetPart.updateAndCheckTarget();
 		// Pausing and disabling clicks here is undone only at the end of moreCardStartAnim.
 		pause(value: true);
-		allclickEnable(isAllEnable: false, isHandEnable: true);
+		allclickEnable(false, true);
 		add5CardToSpare(InAddCardCount, isAdd5Wild);
 		Singleton<AddCardNumPortalActivityManager>.Instance.Log_addN_succeed();
 		// The wild flag is used up by a single add.
@@ -944,7 +943,7 @@ public partial class CardSceneBase
 		yield return new WaitForSeconds(CardResource.SPARE_NODE_START_ANIM_TIME_F);
 		checkUseToolTips();
 		pause(value: false);
-		allclickEnable(isAllEnable: true, isHandEnable: true);
+		allclickEnable(true, true);
 		_gamePropPart.checkSeeUnder();
 		if (_addConnectNodeId > 0)
 		{

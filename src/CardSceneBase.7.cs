@@ -14,6 +14,7 @@ using TriPeaks.EnumDeclare.Activity;
 using TriPeaks.Data.Card;
 using TriPeaks.Main.UIExtern;
 using TriPeaks.Main.Card;
+using hotfix;
 
 public partial class CardSceneBase
 {

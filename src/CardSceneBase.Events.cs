@@ -6,6 +6,7 @@ using System;
 using Msg.ClientMessage;
 using Msg.CommonMessage;
 using ShineEngine;
+using hotfix;
 using Shine;
 using TriPeaks.Global;
 using TriPeaks;

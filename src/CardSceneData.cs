@@ -10,6 +10,7 @@ using TriPeaks.EnumDeclare;
 using UnityEngine;
 using Random = UnityEngine.Random;
 using Object = UnityEngine.Object;
+using hotfix;
 
 public class CardSceneData
 {

@@ -146,7 +146,7 @@ public class CommunityControl : Singleton<CommunityControl>
 
                 }, 100);
             });
-        }, finishType: -1, delay: 800);
+        }, -1, 800);
 
         HGameUI.loadScene.setHideOverCall(() =>
         {
@@ -197,7 +197,7 @@ public class CommunityControl : Singleton<CommunityControl>
                     });
                 });
             });
-        }, finishType: -1, delay: 800);
+        }, -1, 800);
     }
 
     private CommunityData _communityData;

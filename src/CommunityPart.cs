@@ -1,5 +1,6 @@
 using GamePlus.Analysis;
 using ShineEngine;
+using TriPeaks.Global;
 
 /// <summary>
 /// 社区 角色部件

@@ -1,4 +1,5 @@
 using ShineEngine;
+using TriPeaks.Global;
 
 
 /// <summary> 限时活动保底 </summary>

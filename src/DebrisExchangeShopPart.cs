@@ -1,6 +1,7 @@
 using GamePlus.Analysis;
 using ShineEngine;
 using System;
+using TriPeaks.Global;
 
 /// <summary>
 /// 碎片兑换商店模块

@@ -102,7 +102,7 @@ public class DinnerPartyMergeRoomControl:Singleton<DinnerPartyMergeRoomControl>
             Singleton<CharaterControl>.Instance.RemoveAllCharacter();
             
             cb?.Invoke();
-        },isSetCameraSize: true);
+        },true);
     }
     
     //进入房间

@@ -167,7 +167,7 @@ public class DinnerPartyRoomControl : Singleton<DinnerPartyRoomControl>
                 HGameUI.banquet.Open();
             });
             
-        },isSetCameraSize: true);
+        },true);
     }
 
     /// <summary>

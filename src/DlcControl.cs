@@ -5,6 +5,7 @@ using ShineEngine;
 using Tripeaks.Utils;
 using TriPeaks;
 using UnityEngine;
+using hotfix;
 
 public class DlcControl : Singleton<DlcControl>
 {

@@ -1,6 +1,7 @@
 using ShineEngine;
 using src.tools;
 using UnityEngine;
+using TriPeaks.Global;
 
 /// <summary>
 /// 转盘

@@ -1,6 +1,7 @@
 using DG.Tweening;
 using ShineEngine;
 using UnityEngine;
+using hotfix;
 
 public class FunctionBuildTipsData : SceneTipsData
 {

@@ -1,6 +1,7 @@
 using System;
 using Board;
 using ShineEngine;
+using GM.Utils;
 
 public class GameCampaignState : GameStateBase
 {

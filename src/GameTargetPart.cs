@@ -928,7 +928,7 @@ public class GameTargetPart
                 int actId = GActivityConfig.getIDByFunctionID(config.id);
                 if (actId != 0)
                 {
-                    isCanjoinActivity = hme.hactivity.checkCanJoinActivityForHasJoin(actId, isCheckDead: false);
+                    isCanjoinActivity = hme.hactivity.checkCanJoinActivityForHasJoin(actId, false);
                 }
             }
             // An item is granted only when the activity can be joined, the collected count is
@@ -956,7 +956,7 @@ public class GameTargetPart
         {
             int actId = GActivityConfig.getIDByFunctionID(protectId);
 
-            if (actId != 0 && hme.hactivity.checkCanJoinActivityForHasJoin(actId, isCheckDead: false))
+            if (actId != 0 && hme.hactivity.checkCanJoinActivityForHasJoin(actId, false))
             {
                 int num = hme.collectExchange.getFunctionNum(protectId);
                 if (num > 0)

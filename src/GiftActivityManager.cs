@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using ShineEngine;
+using TriPeaks.Global;
 
 /// <summary>
 /// 礼盒活动相关

@@ -10,6 +10,7 @@ using TriPeaks.Global;
 using UnityEngine;
 using UnityEngine.UI;
 using static GamePlus.ClientEventLog;
+using hotfix;
 
 public class HBagGroupItemUILogic : HGameUILogicBase
 {

@@ -10,6 +10,7 @@ using TriPeaks.Language;
 using TriPeaks.Global;
 using UnityEngine.Events;
 using GamePlus.Analysis;
+using hotfix;
 
 public class HBagGroupTokenUILogic : HGameUILogicBase
 {

@@ -3,6 +3,7 @@ using Tripeaks.Framework.Utility;
 using Tripeaks.Utils;
 using UnityEngine;
 using UnityEngine.UI;
+using TriPeaks.Global;
 
 /// <summary>
 /// Inventory area with item, token and furniture tabs plus gold and star counters, hosted inside

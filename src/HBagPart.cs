@@ -10,6 +10,7 @@ using Tripeaks.Utils;
 using PeltaLor.utils;
 using PeltaLor.Analysis;
 using UnityEngine;
+using Shine;
 
 
 /// <summary>

@@ -1522,7 +1522,7 @@ public class HBanquetUI : HGameUIBase
             // The makeup parameters are saved before the action runs.
             saveMakeupParams(actionId);
             Singleton<BuildingTaskActionController>.Instance.Excute(actionId, (i) => { callback?.Invoke(); },
-                needSyncDelay: true
+                true
             );
         }
         else
@@ -1595,7 +1595,7 @@ public class HBanquetUI : HGameUIBase
             if (config.completeAction > 0)
             {
                 //处理Action
-                Singleton<BuildingTaskActionController>.Instance.Excute(config.completeAction, (i) => { ShowGrandReward(); }, needSyncDelay: true);
+                Singleton<BuildingTaskActionController>.Instance.Excute(config.completeAction, (i) => { ShowGrandReward(); }, true);
             }
             else
             {

@@ -11,6 +11,7 @@ using Spine.Unity;
 using Tripeaks.Utils;
 using UnityEngine;
 using UnityEngine.UI;
+using src.game.view.tool;
 
 public class HBingoUI : HGameUIBase
 {

@@ -6,6 +6,7 @@ using ShineEngine;
 using Spine;
 using UnityEngine;
 using Object = UnityEngine.Object;
+using Shine;
 
 /// <summary>
 /// 建筑物当前预售界面

@@ -10,6 +10,7 @@ using UnityEngine.Purchasing;
 using MapCat;
 using Facebook.Unity;
 using Tripeaks.Utils;
+using ShineEngine;
 
 /// <summary>
 /// Developer command handlers. init runs base.init first, then registers each handler with a

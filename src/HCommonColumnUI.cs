@@ -64,12 +64,12 @@ public class HCommonColumnUI : HGameUIBase
 			{
 				anim.duration = showTime;
 			}
-			anim.Play(isTo: false, isTrue: true);
+			anim.Play(false, true);
 		}
 
 		public void PlayUp()
 		{
-			anim.Play(isTo: false, isTrue: false);
+			anim.Play(false, false);
 		}
 
 		public void SetSize(bool isAnim, bool isMax)
@@ -748,13 +748,13 @@ public class HCommonColumnUI : HGameUIBase
 		int[] showData = GetShowData(3);
 		if (showData != null && IsCanClick(showData[1]))
 		{
-			HGameUI.starDetail.Open(isAnim: false);
+			HGameUI.starDetail.Open(false);
 		}
 	}
 
 	private void OnProsperityClick()
 	{
-		HGameUI.prosperity.Open(isAnim:false);
+		HGameUI.prosperity.Open(false);
 	}
 
 	private void OnItemClick()
@@ -1029,7 +1029,7 @@ public class HCommonColumnUI : HGameUIBase
 								{
 									hme.hscene.addSwitchAction(delegate
 									{
-										HGameUI.prosperity.Open(isAnim: true);
+										HGameUI.prosperity.Open(true);
 									}, () => !HGameUI.prosperity.isShow);
 								}
 								_isProsperityLevelUp = false;
@@ -1162,7 +1162,7 @@ public class HCommonColumnUI : HGameUIBase
 			{
 				GameC.guide.triggerEvent(1146);
 			}
-		}, () => !HGameUI.prosperity.isShow && !HGameC.tutorial.isTutorial(), isCheckDialog: false);
+		}, () => !HGameUI.prosperity.isShow && !HGameC.tutorial.isTutorial(), false);
 	}
 
 	public bool IsPrevProsperityLv()

@@ -398,7 +398,7 @@ public class HDecorateShopUI : HGameUIBase
 			return;
 		}
 
-		if (Singleton<DecorateControl>.Instance.createDecerateItem(config.id, onCall: m => {
+		if (Singleton<DecorateControl>.Instance.createDecerateItem(config.id, callback: m => {
 			    // Touch stays off until the camera reaches the new item and the placement UI
 			    // opens.
 			    GUIControl.setTouchEnabled(false);

@@ -5,6 +5,7 @@ using DG.Tweening;
 using System.Collections;
 using GamePlus.Analysis;
 using src.hotfix.logUtils;
+using TaskCoroutine;
 
 /// <summary>
 /// 钓鱼界面(class_name:HFishUI)

@@ -5,6 +5,7 @@ using ShineEngine;
 using TriPeaks.DLC.MainLogic.Function;
 using TriPeaks.UI.Hotfix;
 using UnityEngine;
+using TriPeaks.Global;
 
 /// <summary>
 /// Popup shown for a locked room: the prosperity it needs, plus buttons for stories, wardrobe,

@@ -4,6 +4,7 @@ using GamePlus;
 using GamePlus.Analysis;
 using HotFix_Project;
 using ShineEngine;
+using hotfix;
 
 /// <summary>
 /// Personal overview. The order in AddTabLogics sets tab indices 0 to 3: function, achievement,

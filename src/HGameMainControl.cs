@@ -22,6 +22,7 @@ using GamePlus.utils;
 using Tripeaks.Card;
 using TriPeaks.Card;
 using XLua;
+using TriPeaks.Global;
 
 /// <summary>
 /// Drives login, startup steps, reconnect timing and account wipe for this game, and logs analytics

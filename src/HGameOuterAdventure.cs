@@ -1281,7 +1281,7 @@ public class HGameOuterAdventure
                 gift.click = () =>
                 {
                     SList<ItemData> items = RewardConfig.get(rewards[index_0]).getShowItems();
-                    HGameUI.itemTips.showTips(_parentUi, items, gift.gameObject, upDown: false);
+                    HGameUI.itemTips.showTips(_parentUi, items, gift.gameObject, isDown: false);
                 };
 
                 dot.setActive(false);

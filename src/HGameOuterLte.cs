@@ -12,6 +12,7 @@ using ShineEngine;
 using Tripeaks.Framework.Utility;
 using UnityEngine;
 using UnityEngine.UI;
+using TaskCoroutine;
 
 /// <summary>
 /// Controller for the limited-time event panel inside the outer hall UI. The prefab loads lazily,
@@ -172,8 +173,8 @@ public class HGameOuterLte
 		{
 			if (hme.building.isReachHarvestMax())
 			{
-				int functionId = hme.battlePassNewSeason.GetFunctionId(isVip1: true);
-				int functionId2 = hme.battlePassNewSeason.GetFunctionId(isVip1: false);
+				int functionId = hme.battlePassNewSeason.GetFunctionId(true);
+				int functionId2 = hme.battlePassNewSeason.GetFunctionId(false);
 				int vipLevel = hme.battlePassNewSeason.getVipLevel(functionId);
 				int vipLevel2 = hme.battlePassNewSeason.getVipLevel(functionId2);
 				GBattlePassNewMainConfig gBattlePassNewMainConfig = ((functionId > 0) ? GBattlePassNewMainConfig.getG(functionId) : null);
@@ -222,7 +223,7 @@ public class HGameOuterLte
 	private void OnClickLteDetail()
 	{
 		GMainC.audio.playSoundByID(230);
-		HGameUI.lteBuildReward.Open2(isOpen: true);
+		HGameUI.lteBuildReward.Open2(true);
 	}
 
 	private void OnClickLteFbLevelUp()
@@ -234,13 +235,13 @@ public class HGameOuterLte
 	private void OnClickLteFruitSlot()
 	{
 		GMainC.audio.playSoundByID(230);
-		HGameUI.fruitSlots.Open2(isOpen: true, 262, 0);
+		HGameUI.fruitSlots.Open2(true, 262, 0);
 	}
 
 	public void OnClickLteBp()
 	{
-		int functionId = hme.battlePassNewSeason.GetFunctionId(isVip1: true);
-		int functionId2 = hme.battlePassNewSeason.GetFunctionId(isVip1: false);
+		int functionId = hme.battlePassNewSeason.GetFunctionId(true);
+		int functionId2 = hme.battlePassNewSeason.GetFunctionId(false);
 		int vipLevel = hme.battlePassNewSeason.getVipLevel(functionId);
 		int vipLevel2 = hme.battlePassNewSeason.getVipLevel(functionId2);
 		GBattlePassNewMainConfig gBattlePassNewMainConfig = ((functionId > 0) ? GBattlePassNewMainConfig.getG(functionId) : null);
@@ -298,8 +299,8 @@ public class HGameOuterLte
 		if (button_lteBp.transform != null)
 		{
 			button_lteBp.setActive(value: false);
-			int functionId = hme.battlePassNewSeason.GetFunctionId(isVip1: true);
-			int functionId2 = hme.battlePassNewSeason.GetFunctionId(isVip1: false);
+			int functionId = hme.battlePassNewSeason.GetFunctionId(true);
+			int functionId2 = hme.battlePassNewSeason.GetFunctionId(false);
 			int vipLevel = hme.battlePassNewSeason.getVipLevel(functionId);
 			int vipLevel2 = hme.battlePassNewSeason.getVipLevel(functionId2);
 			GBattlePassNewMainConfig gBattlePassNewMainConfig = ((functionId > 0) ? GBattlePassNewMainConfig.getG(functionId) : null);
@@ -691,14 +692,14 @@ public class HGameOuterLte
 			// Touch is blocked while the camera focuses and is restored in the focus callback. A
 			// building at level 0 or less opens its guide if one exists, otherwise a lock tip.
 			GGameC.touch.SetBuildingAndUITouchEnable(val: false);
-			Singleton<LteFbControl>.Instance.FocusFb(fbId, byUser: false, delegate
+			Singleton<LteFbControl>.Instance.FocusFb(fbId, false, delegate
 			{
 				GGameC.touch.SetBuildingAndUITouchEnable(val: true);
 				if (level <= 0)
 				{
 					if (GFunctionBuildingGuideConfig.getG(fbId) != null)
 					{
-						HGameUI.functionBuildingGuide.Open2(isOpen: true, fbId, level);
+						HGameUI.functionBuildingGuide.Open2(true, fbId, level);
 					}
 					else
 					{
@@ -707,7 +708,7 @@ public class HGameOuterLte
 				}
 				else
 				{
-					HGameUI.buildClass.Open2(isOpen: true, fbId, level);
+					HGameUI.buildClass.Open2(true, fbId, level);
 				}
 			});
 		};

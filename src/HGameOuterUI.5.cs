@@ -8,6 +8,7 @@ using Game;
 using Tripeaks.Game;
 using Tripeaks.Utils;
 using GameCfg;
+using hotfix;
 
 public partial class HGameOuterUI : HGameUIBase
 {
@@ -584,7 +585,7 @@ public partial class HGameOuterUI : HGameUIBase
 				var task = curBuildingTask[0];
 				var limitLv = task.unLockProsperity;
 				if (hme.building.getHPartData().curProsperityLv >= limitLv) {
-					HGameUI.functionGroupTaskInMap.Open(open: false, args: new object[] { false, task });
+					HGameUI.functionGroupTaskInMap.Open(false, new object[] { false, task });
 				} else {
 					HGameUI.prosperityWay.ShowWayOrLevelUp(task.id);
 				}
@@ -609,7 +610,7 @@ public partial class HGameOuterUI : HGameUIBase
 				var task = curBuildingTask[0];
 				var limitLv = task.unLockProsperity;
 				if (hme.building.getHPartData().curProsperityLv >= limitLv) {
-					HGameUI.functionGroupTaskInMap.Open(open: false, args: new object[] { false, task });//关键任务
+					HGameUI.functionGroupTaskInMap.Open(false, new object[] { false, task });//关键任务
 				} else {
 					HGameUI.prosperityWay.ShowWayOrLevelUp(task.id);
 				}

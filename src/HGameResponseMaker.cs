@@ -1,5 +1,6 @@
 using System;
 using ShineEngine;
+using Game.Logic;
 
 /// <summary>
 /// 服务器消息创建工厂

@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
+using hotfix;
 /*程序生成工具生成，请勿手修*/
 public class HGameUI
 {	

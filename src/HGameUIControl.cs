@@ -17,6 +17,7 @@ using TriPeaks.UIView;
 using TriPeaks.UIView.GameUI;
 using UnityEngine;
 using UnityEngine.UI;
+using Tripeaks.Framework.Utility;
 
 /*
  * UI控制

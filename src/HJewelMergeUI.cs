@@ -9,6 +9,7 @@ using Spine.Unity;
 using TriPeaks.Card;
 using UnityEngine;
 using UnityEngine.UI;
+using src.game.view.tool;
 
 public class HJewelMergeUI : HGameUIBase
 {

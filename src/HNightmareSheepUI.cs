@@ -12,6 +12,7 @@ using TriPeaks;
 using TriPeaks.Global;
 using UnityEngine;
 using UnityEngine.UI;
+using EnumDeclare = TriPeaks.EnumDeclare;
 
 public class HNightmareSheepUI : HGameInnerUIBase
 {

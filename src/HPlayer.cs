@@ -1,4 +1,6 @@
 using ShineEngine;
+using Hotfix;
+using hotfix;
 
 /// <summary>
 /// 热更玩家对象

@@ -1,3 +1,4 @@
+using ShineEngine;
 public partial class HPlayerListData : GPlayerListData
 {
   #region Part

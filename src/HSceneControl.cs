@@ -8,6 +8,7 @@ using Hotfix.Turn;
 using ShineEngine;
 using TriPeaks.Global;
 using UnityEngine;
+using TaskCoroutine;
 
 public class HSceneControl : GSceneControl
 {

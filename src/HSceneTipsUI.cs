@@ -747,7 +747,7 @@ public class HSceneTipsUI : HGameUIBase
         }
     }
 
-    public void NewTownShowGotCoinEffect(int roomId, System.Action callback)
+    public void NewTownShowGotCoinEffect(int roomId, System.Action callback = null)
     {
         if (!isShowAndInited) return;
         if (tipsDic.ContainsKey(typeof(NewTownTipsComponent)))

@@ -9,6 +9,7 @@ using TriPeaks.Global;
 using GamePlus.Analysis;
 using GamePlus.manager;
 using hotfix;
+using EnumDeclare = TriPeaks.EnumDeclare;
 
 public class HSetInnerUI:HGameUIBase
 {

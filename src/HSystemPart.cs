@@ -4,6 +4,7 @@ using UnityEngine.SceneManagement;
 using Facebook.MiniJSON;
 using ShineEngine;
 using System.Collections.Generic;
+using Tripeaks.Framework.Utility;
 
 /// <summary>
 /// System part of the HPlayer. It covers the daily reset, the login streak, remote config merges,

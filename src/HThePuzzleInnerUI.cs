@@ -10,6 +10,9 @@ using Spine.Unity.AttachmentTools;
 using src.game.view.tool;
 using src.hotfix.logUtils;
 using Tripeaks.Framework.Utility;
+using Model;
+using TriPeaks.UI;
+using TriPeaks.Global;
 
 public class HThePuzzleInnerUI : HGameUIBase
 {

@@ -21,6 +21,7 @@ using Spine;
 using src.game.view.tool;
 using src.hotfix.logUtils;
 using DG.Tweening;
+using Model;
 
 public class HThePuzzleUI:HGameUIBase
 {

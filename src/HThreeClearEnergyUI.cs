@@ -4,6 +4,7 @@ using ShineEngine;
 using static HGameC;
 using static HGameUI;
 using static GGameControl;
+using Model;
 
 public class HThreeClearEnergyUI : HGameUIBase
 {

@@ -7,6 +7,7 @@ using ShineEngine;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using Model;
 
 /// <summary>
 /// 羊了个羊主界面

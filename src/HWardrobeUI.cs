@@ -824,7 +824,7 @@ public class HWardrobeUI : HGameUIBase
 			{
 				// Keyed by item id. Rendering the cell again overwrites the entry, so Tick updates
 				// the newest grid element.
-				var data = new WardRobeTickData(cellData.endTime, wardrobeItem: wardrobeItem);
+				var data = new WardRobeTickData(cellData.endTime, null, wardrobeItem);
 				var kv = cellData.itemConfig.id;
 				if (tickDatas.ContainsKey(kv))
 				{

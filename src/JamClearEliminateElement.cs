@@ -4,6 +4,7 @@ using DG.Tweening;
 using Spine;
 using Spine.Unity;
 using UnityEngine;
+using Hotfix;
 
 /// <summary>
 /// Plain carrier for one piece's values. Tray entries restored from a save fill only id and

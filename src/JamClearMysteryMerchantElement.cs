@@ -4,6 +4,7 @@ using UnityEngine.UI;
 using Spine;
 using System;
 using DG.Tweening;
+using Hotfix;
 
 /// <summary>
 /// 神秘商人Element

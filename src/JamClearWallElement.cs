@@ -1,4 +1,5 @@
 using UnityEngine;
+using Hotfix;
 
 /// <summary>
 /// 墙Element

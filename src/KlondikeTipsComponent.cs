@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using hotfix;
 
 /// <summary>
 /// Keeps one tip per building item id. _idList holds the same ids in insertion order so removal can

@@ -4,6 +4,8 @@ using Spine.Unity;
 using System.Collections.Generic;
 using src.game.view.tool;
 using ShineEngine;
+using Tripeaks.Utils;
+using TriPeaks.UI;
 
 /// <summary>
 /// 礼包界面GiftPack_Group_FreeAd 免费广告礼包

@@ -1863,7 +1863,7 @@ public class LteFbControl : Singleton<LteFbControl>
             // the guide event fires.
             if (_hme.hrole.getCurrency(30) > 0)
             {
-                _hme.send(TriPeaks.Server.Request.PersonalAdventureCurrencyConversionRequest.create(LteFunctionId));
+                _hme.send(PersonalAdventureCurrencyConversionRequest.create(LteFunctionId));
             }
             else
             {
@@ -1876,7 +1876,7 @@ public class LteFbControl : Singleton<LteFbControl>
 
         if (_hme.hrole.getCurrency(30) > 0)
         {
-            _hme.send(TriPeaks.Server.Request.PersonalAdventureCurrencyConversionRequest.create(LteFunctionId));
+            _hme.send(PersonalAdventureCurrencyConversionRequest.create(LteFunctionId));
         }
         else
         {

@@ -4,6 +4,7 @@ using System.Linq;
 using DG.Tweening;
 using ShineEngine;
 using UnityEngine;
+using hotfix;
 
 
 /// <summary>

@@ -61,10 +61,6 @@ namespace Assets.GamePlus.game.tri
 {
 }
 
-namespace Assets.GamePlus.utils
-{
-}
-
 namespace Assets.PeltaLor.utils
 {
 }
@@ -273,10 +269,6 @@ namespace DR
 {
 }
 
-namespace EngineCore
-{
-}
-
 namespace EngineCore.Tools
 {
 }
@@ -377,15 +369,7 @@ namespace FenvoVan.ConfigHub.Spx.Game
 {
 }
 
-namespace Framework
-{
-}
-
 namespace Framework.Timeline
-{
-}
-
-namespace Framework.Tools
 {
 }
 
@@ -585,10 +569,6 @@ namespace giftPack
 {
 }
 
-namespace GM.Utils
-{
-}
-
 namespace Grow
 {
 }
@@ -742,6 +722,10 @@ namespace hotfix.RouteBoardGame
 }
 
 namespace Hotfix.Script.Client_Mobile.Hotfix.Logic.Part.HumanRace
+{
+}
+
+namespace Hotfix.src.game.view.tool
 {
 }
 
@@ -1085,6 +1069,30 @@ namespace src.hotfix.component.outcomeGenes
 {
 }
 
+namespace src.hotfix.component.Tripeaks.Achievement
+{
+}
+
+namespace src.hotfix.component.Tripeaks.Activity.Dd
+{
+}
+
+namespace src.hotfix.component.Tripeaks.Activity.Notification
+{
+}
+
+namespace src.hotfix.component.Tripeaks.Part
+{
+}
+
+namespace src.hotfix.component.Tripeaks.Ui.nightmare
+{
+}
+
+namespace src.hotfix.component.Tripeaks.Utils.events
+{
+}
+
 namespace src.hotfix.confSection
 {
 }
@@ -1181,10 +1189,6 @@ namespace Table
 {
 }
 
-namespace TaskCoroutine
-{
-}
-
 namespace Todo
 {
 }
@@ -1254,10 +1258,6 @@ namespace TriPeaks.Card.CSBehaviour
 }
 
 namespace TriPeaks.Card.InGameUI
-{
-}
-
-namespace TriPeaks.Card.Node.Tripeaks
 {
 }
 
@@ -1565,10 +1565,6 @@ namespace TriPeaks.GollKeeper
 {
 }
 
-namespace TriPeaks.Gyro
-{
-}
-
 namespace TriPeaks.Handle
 {
 }
@@ -1813,10 +1809,6 @@ namespace TriPeaks.Test
 {
 }
 
-namespace Tripeaks.Tinker
-{
-}
-
 namespace TriPeaks.Tool
 {
 }
@@ -1837,10 +1829,6 @@ namespace TriPeaks.UGUI
 {
 }
 
-namespace TriPeaks.UI
-{
-}
-
 namespace Tripeaks.UI
 {
 }
@@ -1850,10 +1838,6 @@ namespace TriPeaks.UI.CardHandle
 }
 
 namespace TriPeaks.UI.Hotfix
-{
-}
-
-namespace TriPeaks.UI.NoviceGuideSystem
 {
 }
 

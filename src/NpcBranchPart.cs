@@ -6,6 +6,7 @@ using ShineEngine;
 using TriPeaks.Global;
 using TriPeaks.UI;
 using UnityEngine;
+using hotfix;
 
 public class NpcBranchPart:PlayerBasePart
 {

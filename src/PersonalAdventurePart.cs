@@ -5,6 +5,7 @@ using Hotfix;
 using Newtonsoft.Json;
 using ShineEngine;
 using UnityEngine;
+using TriPeaks.Global;
 
 public class PersonalAdventurePart:PlayerBasePart
 {

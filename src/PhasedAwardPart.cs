@@ -1,4 +1,5 @@
 using ShineEngine;
+using TriPeaks;
 
 /// <summary>
 /// Tracks, per function, a progress value (phasedValue) and the set of phase indexes already

@@ -1,6 +1,7 @@
 using ShineEngine;
 using TriPeaks.Global;
 using UnityEngine;
+using TriPeaks;
 
 /// <summary>
 /// Piggy bank. A purchase opens a timed window, and level passes save coins at the coinBet

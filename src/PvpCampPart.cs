@@ -1,5 +1,6 @@
 using ShineEngine;
 using GamePlus.Analysis;
+using TriPeaks.Global;
 
 /** 该文件为代码工具自动生成 重写部分功能*/
 public class PvpCampPart:PlayerBasePart

@@ -1,6 +1,7 @@
 using System.Linq;
 using ShineEngine;
 using UnityEngine;
+using TriPeaks.Global;
 
 /** 该文件为代码工具自动生成 重写部分功能*/
 public class SmashEggPart:PlayerBasePart

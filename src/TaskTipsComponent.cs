@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using ShineEngine;
 using UnityEngine;
+using hotfix;
 
 /// <summary>
 /// Building markers are keyed by group id and character markers by role id, in separate maps. _ids

@@ -1,4 +1,5 @@
 using TriPeaks.EnumDeclare;
+using TriPeaks;
 
 public class TesterFactory
 {

@@ -3,6 +3,7 @@ using System;
 using UnityEngine;
 using ShineEngine;
 using DG.Tweening;
+using UnityEngine.UI;
 /// <summary>
 /// 聊天forBattlepass
 /// </summary>

@@ -1,7 +1,5 @@
 using ShineEngine;
 
-namespace Game
-{
 	/// <summary>
 	/// Record with data id 13136. Every format keeps the field order layerDownPushTime, then
 	/// smallAmountOneDOMap. Reader and writer must change together, or later fields are read from
@@ -430,4 +428,3 @@ namespace Game
 			layerDownPushTime=0L;
 		}
 	}
-}

@@ -88,6 +88,14 @@ public class ActivityPart:PlayerBasePart
 	/// </summary>
 	public bool checkCanJoinActivity(int id)
 	{
+		return checkCanJoinActivity(id,false);
+	}
+
+	/// <summary>
+	/// 能否参加活动(开启中,未到参加次数上限,满足参加条件;needNotice时提示不满足的条件)
+	/// </summary>
+	public bool checkCanJoinActivity(int id,bool needNotice)
+	{
 		ActivityData data=_d.datas.get(id);
 
 		if(data==null || !data.isRunning)
@@ -106,7 +114,7 @@ public class ActivityPart:PlayerBasePart
 		if(config.joinCount>0 && data.joinTimes>=config.joinCount)
 			return false;
 
-		return me.role.checkRoleConditions(config.joinConditions,false);
+		return me.role.checkRoleConditions(config.joinConditions,needNotice);
 	}
 
 	/// <summary>

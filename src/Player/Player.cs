@@ -15,7 +15,7 @@ using ShineEngine;
 /// onDaily when the daily boundary is crossed. makeListData writes every part's data into a new list
 /// data for saving. dispose (each part; stops the tick) ends it, and init may follow again.
 /// </summary>
-public abstract class Player
+public abstract class Player:SBaseEventRegister<object>
 {
 	/** 货币栏加号按钮在前的显示方式 */
 	public const int CURRENCY_ADD_TYPE_BTN_FRONT=1;
@@ -58,21 +58,6 @@ public abstract class Player
 	/// 每秒计时序号
 	/// </summary>
 	private int _secondIndex=-1;
-
-	/// <summary>
-	/// 事件监听序号
-	/// </summary>
-	private int _listenerIndex=0;
-
-	/// <summary>
-	/// 事件监听组(类型:监听列表)
-	/// </summary>
-	private Dictionary<int,List<PlayerListener>> _listeners=new Dictionary<int,List<PlayerListener>>();
-
-	/// <summary>
-	/// 监听序号对应
-	/// </summary>
-	private Dictionary<int,PlayerListener> _listenerDic=new Dictionary<int,PlayerListener>();
 
 	/// <summary>
 	/// 注册部件
@@ -303,104 +288,6 @@ public abstract class Player
 		request.send();
 	}
 
-	//--事件--//
-
-	/// <summary>
-	/// 添加监听,返回监听序号
-	/// </summary>
-	public int addListener(int type,Action<object> func)
-	{
-		PlayerListener listener=new PlayerListener();
-		listener.index=++_listenerIndex;
-		listener.type=type;
-		listener.func=func;
-
-		List<PlayerListener> list;
-
-		if(!_listeners.TryGetValue(type,out list))
-		{
-			_listeners[type]=list=new List<PlayerListener>();
-		}
-
-		list.Add(listener);
-		_listenerDic[listener.index]=listener;
-
-		return listener.index;
-	}
-
-	/// <summary>
-	/// 添加监听(无参),返回监听序号
-	/// </summary>
-	public int addListener(int type,Action func)
-	{
-		return addListener(type,obj=>func());
-	}
-
-	/// <summary>
-	/// 移除监听(按序号)
-	/// </summary>
-	public void removeListener(int index)
-	{
-		PlayerListener listener;
-
-		if(!_listenerDic.TryGetValue(index,out listener))
-			return;
-
-		_listenerDic.Remove(index);
-		listener.removed=true;
-
-		List<PlayerListener> list;
-
-		if(_listeners.TryGetValue(listener.type,out list))
-		{
-			list.Remove(listener);
-		}
-	}
-
-	/// <summary>
-	/// 移除监听(按类型和序号)
-	/// </summary>
-	public void removeListener(int type,int index)
-	{
-		PlayerListener listener;
-
-		if(!_listenerDic.TryGetValue(index,out listener) || listener.type!=type)
-			return;
-
-		removeListener(index);
-	}
-
-	/// <summary>
-	/// 派发事件
-	/// </summary>
-	public void dispatch(int type)
-	{
-		dispatch(type,null);
-	}
-
-	/// <summary>
-	/// 派发事件;监听按添加顺序调用,派发中移除的监听不再调用
-	/// </summary>
-	public void dispatch(int type,object data)
-	{
-		List<PlayerListener> list;
-
-		if(!_listeners.TryGetValue(type,out list) || list.Count==0)
-			return;
-
-		PlayerListener[] arr=list.ToArray();
-
-		for(int i=0;i<arr.Length;++i)
-		{
-			PlayerListener listener=arr[i];
-
-			if(!listener.removed)
-			{
-				listener.func(data);
-			}
-		}
-	}
-
 	//--日志--//
 
 	/// <summary>
@@ -438,19 +325,5 @@ public abstract class Player
 	public void errorLog(params object[] args)
 	{
 		Ctrl.errorLog(getLogHead()+StringUtils.objectsToString(args));
-	}
-
-	/// <summary>
-	/// 事件监听
-	/// </summary>
-	private class PlayerListener
-	{
-		public int index;
-
-		public int type;
-
-		public Action<object> func;
-
-		public bool removed;
 	}
 }

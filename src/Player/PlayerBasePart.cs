@@ -179,6 +179,22 @@ public abstract class PlayerBasePart
 	}
 
 	/// <summary>
+	/// 派发事件(在所属玩家上)
+	/// </summary>
+	public void dispatch(int type)
+	{
+		me.dispatch(type);
+	}
+
+	/// <summary>
+	/// 派发事件(在所属玩家上)
+	/// </summary>
+	public void dispatch(int type,object data)
+	{
+		me.dispatch(type,data);
+	}
+
+	/// <summary>
 	/// 构造部件数据(保存用);返回部件当前持有的数据对象
 	/// </summary>
 	public BaseData makePartData()

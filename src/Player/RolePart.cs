@@ -309,7 +309,7 @@ public class RolePart:PlayerBasePart
 	/// <summary>
 	/// 检查单个角色条件(args[0]为类型);基类没有自己的条件类型,未处理的类型不满足
 	/// </summary>
-	public virtual bool checkOneRoleCondition(int[] args,bool needNotice)
+	public virtual bool checkOneRoleCondition(int[] args,bool needNotice=false)
 	{
 		if(args==null || args.Length==0)
 			return true;

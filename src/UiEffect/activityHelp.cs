@@ -166,7 +166,7 @@ namespace src.game.view.tool
             _model.btnGiftShow.click = OnBtnGiftShowClick;
         }
 
-        public void initData(int functionId, string title, System.Action clickCallback)
+        public void initData(int functionId, string title, System.Action clickCallback = null)
         {
             this.functionId = functionId;
             this.title = title;

@@ -876,7 +876,7 @@ namespace hotfix
             // The level is entered through GameInnerForce using the recorded EnterRate. The
             // current normal level is used, which CheckHasMemento has already matched against the
             // snapshot.
-            HGameUI.loadScene.showLoad(SceneType.Card, GameInnerForce, enterInterval:800);
+            HGameUI.loadScene.showLoad(SceneType.Card, GameInnerForce, delayShowTime:800);
         }
         public void CheckNeedCardRestore()
         {

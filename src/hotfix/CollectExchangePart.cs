@@ -1,3 +1,4 @@
+using src.game.view.tool;
 namespace Hotfix
 {
     using System;

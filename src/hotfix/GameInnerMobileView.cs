@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System;
 using src.game.view.tool;
 using Tripeaks.Utils;
+using TriPeaks;
 
 namespace hotfix
 {

@@ -78,7 +78,7 @@ namespace hotfix
             var config = GItemConfig.getG(itemData.id);
             parice = config.sellPrice;
             _model.Image_item.load(config.icon);
-            _model.Text_name.setString(hotfix.BaseC.logic.replaceText(1, config.name));
+            _model.Text_name.setString(BaseC.logic.replaceText(1, config.name));
             _model.Text_num.setString(itemData.num.ToString());
             // OnValueChange is called directly afterwards, so count, totals and button states are
             // set even when the slider raises no change event.

@@ -5,6 +5,7 @@ using DG.Tweening;
 using ShineEngine;
 using UnityEngine;
 using UnityEngine.UI;
+using Model;
 
 namespace hotfix
 {

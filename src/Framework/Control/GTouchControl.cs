@@ -20,10 +20,10 @@ public class GTouchControl
 	/// <summary>
 	/// 设置建筑与UI是否可触摸(第一组)
 	/// </summary>
-	public void SetBuildingAndUITouchEnable(bool enable)
+	public void SetBuildingAndUITouchEnable(bool val)
 	{
-		_disableOne=!enable;
-		UIControl.setTouchEnabled(enable,TouchKeyOne);
+		_disableOne=!val;
+		UIControl.setTouchEnabled(val,TouchKeyOne);
 		refreshBuilding();
 	}
 

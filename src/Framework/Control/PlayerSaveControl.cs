@@ -236,4 +236,22 @@ public class PlayerSaveControl
 	{
 		removeString(key.ToString());
 	}
+
+	/// <summary>
+	/// 取布尔(存为以键号为键的"True"/"False"串;无值为false)
+	/// </summary>
+	public bool getBool(int key)
+	{
+		string str=getString(key);
+
+		return str.Length>0 && Convert.ToBoolean(str);
+	}
+
+	/// <summary>
+	/// 设置布尔
+	/// </summary>
+	public void setBool(int key,bool value)
+	{
+		setString(key,value.ToString());
+	}
 }

@@ -20,4 +20,36 @@ public class GameUIBase:UIBase
 		if(GameC.ui!=null)
 			GameC.ui.onUIHide(this);
 	}
+
+	/// <summary>
+	/// 复制一个对象(同UnityEngine.Object.Instantiate)
+	/// </summary>
+	protected static T Instantiate<T>(T original) where T:UnityEngine.Object
+	{
+		return UnityEngine.Object.Instantiate(original);
+	}
+
+	/// <summary>
+	/// 复制一个对象并挂到parent下(同UnityEngine.Object.Instantiate)
+	/// </summary>
+	protected static T Instantiate<T>(T original,UnityEngine.Transform parent) where T:UnityEngine.Object
+	{
+		return UnityEngine.Object.Instantiate(original,parent);
+	}
+
+	/// <summary>
+	/// 销毁对象(帧末,同UnityEngine.Object.Destroy)
+	/// </summary>
+	protected static void Destroy(UnityEngine.Object obj)
+	{
+		UnityEngine.Object.Destroy(obj);
+	}
+
+	/// <summary>
+	/// 立即销毁对象(同UnityEngine.Object.DestroyImmediate)
+	/// </summary>
+	protected static void DestroyImmediate(UnityEngine.Object obj)
+	{
+		UnityEngine.Object.DestroyImmediate(obj);
+	}
 }

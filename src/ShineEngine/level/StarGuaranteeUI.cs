@@ -102,7 +102,7 @@ namespace ShineEngine.level
 		private void FlyPigAni(Action callback)
 		{
 			_uiState = UIState.OpenAni;
-			_model.pig.skeleton.AnimationState.SetAnimation(0, "fly", isLoop: true);
+			_model.pig.skeleton.AnimationState.SetAnimation(0, "fly", loop: true);
 			FlyPigPrepare();
 			// Kills any earlier chain so only one sequence drives the pig.
 			CheckPigTweener();

@@ -70,11 +70,22 @@ namespace ShineEngine
 		}
 
 		/// <summary>
-		/// 当前显示的Sprite
+		/// 当前显示的Sprite(直接设置时卸掉按路径加载的图片,并同加载完成一样处理尺寸)
 		/// </summary>
 		public Sprite sprite
 		{
 			get {return image.sprite;}
+			set
+			{
+				unloadNow();
+				image.sprite=value;
+
+				if(_autoNativeSize)
+					image.SetNativeSize();
+
+				if(isAutoNativeSpriteSize)
+					fitSpriteSize();
+			}
 		}
 
 		/// <summary>

@@ -126,8 +126,22 @@ namespace ShineEngine
 		/// </summary>
 		public static void loadOne(int id,Action overCall=null,int priority=-1)
 		{
-			bool isNew=doLoadOne(id);
+			loadOneOver(doLoadOne(id,typeof(UnityEngine.Object)),overCall);
+		}
 
+		/// <summary>
+		/// 加载一个资源(按类型T,引用计数加一),完成后回调
+		/// </summary>
+		public static void loadOne<T>(int id,Action overCall=null,int priority=-1) where T:UnityEngine.Object
+		{
+			loadOneOver(doLoadOne(id,typeof(T)),overCall);
+		}
+
+		/// <summary>
+		/// 单个加载的完成回调(首次加载在下一帧,否则立即)
+		/// </summary>
+		private static void loadOneOver(bool isNew,Action overCall)
+		{
 			if(overCall==null)
 				return;
 
@@ -140,14 +154,14 @@ namespace ShineEngine
 		/// <summary>
 		/// 加载一个资源(引用计数加一),返回是否是首次加载
 		/// </summary>
-		private static bool doLoadOne(int id)
+		private static bool doLoadOne(int id,Type type)
 		{
 			ResourceInfo info=getInfo(id);
 
 			if(info.refCount++>0)
 				return false;
 
-			loadAsset(info,typeof(UnityEngine.Object));
+			loadAsset(info,type);
 			return true;
 		}
 
@@ -168,7 +182,7 @@ namespace ShineEngine
 
 			foreach(int id in list)
 			{
-				if(doLoadOne(id))
+				if(doLoadOne(id,typeof(UnityEngine.Object)))
 					hasNew=true;
 			}
 

@@ -592,7 +592,7 @@ namespace ShineEngine
 		/// <summary>
 		/// 设置滚动进度,needCallback决定是否发出进度事件(横向时progress传x的位置)
 		/// </summary>
-		public void setScrollProgress(float progress,bool needCallback=false)
+		public void setScrollProgress(float progress=0f,bool needCallback=false)
 		{
 			float pos=isHorizontal ? progress : progress*getScrollDistance();
 

@@ -10,7 +10,7 @@ namespace ShineEngine
 		/// <summary>
 		/// 子元素创建方法
 		/// </summary>
-		private Func<T> _createFunc;
+		private Func<UIObject> _createFunc;
 
 		public UIGenericityContainer()
 		{
@@ -18,9 +18,9 @@ namespace ShineEngine
 		}
 
 		/// <summary>
-		/// 设置子元素创建方法(不设时为new T())
+		/// 设置子元素创建方法(须返回T;不设时为new T())
 		/// </summary>
-		public void setCreateFunc(Func<T> func)
+		public void setCreateFunc(Func<UIObject> func)
 		{
 			_createFunc=func;
 		}
@@ -31,7 +31,7 @@ namespace ShineEngine
 		protected T createOne()
 		{
 			if(_createFunc!=null)
-				return _createFunc();
+				return (T)_createFunc();
 
 			return new T();
 		}

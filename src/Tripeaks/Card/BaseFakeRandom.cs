@@ -1,4 +1,5 @@
 using ShineEngine;
+using TriPeaks.EnumDeclare;
 
 namespace TriPeaks.Card
 {

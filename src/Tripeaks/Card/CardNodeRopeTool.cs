@@ -7,6 +7,7 @@ using TriPeaks.Global;
 using TriPeaks.SoundClip;
 using UnityEngine;
 using UnityEngine.UI;
+using TriPeaks.EnumDeclare;
 
 namespace TriPeaks.Card
 {

@@ -10,6 +10,7 @@ using TriPeaks.Card.Observer;
 using static CardGameConfig;
 using TriPeaks.EnumDeclare;
 using TriPeaks.Global;
+using hotfix;
 
 namespace TriPeaks.Card
 {

@@ -1,3 +1,5 @@
+using GM.Utils;
+
 namespace src.hotfix.logUtils {
 	/// <summary>
 	/// The string values are what gets reported. Renaming a constant stays inside the code, while

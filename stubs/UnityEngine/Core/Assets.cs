@@ -111,6 +111,12 @@ namespace UnityEngine
 		{
 		}
 
+		/// <summary>As the three-argument form; mipmaps are not kept here, so recalculateMipMaps changes nothing.</summary>
+		public void ReadPixels(Rect source, int destX, int destY, bool recalculateMipMaps)
+		{
+			ReadPixels(source, destX, destY);
+		}
+
 		/// <summary>Reads pixels from the active RenderTexture (what was blitted into it) into this texture at (destX, destY).</summary>
 		public void ReadPixels(Rect source, int destX, int destY)
 		{

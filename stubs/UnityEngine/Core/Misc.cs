@@ -139,6 +139,18 @@ namespace UnityEngine
 			return true;
 		}
 	}
+
+	/// <summary>The system clipboard, kept by the host in memory.</summary>
+	public class GUIUtility
+	{
+		private static string s_CopyBuffer = "";
+
+		public static string systemCopyBuffer
+		{
+			get { return s_CopyBuffer; }
+			set { s_CopyBuffer = value ?? ""; }
+		}
+	}
 }
 
 namespace UnityEngine.U2D
@@ -186,18 +198,6 @@ namespace UnityEngine.Diagnostics
 		Abort = 2,
 		PureVirtualFunction = 3,
 		MonoAbort = 4
-	}
-
-	/// <summary>The system clipboard, kept by the host in memory.</summary>
-	public class GUIUtility
-	{
-		private static string s_CopyBuffer = "";
-
-		public static string systemCopyBuffer
-		{
-			get { return s_CopyBuffer; }
-			set { s_CopyBuffer = value ?? ""; }
-		}
 	}
 
 	public static class Utils

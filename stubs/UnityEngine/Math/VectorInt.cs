@@ -32,6 +32,7 @@ namespace UnityEngine
 		public static Vector2Int operator -(Vector2Int a, Vector2Int b) { return new Vector2Int(a.x - b.x, a.y - b.y); }
 		public static Vector2Int operator -(Vector2Int a) { return new Vector2Int(-a.x, -a.y); }
 		public static Vector2Int operator *(Vector2Int a, int b) { return new Vector2Int(a.x * b, a.y * b); }
+		public static Vector2Int operator *(int a, Vector2Int b) { return new Vector2Int(a * b.x, a * b.y); }
 		public static bool operator ==(Vector2Int lhs, Vector2Int rhs) { return lhs.x == rhs.x && lhs.y == rhs.y; }
 		public static bool operator !=(Vector2Int lhs, Vector2Int rhs) { return !(lhs == rhs); }
 

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// 可点击的建筑实体: 按其物体登记到建筑事件系统, 接收双击、长按和抬起
+/// 可点击的建筑实体: 按其物体登记到建筑事件系统, 接收单击、双击、长按和抬起
 /// </summary>
 public interface IBuildingEvent
 {
@@ -9,6 +9,11 @@ public interface IBuildingEvent
 	/// 登记用的物体(碰撞体所在的物体或其祖先)
 	/// </summary>
 	GameObject GetCurrentObject();
+	
+	/// <summary>
+	/// 单击
+	/// </summary>
+	void Click(GameObject collider);
 	
 	/// <summary>
 	/// 双击

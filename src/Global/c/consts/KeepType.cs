@@ -1,0 +1,8 @@
+/// <summary>
+/// Keys of the player's kept ints (system.saveKeepInt/getKeepInt). The code shows no numbers for them:
+/// they are numbered from a range that no other key class uses, so that no two keys collide.
+/// </summary>
+public class KeepType
+{
+	public const int LteResidentDispatch=502601;
+}

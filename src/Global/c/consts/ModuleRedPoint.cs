@@ -1,0 +1,9 @@
+/// <summary>
+/// Community red points. Red point ids, refreshed through the red point control. Where the code shows
+/// no number for one, it is numbered from a range that no other red point class uses, so that no two
+/// red points share an id.
+/// </summary>
+public class ModuleRedPoint
+{
+	public const int CommunityHaveNewMessage=501901;
+}

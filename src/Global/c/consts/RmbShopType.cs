@@ -1,0 +1,8 @@
+/// <summary>
+/// Rmb shop types (GRmbShopConfig.type). The code shows no numbers for them: they are numbered in order
+/// from 1, so that each is distinct and none is 0.
+/// </summary>
+public class RmbShopType
+{
+	public const int Subscribe=1;
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// Role skin unlock condition types. The code shows no numbers for them: they are numbered in order
+/// from 1, so that each is distinct and none is 0.
+/// </summary>
+public class RoleSkinUnlockType
+{
+	public const int KEY_TRON=1;
+}

@@ -1,0 +1,13 @@
+/// <summary>
+/// Achievement events. Event ids sent through the player's dispatch and listened to with
+/// addListener/registPlayerEventListener. Where the code shows no number for one, it is numbered from a
+/// range that no other event class uses, so that no two events share an id.
+/// </summary>
+public class HGameE
+{
+	public const int HAchievement_Save=500801;
+	
+	public const int HAchievement_Task_Completed=500802;
+	
+	public const int HAchievement_MemoryReward=500803;
+}

@@ -1,0 +1,12 @@
+namespace Hotfix.subGame
+{
+	/// <summary>
+	/// Kinds of side game.
+	/// </summary>
+	public enum SubGameType
+	{
+		SubGame,
+		NightMare,
+		SubGameCardId
+	}
+}
