@@ -11,6 +11,24 @@ public class BattlePassNewData:BaseData
 	public const int dataID=6418;
 
 	/// <summary>
+	/// vipLevel的值(同BattlePassRewardType.Silver、Gold)
+	/// </summary>
+	public const int VipLevel1=1;
+	public const int VipLevel2=2;
+
+	/// <summary>
+	/// 领取阶段奖励的flag(普通、vip1、vip2)
+	/// </summary>
+	public const int GainNormalReward=0;
+	public const int GainVip1Reward=1;
+	public const int GainVip2Reward=2;
+
+	/// <summary>
+	/// 第一个特殊宝箱的key(specialBoxInfoMap的key从它起连续)
+	/// </summary>
+	public const int SpecialReward_Index1=1;
+
+	/// <summary>
 	/// 获取的总星星数
 	/// </summary>
 	public long totalStarNum;

@@ -11,6 +11,14 @@ public class BattlePassNewRewardData:BaseData
 	public const int dataID=6419;
 
 	/// <summary>
+	/// rewardType的值(普通、银、金同BattlePassRewardType,特殊宝箱在后)
+	/// </summary>
+	public const int Reward_Normal=0;
+	public const int Reward_Silver=1;
+	public const int Reward_Gold=2;
+	public const int Reward_Special=3;
+
+	/// <summary>
 	/// 奖励类型(战令权限来区分)
 	/// </summary>
 	public int rewardType;

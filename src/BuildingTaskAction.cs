@@ -4,6 +4,11 @@ using ShineEngine;
 
 public abstract class BuildingTaskAction
 {
+    /// <summary>
+    /// actionType of the makeup step (what BuildingTaskMakeupAction.GetTaskActionType returns)
+    /// </summary>
+    public const int MakeUpAction = 16;
+
     public GBuildingTaskActionConfig actionConfig;
     protected Action completeAction;
 

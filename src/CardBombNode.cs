@@ -29,7 +29,9 @@ public class CardBombNode: CardNumNode {
         idle_zhan = 10,
         useProp = 11,
         useProp1 = 12,
-        zhanshi = 13
+        zhanshi = 13,
+        Hit = 14,
+        disappear = 15
     }
     
     protected bool _normalNum;

@@ -21,6 +21,11 @@ public class CardExtraCardBuffNode : CardBaseNode
         return _addCardCount;
     }
 
+    private static void Destroy(UnityEngine.Object obj)
+    {
+        UnityEngine.Object.Destroy(obj);
+    }
+
     public override void doInit(NodeData nodeData)
     {
         base.doInit(nodeData);

@@ -13,6 +13,11 @@ using hotfix;
 /// </summary>
 public class CardStepBombNode : CardBombNode
 {
+    /// <summary>
+    /// Level item type of the card's number (as CardTimeBombNode looks up originalNum)
+    /// </summary>
+    private const int CardType = (int)GGameLevelItemType.NormalCard;
+
     public override void doInit(NodeData nodeData)
     {
         base.doInit(nodeData);

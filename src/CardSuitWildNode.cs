@@ -18,6 +18,10 @@ public class CardSuitWildNode:CardNumNode
     /// HEART plus originalNum / 13.
     /// </summary>
     GameObject _suitWildRoot;
+    /// <summary>
+    /// Level item type of the node (looked up by nodeType, as CardBaseNode.getGuideConfig does)
+    /// </summary>
+    private const int CardType = (int)GGameLevelItemType.SpeciallCard;
     ImageLoader _imgSuit;
 
     void initCardFront()

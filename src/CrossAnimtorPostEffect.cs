@@ -10,6 +10,11 @@ public class CrossAnimtorPostEffect : PostEffectBase
     private int centerPosYId;
     private int radiusId;
 
+    /// <summary>
+    /// The material is loaded, so the circle can be drawn.
+    /// </summary>
+    public bool isPrepareComplete => !isMaterialDisable();
+
     void Awake()
     {
         // The centre goes to the shader as two separate floats.

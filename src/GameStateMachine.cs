@@ -37,6 +37,15 @@ public class GameStateMachine : Singleton<GameStateMachine>
     private int _updateIndex;
 
     /// <summary>
+    /// State types (the keys of _stateMap)
+    /// </summary>
+    public static class State
+    {
+        public const int Main = 1;
+        public const int DlcConfig = 3;
+    }
+
+    /// <summary>
     /// Each state is registered under the same id that it returns from GetStateType.
     /// </summary>
     public GameStateMachine()

@@ -31,6 +31,8 @@ public class HActivityBoxUI : HGameUIBase
 
     private const int ActivityId = 531;
 
+    private int activityId;
+
     private const float FlyKeyDuration = 0.5f;
 
     private const float FlyKeyDelay = 0.01f;

@@ -211,6 +211,28 @@ public partial class HAlertCoverUI : HGameUIBase
         _model.confirm_card.setActive(true);
         _model.confirm_card_Image_item.load(_icon);
     }
+
+    void showPortarit()
+    {
+        // The icon is shown as the portrait itself, without the frame.
+        _model.confirm_Text_title.setString(_title);
+        _model.confirm_card.setActive(false);
+        _model.confirm_portrait.setActive(true);
+        _model.confirm_portrait_frame.setActive(false);
+        _model.confirm_portrait_Image_item.setActive(true);
+        _model.confirm_portrait_Image_item.load(_icon);
+    }
+
+    void showFrame()
+    {
+        // The icon is shown in the frame slot.
+        _model.confirm_Text_title.setString(_title);
+        _model.confirm_card.setActive(false);
+        _model.confirm_portrait.setActive(true);
+        _model.confirm_portrait_Image_item.setActive(false);
+        _model.confirm_portrait_frame.setActive(true);
+        _model.confirm_portrait_frame.load(_icon);
+    }
     
     private void onRefreshLanguage()
     {

@@ -19,6 +19,7 @@ public class HBanquetUI : HGameUIBase
     private UIModel_banquetUI _model;
     private const int ActivityId = 476;
     private const int FunctionId = 677;
+    private int activeId;
 
     private ResourceColumnShowTool _resourceColumnShowTool;
     private int _resourceColumnCoinIndex;

@@ -29,6 +29,8 @@ public class HChristmasUI : HGameUIBase
 
     int _dayTimeIndex;
 
+    int _curFunctionID;
+
     /// <summary>活动数据</summary>
     GGiftPackNewTemplateMainConfig MainConfig
     {

@@ -22,6 +22,7 @@ public class HContinuousChallengeUI:HGameUIBase
 	private const float FlyInterval = 0.05f;
 	private ProgressCommonComponent _progressCommon;
 	private int showIndex;
+	private int _reason => efq;
 	public HPlayer hme=HGameC.player;
 	private Vector3 _ButtonJoinActivityScale;
 	private Vector3 _ButtonCollectScale;

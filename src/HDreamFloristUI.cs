@@ -42,6 +42,7 @@ public class HDreamFloristUI:HGameUIBase
     //data
     protected int _activityId;
     protected int _functionId;
+    private object[] objs => _showArgs;
     protected GDreamFloristMainConfig _mainConfig;
     protected int _openSackNum;
     protected ViewState _viewState;

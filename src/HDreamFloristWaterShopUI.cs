@@ -16,6 +16,7 @@ public class HDreamFloristWaterShopUI : HGameUIBase
 	private src.game.view.tool.ResourceColumnShowTool _resourceColumnShowTool;
 
 	private int _functionId;
+	private int openFunctionId => efq;
 	private int _activityId;
 
 	private GDreamFloristMainConfig _mainConfig;

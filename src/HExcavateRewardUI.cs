@@ -34,6 +34,7 @@ public partial class HExcavateRewardUI : HGameUIBase
 
 	private int activityId = 526;
 	private int functionId = 863;
+	private int scoreFunctionId = 863;
 	private int resrouceToolId = -1;
 	private int curDollarNum;
 	private int scoreRewardId;

@@ -27,6 +27,7 @@ public class HFishUI:HGameUIBase
 
 	FishingData partData;
 	GFishingMainConfig mainConfig;
+	int function => efq;
 
 	int currStage;
 	int maxStage;

@@ -10,6 +10,7 @@ using UnityEngine.UI;
 using PeltaLor.manager;
 using PeltaLor.Analysis;
 using TriPeaks.DoTweenPlus;
+using Assets.GamePlus.utils;
 
 /// <summary>
 /// Settings panel: sound, music, vibration and effect switches, language dropdown, redeem code,

@@ -52,4 +52,8 @@ public class HGameC
 	public static hotfix.HPurchaseControl purchase;
 	public static HCheckConfigControl checkConfig;
 	public static HGameResourceInfoControl resourceInfo;
+	/// <summary>
+	/// 逻辑控制(文本替换等), the one BaseC holds
+	/// </summary>
+	public static BaseLogicControl logic => BaseC.logic;
 }

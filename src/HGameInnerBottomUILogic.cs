@@ -1238,7 +1238,9 @@ public class HGameInnerBottomUILogic : HGameUILogicBase
 		EliminateDesk = 6,
 		Shop = 7,
 		EliminateDeskAll = 8,
-		GiftPack = 9
+		GiftPack = 9,
+		ClickCard = 10,
+		ReachingFeverClickCard = 11
 	}
 	public void HideUndoAndMoreCard()
 	{

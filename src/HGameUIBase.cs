@@ -19,6 +19,19 @@ public class HGameUIBase : GameUIBase
 	private bool isHandCancel;
 	protected bool needCloseAim;
 	protected int efq;
+	/// <summary>
+	/// efq (the function id from the first int show argument) under the names the windows read it by.
+	/// </summary>
+	protected int functionId { get { return efq; } set { efq = value; } }
+	protected int _functionID { get { return efq; } set { efq = value; } }
+	protected int funcID { get { return efq; } set { efq = value; } }
+	protected int funcId { get { return efq; } }
+	protected int _funcID { get { return efq; } }
+	protected int instanceId { get { return efq; } }
+	/// <summary>
+	/// The text logic (BaseC.logic).
+	/// </summary>
+	protected BaseLogicControl logic { get { return BaseC.logic; } }
 	private int _timeIndex;
 	private long _currentTime;
 	

@@ -439,6 +439,23 @@ public class HGiftPackGroupUI : HGameUIBase
     private IntObjectMap<UILogicBase> funcLogicMap = new IntObjectMap<UILogicBase>();
 
     /// <summary>
+    /// The registered logic whose id is the given HUILogicConfig id, or null.
+    /// </summary>
+    private UILogicBase getLogic(int id)
+    {
+        SList<UILogicBase> logics = getLogics();
+        for (int i = 0; i < logics.size(); i++)
+        {
+            if (logics.get(i).id == id)
+            {
+                return logics.get(i);
+            }
+        }
+
+        return null;
+    }
+
+    /// <summary>
     /// The tab logic reads [0] as the function ID and [1] as the flag for delaying the package
     /// effect.
     /// </summary>

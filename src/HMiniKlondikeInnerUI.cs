@@ -18,6 +18,7 @@ public class HMiniKlondikeInnerUI : HGameUIBase
     private int _activityId;
 
     private int _functionId;
+    private int _showIntParam => efq;
 
     private KlondikeManager _manager;
 

@@ -27,6 +27,7 @@ public class HMonopolyRankUI : HGameUIBase
 	private int _selfIndex = 1;
 	private int rankingIndex=0;
 	private int loadingPage;
+	private int _rankingID;
 
 	private float _gridVerticalSpace;
 	private float _gridHeight;

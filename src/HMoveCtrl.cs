@@ -12,6 +12,13 @@ using src.hotfix.view.ui.profile.gameouter;
 /// </summary>
 public class HMoveCtrl
 {
+    /// <summary>
+    /// Move states: inner (lobby layout, the default of moveToState), hidden (HStateOuter), moved out (HStateMoveOuter)
+    /// </summary>
+    public const int HMoveCtrlState_inner = 2;
+    public const int HMoveCtrlState_hiden = 3;
+    public const int HMoveCtrlState_moveOut = 10;
+
     private HStateBase _stateInner;
     private List<HMoveItem> items;
     private int curState;

@@ -17,6 +17,7 @@ public partial class HPersonalAdventureRoomUI: HGameUIBase
     private UIModel_personalAdventureRoomUI _model;
 
     private int _roomId;
+    private int adventureId => efq;
     private int _furnitureId;
     private int _furnitureIndex;
     private GPersonalAdventureRoomConfig _personalAdventureRoomConfig;

@@ -27,6 +27,7 @@ public class HPkUI:HGameUIBase
     private string lastMyScoreKey = "lastMyScore";
     private string lastRobotScoreKey = "lastRobotScore";
     int _activityId;
+    int _functionId;
     CanvasGroup sliderGroup;
     /// <summary>
     /// Rejects join clicks less than 100 ms apart.

@@ -276,6 +276,11 @@ public class HPlayer : GPlayer
 	public MonopolyNewPart monopolyNew;
 
 	/// <summary>
+	/// 红点控制(HGameC.redPoint)
+	/// </summary>
+	public HRedPointControl redPoint => HGameC.redPoint;
+
+	/// <summary>
 	/// Parts are not created here; registParts builds them.
 	/// </summary>
 	public HPlayer()

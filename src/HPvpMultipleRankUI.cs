@@ -21,6 +21,7 @@ public class HPvpMultipleRankUI : HGameUIBase
     private GPvpMultipleRankConfig _pvpMultipleRankConfig;
 
     private int _functionId;
+    private object data => _showArgs[0];
     private int _rankFunctionId;
     private int _activityId;
 

@@ -111,6 +111,7 @@ public class HSlotUI:HGameUIBase
 
 	private SubsectionRank.ISubsectionRankManager<UIElement_commonRankItem> _subsectionRankManager;
 
+	private int funID;
 	private GActivityTiggerSlotsConfig tiggerSlotsConfig;
 
 	/// <summary>

@@ -42,6 +42,7 @@ public class HThePuzzleInnerUI : HGameUIBase
     private UIElement_puzzleScoreGift[] rewardprogressObjs; //奖励进度条各个奖励
     private SList<int> mapLists;
     private SList<int> allMapList;
+    private int needTopUi;
 
 
     protected override UIModel createModel()

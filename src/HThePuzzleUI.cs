@@ -35,6 +35,7 @@ public class HThePuzzleUI:HGameUIBase
 	public UIPuzzleSScrollView<UIElement_thePuzzle> UiPuzzleSScrollView;
 	private int _index = -1;
 	private int _grandRewardId;
+	private int _functionId => efq;
 	private float _scrollViewNormalPosX;
 	private float smallScale = 0.8f;
 	protected override UIModel createModel()

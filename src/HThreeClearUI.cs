@@ -14,6 +14,7 @@ public class HThreeClearUI : HGameUIBase
 
     private int _activityId;
     private int _functionId;
+    private object _showExData => _showArgs[0];
     private ThreeClearGameControl _gameControl;
     private GMiniGameMainConfig _mainConfig;
 

@@ -8,6 +8,14 @@ public class MiniGameData:BaseData
 	public const int dataID=6402;
 	
 	/// <summary>
+	/// 关卡结果(MiniGamePart.LevelEndRequest的operate,0是通关胜利)
+	/// </summary>
+	public enum GameResult
+	{
+		Win=0
+	}
+	
+	/// <summary>
 	/// 当前关卡
 	/// </summary>
 	public int currLevel;

@@ -13,6 +13,10 @@ using UnityEngine;
 public class PersonalAdventureControl : Singleton<PersonalAdventureControl>
 {
     public int functionID = 526;
+    /// <summary>
+    /// Currency kind of the adventure's own coin (its icon is the clover)
+    /// </summary>
+    public const int TYPE_COIN = 1;
     
     private int RoomId;
     private RoomEntity Room;

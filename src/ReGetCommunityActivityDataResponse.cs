@@ -98,4 +98,12 @@ public class ReGetCommunityActivityDataResponse:HGameResponse
 		// The team treasure score event is sent whatever functionID is.
 		dispatch(CommunityActivityEvent.UpdateTeamTreasureScore, functionID);
 	}
+
+	/// <summary>
+	/// 派发角色事件
+	/// </summary>
+	private void dispatch(int type,object data)
+	{
+		hme.dispatch(type,data);
+	}
 }

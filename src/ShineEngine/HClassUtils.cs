@@ -123,9 +123,9 @@ namespace ShineEngine
         {
             None = 0,
             FlyCurrency = 1,
-            CheckStageReward = 2,
-            CheckRoomComplete = 3,
-            CheckGuide = 4,
+            StageReward = 2,
+            RoomComplete = 3,
+            Guide = 4,
             Done = 5
         }
     }

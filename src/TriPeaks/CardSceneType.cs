@@ -5,7 +5,11 @@ namespace TriPeaks
 	/// </summary>
 	public enum CardSceneType
 	{
+		BoardCrossMatch,
+		BOYA,
 		COMBINE,
+		CrossMatch,
+		MOBILE,
 		MOVE,
 		MOVE_BOMB_LADDER,
 		MOVE_HIDE,
@@ -13,6 +17,7 @@ namespace TriPeaks
 		MOVE_VORIZONTAL,
 		NIGHTMARE_NORMAL_VIDEO,
 		NORMAL,
-		OTEHR
+		OTEHR,
+		PAYAO
 	}
 }

@@ -5,6 +5,6 @@ namespace TriPeaks
 	/// </summary>
 	public static class currencyType
 	{
-		public const int GOLD = 1;
+		public const int GOLD = global::CurrencyType.GOLD;
 	}
 }

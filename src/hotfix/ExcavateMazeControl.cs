@@ -19,6 +19,13 @@ namespace hotfix
         public const int Row = 1;
         public const int Column = 2;
         public const int ThreeClear = 3;
+        /// <summary>
+        /// Guide kinds of a dug cell, as CheckGuideItemTypeByPos returns them.
+        /// </summary>
+        public const int BoxType = (int) ExcavateMazeGuideType.Treasure;
+        public const int DoorType = (int) ExcavateMazeGuideType.Door;
+        public const int KeyType = (int) ExcavateMazeGuideType.Key;
+        public const int PropType = (int) ExcavateMazeGuideType.showReward;
         public int functionId;
         private GExcavateMazeMainConfig _config;
 

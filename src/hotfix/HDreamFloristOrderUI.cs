@@ -16,6 +16,7 @@ namespace hotfix
 		private ResourceColumnShowTool _resourceColumnShowTool;
 
 		private int _functionId;
+		private int DreamFloristFunctionId => efq;
 		private int _activityId;
 		private GDreamFloristMainConfig _mainConfig;
 		private DreamFloristRefreshView _refreshView;

@@ -1701,6 +1701,7 @@ namespace hotfix
             StageOne = 1, //第一阶段关卡完成
             StageTwo = 2, //第二阶段关卡完成
             StageCom = 3, //播放关卡结束
+            Init = StageNO, //未开始
         }
 
         /// <summary>

@@ -25,6 +25,9 @@ namespace Hotfix
 			Lock = 7,
 			Key = 8,
 			MysteryMerchant = 9,
+			Comb1 = 10,
+			Grape = 11,
+			Fence = 12,
 		}
 
 		/// <summary>

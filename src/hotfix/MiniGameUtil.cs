@@ -53,7 +53,26 @@ namespace hotfix
 			ReChallenge,
 			FirsWin,
 			NotFirstWin,
-			Revive
+			Revive,
+			// LevelEndRequest's operate: 0 is a win, 1 a loss.
+			Win = Pass,
+			Lose = Fail
+		}
+
+		/// <summary>
+		/// DefeatType of a defeat: 1 is a defeat from the level itself, the one that can be revived.
+		/// </summary>
+		public enum DefeatType
+		{
+			Level = 1
+		}
+
+		/// <summary>
+		/// VictoryViewParam.Type: 1 shows the function's level reward; any other type shows RewardItems.
+		/// </summary>
+		public static class VictoryReward
+		{
+			public const int Function = 1;
 		}
 
 		public class PointItemView

@@ -101,6 +101,7 @@ namespace hotfix
             rote = 6,
             refreshAD = 7,
             all = 8,
+            hammer = 9,
         }
 
         /// <summary>

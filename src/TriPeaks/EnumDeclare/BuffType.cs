@@ -11,12 +11,14 @@ namespace TriPeaks.EnumDeclare
 		public const int BowAndArrow = 4;
 		public const int CatchedWebBuff = 5;
 		public const int CornerJewel = 6;
-		public const int HighLight = 7;
-		public const int Ice = 8;
-		public const int Jewel = 9;
-		public const int Link1 = 10;
-		public const int SevenMap = 11;
-		public const int SevenMapPlayed = 12;
-		public const int Tremble = 13;
+		public const int Frozen = 7;
+		public const int HighLight = 8;
+		public const int Ice = 9;
+		public const int Jewel = 10;
+		public const int Link1 = 11;
+		public const int Oreo = 12;
+		public const int SevenMap = 13;
+		public const int SevenMapPlayed = 14;
+		public const int Tremble = 15;
 	}
 }

@@ -5,7 +5,12 @@ namespace TriPeaks.EnumDeclare
 	/// </summary>
 	public enum RewardType
 	{
+		BoomKill,
+		CHANGE_BUILDING,
 		Coins,
-		Currency
+		Currency,
+		HorizontalKill,
+		PER_LEVEL_COMPLETE_REWARD,
+		VerticalKill
 	}
 }

@@ -127,6 +127,8 @@ namespace TriPeaks.Global
 		public const string APP_PAUSE_USE_SPARE_COUNT = "APP_PAUSE_USE_SPARE_COUNT";
 		public const string APP_PAUSE_USE_UNDO_TIMES = "APP_PAUSE_USE_UNDO_TIMES";
 		public const string APP_PAUSE_USE_WILD_TIMES = "APP_PAUSE_USE_WILD_TIMES";
+		public const string AppForceExit = "AppForceExit";
+		public const string AppForceUpdate = "AppForceUpdate";
 		public const string appleIcon = "appleIcon";
 		public const string AppleUserIdKey = "AppleUserIdKey";
 		public const int ARROW_CARD_PROMPT = 85;
@@ -448,6 +450,9 @@ namespace TriPeaks.Global
 		public enum SpareGenFunc
 		{
 			RANDOM,
+			Random,
+			RandomInLogin,
+			Zero,
 			Destop,
 			Mouse,
 			CONNECT,

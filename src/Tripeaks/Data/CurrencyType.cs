@@ -5,6 +5,6 @@ namespace Tripeaks.Data
 	/// </summary>
 	public static class CurrencyType
 	{
-		public const int GOLD = 1;
+		public const int GOLD = global::CurrencyType.GOLD;
 	}
 }

@@ -9,6 +9,25 @@ namespace src.hotfix.logUtils {
 	/// lookups take the first match, so table order settles any overlap.
 	/// </summary>
 	public class ItemLogUtils : Singleton<ItemLogUtils> {
+		/// <summary>
+		/// Keys of the think-data event fields; each key is its own name, as in EventConst.
+		/// </summary>
+		public const string chest_consume = "chest_consume";
+		public const string consume_energy = "consume_energy";
+		public const string dig_chain = "dig_chain";
+		public const string dig_lattice_num = "dig_lattice_num";
+		public const string dig_round = "dig_round";
+		public const string dig_round_times = "dig_round_times";
+		public const string dig_stone = "dig_stone";
+		public const string is_props_use = "is_props_use";
+		public const string pay_num = "pay_num";
+		public const string props_remain = "props_remain";
+		public const string props_type = "props_type";
+		public const string remain_energy = "remain_energy";
+		public const string reward_array = "reward_array";
+		public const string stage_num = "stage_num";
+		public const string total_time = "total_time";
+
 		public enum ItemType {
 			None,
 			RedBlackWild,

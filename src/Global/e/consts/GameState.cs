@@ -1,7 +1,7 @@
 /// <summary>
 /// 游戏状态机(GameStateMachine)的状态类型。Where the code names a registered state the number is
 /// that state's id: the lobby 1 (Hall, Building, and Game, the state the dinner party returns to),
-/// the card game 2 (InLevel, MainGame), the limited-time building room 5, the dinner party 7, the
+/// the card game 2 (InLevel, MainGame), the limited-time instance (LteFb) 5, the dinner party 7, the
 /// sub map 9 (SubMap, Elevator) and the mini game 10. LoginState is 0, the previous state the machine
 /// reports before any change. The code shows no state for the rest: they are numbered in name order
 /// from 101, ids that no state is registered under.
@@ -39,7 +39,7 @@ public class GameState
 	public const int MainGame=2;
 	
 	/// <summary>
-	/// 限时副本房间
+	/// 限时副本(LteFb)的房间
 	/// </summary>
 	public const int LteFbRoomInfo=5;
 	

@@ -1,0 +1,574 @@
+using System.Collections.Generic;
+using Assets.GamePlus.utils;
+using GamePlus.Analysis;
+using GamePlus.manager;
+using ShineEngine;
+using src.hotfix.logUtils;
+using TriPeaks.Global;
+using TriPeaks.UI;
+using UnityEngine;
+
+namespace hotfix
+{
+	/// <summary>
+	/// The player's helper the screens share: what the player came from and did last, the ad
+	/// placements the server gives and whether one can be played, the player's facts the logs
+	/// carry, daily counters, and the analytics events of the screens.
+	/// </summary>
+	public class HPlayerUtilControl
+	{
+		/// <summary>The ad placements of the server's config, by id.</summary>
+		private readonly IntObjectMap<AdPlacementData> _adPlacements = new IntObjectMap<AdPlacementData>();
+
+		/// <summary>Whether the welcome-back gift pack opens by itself.</summary>
+		public bool IsAutoOpenWelcomeBackGiftPack;
+		/// <summary>Whether the last level was won.</summary>
+		public bool LastLevelSuccessed;
+		/// <summary>Whether the hall was entered from a level.</summary>
+		public bool fromInGame;
+		/// <summary>The kind of level the hall was entered from (-1 for none).</summary>
+		public int fromLvType = -1;
+		/// <summary>Whether the last ad played was one of high eCPM.</summary>
+		public bool isHighEcpmAd;
+		/// <summary>Whether a special level was failed.</summary>
+		public bool isSpecialLvFail;
+		/// <summary>The level of the activity played before this one.</summary>
+		public int preActivityLv;
+		/// <summary>The kind of the activity played before this one.</summary>
+		public int preActivityType;
+		/// <summary>Whether the ad task of the player's ad layer is on.</summary>
+		public bool taskAdStatus;
+		/// <summary>The goods of the two fail bundles.</summary>
+		public int failBundle1GoodId;
+		public int failBundle2GoodId;
+		/// <summary>How many times the hall was entered in this session.</summary>
+		public int enterHallNum;
+
+		private HPlayer hme
+		{
+			get { return HGameC.player; }
+		}
+
+		/// <summary>The player's campaign type.</summary>
+		public int campaignType
+		{
+			get { return hme.hrole.getCampaignType(); }
+		}
+
+		// ---------------------------------------------------------------- ads
+
+		/// <summary>
+		/// Takes the ad placements of the server's config: those of the player's ad layer over the
+		/// common ones.
+		/// </summary>
+		public void InitAds()
+		{
+			_adPlacements.clear();
+			GGlobalConfigData config = hme.hsystem.getHPartData().globalConfig;
+			if (config == null)
+			{
+				return;
+			}
+			putPlacements(config.adsConfigDO);
+			if (hme.advertise.getHPartData().adLayerType > 0)
+			{
+				putPlacements(config.layerAdsConfigDO);
+			}
+		}
+
+		private void putPlacements(AdsConfigData data)
+		{
+			if (data == null || data.adPlacementDOS == null)
+			{
+				return;
+			}
+			foreach (AdPlacementData placement in data.adPlacementDOS)
+			{
+				if (placement != null)
+				{
+					_adPlacements.put(placement.id, placement);
+				}
+			}
+		}
+
+		/// <summary>Forgets what was taken from the server's config; it is taken again when next asked for.</summary>
+		public void Clear()
+		{
+			_adPlacements.clear();
+		}
+
+		/// <summary>The ad placement of an id, or null.</summary>
+		public AdPlacementData GetAdPlacementData(int placementId)
+		{
+			if (_adPlacements.size() == 0)
+			{
+				InitAds();
+			}
+			return _adPlacements.get(placementId);
+		}
+
+		/// <summary>
+		/// Whether the placement's ad may be played by the config: it is open, the player's level
+		/// is reached, its cool-down is over and today's plays are not used up.
+		/// </summary>
+		public bool AdAvalibleByConfig(int placementId)
+		{
+			AdPlacementData placement = GetAdPlacementData(placementId);
+			if (placement == null || !placement.isOpen)
+			{
+				return false;
+			}
+			if (GetPlayerLevel() < placement.activeLv)
+			{
+				return false;
+			}
+			if (hme.advertise.GetAdCool(placementId) > DateControl.getTimeSeconds() && hme.system.getPartData().gmType == 0)
+			{
+				return false;
+			}
+			return !hme.advertise.isReachMaxPlay(placementId);
+		}
+
+		/// <summary>
+		/// Whether the placement's ad can be played now: allowed by the config and, when asked,
+		/// an ad is loaded.
+		/// </summary>
+		public bool AdAvalible(int placementId, bool checkLoaded = true)
+		{
+			if (!AdAvalibleByConfig(placementId))
+			{
+				return false;
+			}
+			return !checkLoaded || SdkMnager.AdsSup.AdLoaded(placementId);
+		}
+
+		// ---------------------------------------------------------------- the player's facts
+
+		/// <summary>The player's id.</summary>
+		public long GetPlayerId()
+		{
+			return hme.role.playerID;
+		}
+
+		/// <summary>The player's id as shown to the player.</summary>
+		public string GetGameShowId()
+		{
+			return GGameUtils.getPlayerGameID(hme.role.playerID);
+		}
+
+		/// <summary>The player's main level.</summary>
+		public int GetPlayerLevel()
+		{
+			return hme.hrole.getNormalLeveLevel();
+		}
+
+		/// <summary>The player's gold.</summary>
+		public long GetGoldNum()
+		{
+			return hme.role.getCurrency(TriPeaks.currencyType.GOLD);
+		}
+
+		/// <summary>The player's A/B test group.</summary>
+		public int GetAbNTesterType()
+		{
+			return hme.hrole.getAbnTestType();
+		}
+
+		/// <summary>The player's ad layer.</summary>
+		public int GetPlayerLayerType()
+		{
+			return hme.advertise.FullLayerType();
+		}
+
+		/// <summary>1 when the player allowed notifications, else 0.</summary>
+		public int GetNotifyStatus()
+		{
+			return NativeUtils.IsPushNotificationOpen() ? 1 : 0;
+		}
+
+		/// <summary>The version of the game the player runs.</summary>
+		public string GetPlayerVersion()
+		{
+			return Application.version;
+		}
+
+		/// <summary>A value the player's save keeps.</summary>
+		public string GetPlayerSave(string key)
+		{
+			return HGameC.playerSave.getString(key);
+		}
+
+		/// <summary>Whether the player is a tester (a GM).</summary>
+		public bool IsGmType()
+		{
+			return hme.system.getPartData().gmType != 0;
+		}
+
+		/// <summary>Whether no account was ever signed in on this device.</summary>
+		public bool IsNewDevice()
+		{
+			return string.IsNullOrEmpty(MainC.save.getString(ConstData.USER_UID));
+		}
+
+		/// <summary>Whether the account of this device is a visitor's.</summary>
+		public bool HaveVisitorAccount()
+		{
+			return !IsNewDevice() && "visitor".Equals(MainC.save.getString(ConstData.USER_PLATFORM));
+		}
+
+		/// <summary>PlayerPrefs key of the repeat-login mark.</summary>
+		private const string RepeatLoginKey = "repeat_login";
+
+		/// <summary>Marks whether the account was signed in again elsewhere.</summary>
+		public void SetRepeatLogin(bool repeat)
+		{
+			MainC.save.setBool(RepeatLoginKey, repeat);
+		}
+
+		/// <summary>Whether the account was signed in again elsewhere.</summary>
+		public bool GetRpeatStatus()
+		{
+			return MainC.save.getBool(RepeatLoginKey);
+		}
+
+		// ---------------------------------------------------------------- daily counters
+
+		/// <summary>The save key of today's count of a counter.</summary>
+		private string dailyKey(string key)
+		{
+			return key + "_" + TimeUtils.getTimeStr(DateControl.getTimeMillis(), true);
+		}
+
+		/// <summary>Counts one more of a daily counter (such as the gift pack screen opened today).</summary>
+		public void RefDailyInfo(string key)
+		{
+			HGameC.playerSave.addStringValue(dailyKey(key), 1);
+		}
+
+		/// <summary>Whether a daily counter is still 0 today.</summary>
+		public bool IsFirstOpenUi(string key)
+		{
+			return HGameC.playerSave.getStringNum(dailyKey(key)) == 0;
+		}
+
+		/// <summary>Starts the day's counters afresh.</summary>
+		public void ResetDailyState()
+		{
+			HGameC.playerSave.setString(dailyKey(ConstData.OpenAnnounceNum), "0");
+			HGameC.playerSave.setString(dailyKey(ConstData.OpenBundleNum), "0");
+			HGameC.playerSave.setString(dailyKey(ConstData.OpenGiftPackNum), "0");
+		}
+
+		// ---------------------------------------------------------------- items the logs count
+
+		/// <summary>How many items of a kind (PlayerUtil.ItemLogType) the player has for ever.</summary>
+		public int GetRemainItemNum(int itemLogType)
+		{
+			return ItemLogUtils.Instance.GetItemNum((ItemLogUtils.ItemType)itemLogType, ItemLogUtils.TimeType.Forever);
+		}
+
+		/// <summary>How many items of a kind (PlayerUtil.ItemLogType) the player has for a limited time.</summary>
+		public int GetRemainLimitItemNum(int itemLogType)
+		{
+			return ItemLogUtils.Instance.GetItemNum((ItemLogUtils.ItemType)itemLogType, ItemLogUtils.TimeType.Limit);
+		}
+
+		/// <summary>How many items of all kinds the player has for ever.</summary>
+		public int GetRemainItemTotalNum()
+		{
+			return ItemLogUtils.Instance.GetTotalNumByTime(ItemLogUtils.TimeType.Forever);
+		}
+
+		/// <summary>How many items of all kinds the player has for a limited time.</summary>
+		public int GetRemainLimitItemTotalNum()
+		{
+			return ItemLogUtils.Instance.GetTotalNumByTime(ItemLogUtils.TimeType.Limit);
+		}
+
+		// ---------------------------------------------------------------- the data platform
+
+		/// <summary>
+		/// Sends the present value of a user property to the data platform, for the properties whose
+		/// value the player's data gives (the items and currencies left).
+		/// </summary>
+		public void ThinkDataUpdateProperty(string property)
+		{
+			object value;
+			if (tryGetProperty(property, out value))
+			{
+				SdkMnager.thinkData.UserSet(property, value);
+			}
+		}
+
+		private bool tryGetProperty(string property, out object value)
+		{
+			value = null;
+			switch (property)
+			{
+				case "remain_gold_num":
+					value = GetGoldNum();
+					return true;
+				case "remain_item_num":
+					value = GetRemainItemTotalNum();
+					return true;
+				case "remain_limit_item_num":
+					value = GetRemainLimitItemTotalNum();
+					return true;
+			}
+			ItemLogUtils.ItemType type;
+			if (property.StartsWith("remain_limit_") && tryItemType(property.Substring("remain_limit_".Length), out type))
+			{
+				value = GetRemainLimitItemNum((int)type);
+				return true;
+			}
+			if (property.StartsWith("remain_") && tryItemType(property.Substring("remain_".Length), out type))
+			{
+				value = GetRemainItemNum((int)type);
+				return true;
+			}
+			return false;
+		}
+
+		/// <summary>The item kind of a property's "xxx_num" part.</summary>
+		private static bool tryItemType(string name, out ItemLogUtils.ItemType type)
+		{
+			switch (name)
+			{
+				case "red_black_wild_num":
+					type = ItemLogUtils.ItemType.RedBlackWild;
+					return true;
+				case "blackhole_num":
+					type = ItemLogUtils.ItemType.BlackHole;
+					return true;
+				case "slot_num":
+					type = ItemLogUtils.ItemType.Slot;
+					return true;
+				case "wild_num":
+					type = ItemLogUtils.ItemType.Wild;
+					return true;
+				case "add_five_num":
+					type = ItemLogUtils.ItemType.AddFive;
+					return true;
+				case "undo_num":
+					type = ItemLogUtils.ItemType.Undo;
+					return true;
+				case "ticket_num":
+					type = ItemLogUtils.ItemType.Ticket;
+					return true;
+			}
+			type = ItemLogUtils.ItemType.None;
+			return false;
+		}
+
+		/// <summary>Sends the player's common facts as the data platform's super properties.</summary>
+		public void SetChangedSuperProperties()
+		{
+			SdkMnager.thinkData.UserSet("player_level", GetPlayerLevel());
+			SdkMnager.thinkData.UserSet("remain_gold_num", GetGoldNum());
+			SdkMnager.thinkData.UserSet("player_layer", GetPlayerLayerType());
+		}
+
+		/// <summary>Keeps the time the player first came in.</summary>
+		public void SetFistinTime()
+		{
+			SdkMnager.thinkData.UserSetOnce("first_in_time", DateControl.getTimeSeconds());
+		}
+
+		// ---------------------------------------------------------------- analytics of the screens
+
+		private static void log(string eventName, int functionId)
+		{
+			EventTracker.Instance().Add("functionid", functionId).LogEvent(eventName);
+		}
+
+		/// <summary>Logs that a function's screen was entered.</summary>
+		public void EnterFunction(int functionId)
+		{
+			EventTracker.Instance().Add("functionid", functionId).Add("secondary_ID", -1).Add("activity_scope", PlayerUtil.EventType(functionId)).LogEvent("enter_function");
+		}
+
+		/// <summary>Logs a click on an activity's icon.</summary>
+		public void ActivityIconClick(int functionId)
+		{
+			log("activity_icon_click", functionId);
+		}
+
+		/// <summary>Logs that activity icons showed.</summary>
+		public void ActivityIconShow(string functionIds)
+		{
+			EventTracker.Instance().Add("functionid", functionIds).LogEvent("activity_icon_show");
+		}
+
+		/// <summary>Logs a click to join an activity.</summary>
+		public void ActivityJoinClick(int functionId)
+		{
+			log("activity_join_click", functionId);
+		}
+
+		/// <summary>Logs a click to turn an activity down.</summary>
+		public void ActivityRejectClick(int functionId)
+		{
+			log("activity_reject_click", functionId);
+		}
+
+		/// <summary>Logs a reward of an activity.</summary>
+		public void ActivityReward(int functionId, int rewardId)
+		{
+			EventTracker.Instance().Add("functionid", functionId).Add("reward_array", ItemLogUtils.GetItemArrayByReward(rewardId)).LogEvent("activity_reward");
+		}
+
+		/// <summary>Logs the items of a reward of an activity.</summary>
+		public void ActivityReward(int functionId, SList<ItemData> items)
+		{
+			EventTracker.Instance().Add("functionid", functionId).Add("reward_array", ItemLogUtils.GetItemArrayByReward(items)).LogEvent("activity_reward");
+		}
+
+		/// <summary>Logs a finished score phase of an activity.</summary>
+		public void ActivityScorePhaseFinish(int functionId, int score)
+		{
+			EventTracker.Instance().Add("functionid", functionId).Add("score", score).LogEvent("activity_score_phase_finish");
+		}
+
+		/// <summary>Logs that the battle pass opened.</summary>
+		public void BattlePassOpen(int functionId)
+		{
+			log("battlepass_open", functionId);
+		}
+
+		/// <summary>Logs that the battle pass add-five offer opened.</summary>
+		public void BattlePassAddFiveOpen(int functionId)
+		{
+			log("battlepass_add_five_open", functionId);
+		}
+
+		/// <summary>Logs a purchase of the battle pass.</summary>
+		public void BattlePassPurchase(int functionId, int goodId)
+		{
+			EventTracker.Instance().Add("functionid", functionId).Add("good_id", goodId).LogEvent("battlepass_purchase");
+		}
+
+		/// <summary>Logs a purchase of battle pass experience.</summary>
+		public void BattlePassExpGiftPackPurchase(int functionId, long expBefore, long expAfter)
+		{
+			EventTracker.Instance().Add("functionid", functionId).Add("exp_before", expBefore).Add("exp_after", expAfter).LogEvent("battlepass_exp_purchase");
+		}
+
+		/// <summary>Logs a battle pass reward: the track, the stage and the reward.</summary>
+		public void BattlePassReward(int functionId, int rewardType, int stage, int rewardId)
+		{
+			EventTracker.Instance().Add("functionid", functionId).Add("reward_type", rewardType).Add("stage", stage).Add("reward_id", rewardId).LogEvent("battlepass_reward");
+		}
+
+		/// <summary>Logs a click on a growth fund tier.</summary>
+		public void GrowthPackageClick(int functionId, int index)
+		{
+			EventTracker.Instance().Add("functionid", functionId).Add("index", index).LogEvent("growth_package_click");
+		}
+
+		/// <summary>Logs that a growth fund tier was claimed.</summary>
+		public void GrowthPackageReceive(int functionId, int index)
+		{
+			EventTracker.Instance().Add("functionid", functionId).Add("index", index).LogEvent("growth_package_receive");
+		}
+
+		/// <summary>Logs the free reward of a stage pack.</summary>
+		public void StagePackFreeReward(int functionId)
+		{
+			log("stage_pack_free_reward", functionId);
+		}
+
+		/// <summary>Logs the free reward of the first stage pack.</summary>
+		public void StagePack1FreeReward(int functionId)
+		{
+			log("stage_pack1_free_reward", functionId);
+		}
+
+		/// <summary>Logs the free reward of a stage of the second stage pack.</summary>
+		public void StagePack2FreeReward(int functionId, int stage)
+		{
+			EventTracker.Instance().Add("functionid", functionId).Add("stage", stage).LogEvent("stage_pack2_free_reward");
+		}
+
+		/// <summary>Logs that the ad ticket buff screen was entered.</summary>
+		public void AD_TicketBuff_Enter()
+		{
+			EventTracker.Instance().LogEvent("ad_ticket_buff_enter");
+		}
+
+		/// <summary>Logs that the new version screen showed.</summary>
+		public void NewVersionRemind()
+		{
+			EventTracker.Instance().LogEvent("new_version_remind");
+		}
+
+		/// <summary>Logs a click to get the new version.</summary>
+		public void NewVersionClick()
+		{
+			EventTracker.Instance().LogEvent("new_version_click");
+		}
+
+		/// <summary>Logs that the rating screen showed.</summary>
+		public void RateIn()
+		{
+			EventTracker.Instance().LogEvent("rate_in");
+		}
+
+		/// <summary>Logs that the player likes the game.</summary>
+		public void RateLike()
+		{
+			EventTracker.Instance().LogEvent("rate_like");
+		}
+
+		/// <summary>Logs that the player does not like the game.</summary>
+		public void RateUnlike()
+		{
+			EventTracker.Instance().LogEvent("rate_unlike");
+		}
+
+		private static void logCurrency(string eventName, long num, long total, int way)
+		{
+			EventTracker.Instance().Add("num", num).Add("total", total).Add("way", way).LogEvent(eventName);
+		}
+
+		private static void logItem(string eventName, int itemId, int num, int way)
+		{
+			EventTracker.Instance().Add("item_id", itemId).Add("num", num).Add("way", way).LogEvent(eventName);
+		}
+
+		/// <summary>Logs gold got: how much, the total after, and the way.</summary>
+		public void GetGold(long num, long total, int way)
+		{
+			logCurrency("get_gold", num, total, way);
+		}
+
+		/// <summary>Logs clovers got: how many, the total after, and the way.</summary>
+		public void GetClover(long num, long total, int way)
+		{
+			logCurrency("get_clover", num, total, way);
+		}
+
+		/// <summary>Logs gold used: how much, the total after, and the way.</summary>
+		public void UseGold(long num, long total, int way)
+		{
+			logCurrency("use_gold", num, total, way);
+		}
+
+		/// <summary>Logs clovers used: how many, the total after, and the way.</summary>
+		public void UseClover(long num, long total, int way)
+		{
+			logCurrency("use_clover", num, total, way);
+		}
+
+		/// <summary>Logs items got: the item, how many, and the way.</summary>
+		public void GetItems(int itemId, int num, int way)
+		{
+			logItem("get_items", itemId, num, way);
+		}
+
+		/// <summary>Logs items used: the item, how many, and the way.</summary>
+		public void UseItems(int itemId, int num, int way)
+		{
+			logItem("use_items", itemId, num, way);
+		}
+	}
+}
