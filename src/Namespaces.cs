@@ -1,4 +1,4 @@
-// The game's own namespaces that a using directive names but no type of the first commit fills.
+// The game's own namespaces that a using directive names and that no type of the project fills.
 // Each is declared here once, empty, so the files that name them compile unchanged.
 
 namespace _FileLoad.config
@@ -522,10 +522,6 @@ namespace GamePlus.Redbox.Execute
 }
 
 namespace GamePlus.Service
-{
-}
-
-namespace GamePlus.ThinkingData
 {
 }
 

@@ -30,8 +30,8 @@ namespace Framework.Tools
 			child.position = worldPosition;
 		}
 
-		/// <summary>Destroys every child of a transform.</summary>
-		public static void ClearChild(Transform parent)
+		/// <summary>Destroys every child of a transform (also an extension of Transform).</summary>
+		public static void ClearChild(this Transform parent)
 		{
 			if (parent == null)
 			{

@@ -570,5 +570,75 @@ namespace hotfix
 		{
 			logItem("use_items", itemId, num, way);
 		}
+
+		// ---------------------------------------------------------------- heads and sharing
+
+		/// <summary>
+		/// Shows a player's head: the icon of the portrait the player chose, sized; for a player
+		/// bound to Facebook the Facebook picture replaces it when it can be had.
+		/// </summary>
+		public void SetHeadImg(ImageLoader loader, HRoleShowData data, Vector2 size)
+		{
+			if (loader == null || data == null)
+			{
+				return;
+			}
+			showHead(loader, data.portraitID, data.isBindFb ? data.platformAvatar : null, size);
+		}
+
+		/// <summary>Shows the player's own head, sized.</summary>
+		public void SetHeadImg(ImageLoader loader, Vector2 size)
+		{
+			HRoleShowData data = new HRoleShowData();
+			hme.hrole.makeRoleShowData(data);
+			SetHeadImg(loader, data, size);
+		}
+
+		/// <summary>
+		/// Shows the head of a portrait skin, sized; with Facebook signed in, the Facebook picture of
+		/// the account replaces it when it can be had.
+		/// </summary>
+		public void SetHeadImg(ImageLoader loader, string uid, bool fbLogin, int roleSkinId, Vector2 size)
+		{
+			if (loader == null)
+			{
+				return;
+			}
+			showHead(loader, roleSkinId, fbLogin ? uid : null, size);
+		}
+
+		private static void showHead(ImageLoader loader, int portraitId, string fbId, Vector2 size)
+		{
+			GRoleSkinConfig skin = GRoleSkinConfig.getG(GRoleSkinType.Avatar, portraitId);
+			if (skin != null && !string.IsNullOrEmpty(skin.iconPath))
+			{
+				loader.load(skin.iconPath);
+			}
+			RectTransform rect = loader.transform as RectTransform;
+			if (rect != null)
+			{
+				rect.sizeDelta = size;
+			}
+			if (!string.IsNullOrEmpty(fbId))
+			{
+				SdkMnager.ImageUtil.LoadFbImage(fbId, sprite =>
+				{
+					if (sprite != null && loader != null)
+					{
+						loader.sprite = sprite;
+					}
+				});
+			}
+		}
+
+		/// <summary>
+		/// Shares a picture of a kind (the puzzle, the wardrobe, ...); result is told whether it was
+		/// shared. Sharing goes through Facebook, whose SDK in this build cannot share.
+		/// </summary>
+		public void Share(int shareType, Texture2D picture, System.Action<bool> result)
+		{
+			EventTracker.Instance().Add("share_type", shareType).LogEvent("share_start");
+			result?.Invoke(false);
+		}
 	}
 }

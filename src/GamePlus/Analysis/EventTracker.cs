@@ -67,16 +67,10 @@ namespace GamePlus.Analysis
 		}
 
 		/// <summary>
-		/// Names of analytics events sent by several functions.
+		/// Names of analytics events sent by several functions (those of GamePlus.ThinkingData.AnalysisEventName).
 		/// </summary>
-		public static class AnalysisEventName
+		public class AnalysisEventName : GamePlus.ThinkingData.AnalysisEventName
 		{
-			/// <summary>The player opened the list of dlcs.</summary>
-			public const string EnterDlcList = "enter_dlc_list";
-			/// <summary>The player entered a dlc scene.</summary>
-			public const string EnterDlcScene = "enter_dlc_scene";
-			/// <summary>The player finished a building task.</summary>
-			public const string FinishBuildTask = "finish_build_task";
 		}
 	}
 }

@@ -64,8 +64,8 @@ namespace Tripeaks.Utils
 			return NetworkInterface.GetIsNetworkAvailable() ? "network" : "none";
 		}
 
-		/// <summary>The store price of a good (GRmbShopConfig) on this platform; 0 for an unknown good.</summary>
-		public static float Price(int goodId)
+		/// <summary>The store price of a good (GRmbShopConfig) on this platform, 0 for an unknown good (also an extension of int).</summary>
+		public static float Price(this int goodId)
 		{
 			GRmbShopConfig config = GRmbShopConfig.getG(goodId);
 			if (config == null)

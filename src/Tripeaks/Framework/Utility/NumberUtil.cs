@@ -10,11 +10,11 @@ namespace Tripeaks.Framework.Utility
 		private static readonly string[] Units = { "", "K", "M", "B", "T" };
 
 		/// <summary>
-		/// The number as text of at most maxLength digits: a longer number is divided by 1000 (K),
+		/// The number as text of at most maxLength digits (also an extension of long): a longer number is divided by 1000 (K),
 		/// 1000000 (M) and so on, without decimals, until it fits. For example 1234567 with 6 is
 		/// "1234K" and 600 with 4 stays "600".
 		/// </summary>
-		public static string SimplifyNumberLength(long number, int maxLength = 4)
+		public static string SimplifyNumberLength(this long number, int maxLength = 4)
 		{
 			long value = number;
 			int unit = 0;
