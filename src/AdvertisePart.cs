@@ -826,8 +826,9 @@ public class AdvertisePart : PlayerBasePart
         return noAdsLayer;
     }
 
-    public int getAdLayerType(int funcID,int type1Args, int type2Args, int type3Args, int type4Args)
+    public int getAdLayerType(int funcID,int type1Args=1, int type2Args=0, int type3Args=0, int type4Args=0)
     {
+        // Masks left out are 0 but the first, so a call keeps the thousands digit and each mask it writes.
         // A function never cached by updateAdLayerType gets 0, whatever the masks are.
         if(!_d.funcAdLayerCacheMap.contains(funcID))
             return 0;

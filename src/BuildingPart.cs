@@ -6,6 +6,7 @@ using Assets.GamePlus.utils;
 using Hotfix;
 using UnityEngine;
 using Game.src.game.logUtils;
+using AdRewardType = Game.src.game.logUtils.GAdsSupUtils.AdRewardType;
 using GamePlus.manager;
 using GamePlus;
 using GamePlus.Analysis;

@@ -798,6 +798,14 @@ public partial class CardSceneBase
         return missCards;
     }
 
+    /// <summary>
+    /// Buff statuses under which a desk card never counts as a match: the three that
+    /// CardGuideCase.deskHasMatchedCardTip checks as 4, 5 and 8 in the same order.
+    /// </summary>
+    private const int BUFF_ICE = 4;
+    private const int BUFF_MYSTERY = 5;
+    private const int BUFF_LOCK = 8;
+
     public bool deskHasMatchedCard()
     {
         foreach (int deskId in _desktopSets)

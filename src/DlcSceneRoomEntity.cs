@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Cfg;
-using Global;
 using ShineEngine;
 using Tripeaks.Utils;
 using TriPeaks.Utils;

@@ -26,6 +26,8 @@ public class HBattlePassProUI : HGameUIBase
 	}
 
 	private int _activityId;
+	/** 所展示的功能(打开参数的功能ID) */
+	private GFunctionConfig ShowData => GFunctionConfig.getG(_functionID);
 	private GBattlePassProMainConfig _mainConfig;
 	private int _buildBoxStarNum;
 

@@ -104,7 +104,7 @@ public class HBoxCollectNewBoxUI : HGameUIBase
             if (hme.role.hasCurrency(next.openCost.key, next.openCost.value))
             {
                 _canClickOpenBox = false;
-                hme.boxCollect.OpenBox(_funcID, -1, _boxId);
+                hme.boxCollect.OpenBox(_funcID, -1, _boxId, true);
             }
             else
             {

@@ -19,6 +19,24 @@ using PlayerUtil = TriPeaks.UI.PlayerUtil;
 /// 主界面
 /// </summary>
 public partial class HGameOuterUI:HGameUIBase{
+	/// <summary>
+	/// Move states of HUIConfig.moveState and hMoveCtrl, in HMoveCtrl.moveToState codes. Common is the lobby layout (the
+	/// stay tutorials start there); inner hides all, as in a level, and is set before a target state, as ShowCharmUI
+	/// hides before the skin state (and HDecorateBuyUI sets 3 then 8); cap moves the panels out for a window from the cap.
+	/// Gold shop: only gold; trips shop: star; skin: gold and star; enter level: level; create building: prosperity.
+	/// Card view and nightmare enter level are codes moveToState lists no layout for, so they get its default HStateInner.
+	/// </summary>
+	public const int MOVE_STATE_COMMON=HMoveCtrl.HMoveCtrlState_inner;
+	public const int MOVE_STATE_INNER=HMoveCtrl.HMoveCtrlState_hiden;
+	public const int MOVE_STATE_CAP=HMoveCtrl.HMoveCtrlState_moveOut;
+	public const int MOVE_STATE_GOLD_POP_SHOP=4;
+	public const int MOVE_STATE_CARDVIEW=6;
+	public const int MOVE_STATE_NIGHTMARE_ENTERLEVEL=7;
+	public const int MOVE_STATE_CHANGE_SKIN=8;
+	public const int MOVE_STATE_TRIPS_POP_SHOP=9;
+	public const int MOVE_STATE_ENTERLEVEL=11;
+	public const int MOVE_STATE_CREATE_BUILDING=13;
+
 
 	/// <summary>
 	/// The guide event fires only if all of these hold: in an adventure, not in a building task,

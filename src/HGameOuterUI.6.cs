@@ -14,12 +14,12 @@ public partial class HGameOuterUI:HGameUIBase
 {
 	public class BuffBase
 	{
+		public BuffDiscountOneData buffData;
 	}
 
 	public class BuffDiscount : BuffBase
 	{
 		public int type;
-		public BuffDiscountOneData buffData;
 
 		public static BuffDiscount create(int type, BuffDiscountOneData buffData)
 		{

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Collections;
 using ShineEngine;
 using UnityEngine;
+using TaskCoroutine;
 
 public partial class HGameOuterUI : HGameUIBase
 {

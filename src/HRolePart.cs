@@ -929,11 +929,12 @@ public class HRolePart : RolePart
 	}
 
 	public void UpdateLevelData(SList<GameLevelOperationData> InOperationList, bool[] InTargetState,
-		SList<ItemData> rewardList, bool InIsSucAlmostWork, bool InIsFailAlmostWork)
+		SList<ItemData> rewardList = null, bool InIsSucAlmostWork = false, bool InIsFailAlmostWork = false)
 	{
 		operationList = InOperationList;
 		targetState = InTargetState;
-		_rewardList = rewardList;
+		// A call without a reward list keeps the rewards that OutAddReward gathered in the level.
+		_rewardList = rewardList ?? _rewardList;
 		isSucAlmostWork = InIsSucAlmostWork;
 		isFailAlmostWork = InIsFailAlmostWork;
 	}

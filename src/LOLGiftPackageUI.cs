@@ -6,6 +6,7 @@ using src.game.view.tool;
 using ShineEngine;
 using Tripeaks.Utils;
 using TriPeaks.UI;
+using GamePlus.Analysis;
 
 /// <summary>
 /// 礼包界面GiftPack_Group_FreeAd 免费广告礼包

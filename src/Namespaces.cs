@@ -733,6 +733,19 @@ namespace hotfix.triplepeek
 {
 }
 
+// HActivityPart names these. Code inside namespace hotfix that means the global Tripeaks.Utils writes global:: for it.
+namespace hotfix.Tripeaks.BoardGame
+{
+}
+
+namespace hotfix.Tripeaks.Level
+{
+}
+
+namespace hotfix.Tripeaks.Utils
+{
+}
+
 namespace Hotfix.Turn
 {
 }

@@ -376,7 +376,7 @@ public class OperationsActivity1Part:PlayerBasePart
 		}
 		else
 		{
-			layer = hme.advertise.getAdLayerType();
+			layer = hme.advertise.getAdLayerType(1, 0, 0, 0);
 		}
 		int country = hme.hrole.getHPartData().countryType;
 		int level = hme.hrole.getNormalLeveLevel();

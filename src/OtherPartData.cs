@@ -13,11 +13,11 @@ public class OtherPartData:BaseData
 	/// <summary>
 	/// 功能开启次数
 	/// </summary>
-	public IntObjectMap<Game.OtherData> functionDataMap;
+	public IntObjectMap<OtherData> functionDataMap;
 	/// <summary>
 	/// Serialized after functionDataMap in every format. Reader and writer must keep this order.
 	/// </summary>
-	public ShineEngine.IntObjectMap<Game.SevenDayGiftData> sevenDayGiftDataMap;
+	public ShineEngine.IntObjectMap<SevenDayGiftData> sevenDayGiftDataMap;
 	
 	public OtherPartData()
 	{
@@ -47,34 +47,34 @@ public class OtherPartData:BaseData
 		}
 		else
 		{
-			functionDataMap=new IntObjectMap<Game.OtherData>(functionDataMapLen);
+			functionDataMap=new IntObjectMap<OtherData>(functionDataMapLen);
 		}
 		
-		IntObjectMap<Game.OtherData> functionDataMapT=functionDataMap;
+		IntObjectMap<OtherData> functionDataMapT=functionDataMap;
 		// The count read above is the exact number of key/value pairs. The loop only counts down
 		// to zero and does not affect key order.
 		for(int functionDataMapI=functionDataMapLen-1;functionDataMapI>=0;--functionDataMapI)
 		{
 			int functionDataMapK;
-			Game.OtherData functionDataMapV;
+			OtherData functionDataMapV;
 			
 			functionDataMapK=stream.readInt();
 			BaseData functionDataMapVObj=stream.readDataFullNotNull();
 			if(functionDataMapVObj!=null)
 			{
 				// A value of the exact type, or a subtype, is stored as it is.
-				if(functionDataMapVObj is Game.OtherData)
+				if(functionDataMapVObj is OtherData)
 				{
-					functionDataMapV=(Game.OtherData)functionDataMapVObj;
+					functionDataMapV=(OtherData)functionDataMapVObj;
 				}
 				else
 				{
-					// The value is some other BaseData type. A new Game.OtherData receives its
+					// The value is some other BaseData type. A new OtherData receives its
 					// fields by shadowCopy. throwTypeReadError is called unless the read type is
-					// assignable from Game.OtherData.
-					functionDataMapV=new Game.OtherData();
-					if(!functionDataMapVObj.GetType().IsAssignableFrom(typeof(Game.OtherData)))
-						stream.throwTypeReadError(typeof(Game.OtherData),functionDataMapVObj.GetType());
+					// assignable from OtherData.
+					functionDataMapV=new OtherData();
+					if(!functionDataMapVObj.GetType().IsAssignableFrom(typeof(OtherData)))
+						stream.throwTypeReadError(typeof(OtherData),functionDataMapVObj.GetType());
 					functionDataMapV.shadowCopy(functionDataMapVObj);
 				}
 			}
@@ -95,29 +95,29 @@ public class OtherPartData:BaseData
 		}
 		else
 		{
-			sevenDayGiftDataMap=new ShineEngine.IntObjectMap<Game.SevenDayGiftData>(sevenDayGiftDataMapLen);
+			sevenDayGiftDataMap=new ShineEngine.IntObjectMap<SevenDayGiftData>(sevenDayGiftDataMapLen);
 		}
 		
-		ShineEngine.IntObjectMap<Game.SevenDayGiftData> sevenDayGiftDataMapT=sevenDayGiftDataMap;
+		ShineEngine.IntObjectMap<SevenDayGiftData> sevenDayGiftDataMapT=sevenDayGiftDataMap;
 		for(int sevenDayGiftDataMapI=sevenDayGiftDataMapLen-1;sevenDayGiftDataMapI>=0;--sevenDayGiftDataMapI)
 		{
 			int sevenDayGiftDataMapK;
-			Game.SevenDayGiftData sevenDayGiftDataMapV;
+			SevenDayGiftData sevenDayGiftDataMapV;
 			
 			sevenDayGiftDataMapK=stream.readInt();
 			BaseData sevenDayGiftDataMapVObj=stream.readDataFullNotNull();
 			if(sevenDayGiftDataMapVObj!=null)
 			{
-				if(sevenDayGiftDataMapVObj is Game.SevenDayGiftData)
+				if(sevenDayGiftDataMapVObj is SevenDayGiftData)
 				{
-					sevenDayGiftDataMapV=(Game.SevenDayGiftData)sevenDayGiftDataMapVObj;
+					sevenDayGiftDataMapV=(SevenDayGiftData)sevenDayGiftDataMapVObj;
 				}
 				else
 				{
-					// Same conversion as for functionDataMap, applied to Game.SevenDayGiftData.
-					sevenDayGiftDataMapV=new Game.SevenDayGiftData();
-					if(!sevenDayGiftDataMapVObj.GetType().IsAssignableFrom(typeof(Game.SevenDayGiftData)))
-						stream.throwTypeReadError(typeof(Game.SevenDayGiftData),sevenDayGiftDataMapVObj.GetType());
+					// Same conversion as for functionDataMap, applied to SevenDayGiftData.
+					sevenDayGiftDataMapV=new SevenDayGiftData();
+					if(!sevenDayGiftDataMapVObj.GetType().IsAssignableFrom(typeof(SevenDayGiftData)))
+						stream.throwTypeReadError(typeof(SevenDayGiftData),sevenDayGiftDataMapVObj.GetType());
 					sevenDayGiftDataMapV.shadowCopy(sevenDayGiftDataMapVObj);
 				}
 			}
@@ -144,8 +144,8 @@ public class OtherPartData:BaseData
 			if(!functionDataMap.isEmpty())
 			{
 				int functionDataMapK;
-				Game.OtherData functionDataMapV;
-				Game.OtherData[] functionDataMapVs=functionDataMap.getValues();
+				OtherData functionDataMapV;
+				OtherData[] functionDataMapVs=functionDataMap.getValues();
 				int[] functionDataMapE=functionDataMap.getKeys();
 				// getKeys exposes the backing slot array, and unused slots hold getFreeValue().
 				// For example, 16 slots with 5 entries write a count of 5 and then 5 pairs.
@@ -186,8 +186,8 @@ public class OtherPartData:BaseData
 			if(!sevenDayGiftDataMap.isEmpty())
 			{
 				int sevenDayGiftDataMapK;
-				Game.SevenDayGiftData sevenDayGiftDataMapV;
-				Game.SevenDayGiftData[] sevenDayGiftDataMapVs=sevenDayGiftDataMap.getValues();
+				SevenDayGiftData sevenDayGiftDataMapV;
+				SevenDayGiftData[] sevenDayGiftDataMapVs=sevenDayGiftDataMap.getValues();
 				int[] sevenDayGiftDataMapE=sevenDayGiftDataMap.getKeys();
 				int sevenDayGiftDataMapFreeValue=sevenDayGiftDataMap.getFreeValue();
 				for(int sevenDayGiftDataMapI=sevenDayGiftDataMapE.Length - 1;sevenDayGiftDataMapI >= 0;--sevenDayGiftDataMapI)
@@ -232,19 +232,19 @@ public class OtherPartData:BaseData
 		}
 		else
 		{
-			functionDataMap=new IntObjectMap<Game.OtherData>(functionDataMapLen);
+			functionDataMap=new IntObjectMap<OtherData>(functionDataMapLen);
 		}
 		
-		IntObjectMap<Game.OtherData> functionDataMapT=functionDataMap;
+		IntObjectMap<OtherData> functionDataMapT=functionDataMap;
 		for(int functionDataMapI=functionDataMapLen-1;functionDataMapI>=0;--functionDataMapI)
 		{
 			int functionDataMapK;
-			Game.OtherData functionDataMapV;
+			OtherData functionDataMapV;
 			
 			functionDataMapK=stream.readInt();
 			// A direct cast, so a value of another type throws InvalidCastException. A null passes
 			// the cast unchanged.
-			functionDataMapV=(Game.OtherData)stream.readDataSimpleNotNull();
+			functionDataMapV=(OtherData)stream.readDataSimpleNotNull();
 			functionDataMapT.put(functionDataMapK,functionDataMapV);
 		}
 		
@@ -256,18 +256,18 @@ public class OtherPartData:BaseData
 		}
 		else
 		{
-			sevenDayGiftDataMap=new ShineEngine.IntObjectMap<Game.SevenDayGiftData>(sevenDayGiftDataMapLen);
+			sevenDayGiftDataMap=new ShineEngine.IntObjectMap<SevenDayGiftData>(sevenDayGiftDataMapLen);
 		}
 		
-		ShineEngine.IntObjectMap<Game.SevenDayGiftData> sevenDayGiftDataMapT=sevenDayGiftDataMap;
+		ShineEngine.IntObjectMap<SevenDayGiftData> sevenDayGiftDataMapT=sevenDayGiftDataMap;
 		for(int sevenDayGiftDataMapI=sevenDayGiftDataMapLen-1;sevenDayGiftDataMapI>=0;--sevenDayGiftDataMapI)
 		{
 			int sevenDayGiftDataMapK;
-			Game.SevenDayGiftData sevenDayGiftDataMapV;
+			SevenDayGiftData sevenDayGiftDataMapV;
 			
 			sevenDayGiftDataMapK=stream.readInt();
-			// A direct cast, as above, for Game.SevenDayGiftData.
-			sevenDayGiftDataMapV=(Game.SevenDayGiftData)stream.readDataSimpleNotNull();
+			// A direct cast, as above, for SevenDayGiftData.
+			sevenDayGiftDataMapV=(SevenDayGiftData)stream.readDataSimpleNotNull();
 			sevenDayGiftDataMapT.put(sevenDayGiftDataMapK,sevenDayGiftDataMapV);
 		}
 	}
@@ -281,8 +281,8 @@ public class OtherPartData:BaseData
 			if(!functionDataMap.isEmpty())
 			{
 				int functionDataMapK;
-				Game.OtherData functionDataMapV;
-				Game.OtherData[] functionDataMapVs=functionDataMap.getValues();
+				OtherData functionDataMapV;
+				OtherData[] functionDataMapVs=functionDataMap.getValues();
 				int[] functionDataMapE=functionDataMap.getKeys();
 				int functionDataMapFreeValue=functionDataMap.getFreeValue();
 				for(int functionDataMapI=functionDataMapE.Length - 1;functionDataMapI >= 0;--functionDataMapI)
@@ -317,8 +317,8 @@ public class OtherPartData:BaseData
 			if(!sevenDayGiftDataMap.isEmpty())
 			{
 				int sevenDayGiftDataMapK;
-				Game.SevenDayGiftData sevenDayGiftDataMapV;
-				Game.SevenDayGiftData[] sevenDayGiftDataMapVs=sevenDayGiftDataMap.getValues();
+				SevenDayGiftData sevenDayGiftDataMapV;
+				SevenDayGiftData[] sevenDayGiftDataMapVs=sevenDayGiftDataMap.getValues();
 				int[] sevenDayGiftDataMapE=sevenDayGiftDataMap.getKeys();
 				int sevenDayGiftDataMapFreeValue=sevenDayGiftDataMap.getFreeValue();
 				for(int sevenDayGiftDataMapI=sevenDayGiftDataMapE.Length - 1;sevenDayGiftDataMapI >= 0;--sevenDayGiftDataMapI)
@@ -384,16 +384,16 @@ public class OtherPartData:BaseData
 			}
 			else
 			{
-				functionDataMap=new IntObjectMap<Game.OtherData>(mData.functionDataMap.size());
+				functionDataMap=new IntObjectMap<OtherData>(mData.functionDataMap.size());
 			}
 
-			IntObjectMap<Game.OtherData> functionDataMapT=functionDataMap;
+			IntObjectMap<OtherData> functionDataMapT=functionDataMap;
 				
 			if(!mData.functionDataMap.isEmpty())
 			{
 				int functionDataMapKT;
-				Game.OtherData functionDataMapVT;
-				Game.OtherData[] functionDataMapVTs=mData.functionDataMap.getValues();
+				OtherData functionDataMapVT;
+				OtherData[] functionDataMapVTs=mData.functionDataMap.getValues();
 				int[] functionDataMapET=mData.functionDataMap.getKeys();
 				int _functionDataMapFreeValue=mData.functionDataMap.getFreeValue();
 				for(int functionDataMapIT=functionDataMapET.Length - 1;functionDataMapIT >= 0;--functionDataMapIT)
@@ -402,10 +402,10 @@ public class OtherPartData:BaseData
 					if(functionDataMapKT!=_functionDataMapFreeValue)
 					{
 						functionDataMapVT=functionDataMapVTs[functionDataMapIT];
-						Game.OtherData functionDataMapV;
+						OtherData functionDataMapV;
 						// clone is called only on non-null values. A null value is still put under
 						// its key after nullObjError is called.
-						functionDataMapV=((functionDataMapVT!=null) ? ((Game.OtherData)functionDataMapVT.clone()) : null);
+						functionDataMapV=((functionDataMapVT!=null) ? ((OtherData)functionDataMapVT.clone()) : null);
 						if(functionDataMapVT==null)
 						{
 							nullObjError("functionDataMapU");
@@ -433,16 +433,16 @@ public class OtherPartData:BaseData
 			}
 			else
 			{
-				sevenDayGiftDataMap=new ShineEngine.IntObjectMap<Game.SevenDayGiftData>(mData.sevenDayGiftDataMap.size());
+				sevenDayGiftDataMap=new ShineEngine.IntObjectMap<SevenDayGiftData>(mData.sevenDayGiftDataMap.size());
 			}
 
-			ShineEngine.IntObjectMap<Game.SevenDayGiftData> sevenDayGiftDataMapT=sevenDayGiftDataMap;
+			ShineEngine.IntObjectMap<SevenDayGiftData> sevenDayGiftDataMapT=sevenDayGiftDataMap;
 				
 			if(!mData.sevenDayGiftDataMap.isEmpty())
 			{
 				int sevenDayGiftDataMapKT;
-				Game.SevenDayGiftData sevenDayGiftDataMapVT;
-				Game.SevenDayGiftData[] sevenDayGiftDataMapVTs=mData.sevenDayGiftDataMap.getValues();
+				SevenDayGiftData sevenDayGiftDataMapVT;
+				SevenDayGiftData[] sevenDayGiftDataMapVTs=mData.sevenDayGiftDataMap.getValues();
 				int[] sevenDayGiftDataMapET=mData.sevenDayGiftDataMap.getKeys();
 				int _sevenDayGiftDataMapFreeValue=mData.sevenDayGiftDataMap.getFreeValue();
 				for(int sevenDayGiftDataMapIT=sevenDayGiftDataMapET.Length - 1;sevenDayGiftDataMapIT >= 0;--sevenDayGiftDataMapIT)
@@ -451,10 +451,10 @@ public class OtherPartData:BaseData
 					if(sevenDayGiftDataMapKT!=_sevenDayGiftDataMapFreeValue)
 					{
 						sevenDayGiftDataMapVT=sevenDayGiftDataMapVTs[sevenDayGiftDataMapIT];
-						Game.SevenDayGiftData sevenDayGiftDataMapV;
+						SevenDayGiftData sevenDayGiftDataMapV;
 						// clone is called only on non-null values. A null value is still put after
 						// nullObjError is called.
-						sevenDayGiftDataMapV=((sevenDayGiftDataMapVT!=null) ? ((Game.SevenDayGiftData)sevenDayGiftDataMapVT.clone()) : null);
+						sevenDayGiftDataMapV=((sevenDayGiftDataMapVT!=null) ? ((SevenDayGiftData)sevenDayGiftDataMapVT.clone()) : null);
 						if(sevenDayGiftDataMapVT==null)
 						{
 							nullObjError("sevenDayGiftDataMapU");
@@ -488,13 +488,13 @@ public class OtherPartData:BaseData
 			// from the other map compares the same as a key mapped to null there.
 			if(functionDataMap.size()!=mData.functionDataMap.size())
 				return false;
-			IntObjectMap<Game.OtherData> functionDataMapT2=mData.functionDataMap;
+			IntObjectMap<OtherData> functionDataMapT2=mData.functionDataMap;
 				
 			if(!functionDataMap.isEmpty())
 			{
 				int functionDataMapKT;
-				Game.OtherData functionDataMapVT;
-				Game.OtherData[] functionDataMapVTs=functionDataMap.getValues();
+				OtherData functionDataMapVT;
+				OtherData[] functionDataMapVTs=functionDataMap.getValues();
 				int[] functionDataMapET=functionDataMap.getKeys();
 				int functionDataMapFreeValue=functionDataMap.getFreeValue();
 				for(int functionDataMapIT=functionDataMapET.Length - 1;functionDataMapIT >= 0;--functionDataMapIT)
@@ -503,7 +503,7 @@ public class OtherPartData:BaseData
 					if(functionDataMapKT!=functionDataMapFreeValue)
 					{
 						functionDataMapVT=functionDataMapVTs[functionDataMapIT];
-						Game.OtherData _functionDataMapV2=functionDataMapT2.get(functionDataMapKT);
+						OtherData _functionDataMapV2=functionDataMapT2.get(functionDataMapKT);
 						if(_functionDataMapV2!=null)
 						{
 							if(functionDataMapVT==null)
@@ -535,13 +535,13 @@ public class OtherPartData:BaseData
 			// returns false.
 			if(sevenDayGiftDataMap.size()!=mData.sevenDayGiftDataMap.size())
 				return false;
-			ShineEngine.IntObjectMap<Game.SevenDayGiftData> sevenDayGiftDataMapT2=mData.sevenDayGiftDataMap;
+			ShineEngine.IntObjectMap<SevenDayGiftData> sevenDayGiftDataMapT2=mData.sevenDayGiftDataMap;
 				
 			if(!sevenDayGiftDataMap.isEmpty())
 			{
 				int sevenDayGiftDataMapKT;
-				Game.SevenDayGiftData sevenDayGiftDataMapVT;
-				Game.SevenDayGiftData[] sevenDayGiftDataMapVTs=sevenDayGiftDataMap.getValues();
+				SevenDayGiftData sevenDayGiftDataMapVT;
+				SevenDayGiftData[] sevenDayGiftDataMapVTs=sevenDayGiftDataMap.getValues();
 				int[] sevenDayGiftDataMapET=sevenDayGiftDataMap.getKeys();
 				int sevenDayGiftDataMapFreeValue=sevenDayGiftDataMap.getFreeValue();
 				for(int sevenDayGiftDataMapIT=sevenDayGiftDataMapET.Length - 1;sevenDayGiftDataMapIT >= 0;--sevenDayGiftDataMapIT)
@@ -550,7 +550,7 @@ public class OtherPartData:BaseData
 					if(sevenDayGiftDataMapKT!=sevenDayGiftDataMapFreeValue)
 					{
 						sevenDayGiftDataMapVT=sevenDayGiftDataMapVTs[sevenDayGiftDataMapIT];
-						Game.SevenDayGiftData _sevenDayGiftDataMapV2=sevenDayGiftDataMapT2.get(sevenDayGiftDataMapKT);
+						SevenDayGiftData _sevenDayGiftDataMapV2=sevenDayGiftDataMapT2.get(sevenDayGiftDataMapKT);
 						if(_sevenDayGiftDataMapV2!=null)
 						{
 							if(sevenDayGiftDataMapVT==null)
@@ -594,8 +594,8 @@ public class OtherPartData:BaseData
 			if(!functionDataMap.isEmpty())
 			{
 				int functionDataMapK;
-				Game.OtherData functionDataMapV;
-				Game.OtherData[] functionDataMapVs=functionDataMap.getValues();
+				OtherData functionDataMapV;
+				OtherData[] functionDataMapVs=functionDataMap.getValues();
 				int[] functionDataMapE=functionDataMap.getKeys();
 				int functionDataMapFreeValue=functionDataMap.getFreeValue();
 				for(int functionDataMapI=functionDataMapE.Length - 1;functionDataMapI >= 0;--functionDataMapI)
@@ -632,8 +632,8 @@ public class OtherPartData:BaseData
 			if(!sevenDayGiftDataMap.isEmpty())
 			{
 				int sevenDayGiftDataMapK;
-				Game.SevenDayGiftData sevenDayGiftDataMapV;
-				Game.SevenDayGiftData[] sevenDayGiftDataMapVs=sevenDayGiftDataMap.getValues();
+				SevenDayGiftData sevenDayGiftDataMapV;
+				SevenDayGiftData[] sevenDayGiftDataMapVs=sevenDayGiftDataMap.getValues();
 				int[] sevenDayGiftDataMapE=sevenDayGiftDataMap.getKeys();
 				int sevenDayGiftDataMapFreeValue=sevenDayGiftDataMap.getFreeValue();
 				for(int sevenDayGiftDataMapI=sevenDayGiftDataMapE.Length - 1;sevenDayGiftDataMapI >= 0;--sevenDayGiftDataMapI)
@@ -664,8 +664,8 @@ public class OtherPartData:BaseData
 	/// </summary>
 	public override void initDefault()
 	{
-		functionDataMap=new IntObjectMap<Game.OtherData>();
-		sevenDayGiftDataMap=new ShineEngine.IntObjectMap<Game.SevenDayGiftData>();
+		functionDataMap=new IntObjectMap<OtherData>();
+		sevenDayGiftDataMap=new ShineEngine.IntObjectMap<SevenDayGiftData>();
 	}
 
 	/// <summary>

@@ -24,7 +24,7 @@ public class GActivityNewTowerConfig:BaseConfig
 	/// <summary>
 	/// level pre tips
 	/// </summary>
-	public int levelPreTips;
+	public string levelPreTips;
 
 	/// <summary>
 	/// reward icons
@@ -120,7 +120,7 @@ public class GActivityNewTowerConfig:BaseConfig
 			}
 		}
 
-		levelPreTips=stream.readInt();
+		levelPreTips=stream.readUTF();
 
 		{
 			int len1=stream.readLen();
@@ -192,7 +192,7 @@ public class GActivityNewTowerConfig:BaseConfig
 			nullObjError("levelLevelIDs");
 		}
 
-		stream.writeInt(levelPreTips);
+		stream.writeUTF(levelPreTips);
 
 		if(rewardIcons!=null)
 		{

@@ -39,7 +39,7 @@ public class GAdCampaignKeywordConfig:BaseConfig
 	/// <summary>
 	/// keyword
 	/// </summary>
-	public int keyword;
+	public string keyword;
 
 	/// <summary>
 	/// nightmare type
@@ -139,7 +139,7 @@ public class GAdCampaignKeywordConfig:BaseConfig
 
 		isStartGame=stream.readInt();
 
-		keyword=stream.readInt();
+		keyword=stream.readUTF();
 
 		nightmareType=stream.readInt();
 
@@ -182,7 +182,7 @@ public class GAdCampaignKeywordConfig:BaseConfig
 
 		stream.writeInt(isStartGame);
 
-		stream.writeInt(keyword);
+		stream.writeUTF(keyword);
 
 		stream.writeInt(nightmareType);
 

@@ -14,12 +14,12 @@ public class GAdventureInitControllerConfig:BaseConfig
 	/// <summary>
 	/// excute type
 	/// </summary>
-	public int excuteType;
+	public int[] excuteType;
 
 	/// <summary>
 	/// init data id
 	/// </summary>
-	public int initDataId;
+	public int[] initDataId;
 
 	/// <summary>
 	/// 存储集合(未读表时为空)
@@ -71,9 +71,31 @@ public class GAdventureInitControllerConfig:BaseConfig
 
 		id=stream.readInt();
 
-		excuteType=stream.readInt();
+		{
+			int len1=stream.readLen();
+			if(excuteType==null || excuteType.Length!=len1)
+				excuteType=new int[len1];
+			int[] arr1=excuteType;
+			for(int i1=0;i1<len1;++i1)
+			{
+				int val1;
+				val1=stream.readInt();
+				arr1[i1]=val1;
+			}
+		}
 
-		initDataId=stream.readInt();
+		{
+			int len1=stream.readLen();
+			if(initDataId==null || initDataId.Length!=len1)
+				initDataId=new int[len1];
+			int[] arr1=initDataId;
+			for(int i1=0;i1<len1;++i1)
+			{
+				int val1;
+				val1=stream.readInt();
+				arr1[i1]=val1;
+			}
+		}
 
 		stream.endReadObj(_off);
 	}
@@ -89,9 +111,35 @@ public class GAdventureInitControllerConfig:BaseConfig
 
 		stream.writeInt(id);
 
-		stream.writeInt(excuteType);
+		if(excuteType!=null)
+		{
+			int[] arr1=excuteType;
+			stream.writeLen(arr1.Length);
+			for(int i1=0,len1=arr1.Length;i1<len1;++i1)
+			{
+				int val1=arr1[i1];
+				stream.writeInt(val1);
+			}
+		}
+		else
+		{
+			nullObjError("excuteType");
+		}
 
-		stream.writeInt(initDataId);
+		if(initDataId!=null)
+		{
+			int[] arr1=initDataId;
+			stream.writeLen(arr1.Length);
+			for(int i1=0,len1=arr1.Length;i1<len1;++i1)
+			{
+				int val1=arr1[i1];
+				stream.writeInt(val1);
+			}
+		}
+		else
+		{
+			nullObjError("initDataId");
+		}
 
 		stream.endWriteObj(_off);
 	}

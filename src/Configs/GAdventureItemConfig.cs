@@ -34,17 +34,17 @@ public class GAdventureItemConfig:BaseConfig
 	/// <summary>
 	/// clear npc anim
 	/// </summary>
-	public string[] clearNpcAnim;
+	public DIntData[] clearNpcAnim;
 
 	/// <summary>
 	/// clear npc pos
 	/// </summary>
-	public int[] clearNpcPos;
+	public int[][] clearNpcPos;
 
 	/// <summary>
 	/// clear npc rotation
 	/// </summary>
-	public int[] clearNpcRotation;
+	public DIntData[] clearNpcRotation;
 
 	/// <summary>
 	/// clear params
@@ -64,7 +64,7 @@ public class GAdventureItemConfig:BaseConfig
 	/// <summary>
 	/// drop item
 	/// </summary>
-	public int[] dropItem;
+	public DIntData[] dropItem;
 
 	/// <summary>
 	/// function id
@@ -182,12 +182,13 @@ public class GAdventureItemConfig:BaseConfig
 		{
 			int len1=stream.readLen();
 			if(clearNpcAnim==null || clearNpcAnim.Length!=len1)
-				clearNpcAnim=new string[len1];
-			string[] arr1=clearNpcAnim;
+				clearNpcAnim=new DIntData[len1];
+			DIntData[] arr1=clearNpcAnim;
 			for(int i1=0;i1<len1;++i1)
 			{
-				string val1;
-				val1=stream.readUTF();
+				DIntData val1;
+				val1=new DIntData();
+				val1.readBytesFull(stream);
 				arr1[i1]=val1;
 			}
 		}
@@ -195,12 +196,20 @@ public class GAdventureItemConfig:BaseConfig
 		{
 			int len1=stream.readLen();
 			if(clearNpcPos==null || clearNpcPos.Length!=len1)
-				clearNpcPos=new int[len1];
-			int[] arr1=clearNpcPos;
+				clearNpcPos=new int[len1][];
+			int[][] arr1=clearNpcPos;
 			for(int i1=0;i1<len1;++i1)
 			{
-				int val1;
-				val1=stream.readInt();
+				int[] val1;
+				int len2=stream.readLen();
+				int[] arr2=new int[len2];
+				for(int i2=0;i2<len2;++i2)
+				{
+					int val2;
+					val2=stream.readInt();
+					arr2[i2]=val2;
+				}
+				val1=arr2;
 				arr1[i1]=val1;
 			}
 		}
@@ -208,12 +217,13 @@ public class GAdventureItemConfig:BaseConfig
 		{
 			int len1=stream.readLen();
 			if(clearNpcRotation==null || clearNpcRotation.Length!=len1)
-				clearNpcRotation=new int[len1];
-			int[] arr1=clearNpcRotation;
+				clearNpcRotation=new DIntData[len1];
+			DIntData[] arr1=clearNpcRotation;
 			for(int i1=0;i1<len1;++i1)
 			{
-				int val1;
-				val1=stream.readInt();
+				DIntData val1;
+				val1=new DIntData();
+				val1.readBytesFull(stream);
 				arr1[i1]=val1;
 			}
 		}
@@ -246,12 +256,13 @@ public class GAdventureItemConfig:BaseConfig
 		{
 			int len1=stream.readLen();
 			if(dropItem==null || dropItem.Length!=len1)
-				dropItem=new int[len1];
-			int[] arr1=dropItem;
+				dropItem=new DIntData[len1];
+			DIntData[] arr1=dropItem;
 			for(int i1=0;i1<len1;++i1)
 			{
-				int val1;
-				val1=stream.readInt();
+				DIntData val1;
+				val1=new DIntData();
+				val1.readBytesFull(stream);
 				arr1[i1]=val1;
 			}
 		}
@@ -327,12 +338,19 @@ public class GAdventureItemConfig:BaseConfig
 
 		if(clearNpcAnim!=null)
 		{
-			string[] arr1=clearNpcAnim;
+			DIntData[] arr1=clearNpcAnim;
 			stream.writeLen(arr1.Length);
 			for(int i1=0,len1=arr1.Length;i1<len1;++i1)
 			{
-				string val1=arr1[i1];
-				stream.writeUTF(val1);
+				DIntData val1=arr1[i1];
+				if(val1!=null)
+				{
+					val1.writeBytesFull(stream);
+				}
+				else
+				{
+					nullObjError("clearNpcAnim");
+				}
 			}
 		}
 		else
@@ -342,12 +360,25 @@ public class GAdventureItemConfig:BaseConfig
 
 		if(clearNpcPos!=null)
 		{
-			int[] arr1=clearNpcPos;
+			int[][] arr1=clearNpcPos;
 			stream.writeLen(arr1.Length);
 			for(int i1=0,len1=arr1.Length;i1<len1;++i1)
 			{
-				int val1=arr1[i1];
-				stream.writeInt(val1);
+				int[] val1=arr1[i1];
+				if(val1!=null)
+				{
+					int[] arr2=val1;
+					stream.writeLen(arr2.Length);
+					for(int i2=0,len2=arr2.Length;i2<len2;++i2)
+					{
+						int val2=arr2[i2];
+						stream.writeInt(val2);
+					}
+				}
+				else
+				{
+					nullObjError("clearNpcPos");
+				}
 			}
 		}
 		else
@@ -357,12 +388,19 @@ public class GAdventureItemConfig:BaseConfig
 
 		if(clearNpcRotation!=null)
 		{
-			int[] arr1=clearNpcRotation;
+			DIntData[] arr1=clearNpcRotation;
 			stream.writeLen(arr1.Length);
 			for(int i1=0,len1=arr1.Length;i1<len1;++i1)
 			{
-				int val1=arr1[i1];
-				stream.writeInt(val1);
+				DIntData val1=arr1[i1];
+				if(val1!=null)
+				{
+					val1.writeBytesFull(stream);
+				}
+				else
+				{
+					nullObjError("clearNpcRotation");
+				}
 			}
 		}
 		else
@@ -404,12 +442,19 @@ public class GAdventureItemConfig:BaseConfig
 
 		if(dropItem!=null)
 		{
-			int[] arr1=dropItem;
+			DIntData[] arr1=dropItem;
 			stream.writeLen(arr1.Length);
 			for(int i1=0,len1=arr1.Length;i1<len1;++i1)
 			{
-				int val1=arr1[i1];
-				stream.writeInt(val1);
+				DIntData val1=arr1[i1];
+				if(val1!=null)
+				{
+					val1.writeBytesFull(stream);
+				}
+				else
+				{
+					nullObjError("dropItem");
+				}
 			}
 		}
 		else

@@ -19,7 +19,7 @@ public class GAirBalloonStageConfig:BaseConfig
 	/// <summary>
 	/// stage rewards
 	/// </summary>
-	public int stageRewards;
+	public int[] stageRewards;
 
 	/// <summary>
 	/// total step
@@ -78,7 +78,18 @@ public class GAirBalloonStageConfig:BaseConfig
 
 		functionId=stream.readInt();
 
-		stageRewards=stream.readInt();
+		{
+			int len1=stream.readLen();
+			if(stageRewards==null || stageRewards.Length!=len1)
+				stageRewards=new int[len1];
+			int[] arr1=stageRewards;
+			for(int i1=0;i1<len1;++i1)
+			{
+				int val1;
+				val1=stream.readInt();
+				arr1[i1]=val1;
+			}
+		}
 
 		totalStep=stream.readInt();
 
@@ -98,7 +109,20 @@ public class GAirBalloonStageConfig:BaseConfig
 
 		stream.writeInt(functionId);
 
-		stream.writeInt(stageRewards);
+		if(stageRewards!=null)
+		{
+			int[] arr1=stageRewards;
+			stream.writeLen(arr1.Length);
+			for(int i1=0,len1=arr1.Length;i1<len1;++i1)
+			{
+				int val1=arr1[i1];
+				stream.writeInt(val1);
+			}
+		}
+		else
+		{
+			nullObjError("stageRewards");
+		}
 
 		stream.writeInt(totalStep);
 

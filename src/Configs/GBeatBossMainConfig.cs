@@ -24,7 +24,7 @@ public class GBeatBossMainConfig:BaseConfig
 	/// <summary>
 	/// reward
 	/// </summary>
-	public int[] reward;
+	public DIntData[] reward;
 
 	/// <summary>
 	/// success action id
@@ -88,12 +88,13 @@ public class GBeatBossMainConfig:BaseConfig
 		{
 			int len1=stream.readLen();
 			if(reward==null || reward.Length!=len1)
-				reward=new int[len1];
-			int[] arr1=reward;
+				reward=new DIntData[len1];
+			DIntData[] arr1=reward;
 			for(int i1=0;i1<len1;++i1)
 			{
-				int val1;
-				val1=stream.readInt();
+				DIntData val1;
+				val1=new DIntData();
+				val1.readBytesFull(stream);
 				arr1[i1]=val1;
 			}
 		}
@@ -120,12 +121,19 @@ public class GBeatBossMainConfig:BaseConfig
 
 		if(reward!=null)
 		{
-			int[] arr1=reward;
+			DIntData[] arr1=reward;
 			stream.writeLen(arr1.Length);
 			for(int i1=0,len1=arr1.Length;i1<len1;++i1)
 			{
-				int val1=arr1[i1];
-				stream.writeInt(val1);
+				DIntData val1=arr1[i1];
+				if(val1!=null)
+				{
+					val1.writeBytesFull(stream);
+				}
+				else
+				{
+					nullObjError("reward");
+				}
 			}
 		}
 		else

@@ -24,7 +24,7 @@ public class GBingoMainConfig:BaseConfig
 	/// <summary>
 	/// card number random
 	/// </summary>
-	public int[] cardNumberRandom;
+	public DIntData[] cardNumberRandom;
 
 	/// <summary>
 	/// score card cover icons
@@ -206,12 +206,13 @@ public class GBingoMainConfig:BaseConfig
 		{
 			int len1=stream.readLen();
 			if(cardNumberRandom==null || cardNumberRandom.Length!=len1)
-				cardNumberRandom=new int[len1];
-			int[] arr1=cardNumberRandom;
+				cardNumberRandom=new DIntData[len1];
+			DIntData[] arr1=cardNumberRandom;
 			for(int i1=0;i1<len1;++i1)
 			{
-				int val1;
-				val1=stream.readInt();
+				DIntData val1;
+				val1=new DIntData();
+				val1.readBytesFull(stream);
 				arr1[i1]=val1;
 			}
 		}
@@ -386,12 +387,19 @@ public class GBingoMainConfig:BaseConfig
 
 		if(cardNumberRandom!=null)
 		{
-			int[] arr1=cardNumberRandom;
+			DIntData[] arr1=cardNumberRandom;
 			stream.writeLen(arr1.Length);
 			for(int i1=0,len1=arr1.Length;i1<len1;++i1)
 			{
-				int val1=arr1[i1];
-				stream.writeInt(val1);
+				DIntData val1=arr1[i1];
+				if(val1!=null)
+				{
+					val1.writeBytesFull(stream);
+				}
+				else
+				{
+					nullObjError("cardNumberRandom");
+				}
 			}
 		}
 		else

@@ -14,7 +14,7 @@ public class GBoxCollectBoxConfig:BaseConfig
 	/// <summary>
 	/// decay factor
 	/// </summary>
-	public int decayFactor;
+	public DIntData decayFactor;
 
 	/// <summary>
 	/// forbid num
@@ -124,7 +124,8 @@ public class GBoxCollectBoxConfig:BaseConfig
 
 		functionId=stream.readInt();
 
-		decayFactor=stream.readInt();
+		decayFactor=new DIntData();
+		decayFactor.readBytesFull(stream);
 
 		forbidNum=stream.readInt();
 
@@ -180,7 +181,14 @@ public class GBoxCollectBoxConfig:BaseConfig
 
 		stream.writeInt(functionId);
 
-		stream.writeInt(decayFactor);
+		if(decayFactor!=null)
+		{
+			decayFactor.writeBytesFull(stream);
+		}
+		else
+		{
+			nullObjError("decayFactor");
+		}
 
 		stream.writeInt(forbidNum);
 

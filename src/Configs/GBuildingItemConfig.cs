@@ -44,7 +44,7 @@ public class GBuildingItemConfig:BaseConfig
 	/// <summary>
 	/// interactive anim
 	/// </summary>
-	public string interactiveAnim;
+	public int[][][] interactiveAnim;
 
 	/// <summary>
 	/// is limit time
@@ -209,7 +209,34 @@ public class GBuildingItemConfig:BaseConfig
 
 		id=stream.readInt();
 
-		interactiveAnim=stream.readUTF();
+		{
+			int len1=stream.readLen();
+			if(interactiveAnim==null || interactiveAnim.Length!=len1)
+				interactiveAnim=new int[len1][][];
+			int[][][] arr1=interactiveAnim;
+			for(int i1=0;i1<len1;++i1)
+			{
+				int[][] val1;
+				int len2=stream.readLen();
+				int[][] arr2=new int[len2][];
+				for(int i2=0;i2<len2;++i2)
+				{
+					int[] val2;
+					int len3=stream.readLen();
+					int[] arr3=new int[len3];
+					for(int i3=0;i3<len3;++i3)
+					{
+						int val3;
+						val3=stream.readInt();
+						arr3[i3]=val3;
+					}
+					val2=arr3;
+					arr2[i2]=val2;
+				}
+				val1=arr2;
+				arr1[i1]=val1;
+			}
+		}
 
 		isLimitTime=stream.readBoolean();
 
@@ -359,7 +386,46 @@ public class GBuildingItemConfig:BaseConfig
 
 		stream.writeInt(id);
 
-		stream.writeUTF(interactiveAnim);
+		if(interactiveAnim!=null)
+		{
+			int[][][] arr1=interactiveAnim;
+			stream.writeLen(arr1.Length);
+			for(int i1=0,len1=arr1.Length;i1<len1;++i1)
+			{
+				int[][] val1=arr1[i1];
+				if(val1!=null)
+				{
+					int[][] arr2=val1;
+					stream.writeLen(arr2.Length);
+					for(int i2=0,len2=arr2.Length;i2<len2;++i2)
+					{
+						int[] val2=arr2[i2];
+						if(val2!=null)
+						{
+							int[] arr3=val2;
+							stream.writeLen(arr3.Length);
+							for(int i3=0,len3=arr3.Length;i3<len3;++i3)
+							{
+								int val3=arr3[i3];
+								stream.writeInt(val3);
+							}
+						}
+						else
+						{
+							nullObjError("interactiveAnim");
+						}
+					}
+				}
+				else
+				{
+					nullObjError("interactiveAnim");
+				}
+			}
+		}
+		else
+		{
+			nullObjError("interactiveAnim");
+		}
 
 		stream.writeBoolean(isLimitTime);
 

@@ -29,7 +29,7 @@ public class GBuildingSubMapMainConfig:BaseConfig
 	/// <summary>
 	/// condition
 	/// </summary>
-	public int[] condition;
+	public int[][] condition;
 
 	/// <summary>
 	/// enter action
@@ -202,12 +202,20 @@ public class GBuildingSubMapMainConfig:BaseConfig
 		{
 			int len1=stream.readLen();
 			if(condition==null || condition.Length!=len1)
-				condition=new int[len1];
-			int[] arr1=condition;
+				condition=new int[len1][];
+			int[][] arr1=condition;
 			for(int i1=0;i1<len1;++i1)
 			{
-				int val1;
-				val1=stream.readInt();
+				int[] val1;
+				int len2=stream.readLen();
+				int[] arr2=new int[len2];
+				for(int i2=0;i2<len2;++i2)
+				{
+					int val2;
+					val2=stream.readInt();
+					arr2[i2]=val2;
+				}
+				val1=arr2;
 				arr1[i1]=val1;
 			}
 		}
@@ -326,12 +334,25 @@ public class GBuildingSubMapMainConfig:BaseConfig
 
 		if(condition!=null)
 		{
-			int[] arr1=condition;
+			int[][] arr1=condition;
 			stream.writeLen(arr1.Length);
 			for(int i1=0,len1=arr1.Length;i1<len1;++i1)
 			{
-				int val1=arr1[i1];
-				stream.writeInt(val1);
+				int[] val1=arr1[i1];
+				if(val1!=null)
+				{
+					int[] arr2=val1;
+					stream.writeLen(arr2.Length);
+					for(int i2=0,len2=arr2.Length;i2<len2;++i2)
+					{
+						int val2=arr2[i2];
+						stream.writeInt(val2);
+					}
+				}
+				else
+				{
+					nullObjError("condition");
+				}
 			}
 		}
 		else

@@ -29,7 +29,7 @@ public class GCardCollectMainConfig:BaseConfig
 	/// <summary>
 	/// rate pack level
 	/// </summary>
-	public int[] ratePackLevel;
+	public DIntData[] ratePackLevel;
 
 	/// <summary>
 	/// start dialog id
@@ -118,12 +118,13 @@ public class GCardCollectMainConfig:BaseConfig
 		{
 			int len1=stream.readLen();
 			if(ratePackLevel==null || ratePackLevel.Length!=len1)
-				ratePackLevel=new int[len1];
-			int[] arr1=ratePackLevel;
+				ratePackLevel=new DIntData[len1];
+			DIntData[] arr1=ratePackLevel;
 			for(int i1=0;i1<len1;++i1)
 			{
-				int val1;
-				val1=stream.readInt();
+				DIntData val1;
+				val1=new DIntData();
+				val1.readBytesFull(stream);
 				arr1[i1]=val1;
 			}
 		}
@@ -185,12 +186,19 @@ public class GCardCollectMainConfig:BaseConfig
 
 		if(ratePackLevel!=null)
 		{
-			int[] arr1=ratePackLevel;
+			DIntData[] arr1=ratePackLevel;
 			stream.writeLen(arr1.Length);
 			for(int i1=0,len1=arr1.Length;i1<len1;++i1)
 			{
-				int val1=arr1[i1];
-				stream.writeInt(val1);
+				DIntData val1=arr1[i1];
+				if(val1!=null)
+				{
+					val1.writeBytesFull(stream);
+				}
+				else
+				{
+					nullObjError("ratePackLevel");
+				}
 			}
 		}
 		else

@@ -14,12 +14,12 @@ public class GClientLogInfoConfig:BaseConfig
 	/// <summary>
 	/// black player ids
 	/// </summary>
-	public int[] blackPlayerIDs;
+	public long[] blackPlayerIDs;
 
 	/// <summary>
 	/// black player idset
 	/// </summary>
-	public IntSet blackPlayerIDSet;
+	public LongSet blackPlayerIDSet;
 
 	/// <summary>
 	/// is open
@@ -44,12 +44,12 @@ public class GClientLogInfoConfig:BaseConfig
 	/// <summary>
 	/// white player ids
 	/// </summary>
-	public int[] whitePlayerIDs;
+	public long[] whitePlayerIDs;
 
 	/// <summary>
 	/// white player idset
 	/// </summary>
-	public IntSet whitePlayerIDSet;
+	public LongSet whitePlayerIDSet;
 
 	/// <summary>
 	/// 存储集合(未读表时为空)
@@ -104,12 +104,12 @@ public class GClientLogInfoConfig:BaseConfig
 		{
 			int len1=stream.readLen();
 			if(blackPlayerIDs==null || blackPlayerIDs.Length!=len1)
-				blackPlayerIDs=new int[len1];
-			int[] arr1=blackPlayerIDs;
+				blackPlayerIDs=new long[len1];
+			long[] arr1=blackPlayerIDs;
 			for(int i1=0;i1<len1;++i1)
 			{
-				int val1;
-				val1=stream.readInt();
+				long val1;
+				val1=stream.readLong();
 				arr1[i1]=val1;
 			}
 		}
@@ -125,12 +125,12 @@ public class GClientLogInfoConfig:BaseConfig
 		{
 			int len1=stream.readLen();
 			if(whitePlayerIDs==null || whitePlayerIDs.Length!=len1)
-				whitePlayerIDs=new int[len1];
-			int[] arr1=whitePlayerIDs;
+				whitePlayerIDs=new long[len1];
+			long[] arr1=whitePlayerIDs;
 			for(int i1=0;i1<len1;++i1)
 			{
-				int val1;
-				val1=stream.readInt();
+				long val1;
+				val1=stream.readLong();
 				arr1[i1]=val1;
 			}
 		}
@@ -151,12 +151,12 @@ public class GClientLogInfoConfig:BaseConfig
 
 		if(blackPlayerIDs!=null)
 		{
-			int[] arr1=blackPlayerIDs;
+			long[] arr1=blackPlayerIDs;
 			stream.writeLen(arr1.Length);
 			for(int i1=0,len1=arr1.Length;i1<len1;++i1)
 			{
-				int val1=arr1[i1];
-				stream.writeInt(val1);
+				long val1=arr1[i1];
+				stream.writeLong(val1);
 			}
 		}
 		else
@@ -174,12 +174,12 @@ public class GClientLogInfoConfig:BaseConfig
 
 		if(whitePlayerIDs!=null)
 		{
-			int[] arr1=whitePlayerIDs;
+			long[] arr1=whitePlayerIDs;
 			stream.writeLen(arr1.Length);
 			for(int i1=0,len1=arr1.Length;i1<len1;++i1)
 			{
-				int val1=arr1[i1];
-				stream.writeInt(val1);
+				long val1=arr1[i1];
+				stream.writeLong(val1);
 			}
 		}
 		else
@@ -197,9 +197,9 @@ public class GClientLogInfoConfig:BaseConfig
 	{
 		base.afterRead();
 
-		blackPlayerIDSet=new IntSet();
+		blackPlayerIDSet=new LongSet();
 		blackPlayerIDSet.addAll(blackPlayerIDs);
-		whitePlayerIDSet=new IntSet();
+		whitePlayerIDSet=new LongSet();
 		whitePlayerIDSet.addAll(whitePlayerIDs);
 	}
 }

@@ -1574,7 +1574,7 @@ public class GConfigReadData:ConfigReadData
 	/// <summary>
 	/// gNormalRankInfoReward
 	/// </summary>
-	public IntObjectMap<GNormalRankInfoRewardConfig> gNormalRankInfoRewardDic;
+	public LongObjectMap<GNormalRankInfoRewardConfig> gNormalRankInfoRewardDic;
 
 	/// <summary>
 	/// gOlympicMain
@@ -1849,7 +1849,7 @@ public class GConfigReadData:ConfigReadData
 	/// <summary>
 	/// gSubsectionRankReward
 	/// </summary>
-	public IntObjectMap<GSubsectionRankRewardConfig> gSubsectionRankRewardDic;
+	public LongObjectMap<GSubsectionRankRewardConfig> gSubsectionRankRewardDic;
 
 	/// <summary>
 	/// gTangramDebris
@@ -9832,7 +9832,7 @@ public class GConfigReadData:ConfigReadData
 	{
 		int num=stream.readLen();
 
-		gNormalRankInfoRewardDic=new IntObjectMap<GNormalRankInfoRewardConfig>(num);
+		gNormalRankInfoRewardDic=new LongObjectMap<GNormalRankInfoRewardConfig>(num);
 
 		GNormalRankInfoRewardConfig obj;
 
@@ -9840,7 +9840,7 @@ public class GConfigReadData:ConfigReadData
 		{
 			obj=new GNormalRankInfoRewardConfig();
 			obj.readBytesFull(stream);
-			gNormalRankInfoRewardDic.put(obj.id,obj);
+			gNormalRankInfoRewardDic.put((long)obj.functionID<<32 | (uint)obj.id,obj);
 		}
 	}
 
@@ -10877,7 +10877,7 @@ public class GConfigReadData:ConfigReadData
 	{
 		int num=stream.readLen();
 
-		gSubsectionRankRewardDic=new IntObjectMap<GSubsectionRankRewardConfig>(num);
+		gSubsectionRankRewardDic=new LongObjectMap<GSubsectionRankRewardConfig>(num);
 
 		GSubsectionRankRewardConfig obj;
 
@@ -10885,7 +10885,7 @@ public class GConfigReadData:ConfigReadData
 		{
 			obj=new GSubsectionRankRewardConfig();
 			obj.readBytesFull(stream);
-			gSubsectionRankRewardDic.put(obj.id,obj);
+			gSubsectionRankRewardDic.put((long)obj.functionID<<32 | (uint)obj.id,obj);
 		}
 	}
 

@@ -119,12 +119,12 @@ public class GDinnerPartyMainConfig:BaseConfig
 	/// <summary>
 	/// reward
 	/// </summary>
-	public int[] reward;
+	public DIntData[] reward;
 
 	/// <summary>
 	/// unlock condition
 	/// </summary>
-	public int[] unlockCondition;
+	public int[][] unlockCondition;
 
 	/// <summary>
 	/// wardrobe ids
@@ -302,12 +302,13 @@ public class GDinnerPartyMainConfig:BaseConfig
 		{
 			int len1=stream.readLen();
 			if(reward==null || reward.Length!=len1)
-				reward=new int[len1];
-			int[] arr1=reward;
+				reward=new DIntData[len1];
+			DIntData[] arr1=reward;
 			for(int i1=0;i1<len1;++i1)
 			{
-				int val1;
-				val1=stream.readInt();
+				DIntData val1;
+				val1=new DIntData();
+				val1.readBytesFull(stream);
 				arr1[i1]=val1;
 			}
 		}
@@ -315,12 +316,20 @@ public class GDinnerPartyMainConfig:BaseConfig
 		{
 			int len1=stream.readLen();
 			if(unlockCondition==null || unlockCondition.Length!=len1)
-				unlockCondition=new int[len1];
-			int[] arr1=unlockCondition;
+				unlockCondition=new int[len1][];
+			int[][] arr1=unlockCondition;
 			for(int i1=0;i1<len1;++i1)
 			{
-				int val1;
-				val1=stream.readInt();
+				int[] val1;
+				int len2=stream.readLen();
+				int[] arr2=new int[len2];
+				for(int i2=0;i2<len2;++i2)
+				{
+					int val2;
+					val2=stream.readInt();
+					arr2[i2]=val2;
+				}
+				val1=arr2;
 				arr1[i1]=val1;
 			}
 		}
@@ -469,12 +478,19 @@ public class GDinnerPartyMainConfig:BaseConfig
 
 		if(reward!=null)
 		{
-			int[] arr1=reward;
+			DIntData[] arr1=reward;
 			stream.writeLen(arr1.Length);
 			for(int i1=0,len1=arr1.Length;i1<len1;++i1)
 			{
-				int val1=arr1[i1];
-				stream.writeInt(val1);
+				DIntData val1=arr1[i1];
+				if(val1!=null)
+				{
+					val1.writeBytesFull(stream);
+				}
+				else
+				{
+					nullObjError("reward");
+				}
 			}
 		}
 		else
@@ -484,12 +500,25 @@ public class GDinnerPartyMainConfig:BaseConfig
 
 		if(unlockCondition!=null)
 		{
-			int[] arr1=unlockCondition;
+			int[][] arr1=unlockCondition;
 			stream.writeLen(arr1.Length);
 			for(int i1=0,len1=arr1.Length;i1<len1;++i1)
 			{
-				int val1=arr1[i1];
-				stream.writeInt(val1);
+				int[] val1=arr1[i1];
+				if(val1!=null)
+				{
+					int[] arr2=val1;
+					stream.writeLen(arr2.Length);
+					for(int i2=0,len2=arr2.Length;i2<len2;++i2)
+					{
+						int val2=arr2[i2];
+						stream.writeInt(val2);
+					}
+				}
+				else
+				{
+					nullObjError("unlockCondition");
+				}
 			}
 		}
 		else

@@ -29,7 +29,7 @@ public class GDiyCollectionMainConfig:BaseConfig
 	/// <summary>
 	/// final reward integral
 	/// </summary>
-	public float finalRewardIntegral;
+	public int finalRewardIntegral;
 
 	/// <summary>
 	/// icon
@@ -113,7 +113,7 @@ public class GDiyCollectionMainConfig:BaseConfig
 
 		finalRewardId=stream.readInt();
 
-		finalRewardIntegral=stream.readFloat();
+		finalRewardIntegral=stream.readInt();
 
 		icon=stream.readUTF();
 
@@ -154,7 +154,7 @@ public class GDiyCollectionMainConfig:BaseConfig
 
 		stream.writeInt(finalRewardId);
 
-		stream.writeFloat(finalRewardIntegral);
+		stream.writeInt(finalRewardIntegral);
 
 		stream.writeUTF(icon);
 

@@ -59,7 +59,7 @@ public class GExcavateRewardMainConfig:BaseConfig
 	/// <summary>
 	/// final reward small spine animation
 	/// </summary>
-	public int finalRewardSmallSpineAnimation;
+	public string finalRewardSmallSpineAnimation;
 
 	/// <summary>
 	/// nor reward finish spine animation
@@ -74,7 +74,7 @@ public class GExcavateRewardMainConfig:BaseConfig
 	/// <summary>
 	/// nor reward small spine animation
 	/// </summary>
-	public int norRewardSmallSpineAnimation;
+	public string norRewardSmallSpineAnimation;
 
 	/// <summary>
 	/// reward close icon
@@ -94,7 +94,7 @@ public class GExcavateRewardMainConfig:BaseConfig
 	/// <summary>
 	/// usd to ratio
 	/// </summary>
-	public int[] usdToRatio;
+	public int[][] usdToRatio;
 
 	/// <summary>
 	/// score section rewards
@@ -209,13 +209,13 @@ public class GExcavateRewardMainConfig:BaseConfig
 
 		finalRewardSmallSpine=stream.readUTF();
 
-		finalRewardSmallSpineAnimation=stream.readInt();
+		finalRewardSmallSpineAnimation=stream.readUTF();
 
 		norRewardFinishSpineAnimation=stream.readUTF();
 
 		norRewardSmallSpine=stream.readUTF();
 
-		norRewardSmallSpineAnimation=stream.readInt();
+		norRewardSmallSpineAnimation=stream.readUTF();
 
 		rewardCloseIcon=stream.readUTF();
 
@@ -226,12 +226,20 @@ public class GExcavateRewardMainConfig:BaseConfig
 		{
 			int len1=stream.readLen();
 			if(usdToRatio==null || usdToRatio.Length!=len1)
-				usdToRatio=new int[len1];
-			int[] arr1=usdToRatio;
+				usdToRatio=new int[len1][];
+			int[][] arr1=usdToRatio;
 			for(int i1=0;i1<len1;++i1)
 			{
-				int val1;
-				val1=stream.readInt();
+				int[] val1;
+				int len2=stream.readLen();
+				int[] arr2=new int[len2];
+				for(int i2=0;i2<len2;++i2)
+				{
+					int val2;
+					val2=stream.readInt();
+					arr2[i2]=val2;
+				}
+				val1=arr2;
 				arr1[i1]=val1;
 			}
 		}
@@ -302,13 +310,13 @@ public class GExcavateRewardMainConfig:BaseConfig
 
 		stream.writeUTF(finalRewardSmallSpine);
 
-		stream.writeInt(finalRewardSmallSpineAnimation);
+		stream.writeUTF(finalRewardSmallSpineAnimation);
 
 		stream.writeUTF(norRewardFinishSpineAnimation);
 
 		stream.writeUTF(norRewardSmallSpine);
 
-		stream.writeInt(norRewardSmallSpineAnimation);
+		stream.writeUTF(norRewardSmallSpineAnimation);
 
 		stream.writeUTF(rewardCloseIcon);
 
@@ -318,12 +326,25 @@ public class GExcavateRewardMainConfig:BaseConfig
 
 		if(usdToRatio!=null)
 		{
-			int[] arr1=usdToRatio;
+			int[][] arr1=usdToRatio;
 			stream.writeLen(arr1.Length);
 			for(int i1=0,len1=arr1.Length;i1<len1;++i1)
 			{
-				int val1=arr1[i1];
-				stream.writeInt(val1);
+				int[] val1=arr1[i1];
+				if(val1!=null)
+				{
+					int[] arr2=val1;
+					stream.writeLen(arr2.Length);
+					for(int i2=0,len2=arr2.Length;i2<len2;++i2)
+					{
+						int val2=arr2[i2];
+						stream.writeInt(val2);
+					}
+				}
+				else
+				{
+					nullObjError("usdToRatio");
+				}
 			}
 		}
 		else

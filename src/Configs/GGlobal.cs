@@ -134,7 +134,7 @@ public class GGlobal
 	/// <summary>
 	/// adventure building item group
 	/// </summary>
-	public static int[] adventureBuildingItemGroup;
+	public static DIntData[] adventureBuildingItemGroup;
 
 	/// <summary>
 	/// adventure clear action templete
@@ -144,7 +144,7 @@ public class GGlobal
 	/// <summary>
 	/// adventure clear behavior templete
 	/// </summary>
-	public static int[] adventureClearBehaviorTemplete;
+	public static DIntData[] adventureClearBehaviorTemplete;
 
 	/// <summary>
 	/// adventure level fail
@@ -269,7 +269,7 @@ public class GGlobal
 	/// <summary>
 	/// camera dream
 	/// </summary>
-	public static int cameraDream;
+	public static string cameraDream;
 
 	/// <summary>
 	/// card collect achievement bundle hotfix info id
@@ -419,7 +419,7 @@ public class GGlobal
 	/// <summary>
 	/// card solitaire points transfer
 	/// </summary>
-	public static int[] cardSolitairePointsTransfer;
+	public static int[][] cardSolitairePointsTransfer;
 
 	/// <summary>
 	/// card solitaire rate free
@@ -544,12 +544,12 @@ public class GGlobal
 	/// <summary>
 	/// common gift1 close
 	/// </summary>
-	public static int commonGift1Close;
+	public static string commonGift1Close;
 
 	/// <summary>
 	/// common gift1 open
 	/// </summary>
-	public static int commonGift1Open;
+	public static string commonGift1Open;
 
 	/// <summary>
 	/// community chat item icon
@@ -579,7 +579,7 @@ public class GGlobal
 	/// <summary>
 	/// cross animator circle
 	/// </summary>
-	public static int crossAnimator_Circle;
+	public static string crossAnimator_Circle;
 
 	/// <summary>
 	/// cur level failed count
@@ -694,12 +694,12 @@ public class GGlobal
 	/// <summary>
 	/// di finish level event
 	/// </summary>
-	public static int diFinishLevelEvent;
+	public static int[] diFinishLevelEvent;
 
 	/// <summary>
 	/// di prosperyty level event
 	/// </summary>
-	public static int diProsperytyLevelEvent;
+	public static int[] diProsperytyLevelEvent;
 
 	/// <summary>
 	/// dialog default content
@@ -1734,7 +1734,7 @@ public class GGlobal
 	/// <summary>
 	/// preset ad weights
 	/// </summary>
-	public static int[] presetAdWeights;
+	public static int[][] presetAdWeights;
 
 	/// <summary>
 	/// privacy policy
@@ -2049,7 +2049,7 @@ public class GGlobal
 	/// <summary>
 	/// subsection rank manager type
 	/// </summary>
-	public static int[] subsectionRankManagerType;
+	public static DIntData[] subsectionRankManagerType;
 
 	/// <summary>
 	/// subsection rank reward close
@@ -2074,12 +2074,12 @@ public class GGlobal
 	/// <summary>
 	/// task ad step one
 	/// </summary>
-	public static int[] taskAdStepOne;
+	public static DIntData[] taskAdStepOne;
 
 	/// <summary>
 	/// task ad step two
 	/// </summary>
-	public static int[] taskAdStepTwo;
+	public static DIntData[] taskAdStepTwo;
 
 	/// <summary>
 	/// task end hero

@@ -134,7 +134,7 @@ public class GGlobalReadData:BaseData
 	/// <summary>
 	/// adventure building item group
 	/// </summary>
-	public int[] adventureBuildingItemGroup;
+	public DIntData[] adventureBuildingItemGroup;
 
 	/// <summary>
 	/// adventure clear action templete
@@ -144,7 +144,7 @@ public class GGlobalReadData:BaseData
 	/// <summary>
 	/// adventure clear behavior templete
 	/// </summary>
-	public int[] adventureClearBehaviorTemplete;
+	public DIntData[] adventureClearBehaviorTemplete;
 
 	/// <summary>
 	/// adventure level fail
@@ -269,7 +269,7 @@ public class GGlobalReadData:BaseData
 	/// <summary>
 	/// camera dream
 	/// </summary>
-	public int cameraDream;
+	public string cameraDream;
 
 	/// <summary>
 	/// card collect achievement bundle hotfix info id
@@ -419,7 +419,7 @@ public class GGlobalReadData:BaseData
 	/// <summary>
 	/// card solitaire points transfer
 	/// </summary>
-	public int[] cardSolitairePointsTransfer;
+	public int[][] cardSolitairePointsTransfer;
 
 	/// <summary>
 	/// card solitaire rate free
@@ -544,12 +544,12 @@ public class GGlobalReadData:BaseData
 	/// <summary>
 	/// common gift1 close
 	/// </summary>
-	public int commonGift1Close;
+	public string commonGift1Close;
 
 	/// <summary>
 	/// common gift1 open
 	/// </summary>
-	public int commonGift1Open;
+	public string commonGift1Open;
 
 	/// <summary>
 	/// community chat item icon
@@ -579,7 +579,7 @@ public class GGlobalReadData:BaseData
 	/// <summary>
 	/// cross animator circle
 	/// </summary>
-	public int crossAnimator_Circle;
+	public string crossAnimator_Circle;
 
 	/// <summary>
 	/// cur level failed count
@@ -694,12 +694,12 @@ public class GGlobalReadData:BaseData
 	/// <summary>
 	/// di finish level event
 	/// </summary>
-	public int diFinishLevelEvent;
+	public int[] diFinishLevelEvent;
 
 	/// <summary>
 	/// di prosperyty level event
 	/// </summary>
-	public int diProsperytyLevelEvent;
+	public int[] diProsperytyLevelEvent;
 
 	/// <summary>
 	/// dialog default content
@@ -1734,7 +1734,7 @@ public class GGlobalReadData:BaseData
 	/// <summary>
 	/// preset ad weights
 	/// </summary>
-	public int[] presetAdWeights;
+	public int[][] presetAdWeights;
 
 	/// <summary>
 	/// privacy policy
@@ -2049,7 +2049,7 @@ public class GGlobalReadData:BaseData
 	/// <summary>
 	/// subsection rank manager type
 	/// </summary>
-	public int[] subsectionRankManagerType;
+	public DIntData[] subsectionRankManagerType;
 
 	/// <summary>
 	/// subsection rank reward close
@@ -2074,12 +2074,12 @@ public class GGlobalReadData:BaseData
 	/// <summary>
 	/// task ad step one
 	/// </summary>
-	public int[] taskAdStepOne;
+	public DIntData[] taskAdStepOne;
 
 	/// <summary>
 	/// task ad step two
 	/// </summary>
-	public int[] taskAdStepTwo;
+	public DIntData[] taskAdStepTwo;
 
 	/// <summary>
 	/// task end hero
@@ -2315,12 +2315,13 @@ public class GGlobalReadData:BaseData
 		{
 			int len1=stream.readLen();
 			if(adventureBuildingItemGroup==null || adventureBuildingItemGroup.Length!=len1)
-				adventureBuildingItemGroup=new int[len1];
-			int[] arr1=adventureBuildingItemGroup;
+				adventureBuildingItemGroup=new DIntData[len1];
+			DIntData[] arr1=adventureBuildingItemGroup;
 			for(int i1=0;i1<len1;++i1)
 			{
-				int val1;
-				val1=stream.readInt();
+				DIntData val1;
+				val1=new DIntData();
+				val1.readBytesFull(stream);
 				arr1[i1]=val1;
 			}
 		}
@@ -2330,12 +2331,13 @@ public class GGlobalReadData:BaseData
 		{
 			int len1=stream.readLen();
 			if(adventureClearBehaviorTemplete==null || adventureClearBehaviorTemplete.Length!=len1)
-				adventureClearBehaviorTemplete=new int[len1];
-			int[] arr1=adventureClearBehaviorTemplete;
+				adventureClearBehaviorTemplete=new DIntData[len1];
+			DIntData[] arr1=adventureClearBehaviorTemplete;
 			for(int i1=0;i1<len1;++i1)
 			{
-				int val1;
-				val1=stream.readInt();
+				DIntData val1;
+				val1=new DIntData();
+				val1.readBytesFull(stream);
 				arr1[i1]=val1;
 			}
 		}
@@ -2430,7 +2432,7 @@ public class GGlobalReadData:BaseData
 
 		bundleShopFakeId=stream.readInt();
 
-		cameraDream=stream.readInt();
+		cameraDream=stream.readUTF();
 
 		cardCollectAchievementBundleHotfixInfoId=stream.readInt();
 
@@ -2535,12 +2537,20 @@ public class GGlobalReadData:BaseData
 		{
 			int len1=stream.readLen();
 			if(cardSolitairePointsTransfer==null || cardSolitairePointsTransfer.Length!=len1)
-				cardSolitairePointsTransfer=new int[len1];
-			int[] arr1=cardSolitairePointsTransfer;
+				cardSolitairePointsTransfer=new int[len1][];
+			int[][] arr1=cardSolitairePointsTransfer;
 			for(int i1=0;i1<len1;++i1)
 			{
-				int val1;
-				val1=stream.readInt();
+				int[] val1;
+				int len2=stream.readLen();
+				int[] arr2=new int[len2];
+				for(int i2=0;i2<len2;++i2)
+				{
+					int val2;
+					val2=stream.readInt();
+					arr2[i2]=val2;
+				}
+				val1=arr2;
 				arr1[i1]=val1;
 			}
 		}
@@ -2617,9 +2627,9 @@ public class GGlobalReadData:BaseData
 
 		colorEggResetCD=stream.readInt();
 
-		commonGift1Close=stream.readInt();
+		commonGift1Close=stream.readUTF();
 
-		commonGift1Open=stream.readInt();
+		commonGift1Open=stream.readUTF();
 
 		communityChatItemIcon=stream.readUTF();
 
@@ -2632,7 +2642,7 @@ public class GGlobalReadData:BaseData
 
 		constellChallengeExperienceSkin=stream.readBoolean();
 
-		crossAnimator_Circle=stream.readInt();
+		crossAnimator_Circle=stream.readUTF();
 
 		curLevelFailedCount=stream.readInt();
 
@@ -2711,9 +2721,31 @@ public class GGlobalReadData:BaseData
 			}
 		}
 
-		diFinishLevelEvent=stream.readInt();
+		{
+			int len1=stream.readLen();
+			if(diFinishLevelEvent==null || diFinishLevelEvent.Length!=len1)
+				diFinishLevelEvent=new int[len1];
+			int[] arr1=diFinishLevelEvent;
+			for(int i1=0;i1<len1;++i1)
+			{
+				int val1;
+				val1=stream.readInt();
+				arr1[i1]=val1;
+			}
+		}
 
-		diProsperytyLevelEvent=stream.readInt();
+		{
+			int len1=stream.readLen();
+			if(diProsperytyLevelEvent==null || diProsperytyLevelEvent.Length!=len1)
+				diProsperytyLevelEvent=new int[len1];
+			int[] arr1=diProsperytyLevelEvent;
+			for(int i1=0;i1<len1;++i1)
+			{
+				int val1;
+				val1=stream.readInt();
+				arr1[i1]=val1;
+			}
+		}
 
 		dialogDefaultContent=stream.readUTF();
 
@@ -3326,12 +3358,20 @@ public class GGlobalReadData:BaseData
 		{
 			int len1=stream.readLen();
 			if(presetAdWeights==null || presetAdWeights.Length!=len1)
-				presetAdWeights=new int[len1];
-			int[] arr1=presetAdWeights;
+				presetAdWeights=new int[len1][];
+			int[][] arr1=presetAdWeights;
 			for(int i1=0;i1<len1;++i1)
 			{
-				int val1;
-				val1=stream.readInt();
+				int[] val1;
+				int len2=stream.readLen();
+				int[] arr2=new int[len2];
+				for(int i2=0;i2<len2;++i2)
+				{
+					int val2;
+					val2=stream.readInt();
+					arr2[i2]=val2;
+				}
+				val1=arr2;
 				arr1[i1]=val1;
 			}
 		}
@@ -3527,12 +3567,13 @@ public class GGlobalReadData:BaseData
 		{
 			int len1=stream.readLen();
 			if(subsectionRankManagerType==null || subsectionRankManagerType.Length!=len1)
-				subsectionRankManagerType=new int[len1];
-			int[] arr1=subsectionRankManagerType;
+				subsectionRankManagerType=new DIntData[len1];
+			DIntData[] arr1=subsectionRankManagerType;
 			for(int i1=0;i1<len1;++i1)
 			{
-				int val1;
-				val1=stream.readInt();
+				DIntData val1;
+				val1=new DIntData();
+				val1.readBytesFull(stream);
 				arr1[i1]=val1;
 			}
 		}
@@ -3548,12 +3589,13 @@ public class GGlobalReadData:BaseData
 		{
 			int len1=stream.readLen();
 			if(taskAdStepOne==null || taskAdStepOne.Length!=len1)
-				taskAdStepOne=new int[len1];
-			int[] arr1=taskAdStepOne;
+				taskAdStepOne=new DIntData[len1];
+			DIntData[] arr1=taskAdStepOne;
 			for(int i1=0;i1<len1;++i1)
 			{
-				int val1;
-				val1=stream.readInt();
+				DIntData val1;
+				val1=new DIntData();
+				val1.readBytesFull(stream);
 				arr1[i1]=val1;
 			}
 		}
@@ -3561,12 +3603,13 @@ public class GGlobalReadData:BaseData
 		{
 			int len1=stream.readLen();
 			if(taskAdStepTwo==null || taskAdStepTwo.Length!=len1)
-				taskAdStepTwo=new int[len1];
-			int[] arr1=taskAdStepTwo;
+				taskAdStepTwo=new DIntData[len1];
+			DIntData[] arr1=taskAdStepTwo;
 			for(int i1=0;i1<len1;++i1)
 			{
-				int val1;
-				val1=stream.readInt();
+				DIntData val1;
+				val1=new DIntData();
+				val1.readBytesFull(stream);
 				arr1[i1]=val1;
 			}
 		}
@@ -3755,12 +3798,19 @@ public class GGlobalReadData:BaseData
 
 		if(adventureBuildingItemGroup!=null)
 		{
-			int[] arr1=adventureBuildingItemGroup;
+			DIntData[] arr1=adventureBuildingItemGroup;
 			stream.writeLen(arr1.Length);
 			for(int i1=0,len1=arr1.Length;i1<len1;++i1)
 			{
-				int val1=arr1[i1];
-				stream.writeInt(val1);
+				DIntData val1=arr1[i1];
+				if(val1!=null)
+				{
+					val1.writeBytesFull(stream);
+				}
+				else
+				{
+					nullObjError("adventureBuildingItemGroup");
+				}
 			}
 		}
 		else
@@ -3772,12 +3822,19 @@ public class GGlobalReadData:BaseData
 
 		if(adventureClearBehaviorTemplete!=null)
 		{
-			int[] arr1=adventureClearBehaviorTemplete;
+			DIntData[] arr1=adventureClearBehaviorTemplete;
 			stream.writeLen(arr1.Length);
 			for(int i1=0,len1=arr1.Length;i1<len1;++i1)
 			{
-				int val1=arr1[i1];
-				stream.writeInt(val1);
+				DIntData val1=arr1[i1];
+				if(val1!=null)
+				{
+					val1.writeBytesFull(stream);
+				}
+				else
+				{
+					nullObjError("adventureClearBehaviorTemplete");
+				}
 			}
 		}
 		else
@@ -3892,7 +3949,7 @@ public class GGlobalReadData:BaseData
 
 		stream.writeInt(bundleShopFakeId);
 
-		stream.writeInt(cameraDream);
+		stream.writeUTF(cameraDream);
 
 		stream.writeInt(cardCollectAchievementBundleHotfixInfoId);
 
@@ -4013,12 +4070,25 @@ public class GGlobalReadData:BaseData
 
 		if(cardSolitairePointsTransfer!=null)
 		{
-			int[] arr1=cardSolitairePointsTransfer;
+			int[][] arr1=cardSolitairePointsTransfer;
 			stream.writeLen(arr1.Length);
 			for(int i1=0,len1=arr1.Length;i1<len1;++i1)
 			{
-				int val1=arr1[i1];
-				stream.writeInt(val1);
+				int[] val1=arr1[i1];
+				if(val1!=null)
+				{
+					int[] arr2=val1;
+					stream.writeLen(arr2.Length);
+					for(int i2=0,len2=arr2.Length;i2<len2;++i2)
+					{
+						int val2=arr2[i2];
+						stream.writeInt(val2);
+					}
+				}
+				else
+				{
+					nullObjError("cardSolitairePointsTransfer");
+				}
 			}
 		}
 		else
@@ -4114,9 +4184,9 @@ public class GGlobalReadData:BaseData
 
 		stream.writeInt(colorEggResetCD);
 
-		stream.writeInt(commonGift1Close);
+		stream.writeUTF(commonGift1Close);
 
-		stream.writeInt(commonGift1Open);
+		stream.writeUTF(commonGift1Open);
 
 		stream.writeUTF(communityChatItemIcon);
 
@@ -4135,7 +4205,7 @@ public class GGlobalReadData:BaseData
 
 		stream.writeBoolean(constellChallengeExperienceSkin);
 
-		stream.writeInt(crossAnimator_Circle);
+		stream.writeUTF(crossAnimator_Circle);
 
 		stream.writeInt(curLevelFailedCount);
 
@@ -4220,9 +4290,35 @@ public class GGlobalReadData:BaseData
 			nullObjError("diChargeEvent");
 		}
 
-		stream.writeInt(diFinishLevelEvent);
+		if(diFinishLevelEvent!=null)
+		{
+			int[] arr1=diFinishLevelEvent;
+			stream.writeLen(arr1.Length);
+			for(int i1=0,len1=arr1.Length;i1<len1;++i1)
+			{
+				int val1=arr1[i1];
+				stream.writeInt(val1);
+			}
+		}
+		else
+		{
+			nullObjError("diFinishLevelEvent");
+		}
 
-		stream.writeInt(diProsperytyLevelEvent);
+		if(diProsperytyLevelEvent!=null)
+		{
+			int[] arr1=diProsperytyLevelEvent;
+			stream.writeLen(arr1.Length);
+			for(int i1=0,len1=arr1.Length;i1<len1;++i1)
+			{
+				int val1=arr1[i1];
+				stream.writeInt(val1);
+			}
+		}
+		else
+		{
+			nullObjError("diProsperytyLevelEvent");
+		}
 
 		stream.writeUTF(dialogDefaultContent);
 
@@ -4879,12 +4975,25 @@ public class GGlobalReadData:BaseData
 
 		if(presetAdWeights!=null)
 		{
-			int[] arr1=presetAdWeights;
+			int[][] arr1=presetAdWeights;
 			stream.writeLen(arr1.Length);
 			for(int i1=0,len1=arr1.Length;i1<len1;++i1)
 			{
-				int val1=arr1[i1];
-				stream.writeInt(val1);
+				int[] val1=arr1[i1];
+				if(val1!=null)
+				{
+					int[] arr2=val1;
+					stream.writeLen(arr2.Length);
+					for(int i2=0,len2=arr2.Length;i2<len2;++i2)
+					{
+						int val2=arr2[i2];
+						stream.writeInt(val2);
+					}
+				}
+				else
+				{
+					nullObjError("presetAdWeights");
+				}
 			}
 		}
 		else
@@ -5103,12 +5212,19 @@ public class GGlobalReadData:BaseData
 
 		if(subsectionRankManagerType!=null)
 		{
-			int[] arr1=subsectionRankManagerType;
+			DIntData[] arr1=subsectionRankManagerType;
 			stream.writeLen(arr1.Length);
 			for(int i1=0,len1=arr1.Length;i1<len1;++i1)
 			{
-				int val1=arr1[i1];
-				stream.writeInt(val1);
+				DIntData val1=arr1[i1];
+				if(val1!=null)
+				{
+					val1.writeBytesFull(stream);
+				}
+				else
+				{
+					nullObjError("subsectionRankManagerType");
+				}
 			}
 		}
 		else
@@ -5126,12 +5242,19 @@ public class GGlobalReadData:BaseData
 
 		if(taskAdStepOne!=null)
 		{
-			int[] arr1=taskAdStepOne;
+			DIntData[] arr1=taskAdStepOne;
 			stream.writeLen(arr1.Length);
 			for(int i1=0,len1=arr1.Length;i1<len1;++i1)
 			{
-				int val1=arr1[i1];
-				stream.writeInt(val1);
+				DIntData val1=arr1[i1];
+				if(val1!=null)
+				{
+					val1.writeBytesFull(stream);
+				}
+				else
+				{
+					nullObjError("taskAdStepOne");
+				}
 			}
 		}
 		else
@@ -5141,12 +5264,19 @@ public class GGlobalReadData:BaseData
 
 		if(taskAdStepTwo!=null)
 		{
-			int[] arr1=taskAdStepTwo;
+			DIntData[] arr1=taskAdStepTwo;
 			stream.writeLen(arr1.Length);
 			for(int i1=0,len1=arr1.Length;i1<len1;++i1)
 			{
-				int val1=arr1[i1];
-				stream.writeInt(val1);
+				DIntData val1=arr1[i1];
+				if(val1!=null)
+				{
+					val1.writeBytesFull(stream);
+				}
+				else
+				{
+					nullObjError("taskAdStepTwo");
+				}
 			}
 		}
 		else

@@ -14,7 +14,7 @@ public class GInitCreateConfig:BaseConfig
 	/// <summary>
 	/// role skins
 	/// </summary>
-	public int[] roleSkins;
+	public DIntData[] roleSkins;
 
 	/// <summary>
 	/// 存储集合(未读表时为空)
@@ -69,12 +69,13 @@ public class GInitCreateConfig:BaseConfig
 		{
 			int len1=stream.readLen();
 			if(roleSkins==null || roleSkins.Length!=len1)
-				roleSkins=new int[len1];
-			int[] arr1=roleSkins;
+				roleSkins=new DIntData[len1];
+			DIntData[] arr1=roleSkins;
 			for(int i1=0;i1<len1;++i1)
 			{
-				int val1;
-				val1=stream.readInt();
+				DIntData val1;
+				val1=new DIntData();
+				val1.readBytesFull(stream);
 				arr1[i1]=val1;
 			}
 		}
@@ -95,12 +96,19 @@ public class GInitCreateConfig:BaseConfig
 
 		if(roleSkins!=null)
 		{
-			int[] arr1=roleSkins;
+			DIntData[] arr1=roleSkins;
 			stream.writeLen(arr1.Length);
 			for(int i1=0,len1=arr1.Length;i1<len1;++i1)
 			{
-				int val1=arr1[i1];
-				stream.writeInt(val1);
+				DIntData val1=arr1[i1];
+				if(val1!=null)
+				{
+					val1.writeBytesFull(stream);
+				}
+				else
+				{
+					nullObjError("roleSkins");
+				}
 			}
 		}
 		else

@@ -34,7 +34,7 @@ public class GJewelMergeOrnamentConfig:BaseConfig
 	/// <summary>
 	/// reward level layered id
 	/// </summary>
-	public int[] rewardLevelLayeredId;
+	public DIntData[] rewardLevelLayeredId;
 
 	/// <summary>
 	/// 存储集合(未读表时为空)
@@ -108,12 +108,13 @@ public class GJewelMergeOrnamentConfig:BaseConfig
 		{
 			int len1=stream.readLen();
 			if(rewardLevelLayeredId==null || rewardLevelLayeredId.Length!=len1)
-				rewardLevelLayeredId=new int[len1];
-			int[] arr1=rewardLevelLayeredId;
+				rewardLevelLayeredId=new DIntData[len1];
+			DIntData[] arr1=rewardLevelLayeredId;
 			for(int i1=0;i1<len1;++i1)
 			{
-				int val1;
-				val1=stream.readInt();
+				DIntData val1;
+				val1=new DIntData();
+				val1.readBytesFull(stream);
 				arr1[i1]=val1;
 			}
 		}
@@ -155,12 +156,19 @@ public class GJewelMergeOrnamentConfig:BaseConfig
 
 		if(rewardLevelLayeredId!=null)
 		{
-			int[] arr1=rewardLevelLayeredId;
+			DIntData[] arr1=rewardLevelLayeredId;
 			stream.writeLen(arr1.Length);
 			for(int i1=0,len1=arr1.Length;i1<len1;++i1)
 			{
-				int val1=arr1[i1];
-				stream.writeInt(val1);
+				DIntData val1=arr1[i1];
+				if(val1!=null)
+				{
+					val1.writeBytesFull(stream);
+				}
+				else
+				{
+					nullObjError("rewardLevelLayeredId");
+				}
 			}
 		}
 		else

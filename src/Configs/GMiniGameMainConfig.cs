@@ -29,7 +29,7 @@ public class GMiniGameMainConfig:BaseConfig
 	/// <summary>
 	/// energy price
 	/// </summary>
-	public int energyPrice;
+	public DIntData energyPrice;
 
 	/// <summary>
 	/// game items
@@ -194,7 +194,8 @@ public class GMiniGameMainConfig:BaseConfig
 
 		energyItemId=stream.readInt();
 
-		energyPrice=stream.readInt();
+		energyPrice=new DIntData();
+		energyPrice.readBytesFull(stream);
 
 		{
 			int len1=stream.readLen();
@@ -269,7 +270,14 @@ public class GMiniGameMainConfig:BaseConfig
 
 		stream.writeInt(energyItemId);
 
-		stream.writeInt(energyPrice);
+		if(energyPrice!=null)
+		{
+			energyPrice.writeBytesFull(stream);
+		}
+		else
+		{
+			nullObjError("energyPrice");
+		}
 
 		if(gameItems!=null)
 		{

@@ -84,7 +84,7 @@ public class GNPCBranchChapterConfig:BaseConfig
 	/// <summary>
 	/// unlock star
 	/// </summary>
-	public long unlockStar;
+	public int unlockStar;
 
 	/// <summary>
 	/// 开始对话id->章节
@@ -207,7 +207,7 @@ public class GNPCBranchChapterConfig:BaseConfig
 
 		unlockLv=stream.readInt();
 
-		unlockStar=stream.readLong();
+		unlockStar=stream.readInt();
 
 		stream.endReadObj(_off);
 	}
@@ -262,7 +262,7 @@ public class GNPCBranchChapterConfig:BaseConfig
 
 		stream.writeInt(unlockLv);
 
-		stream.writeLong(unlockStar);
+		stream.writeInt(unlockStar);
 
 		stream.endWriteObj(_off);
 	}

@@ -19,7 +19,7 @@ public class GNewTownMainConfig:BaseConfig
 	/// <summary>
 	/// lottery bright room order
 	/// </summary>
-	public int lotteryBrightRoomOrder;
+	public int[][][] lotteryBrightRoomOrder;
 
 	/// <summary>
 	/// lottery bright time
@@ -158,7 +158,34 @@ public class GNewTownMainConfig:BaseConfig
 
 		hotfixInfoId=stream.readInt();
 
-		lotteryBrightRoomOrder=stream.readInt();
+		{
+			int len1=stream.readLen();
+			if(lotteryBrightRoomOrder==null || lotteryBrightRoomOrder.Length!=len1)
+				lotteryBrightRoomOrder=new int[len1][][];
+			int[][][] arr1=lotteryBrightRoomOrder;
+			for(int i1=0;i1<len1;++i1)
+			{
+				int[][] val1;
+				int len2=stream.readLen();
+				int[][] arr2=new int[len2][];
+				for(int i2=0;i2<len2;++i2)
+				{
+					int[] val2;
+					int len3=stream.readLen();
+					int[] arr3=new int[len3];
+					for(int i3=0;i3<len3;++i3)
+					{
+						int val3;
+						val3=stream.readInt();
+						arr3[i3]=val3;
+					}
+					val2=arr3;
+					arr2[i2]=val2;
+				}
+				val1=arr2;
+				arr1[i1]=val1;
+			}
+		}
 
 		lotteryBrightTime=stream.readInt();
 
@@ -222,7 +249,46 @@ public class GNewTownMainConfig:BaseConfig
 
 		stream.writeInt(hotfixInfoId);
 
-		stream.writeInt(lotteryBrightRoomOrder);
+		if(lotteryBrightRoomOrder!=null)
+		{
+			int[][][] arr1=lotteryBrightRoomOrder;
+			stream.writeLen(arr1.Length);
+			for(int i1=0,len1=arr1.Length;i1<len1;++i1)
+			{
+				int[][] val1=arr1[i1];
+				if(val1!=null)
+				{
+					int[][] arr2=val1;
+					stream.writeLen(arr2.Length);
+					for(int i2=0,len2=arr2.Length;i2<len2;++i2)
+					{
+						int[] val2=arr2[i2];
+						if(val2!=null)
+						{
+							int[] arr3=val2;
+							stream.writeLen(arr3.Length);
+							for(int i3=0,len3=arr3.Length;i3<len3;++i3)
+							{
+								int val3=arr3[i3];
+								stream.writeInt(val3);
+							}
+						}
+						else
+						{
+							nullObjError("lotteryBrightRoomOrder");
+						}
+					}
+				}
+				else
+				{
+					nullObjError("lotteryBrightRoomOrder");
+				}
+			}
+		}
+		else
+		{
+			nullObjError("lotteryBrightRoomOrder");
+		}
 
 		stream.writeInt(lotteryBrightTime);
 

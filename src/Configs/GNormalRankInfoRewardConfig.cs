@@ -39,20 +39,20 @@ public class GNormalRankInfoRewardConfig:BaseConfig
 	/// <summary>
 	/// 存储集合(未读表时为空)
 	/// </summary>
-	private static IntObjectMap<GNormalRankInfoRewardConfig> _dic=new IntObjectMap<GNormalRankInfoRewardConfig>();
+	private static LongObjectMap<GNormalRankInfoRewardConfig> _dic=new LongObjectMap<GNormalRankInfoRewardConfig>();
 
 	/// <summary>
 	/// 获取
 	/// </summary>
-	public static GNormalRankInfoRewardConfig getG(int id)
+	public static GNormalRankInfoRewardConfig getG(int functionID,int id)
 	{
-		return _dic.get(id);
+		return _dic.get((long)functionID<<32 | (uint)id);
 	}
 
 	/// <summary>
 	/// 设置字典
 	/// </summary>
-	public static void setGDic(IntObjectMap<GNormalRankInfoRewardConfig> dic)
+	public static void setGDic(LongObjectMap<GNormalRankInfoRewardConfig> dic)
 	{
 		_dic=dic;
 	}
@@ -60,7 +60,7 @@ public class GNormalRankInfoRewardConfig:BaseConfig
 	/// <summary>
 	/// 添加字典(增量,之后移除删除键)
 	/// </summary>
-	public static void addGDic(IntObjectMap<GNormalRankInfoRewardConfig> dic)
+	public static void addGDic(LongObjectMap<GNormalRankInfoRewardConfig> dic)
 	{
 		_dic.putAll(dic);
 
@@ -71,14 +71,14 @@ public class GNormalRankInfoRewardConfig:BaseConfig
 
 		for(int i=0,len=keys.Length;i<len;++i)
 		{
-			_dic.remove(Convert.ToInt32(keys[i]));
+			_dic.remove(Convert.ToInt64(keys[i]));
 		}
 	}
 
 	/// <summary>
 	/// 获取字典
 	/// </summary>
-	public static IntObjectMap<GNormalRankInfoRewardConfig> getGDic()
+	public static LongObjectMap<GNormalRankInfoRewardConfig> getGDic()
 	{
 		return _dic;
 	}

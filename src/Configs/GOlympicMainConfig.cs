@@ -24,7 +24,7 @@ public class GOlympicMainConfig:BaseConfig
 	/// <summary>
 	/// daily level cost
 	/// </summary>
-	public int[] dailyLevelCost;
+	public DIntData[] dailyLevelCost;
 
 	/// <summary>
 	/// daily level func id
@@ -138,12 +138,13 @@ public class GOlympicMainConfig:BaseConfig
 		{
 			int len1=stream.readLen();
 			if(dailyLevelCost==null || dailyLevelCost.Length!=len1)
-				dailyLevelCost=new int[len1];
-			int[] arr1=dailyLevelCost;
+				dailyLevelCost=new DIntData[len1];
+			DIntData[] arr1=dailyLevelCost;
 			for(int i1=0;i1<len1;++i1)
 			{
-				int val1;
-				val1=stream.readInt();
+				DIntData val1;
+				val1=new DIntData();
+				val1.readBytesFull(stream);
 				arr1[i1]=val1;
 			}
 		}
@@ -187,12 +188,19 @@ public class GOlympicMainConfig:BaseConfig
 
 		if(dailyLevelCost!=null)
 		{
-			int[] arr1=dailyLevelCost;
+			DIntData[] arr1=dailyLevelCost;
 			stream.writeLen(arr1.Length);
 			for(int i1=0,len1=arr1.Length;i1<len1;++i1)
 			{
-				int val1=arr1[i1];
-				stream.writeInt(val1);
+				DIntData val1=arr1[i1];
+				if(val1!=null)
+				{
+					val1.writeBytesFull(stream);
+				}
+				else
+				{
+					nullObjError("dailyLevelCost");
+				}
 			}
 		}
 		else

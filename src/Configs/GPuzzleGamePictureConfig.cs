@@ -19,7 +19,7 @@ public class GPuzzleGamePictureConfig:BaseConfig
 	/// <summary>
 	/// icon folder
 	/// </summary>
-	public int iconFolder;
+	public string iconFolder;
 
 	/// <summary>
 	/// id
@@ -121,7 +121,7 @@ public class GPuzzleGamePictureConfig:BaseConfig
 
 		icon=stream.readUTF();
 
-		iconFolder=stream.readInt();
+		iconFolder=stream.readUTF();
 
 		id=stream.readInt();
 
@@ -155,7 +155,7 @@ public class GPuzzleGamePictureConfig:BaseConfig
 
 		stream.writeUTF(icon);
 
-		stream.writeInt(iconFolder);
+		stream.writeUTF(iconFolder);
 
 		stream.writeInt(id);
 

@@ -14,7 +14,7 @@ public class GPvpCollectExchangeDishesConfig:BaseConfig
 	/// <summary>
 	/// materials
 	/// </summary>
-	public int[] materials;
+	public DIntData[] materials;
 
 	/// <summary>
 	/// 存储集合(未读表时为空)
@@ -77,12 +77,13 @@ public class GPvpCollectExchangeDishesConfig:BaseConfig
 		{
 			int len1=stream.readLen();
 			if(materials==null || materials.Length!=len1)
-				materials=new int[len1];
-			int[] arr1=materials;
+				materials=new DIntData[len1];
+			DIntData[] arr1=materials;
 			for(int i1=0;i1<len1;++i1)
 			{
-				int val1;
-				val1=stream.readInt();
+				DIntData val1;
+				val1=new DIntData();
+				val1.readBytesFull(stream);
 				arr1[i1]=val1;
 			}
 		}
@@ -103,12 +104,19 @@ public class GPvpCollectExchangeDishesConfig:BaseConfig
 
 		if(materials!=null)
 		{
-			int[] arr1=materials;
+			DIntData[] arr1=materials;
 			stream.writeLen(arr1.Length);
 			for(int i1=0,len1=arr1.Length;i1<len1;++i1)
 			{
-				int val1=arr1[i1];
-				stream.writeInt(val1);
+				DIntData val1=arr1[i1];
+				if(val1!=null)
+				{
+					val1.writeBytesFull(stream);
+				}
+				else
+				{
+					nullObjError("materials");
+				}
 			}
 		}
 		else

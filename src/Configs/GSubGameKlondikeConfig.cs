@@ -24,7 +24,7 @@ public class GSubGameKlondikeConfig:BaseConfig
 	/// <summary>
 	/// item icons
 	/// </summary>
-	public int itemIcons;
+	public string[] itemIcons;
 
 	/// <summary>
 	/// item ids
@@ -106,7 +106,18 @@ public class GSubGameKlondikeConfig:BaseConfig
 
 		id=stream.readInt();
 
-		itemIcons=stream.readInt();
+		{
+			int len1=stream.readLen();
+			if(itemIcons==null || itemIcons.Length!=len1)
+				itemIcons=new string[len1];
+			string[] arr1=itemIcons;
+			for(int i1=0;i1<len1;++i1)
+			{
+				string val1;
+				val1=stream.readUTF();
+				arr1[i1]=val1;
+			}
+		}
 
 		{
 			int len1=stream.readLen();
@@ -156,7 +167,20 @@ public class GSubGameKlondikeConfig:BaseConfig
 
 		stream.writeInt(id);
 
-		stream.writeInt(itemIcons);
+		if(itemIcons!=null)
+		{
+			string[] arr1=itemIcons;
+			stream.writeLen(arr1.Length);
+			for(int i1=0,len1=arr1.Length;i1<len1;++i1)
+			{
+				string val1=arr1[i1];
+				stream.writeUTF(val1);
+			}
+		}
+		else
+		{
+			nullObjError("itemIcons");
+		}
 
 		if(itemIds!=null)
 		{

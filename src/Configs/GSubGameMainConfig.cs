@@ -29,17 +29,17 @@ public class GSubGameMainConfig:BaseConfig
 	/// <summary>
 	/// join show point current
 	/// </summary>
-	public int joinShowPointCurrent;
+	public string joinShowPointCurrent;
 
 	/// <summary>
 	/// join show point not pass
 	/// </summary>
-	public int joinShowPointNotPass;
+	public string joinShowPointNotPass;
 
 	/// <summary>
 	/// join show point pass
 	/// </summary>
-	public int joinShowPointPass;
+	public string joinShowPointPass;
 
 	/// <summary>
 	/// join show title name
@@ -125,11 +125,11 @@ public class GSubGameMainConfig:BaseConfig
 
 		joinShowBg=stream.readUTF();
 
-		joinShowPointCurrent=stream.readInt();
+		joinShowPointCurrent=stream.readUTF();
 
-		joinShowPointNotPass=stream.readInt();
+		joinShowPointNotPass=stream.readUTF();
 
-		joinShowPointPass=stream.readInt();
+		joinShowPointPass=stream.readUTF();
 
 		joinShowTitleName=stream.readUTF();
 
@@ -159,11 +159,11 @@ public class GSubGameMainConfig:BaseConfig
 
 		stream.writeUTF(joinShowBg);
 
-		stream.writeInt(joinShowPointCurrent);
+		stream.writeUTF(joinShowPointCurrent);
 
-		stream.writeInt(joinShowPointNotPass);
+		stream.writeUTF(joinShowPointNotPass);
 
-		stream.writeInt(joinShowPointPass);
+		stream.writeUTF(joinShowPointPass);
 
 		stream.writeUTF(joinShowTitleName);
 

@@ -44,20 +44,20 @@ public class GSubsectionRankRewardConfig:BaseConfig
 	/// <summary>
 	/// 存储集合(未读表时为空)
 	/// </summary>
-	private static IntObjectMap<GSubsectionRankRewardConfig> _dic=new IntObjectMap<GSubsectionRankRewardConfig>();
+	private static LongObjectMap<GSubsectionRankRewardConfig> _dic=new LongObjectMap<GSubsectionRankRewardConfig>();
 
 	/// <summary>
 	/// 获取
 	/// </summary>
-	public static GSubsectionRankRewardConfig getG(int id)
+	public static GSubsectionRankRewardConfig getG(int functionID,int id)
 	{
-		return _dic.get(id);
+		return _dic.get((long)functionID<<32 | (uint)id);
 	}
 
 	/// <summary>
 	/// 设置字典
 	/// </summary>
-	public static void setGDic(IntObjectMap<GSubsectionRankRewardConfig> dic)
+	public static void setGDic(LongObjectMap<GSubsectionRankRewardConfig> dic)
 	{
 		_dic=dic;
 	}
@@ -65,7 +65,7 @@ public class GSubsectionRankRewardConfig:BaseConfig
 	/// <summary>
 	/// 添加字典(增量,之后移除删除键)
 	/// </summary>
-	public static void addGDic(IntObjectMap<GSubsectionRankRewardConfig> dic)
+	public static void addGDic(LongObjectMap<GSubsectionRankRewardConfig> dic)
 	{
 		_dic.putAll(dic);
 
@@ -76,14 +76,14 @@ public class GSubsectionRankRewardConfig:BaseConfig
 
 		for(int i=0,len=keys.Length;i<len;++i)
 		{
-			_dic.remove(Convert.ToInt32(keys[i]));
+			_dic.remove(Convert.ToInt64(keys[i]));
 		}
 	}
 
 	/// <summary>
 	/// 获取字典
 	/// </summary>
-	public static IntObjectMap<GSubsectionRankRewardConfig> getGDic()
+	public static LongObjectMap<GSubsectionRankRewardConfig> getGDic()
 	{
 		return _dic;
 	}

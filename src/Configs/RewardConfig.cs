@@ -5,22 +5,12 @@ using System.Text;
 /// <summary>
 /// reward表配置
 /// </summary>
-public class RewardConfig:BaseConfig
+public class RewardConfig:RewardData
 {
 	/// <summary>
 	/// id
 	/// </summary>
 	public int id;
-
-	/// <summary>
-	/// items
-	/// </summary>
-	public DIntData[] items;
-
-	/// <summary>
-	/// random list id
-	/// </summary>
-	public int randomListID;
 
 	/// <summary>
 	/// 存储集合(未读表时为空)

@@ -129,7 +129,7 @@ namespace hotfix
 				return;
 			}
 			//如果已经入栈不能点击
-			if (Tripeaks.Utils.WinManager.Instance.IsInstack(HGameUI.pk.id))
+			if (global::Tripeaks.Utils.WinManager.Instance.IsInstack(HGameUI.pk.id))
 			{
 				// If the contest window is already on the stack, a click only closes the
 				// enter-level window.

@@ -99,7 +99,7 @@ namespace hotfix
             }
             // Spare-count changes before the game starts are ignored, so dealing does not trigger
             // saves.
-            if (HGameC.card.GetCardSceneBase().SceneState < CardSceneData.CardSceneState.GameStart)
+            if (HGameC.card.GetCardSceneBase().SceneState < CardSceneBase.CardSceneState.CardEnterAni)
             {
                 return;
             }

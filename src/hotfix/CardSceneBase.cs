@@ -17,6 +17,8 @@ using TriPeaks.Card;
 using cpBuff;
 using TriPeaks.Global;
 using TriPeaks.HintSystem;
+using TriPeaks.EnumDeclare;
+using EnumDeclare = TriPeaks.EnumDeclare;
 using Debug = UnityEngine.Debug;
 
 using hotfix;

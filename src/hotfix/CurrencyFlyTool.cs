@@ -203,7 +203,7 @@ namespace hotfix
 			var config = GCurrencyConfig.getG(_currencyType);
 			imageStar.load(config.icon);
 			_effectStarEliminate.transform.Find("star/Text_num").GetComponent<Text>().text = "-" + InCostStar;
-			Tripeaks.Utils.SpineUtils.SetLayer(_effectStarEliminate.transform,this._config.layer);
+			global::Tripeaks.Utils.SpineUtils.SetLayer(_effectStarEliminate.transform,this._config.layer);
 			ClearTimeKey();
 			// The end handler fires only after the star hides. A Close before then clears this
 			// timeout and the handler.

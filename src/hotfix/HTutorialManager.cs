@@ -6,7 +6,6 @@ using Game.src.core.util;
 using Game.src.db;
 using GamePlus.manager;
 using GamePlus.utils;
-using Global;
 using Hotfix;
 using hotfix.BattlePass;
 using Hotfix.DecorateDescendant;

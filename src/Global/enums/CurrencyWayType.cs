@@ -1,12 +1,13 @@
 /// <summary>
-/// CurrencyWayType constants. The code shows no numbers for them: they are numbered in name order
-/// from 1, so that each is distinct and none is 0.
+/// CurrencyWayType constants. The board game pass and the anniversary event are the ways their token
+/// parts pass to debrisExchangeShop.onAddToken (ContConfig.GetCommonContId10002281 and 274); the others
+/// show no number in the code and are numbered in name order from 1.
 /// </summary>
 public class CurrencyWayType
 {
-	public const int AnniversaryEvent=1;
+	public const int AnniversaryEvent=274;
 	
-	public const int BoardGamePass=2;
+	public const int BoardGamePass=ContConfig.GetCommonContId10002281;
 	
 	public const int CoinShop=3;
 	

@@ -1,7 +1,8 @@
 /// <summary>
-/// Event ids of EventName, sent through the player's dispatch and registPlayerEventListener. The code
-/// shows no numbers for them: they are numbered in name order from 17001, a range that no other
-/// event class uses, so that no two events share an id.
+/// Event ids of EventName, sent through the player's dispatch and registPlayerEventListener. Where the code
+/// listens to or dispatches the same event under a literal id (the listener's handler names it), the
+/// event takes that id; the others show no number and are numbered in name order from 17001, a range
+/// that no other event class uses.
 /// </summary>
 public class EventName
 {
@@ -9,7 +10,7 @@ public class EventName
 	
 	public const int buildingGotItem=17002;
 	
-	public const int CommunityGetSimpleList=17003;
+	public const int CommunityGetSimpleList=687;
 	
 	public const int CommunityListRefresh=17004;
 	

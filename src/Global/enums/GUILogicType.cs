@@ -4,5 +4,5 @@
 /// </summary>
 public class GUILogicType
 {
-	public const int size=1;
+	public static int size=1;
 }

@@ -1,7 +1,8 @@
 /// <summary>
-/// Event ids of GameEvent, sent through the player's dispatch and registPlayerEventListener. The code
-/// shows no numbers for them: they are numbered in name order from 11001, a range that no other
-/// event class uses, so that no two events share an id.
+/// Event ids of GameEvent, sent through the player's dispatch and registPlayerEventListener. Where the code listens to or
+/// dispatches the same event under a literal id (the listener's handler names it), the event takes that
+/// id; the others show no number and are numbered in name order from 11001, a range that no other event
+/// class uses.
 /// </summary>
 public class GameEvent
 {
@@ -19,7 +20,7 @@ public class GameEvent
 	
 	public const int BUY_ALL_PIG=11007;
 	
-	public const int ChangeCurrencyBuff=11008;
+	public const int ChangeCurrencyBuff=449;
 	
 	public const int CollectionExchangeUpdate=11009;
 	
@@ -35,7 +36,7 @@ public class GameEvent
 	
 	public const int CommunityRemovePlayer=11015;
 	
-	public const int CurrencyUpdate=11016;
+	public const int CurrencyUpdate=7;
 	
 	public const int DailyReward=11017;
 	
@@ -51,7 +52,7 @@ public class GameEvent
 	
 	public const int FacebookBindFailure=11023;
 	
-	public const int FINISHED_AD=11024;
+	public const int FINISHED_AD=446;
 	
 	public const int FRUIT_SLOTS_COMPLETE_LOTTERY=11025;
 	
@@ -73,9 +74,9 @@ public class GameEvent
 	
 	public const int Hall_FinishedPlayBuildingAction=11034;
 	
-	public const int ItemBuffChange=11035;
+	public const int ItemBuffChange=429;
 	
-	public const int ItemChange=11036;
+	public const int ItemChange=70;
 	
 	public const int LevelLevelChangeFromServer=11037;
 	
@@ -95,7 +96,7 @@ public class GameEvent
 	
 	public const int PrerogativeGift_OnReceiveSuccess=11045;
 	
-	public const int PrerogativeGift_OnRefreshLastTimes=11046;
+	public const int PrerogativeGift_OnRefreshLastTimes=718;
 	
 	public const int PushTopicAdd=11047;
 	
@@ -129,7 +130,7 @@ public class GameEvent
 	
 	public const int RefreshGiftPackNewTemplateReward=11062;
 	
-	public const int RefreshLanguage=11063;
+	public const int RefreshLanguage=PlayerEventType.RefreshLanguage;
 	
 	public const int RefreshWinningStreakRound=11064;
 	
@@ -141,7 +142,7 @@ public class GameEvent
 	
 	public const int STOP_INTERS=11068;
 	
-	public const int TapBlank=11069;
+	public const int TapBlank=650;
 	
 	public const int TempRoleSkinSingleChange=11070;
 	
@@ -149,7 +150,7 @@ public class GameEvent
 	
 	public const int UI_TOUCH=11072;
 	
-	public const int UpdateExchangeTimes=11073;
+	public const int UpdateExchangeTimes=557;
 	
 	public const int WARDROBE_WHEEL_TIMES_REWARD=11074;
 }

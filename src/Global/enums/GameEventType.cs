@@ -1,7 +1,8 @@
 /// <summary>
-/// Event ids of GameEventType, sent through the player's dispatch and registPlayerEventListener. The code
-/// shows no numbers for them: they are numbered in name order from 10001, a range that no other
-/// event class uses, so that no two events share an id.
+/// Event ids of GameEventType, sent through the player's dispatch and registPlayerEventListener. Where the code listens to or
+/// dispatches the same event under a literal id (the listener's handler names it), the event takes that
+/// id; the others show no number and are numbered in name order from 10001, a range that no other event
+/// class uses.
 /// </summary>
 public class GameEventType
 {
@@ -51,7 +52,7 @@ public class GameEventType
 	
 	public const int BoardGameBuyCD=10023;
 	
-	public const int BoardGameCardChange=10024;
+	public const int BoardGameCardChange=668;
 	
 	public const int BoardGameCardGet=10025;
 	
@@ -79,15 +80,15 @@ public class GameEventType
 	
 	public const int BuildingMoveOut=10037;
 	
-	public const int buildingRemoveGarbage=10038;
+	public const int buildingRemoveGarbage=406;
 	
-	public const int BuildingTaskComplete=10039;
+	public const int BuildingTaskComplete=403;
 	
 	public const int BUNDLE_UPDATE=10040;
 	
 	public const int BuyActivityPackage=10041;
 	
-	public const int BuyDecorateItem=10042;
+	public const int BuyDecorateItem=644;
 	
 	public const int CardRestoreRefreshHandCard=10043;
 	
@@ -125,7 +126,7 @@ public class GameEventType
 	
 	public const int createBuildingComplete=10060;
 	
-	public const int Daily=10061;
+	public const int Daily=438;
 	
 	public const int DiyCollection_finishReward=10062;
 	
@@ -155,7 +156,7 @@ public class GameEventType
 	
 	public const int ForestAdventureResurrection=10075;
 	
-	public const int ForestAdventureRewardFinished=10076;
+	public const int ForestAdventureRewardFinished=772;
 	
 	public const int FriendMomentsChange=10077;
 	
@@ -169,7 +170,7 @@ public class GameEventType
 	
 	public const int FriendPartReGetPlayerRecommend=10082;
 	
-	public const int FruitSlotRefreshNum=10083;
+	public const int FruitSlotRefreshNum=498;
 	
 	public const int FruitSlotsRollCompleted=10084;
 	
@@ -203,7 +204,7 @@ public class GameEventType
 	
 	public const int GuessColor_refreshDatas=10099;
 	
-	public const int HarvestChange=10100;
+	public const int HarvestChange=578;
 	
 	public const int InitSmashEgg=10101;
 	
@@ -219,19 +220,19 @@ public class GameEventType
 	
 	public const int LoadScreenHide=10107;
 	
-	public const int LotteryDiyInformationUpdate=10108;
+	public const int LotteryDiyInformationUpdate=709;
 	
-	public const int LotteryDiyOpenGiftBox=10109;
+	public const int LotteryDiyOpenGiftBox=710;
 	
-	public const int LotteryDiyReceivedFinalReward=10110;
+	public const int LotteryDiyReceivedFinalReward=711;
 	
-	public const int MailPartChanged=10111;
+	public const int MailPartChanged=81;
 	
 	public const int MailPartGetRewardOK=10112;
 	
 	public const int MAIN_MISSION_GIFT_REFRESH=10113;
 	
-	public const int MainLevelCollectMake=10114;
+	public const int MainLevelCollectMake=756;
 	
 	public const int MidnightReset=10115;
 	
@@ -253,7 +254,7 @@ public class GameEventType
 	
 	public const int OnAdTaskChange=10124;
 	
-	public const int OnAnnounce=10125;
+	public const int OnAnnounce=451;
 	
 	public const int OnBlacJacStartShow=10126;
 	
@@ -277,11 +278,11 @@ public class GameEventType
 	
 	public const int PersonalAdventure_10=10136;
 	
-	public const int PersonalAdventure_7=10137;
+	public const int PersonalAdventure_7=574;
 	
-	public const int PersonalAdventure_8=10138;
+	public const int PersonalAdventure_8=573;
 	
-	public const int PersonalAdventure_9=10139;
+	public const int PersonalAdventure_9=575;
 	
 	public const int PigSavingPotRefreshed=10140;
 	
@@ -311,7 +312,7 @@ public class GameEventType
 	
 	public const int refreshAdventureOpen=10153;
 	
-	public const int RefreshBuildingItemSkin=10154;
+	public const int RefreshBuildingItemSkin=424;
 	
 	public const int RefreshOperationActivity=10155;
 	

@@ -1,7 +1,8 @@
 /// <summary>
-/// Event ids of HEventType, sent through the player's dispatch and registPlayerEventListener. The code
-/// shows no numbers for them: they are numbered in name order from 21001, a range that no other
-/// event class uses, so that no two events share an id.
+/// Event ids of HEventType, sent through the player's dispatch and registPlayerEventListener. Where the code
+/// listens to or dispatches the same event under a literal id (the listener's handler names it), the
+/// event takes that id; the others show no number and are numbered in name order from 21001, a range
+/// that no other event class uses.
 /// </summary>
 public class HEventType
 {
@@ -9,7 +10,7 @@ public class HEventType
 	
 	public const int EVENT_BUILDING_QUIT_ENTER_COMMON_BUILDING_UI=21002;
 	
-	public const int REFRESH_PREROGATIVE_LAST_TIMES=21003;
+	public const int REFRESH_PREROGATIVE_LAST_TIMES=718;
 	
 	public const int SPIN_RESULT=21004;
 	

@@ -1,13 +1,13 @@
 /// <summary>
-/// Event ids of MeEvent, sent through the player's dispatch and registPlayerEventListener. The code
-/// shows no numbers for them: they are numbered in name order from 26001, a range that no other
-/// event class uses, so that no two events share an id.
+/// Player events that parts listen to under MeEvent names: the coin update is the currency update
+/// (GameEvent.CurrencyUpdate), the added item notice is GameEvent.AddItemNotice, and the function rank
+/// refresh is event 61, which the outer UI listens to as OnFuncRefreshRank.
 /// </summary>
 public class MeEvent
 {
-	public const int COIN_UPDATE=26001;
+	public const int COIN_UPDATE=GameEvent.CurrencyUpdate;
 	
-	public const int FUNC_REFRESHTOP3=26002;
+	public const int FUNC_REFRESHTOP3=61;
 	
-	public const int ON_ADD_ITEM_NOTICE=26003;
+	public const int ON_ADD_ITEM_NOTICE=GameEvent.AddItemNotice;
 }

@@ -1,7 +1,8 @@
 /// <summary>
-/// Event ids of PlayerEventType, sent through the player's dispatch and registPlayerEventListener. The code
-/// shows no numbers for them: they are numbered in name order from 16001, a range that no other
-/// event class uses, so that no two events share an id.
+/// Event ids of PlayerEventType, sent through the player's dispatch and registPlayerEventListener. Where the code listens to or
+/// dispatches the same event under a literal id (the listener's handler names it), the event takes that
+/// id; the others show no number and are numbered in name order from 16001, a range that no other event
+/// class uses.
 /// </summary>
 public class PlayerEventType
 {
@@ -21,7 +22,7 @@ public class PlayerEventType
 	
 	public const int JoinCommunityInfoVCTV_COM=16008;
 	
-	public const int RedPointChanged=16009;
+	public const int RedPointChanged=11;
 	
 	public const int REFRESH_COMMUNITYEXP=16010;
 	
@@ -31,7 +32,7 @@ public class PlayerEventType
 	
 	public const int RefreshCurrency=16013;
 	
-	public const int RefreshLanguage=16014;
+	public const int RefreshLanguage=78;
 	
 	public const int RefreshSelectExperienceCardSkin=16015;
 	

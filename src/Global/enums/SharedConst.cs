@@ -1,6 +1,6 @@
 /// <summary>
-/// SharedConst constants. The code shows no numbers for them: they are numbered in name order
-/// from 1, so that each is distinct and none is 0.
+/// SharedConst constants. The local fun event open and close events are the ids the outer UI listens
+/// to for them (483, 484); the others show no number and are numbered in name order from 1.
 /// </summary>
 public class SharedConst
 {
@@ -12,7 +12,7 @@ public class SharedConst
 	
 	public const int keepIntLastOpenRevivePageInForestAdventure=4;
 	
-	public const int LOCAL_ADD_EVENT_FUNCTION=5;
+	public const int LOCAL_ADD_EVENT_FUNCTION=483;
 	
-	public const int LOCAL_RM_EVENT_FUNCTION=6;
+	public const int LOCAL_RM_EVENT_FUNCTION=484;
 }

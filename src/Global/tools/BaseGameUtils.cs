@@ -16,7 +16,7 @@ public class BaseGameUtils
 	/// bundle) of the prefab. Every caller passes its UI config's makeType and the flags false and true,
 	/// which this form of the model, a prefab loaded by name, does not depend on.
 	/// </summary>
-	public static void getUIModelResources(IntList list,string uiName,string packageName,int makeType,bool isSub,bool isModel)
+	public static void getUIModelResources(IntList list,string uiName,string packageName,int makeType,bool isSub=false,bool isModel=true)
 	{
 		if(list==null || string.IsNullOrEmpty(uiName))
 			return;
@@ -28,6 +28,15 @@ public class BaseGameUtils
 			return;
 
 		list.insert(0,id);
+	}
+
+	/// <summary>
+	/// Whether the player id is a community robot (the community's NPC member): robot ids are below 10,
+	/// the rule the community gift list uses to leave the robot out
+	/// </summary>
+	public static bool isRobot(long playerID)
+	{
+		return playerID<10;
 	}
 
 	/// <summary>

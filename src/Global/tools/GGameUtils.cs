@@ -562,4 +562,14 @@ public class GGameUtils
 	{
 		return "Player"+MathUtils.randomRange(100000,1000000).ToString(CultureInfo.InvariantCulture);
 	}
+
+	/// <summary>
+	/// Whether the player's account is bound to a sign-in platform (Facebook, Apple or Google), not a
+	/// visitor account: the settings show such an account as connected
+	/// </summary>
+	public static bool PlatformIsPriority()
+	{
+		string platform=HGameC.player.role.getPartData().platform;
+		return platform=="facebook" || platform=="apple" || platform=="google";
+	}
 }

@@ -19,4 +19,18 @@ public abstract class ULoopCellBase
 	/// 换到第dataIndex条数据
 	/// </summary>
 	public abstract void ChangeCell(int dataIndex);
+	
+	/// <summary>
+	/// 格子滚出视口、被列表回收时调用(之后可能换给别的数据)
+	/// </summary>
+	public virtual void OnCellReceive()
+	{
+	}
+	
+	/// <summary>
+	/// 列表销毁、格子不再使用时调用
+	/// </summary>
+	public virtual void OnCellDestory()
+	{
+	}
 }

@@ -349,6 +349,25 @@ public class ULoopScrollView:ScrollRect
 		ULoopCellBase cell=_cells[index];
 		_cells.Remove(index);
 		cell.RectTrans.gameObject.SetActive(false);
+		cell.OnCellReceive();
 		_pool.Push(cell);
+	}
+	
+	protected override void OnDestroy()
+	{
+		base.OnDestroy();
+		
+		foreach(KeyValuePair<int,ULoopCellBase> kv in _cells)
+		{
+			kv.Value.OnCellDestory();
+		}
+		
+		foreach(ULoopCellBase cell in _pool)
+		{
+			cell.OnCellDestory();
+		}
+		
+		_cells.Clear();
+		_pool.Clear();
 	}
 }

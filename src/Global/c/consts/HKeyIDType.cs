@@ -1,8 +1,8 @@
 /// <summary>
-/// Bag ids for item use requests. The code shows no numbers for them: they are numbered in order from
-/// 1, so that each is distinct and none is 0.
+/// Bag ids for item use requests. The default package is the bag's item container, which the func part
+/// registers under FuncDataType.Tool.
 /// </summary>
 public class HKeyIDType
 {
-	public const int DefaultPackage=1;
+	public const int DefaultPackage=FuncDataType.Tool;
 }

@@ -1,9 +1,8 @@
 /// <summary>
-/// Community red points. Red point ids, refreshed through the red point control. Where the code shows
-/// no number for one, it is numbered from a range that no other red point class uses, so that no two
-/// red points share an id.
+/// Community red points. Red point ids, refreshed through the red point control: the new message dot
+/// is the one HRedPointControl counts as RedPointType.Community.
 /// </summary>
 public class ModuleRedPoint
 {
-	public const int CommunityHaveNewMessage=501901;
+	public const int CommunityHaveNewMessage=RedPointType.Community;
 }

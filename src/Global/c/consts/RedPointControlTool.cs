@@ -1,9 +1,8 @@
 /// <summary>
-/// Gift pack red points. Red point ids, refreshed through the red point control. Where the code shows
-/// no number for one, it is numbered from a range that no other red point class uses, so that no two
-/// red points share an id.
+/// Gift pack red points. Red point ids, refreshed through the red point control: the growth fund dot
+/// is red point 50, which the store part refreshes when a growth fund reward is taken.
 /// </summary>
 public class RedPointControlTool
 {
-	public const int S_GrowthFund=502101;
+	public const int S_GrowthFund=50;
 }

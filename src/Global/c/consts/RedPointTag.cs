@@ -1,9 +1,8 @@
 /// <summary>
-/// Small amount gift red points. Red point ids, refreshed through the red point control. Where the code
-/// shows no number for one, it is numbered from a range that no other red point class uses, so that no
-/// two red points share an id.
+/// Small amount gift red points. Red point ids, refreshed through the red point control: the small
+/// amount box is the dot HRedPointControl counts as RedPointType.SmallAmountGiftPack.
 /// </summary>
 public class RedPointTag
 {
-	public const int SMALLAMOUNTBOX=502301;
+	public const int SMALLAMOUNTBOX=RedPointType.SmallAmountGiftPack;
 }

@@ -1,7 +1,8 @@
 /// <summary>
-/// 功能id常量(活动事件组按主功能id分派)。The code shows no numbers for them: they are numbered in
-/// name order from 1, so that each is distinct and none meets the literal function ids (55, 106, 221,
-/// 223, 232) that share their switches.
+/// 功能id常量(活动事件组按主功能id分派)。The prop submit event is the main function whose event group
+/// the prop submit part reads (FunctionConfigEnum.PVESubmitProp2). The others show no number: they are
+/// numbered in name order from 1, so that each is distinct and none meets the literal function ids (55,
+/// 106, 221, 223, 232) that share their switches.
 /// </summary>
 public class FunctionConst
 {
@@ -17,7 +18,7 @@ public class FunctionConst
 	
 	public const int ACTIVITY_GOLF=6;
 	
-	public const int ACTIVITY_PVE_SUBMIT_PROP=7;
+	public const int ACTIVITY_PVE_SUBMIT_PROP=FunctionConfigEnum.PVESubmitProp2;
 	
 	public const int FUN_ID_BUILD_IREM_PRE_SALE=8;
 	

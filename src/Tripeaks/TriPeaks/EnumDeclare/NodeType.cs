@@ -153,6 +153,10 @@ namespace TriPeaks.EnumDeclare
 		wild,
 		WildCard,
 		WildSuitNode,
-		Wire
+		Wire,
+		CardRandomRewardPascal,
+		CardRewardTypePascal,
+		CardTargetNumber,
+		SpareBlueCardTypePascal
 	}
 }

@@ -47,7 +47,7 @@ namespace src.hotfix.component.winPop {
             }, () =>
             {
                 // The action runs only while the notify UI is hidden and no float window is open.
-                return !HGameUI.notify.isShow && Tripeaks.Utils.WinManager.Instance.HaveFloatWindow() == false;
+                return !HGameUI.notify.isShow && global::Tripeaks.Utils.WinManager.Instance.HaveFloatWindow() == false;
             });
         }
     }
