@@ -851,8 +851,9 @@ public class AdvertisePart : PlayerBasePart
                (adLayerType / 10 % 10 * 10 * type3Args) + (adLayerType % 10 * type4Args);
     }
 
-    public void updateAdLayerType(int functionID)
+    public void updateAdLayerType(int functionID = 0)
     {
+        // Called without a function (the daily refresh) it caches under 0, which no function reads, and refreshes taskAdStatus.
         int layerType = _d.adLayerType;
         //需要修复
         if (layerType != 0)

@@ -450,7 +450,7 @@ public class BingoCardData:BaseData
 			BingoGridData[] v3;
 			BingoGridData[] vk2;
 			BingoGridData vk3;
-			BingoGridData vj3;
+			BingoGridData[] vj3;
 			// Rows and cells compare pairwise by position. Null matches only null, and other cells
 			// compare by dataEquals.
 			for(int i1=0,len1=(v1=card).Length;i1<len1;++i1)

@@ -76,7 +76,7 @@ public class BuildingTaskView
 	/// Runs once per open; Exit clears _isEntered. showArgs[0] must be a GBuildingTaskConfig
 	/// outside DLC and a GBuildingDlcTaskConfig inside it.
 	/// </summary>
-	public void Enter(object[] showArgs)
+	public void Enter(params object[] showArgs)
 	{
 		if (!_isEntered)
 		{

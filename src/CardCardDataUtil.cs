@@ -405,7 +405,7 @@ public class CardCardDataUtil
         clearOperateData(data,false);
     }
 
-    public void clearOperateData(NodeType sourceType, BaseNode node, bool initiative)
+    public void clearOperateData(NodeType sourceType, BaseNode node = null, bool initiative = true)
     {
         if (initiative)
         {

@@ -13,7 +13,7 @@ public partial class CardSceneBase
 {
     #region 桌面卡牌状态更改统一入口 3处
 
-    public bool eliminateDesktopCard(CardBaseNode node, bool initiative, bool forceEliminate = false, bool needOperate = true, bool needRecordOperate = true)
+    public bool eliminateDesktopCard(CardBaseNode node, bool initiative = false, bool forceEliminate = false, bool needOperate = true, bool needRecordOperate = true)
     {
         // Only cards still in _desktopSets can be eliminated. A second call for a card already
         // removed returns false at once.

@@ -9,7 +9,6 @@ using TriPeaks.EnumDeclare;
 using TriPeaks.Euqip.AdventureTicket;
 using TriPeaks.Global;
 using TriPeaks.Table;
-using static TriPeaks.EnumDeclare.CardAction;
 using EngineCore;
 using UnityEngine.UI;
 using UI;

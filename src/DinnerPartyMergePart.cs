@@ -1894,7 +1894,7 @@ public class DinnerPartyMergePart:PlayerBasePart
 	      {
 		      if (_conversionLogCache == null || _conversionLogCache.isEmpty()) return;
 
-		      IntList keys = _conversionLogCache.getKeys();
+		      int[] keys = _conversionLogCache.getKeys();
 		      foreach (int itemId in keys)
 		      {
 			      if (itemId > 0)

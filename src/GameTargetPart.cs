@@ -808,7 +808,7 @@ public class GameTargetPart
         {
             for (int i = 0; i < sucSpareNodes.Count; i++)
             {
-                money += GetSpareGold(sucSpareNodes[i].nodeType, i);
+                money += GetSpareGold((int)sucSpareNodes[i].nodeType, i);
             }
         }
         return money;

@@ -261,7 +261,7 @@ public class HAchievementGroupAchievementUILogic:HGameUILogicBase
 		if(achievementConfig.rewardID>0)
 		{
 			RewardConfig rewardConfig = RewardConfig.get(achievementConfig.rewardID);
-			ItemData[] showItems = rewardConfig.getShowItems();
+			SList<ItemData> showItems = rewardConfig.getShowItems();
 			HGameUI.awesomeItem.show(new object[] { showItems,new Action(() =>
 			{
 				HideAwesomeItemUIRefreshList(completeAchId);

@@ -135,7 +135,7 @@ public class HActivityGrandRewardShowUI : HGameUIBase
     /// Position and scale defaults are reset before the early returns. The pause is taken just
     /// before show so onExit's resume pairs with it.
     /// </summary>
-    public void RewardShow(int pfunctionId, int rewardId)
+    public void RewardShow(int pfunctionId, int rewardId = -1)
     {
         _functionId = pfunctionId;
         _rewardId = -1;

@@ -24,6 +24,7 @@ using hotfix.Tripeaks.BoardGame;
 using hotfix.Tripeaks.Utils;
 using Tripeaks.Utils;
 using TriPeaks.Global;
+using ActivityAdventureOneData = AdventureFunOneData;
 
 
 /// <summary>

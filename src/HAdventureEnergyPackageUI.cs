@@ -3,6 +3,7 @@ using src.game.view.tool;
 using Tripeaks.Utils;
 using PeltaLor.Analysis;
 using PeltaLor.utils;
+using ActivityEndTimeData = ShineEngine.TimeExpression;
 
 /// <summary>
 /// 沙漠道具包

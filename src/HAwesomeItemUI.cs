@@ -1101,7 +1101,7 @@ public class HAwesomeItemUI:HGameUIBase
 
 				obj.transform.Find("Image_item").GetComponent<ImageLoader>().load(GBuildingItemConfig.getG(buildingId).icon);
 
-				Vector3 end = HGameUI.gameOuter.getSModel().Node_drawers.transform.localPosition + HGameUI.gameOuter.getSModel().Button_open.transform.localPosition - new Vector3(0, 300);
+				Vector3 end = ((UIModel_gameOuterUI)HGameUI.gameOuter.getSModel()).Node_drawers.transform.localPosition + ((UIModel_gameOuterUI)HGameUI.gameOuter.getSModel()).Button_open.transform.localPosition - new Vector3(0, 300);
 				// The midpoint sits halfway and 300 units lower, so the path dips before rising to
 				// the drawer button.
 				Vector3 mid = (obj.transform.localPosition + end)*0.5f + new Vector3(0, -300);

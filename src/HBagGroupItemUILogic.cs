@@ -9,7 +9,6 @@ using Todo;
 using TriPeaks.Global;
 using UnityEngine;
 using UnityEngine.UI;
-using static GamePlus.ClientEventLog;
 using hotfix;
 
 public class HBagGroupItemUILogic : HGameUILogicBase

@@ -3,6 +3,7 @@ using GamePlus.Analysis;
 using ShineEngine;
 using Tripeaks.Utils;
 using UnityEngine;
+using StageRewardItemData = hotfix.BattlePassUtil.StageRewardItemData;
 
 /// <summary>
 /// 卡池：卡牌额外加5张

@@ -12,6 +12,7 @@ using Tripeaks.Utils;
 using UnityEngine;
 using UnityEngine.UI;
 using src.game.view.tool;
+using UIModelBase = ShineEngine.UIModel;
 
 public class HBingoUI : HGameUIBase
 {

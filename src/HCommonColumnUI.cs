@@ -427,6 +427,14 @@ public class HCommonColumnUI : HGameUIBase
 		}
 	}
 
+	/// <summary>
+	/// The column named by a currency, showing that currency (as screens call it with a currency alone).
+	/// </summary>
+	public void ChangeToCurrency(int currencyType, int clickable = 0)
+	{
+		ChangeToCurrency(currencyType, clickable, currencyType);
+	}
+
 	public void ChangeToCurrency(int columnType, int clickable, int currencyType)
 	{
 		GCommonColumnConfig g = GCommonColumnConfig.getG(columnType);

@@ -5,6 +5,7 @@ using DG.Tweening;
 using GamePlus.utils;
 using TriPeaks.Card;
 using TriPeaks.Global;
+using TriPeaks.EnumDeclare;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.UI.Extensions;

@@ -931,7 +931,7 @@ public class HGameOuterAdventure
             {
                 // 计算获得的积分
                 int collectedScore = 0;
-                IntList collectedItemIds = data.collectionItemSet;
+                IntSet collectedItemIds = data.collectionItemSet;
                 foreach (int c in collectedItemIds)
                 {
                     if (c <= 0) continue;

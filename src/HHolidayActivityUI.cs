@@ -581,7 +581,7 @@ public class HHolidayActivityUI : HGameUIBase
         else
         {
             GBuildingItemConfig config = (GBuildingItemConfig)this._model.bottom_Scroll_skins.getGridData(gridIndex);
-            BaseData result = BuildNewControl.Instance.GetUnLockBuildEntityByGroupAndRoomId(config.roomId, config.itemIndex);
+            BuildItemEntity result = BuildNewControl.Instance.GetUnLockBuildEntityByGroupAndRoomId(config.roomId, config.itemIndex);
             // No unlocked entity for this room item: the unlock-task check runs and the screen
             // stays open.
             if (result == null)

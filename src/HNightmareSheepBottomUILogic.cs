@@ -11,6 +11,7 @@ using TriPeaks.Global;
 using TriPeaks.UI;
 using UnityEngine;
 using UnityEngine.UI;
+using HRole = HRolePart;
 
 public class HNightmareSheepBottomUILogic : GameUILogicBase
 {

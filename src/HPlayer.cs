@@ -8,6 +8,12 @@ using hotfix;
 public class HPlayer : GPlayer
 {
 	/// <summary>
+	/// Player event of the wheel bet changing, for the screens (HMonopolyGame2UI ends its fruit round on it). No code
+	/// here dispatches it; the number is one no other event key uses.
+	/// </summary>
+	public const int PLAYER_WHEEL_BetChangeCallUI=9100;
+
+	/// <summary>
 	/// Each field below holds one part created in registParts. The same set of parts must be kept
 	/// in step across registParts, readListData, writeListData and HPlayerListData.
 	/// </summary>

@@ -9,6 +9,7 @@ using Tripeaks.UI;
 using Tripeaks.Utils;
 using TriPeaks.DataControllers;
 using Newtonsoft.Json;
+using HRole = HRolePart;
 
 /** 
  *红点控制

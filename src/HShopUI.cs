@@ -1955,7 +1955,7 @@ public class HShopUI : HGameUIBase
             return false;
         }
 
-        if (freeAdData != null && freeAdData.state != PrerogativeObject.State.CloseAtPresent)
+        if (freeAdData != null && freeAdData.state != PrerogativeGiftState.Hide)
         {
             return true;
         }

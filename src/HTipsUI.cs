@@ -109,4 +109,38 @@ public class HTipsUI:HGameUIBase
 	{
 		base.onResize();
 	}
+
+	/// <summary>
+	/// The engine's value tween as this screen calls it (Tween.normal.create/kill): each frame of the
+	/// TimeDriver moves the value from one number to another over delay ms, and at the end it gives the
+	/// last value, stops and calls the completion. create returns the frame index that kill clears.
+	/// </summary>
+	private class Tween
+	{
+		public static readonly Tween normal = new Tween();
+
+		public int create(float from, float to, int delay, System.Action<float> onUpdate, System.Action onComplete)
+		{
+			int passed = 0;
+			int index = -1;
+			index = TimeDriver.instance.setFrame(frameDelay =>
+			{
+				passed += frameDelay;
+				if (passed < delay)
+				{
+					onUpdate(from + (to - from) * passed / delay);
+					return;
+				}
+				TimeDriver.instance.clearFrame(index);
+				onUpdate(to);
+				onComplete();
+			});
+			return index;
+		}
+
+		public void kill(int index)
+		{
+			TimeDriver.instance.clearFrame(index);
+		}
+	}
 }

@@ -1,3 +1,4 @@
+#define ILRuntime
 #if ILRuntime
 
 using System.Linq;

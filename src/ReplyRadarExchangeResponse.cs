@@ -1,4 +1,5 @@
 using ShineEngine;
+using EngineCore;
 
 /// <summary>
 ///  兑换

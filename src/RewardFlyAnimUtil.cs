@@ -95,7 +95,7 @@ public class RewardFlyAnimUtil
         }, (int)((num * interval + duration) * 1000f));
     }
 
-    public static Vector3 RandomPosition(float deltaX, float deltaY)
+    public static Vector3 RandomPosition(float deltaX = 0.5f, float deltaY = 0.5f)
     {
         // Casting to Vector2 drops z, so the offset never moves along z.
         return (Vector2)new Vector2(MathUtils.randomRangeF(-deltaX, deltaX), MathUtils.randomRangeF(-deltaY, deltaY));

@@ -8,7 +8,6 @@ using UnityEngine;
 using PeltaLor.Analysis;
 using PeltaLor.utils;
 using Game.src.hotfix.GameC;
-using static Helper;
 using TriPeaks.Global;
 using Tripeaks.Utils;
 using TriPeaks.Common;

@@ -6,6 +6,11 @@ namespace EngineCore
 	public delegate void SafeAction();
 
 	/// <summary>
+	/// An event with one argument that is raised with SafeInvoke, which does nothing while no one listens.
+	/// </summary>
+	public delegate void SafeAction<T>(T arg);
+
+	/// <summary>
 	/// An event with two arguments that is raised with SafeInvoke, which does nothing while no one listens.
 	/// </summary>
 	public delegate void SafeAction<T1, T2>(T1 arg1, T2 arg2);
@@ -19,6 +24,12 @@ namespace EngineCore
 		public static void SafeInvoke(this SafeAction action)
 		{
 			action?.Invoke();
+		}
+
+		/// <summary>Raises the event with its argument, if anyone listens.</summary>
+		public static void SafeInvoke<T>(this SafeAction<T> action, T arg)
+		{
+			action?.Invoke(arg);
 		}
 
 		/// <summary>Raises the event with its arguments, if anyone listens.</summary>

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using ShineEngine;
 using TriPeaks.UI;
 using UnityEngine;
+using DlcBuildingPartData = DlcItemData;
 
 namespace hotfix
 {

@@ -1,6 +1,7 @@
 using System;
 using Purchasing;
 using TriPeaks;
+using TriPeaks.EnumDeclare;
 using TriPeaks.Global;
 using TriPeaks.Request;
 using TriPeaks.UI;

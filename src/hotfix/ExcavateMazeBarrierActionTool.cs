@@ -22,10 +22,10 @@ namespace hotfix
             };
         }
         /// <summary>
-        /// actionType is passed in, so one builder serves both the OnTurn and Remove chain steps.
+        /// actionType is passed in, so one builder serves both the OnTurn (the default) and Remove chain steps.
         /// afterLayer is forwarded to the chain's remove animation.
         /// </summary>
-        public ExcavateMazeBarrierChainAction RemoveChainAction(ExcavateMazeBarrierChainData data, int afterlayer, int actionType)
+        public ExcavateMazeBarrierChainAction RemoveChainAction(ExcavateMazeBarrierChainData data, int afterlayer, int actionType = (int)ExcavateMazeBarrierChainActionType.OnTurn)
         {
             return new ExcavateMazeBarrierChainAction()
             {
@@ -52,9 +52,9 @@ namespace hotfix
             };
         }
         /// <summary>
-        /// actionType is passed in, so one builder serves both the onTurn and Finish stone steps.
+        /// actionType is passed in, so one builder serves both the onTurn (the default) and Finish stone steps.
         /// </summary>
-        public ExcavateMazeBarrierStoneAction RemoveStoneAction(ExcavateMazeBarrierStoneData data, int afterLayer, int actionType)
+        public ExcavateMazeBarrierStoneAction RemoveStoneAction(ExcavateMazeBarrierStoneData data, int afterLayer, int actionType = (int)ExcavateMazeBarrierStoneActionType.onTurn)
         {
             return new ExcavateMazeBarrierStoneAction()
             {

@@ -1,10 +1,10 @@
 namespace hotfix
 {
 	/// <summary>
-	/// Kinds of chain barrier of the maze.
+	/// Steps of a chain barrier of the maze: the chain dies with the Remove action (ExcavateMazeControl passes it as the action type).
 	/// </summary>
 	public enum ExcavateMazeBarrierChainType
 	{
-		DieProcess
+		DieProcess = (int)ExcavateMazeBarrierChainActionType.Remove
 	}
 }

@@ -1,10 +1,10 @@
 namespace hotfix
 {
 	/// <summary>
-	/// Kinds of stone barrier of the maze.
+	/// Steps of a stone barrier of the maze: the stone dies with the Finish action (ExcavateMazeControl passes it as the action type).
 	/// </summary>
 	public enum ExcavateMazeBarrierStoneType
 	{
-		DieProcess
+		DieProcess = (int)ExcavateMazeBarrierStoneActionType.Finish
 	}
 }

@@ -1,5 +1,7 @@
+using System;
 using System.Collections.Generic;
 using Assets.GamePlus.utils;
+using hotfix.BattlePass;
 using GamePlus.Analysis;
 using GamePlus.manager;
 using ShineEngine;
@@ -204,6 +206,12 @@ namespace hotfix
 			return hme.system.getPartData().gmType != 0;
 		}
 
+		/// <summary>Whether the player is a tester of the given kind (PlayerType).</summary>
+		public bool IsGmType(int type)
+		{
+			return hme.system.getPartData().gmType == type;
+		}
+
 		/// <summary>Whether no account was ever signed in on this device.</summary>
 		public bool IsNewDevice()
 		{
@@ -287,46 +295,157 @@ namespace hotfix
 
 		// ---------------------------------------------------------------- the data platform
 
+		/// <summary>The "xxx_num" parts of the item properties (remain_xxx_num, remain_limit_xxx_num).</summary>
+		private static readonly string[] ItemPropertyNames = { "red_black_wild_num", "blackhole_num", "slot_num", "wild_num", "add_five_num", "undo_num", "ticket_num" };
+
 		/// <summary>
-		/// Sends the present value of a user property to the data platform, for the properties whose
-		/// value the player's data gives (the items and currencies left).
+		/// Registers the user properties whose value the player's data gives with ThinkDataCacheUtils,
+		/// each with the function that reads it; the other property names are not sent.
+		/// </summary>
+		public void InitProperties()
+		{
+			ThinkDataCacheUtils.Instance.KeyPropertyMap.clear();
+			addProperty(ThinkDataCacheUtils.GetProperty(ThinkDataEventName.player_id, GetPlayerId));
+			addProperty(ThinkDataCacheUtils.GetProperty(ThinkDataEventName.game_show_id, () => (object)GetGameShowId()));
+			addProperty(ThinkDataCacheUtils.GetProperty(ThinkDataEventName.platform, () => (object)Application.platform.ToString()));
+			addProperty(ThinkDataCacheUtils.GetProperty(ThinkDataEventName.version, () => (object)Application.version));
+			addProperty(ThinkDataCacheUtils.GetProperty(ThinkDataEventName.country, () => (object)NativeUtils.getCountryCode()));
+			addProperty(ThinkDataCacheUtils.GetProperty(ThinkDataEventName.device_model, () => (object)SystemInfo.deviceModel));
+			addProperty(ThinkDataCacheUtils.GetProperty(ThinkDataEventName.tester_type, GetAbNTesterType));
+			addProperty(ThinkDataCacheUtils.GetProperty(ThinkDataEventName.new_abtest_type, () => hme.hrole.getNewAbnTestType()));
+			addProperty(ThinkDataCacheUtils.GetProperty(ThinkDataEventName.campaign_type, () => campaignType));
+			addProperty(ThinkDataCacheUtils.GetProperty(ThinkDataEventName.is_vip, IsBPVip));
+			addProperty(ThinkDataCacheUtils.GetProperty(ThinkDataEventName.is_test, () => IsGmType()));
+			addProperty(ThinkDataCacheUtils.GetProperty(ThinkDataEventName.player_layer, GetPlayerLayerType));
+			addProperty(ThinkDataCacheUtils.GetProperty(ThinkDataEventName.level_id, GetPlayerLevel));
+			addProperty(ThinkDataCacheUtils.GetProperty(ThinkDataEventName.continue_win_num, () => hme.hrole.getHPartData().nowLastWinTimes));
+			addProperty(ThinkDataCacheUtils.GetProperty(ThinkDataEventName.continue_lose_num, () => hme.hrole.getHPartData().nowLastLoseTimes));
+			addProperty(ThinkDataCacheUtils.GetProperty(ThinkDataEventName.today_level_suc_num, () => hme.hrole.getHPartData().todayPassLevelNum));
+			addProperty(ThinkDataCacheUtils.GetProperty(ThinkDataEventName.today_level_fail_num, () => hme.hrole.getHPartData().todayFailLevelNum));
+			addProperty(ThinkDataCacheUtils.GetProperty(ThinkDataEventName.remain_gold_num, GetGoldNum));
+			addProperty(ThinkDataCacheUtils.GetProperty(ThinkDataEventName.remain_clover_num, () => hme.role.getCurrency(CurrencyType.clover)));
+			addProperty(ThinkDataCacheUtils.GetProperty(ThinkDataEventName.remain_item_num, GetRemainItemTotalNum));
+			addProperty(ThinkDataCacheUtils.GetProperty(ThinkDataEventName.remain_limit_item_num, GetRemainLimitItemTotalNum));
+			foreach (string name in ItemPropertyNames)
+			{
+				ItemLogUtils.ItemType type;
+				if (tryItemType(name, out type))
+				{
+					addProperty(ThinkDataCacheUtils.GetProperty("remain_" + name, GetRemainItemNum, (int)type));
+					addProperty(ThinkDataCacheUtils.GetProperty("remain_limit_" + name, GetRemainLimitItemNum, (int)type));
+				}
+			}
+			addProperty(ThinkDataCacheUtils.GetProperty(ThinkDataEventName.last_level_pass_d1, GetLastLevelPassAverage, 1));
+			addProperty(ThinkDataCacheUtils.GetProperty(ThinkDataEventName.last_level_pass_d7, GetLastLevelPassAverage, 7));
+			addProperty(ThinkDataCacheUtils.GetProperty(ThinkDataEventName.last_level_pass_d14, GetLastLevelPassAverage, 14));
+			addProperty(ThinkDataCacheUtils.GetProperty(ThinkDataEventName.history_clover_get, GetHistoryCloverGet));
+			addProperty(ThinkDataCacheUtils.GetProperty(ThinkDataEventName.history_online_time, GetHistoryOnlineTime));
+			addProperty(ThinkDataCacheUtils.GetProperty(ThinkDataEventName.history_achieve_num, GetHistoryAchieveNum));
+			addProperty(ThinkDataCacheUtils.GetProperty(ThinkDataEventName.history_memory_num, GetHistoryMemoryNum));
+		}
+
+		private static void addProperty(ThinkDataCacheUtils.Property property)
+		{
+			ThinkDataCacheUtils.Instance.KeyPropertyMap.put(property.Key, property);
+		}
+
+		/// <summary>Sends the fresh value of a registered property (and of its sub-property); false when it has none.</summary>
+		private static bool sendProperty(ThinkDataCacheUtils.Property property)
+		{
+			string subKey;
+			object subValue;
+			object value = ThinkDataCacheUtils.Instance.GetCacheValue(property, false, out subKey, out subValue);
+			if (value == null)
+			{
+				return false;
+			}
+			SdkMnager.thinkData.UserSet(property.Key, value);
+			if (subKey != null && subValue != null)
+			{
+				SdkMnager.thinkData.UserSet(subKey, subValue);
+			}
+			return true;
+		}
+
+		/// <summary>
+		/// Sends the present value of a user property to the data platform, for the properties
+		/// InitProperties registers (the player's facts, the items and currencies left, the history counts).
 		/// </summary>
 		public void ThinkDataUpdateProperty(string property)
 		{
-			object value;
-			if (tryGetProperty(property, out value))
+			if (ThinkDataCacheUtils.Instance.KeyPropertyMap.size() == 0)
 			{
-				SdkMnager.thinkData.UserSet(property, value);
+				InitProperties();
+			}
+			ThinkDataCacheUtils.Property registered;
+			if (ThinkDataCacheUtils.Instance.KeyPropertyMap.tryGetValue(property, out registered))
+			{
+				sendProperty(registered);
 			}
 		}
 
-		private bool tryGetProperty(string property, out object value)
+		/// <summary>Sends every registered user property as the game starts.</summary>
+		public void ThinkDataUserSetOnStart()
 		{
-			value = null;
-			switch (property)
+			if (ThinkDataCacheUtils.Instance.KeyPropertyMap.size() == 0)
 			{
-				case "remain_gold_num":
-					value = GetGoldNum();
-					return true;
-				case "remain_item_num":
-					value = GetRemainItemTotalNum();
-					return true;
-				case "remain_limit_item_num":
-					value = GetRemainLimitItemTotalNum();
-					return true;
+				InitProperties();
 			}
-			ItemLogUtils.ItemType type;
-			if (property.StartsWith("remain_limit_") && tryItemType(property.Substring("remain_limit_".Length), out type))
+			ThinkDataCacheUtils.Instance.KeyPropertyMap.forEachValue(property => sendProperty(property));
+		}
+
+		/// <summary>Keeps the facts of a newly created player: when it was registered and on which device.</summary>
+		public void ThinkDataUserSetOnNewCreate()
+		{
+			long createTime = hme.system.getPartData().createDate.getTimeMillis();
+			SdkMnager.thinkData.UserSetOnce(ThinkDataEventName.register_time, TimeUtils.getTimeStr(createTime, false));
+			SdkMnager.thinkData.UserSetOnce(ThinkDataEventName.device_id, GamePlus.utils.DeviceUtils.GetUuid());
+		}
+
+		/// <summary>
+		/// The average of the levels passed a day over the last days (the role keeps the count of each
+		/// of the last 20 days, the latest last); 0 while none is kept.
+		/// </summary>
+		public float GetLastLevelPassAverage(int days)
+		{
+			IntList list = hme.hrole.getHPartData().passLevelNumList;
+			if (list == null || list.length() == 0 || days <= 0)
 			{
-				value = GetRemainLimitItemNum((int)type);
-				return true;
+				return 0f;
 			}
-			if (property.StartsWith("remain_") && tryItemType(property.Substring("remain_".Length), out type))
+			int count = Math.Min(days, list.length());
+			int sum = 0;
+			for (int i = list.length() - count; i < list.length(); i++)
 			{
-				value = GetRemainItemNum((int)type);
-				return true;
+				sum += list.get(i);
 			}
-			return false;
+			return (float)sum / count;
+		}
+
+		/// <summary>How many clovers the player got in all (the role's record of currencies added).</summary>
+		public long GetHistoryCloverGet()
+		{
+			long[] added = hme.role.getPartData().totalAddCurrencies;
+			int type = CurrencyType.clover;
+			return added != null && type < added.Length ? added[type] : 0L;
+		}
+
+		/// <summary>How long the player was active in all (the system part's count, in milliseconds).</summary>
+		public long GetHistoryOnlineTime()
+		{
+			return hme.hsystem.getHPartData().accActiveTime;
+		}
+
+		/// <summary>How many achievements the player completed.</summary>
+		public int GetHistoryAchieveNum()
+		{
+			return hme.hachievement.getPartData().completeDatas.size();
+		}
+
+		/// <summary>How many memory rewards the player claimed.</summary>
+		public int GetHistoryMemoryNum()
+		{
+			return hme.hachievement.getHPartData().myselfMemoryReceiveSet.size();
 		}
 
 		/// <summary>The item kind of a property's "xxx_num" part.</summary>
@@ -575,7 +694,8 @@ namespace hotfix
 
 		/// <summary>
 		/// Shows a player's head: the icon of the portrait the player chose, sized; for a player
-		/// bound to Facebook the Facebook picture replaces it when it can be had.
+		/// bound to Facebook who chose the Facebook portrait the Facebook picture replaces it when it
+		/// can be had.
 		/// </summary>
 		public void SetHeadImg(ImageLoader loader, HRoleShowData data, Vector2 size)
 		{
@@ -583,7 +703,7 @@ namespace hotfix
 			{
 				return;
 			}
-			showHead(loader, data.portraitID, data.isBindFb ? data.platformAvatar : null, size);
+			showHead(loader, data.portraitID, data.isBindFb && data.portraitID == PlayerUtil.FbPortraitId ? data.platformAvatar : null, size);
 		}
 
 		/// <summary>Shows the player's own head, sized.</summary>
@@ -595,8 +715,8 @@ namespace hotfix
 		}
 
 		/// <summary>
-		/// Shows the head of a portrait skin, sized; with Facebook signed in, the Facebook picture of
-		/// the account replaces it when it can be had.
+		/// Shows the head of a portrait skin, sized; with Facebook signed in, the Facebook portrait
+		/// shows the Facebook picture of the account when it can be had.
 		/// </summary>
 		public void SetHeadImg(ImageLoader loader, string uid, bool fbLogin, int roleSkinId, Vector2 size)
 		{
@@ -604,7 +724,7 @@ namespace hotfix
 			{
 				return;
 			}
-			showHead(loader, roleSkinId, fbLogin ? uid : null, size);
+			showHead(loader, roleSkinId, fbLogin && roleSkinId == PlayerUtil.FbPortraitId ? uid : null, size);
 		}
 
 		private static void showHead(ImageLoader loader, int portraitId, string fbId, Vector2 size)
@@ -639,6 +759,324 @@ namespace hotfix
 		{
 			EventTracker.Instance().Add("share_type", shareType).LogEvent("share_start");
 			result?.Invoke(false);
+		}
+
+		// ---------------------------------------------------------------- facts the logs carry
+
+		/// <summary>The kind of the level being played (HRolePart.getCurActivityType).</summary>
+		public int GetActivityTye()
+		{
+			return hme.hrole.getCurActivityType();
+		}
+
+		/// <summary>The level being played.</summary>
+		public int GetActivityId()
+		{
+			return hme.hrole.getCurLevelLevel2();
+		}
+
+		/// <summary>Whether one of the player's subscriptions is active.</summary>
+		public bool GetBuyVip()
+		{
+			return hme.subscribe.isSubActive();
+		}
+
+		/// <summary>The state of each of the player's subscriptions, as the client keeps it (JSON).</summary>
+		public string GetVipState()
+		{
+			return hme.subscribe.GetVipStatus();
+		}
+
+		/// <summary>The ad campaign the player came from, as the server told it ("" when none).</summary>
+		public string GetPlayerCampaign()
+		{
+			return hme.hrole.getHPartData().adCampaign ?? "";
+		}
+
+		/// <summary>The items in the player's bag, as a JSON list of item_id and item_num.</summary>
+		public string GetBagData()
+		{
+			List<object> items = new List<object>();
+			hme.hbag.getContainer().getShowList().forEach(data =>
+			{
+				items.Add(new Dictionary<string, object> { { "item_id", data.id }, { "item_num", data.num } });
+			});
+			return Facebook.MiniJSON.Json.Serialize(items);
+		}
+
+		/// <summary>Whether the battle pass VIP (its no-ads tier) is held, in the battle pass or the pro pass.</summary>
+		public bool IsBPVip()
+		{
+			return BattlePassManager.Instance.IsBPNoAdVip() || hme.battlePassPro.IsBPVip();
+		}
+
+		/// <summary>The function of the VIP club (the level entry offers the club only while it is open).</summary>
+		private const int VipClubFunctionId = 82;
+
+		/// <summary>Whether the shop shows the VIP product: the VIP club is open.</summary>
+		public bool VipBtnShow()
+		{
+			return hme.hfunc.isFunctionOpen(VipClubFunctionId);
+		}
+
+		/// <summary>
+		/// Counts one more entry to the hall and lets the subscriptions ask the server for their state
+		/// (which they do on one entry of five).
+		/// </summary>
+		public void CheckVipData()
+		{
+			enterHallNum++;
+			hme.subscribe.RefreshVip();
+		}
+
+		/// <summary>
+		/// The id of the invite task the player does now (the running one of lowest id);
+		/// int.MaxValue when none runs.
+		/// </summary>
+		public int CheckNextTask()
+		{
+			int next = int.MaxValue;
+			hme.hfriend.getHPartData().runningDatas.forEachValue(data =>
+			{
+				if (data.id < next)
+				{
+					next = data.id;
+				}
+			});
+			return next;
+		}
+
+		/// <summary>The gold the player's main level costs to enter.</summary>
+		public int enterCostCoin()
+		{
+			int level = hme.hrole.getRealMapLevelLevel(hme.hrole.getHPartData().levelLevel);
+			GMapLevelConfig config = GMapLevelConfig.getG(hme.hrole.getNewAbnTestType(), level);
+			return config != null ? config.enterCostCoin : 0;
+		}
+
+		// ---------------------------------------------------------------- screens and pop-ups
+
+		/// <summary>
+		/// Runs call once the loading screen is gone: after it hides when it shows, else at once.
+		/// </summary>
+		public void CloseScreen(Action call)
+		{
+			if (HGameUI.loadScene.isShow)
+			{
+				HGameUI.loadScene.setHideOverCall(call);
+				HGameUI.loadScene.hideLoad();
+			}
+			else
+			{
+				call?.Invoke();
+			}
+		}
+
+		/// <summary>Opens the gift pack screen on a function's tab.</summary>
+		public void OpenGiftPackUI(int functionId, bool isSub)
+		{
+			HGameUI.giftPackGroup.Open(isSub, functionId);
+		}
+
+		/// <summary>The welcome-back gift pack's tab of the gift pack screen.</summary>
+		private const int WelcomeBackGiftPackFunctionId = 690;
+
+		/// <summary>Opens the welcome-back gift pack by itself (its screen logs it so).</summary>
+		public void OpenWelcomeBackGiftPackUI()
+		{
+			IsAutoOpenWelcomeBackGiftPack = true;
+			HGameUI.giftPackGroup.Open(false, WelcomeBackGiftPackFunctionId);
+		}
+
+		/// <summary>
+		/// The gift pack pop-up of the hall: the gift pack screen opens by itself the first time of
+		/// the day, when it has packs to show.
+		/// </summary>
+		public void OpenGiftPack(bool countIn)
+		{
+			if (!IsFirstOpenUi(ConstData.OpenGiftPackNum))
+			{
+				return;
+			}
+			if (!hme.hfunc.isFunctionOpen(FunctionConfig.Function_Combination_Package))
+			{
+				return;
+			}
+			if (countIn && !HGameUI.gameOuter.canPop())
+			{
+				return;
+			}
+			hme.hscene.addSwitchAction(() =>
+			{
+				HGameUI.giftPackGroup.Open(false);
+			}, () => !HGameUI.giftPackGroup.isShow && !global::Tripeaks.Utils.WinManager.Instance.HaveFloatWindow());
+		}
+
+		/// <summary>The shop type of the goods of the fail bundles (StorePart marks them bought by it).</summary>
+		private const int FailBundleShopType = 10;
+
+		/// <summary>Takes the goods of the two fail bundles: the goods of their shop type, lowest id first.</summary>
+		public void InitFailBundle()
+		{
+			SList<GRmbShopConfig> goods = new SList<GRmbShopConfig>();
+			GRmbShopConfig.getGDic().forEachValue(config =>
+			{
+				if (config != null && config.type == FailBundleShopType)
+				{
+					goods.add(config);
+				}
+			});
+			goods.sort((a, b) => a.id - b.id);
+			failBundle1GoodId = goods.length() > 0 ? goods.get(0).id : 0;
+			failBundle2GoodId = goods.length() > 1 ? goods.get(1).id : 0;
+		}
+
+		/// <summary>Opens the degraded gift pack when one is due.</summary>
+		public void CheckDegradeGiftPack()
+		{
+			if (hme.degradedGiftPack.hasGift())
+			{
+				HGameUI.degradedGiftPack.Open(false);
+			}
+		}
+
+		/// <summary>Asks the server for the announcements (which then show) the first time of the day.</summary>
+		public void OpenAnnounce()
+		{
+			if (IsFirstOpenUi(ConstData.OpenAnnounceNum))
+			{
+				GetAnnounceRequest.create().send();
+			}
+		}
+
+		/// <summary>
+		/// Asks the player to allow notifications, once: yes goes on to the system's notification
+		/// settings (on iOS the first time to the system's own request).
+		/// </summary>
+		public void OpenNotifyWin()
+		{
+			HGameC.playerSave.setBool(ConstData.FistOpenNotify, true);
+			HGameUI.notify.ShowNotify(askNotification, null);
+		}
+
+		private static void askNotification()
+		{
+			if (global::Tripeaks.Utils.OsUtil.IsAndroid() || HGameC.playerSave.getBool(ConstData.FistOpenNotifyNative))
+			{
+				NativeUtils.OpenSetNotification();
+			}
+			else
+			{
+				HGameC.playerSave.setBool(ConstData.FistOpenNotifyNative, true);
+				NativeUtils.InitNotification();
+			}
+		}
+
+		/// <summary>Opens the rating screen from the settings.</summary>
+		public void OpenSetRate()
+		{
+			HGameUI.rateUs.Open2(true, 0);
+		}
+
+		/// <summary>Asks the server for the player's ad task.</summary>
+		public void RefAdTask()
+		{
+			RefAdTaskRequest.create().send();
+		}
+
+		/// <summary>Rebuilds the bundles the hall offers from the bundle part's data.</summary>
+		public void RefreshBundle()
+		{
+			hme.dispatch(GameEventType.BUNDLE_UPDATE);
+		}
+
+		// ---------------------------------------------------------------- account and versions
+
+		/// <summary>PlayerPrefs key of the account the server moved the player to (uid_platform_name_level).</summary>
+		private const string ChangeAccountKey = "changeAccount";
+
+		/// <summary>
+		/// When the server moved the player to another account, makes it the account of this device
+		/// and goes back to the login, which signs it in.
+		/// </summary>
+		public void SwitchAccount()
+		{
+			string change = PlayerPrefs.GetString(ChangeAccountKey, "");
+			if (string.IsNullOrEmpty(change))
+			{
+				return;
+			}
+			PlayerPrefs.SetString(ChangeAccountKey, "");
+			string[] parts = change.Split('_');
+			if (parts.Length < 2)
+			{
+				return;
+			}
+			string uid = parts[0];
+			string platform = parts[1];
+			if (uid == MainC.save.getString(ConstData.USER_UID) && platform == MainC.save.getString(ConstData.USER_PLATFORM))
+			{
+				return;
+			}
+			HGameC.loginController.saveLocalPlatform(uid, platform, true);
+			HGameUI.gameOuter.ClearCurUi();
+			GameC.main.backToLogin();
+		}
+
+		/// <summary>
+		/// Tells the server this device's id and model when they differ from what the role keeps
+		/// (the campaign, advertising id and language stay as kept).
+		/// </summary>
+		public void CheckIdfv()
+		{
+			HRolePartData data = hme.hrole.getHPartData();
+			string idfv = SystemInfo.deviceUniqueIdentifier;
+			string model = SystemInfo.deviceModel;
+			if (idfv == data.idfv && model == data.deviceModel)
+			{
+				return;
+			}
+			data.idfv = idfv;
+			data.deviceModel = model;
+			RefIdfvRequest.create(idfv, model, data.adCampaign, data.advertiseId, data.lanType.ToString()).send();
+		}
+
+		/// <summary>
+		/// Updates when the server's versions ask it: a new app that must be had, or new resources
+		/// that must be loaded.
+		/// </summary>
+		public void hotfix()
+		{
+			ClientVersionData data = GMainC.mainLogin.getVersionData();
+			if (data == null)
+			{
+				return;
+			}
+			if (GMainC.mainLogin.isAppMustUpdate())
+			{
+				preHotfix(GMainLoginControl._Alert_GetNewAppMust);
+				return;
+			}
+			if (data.leastResourceVersion > ResourceInfoControl.getVersion().resourceVersion)
+			{
+				preHotfix(GMainLoginControl._Alert_GetNewResourceMust);
+			}
+		}
+
+		/// <summary>
+		/// Tells the player an update is needed (a GMainLoginControl alert text): a new app opens the
+		/// screen that leads to the store; new resources go back to the login, which loads them.
+		/// </summary>
+		public void preHotfix(int alertId)
+		{
+			if (alertId == GMainLoginControl._Alert_GetNewAppMust)
+			{
+				MainC.save.setBool(ConstData.AppForceUpdate, true);
+				HGameUI.newAppTips.show();
+				return;
+			}
+			string text = GMainC.mainLogin.languageRegisterTool.getCurLanguage(alertId);
+			HGameUI.alert2.showAlert("", text, GTextEnum.Okay, HGameC.main.backToLoginForHotFix, null, TextAnchor.UpperLeft, false, false, true, false);
 		}
 	}
 }

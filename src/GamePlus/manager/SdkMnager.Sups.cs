@@ -317,8 +317,8 @@ namespace GamePlus.manager
 			/// <summary>Told the result of each purchase.</summary>
 			public static Action<ChargeResult> PurResult;
 
-			/// <summary>Told the result of each restored purchase.</summary>
-			public static Action<ChargeResult> RestoreResult;
+			/// <summary>Told the result of a restore: whether it succeeded, and the ids of the restored purchases.</summary>
+			public static Action<bool, SSet<string>> RestoreResult;
 
 			/// <summary>Whether the store answered that it can sell.</summary>
 			public static bool isAvailable { get; private set; }
@@ -360,10 +360,11 @@ namespace GamePlus.manager
 				PurResult?.Invoke(result);
 			}
 
-			/// <summary>Restores the purchases of the account; without a store there are none.</summary>
+			/// <summary>Restores the purchases of the account; without a store there are none, and RestoreResult is told so.</summary>
 			public static void RestoreAppPurchase()
 			{
 				Ctrl.log("SdkMnager.PurchaseSup: no store, nothing to restore");
+				RestoreResult?.Invoke(false, new SSet<string>());
 			}
 
 			/// <summary>Confirms a pending purchase of a product to the store.</summary>

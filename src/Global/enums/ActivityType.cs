@@ -1,80 +1,81 @@
 /// <summary>
-/// ActivityType constants. The code shows no numbers for them: they are numbered in name order
-/// from 1, so that each is distinct and none is 0.
+/// ActivityType constants. Activity ids of several classes meet in the same calls
+/// (checkCanJoinActivity, GActivityConfig.getG, joinFunc), so the ones the code shows no number for are
+/// numbered in this class's own range from 70001, clear of every literal activity id of the code.
 /// </summary>
 public class ActivityType
 {
-	public const int ActivityBox=1;
+	public const int ActivityBox=70001;
 	
-	public const int ActivityBoxCollect=2;
+	public const int ActivityBoxCollect=70002;
 	
-	public const int Adventure=3;
+	public const int Adventure=70003;
 	
-	public const int AdventureLuxia=4;
+	public const int AdventureLuxia=70004;
 	
-	public const int AdventureMine=5;
+	public const int AdventureMine=70005;
 	
-	public const int AdventureShirou=6;
+	public const int AdventureShirou=70006;
 	
-	public const int AnniversaryEvent=7;
+	public const int AnniversaryEvent=70007;
 	
-	public const int BeatBoss=8;
+	public const int BeatBoss=70008;
 	
-	public const int BoardGame=9;
+	public const int BoardGame=70009;
 	
-	public const int BoxCollect=10;
+	public const int BoxCollect=70010;
 	
-	public const int BUILD_PRE_SALE=11;
+	public const int BUILD_PRE_SALE=70011;
 	
-	public const int CARD_COLLECT=12;
+	public const int CARD_COLLECT=70012;
 	
-	public const int CardPackCollect=13;
+	public const int CardPackCollect=70013;
 	
-	public const int CardSolitaire=14;
+	public const int CardSolitaire=70014;
 	
-	public const int DailyChallenge=15;
+	public const int DailyChallenge=70015;
 	
-	public const int DailyChallengeActivityFreeTimes=16;
+	public const int DailyChallengeActivityFreeTimes=70016;
 	
-	public const int DinnerParty=17;
+	public const int DinnerParty=70017;
 	
-	public const int DinnerPartyMerge=18;
+	public const int DinnerPartyMerge=70018;
 	
-	public const int GashaponActivity=19;
+	public const int GashaponActivity=70019;
 	
-	public const int gift_acc_hand_in=20;
+	public const int gift_acc_hand_in=70020;
 	
-	public const int guessColor=21;
+	public const int guessColor=70021;
 	
-	public const int HappyThanksNew=22;
+	public const int HappyThanksNew=70022;
 	
-	public const int IsBuyAll=23;
+	public const int IsBuyAll=70023;
 	
-	public const int IsOpenPig=24;
+	public const int IsOpenPig=70024;
 	
-	public const int JewelMerge=25;
+	public const int JewelMerge=70025;
 	
-	public const int kMainLevelStarAccActivity=26;
+	public const int kMainLevelStarAccActivity=70026;
 	
-	public const int Monopoly=27;
+	public const int Monopoly=70027;
 	
-	public const int piggy_bank=28;
+	public const int piggy_bank=70028;
 	
-	public const int pk=29;
+	public const int pk=70029;
 	
-	public const int PUZZLE=30;
+	public const int PUZZLE=70030;
 	
-	public const int PuzzleGame=31;
+	public const int PuzzleGame=70031;
 	
-	public const int RankJuniorNormalPVPCamp=32;
+	public const int RankJuniorNormalPVPCamp=70032;
 	
-	public const int Tangram_1=33;
+	public const int Tangram_1=70033;
 	
-	public const int Tangram_2=34;
+	public const int Tangram_2=70034;
 	
-	public const int Tangram_3=35;
+	public const int Tangram_3=70035;
 	
-	public const int TangramGame=36;
+	public const int TangramGame=70036;
 	
-	public const int TRIPEAKS_FRUIT_SLOTS_IDENTITY=37;
+	public const int TRIPEAKS_FRUIT_SLOTS_IDENTITY=70037;
 }

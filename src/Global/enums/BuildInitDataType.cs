@@ -1,8 +1,8 @@
 /// <summary>
-/// BuildInitDataType constants. The code shows no numbers for them: they are numbered in name order
-/// from 1, so that each is distinct and none is 0.
+/// Building init data types: the NPC status data, which CreateBuildingInitData builds for type 2
+/// (BuildingInitDataType.NpcStatus) and its callers cast to BuildingInitDataNpcStatus.
 /// </summary>
 public class BuildInitDataType
 {
-	public const int BUILD_NPC_STATUS=1;
+	public const int BUILD_NPC_STATUS=(int)BuildingInitDataType.NpcStatus;
 }

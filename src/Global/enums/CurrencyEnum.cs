@@ -1,10 +1,10 @@
 /// <summary>
-/// CurrencyEnum constants. The code shows no numbers for them: they are numbered in name order
-/// from 1, so that each is distinct and none is 0.
+/// CurrencyEnum constants. The star is the clover currency 10 (the code's literal curre...); the fan
+/// shows no number and is numbered 1.
 /// </summary>
 public class CurrencyEnum
 {
 	public const int FAN=1;
 	
-	public const int Star=2;
+	public const int Star=10;
 }

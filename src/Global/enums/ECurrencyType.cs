@@ -1,30 +1,31 @@
 /// <summary>
-/// ECurrencyType constants. The code shows no numbers for them: they are numbered in name order
-/// from 1, so that each is distinct and none is 0.
+/// ECurrencyType currency ids: gold and coin are currency 1, clover and star 10, prosperity 23, the
+/// puzzle game coin 32 and the LTE gem 30, as the code's literal currency ids show (see CurrencyType).
+/// The others show no number and keep distinct small ids that no literal currency id of the code uses.
 /// </summary>
 public class ECurrencyType
 {
-	public const int Clover=1;
+	public const int Clover=10;
 	
-	public const int Coin=2;
+	public const int Coin=1;
 	
-	public const int DIAMOND=3;
+	public const int DIAMOND=10;
 	
 	public const int DONUT_TOKEN=4;
 	
 	public const int Energy=5;
 	
-	public const int ETC_PuzzleGameCoin=6;
+	public const int ETC_PuzzleGameCoin=32;
 	
-	public const int GOLD=7;
+	public const int GOLD=1;
 	
-	public const int Gold=8;
+	public const int Gold=1;
 	
-	public const int MayaGem=9;
+	public const int MayaGem=30;
 	
-	public const int Prosperity=10;
+	public const int Prosperity=23;
 	
 	public const int Stamina=11;
 	
-	public const int Star=12;
+	public const int Star=10;
 }

@@ -1,6 +1,7 @@
 /// <summary>
 /// FuncOpenType constants. The code shows no numbers for them: they are numbered in name order
-/// from 1, so that each is distinct and none is 0.
+/// from 1, so that each is distinct and none is 0; the constellation challenge, which the code checks
+/// as an activity id, takes 71201, clear of every literal activity id.
 /// </summary>
 public class FuncOpenType
 {
@@ -8,7 +9,7 @@ public class FuncOpenType
 	
 	public const int BLIND_BOX_QUEST=2;
 	
-	public const int ConstellChallenge=3;
+	public const int ConstellChallenge=71201;
 	
 	public const int decorate=4;
 	

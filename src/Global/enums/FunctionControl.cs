@@ -1,18 +1,19 @@
 /// <summary>
-/// FunctionControl constants. The code shows no numbers for them: they are numbered in name order
-/// from 1, so that each is distinct and none is 0.
+/// FunctionControl constants. Function ids of several classes meet in the same calls (isFunctionOpen,
+/// EnterFunction, the fun event group), so the ones the code shows no number for are numbered in this
+/// class's own range from 61001, clear of every literal function id of the code.
 /// </summary>
 public class FunctionControl
 {
-	public const int BUILD_DIY=1;
+	public const int BUILD_DIY=61001;
 	
-	public const int LTE=2;
+	public const int LTE=61002;
 	
-	public const int MonthlySign=3;
+	public const int MonthlySign=61003;
 	
-	public const int NewTown=4;
+	public const int NewTown=61004;
 	
-	public const int SEVEN_DAY_GIFT=5;
+	public const int SEVEN_DAY_GIFT=61005;
 	
-	public const int TABLE_TASK_SELECT=6;
+	public const int TABLE_TASK_SELECT=61006;
 }

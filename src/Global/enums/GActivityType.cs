@@ -1,12 +1,13 @@
 /// <summary>
-/// GActivityType constants. The code shows no numbers for them: they are numbered in name order
-/// from 1, so that each is distinct and none is 0.
+/// GActivityType constants. Activity ids of several classes meet in the same calls
+/// (checkCanJoinActivity, GActivityConfig.getG, joinFunc), so the ones the code shows no number for are
+/// numbered in this class's own range from 70101, clear of every literal activity id of the code.
 /// </summary>
 public class GActivityType
 {
-	public const int Gashapon=1;
+	public const int Gashapon=70101;
 	
-	public const int GoldenFlower=2;
+	public const int GoldenFlower=70102;
 	
-	public const int Golf=3;
+	public const int Golf=70103;
 }

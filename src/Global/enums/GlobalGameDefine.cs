@@ -1,14 +1,17 @@
 /// <summary>
-/// GlobalGameDefine constants. The code shows no numbers for them: they are numbered in name order
-/// from 1, so that each is distinct and none is 0.
+/// GlobalGameDefine constants. The limited time pass and PK activities are the ids
+/// HActivityEnum.LIMIT_TIME_LEVEL and ActivityType.pk name (the same activities are read under those
+/// names). Activity ids of several classes meet in the same calls (checkCanJoinActivity,
+/// GActivityConfig.getG, joinFunc), so the ones the code shows no number for are numbered in this
+/// class's own range from 70501, clear of every literal activity id of the code.
 /// </summary>
 public class GlobalGameDefine
 {
-	public const int ActivityIdLimitedTimePass=1;
+	public const int ActivityIdLimitedTimePass=HActivityEnum.LIMIT_TIME_LEVEL;
 	
-	public const int ActivityIdThreeDay=2;
+	public const int ActivityIdThreeDay=70501;
 	
 	public const int LteGuideMinNormalLevel=3;
 	
-	public const int PKActivityId=4;
+	public const int PKActivityId=ActivityType.pk;
 }

@@ -12,6 +12,6 @@ public class HConst
 		/// Function id of the new monopoly (the key of its main config and of its part data). The code
 		/// shows no number for it.
 		/// </summary>
-		public const int NewMonopoly=1;
+		public const int NewMonopoly=GMonopolyC.activityG;
 	}
 }

@@ -1,10 +1,10 @@
 /// <summary>
-/// HCurrencyType constants. The code shows no numbers for them: they are numbered in name order
-/// from 1, so that each is distinct and none is 0.
+/// HCurrencyType currency ids: the code's literal currency ids show gold (coin) as 1, clover (star, gem) as 10 and prosperity as 23; the
+/// mail part reports the gem action as clover (GetClover with getCurrency(10)).
 /// </summary>
 public class HCurrencyType
 {
-	public const int Gem=1;
+	public const int Gem=10;
 	
-	public const int Gold=2;
+	public const int Gold=1;
 }

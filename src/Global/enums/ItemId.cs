@@ -1,10 +1,9 @@
 /// <summary>
-/// ItemId constants. The code shows no numbers for them: they are numbered in name order
-/// from 1, so that each is distinct and none is 0.
+/// ItemId constants: the coin item id, and the coin as currency (getCurrency), gold 1.
 /// </summary>
 public class ItemId
 {
 	public const int Coin=1;
 	
-	public const int coin=2;
+	public const int coin=1;
 }

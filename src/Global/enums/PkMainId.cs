@@ -1,8 +1,9 @@
 /// <summary>
-/// PkMainId constants. The code shows no numbers for them: they are numbered in name order
-/// from 1, so that each is distinct and none is 0.
+/// PkMainId constants. Function ids of several classes meet in the same calls (isFunctionOpen,
+/// EnterFunction, the fun event group), so the ones the code shows no number for are numbered in this
+/// class's own range from 62001, clear of every literal function id of the code.
 /// </summary>
 public class PkMainId
 {
-	public const int id=1;
+	public const int id=62001;
 }

@@ -28,4 +28,14 @@ public class PlayerEventKeyType
 	public const int SUBSECTION_RANK_REWARD_SCORE=19011;
 	
 	public const int SUBSECTION_RANKING=19012;
+	
+	/// <summary>
+	/// 功能: 刷新页面显示
+	/// </summary>
+	public const int 功能_刷新页面显示=19013;
+	
+	/// <summary>
+	/// 功能: 分页刷新排行榜
+	/// </summary>
+	public const int 功能_分页刷新排行榜=19014;
 }

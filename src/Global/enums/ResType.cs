@@ -1,12 +1,12 @@
 /// <summary>
-/// ResType constants. The code shows no numbers for them: they are numbered in name order
-/// from 1, so that each is distinct and none is 0.
+/// ResType constants. The coin is the gold currency 1; the clean machine fuel is a currency that shows
+/// no number (numbered 127, above every literal currency id); the others are numbered in name order.
 /// </summary>
 public class ResType
 {
-	public const int cleanMachineFuel=1;
+	public const int cleanMachineFuel=127;
 	
-	public const int Coin=2;
+	public const int Coin=1;
 	
 	public const int Empty=3;
 	

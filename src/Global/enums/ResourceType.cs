@@ -1,12 +1,12 @@
 /// <summary>
-/// ResourceType constants. The code shows no numbers for them: they are numbered in name order
-/// from 1, so that each is distinct and none is 0.
+/// ResourceType constants. Coin and gold are the gold currency 1; the monopoly dice column shows no
+/// number and is numbered 3.
 /// </summary>
 public class ResourceType
 {
 	public const int Coin=1;
 	
-	public const int Gold=2;
+	public const int Gold=1;
 	
 	public const int MonopolyDice=3;
 }

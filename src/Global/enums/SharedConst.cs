@@ -6,9 +6,9 @@ public class SharedConst
 {
 	public const int BUY_DOUBLE_GIFT=1;
 	
-	public const int CURRENCY_TYPE_CLOVER=2;
+	public const int CURRENCY_TYPE_CLOVER=10;
 	
-	public const int CURRENCY_TYPE_GOLD=3;
+	public const int CURRENCY_TYPE_GOLD=1;
 	
 	public const int keepIntLastOpenRevivePageInForestAdventure=4;
 	

@@ -370,7 +370,7 @@ namespace TriPeaks.Controller
             });
         }
 
-        public void LoginApple(string from,Action endLogin = null)
+        public void LoginApple(string from = null,Action endLogin = null)
         {
             sdkEndLogin = endLogin;
             appleOperate = AppleOperate.Login;

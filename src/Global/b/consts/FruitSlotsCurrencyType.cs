@@ -1,5 +1,6 @@
 /// <summary>
-/// 水果老虎机商店的货币类型(GFruitSlotsInfoConfig.shopCurrencyType)
+/// 水果老虎机商店的货币类型(GFruitSlotsInfoConfig.shopCurrencyType). The wardrobe slot wheel checks
+/// type 4 against the clover currency, so the shamrock is 4.
 /// </summary>
 public static class FruitSlotsCurrencyType
 {
@@ -16,5 +17,5 @@ public static class FruitSlotsCurrencyType
 	/// <summary>
 	/// 三叶草
 	/// </summary>
-	public const int shamrock = 3;
+	public const int shamrock = 4;
 }

@@ -1,5 +1,7 @@
 /// <summary>
-/// 功能(活动)id
+/// 功能(活动)id Function ids of several classes meet in the same calls (isFunctionOpen, EnterFunction, the
+/// fun event group), so the ones the code shows no number for are numbered in this class's own range
+/// from 61401, clear of every literal function id of the code.
 /// </summary>
 public static class FunctionId
 {
@@ -11,10 +13,10 @@ public static class FunctionId
 	/// <summary>
 	/// 活动任务
 	/// </summary>
-	public const int ActivityTask = 1;
+	public const int ActivityTask = 61401;
 	
 	/// <summary>
 	/// 拼图活动
 	/// </summary>
-	public const int puzzleGame = 2;
+	public const int puzzleGame = 61402;
 }

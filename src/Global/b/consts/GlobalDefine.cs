@@ -4,19 +4,21 @@
 public static class GlobalDefine
 {
 	/// <summary>
-	/// 功能id
+	/// 功能id. Function ids of several classes meet in the same calls (EnterFunction, the fun event
+	/// group); these show no number and are numbered in their own range from 62101, clear of every
+	/// literal function id of the code.
 	/// </summary>
 	public static class FunctionType
 	{
 		/// <summary>
 		/// 成长基金
 		/// </summary>
-		public const int GrowthFund=1;
+		public const int GrowthFund=62101;
 		
 		/// <summary>
 		/// 世界礼包4
 		/// </summary>
-		public const int GiftPackage4World1=2;
+		public const int GiftPackage4World1=62102;
 	}
 	
 	/// <summary>

@@ -1,10 +1,11 @@
 /// <summary>
-/// Ids of the last-win activity. The code shows no numbers for them: they are numbered in order from 1,
-/// so that each is distinct and none is 0.
+/// Ids of the last-win activity. The last win activity is 412 (the last win part waits for it before
+/// advancing its streak function 427); the lucky spin function shows no number and takes 62201, clear
+/// of every literal function id.
 /// </summary>
 public class LastWinActivity
 {
-	public const int ActivityId=1;
+	public const int ActivityId=412;
 	
-	public const int LuckySpinFunctionId=2;
+	public const int LuckySpinFunctionId=62201;
 }

@@ -1,8 +1,9 @@
 /// <summary>
-/// System function ids. The code shows no numbers for them: they are numbered in order from 1, so that
-/// each is distinct and none is 0.
+/// System function ids. Function ids of several classes meet in the same calls (isFunctionOpen,
+/// EnterFunction, the fun event group), so the ones the code shows no number for are numbered in this
+/// class's own range from 61701, clear of every literal function id of the code.
 /// </summary>
 public class SystemEnum
 {
-	public const int THREE_DAY=1;
+	public const int THREE_DAY=61701;
 }

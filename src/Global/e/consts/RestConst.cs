@@ -3,8 +3,10 @@
 /// tasks' costStar spends) and prosperity. In a building item cost the first value is the cost kind:
 /// COST_TYPE_CURRENCY is 1, the kind the building part refunds as currency, and AD is the ad
 /// placement that the building part also reads there for ad-unlocked items. The code shows no numbers
-/// for the rest: the completion action, the function id and the shop types are numbered in name order
-/// from 1, and the queued task actions from 1001, numbers that no configured action id uses.
+/// for the rest: the completion action is numbered from 1; the DLC function id takes 61201, clear of
+/// every literal function id; the DLC shop types take 101 and 102, clear of the store's literal shop
+/// types (1..9: 3 the shop, 4 the VIP goods); the queued task actions run from 1001, numbers that no
+/// configured action id uses.
 /// </summary>
 public class RestConst
 {
@@ -41,17 +43,17 @@ public class RestConst
 	/// <summary>
 	/// DLC功能id
 	/// </summary>
-	public const int OPEN_DLC=2;
+	public const int OPEN_DLC=61201;
 	
 	/// <summary>
 	/// 商城类型:DLC
 	/// </summary>
-	public const int SHOP_TYPE_DLC=3;
+	public const int SHOP_TYPE_DLC=101;
 	
 	/// <summary>
 	/// 商城类型:DLC门票
 	/// </summary>
-	public const int SHOP_TYPE_DLCTICKET=4;
+	public const int SHOP_TYPE_DLCTICKET=102;
 	
 	/// <summary>
 	/// 任务动作:任务完成

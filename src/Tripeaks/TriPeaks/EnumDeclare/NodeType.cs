@@ -157,6 +157,13 @@ namespace TriPeaks.EnumDeclare
 		CardRandomRewardPascal,
 		CardRewardTypePascal,
 		CardTargetNumber,
-		SpareBlueCardTypePascal
+		SpareBlueCardTypePascal,
+		BUGL,
+		CHANGEROADRAINBW,
+		INITIATIVE_WILD_NODE,
+		JOULE,
+		RECT_KILL,
+		// The laser gun prop of the card table: the LaseGunNode kind, which the operation record knows.
+		LASER_GUN = LaseGunNode
 	}
 }

@@ -11,8 +11,8 @@ namespace TriPeaks.Global
 		public const int ACT_ADDCARD_3 = 2;
 		public const int ACT_DIY_BUILD_CONTROLLER_ID = 3;
 		public const int ACT_DIY_DECORATE_CONTROLLER_ID = 4;
-		public const int ACT_ID_DIYCollectionArchitecture = 5;
-		public const int ACT_ID_DIYCollectionDinnerParty = 6;
+		public const int ACT_ID_DIYCollectionArchitecture = 71301;
+		public const int ACT_ID_DIYCollectionDinnerParty = 71302;
 		public const int ACT_REVERT = 7;
 		public const int ACT_WILD = 8;
 		public const string ACTIVITY_BALLOON_GUIDE = "ACTIVITY_BALLOON_GUIDE";
@@ -30,7 +30,7 @@ namespace TriPeaks.Global
 		public const string ACTIVITY_SHOP_OPEN_TIME = "ACTIVITY_SHOP_OPEN_TIME";
 		public const string ACTIVITY_START_ACTION = "ACTIVITY_START_ACTION";
 		public const string ACTIVITY_TODAY_FIRST_LOGIN = "ACTIVITY_TODAY_FIRST_LOGIN_{0}";
-		public const int ActivityDinnerParty2025 = 9;
+		public const int ActivityDinnerParty2025 = 71303;
 		public const int ADD_CONNECT = 10;
 		public const int ADD_ITEM_ADDITION = 11;
 		public const int ADD_ITEM_WAY_233 = 12;

@@ -1,5 +1,7 @@
+using System;
 using System.Collections.Generic;
 using ShineEngine;
+using TriPeaks.Global;
 using UnityEngine;
 
 namespace TriPeaks.UI
@@ -80,6 +82,12 @@ namespace TriPeaks.UI
 		/// <summary>The kind of pop-up sequence of the hall.</summary>
 		public static int winPopType;
 
+		/// <summary>The portrait that shows the player's Facebook picture (the lists draw a bound player with it apart).</summary>
+		public const int FbPortraitId = 0;
+
+		/// <summary>PlayerPrefs key of the day ConstData.TodayLoginTime counts for.</summary>
+		private const string TodayLoginDayKey = "TodayLoginDay";
+
 		/// <summary>
 		/// The scope of a function as the analytics report it: "2" for an activity, "1" for an event.
 		/// </summary>
@@ -118,6 +126,93 @@ namespace TriPeaks.UI
 				return null;
 			}
 			return GItemConfig.getG(reward.items[0].key);
+		}
+
+		/// <summary>
+		/// Counts the day's logins in ConstData.TodayLoginTime: 1 on the first of a new day (the hall
+		/// then shows the day's first pop-ups), one more on each later call that day.
+		/// </summary>
+		public static void RefLoginInfo()
+		{
+			long now = DateControl.getTimeMillis();
+			long day;
+			long.TryParse(PlayerPrefs.GetString(TodayLoginDayKey, "0"), out day);
+			if (day <= 0 || !TimeUtils.isSameDay(day, now))
+			{
+				PlayerPrefs.SetString(TodayLoginDayKey, now.ToString());
+				PlayerPrefs.SetInt(ConstData.TodayLoginTime, 1);
+			}
+			else
+			{
+				PlayerPrefs.SetInt(ConstData.TodayLoginTime, PlayerPrefs.GetInt(ConstData.TodayLoginTime, 0) + 1);
+			}
+		}
+
+		/// <summary>
+		/// Reads the player's Facebook news (game requests, friends who newly play, pending invites)
+		/// while the player is signed in to Facebook.
+		/// </summary>
+		public static void RefFbData()
+		{
+			if (!IsPlayerExist() || !GamePlus.support.FacebookSup.IsLoggedIn)
+			{
+				return;
+			}
+			GamePlus.manager.SdkMnager.Instance.ReadAllRequest();
+			GamePlus.manager.SdkMnager.Instance.CheckNewFbFriend();
+			GamePlus.manager.SdkMnager.Instance.Invite();
+		}
+
+		/// <summary>
+		/// The portraits a player not signed in to Facebook may choose: the list without the Facebook
+		/// portrait.
+		/// </summary>
+		public static SList<GRoleSkinConfig> GetFbPortrait(SList<GRoleSkinConfig> list)
+		{
+			SList<GRoleSkinConfig> re = new SList<GRoleSkinConfig>();
+			list.forEach(config =>
+			{
+				if (config.id != FbPortraitId)
+				{
+					re.add(config);
+				}
+			});
+			return re;
+		}
+
+		/// <summary>
+		/// Loads the picture of a mail (a file or an address) into the image; when it has loaded,
+		/// loaded is told its path. A picture that cannot be had is logged and leaves the image as it is.
+		/// </summary>
+		public static void SetMailImg(ShineEngine.UIImage image, string path, Action<string> loaded)
+		{
+			WWW www = new WWW(path);
+			int index = 0;
+			index = TimeDriver.instance.setFrame(delay =>
+			{
+				if (!www.isDone)
+				{
+					return;
+				}
+				TimeDriver.instance.clearFrame(index);
+				if (!string.IsNullOrEmpty(www.error))
+				{
+					Ctrl.warnLog("PlayerUtil: the mail picture could not be loaded", path, www.error);
+					www.Dispose();
+					return;
+				}
+				Texture2D texture = new Texture2D(2, 2);
+				if (texture.LoadImage(www.bytes) && image != null && image.image != null)
+				{
+					image.image.sprite = Sprite.Create(texture, new Rect(0, 0, texture.width, texture.height), new Vector2(0.5f, 0.5f));
+					loaded?.Invoke(path);
+				}
+				else
+				{
+					Ctrl.warnLog("PlayerUtil: the mail picture could not be decoded", path);
+				}
+				www.Dispose();
+			});
 		}
 	}
 }
