@@ -108,14 +108,14 @@ public class HAdventureEnergyPackageUI : HGameUIBase
 
         ItemCommonShowTool item1 = new ItemCommonShowTool(_model.item1,
             CommonTextPosition.DOWN,
-            autoUpdateCount: true,
-            showGoldText: true,
-            showItemCount: false);
+            isShowX1: true,
+            needFormatCoin: true,
+            canClick: false);
         ItemCommonShowTool item2 = new ItemCommonShowTool(_model.item2,
             CommonTextPosition.DOWN,
-            autoUpdateCount: true,
-            showGoldText: true,
-            showItemCount: false);
+            isShowX1: true,
+            needFormatCoin: true,
+            canClick: false);
 
         item1.itemData(newItems[0]);
         item2.itemData(newItems[1]);

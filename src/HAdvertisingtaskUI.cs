@@ -121,7 +121,7 @@ public class HAdvertisingtaskUI : HGameUIBase
 	    }
 
 	    isWatchBtnAvalible = true;
-        freeData = PrerogativeGiftControl.Instance.GetOpenGift(PrerogativeGiftType.FreeAd);
+        freeData = PrerogativeGiftControl.Instance.GetOpenGift(747);
         // PlayTween must run before InitUi, so that isTween is already true when refreshData binds
         // the items and their staggered animations start.
         PlayTween();
@@ -199,7 +199,7 @@ public class HAdvertisingtaskUI : HGameUIBase
 			    _model.btn_all.transform.parent.gameObject.SetActive(false);
 			    _model.btn_watch.transform.parent.gameObject.SetActive(false);
 		    }
-		    else if (freeData != null && freeData.state != GiftPackState.CLOSE)
+		    else if (freeData != null && freeData.state != PrerogativeGiftState.Hide)
 		    {
 			    _model.btn_freeAdGo.transform.parent.gameObject.SetActive(true);
 		    }
@@ -551,7 +551,7 @@ public class HAdvertisingtaskUI : HGameUIBase
 
     private void OnBtnGoFreeAd()
     {
-        if (freeData != null && freeData.state != GiftPackState.CLOSE)
+        if (freeData != null && freeData.state != PrerogativeGiftState.Hide)
         {
             hme.prerogative.SetGiftPurchaseJump(2);
             HGameUI.giftPackGroup.Open(false, GiftType.Piggy);

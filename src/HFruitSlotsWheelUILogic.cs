@@ -80,7 +80,7 @@ public class HFruitSlotsWheelUILogic : HGameUILogicBase
 			UIElement_fruitSlotsWheelItem element = new UIElement_fruitSlotsWheelItem();
 			element.init(slot);
 			elementList.add(element);
-			_itemCommonShowTools.add(new ItemCommonShowTool(element.itemCommon2,CommonTextPosition.UP,false,showCount:true));
+			_itemCommonShowTools.add(new ItemCommonShowTool(element.itemCommon2,CommonTextPosition.UP,false,needFormatCoin:true));
 		}
 		
 		_model.middle_Image_gold.load(infoConfig.slotIcon);

@@ -71,7 +71,7 @@ public class HNpcStoryDialogUI : HGameUIBase
     protected override void init()
     {
         base.init();
-        registPlayerEventListener(HGameC.player.storyUnlock.UNLOCK_WARDROBE_CHANGED_EVENT_KEY, OnWardrobeAdd);
+        registPlayerEventListener(WardrobeEvents.ADD_WARDROBE_SUCC, OnWardrobeAdd);
         registPlayerEventListener(OperationControl1.REFRESH_ACTIVITY_KEY, OnRefreshOperationActivity);       
         m_texAnim = _model.bottom_border.transform.GetComponent<Animator>();
         _model.bottom_border_Button_skip.click = () =>

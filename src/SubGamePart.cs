@@ -811,7 +811,7 @@ public class SubGamePart:PlayerBasePart
     {
         // The reward is picked by the player's ad layer type. The last matching entry wins, and 0
         // means none, which the purchase check rejects.
-        var adType = hme.advertise.getAdLayerType(SubGameType.SubGameCardId,1);
+        var adType = hme.advertise.getAdLayerType((int)SubGameType.SubGameCardId,1);
         var res = 0;
         for (var i = 0; i < sourceData.Length; i++)
         {
@@ -827,7 +827,7 @@ public class SubGamePart:PlayerBasePart
     public DIntData CurrencyCost(int[][] sourceData2)
     {
         var res = new DIntData();
-        var adType = hme.advertise.getAdLayerType(SubGameType.SubGameCardId,1);
+        var adType = hme.advertise.getAdLayerType((int)SubGameType.SubGameCardId,1);
         for (var i = 0; i < sourceData2.Length; i++)
         {
            var tempData = sourceData2[i];

@@ -1200,6 +1200,9 @@ public class ConfigType
 	/** gWinningStreakMain */
 	public const int WinningStreakMain=1376;
 
+	/** gAudio */
+	public const int Audio=1377;
+
 	/** 角色(本客户端不读该表,只用作日志来源类型) */
 	public const int Role=1000;
 }

@@ -17,6 +17,11 @@ public class GActivityDotsBoxesConfig:BaseConfig
 	public int streakRatio;
 
 	/// <summary>
+	/// ticket currency(连胜四叶草换来的连点成线门票的货币)
+	/// </summary>
+	public int ticketCurrency;
+
+	/// <summary>
 	/// 存储集合(未读表时为空)
 	/// </summary>
 	private static IntObjectMap<GActivityDotsBoxesConfig> _dic=new IntObjectMap<GActivityDotsBoxesConfig>();
@@ -68,6 +73,8 @@ public class GActivityDotsBoxesConfig:BaseConfig
 
 		streakRatio=stream.readInt();
 
+		ticketCurrency=stream.readInt();
+
 		stream.endReadObj(_off);
 	}
 
@@ -83,6 +90,8 @@ public class GActivityDotsBoxesConfig:BaseConfig
 		stream.writeInt(id);
 
 		stream.writeInt(streakRatio);
+
+		stream.writeInt(ticketCurrency);
 
 		stream.endWriteObj(_off);
 	}

@@ -13,6 +13,16 @@ public class GConfigControl
 	public const string configFilePath="Configs/data/config.bin";
 
 	/// <summary>
+	/// 敏感词表相对程序目录的路径(一行一个词)
+	/// </summary>
+	public const string sensitiveWordFilePath="Configs/data/sensitiveWords.txt";
+
+	/// <summary>
+	/// 关卡牌面数据目录表相对程序目录的路径(一行一个关卡名与其在cardData/下的目录)
+	/// </summary>
+	public const string cardDataDirFilePath="Configs/data/cardDataDirs.txt";
+
+	/// <summary>
 	/// 热更字段开关表(表名->字段序号组)
 	/// </summary>
 	private SMap<string,int[]> _switchReadWriteDic=new SMap<string,int[]>();
@@ -130,11 +140,13 @@ public class GConfigControl
 	}
 
 	/// <summary>
-	/// 从程序目录读取config.bin并加载
+	/// 从程序目录读取config.bin并加载,再读敏感词表与关卡牌面数据目录表
 	/// </summary>
 	public void loadSync()
 	{
 		loadBytes(File.ReadAllBytes(Path.Combine(AppContext.BaseDirectory,configFilePath)));
+		BaseGameUtils.loadSensitiveWords(File.ReadAllLines(Path.Combine(AppContext.BaseDirectory,sensitiveWordFilePath)));
+		GGameUtils.loadCardDataDirs(File.ReadAllLines(Path.Combine(AppContext.BaseDirectory,cardDataDirFilePath)));
 	}
 
 	/// <summary>

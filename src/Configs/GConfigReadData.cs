@@ -332,6 +332,11 @@ public class GConfigReadData:ConfigReadData
 	public LongObjectMap<GAirBalloonStageConfig> gAirBalloonStageDic;
 
 	/// <summary>
+	/// gAudio
+	/// </summary>
+	public SMap<string,GAudioConfig> gAudioDic;
+
+	/// <summary>
 	/// gAutoBundle
 	/// </summary>
 	public IntObjectMap<GAutoBundleConfig> gAutoBundleDic;
@@ -2222,6 +2227,11 @@ public class GConfigReadData:ConfigReadData
 			case ConfigType.AirBalloonStage:
 			{
 				readAirBalloonStage(stream);
+			}
+				break;
+			case ConfigType.Audio:
+			{
+				readAudio(stream);
 			}
 				break;
 			case ConfigType.AutoBundle:
@@ -5107,6 +5117,25 @@ public class GConfigReadData:ConfigReadData
 			obj=new GAirBalloonStageConfig();
 			obj.readBytesFull(stream);
 			gAirBalloonStageDic.put((long)obj.functionId<<32 | (uint)obj.id,obj);
+		}
+	}
+
+	/// <summary>
+	/// 读取gAudio
+	/// </summary>
+	protected virtual void readAudio(BytesReadStream stream)
+	{
+		int num=stream.readLen();
+
+		gAudioDic=new SMap<string,GAudioConfig>(num);
+
+		GAudioConfig obj;
+
+		for(int i=0;i<num;i++)
+		{
+			obj=new GAudioConfig();
+			obj.readBytesFull(stream);
+			gAudioDic.put(obj.id,obj);
 		}
 	}
 
@@ -11624,6 +11653,11 @@ public class GConfigReadData:ConfigReadData
 				GAirBalloonStageConfig.setGDic(gAirBalloonStageDic);
 			}
 				break;
+			case ConfigType.Audio:
+			{
+				GAudioConfig.setGDic(gAudioDic);
+			}
+				break;
 			case ConfigType.AutoBundle:
 			{
 				GAutoBundleConfig.setGDic(gAutoBundleDic);
@@ -13586,6 +13620,11 @@ public class GConfigReadData:ConfigReadData
 				GAirBalloonStageConfig.addGDic(gAirBalloonStageDic);
 			}
 				break;
+			case ConfigType.Audio:
+			{
+				GAudioConfig.addGDic(gAudioDic);
+			}
+				break;
 			case ConfigType.AutoBundle:
 			{
 				GAutoBundleConfig.addGDic(gAutoBundleDic);
@@ -15274,6 +15313,7 @@ public class GConfigReadData:ConfigReadData
 		afterReadConfigAllOne(ConfigType.AdventureTask);
 		afterReadConfigAllOne(ConfigType.AirBalloonMain);
 		afterReadConfigAllOne(ConfigType.AirBalloonStage);
+		afterReadConfigAllOne(ConfigType.Audio);
 		afterReadConfigAllOne(ConfigType.AutoBundle);
 		afterReadConfigAllOne(ConfigType.BattlePassMain);
 		afterReadConfigAllOne(ConfigType.BattlePassNewMain);

@@ -292,6 +292,11 @@ public class GGlobal
 	public static string cardCollectPackNumX4;
 
 	/// <summary>
+	/// card inters placement id
+	/// </summary>
+	public static int cardIntersPlacementId;
+
+	/// <summary>
 	/// card record is open
 	/// </summary>
 	public static bool cardRecordIsOpen;
@@ -952,6 +957,11 @@ public class GGlobal
 	public static int flyPigMaxTime;
 
 	/// <summary>
+	/// fly piggy ad status index
+	/// </summary>
+	public static int flyPiggyAdStatusIndex;
+
+	/// <summary>
 	/// fly effect
 	/// </summary>
 	public static string fly_effect;
@@ -1052,6 +1062,11 @@ public class GGlobal
 	public static int gmMaxImageUploadSize;
 
 	/// <summary>
+	/// gold usd rate
+	/// </summary>
+	public static float goldUsdRate;
+
+	/// <summary>
 	/// gold icon
 	/// </summary>
 	public static string gold_Icon;
@@ -1075,6 +1090,11 @@ public class GGlobal
 	/// guide undo count
 	/// </summary>
 	public static int guideUndoCount;
+
+	/// <summary>
+	/// hall inters placement id
+	/// </summary>
+	public static int hallIntersPlacementId;
 
 	/// <summary>
 	/// hand insert black hole
@@ -1697,6 +1717,11 @@ public class GGlobal
 	public static string path_bet_3;
 
 	/// <summary>
+	/// piggy buy all ad status index
+	/// </summary>
+	public static int piggyBuyAllAdStatusIndex;
+
+	/// <summary>
 	/// piggy charge num
 	/// </summary>
 	public static long piggyChargeNum;
@@ -1717,6 +1742,11 @@ public class GGlobal
 	public static long piggyCoolTime;
 
 	/// <summary>
+	/// piggy double ad status index
+	/// </summary>
+	public static int piggyDoubleAdStatusIndex;
+
+	/// <summary>
 	/// piggy max charge num
 	/// </summary>
 	public static long piggyMaxChargeNum;
@@ -1725,6 +1755,11 @@ public class GGlobal
 	/// piggy open lv
 	/// </summary>
 	public static int piggyOpenLv;
+
+	/// <summary>
+	/// player name length
+	/// </summary>
+	public static int playerNameLength;
 
 	/// <summary>
 	/// player signature length
@@ -1792,6 +1827,11 @@ public class GGlobal
 	public static float puzzleControlDistance;
 
 	/// <summary>
+	/// puzzle share type
+	/// </summary>
+	public static int puzzleShareType;
+
+	/// <summary>
 	/// ran video reward card
 	/// </summary>
 	public static int ranVideoRewardCard;
@@ -1822,6 +1862,11 @@ public class GGlobal
 	public static int rateOpenLv;
 
 	/// <summary>
+	/// rate remote config type
+	/// </summary>
+	public static int rateRemoteConfigType;
+
+	/// <summary>
 	/// receipt seg num
 	/// </summary>
 	public static float receiptSegNum;
@@ -1850,6 +1895,11 @@ public class GGlobal
 	/// refund multi mail id
 	/// </summary>
 	public static int refundMultiMailId;
+
+	/// <summary>
+	/// retry inters placement id
+	/// </summary>
+	public static int retryIntersPlacementId;
 
 	/// <summary>
 	/// room completed effect
@@ -2293,6 +2343,7 @@ public class GGlobal
 		cardCollectPackNumX2=data.cardCollectPackNumX2;
 		cardCollectPackNumX3=data.cardCollectPackNumX3;
 		cardCollectPackNumX4=data.cardCollectPackNumX4;
+		cardIntersPlacementId=data.cardIntersPlacementId;
 		cardRecordIsOpen=data.cardRecordIsOpen;
 		cardRestoreEffectiveTime=data.cardRestoreEffectiveTime;
 		cardRestoreIsOpen=data.cardRestoreIsOpen;
@@ -2425,6 +2476,7 @@ public class GGlobal
 		floorHarvestCooldown=data.floorHarvestCooldown;
 		flopCard_cardBack=data.flopCard_cardBack;
 		flyPigMaxTime=data.flyPigMaxTime;
+		flyPiggyAdStatusIndex=data.flyPiggyAdStatusIndex;
 		fly_effect=data.fly_effect;
 		freeAdShopId=data.freeAdShopId;
 		funEventGroupCheckCoexistenceCD=data.funEventGroupCheckCoexistenceCD;
@@ -2445,11 +2497,13 @@ public class GGlobal
 		giftPackGroupChangeBuildingItemSkin=data.giftPackGroupChangeBuildingItemSkin;
 		giftPackageStageShopFakeId=data.giftPackageStageShopFakeId;
 		gmMaxImageUploadSize=data.gmMaxImageUploadSize;
+		goldUsdRate=data.goldUsdRate;
 		gold_Icon=data.gold_Icon;
 		gold_lighter=data.gold_lighter;
 		growthGoodId=data.growthGoodId;
 		guideScreenClickEffActive=data.guideScreenClickEffActive;
 		guideUndoCount=data.guideUndoCount;
+		hallIntersPlacementId=data.hallIntersPlacementId;
 		handInsertBlackHole=data.handInsertBlackHole;
 		handInsertColorWild=data.handInsertColorWild;
 		handWildGold=data.handWildGold;
@@ -2574,12 +2628,15 @@ public class GGlobal
 		path_bet_1=data.path_bet_1;
 		path_bet_2=data.path_bet_2;
 		path_bet_3=data.path_bet_3;
+		piggyBuyAllAdStatusIndex=data.piggyBuyAllAdStatusIndex;
 		piggyChargeNum=data.piggyChargeNum;
 		piggyCoinMultiple=data.piggyCoinMultiple;
 		piggyConsistTime=data.piggyConsistTime;
 		piggyCoolTime=data.piggyCoolTime;
+		piggyDoubleAdStatusIndex=data.piggyDoubleAdStatusIndex;
 		piggyMaxChargeNum=data.piggyMaxChargeNum;
 		piggyOpenLv=data.piggyOpenLv;
+		playerNameLength=data.playerNameLength;
 		playerSignatureLength=data.playerSignatureLength;
 		presetAdWeights=data.presetAdWeights;
 		privacyPolicy=data.privacyPolicy;
@@ -2593,18 +2650,21 @@ public class GGlobal
 		prosperityIcon=data.prosperityIcon;
 		prosperityIconWithLevel=data.prosperityIconWithLevel;
 		puzzleControlDistance=data.puzzleControlDistance;
+		puzzleShareType=data.puzzleShareType;
 		ranVideoRewardCard=data.ranVideoRewardCard;
 		ranVideoRewardRate=data.ranVideoRewardRate;
 		ranVideoRewardVideoRate=data.ranVideoRewardVideoRate;
 		randomMainLineBg=data.randomMainLineBg;
 		rateOpenDay=data.rateOpenDay;
 		rateOpenLv=data.rateOpenLv;
+		rateRemoteConfigType=data.rateRemoteConfigType;
 		receiptSegNum=data.receiptSegNum;
 		rectKillAoe=data.rectKillAoe;
 		rectKillCross=data.rectKillCross;
 		rectKillH=data.rectKillH;
 		rectKillP=data.rectKillP;
 		refundMultiMailId=data.refundMultiMailId;
+		retryIntersPlacementId=data.retryIntersPlacementId;
 		roomCompletedEffect=data.roomCompletedEffect;
 		runningWayBuildTaskID3=data.runningWayBuildTaskID3;
 		scriptDeskPercent=data.scriptDeskPercent;

@@ -292,6 +292,11 @@ public class GGlobalReadData:BaseData
 	public string cardCollectPackNumX4;
 
 	/// <summary>
+	/// card inters placement id
+	/// </summary>
+	public int cardIntersPlacementId;
+
+	/// <summary>
 	/// card record is open
 	/// </summary>
 	public bool cardRecordIsOpen;
@@ -952,6 +957,11 @@ public class GGlobalReadData:BaseData
 	public int flyPigMaxTime;
 
 	/// <summary>
+	/// fly piggy ad status index
+	/// </summary>
+	public int flyPiggyAdStatusIndex;
+
+	/// <summary>
 	/// fly effect
 	/// </summary>
 	public string fly_effect;
@@ -1052,6 +1062,11 @@ public class GGlobalReadData:BaseData
 	public int gmMaxImageUploadSize;
 
 	/// <summary>
+	/// gold usd rate
+	/// </summary>
+	public float goldUsdRate;
+
+	/// <summary>
 	/// gold icon
 	/// </summary>
 	public string gold_Icon;
@@ -1075,6 +1090,11 @@ public class GGlobalReadData:BaseData
 	/// guide undo count
 	/// </summary>
 	public int guideUndoCount;
+
+	/// <summary>
+	/// hall inters placement id
+	/// </summary>
+	public int hallIntersPlacementId;
 
 	/// <summary>
 	/// hand insert black hole
@@ -1697,6 +1717,11 @@ public class GGlobalReadData:BaseData
 	public string path_bet_3;
 
 	/// <summary>
+	/// piggy buy all ad status index
+	/// </summary>
+	public int piggyBuyAllAdStatusIndex;
+
+	/// <summary>
 	/// piggy charge num
 	/// </summary>
 	public long piggyChargeNum;
@@ -1717,6 +1742,11 @@ public class GGlobalReadData:BaseData
 	public long piggyCoolTime;
 
 	/// <summary>
+	/// piggy double ad status index
+	/// </summary>
+	public int piggyDoubleAdStatusIndex;
+
+	/// <summary>
 	/// piggy max charge num
 	/// </summary>
 	public long piggyMaxChargeNum;
@@ -1725,6 +1755,11 @@ public class GGlobalReadData:BaseData
 	/// piggy open lv
 	/// </summary>
 	public int piggyOpenLv;
+
+	/// <summary>
+	/// player name length
+	/// </summary>
+	public int playerNameLength;
 
 	/// <summary>
 	/// player signature length
@@ -1792,6 +1827,11 @@ public class GGlobalReadData:BaseData
 	public float puzzleControlDistance;
 
 	/// <summary>
+	/// puzzle share type
+	/// </summary>
+	public int puzzleShareType;
+
+	/// <summary>
 	/// ran video reward card
 	/// </summary>
 	public int ranVideoRewardCard;
@@ -1822,6 +1862,11 @@ public class GGlobalReadData:BaseData
 	public int rateOpenLv;
 
 	/// <summary>
+	/// rate remote config type
+	/// </summary>
+	public int rateRemoteConfigType;
+
+	/// <summary>
 	/// receipt seg num
 	/// </summary>
 	public float receiptSegNum;
@@ -1850,6 +1895,11 @@ public class GGlobalReadData:BaseData
 	/// refund multi mail id
 	/// </summary>
 	public int refundMultiMailId;
+
+	/// <summary>
+	/// retry inters placement id
+	/// </summary>
+	public int retryIntersPlacementId;
 
 	/// <summary>
 	/// room completed effect
@@ -2442,6 +2492,8 @@ public class GGlobalReadData:BaseData
 
 		cardCollectPackNumX4=stream.readUTF();
 
+		cardIntersPlacementId=stream.readInt();
+
 		cardRecordIsOpen=stream.readBoolean();
 
 		cardRestoreEffectiveTime=stream.readLong();
@@ -2888,6 +2940,8 @@ public class GGlobalReadData:BaseData
 
 		flyPigMaxTime=stream.readInt();
 
+		flyPiggyAdStatusIndex=stream.readInt();
+
 		fly_effect=stream.readUTF();
 
 		freeAdShopId=stream.readInt();
@@ -2950,6 +3004,8 @@ public class GGlobalReadData:BaseData
 
 		gmMaxImageUploadSize=stream.readInt();
 
+		goldUsdRate=stream.readFloat();
+
 		gold_Icon=stream.readUTF();
 
 		gold_lighter=stream.readUTF();
@@ -2959,6 +3015,8 @@ public class GGlobalReadData:BaseData
 		guideScreenClickEffActive=stream.readBoolean();
 
 		guideUndoCount=stream.readInt();
+
+		hallIntersPlacementId=stream.readInt();
 
 		handInsertBlackHole=stream.readInt();
 
@@ -3341,6 +3399,8 @@ public class GGlobalReadData:BaseData
 
 		path_bet_3=stream.readUTF();
 
+		piggyBuyAllAdStatusIndex=stream.readInt();
+
 		piggyChargeNum=stream.readLong();
 
 		piggyCoinMultiple=stream.readLong();
@@ -3349,9 +3409,13 @@ public class GGlobalReadData:BaseData
 
 		piggyCoolTime=stream.readLong();
 
+		piggyDoubleAdStatusIndex=stream.readInt();
+
 		piggyMaxChargeNum=stream.readLong();
 
 		piggyOpenLv=stream.readInt();
+
+		playerNameLength=stream.readInt();
 
 		playerSignatureLength=stream.readInt();
 
@@ -3398,6 +3462,8 @@ public class GGlobalReadData:BaseData
 
 		puzzleControlDistance=stream.readFloat();
 
+		puzzleShareType=stream.readInt();
+
 		ranVideoRewardCard=stream.readInt();
 
 		{
@@ -3432,6 +3498,8 @@ public class GGlobalReadData:BaseData
 
 		rateOpenLv=stream.readInt();
 
+		rateRemoteConfigType=stream.readInt();
+
 		receiptSegNum=stream.readFloat();
 
 		rectKillAoe=stream.readFloat();
@@ -3454,6 +3522,8 @@ public class GGlobalReadData:BaseData
 		rectKillP=stream.readFloat();
 
 		refundMultiMailId=stream.readInt();
+
+		retryIntersPlacementId=stream.readInt();
 
 		roomCompletedEffect=stream.readUTF();
 
@@ -3958,6 +4028,8 @@ public class GGlobalReadData:BaseData
 		stream.writeUTF(cardCollectPackNumX3);
 
 		stream.writeUTF(cardCollectPackNumX4);
+
+		stream.writeInt(cardIntersPlacementId);
 
 		stream.writeBoolean(cardRecordIsOpen);
 
@@ -4472,6 +4544,8 @@ public class GGlobalReadData:BaseData
 
 		stream.writeInt(flyPigMaxTime);
 
+		stream.writeInt(flyPiggyAdStatusIndex);
+
 		stream.writeUTF(fly_effect);
 
 		stream.writeInt(freeAdShopId);
@@ -4538,6 +4612,8 @@ public class GGlobalReadData:BaseData
 
 		stream.writeInt(gmMaxImageUploadSize);
 
+		stream.writeFloat(goldUsdRate);
+
 		stream.writeUTF(gold_Icon);
 
 		stream.writeUTF(gold_lighter);
@@ -4547,6 +4623,8 @@ public class GGlobalReadData:BaseData
 		stream.writeBoolean(guideScreenClickEffActive);
 
 		stream.writeInt(guideUndoCount);
+
+		stream.writeInt(hallIntersPlacementId);
 
 		stream.writeInt(handInsertBlackHole);
 
@@ -4959,6 +5037,8 @@ public class GGlobalReadData:BaseData
 
 		stream.writeUTF(path_bet_3);
 
+		stream.writeInt(piggyBuyAllAdStatusIndex);
+
 		stream.writeLong(piggyChargeNum);
 
 		stream.writeLong(piggyCoinMultiple);
@@ -4967,9 +5047,13 @@ public class GGlobalReadData:BaseData
 
 		stream.writeLong(piggyCoolTime);
 
+		stream.writeInt(piggyDoubleAdStatusIndex);
+
 		stream.writeLong(piggyMaxChargeNum);
 
 		stream.writeInt(piggyOpenLv);
+
+		stream.writeInt(playerNameLength);
 
 		stream.writeInt(playerSignatureLength);
 
@@ -5023,6 +5107,8 @@ public class GGlobalReadData:BaseData
 
 		stream.writeFloat(puzzleControlDistance);
 
+		stream.writeInt(puzzleShareType);
+
 		stream.writeInt(ranVideoRewardCard);
 
 		if(ranVideoRewardRate!=null)
@@ -5061,6 +5147,8 @@ public class GGlobalReadData:BaseData
 
 		stream.writeInt(rateOpenLv);
 
+		stream.writeInt(rateRemoteConfigType);
+
 		stream.writeFloat(receiptSegNum);
 
 		stream.writeFloat(rectKillAoe);
@@ -5085,6 +5173,8 @@ public class GGlobalReadData:BaseData
 		stream.writeFloat(rectKillP);
 
 		stream.writeInt(refundMultiMailId);
+
+		stream.writeInt(retryIntersPlacementId);
 
 		stream.writeUTF(roomCompletedEffect);
 

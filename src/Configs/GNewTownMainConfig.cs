@@ -12,6 +12,11 @@ public class GNewTownMainConfig:BaseConfig
 	public int id;
 
 	/// <summary>
+	/// def unlock room ids
+	/// </summary>
+	public int[] defUnlockRoomIDs;
+
+	/// <summary>
 	/// hotfix info id
 	/// </summary>
 	public int hotfixInfoId;
@@ -97,6 +102,26 @@ public class GNewTownMainConfig:BaseConfig
 	public int openAction;
 
 	/// <summary>
+	/// reward1 cd
+	/// </summary>
+	public int reward1CD;
+
+	/// <summary>
+	/// reward1 currency id
+	/// </summary>
+	public int reward1CurrencyId;
+
+	/// <summary>
+	/// reward2 cd
+	/// </summary>
+	public int reward2CD;
+
+	/// <summary>
+	/// reward2 currency id
+	/// </summary>
+	public int reward2CurrencyId;
+
+	/// <summary>
 	/// reward3
 	/// </summary>
 	public DIntData reward3;
@@ -155,6 +180,19 @@ public class GNewTownMainConfig:BaseConfig
 		int _off=stream.startReadObj();
 
 		id=stream.readInt();
+
+		{
+			int len1=stream.readLen();
+			if(defUnlockRoomIDs==null || defUnlockRoomIDs.Length!=len1)
+				defUnlockRoomIDs=new int[len1];
+			int[] arr1=defUnlockRoomIDs;
+			for(int i1=0;i1<len1;++i1)
+			{
+				int val1;
+				val1=stream.readInt();
+				arr1[i1]=val1;
+			}
+		}
 
 		hotfixInfoId=stream.readInt();
 
@@ -228,6 +266,14 @@ public class GNewTownMainConfig:BaseConfig
 
 		openAction=stream.readInt();
 
+		reward1CD=stream.readInt();
+
+		reward1CurrencyId=stream.readInt();
+
+		reward2CD=stream.readInt();
+
+		reward2CurrencyId=stream.readInt();
+
 		reward3=new DIntData();
 		reward3.readBytesFull(stream);
 
@@ -246,6 +292,21 @@ public class GNewTownMainConfig:BaseConfig
 		int _off=stream.startWriteObj();
 
 		stream.writeInt(id);
+
+		if(defUnlockRoomIDs!=null)
+		{
+			int[] arr1=defUnlockRoomIDs;
+			stream.writeLen(arr1.Length);
+			for(int i1=0,len1=arr1.Length;i1<len1;++i1)
+			{
+				int val1=arr1[i1];
+				stream.writeInt(val1);
+			}
+		}
+		else
+		{
+			nullObjError("defUnlockRoomIDs");
+		}
 
 		stream.writeInt(hotfixInfoId);
 
@@ -332,6 +393,14 @@ public class GNewTownMainConfig:BaseConfig
 		stream.writeInt(lotteryWaitStartTime);
 
 		stream.writeInt(openAction);
+
+		stream.writeInt(reward1CD);
+
+		stream.writeInt(reward1CurrencyId);
+
+		stream.writeInt(reward2CD);
+
+		stream.writeInt(reward2CurrencyId);
 
 		if(reward3!=null)
 		{

@@ -17,6 +17,16 @@ public class GNewTownRoomConfig:BaseConfig
 	public int addRewardPool;
 
 	/// <summary>
+	/// base reward1
+	/// </summary>
+	public int[][] baseReward1;
+
+	/// <summary>
+	/// base reward2
+	/// </summary>
+	public int[][] baseReward2;
+
+	/// <summary>
 	/// coin tips offset
 	/// </summary>
 	public float[] coinTipsOffset;
@@ -99,6 +109,39 @@ public class GNewTownRoomConfig:BaseConfig
 	}
 
 	/// <summary>
+	/// 某类奖励(NewTownPart.REWARD_TYPE_1喷泉,REWARD_TYPE_2银行)按主线关卡取的基础数量(baseReward为[最低关卡,数量];没有为-1)
+	/// </summary>
+	public int getBaseRewardNum(int rewardType,int level)
+	{
+		switch(rewardType)
+		{
+			case 1:
+				return LevelSectionUtils.getValue(baseReward1,level);
+			case 2:
+				return LevelSectionUtils.getValue(baseReward2,level);
+		}
+
+		return -1;
+	}
+
+	/// <summary>
+	/// 某类奖励的加成数量(addReward为[奖励类型,数量];没有为0)
+	/// </summary>
+	public int getAddReward(int rewardType)
+	{
+		if(addReward==null)
+			return 0;
+
+		for(int i=0;i<addReward.Length;++i)
+		{
+			if(addReward[i]!=null && addReward[i].key==rewardType)
+				return addReward[i].value;
+		}
+
+		return 0;
+	}
+
+	/// <summary>
 	/// 读取字节流(完整版)
 	/// </summary>
 	protected override void toReadBytesFull(BytesReadStream stream)
@@ -122,6 +165,48 @@ public class GNewTownRoomConfig:BaseConfig
 		}
 
 		addRewardPool=stream.readInt();
+
+		{
+			int len1=stream.readLen();
+			if(baseReward1==null || baseReward1.Length!=len1)
+				baseReward1=new int[len1][];
+			int[][] arr1=baseReward1;
+			for(int i1=0;i1<len1;++i1)
+			{
+				int[] val1;
+				int len2=stream.readLen();
+				int[] arr2=new int[len2];
+				for(int i2=0;i2<len2;++i2)
+				{
+					int val2;
+					val2=stream.readInt();
+					arr2[i2]=val2;
+				}
+				val1=arr2;
+				arr1[i1]=val1;
+			}
+		}
+
+		{
+			int len1=stream.readLen();
+			if(baseReward2==null || baseReward2.Length!=len1)
+				baseReward2=new int[len1][];
+			int[][] arr1=baseReward2;
+			for(int i1=0;i1<len1;++i1)
+			{
+				int[] val1;
+				int len2=stream.readLen();
+				int[] arr2=new int[len2];
+				for(int i2=0;i2<len2;++i2)
+				{
+					int val2;
+					val2=stream.readInt();
+					arr2[i2]=val2;
+				}
+				val1=arr2;
+				arr1[i1]=val1;
+			}
+		}
 
 		{
 			int len1=stream.readLen();
@@ -184,6 +269,62 @@ public class GNewTownRoomConfig:BaseConfig
 		}
 
 		stream.writeInt(addRewardPool);
+
+		if(baseReward1!=null)
+		{
+			int[][] arr1=baseReward1;
+			stream.writeLen(arr1.Length);
+			for(int i1=0,len1=arr1.Length;i1<len1;++i1)
+			{
+				int[] val1=arr1[i1];
+				if(val1!=null)
+				{
+					int[] arr2=val1;
+					stream.writeLen(arr2.Length);
+					for(int i2=0,len2=arr2.Length;i2<len2;++i2)
+					{
+						int val2=arr2[i2];
+						stream.writeInt(val2);
+					}
+				}
+				else
+				{
+					nullObjError("baseReward1");
+				}
+			}
+		}
+		else
+		{
+			nullObjError("baseReward1");
+		}
+
+		if(baseReward2!=null)
+		{
+			int[][] arr1=baseReward2;
+			stream.writeLen(arr1.Length);
+			for(int i1=0,len1=arr1.Length;i1<len1;++i1)
+			{
+				int[] val1=arr1[i1];
+				if(val1!=null)
+				{
+					int[] arr2=val1;
+					stream.writeLen(arr2.Length);
+					for(int i2=0,len2=arr2.Length;i2<len2;++i2)
+					{
+						int val2=arr2[i2];
+						stream.writeInt(val2);
+					}
+				}
+				else
+				{
+					nullObjError("baseReward2");
+				}
+			}
+		}
+		else
+		{
+			nullObjError("baseReward2");
+		}
 
 		if(coinTipsOffset!=null)
 		{

@@ -17,6 +17,11 @@ public class RandomItemListConfig:BaseConfig
 	public DIntData[] showItems;
 
 	/// <summary>
+	/// weights(showItems每项被抽中的权重,同序)
+	/// </summary>
+	public int[] weights;
+
+	/// <summary>
 	/// 存储集合(未读表时为空)
 	/// </summary>
 	private static IntObjectMap<RandomItemListConfig> _dic=new IntObjectMap<RandomItemListConfig>();
@@ -80,6 +85,19 @@ public class RandomItemListConfig:BaseConfig
 			}
 		}
 
+		{
+			int len1=stream.readLen();
+			if(weights==null || weights.Length!=len1)
+				weights=new int[len1];
+			int[] arr1=weights;
+			for(int i1=0;i1<len1;++i1)
+			{
+				int val1;
+				val1=stream.readInt();
+				arr1[i1]=val1;
+			}
+		}
+
 		stream.endReadObj(_off);
 	}
 
@@ -114,6 +132,21 @@ public class RandomItemListConfig:BaseConfig
 		else
 		{
 			nullObjError("showItems");
+		}
+
+		if(weights!=null)
+		{
+			int[] arr1=weights;
+			stream.writeLen(arr1.Length);
+			for(int i1=0,len1=arr1.Length;i1<len1;++i1)
+			{
+				int val1=arr1[i1];
+				stream.writeInt(val1);
+			}
+		}
+		else
+		{
+			nullObjError("weights");
 		}
 
 		stream.endWriteObj(_off);

@@ -84,6 +84,14 @@ public class ActivityPart:PlayerBasePart
 	}
 
 	/// <summary>
+	/// 使用激活码(发给服务器,结果以信息码与发奖返回)
+	/// </summary>
+	public void useActivationCode(string code)
+	{
+		UseActivationCodeRequest.create(code).send();
+	}
+
+	/// <summary>
 	/// 能否参加活动(开启中,未到参加次数上限,满足参加条件)
 	/// </summary>
 	public bool checkCanJoinActivity(int id)

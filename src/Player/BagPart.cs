@@ -1,3 +1,4 @@
+using System;
 using ShineEngine;
 
 /// <summary>
@@ -136,7 +137,38 @@ public abstract class BagPart:PlayerBasePart
 			}
 		}
 
+		randomItemList(list,config.randomListID);
+
 		return list;
+	}
+
+	/// <summary>
+	/// 随机物品组:按权重(weights)从组的物品(showItems)中抽一个加入list;找不到组或权重全为0时不加
+	/// </summary>
+	public void randomItemList(SList<ItemData> list,int randomListID)
+	{
+		if(randomListID<=0)
+			return;
+
+		RandomItemListConfig config=RandomItemListConfig.get(randomListID);
+
+		if(config==null || config.showItems==null || config.weights==null)
+			return;
+
+		int len=Math.Min(config.showItems.Length,config.weights.Length);
+		DIntData[] weights=new DIntData[len];
+
+		for(int i=0;i<len;++i)
+		{
+			weights[i]=DIntData.create(i,config.weights[i]);
+		}
+
+		int index=GGameUtils.randomKey(weights);
+
+		if(index<0)
+			return;
+
+		list.add(BaseC.logic.createItem(config.showItems[index]));
 	}
 
 	/// <summary>

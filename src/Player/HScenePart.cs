@@ -98,6 +98,14 @@ public class HScenePart:ScenePart
 	}
 
 	/// <summary>
+	/// 添加切换动作(需主大厅,startCheck:能否开始)
+	/// </summary>
+	public void addSwitchAction(Action action,Func<bool> overCheck,Func<bool> startCheck)
+	{
+		addSwitchAction(action,overCheck,startCheck,true);
+	}
+
+	/// <summary>
 	/// 添加切换动作(overCheck:动作是否结束;startCheck:能否开始,null为总能)
 	/// </summary>
 	public void addSwitchAction(Action action,Func<bool> overCheck,Func<bool> startCheck,bool needMainHall)
@@ -150,6 +158,14 @@ public class HScenePart:ScenePart
 		{
 			setGuideModel(false);
 		}
+	}
+
+	/// <summary>
+	/// 在某检查时机(GuideMode)检查引导模式;现有的时机(牌局中的操作)都按同一规则检查
+	/// </summary>
+	public void checkGuideMode(int mode)
+	{
+		checkGuideMode();
 	}
 
 	/// <summary>

@@ -66,6 +66,7 @@ namespace hotfix
 		public void InitAds()
 		{
 			_adPlacements.clear();
+			SdkMnager.AdsSup.SetAdsForbidden(false);
 			GGlobalConfigData config = hme.hsystem.getHPartData().globalConfig;
 			if (config == null)
 			{
@@ -144,6 +145,96 @@ namespace hotfix
 			return !checkLoaded || SdkMnager.AdsSup.AdLoaded(placementId);
 		}
 
+		/// <summary>
+		/// Whether an interstitial ad of the placement may be shown now: interstitials are not blocked
+		/// (bought off, or a subscription runs), the config lets the placement play and an ad is loaded.
+		/// </summary>
+		private bool intersAvalible(int placementId)
+		{
+			return !hme.advertise.IsBlockInters() && AdAvalible(placementId);
+		}
+
+		/// <summary>Shows an interstitial ad of the placement; call runs once it closes.</summary>
+		private void showInters(int placementId, Action call)
+		{
+			SdkMnager.AdsSup.ShowAd(placementId, result =>
+			{
+				if (result)
+				{
+					PlayerUtil.isPlayedInters = true;
+				}
+			}, call);
+		}
+
+		/// <summary>Whether the interstitial of a retry (after a failed level, GGlobal.retryIntersPlacementId) may be shown.</summary>
+		public bool IsShowRetryInters()
+		{
+			return intersAvalible(GGlobal.retryIntersPlacementId);
+		}
+
+		/// <summary>Shows the interstitial of a retry; call runs once it closes.</summary>
+		public void ShowRetryInters(Action call)
+		{
+			showInters(GGlobal.retryIntersPlacementId, call);
+		}
+
+		/// <summary>Shows the interstitial after a card game's result (GGlobal.cardIntersPlacementId) when it may be shown.</summary>
+		public void ShowCardInters()
+		{
+			if (intersAvalible(GGlobal.cardIntersPlacementId))
+			{
+				showInters(GGlobal.cardIntersPlacementId, null);
+			}
+		}
+
+		/// <summary>
+		/// Shows the interstitial of the hall (GGlobal.hallIntersPlacementId) when the hall was entered
+		/// from a level and it may be shown.
+		/// </summary>
+		public void showIntersAd()
+		{
+			if (fromInGame && intersAvalible(GGlobal.hallIntersPlacementId))
+			{
+				showInters(GGlobal.hallIntersPlacementId, null);
+			}
+		}
+
+		/// <summary>
+		/// Checks whether the ad of high eCPM (the flying pig's main reward, AdReason.reasonOfflineMaster)
+		/// can be played now, and keeps the answer in isHighEcpmAd for the next level's flying pig.
+		/// </summary>
+		public void CheckHighEpcmAd()
+		{
+			isHighEcpmAd = AdAvalible(AdReason.reasonOfflineMaster);
+			Ctrl.log("HPlayerUtilControl: high eCPM ad", isHighEcpmAd);
+		}
+
+		/// <summary>One of the ad switches of the server's config (GGlobalConfigData.adStatus); off when it has none at that place.</summary>
+		private bool adStatus(int index)
+		{
+			GGlobalConfigData config = hme.hsystem.getHPartData().globalConfig;
+			bool[] status = config != null ? config.adStatus : null;
+			return status != null && index >= 0 && index < status.Length && status[index];
+		}
+
+		/// <summary>Whether the server's config lets the flying pig come in the levels (GGlobal.flyPiggyAdStatusIndex).</summary>
+		public bool FlyPiggyStatus()
+		{
+			return adStatus(GGlobal.flyPiggyAdStatusIndex);
+		}
+
+		/// <summary>Whether the server's config doubles the rewards of the piggy ad task (GGlobal.piggyDoubleAdStatusIndex).</summary>
+		public bool AdPiggyDoubleReward()
+		{
+			return adStatus(GGlobal.piggyDoubleAdStatusIndex);
+		}
+
+		/// <summary>Whether the server's config offers to buy all of the piggy ad task (GGlobal.piggyBuyAllAdStatusIndex).</summary>
+		public bool AdPiggyBuyAll()
+		{
+			return adStatus(GGlobal.piggyBuyAllAdStatusIndex);
+		}
+
 		// ---------------------------------------------------------------- the player's facts
 
 		/// <summary>The player's id.</summary>
@@ -168,6 +259,12 @@ namespace hotfix
 		public long GetGoldNum()
 		{
 			return hme.role.getCurrency(TriPeaks.currencyType.GOLD);
+		}
+
+		/// <summary>What an amount of gold is worth in US dollars (GGlobal.goldUsdRate dollars a gold).</summary>
+		public float GetGoldValue(long gold)
+		{
+			return gold * GGlobal.goldUsdRate;
 		}
 
 		/// <summary>The player's A/B test group.</summary>
@@ -265,6 +362,7 @@ namespace hotfix
 			HGameC.playerSave.setString(dailyKey(ConstData.OpenAnnounceNum), "0");
 			HGameC.playerSave.setString(dailyKey(ConstData.OpenBundleNum), "0");
 			HGameC.playerSave.setString(dailyKey(ConstData.OpenGiftPackNum), "0");
+			PlayerPrefs.SetInt(ConstData.OpenVipNum, 0);
 		}
 
 		// ---------------------------------------------------------------- items the logs count
@@ -485,6 +583,30 @@ namespace hotfix
 			SdkMnager.thinkData.UserSet("player_level", GetPlayerLevel());
 			SdkMnager.thinkData.UserSet("remain_gold_num", GetGoldNum());
 			SdkMnager.thinkData.UserSet("player_layer", GetPlayerLayerType());
+		}
+
+		/// <summary>
+		/// Sets the player's facts that go with every event of the data platform (its super properties):
+		/// the ids, the version, the test group, the campaign type, the ad layer and the VIP.
+		/// </summary>
+		public void SetSuperProperties()
+		{
+			Dictionary<string, object> properties = new Dictionary<string, object>();
+			properties[ThinkDataEventName.player_id] = GetPlayerId();
+			properties[ThinkDataEventName.game_show_id] = GetGameShowId();
+			properties[ThinkDataEventName.version] = GetPlayerVersion();
+			properties[ThinkDataEventName.tester_type] = GetAbNTesterType();
+			properties[ThinkDataEventName.campaign_type] = campaignType;
+			properties[ThinkDataEventName.player_layer] = GetPlayerLayerType();
+			properties[ThinkDataEventName.is_vip] = IsBPVip();
+			SdkMnager.thinkData.SetSuperProperties(properties);
+		}
+
+		/// <summary>Sends the player's facts to the data platform again (the hall does on each check): the super properties and those that change.</summary>
+		public void RefPlayerData()
+		{
+			SetSuperProperties();
+			SetChangedSuperProperties();
 		}
 
 		/// <summary>Keeps the time the player first came in.</summary>
@@ -752,6 +874,47 @@ namespace hotfix
 		}
 
 		/// <summary>
+		/// Takes back the skins whose time ran out (a trial skin's useEndTime has passed); a skin in use
+		/// falls back to another the player has.
+		/// </summary>
+		public void CheckExpireSkin()
+		{
+			long now = DateControl.getTimeMillis();
+			List<KeyValuePair<int, int>> expired = new List<KeyValuePair<int, int>>();
+			hme.hrole.getHPartData().roleSkinListMap.forEach((type, skins) =>
+			{
+				if (skins == null)
+				{
+					return;
+				}
+				skins.forEachValue(data =>
+				{
+					if (data.useEndTime > 0 && data.useEndTime <= now)
+					{
+						expired.Add(new KeyValuePair<int, int>(type, data.id));
+					}
+				});
+			});
+			foreach (KeyValuePair<int, int> skin in expired)
+			{
+				hme.hrole.doLockRoleSkin(skin.Key, skin.Value);
+			}
+		}
+
+		/// <summary>
+		/// A player signed in to Facebook from before the Facebook portrait came, who does not have it,
+		/// is given it (the server unlocks it).
+		/// </summary>
+		public void CheckOldPlayerFbSkin()
+		{
+			if (!GamePlus.support.FacebookSup.IsLoggedIn || hme.hrole.IsRoleSkinUnlocked(GRoleSkinType.Avatar, PlayerUtil.FbPortraitId))
+			{
+				return;
+			}
+			UnLockRoleSkinRequest.create(GRoleSkinType.Avatar, PlayerUtil.FbPortraitId).send();
+		}
+
+		/// <summary>
 		/// Shares a picture of a kind (the puzzle, the wardrobe, ...); result is told whether it was
 		/// shared. Sharing goes through Facebook, whose SDK in this build cannot share.
 		/// </summary>
@@ -773,6 +936,17 @@ namespace hotfix
 		public int GetActivityId()
 		{
 			return hme.hrole.getCurLevelLevel2();
+		}
+
+		/// <summary>
+		/// The story line the player's town is on: the sub map the hall keeps (ConstData.CURRENT_SUB_MAP_ID),
+		/// 1 for the main town.
+		/// </summary>
+		public int storyType()
+		{
+			int subMap;
+			int.TryParse(hme.hsystem.getKeepString(ConstData.CURRENT_SUB_MAP_ID), out subMap);
+			return subMap > 1 ? subMap : 1;
 		}
 
 		/// <summary>Whether one of the player's subscriptions is active.</summary>
@@ -817,6 +991,39 @@ namespace hotfix
 		public bool VipBtnShow()
 		{
 			return hme.hfunc.isFunctionOpen(VipClubFunctionId);
+		}
+
+		/// <summary>Offers the VIP club (after an ad, or on the hall) when it may be offered.</summary>
+		public void OpenVipClub()
+		{
+			OpenVipClub(false, null);
+		}
+
+		/// <summary>
+		/// Offers the VIP club: when the club is open, no subscription runs and today's offers
+		/// (ConstData.OpenVipNum) have not passed GGlobal.vipDayOpenNum, the club opens (over the screen
+		/// that shows when show is set) and call runs once it closes; otherwise call runs at once.
+		/// </summary>
+		public void OpenVipClub(bool show, Action call)
+		{
+			if (VipBtnShow() && !hme.subscribe.isSubActive() && PlayerPrefs.GetInt(ConstData.OpenVipNum) <= GGlobal.vipDayOpenNum)
+			{
+				DoOpenClubUi(show, call);
+				return;
+			}
+			call?.Invoke();
+		}
+
+		/// <summary>
+		/// Opens the VIP club, counted in today's offers. The club's product (GGlobal.blockAdsVipId) is
+		/// sold in the shop, which shows it while the club is open, so the shop opens (over the screen that
+		/// shows when show is set); call runs once it closes.
+		/// </summary>
+		public void DoOpenClubUi(bool show, Action call = null)
+		{
+			PlayerPrefs.SetInt(ConstData.OpenVipNum, PlayerPrefs.GetInt(ConstData.OpenVipNum) + 1);
+			HGameUI.shop.addHideOverCall(call);
+			HGameUI.shop.Open(show);
 		}
 
 		/// <summary>
@@ -870,6 +1077,153 @@ namespace hotfix
 			{
 				call?.Invoke();
 			}
+		}
+
+		/// <summary>
+		/// Shows the window mask over the hall while the hall is being made, so taps do not reach it
+		/// (the mask swallows them); HideWin takes it away once the hall is ready.
+		/// </summary>
+		public void ShowWin()
+		{
+			if (!HGameUI.windowMask.isShow)
+			{
+				HGameUI.windowMask.show(new Action(() =>
+				{
+					// A tap on the mask is swallowed: the hall is not ready for it.
+				}));
+			}
+		}
+
+		/// <summary>Takes the window mask of ShowWin away.</summary>
+		public void HideWin()
+		{
+			if (HGameUI.windowMask.isShow)
+			{
+				HGameUI.windowMask.hide();
+			}
+		}
+
+		/// <summary>
+		/// Starts the game's entry guide once the hall's normal screen shows: when the entry guide may
+		/// run (the new player's guide is on, and neither the first nightmare levels nor the sub game's
+		/// first step are under way), the guide is told the normal screen is open.
+		/// </summary>
+		public void GuideGameStart()
+		{
+			if (HGameC.tutorial.func_IsExecuteEntryGuide())
+			{
+				GameC.guide.triggerEvent(GuideEventType.Wzh_Open_Normal_UI, HGameC.scene.getSceneID());
+			}
+		}
+
+		/// <summary>
+		/// Opens the main levels' lucky wheel on the hall when the player entered enough main levels
+		/// (the wheel config's mainLvSpinEnterNum) since it last opened; the wheels are those of the
+		/// player's level and layer (LuckSpinPart.mainSpinInfo).
+		/// </summary>
+		public void checkMainLvSpin()
+		{
+			if (!hme.hfunc.isFunctionOpen(FunctionType.LUCKSPIN))
+			{
+				return;
+			}
+			IntList info = hme.luckSpin.mainSpinInfo();
+			int enterNum = info.get(info.length() - 1);
+			int entered = hme.hrole.getHPartData().enterLevelNum;
+			if (enterNum <= 0 || entered - HGameC.playerSave.getStringNum(MainLvSpinEnterKey) < enterNum)
+			{
+				return;
+			}
+			IntList spinIds = new IntList();
+			for (int i = 0; i < info.length() - 1; i++)
+			{
+				spinIds.add(info.get(i));
+			}
+			if (spinIds.length() == 0)
+			{
+				return;
+			}
+			HGameC.playerSave.setStringNum(MainLvSpinEnterKey, entered);
+			hme.hscene.addSwitchAction(() =>
+			{
+				HGameUI.luckSpinClover.Open2(false, spinIds);
+			}, () => !HGameUI.luckSpinClover.isShow);
+		}
+
+		/// <summary>The save key of the main levels entered when the main levels' wheel last opened.</summary>
+		private const string MainLvSpinEnterKey = "MainLvSpinEnterNum";
+
+		/// <summary>The save key of the resource version whose news the player has seen.</summary>
+		private const string SourceVersionKey = "WhatsNewSourceVersion";
+
+		/// <summary>The activity of the news of an update (WhatsnewPart).</summary>
+		private const int WhatsNewActivityId = 27;
+
+		/// <summary>
+		/// The news of an update, a pop-up of the hall: when the news is on and the resources were
+		/// updated since the player last saw it, the news screen opens.
+		/// </summary>
+		public void CheckSourceUpdate(bool countIn)
+		{
+			if (!hme.activity.isActivityOpen(WhatsNewActivityId))
+			{
+				return;
+			}
+			int version = ResourceInfoControl.getVersion().resourceVersion;
+			if (HGameC.playerSave.getStringNum(SourceVersionKey) == version)
+			{
+				return;
+			}
+			if (countIn && !HGameUI.gameOuter.canPop())
+			{
+				return;
+			}
+			hme.hscene.addSwitchAction(() =>
+			{
+				HGameC.playerSave.setStringNum(SourceVersionKey, version);
+				HGameUI.whatsNew.Open(false);
+			}, () => !HGameUI.whatsNew.isShow);
+		}
+
+		/// <summary>
+		/// The fail bundle, a pop-up of the hall: after failed levels (PlayerUtil.levelFailNum), with the
+		/// fail bundle open and its goods there, the gift pack screen opens on the fail bundle.
+		/// </summary>
+		public void OpenFailBundleWin(bool countIn)
+		{
+			if (PlayerUtil.levelFailNum <= 0 || !hme.hfunc.isFunctionOpen((int)FunctionBundle.FailBundle))
+			{
+				return;
+			}
+			if (failBundle1GoodId == 0 && failBundle2GoodId == 0)
+			{
+				InitFailBundle();
+			}
+			if (failBundle1GoodId == 0 && failBundle2GoodId == 0)
+			{
+				return;
+			}
+			if (countIn && !HGameUI.gameOuter.canPop())
+			{
+				return;
+			}
+			hme.hscene.addSwitchAction(() =>
+			{
+				HGameUI.giftPackGroup.Open(false, (int)FunctionBundle.FailBundle);
+			}, () => !HGameUI.giftPackGroup.isShow);
+		}
+
+		/// <summary>The function of the bundles (BundleUtil opens their screen only while it is open).</summary>
+		private const int BundleFunctionId = 77;
+
+		/// <summary>At the turn of the day, asks the server for the day's bundles (for a player who never paid, the first-charge ones).</summary>
+		public void OnBundleZone()
+		{
+			if (!hme.func.isFunctionOpen(BundleFunctionId))
+			{
+				return;
+			}
+			ManulBundleRequest.create(hme.store.getHPartData().totalChargeTimes == 0, GetPlayerCampaign()).send();
 		}
 
 		/// <summary>Opens the gift pack screen on a function's tab.</summary>
@@ -978,10 +1332,45 @@ namespace hotfix
 			HGameUI.rateUs.Open2(true, 0);
 		}
 
+		/// <summary>
+		/// A value of the rating config the server gives (the RemoteConfigData of type
+		/// GGlobal.rateRemoteConfigType, whose jsonVal is a JSON object), such as "rateReward" (the reward
+		/// of a rating); 0 when the config or the key is not there.
+		/// </summary>
+		public int GetRateConf(string key)
+		{
+			GGlobalConfigData config = hme.hsystem.getHPartData().globalConfig;
+			RemoteConfigData remote = config != null && config.configDOMap != null ? config.configDOMap.get(GGlobal.rateRemoteConfigType) : null;
+			if (remote == null || string.IsNullOrEmpty(remote.jsonVal))
+			{
+				return 0;
+			}
+			Dictionary<string, object> values = Facebook.MiniJSON.Json.Deserialize(remote.jsonVal) as Dictionary<string, object>;
+			object value;
+			if (values == null || !values.TryGetValue(key, out value) || value == null)
+			{
+				return 0;
+			}
+			return Convert.ToInt32(value);
+		}
+
+		/// <summary>The settings' notification entry while notifications are allowed: the system's notification settings open.</summary>
+		public void OpenNotification()
+		{
+			NativeUtils.OpenSetNotification();
+		}
+
 		/// <summary>Asks the server for the player's ad task.</summary>
 		public void RefAdTask()
 		{
 			RefAdTaskRequest.create().send();
+		}
+
+		/// <summary>Starts the piggy ad task once its special task is done: whether the player's layer has it, then the server's task.</summary>
+		public void StartCheckAdTask()
+		{
+			taskAdStatus = hme.advertise.TaskAdStatus();
+			RefAdTask();
 		}
 
 		/// <summary>Rebuilds the bundles the hall offers from the bundle part's data.</summary>
@@ -1039,6 +1428,71 @@ namespace hotfix
 			data.idfv = idfv;
 			data.deviceModel = model;
 			RefIdfvRequest.create(idfv, model, data.adCampaign, data.advertiseId, data.lanType.ToString()).send();
+		}
+
+		/// <summary>
+		/// Takes the campaign the attribution reported for the install and, when it differs from what the
+		/// role keeps, tells the server (the login screen asks this again and again on the first launch).
+		/// </summary>
+		public void RefreshAttr()
+		{
+			string campaign = SdkMnager.valdazoSup.conversionCampaign;
+			if (string.IsNullOrEmpty(campaign) || !PlayerUtil.IsPlayerExist())
+			{
+				return;
+			}
+			HRolePartData data = hme.hrole.getHPartData();
+			if (campaign == data.adCampaign)
+			{
+				return;
+			}
+			data.adCampaign = campaign;
+			RefIdfvRequest.create(data.idfv, data.deviceModel, campaign, data.advertiseId, data.lanType.ToString()).send();
+		}
+
+		/// <summary>PlayerPrefs key of the activation code a link brought (HInfoControl checks the server's answer against it).</summary>
+		private const string LinkActivationCodeKey = "activationCode";
+
+		/// <summary>The save key of the activation code sent to the server (the settings' exchange keeps it there too).</summary>
+		private const int ActivationCodeSaveKey = 381000;
+
+		/// <summary>
+		/// Exchanges the activation code of the link that opened the game (its "code" parameter): the code
+		/// is kept as the link's and as the one sent, and exchanged as the settings' exchange does.
+		/// </summary>
+		public void CheckActivation()
+		{
+			string code = linkParameter(SdkMnager.DynamicLinks.urlOriginalString, ConstData.code);
+			if (string.IsNullOrEmpty(code) || !PlayerUtil.IsPlayerExist())
+			{
+				return;
+			}
+			PlayerPrefs.SetString(LinkActivationCodeKey, code);
+			HGameC.playerSave.setString(ActivationCodeSaveKey.ToString(), code);
+			hme.activity.useActivationCode(code);
+		}
+
+		/// <summary>The value of a parameter of a link's query ("" when it has none).</summary>
+		private static string linkParameter(string url, string name)
+		{
+			if (string.IsNullOrEmpty(url))
+			{
+				return "";
+			}
+			int query = url.IndexOf('?');
+			if (query < 0)
+			{
+				return "";
+			}
+			foreach (string pair in url.Substring(query + 1).Split('&', '#'))
+			{
+				int eq = pair.IndexOf('=');
+				if (eq > 0 && pair.Substring(0, eq) == name)
+				{
+					return Uri.UnescapeDataString(pair.Substring(eq + 1));
+				}
+			}
+			return "";
 		}
 
 		/// <summary>

@@ -28,6 +28,9 @@ namespace GamePlus.manager
 			/// <summary>Whether the ad support was released.</summary>
 			public static bool disposed { get; private set; }
 
+			/// <summary>Whether the game forbade ads (the login screen does).</summary>
+			public static bool adsForbidden { get; private set; }
+
 			/// <summary>The placements an ad was asked for, in order.</summary>
 			public static IReadOnlyList<int> shownPlacements
 			{
@@ -76,6 +79,12 @@ namespace GamePlus.manager
 			{
 				_rewards.Add(new KeyValuePair<int, int>(itemId, num));
 				GamePlus.Analysis.EventTracker.Instance().Add("item_id", itemId).Add("item_num", num).Add("reward_type", type.ToString()).LogEvent("ad_reward");
+			}
+
+			/// <summary>Records whether the game forbids ads; with no ad network none loads either way.</summary>
+			public static void SetAdsForbidden(bool forbid)
+			{
+				adsForbidden = forbid;
 			}
 
 			/// <summary>Opens the ad network's test screen; there is none without an ad network.</summary>
@@ -404,6 +413,7 @@ namespace GamePlus.manager
 			private static readonly List<KeyValuePair<string, Dictionary<string, object>>> _events = new List<KeyValuePair<string, Dictionary<string, object>>>();
 			private static readonly Dictionary<string, object> _userProperties = new Dictionary<string, object>();
 			private static readonly List<int> _newPlayerSteps = new List<int>();
+			private static readonly Dictionary<string, object> _superProperties = new Dictionary<string, object>();
 
 			/// <summary>The account id signed in ("" when signed out).</summary>
 			public static string accountId { get; private set; } = "";
@@ -423,10 +433,24 @@ namespace GamePlus.manager
 				get { return _userProperties; }
 			}
 
-			/// <summary>Sends an event with its properties.</summary>
+			/// <summary>The super properties set (sent with every event).</summary>
+			public static IReadOnlyDictionary<string, object> superProperties
+			{
+				get { return _superProperties; }
+			}
+
+			/// <summary>Sends an event with its properties; the super properties go with it where the event has no value of its own.</summary>
 			public static void LogCustomEvent(string eventName, Dictionary<string, object> properties)
 			{
-				_events.Add(new KeyValuePair<string, Dictionary<string, object>>(eventName, properties != null ? new Dictionary<string, object>(properties) : new Dictionary<string, object>()));
+				Dictionary<string, object> sent = properties != null ? new Dictionary<string, object>(properties) : new Dictionary<string, object>();
+				foreach (KeyValuePair<string, object> pair in _superProperties)
+				{
+					if (!sent.ContainsKey(pair.Key))
+					{
+						sent[pair.Key] = pair.Value;
+					}
+				}
+				_events.Add(new KeyValuePair<string, Dictionary<string, object>>(eventName, sent));
 			}
 
 			/// <summary>Signs the account in.</summary>
@@ -451,6 +475,19 @@ namespace GamePlus.manager
 			public static void UserSet(string key, object value)
 			{
 				_userProperties[key] = value;
+			}
+
+			/// <summary>Sets super properties, which go with every later event; a key set again takes the new value.</summary>
+			public static void SetSuperProperties(Dictionary<string, object> properties)
+			{
+				if (properties == null)
+				{
+					return;
+				}
+				foreach (KeyValuePair<string, object> pair in properties)
+				{
+					_superProperties[pair.Key] = pair.Value;
+				}
 			}
 
 			/// <summary>Sets a user property unless it is set already.</summary>
@@ -502,6 +539,15 @@ namespace GamePlus.manager
 
 			/// <summary>Whether the test attribution info was set up.</summary>
 			public static bool testInfoInited { get; private set; }
+
+			/// <summary>The campaign the attribution reported for the install ("" until it reports one; nothing reports here).</summary>
+			public static string conversionCampaign { get; private set; } = "";
+
+			/// <summary>Takes the attribution's report of the install's campaign.</summary>
+			public static void OnConversionData(string campaign)
+			{
+				conversionCampaign = campaign ?? "";
+			}
 
 			/// <summary>The purchases reported, as "goodId|tester|trial|remark".</summary>
 			public static IReadOnlyList<string> purchases

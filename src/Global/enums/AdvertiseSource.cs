@@ -1,8 +1,8 @@
 /// <summary>
-/// AdvertiseSource constants. The code shows no numbers for them: they are numbered in name order
-/// from 1, so that each is distinct and none is 0.
+/// AdvertiseSource constants (ad layer function ids). Function ids of several classes meet in the ad
+/// layer calls; the code shows no number for these, so they take their own range from 62401.
 /// </summary>
 public class AdvertiseSource
 {
-	public const int MonthSign=1;
+	public const int MonthSign=62401;
 }

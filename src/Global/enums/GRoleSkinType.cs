@@ -1,16 +1,16 @@
 /// <summary>
-/// GRoleSkinType constants. The code shows no numbers for them: they are numbered in name order
-/// from 1, so that each is distinct and none is 0.
+/// GRoleSkinType constants. The code shows the role skin types as literals: the avatar 1, the frame
+/// (head frame) 2 that a role's frameID is loaded with, the card front 3 and the card back 4.
 /// </summary>
 public class GRoleSkinType
 {
 	public const int Avatar=1;
 	
-	public const int Back=2;
+	public const int Back=4;
 	
-	public const int Frame=3;
+	public const int Frame=2;
 	
-	public const int Front=4;
+	public const int Front=3;
 	
-	public const int headFrame=5;
+	public const int headFrame=2;
 }

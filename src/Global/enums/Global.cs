@@ -17,4 +17,9 @@ public static class Global
 	/// 邮件保存的最长时间(天):发出10天后删除,同历史邮件界面的倒计时
 	/// </summary>
 	public static int mailSaveMaxTime=10;
+	
+	/// <summary>
+	/// 玩家名字的最大宽度(配置GGlobal.playerNameLength,同签名的GGlobal.playerSignatureLength)
+	/// </summary>
+	public static int playerNameLength=>GGlobal.playerNameLength;
 }

@@ -1,8 +1,8 @@
 /// <summary>
-/// HActivityTopicType constants. The code shows no numbers for them: they are numbered in name order
-/// from 1, so that each is distinct and none is 0.
+/// HActivityTopicType constants: the subsection rank reward score refresh is the player event the code
+/// listens to for it (632, OnRefreshSubSectionRankRewardScore).
 /// </summary>
 public class HActivityTopicType
 {
-	public const int SubSectionRankRewardScore=1;
+	public const int SubSectionRankRewardScore=632;
 }

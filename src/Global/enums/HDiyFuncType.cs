@@ -1,12 +1,13 @@
 /// <summary>
-/// HDiyFuncType constants. The code shows no numbers for them: they are numbered in name order
-/// from 1, so that each is distinct and none is 0.
+/// HDiyFuncType constants. The two rank refreshes are the player events the code listens to for them
+/// (61, onFuncRefreshSubsectionRank; 60, OnRefreshRanking); the maze ranking function shows no number
+/// and is numbered 1.
 /// </summary>
 public class HDiyFuncType
 {
 	public const int Excavate_Maze_Ranking=1;
 	
-	public const int FuncRefreshSubsectionRank=2;
+	public const int FuncRefreshSubsectionRank=61;
 	
-	public const int SubsectionRank_RefreshRank=3;
+	public const int SubsectionRank_RefreshRank=60;
 }

@@ -1,8 +1,9 @@
 /// <summary>
-/// ItemNumAddType constants. The code shows no numbers for them: they are numbered in name order
-/// from 1, so that each is distinct and none is 0.
+/// ItemNumAddType constants. Ways (the way argument of addCurrency, costCurrency, addItems and
+/// addReward) of many classes meet in the same calls; these show no number, so this class takes its own
+/// range from 81001, clear of every other way class and of the code's literal ways (101..387).
 /// </summary>
 public class ItemNumAddType
 {
-	public const int EgggReward=1;
+	public const int EgggReward=81001;
 }

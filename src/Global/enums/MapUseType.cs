@@ -1,8 +1,8 @@
 /// <summary>
-/// MapUseType constants. The code shows no numbers for them: they are numbered in name order
-/// from 1, so that each is distinct and none is 0.
+/// MapUseType constants (level config use types). The code shows no number for them: they take 241,
+/// clear of every literal use type and of GameType.
 /// </summary>
 public class MapUseType
 {
-	public const int ByZXF=1;
+	public const int ByZXF=241;
 }

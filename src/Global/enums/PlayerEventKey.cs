@@ -1,13 +1,14 @@
 /// <summary>
-/// Event ids of PlayerEventKey, sent through the player's dispatch and registPlayerEventListener. The code
-/// shows no numbers for them: they are numbered in name order from 13001, a range that no other
-/// event class uses, so that no two events share an id.
+/// Event ids of PlayerEventKey, sent through the player's dispatch and registPlayerEventListener. The
+/// activity pack open and the operation activity refresh (both spellings) are the ids the code listens
+/// to for them (40, OnActivityPackOpen; 450, OnRefreshOperationActivity). The others show no number and
+/// are numbered in name order from 13001, a range that no other event class uses.
 /// </summary>
 public class PlayerEventKey
 {
-	public const int ACTIVITY_PACK_OPEN=13001;
+	public const int ACTIVITY_PACK_OPEN=40;
 	
-	public const int Activity_Pack_Open=13002;
+	public const int Activity_Pack_Open=ACTIVITY_PACK_OPEN;
 	
 	public const int ACTIVITY_UPDATE_SHOW=13003;
 	
@@ -49,7 +50,7 @@ public class PlayerEventKey
 	
 	public const int REFRESH_FUNCTION=13022;
 	
-	public const int REFRESH_OPERATION_ACTIVITY=13023;
+	public const int REFRESH_OPERATION_ACTIVITY=450;
 	
 	public const int REFRESH_PUZZLE_BLOCK=13024;
 	
@@ -59,7 +60,7 @@ public class PlayerEventKey
 	
 	public const int RefreshMobileBox=13027;
 	
-	public const int RefreshOperationActivity=13028;
+	public const int RefreshOperationActivity=REFRESH_OPERATION_ACTIVITY;
 	
 	public const int RefreshSpareListCount=13029;
 	

@@ -1,20 +1,21 @@
 /// <summary>
-/// QuestType constants. The code shows no numbers for them: they are numbered in name order
-/// from 1, so that each is distinct and none is 0.
+/// QuestType constants. Task event types of TaskType and QuestType meet in quest.taskEvent beside the
+/// code's literal task types (114..190); these show no number, so each class takes its own range from
+/// 1101 (keeping their order), clear of each other and of the literal types.
 /// </summary>
 public class QuestType
 {
-	public const int ACHIEVEMENT_TASK=1;
+	public const int ACHIEVEMENT_TASK=1101;
 	
-	public const int BUILD_SUB_TASK_COMPLETE=2;
+	public const int BUILD_SUB_TASK_COMPLETE=1102;
 	
-	public const int BUILD_TASK_COMPLETE=3;
+	public const int BUILD_TASK_COMPLETE=1103;
 	
-	public const int Community=4;
+	public const int Community=1104;
 	
-	public const int COMPLETE_BUILDING_COIN=5;
+	public const int COMPLETE_BUILDING_COIN=1105;
 	
-	public const int Invite=6;
+	public const int Invite=1106;
 	
-	public const int PROSPERITY_COMPLETE=7;
+	public const int PROSPERITY_COMPLETE=1107;
 }

@@ -1,6 +1,7 @@
 /// <summary>
 /// SharedConst constants. The local fun event open and close events are the ids the outer UI listens
-/// to for them (483, 484); the others show no number and are numbered in name order from 1.
+/// to for them (483, 484); the clover and gold currency types are currencies 10 and 1; the others show
+/// no number and are numbered in name order from 1.
 /// </summary>
 public class SharedConst
 {

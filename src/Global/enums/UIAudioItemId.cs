@@ -1,8 +1,9 @@
 /// <summary>
-/// UIAudioItemId constants. The code shows no numbers for them: they are numbered in name order
-/// from 1, so that each is distinct and none is 0.
+/// UIAudioItemId constants. Sound ids (playSoundByID) meet the code's literal sound ids (1..414, e.g. 1
+/// is the music the hall restarts); these show no number, so they take their own range from 10301,
+/// clear of every literal sound id.
 /// </summary>
 public class UIAudioItemId
 {
-	public const int _common_02=1;
+	public const int _common_02=10301;
 }

@@ -1,10 +1,11 @@
 /// <summary>
-/// UIEnum constants. The code shows no numbers for them: they are numbered in name order
-/// from 1, so that each is distinct and none is 0.
+/// UIEnum constants. UI logic ids (GameUILogicBase.construct, UILogicConfig keys) of several classes
+/// meet there; the code shows no number for these, so they take their own range from 1021, clear of
+/// each other and of the literal logic ids (33..63) of the code.
 /// </summary>
 public class UIEnum
 {
-	public const int AdventureEnergyGiftPack=1;
+	public const int AdventureEnergyGiftPack=1021;
 	
-	public const int AdventureEnergyTask=2;
+	public const int AdventureEnergyTask=1022;
 }

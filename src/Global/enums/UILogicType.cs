@@ -1,14 +1,15 @@
 /// <summary>
-/// UILogicType constants. The code shows no numbers for them: they are numbered in name order
-/// from 1, so that each is distinct and none is 0.
+/// UILogicType constants. UI logic ids (GameUILogicBase.construct, UILogicConfig keys) of several
+/// classes meet there; the code shows no number for these, so they take their own range from 1011,
+/// clear of each other and of the literal logic ids (33..63) of the code.
 /// </summary>
 public class UILogicType
 {
-	public const int achievementLifeChip=1;
+	public const int achievementLifeChip=1011;
 	
-	public const int achievementMemory=2;
+	public const int achievementMemory=1012;
 	
-	public const int CommunityDailyTasks=3;
+	public const int CommunityDailyTasks=1013;
 	
-	public const int CommunityInfoUILogic=4;
+	public const int CommunityInfoUILogic=1014;
 }

@@ -1,18 +1,19 @@
 /// <summary>
-/// UIType constants. The code shows no numbers for them: they are numbered in name order
-/// from 1, so that each is distinct and none is 0.
+/// UIType constants. UI logic ids (GameUILogicBase.construct, UILogicConfig keys) of several classes
+/// meet there; the code shows no number for these, so they take their own range from 1001, clear of
+/// each other and of the literal logic ids (33..63) of the code.
 /// </summary>
 public class UIType
 {
-	public const int AchievementGroupAchievement=1;
+	public const int AchievementGroupAchievement=1001;
 	
-	public const int AchievementGroupCareer=2;
+	public const int AchievementGroupCareer=1002;
 	
-	public const int achievementGroupUILogic=3;
+	public const int achievementGroupUILogic=1003;
 	
-	public const int bagGroupUILogic=4;
+	public const int bagGroupUILogic=1004;
 	
-	public const int functionGroupSetCommonUILogic=5;
+	public const int functionGroupSetCommonUILogic=1005;
 	
-	public const int Manual=6;
+	public const int Manual=1006;
 }

@@ -1,6 +1,7 @@
 /// <summary>
 /// VibrationType constants. The code shows no numbers for them: they are numbered in name order
-/// from 1, so that each is distinct and none is 0.
+/// from 1, so that each is distinct and none is 0; the spellings of one vibration (CLICK/Click,
+/// LIGHT/Light/light, LIGHT_IMPACT/lightImpact) take one id.
 /// </summary>
 public class VibrationType
 {
@@ -10,7 +11,7 @@ public class VibrationType
 	
 	public const int CLICK=3;
 	
-	public const int Click=4;
+	public const int Click=CLICK;
 	
 	public const int COIN=5;
 	
@@ -36,13 +37,13 @@ public class VibrationType
 	
 	public const int LIGHT=16;
 	
-	public const int Light=17;
+	public const int Light=LIGHT;
 	
-	public const int light=18;
+	public const int light=LIGHT;
 	
 	public const int LIGHT_IMPACT=19;
 	
-	public const int lightImpact=20;
+	public const int lightImpact=LIGHT_IMPACT;
 	
 	public const int Medium=21;
 	

@@ -1,8 +1,8 @@
 /// <summary>
-/// ViewNameIds constants. The code shows no numbers for them: they are numbered in name order
-/// from 1, so that each is distinct and none is 0.
+/// ViewNameIds constants: the main level view is the hall scene (SceneType.HALL, scene 2), where the
+/// outer UI's play button is.
 /// </summary>
 public class ViewNameIds
 {
-	public const int MainLevel_ID=1;
+	public const int MainLevel_ID=SceneType.HALL;
 }

@@ -1,3 +1,4 @@
+using System;
 using ShineEngine;
 
 /// <summary>
@@ -9,6 +10,11 @@ public class BaseGameUtils
 	/// Folder of the UI model prefabs
 	/// </summary>
 	private const string UIModelFolder="prefabs/ui/";
+
+	/// <summary>
+	/// The sensitive words, lower case (read at start from the shipped word list, see loadSensitiveWords)
+	/// </summary>
+	private static SList<string> _sensitiveWords=new SList<string>();
 
 	/// <summary>
 	/// Puts the resource of a UI's model prefab first in the list (the UI builds its model from the
@@ -65,5 +71,73 @@ public class BaseGameUtils
 		}
 
 		return re;
+	}
+
+	/// <summary>
+	/// Sets the sensitive words from the lines of the word list: one word per line, matched without
+	/// regard to case anywhere in a text; empty lines and lines starting with '#' are skipped
+	/// </summary>
+	public static void loadSensitiveWords(string[] lines)
+	{
+		_sensitiveWords.clear();
+
+		foreach(string line in lines)
+		{
+			string word=line.Trim();
+
+			if(word.Length==0 || word[0]=='#')
+				continue;
+
+			_sensitiveWords.add(word.ToLowerInvariant());
+		}
+	}
+
+	/// <summary>
+	/// Whether the text holds any sensitive word
+	/// </summary>
+	public static bool hasSensitiveWord(string text)
+	{
+		if(string.IsNullOrEmpty(text))
+			return false;
+
+		string lower=text.ToLowerInvariant();
+
+		for(int i=0,len=_sensitiveWords.size();i<len;++i)
+		{
+			if(lower.IndexOf(_sensitiveWords.get(i),StringComparison.Ordinal)>=0)
+				return true;
+		}
+
+		return false;
+	}
+
+	/// <summary>
+	/// The text with every character of each sensitive word in it replaced by '*'
+	/// </summary>
+	public static string replaceSensitiveWord(string text)
+	{
+		if(string.IsNullOrEmpty(text))
+			return text;
+
+		string lower=text.ToLowerInvariant();
+		char[] chars=text.ToCharArray();
+
+		for(int i=0,len=_sensitiveWords.size();i<len;++i)
+		{
+			string word=_sensitiveWords.get(i);
+			int index=lower.IndexOf(word,StringComparison.Ordinal);
+
+			while(index>=0)
+			{
+				for(int j=0;j<word.Length;++j)
+				{
+					chars[index+j]='*';
+				}
+
+				index=lower.IndexOf(word,index+1,StringComparison.Ordinal);
+			}
+		}
+
+		return new string(chars);
 	}
 }

@@ -21,6 +21,12 @@ public class GGameUtils
 	private static Material _grayMaterial;
 
 	/// <summary>
+	/// Folder under cardData/ of each level's card data, by level name (read at start from the shipped
+	/// list, see loadCardDataDirs)
+	/// </summary>
+	private static SMap<string,string> _cardDataDirs=new SMap<string,string>();
+
+	/// <summary>
 	/// The gray material
 	/// </summary>
 	private static Material getGrayMaterial()
@@ -571,5 +577,37 @@ public class GGameUtils
 	{
 		string platform=HGameC.player.role.getPartData().platform;
 		return platform=="facebook" || platform=="apple" || platform=="google";
+	}
+
+	/// <summary>
+	/// Sets the card data folders from the lines of the shipped list: a level name and its folder under
+	/// cardData/ per line, split by white space; empty lines and lines starting with '#' are skipped
+	/// </summary>
+	public static void loadCardDataDirs(string[] lines)
+	{
+		_cardDataDirs.clear();
+
+		foreach(string line in lines)
+		{
+			string text=line.Trim();
+
+			if(text.Length==0 || text[0]=='#')
+				continue;
+
+			string[] parts=text.Split((char[])null,StringSplitOptions.RemoveEmptyEntries);
+
+			if(parts.Length>=2)
+				_cardDataDirs.put(parts[0],parts[1]);
+		}
+	}
+
+	/// <summary>
+	/// The folder under cardData/ that holds the card data of the level with that name (empty when the
+	/// list does not name the level)
+	/// </summary>
+	public static string GetCardNewDir(string levelName)
+	{
+		string dir=levelName!=null ? _cardDataDirs.get(levelName) : null;
+		return dir ?? "";
 	}
 }

@@ -1,10 +1,10 @@
 namespace Tripeaks.Data
 {
 	/// <summary>
-	/// Scene ids.
+	/// Scene ids: the main view is the hall scene 2 (see the global SceneType).
 	/// </summary>
 	public static class SceneType
 	{
-		public const int MainView = 1;
+		public const int MainView = 2;
 	}
 }

@@ -1,10 +1,12 @@
 /// <summary>
-/// 货币变化的途径
+/// 货币变化的途径 Ways (the way argument of addCurrency, costCurrency, addItems and addReward) of many classes
+/// meet in the same calls; these show no number, so this class takes its own range from 80601, clear of
+/// every other way class and of the code's literal ways (101..387).
 /// </summary>
 public static class CurrencyChangeReasonType
 {
 	/// <summary>
 	/// 21点过关奖励
 	/// </summary>
-	public const int TriBlackJackPassReward = 1;
+	public const int TriBlackJackPassReward = 80601;
 }

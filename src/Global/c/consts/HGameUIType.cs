@@ -1,12 +1,13 @@
 /// <summary>
-/// UI logic ids of the gift pack group pages. The code shows no numbers for them: they are numbered in
-/// order from 1, so that each is distinct and none is 0.
+/// UI logic ids of the gift pack group pages. UI logic ids (GameUILogicBase.construct, UILogicConfig
+/// keys) of several classes meet there; the code shows no number for these, so they take their own
+/// range from 1031, clear of each other and of the literal logic ids (33..63) of the code.
 /// </summary>
 public class HGameUIType
 {
-	public const int GiftPack_Group_FreeAd=1;
+	public const int GiftPack_Group_FreeAd=1031;
 	
-	public const int GiftPack_Group_GiftBag=2;
+	public const int GiftPack_Group_GiftBag=1032;
 	
-	public const int GiftPack_Group_GiftPackage1=3;
+	public const int GiftPack_Group_GiftPackage1=1033;
 }

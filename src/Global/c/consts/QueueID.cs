@@ -1,10 +1,11 @@
 /// <summary>
-/// Experience role skin queues. The code shows no numbers for them: they are numbered in order from 1,
-/// so that each is distinct and none is 0.
+/// Experience role skin queues: keys of the role's experience skin map, which the code keys by role
+/// skin type everywhere else (front and back, read back with 4); the daily challenge's pair is the
+/// front and the back.
 /// </summary>
 public class QueueID
 {
-	public const int DailyChallenge1=1;
+	public const int DailyChallenge1=GRoleSkinType.Front;
 	
-	public const int DailyChallenge2=2;
+	public const int DailyChallenge2=GRoleSkinType.Back;
 }

@@ -1,10 +1,10 @@
 /// <summary>
-/// Role skin types (GRoleSkinConfig types) of the rank screens. The code shows no numbers for them:
-/// they are numbered in order from 1, so that each is distinct and none is 0.
+/// Role skin types (GRoleSkinConfig types) of the rank screens: the frame and the border are skin type
+/// 2, which the rank screens load a role's frameID with.
 /// </summary>
 public class SkinType
 {
-	public const int Frame=1;
+	public const int Frame=2;
 	
 	public const int Border=2;
 }

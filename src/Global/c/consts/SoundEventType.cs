@@ -1,8 +1,9 @@
 /// <summary>
-/// Sound ids. The code shows no numbers for them: they are numbered in order from 1, so that each is
-/// distinct and none is 0.
+/// Sound ids. Sound ids (playSoundByID) meet the code's literal sound ids (1..414, e.g. 1 is the music
+/// the hall restarts); these show no number, so they take their own range from 10101, clear of every
+/// literal sound id.
 /// </summary>
 public class SoundEventType
 {
-	public const int CLICK_LTE_ITEM=1;
+	public const int CLICK_LTE_ITEM=10101;
 }

@@ -1,11 +1,12 @@
 /// <summary>
-/// Node use types of the card tester. The code shows no numbers: they follow in order from 1.
+/// Node use types of the card tester (level config use types). The code shows no numbers: they follow
+/// in order from 231, clear of every literal use type and of GameType.
 /// </summary>
 public enum NodeUseType
 {
-	Clover=1,
+	Clover=231,
 	
-	Dragon=2,
+	Dragon=232,
 	
-	DragonFour=3,
+	DragonFour=233,
 }

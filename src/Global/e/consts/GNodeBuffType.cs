@@ -1,32 +1,35 @@
 /// <summary>
-/// 牌节点buff类型(nodeBuff表的id,也是节点buff计数数组的下标)。The code shows no numbers for
-/// them: they are numbered in name order from 1, and size is one past the largest, so that every
-/// id is a valid index of an array of that length.
+/// 牌节点buff类型(nodeBuff表的id,也是节点buff计数数组的下标)。Card node buff ids are one space (BaseNode counts active
+/// buffs in an array of GNodeBuffType.size). The code shows some as literals: 1 rewind, 2 catch, 3 the
+/// blood card, 4 ice, 5 mystery, 6 the trap, 7 frozen, 8 the cat foot (lock), 9 the chain, 10 jelly, 12
+/// the spider, 13 magic. Catch, frozen, spider and magic take theirs; the others show no number and
+/// take 21..25, clear of the literal ids; size is one past the largest buff id of any class (the
+/// ConstData buffs end at 39).
 /// </summary>
 public class GNodeBuffType
 {
-	public const int CATCH=1;
+	public const int CATCH=2;
 	
-	public const int CATTER=2;
+	public const int CATTER=21;
 	
 	public const int FOLLOW=3;
 	
-	public const int FROZEN=4;
+	public const int FROZEN=7;
 	
-	public const int HEIWU_ONE=5;
+	public const int HEIWU_ONE=22;
 	
-	public const int MAGIC=6;
+	public const int MAGIC=13;
 	
-	public const int SPIDER=7;
+	public const int SPIDER=12;
 	
-	public const int SUSHI=8;
+	public const int SUSHI=23;
 	
-	public const int THREE_RC=9;
+	public const int THREE_RC=24;
 	
-	public const int WHITE_OUT=10;
+	public const int WHITE_OUT=25;
 	
 	/// <summary>
 	/// 长度(最大id加1)
 	/// </summary>
-	public const int size=11;
+	public const int size=40;
 }

@@ -1,12 +1,13 @@
 namespace TriPeaks.EnumDeclare
 {
 	/// <summary>
-	/// How a card game ended.
+	/// How a card game ended. NONE and None are one state (the target part sets one and tests the
+	/// other).
 	/// </summary>
 	public enum EndState
 	{
 		NONE,
-		None,
+		None = NONE,
 		ChestMiss,
 		End,
 		EndWholeGame_Return_V19_4,

@@ -3,7 +3,8 @@ namespace TriPeaks.Global
 	/// <summary>
 	/// Constants of the game: save keys (a key's value is its own name; keys that take an id are
 	/// prefixes or format strings with one placeholder), item, buff, prop and action ids (numbered
-	/// in order, as no value is known), resource paths, and the design size of the screen.
+	/// in order, as no value is known; the card buffs are the BuffType ids or take 37..39, within the
+	/// node buff count array), resource paths, and the design size of the screen.
 	/// </summary>
 	public static class ConstData
 	{
@@ -31,7 +32,7 @@ namespace TriPeaks.Global
 		public const string ACTIVITY_START_ACTION = "ACTIVITY_START_ACTION";
 		public const string ACTIVITY_TODAY_FIRST_LOGIN = "ACTIVITY_TODAY_FIRST_LOGIN_{0}";
 		public const int ActivityDinnerParty2025 = 71303;
-		public const int ADD_CONNECT = 10;
+		public const int ADD_CONNECT = TriPeaks.EnumDeclare.BuffType.AddConnect;
 		public const int ADD_ITEM_ADDITION = 11;
 		public const int ADD_ITEM_WAY_233 = 12;
 		public const int ADD_ITEM_WAY_AUTUMN_PET_VIP_GAME = 13;
@@ -156,7 +157,7 @@ namespace TriPeaks.Global
 		public const string BOARDGAMEFUNCTIONID = "BOARDGAMEFUNCTIONID";
 		public const string BOARDGAMEHANDCARDNUM = "BOARDGAMEHANDCARDNUM";
 		public const string BOARDGAMESALEVISIBLE = "BOARDGAMESALEVISIBLE";
-		public const int BOW_AND_ARROW_BUFF_ID = 86;
+		public const int BOW_AND_ARROW_BUFF_ID = TriPeaks.EnumDeclare.BuffType.BowAndArrow;
 		/// <summary>Vertical offset of the bow-and-arrow effect above its card.</summary>
 		public const float BOWANDARROWOFFSETY = 0f;
 		public const string BOWANDARROWROOTNAME = "BOWANDARROWROOTNAME";
@@ -171,13 +172,13 @@ namespace TriPeaks.Global
 		/// <summary>Size of a building icon in the shop lists.</summary>
 		public static readonly UnityEngine.Vector2 buildIconSize = new UnityEngine.Vector2(100f, 100f);
 		public const string cameraPath = "cameraPath_{0}";
-		public const int CANDLE = 87;
+		public const int CANDLE = 37;
 		public const string CARD_COLLECT_DAILY_TRIGGER_CARD_PACK = "CARD_COLLECT_DAILY_TRIGGER_CARD_PACK";
 		public const string CHARTS_MAX_STEP = "CHARTS_MAX_STEP";
 		/// <summary>Delay in milliseconds before a window closes itself.</summary>
 		public const int CloseDelay = 500;
 		public const string code = "code";
-		public const int CRIMP = 88;
+		public const int CRIMP = 38;
 		public const string CUMULATIVE_LEVEL_SUC_TIMES = "CUMULATIVE_LEVEL_SUC_TIMES";
 		public const int CURRENCY_BUILDINGITEM = 89;
 		public const string CURRENT_ADVENTURE_FUNCTIONS = "CURRENT_ADVENTURE_FUNCTIONS";
@@ -330,7 +331,7 @@ namespace TriPeaks.Global
 		public const string MAIN_TASK_ID = "MAIN_TASK_ID";
 		public const string MainLevel = "MainLevel";
 		public const string MainLinePlayNumber = "MainLinePlayNumber";
-		public const int MAKE_TROUBLE = 125;
+		public const int MAKE_TROUBLE = 39;
 		public const string MAKEUP_PARAM = "MAKEUP_PARAM";
 		public const string MINI_GAME_CHALLENGE_TIMES = "MINI_GAME_CHALLENGE_TIMES";
 		public const string MISTAKE_NUM = "MISTAKE_NUM";
@@ -445,12 +446,12 @@ namespace TriPeaks.Global
 		public const string WARDROBE_TODAY_REMIN = "WARDROBE_TODAY_REMIN";
 
 		/// <summary>
-		/// How extra cards are brought from the desk to the spare pile.
+		/// How extra cards are brought from the desk to the spare pile (RANDOM and Random are one way).
 		/// </summary>
 		public enum SpareGenFunc
 		{
 			RANDOM,
-			Random,
+			Random = RANDOM,
 			RandomInLogin,
 			Zero,
 			Destop,

@@ -85,6 +85,12 @@ namespace TriPeaks.UI
 		/// <summary>The portrait that shows the player's Facebook picture (the lists draw a bound player with it apart).</summary>
 		public const int FbPortraitId = 0;
 
+		/// <summary>The share type (GShareConfig id) of a finished puzzle's picture; the data gives it (GGlobal.puzzleShareType).</summary>
+		public static int SHARE_PUZZLE
+		{
+			get { return GGlobal.puzzleShareType; }
+		}
+
 		/// <summary>PlayerPrefs key of the day ConstData.TodayLoginTime counts for.</summary>
 		private const string TodayLoginDayKey = "TodayLoginDay";
 
@@ -94,6 +100,14 @@ namespace TriPeaks.UI
 		public static string EventType(int functionId)
 		{
 			return GActivityConfig.getIDByFunctionID(functionId) > 0 ? "2" : "1";
+		}
+
+		/// <summary>
+		/// Forbids ads while the login screen shows: the ad support is told no ad may be shown.
+		/// </summary>
+		public static void ForbidAds()
+		{
+			GamePlus.manager.SdkMnager.AdsSup.SetAdsForbidden(true);
 		}
 
 		/// <summary>
