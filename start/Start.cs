@@ -1,0 +1,42 @@
+// The start: hosts the game client outside the Unity editor. It starts the game as the hot-update layer does
+// (GameSetup with the HGameFactoryControl) and then runs the engine stand-in's frame loop until the game quits
+// or the given number of frames has passed.
+using System;
+using System.Threading;
+using UnityEngine;
+
+public static class Start
+{
+	/// <summary>
+	/// args[0]: frames to run (0 or none: until the game quits); args[1]: "fast" to run frames without waiting
+	/// </summary>
+	public static int Main(string[] args)
+	{
+		int frames=args.Length>0 ? int.Parse(args[0]) : 0;
+		bool fast=args.Length>1 && args[1]=="fast";
+		const float frameTime=1f/30f;
+
+		GameSetup.start(new HGameFactoryControl());
+
+		bool started=false;
+
+		for(int i=0;(frames<=0 || i<frames) && !Host.quitRequested;++i)
+		{
+			Host.runFrames(1,frameTime);
+
+			if(!started && GameC.main!=null && GameC.main.isGameStarted())
+			{
+				started=true;
+				Console.WriteLine("game started"+(GameC.main.isOfflineMode() ? " (offline)" : "")+" at frame "+Time.frameCount);
+			}
+
+			if(!fast)
+				Thread.Sleep((int)(frameTime*1000));
+		}
+
+		if(!started)
+			Console.WriteLine("game not started after "+Time.frameCount+" frames");
+
+		return started ? 0 : 1;
+	}
+}
