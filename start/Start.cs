@@ -4,6 +4,7 @@
 using System;
 using System.Threading;
 using UnityEngine;
+using UnityEngine.EventSystems;
 
 public static class Start
 {
@@ -19,10 +20,18 @@ public static class Start
 		GameSetup.start(new HGameFactoryControl());
 
 		bool started=false;
+		bool pressedPlay=false;
 
 		for(int i=0;(frames<=0 || i<frames) && !Host.quitRequested;++i)
 		{
 			Host.runFrames(1,frameTime);
+
+			//the player presses Play on the login screen once it is up
+			if(!pressedPlay && pressPlay())
+			{
+				pressedPlay=true;
+				Console.WriteLine("pressed Play on the login screen at frame "+Time.frameCount);
+			}
 
 			if(!started && GameC.main!=null && GameC.main.isGameStarted())
 			{
@@ -38,5 +47,21 @@ public static class Start
 			Console.WriteLine("game not started after "+Time.frameCount+" frames");
 
 		return started ? 0 : 1;
+	}
+
+	/// <summary>
+	/// Clicks the login screen's play button when the screen is shown and the button is up; false otherwise.
+	/// </summary>
+	private static bool pressPlay()
+	{
+		if(HGameUI.login==null || !HGameUI.login.isShow || HGameUI.login.gameObject==null)
+			return false;
+
+		Transform button=HGameUI.login.gameObject.transform.Find("bottom_Button");
+
+		if(button==null || !button.gameObject.activeInHierarchy)
+			return false;
+
+		return ExecuteEvents.Execute(button.gameObject,new PointerEventData(EventSystem.current),ExecuteEvents.pointerClickHandler);
 	}
 }

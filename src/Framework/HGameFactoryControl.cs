@@ -88,7 +88,7 @@ public class HGameFactoryControl:GameFactoryControl
 	}
 
 	/// <summary>
-	/// 热更层自己的控制(依赖场景物体的初始化由场景加载后各自调用)
+	/// 热更层自己的控制(教学管理取的是启动场景里的物体,启动时已在)
 	/// </summary>
 	public override void createHotfixControls()
 	{
@@ -103,6 +103,7 @@ public class HGameFactoryControl:GameFactoryControl
 
 		HGameC.tutorial=new HTutorialManager();
 		GGameC.tutorial=HGameC.tutorial;
+		HGameC.tutorial.Init();
 
 		HGameC.purchase=new HPurchaseControl();
 		HGameC.purchase.init();

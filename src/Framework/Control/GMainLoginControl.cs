@@ -16,6 +16,11 @@ public class GMainLoginControl:MainLoginControl
 	public const int _Alert_GetNewResourceMust=122;
 
 	/// <summary>
+	/// 加载进度:登录前资源加载完毕,等待玩家在登录界面开始
+	/// </summary>
+	public const int LoadProgress_LoginReady=116;
+
+	/// <summary>
 	/// 是否播放过开场动画的存储键
 	/// </summary>
 	public string playCGId="login_playCG";
@@ -32,6 +37,28 @@ public class GMainLoginControl:MainLoginControl
 		int language=MainC.save.getInt(LanguageRegisterTool.LanguageSaveKey);
 
 		languageRegisterTool.setLanguage(language>0 ? language : CommonSetting.languageType);
+	}
+
+	/// <summary>
+	/// 登录前加载完毕时显示登录界面(玩家点开始后inputUserOver)
+	/// </summary>
+	protected override void onLoadProgress(int step)
+	{
+		if(step==LoadProgress_LoginReady)
+		{
+			GameC.ui.getUIByID((int)HUIConstDefine.UILogin).show();
+		}
+	}
+
+	/// <summary>
+	/// 登录加载完毕后,下一帧进入大厅(先让登录到大厅的场景切换走完)
+	/// </summary>
+	protected override void onLoginLoadOver()
+	{
+		TimeDriver.instance.callLater(()=>
+		{
+			GameC.scene.applyEnterScene(SceneType.HALL);
+		});
 	}
 
 	/// <summary>

@@ -695,6 +695,10 @@ public class GameMainControl
 		Player player=GameC.player;
 
 		player.readListData(data.listData);
+
+		//角色本地缓存先读入,部件读完数据后的处理会用到
+		GameC.playerSave.load(player.role.playerID);
+
 		player.afterReadData();
 
 		GameC.playerVersion.checkVersion(player);
@@ -706,7 +710,6 @@ public class GameMainControl
 		cache.lastLoginTime=DateControl.getTimeMillis();
 		MainC.save.saveLoginCache();
 
-		GameC.playerSave.load(player.role.playerID);
 		GameC.offline.setPlayer(uid,platform);
 	}
 
@@ -786,7 +789,11 @@ public class GameMainControl
 			roleData.uid=uid;
 			roleData.platform=platform;
 			roleData.name=createRandomName();
-			listData=GameC.player.makeListData();
+
+			//经字节流读回,与服务器建出的角色数据一样(未设的字符串为空串)
+			BytesWriteStream stream=new BytesWriteStream();
+			stream.writeDataFullNotNull(GameC.player.makeListData());
+			listData=(PlayerListData)new BytesReadStream(stream.getByteArray()).readDataFullNotNull();
 			_needCreatePlayer=false;
 		}
 

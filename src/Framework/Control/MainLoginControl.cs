@@ -56,6 +56,16 @@ public class MainLoginControl
 		{
 			Ctrl.debugLog("登录进度:",step);
 		}
+
+		onLoadProgress(step);
+	}
+
+	/// <summary>
+	/// 加载进度推进时(游戏层处理)
+	/// </summary>
+	protected virtual void onLoadProgress(int step)
+	{
+
 	}
 
 	/// <summary>
@@ -72,6 +82,16 @@ public class MainLoginControl
 	public void loginLoadOver()
 	{
 		_loginLoadOver=true;
+
+		onLoginLoadOver();
+	}
+
+	/// <summary>
+	/// 登录加载完毕时(游戏层进入大厅)
+	/// </summary>
+	protected virtual void onLoginLoadOver()
+	{
+
 	}
 
 	/// <summary>

@@ -71,7 +71,7 @@ namespace ShineEngine
 		}
 
 		/// <summary>
-		/// UI遮罩(带Canvas,默认隐藏)
+		/// UI遮罩(带Canvas与半透明黑底,建出时显示,界面显隐时由游戏层淡入淡出)
 		/// </summary>
 		public static GameObject getUIMask()
 		{
@@ -138,7 +138,8 @@ namespace ShineEngine
 			_uiMask.layer=UILayer;
 			_uiMask.transform.SetParent(_uiRoot.transform,false);
 			_uiMask.AddComponent<Canvas>();
-			_uiMask.SetActive(false);
+			Image maskImage=_uiMask.AddComponent<Image>();
+			maskImage.color=new Color(0f,0f,0f,0.7f);
 
 			_uiTouchMask=new GameObject("UITouchMask",typeof(RectTransform));
 			_uiTouchMask.layer=UILayer;

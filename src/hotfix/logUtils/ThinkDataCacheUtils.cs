@@ -56,19 +56,19 @@ namespace src.hotfix.logUtils {
 		/// receives a boxed value.
 		/// </summary>
 		public static Property GetProperty(string key, Func<int> func, bool isRecord = false) {
-			return GetProperty(key, () => func(), isRecord);
+			return GetProperty(key, () => (object)func(), isRecord);
 		}
 
 		public static Property GetProperty(string key, Func<bool> func, bool isRecord = false) {
-			return GetProperty(key, () => func(), isRecord);
+			return GetProperty(key, () => (object)func(), isRecord);
 		}
 
 		public static Property GetProperty(string key, Func<long> func, bool isRecord = false) {
-			return GetProperty(key, () => func(), isRecord);
+			return GetProperty(key, () => (object)func(), isRecord);
 		}
 
 		public static Property GetProperty(string key, Func<float> func, bool isRecord = false) {
-			return GetProperty(key, () => func(), isRecord);
+			return GetProperty(key, () => (object)func(), isRecord);
 		}
 
 		public static Property GetProperty(string key, Func<int, object> func, int arg, bool isRecord = false) {
@@ -76,15 +76,15 @@ namespace src.hotfix.logUtils {
 		}
 
 		public static Property GetProperty(string key, Func<int, int> func, int arg, bool isRecord = false) {
-			return GetProperty(key, a => func(a), arg, isRecord);
+			return GetProperty(key, a => (object)func(a), arg, isRecord);
 		}
 
 		public static Property GetProperty(string key, Func<int, long> func, int arg, bool isRecord = false) {
-			return GetProperty(key, a => func(a), arg, isRecord);
+			return GetProperty(key, a => (object)func(a), arg, isRecord);
 		}
 
 		public static Property GetProperty(string key, Func<int, float> func, int arg, bool isRecord = false) {
-			return GetProperty(key, a => func(a), arg, isRecord);
+			return GetProperty(key, a => (object)func(a), arg, isRecord);
 		}
 
 		/// <summary>

@@ -77,6 +77,7 @@ namespace UnityEngine
 		private static void write(LogType type, string message, string stackTrace)
 		{
 			if (type == LogType.Log) Console.Out.WriteLine(message);
+			else if (type == LogType.Exception) Console.Error.WriteLine("[" + type + "] " + message + "\n" + stackTrace);
 			else Console.Error.WriteLine("[" + type + "] " + message);
 			Application.raiseLog(message, stackTrace, type);
 		}

@@ -356,7 +356,12 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>Finds an active GameObject by name, or by a path from a root ("a/b/c").</summary>
+		/// <summary>
+		/// Finds an active GameObject by name, or by a path from a root ("a/b/c"). The game finds objects of its Unity scene,
+		/// which the host does not have: a path whose root no object has, or a name no object has ever had, is such a scene
+		/// object, made at the first lookup as a blank placeholder (the path's root with the path under it, or a root of
+		/// that name).
+		/// </summary>
 		public static GameObject Find(string name)
 		{
 			if (string.IsNullOrEmpty(name)) return null;
@@ -365,34 +370,55 @@ namespace UnityEngine
 				string path = name.StartsWith("/") ? name.Substring(1) : name;
 				int slash = path.IndexOf('/');
 				string rootName = path.Substring(0, slash);
+				bool hasRoot = false;
 				foreach (GameObject root in Host.rootGameObjects())
 				{
-					if (root.name != rootName || !root.activeInHierarchy) continue;
-					Transform t = root.m_Transform.findPath(path.Substring(slash + 1), false);
+					if (root.name != rootName) continue;
+					hasRoot = true;
+					if (!root.activeInHierarchy) continue;
+					Transform t = root.m_Transform.findPath(path.Substring(slash + 1), root.m_Placeholder && s_SceneNames.Contains(rootName));
 					if ((object)t != null && t.m_GameObject.activeInHierarchy) return t.m_GameObject;
 				}
-				return null;
+				if (hasRoot || !s_SceneNames.Add(rootName)) return null;
+				return new GameObject(rootName, true, true).m_Transform.findPath(path.Substring(slash + 1), true).m_GameObject;
 			}
+			bool hasName = false;
 			foreach (GameObject go in Host.allGameObjects())
 			{
-				if (go.name == name && go.activeInHierarchy) return go;
+				if (go.name != name) continue;
+				hasName = true;
+				if (go.activeInHierarchy) return go;
 			}
-			return null;
+			if (hasName || !s_SceneNames.Add(name)) return null;
+			return new GameObject(name, true, true);
 		}
+
+		/// <summary>Names of scene objects made as placeholders by Find.</summary>
+		private static readonly HashSet<string> s_SceneNames = new HashSet<string>();
 
 		public static GameObject FindWithTag(string tag)
 		{
 			return FindGameObjectWithTag(tag);
 		}
 
+		/// <summary>
+		/// The first active GameObject with the tag. The game tags objects of its Unity scene, which the host does not have:
+		/// the first lookup of a tag nothing carries makes that scene object as a blank placeholder (a root, active, tagged).
+		/// </summary>
 		public static GameObject FindGameObjectWithTag(string tag)
 		{
 			foreach (GameObject go in Host.allGameObjects())
 			{
 				if (go.tag == tag && go.activeInHierarchy) return go;
 			}
-			return null;
+			if (!s_SceneTags.Add(tag)) return null;
+			GameObject placeholder = new GameObject(tag, false, true);
+			placeholder.tag = tag;
+			return placeholder;
 		}
+
+		/// <summary>Tags whose scene object has been made as a placeholder.</summary>
+		private static readonly HashSet<string> s_SceneTags = new HashSet<string>();
 
 		public static GameObject[] FindGameObjectsWithTag(string tag)
 		{

@@ -1,0 +1,38 @@
+// Starts the client's controls and player the way GameMainControl.init does, without the login steps.
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+static class Boot
+{
+	static bool _started;
+
+	/// <summary>Factory, configs from the shipped config.bin, data makers, server makers, a new player.</summary>
+	public static HPlayer start()
+	{
+		if(!_started)
+		{
+			_started=true;
+			GameFactoryControl factory=new HGameFactoryControl();
+			GameC.factory=factory;
+			BaseC.logic=factory.createBaseLogicControl();
+			BaseC.config=factory.createConfigControl();
+			BaseC.config.preInit();
+			BaseC.config.loadSync();
+			GameC.dataRegister=factory.createGameDataRegister();
+			GameC.dataRegister.regist();
+			GameC.server=factory.createGameServer();
+			GameC.server.init();
+			GameC.player=factory.createPlayer();
+			GGameC.player=GameC.player as GPlayer;
+			factory.createHotfixControls();
+			GameC.guide=factory.createGuideControl();
+			GameC.guide.init();
+			GameC.player.construct();
+			GameC.player.init();
+			GameC.player.newCreate();
+		}
+
+		return HGameC.player;
+	}
+}

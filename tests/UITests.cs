@@ -1,0 +1,45 @@
+using System;
+using ShineEngine;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using Xunit;
+
+/// <summary>Job 4: a screen's generated model binds on a blank prefab and a click reaches the screen's handler.</summary>
+public class UITests
+{
+	[Fact]
+	public void WindowMaskModelBindsAndItsButtonCallsTheGivenAction()
+	{
+		Boot.start();
+		int id=(int)HUIConstDefine.UIWindowMask;
+
+		//the shipped config.bin has no row for this screen yet; give it the one its prefab name needs
+		if(UIConfig.get(id)==null)
+		{
+			UIConfig row=new UIConfig();
+			row.id=id;
+			row.name="windowMaskUI";
+			row.packageName="";
+			row.functionIDs=new int[0];
+			IntObjectMap<UIConfig> dic=new IntObjectMap<UIConfig>();
+			dic.put(id,row);
+			UIConfig.addDic(dic);
+		}
+
+		//as HGameUI builds it, and as HEndGameUI shows it
+		HWindowMaskUI ui=new HWindowMaskUI();
+		ui.construct(id);
+		int clicks=0;
+		ui.show((Action)(()=>++clicks));
+		Host.runFrames(2,1f/30f);
+
+		Assert.True(ui.isShowAndInited);
+		UIModel_windowMaskUI model=(UIModel_windowMaskUI)ui.getSModel();
+		Assert.Same(ui.gameObject,model.gameObject);
+		Assert.StartsWith("windowMaskUI",ui.gameObject.name);
+		Assert.Equal("Button",model.Button.gameObject.name);
+
+		model.Button.button.OnPointerClick(new PointerEventData(EventSystem.current));
+		Assert.Equal(1,clicks);
+	}
+}
