@@ -458,8 +458,8 @@ public class CardSceneData
 	public void genSpareNodeStartAnimPath2(ref CardNodeData nodeData, int spareIndex)
 	{
 		// While the hand is folded, every card beyond the fold limit shares the last fold position
-		// instead of moving further left.
-		if (HGameC.card.GetCardSceneBase().IsHandCardFold && spareIndex >= HGameC.card.GetCardSceneBase().HandCardMaxFoldNum)
+		// instead of moving further left. The level tester builds its data with no scene running.
+		if (HGameC.card.GetCardSceneBase() != null && HGameC.card.GetCardSceneBase().IsHandCardFold && spareIndex >= HGameC.card.GetCardSceneBase().HandCardMaxFoldNum)
 		{
 			spareIndex = HGameC.card.GetCardSceneBase().HandCardMaxFoldNum;
 		}

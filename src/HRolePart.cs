@@ -175,6 +175,8 @@ public class HRolePart : RolePart
 	public override void onNewCreate()
 	{
 		base.onNewCreate();
+		// A new player starts at the first level.
+		_d.levelLevel = 1;
 		var topic0 = PushTopicTypeConfig.get(0);
 		if (topic0 != null)
 		{

@@ -21,6 +21,7 @@ public static class Start
 
 		bool started=false;
 		bool pressedPlay=false;
+		bool inHall=false;
 
 		for(int i=0;(frames<=0 || i<frames) && !Host.quitRequested;++i)
 		{
@@ -36,7 +37,14 @@ public static class Start
 			if(!started && GameC.main!=null && GameC.main.isGameStarted())
 			{
 				started=true;
-				Console.WriteLine("game started"+(GameC.main.isOfflineMode() ? " (offline)" : "")+" at frame "+Time.frameCount);
+				RolePartData role=GameC.player.role.getPartData();
+				Console.WriteLine("game started"+(GameC.main.isOfflineMode() ? " (offline)" : "")+" at frame "+Time.frameCount+": player "+role.playerID+" \""+role.name+"\" uid "+role.uid);
+			}
+
+			if(!inHall && isInHall())
+			{
+				inHall=true;
+				Console.WriteLine("in the hall at frame "+Time.frameCount);
 			}
 
 			if(!fast)
@@ -45,8 +53,10 @@ public static class Start
 
 		if(!started)
 			Console.WriteLine("game not started after "+Time.frameCount+" frames");
+		else if(!inHall)
+			Console.WriteLine("not in the hall after "+Time.frameCount+" frames");
 
-		return started ? 0 : 1;
+		return inHall ? 0 : 1;
 	}
 
 	/// <summary>
@@ -63,5 +73,16 @@ public static class Start
 			return false;
 
 		return ExecuteEvents.Execute(button.gameObject,new PointerEventData(EventSystem.current),ExecuteEvents.pointerClickHandler);
+	}
+
+	/// <summary>
+	/// In the hall: the scene HALL entered (no switch pending), the home in its hall state (BuildNewControl), and the
+	/// hall's screens (HSceneControl.EnterNormalHallContinue) shown: the main screen and the currency column.
+	/// </summary>
+	private static bool isInHall()
+	{
+		return GameC.scene!=null && GameC.scene.isSceneID(SceneType.HALL,false)
+			&& Singleton<GameStateMachine>.Instance.CurrentState==GameState.Hall
+			&& HGameUI.gameOuter.isShow && HGameUI.commonColumn.isShow;
 	}
 }

@@ -13,19 +13,6 @@ public class UITests
 		Boot.start();
 		int id=(int)HUIConstDefine.UIWindowMask;
 
-		//the shipped config.bin has no row for this screen yet; give it the one its prefab name needs
-		if(UIConfig.get(id)==null)
-		{
-			UIConfig row=new UIConfig();
-			row.id=id;
-			row.name="windowMaskUI";
-			row.packageName="";
-			row.functionIDs=new int[0];
-			IntObjectMap<UIConfig> dic=new IntObjectMap<UIConfig>();
-			dic.put(id,row);
-			UIConfig.addDic(dic);
-		}
-
 		//as HGameUI builds it, and as HEndGameUI shows it
 		HWindowMaskUI ui=new HWindowMaskUI();
 		ui.construct(id);

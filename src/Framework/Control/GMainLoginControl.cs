@@ -51,13 +51,13 @@ public class GMainLoginControl:MainLoginControl
 	}
 
 	/// <summary>
-	/// 登录加载完毕后,下一帧进入大厅(先让登录到大厅的场景切换走完)
+	/// 登录加载完毕后,下一帧在加载界面后进入大厅(先让登录到大厅的场景切换走完;大厅建好后收起加载界面)
 	/// </summary>
 	protected override void onLoginLoadOver()
 	{
 		TimeDriver.instance.callLater(()=>
 		{
-			GameC.scene.applyEnterScene(SceneType.HALL);
+			HGameC.scene.FromGameToHall();
 		});
 	}
 

@@ -813,7 +813,6 @@ public class GameMainControl
 		doPlayerLogin(data);
 
 		_stepTool.setCurrentDoing(GameLoginStep.PreGameStart);
-		stepPreGameStart();
 	}
 
 	//--重连--//
@@ -966,7 +965,6 @@ public class GameMainControl
 		backForHotfix();
 
 		_stepTool.setCurrentDoing(GameLoginStep.Login);
-		doStepInputUser(MainC.save.getLoginCache(),canOfflineMode());
 	}
 
 	//--删除角色--//

@@ -49,6 +49,15 @@ namespace GamePlus.Analysis
 			{
 				Utils.EventPiper2(eventName, desc);
 			}
+			//the helper pipes the common fields into the tracker's log: a log of its own takes them along
+			if (desc != _desc)
+			{
+				foreach (KeyValuePair<string, object> pair in _desc)
+				{
+					desc[pair.Key] = pair.Value;
+				}
+				_desc.Clear();
+			}
 			Utils.EventLogImp(eventName, desc);
 		}
 

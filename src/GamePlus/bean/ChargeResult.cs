@@ -14,9 +14,9 @@ namespace GamePlus.bean
 		public string ProductId;
 		/// <summary>The store's order id.</summary>
 		public string OrderId;
-		/// <summary>The store's receipt.</summary>
-		public string Receipt;
-		/// <summary>When the purchase was made (milliseconds).</summary>
+		/// <summary>The store's receipt ("" when there is none).</summary>
+		public string Receipt = "";
+		/// <summary>When the purchase was made (seconds since 1970, as TimeUtil.GetLocalDt reads it).</summary>
 		public long ChargeTime;
 		/// <summary>The game's good id.</summary>
 		public int GoodId;

@@ -101,7 +101,17 @@ namespace GamePlus.manager
 		{
 			HttpClient client = new HttpClient();
 			client.Timeout = TimeSpan.FromSeconds(10);
-			client.GetAsync(url).ContinueWith(task =>
+			System.Threading.Tasks.Task<HttpResponseMessage> get;
+			try
+			{
+				get = client.GetAsync(url);
+			}
+			catch (Exception e)
+			{
+				//a url that cannot be asked (none set, not absolute) ends as an error like any other
+				get = System.Threading.Tasks.Task.FromException<HttpResponseMessage>(e);
+			}
+			get.ContinueWith(task =>
 			{
 				string error;
 				bool valid;

@@ -453,11 +453,11 @@ public class GGameUtils
 	}
 
 	/// <summary>
-	/// A dollar amount of the excavate activity, "$1,234"
+	/// A dollar amount of the excavate activity, given in hundredths (cents) as its reward lists show it: 250 is "$2.5"
 	/// </summary>
 	public static string FormatExcavateUSD(long num)
 	{
-		return "$"+ToCurrency(num);
+		return "$"+(num/100f).ToString(CultureInfo.InvariantCulture);
 	}
 
 	/// <summary>

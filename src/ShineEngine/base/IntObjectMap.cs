@@ -218,6 +218,16 @@ namespace ShineEngine
 				//ideal不在(free,j]之间,则可移到free
 				if(((j-ideal) & mask)>=((j-free) & mask))
 				{
+					//簇绕回了数组开头:换新数组重放,倒序遍历getKeys()时删除(如BaseNode.removeAllBuff)不会漏掉开头的键
+					if(j<index)
+					{
+						keys[free]=_freeValue;
+						values[free]=default(V);
+						--_size;
+						rehash(keys.Length);
+						return;
+					}
+
 					keys[free]=keys[j];
 					values[free]=values[j];
 					free=j;

@@ -113,7 +113,7 @@ namespace ShineEngine
 		}
 
 		/// <summary>
-		/// 设为正在执行id步骤(它之前的步骤都已完成,其余未开始;不执行)
+		/// 设为正在执行id步骤并执行(它之前的步骤都已完成,其余未开始)
 		/// </summary>
 		public void setCurrentDoing(int id)
 		{
@@ -128,6 +128,9 @@ namespace ShineEngine
 			clearStates();
 			completePre(data);
 			data.state=Doing;
+
+			if(data.func!=null)
+				data.func();
 		}
 
 		/// <summary>

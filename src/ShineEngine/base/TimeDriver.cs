@@ -289,10 +289,13 @@ namespace ShineEngine
 						case Interval:
 						{
 							data.time+=delay;
+							data.passTime+=delay;
 
 							if(data.time>=data.delay)
 							{
-								int time=data.time;
+								//time留下余数以保持频率,传出的是上次执行后实际经过的时间
+								int time=data.passTime;
+								data.passTime=0;
 								data.time=data.delay>0 ? data.time % data.delay : 0;
 								data.intFunc(time);
 							}
@@ -414,6 +417,7 @@ namespace ShineEngine
 			public Action<int> intFunc;
 			public int delay;
 			public int time;
+			public int passTime;
 			public bool removed;
 		}
 	}

@@ -48,7 +48,8 @@ namespace ShineEngine
 		public static long getDailyTime(long time)
 		{
 			long local=getDayIndex(time)*dayTime;
-			return local-getZoneOffset(time);
+			//零点的时区偏移可能与time的不同(夏令时切换日),按零点处的偏移换算
+			return local-getZoneOffset(local-getZoneOffset(time));
 		}
 
 		/// <summary>

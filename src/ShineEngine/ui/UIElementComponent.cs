@@ -118,7 +118,7 @@ namespace ShineEngine
 			for(int i=has;i<names.Length;++i)
 			{
 				ElementInfo info=new ElementInfo();
-				info.obj=createBlank(names[i],transform);
+				info.obj=findOrBlank(transform,names[i]).gameObject;
 				re[i]=info;
 			}
 

@@ -23,6 +23,26 @@ namespace ShineEngine
 			base.init(obj);
 
 			_inputField=getComponent<InputField>();
+
+			//空白占位时补文字与提示文字子对象
+			if(_inputField!=null)
+			{
+				if(_inputField.textComponent==null)
+					_inputField.textComponent=getBlankText("Text");
+
+				if(_inputField.placeholder==null)
+					_inputField.placeholder=getBlankText("Placeholder");
+			}
+		}
+
+		/// <summary>
+		/// 空白占位上的文字子对象(真实预制上没有为null)
+		/// </summary>
+		private Text getBlankText(string name)
+		{
+			Transform trans=UIElementComponent.findOrBlank(_transform,name);
+
+			return trans!=null ? UIElementComponent.getOrBlankComponent<Text>(trans.gameObject) : null;
 		}
 
 		/// <summary>

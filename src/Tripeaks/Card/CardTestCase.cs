@@ -226,6 +226,13 @@ namespace TriPeaks.Card
 
         private void turnHandNode()
         {
+            // CardSceneData deals no hand card: the opening hand card is the first stock card, as in
+            // the scene's handStartFlipAnim.
+            if (handList.Count == 0)
+            {
+                handList.Add(_spareList[0]);
+                _spareList.remove(0);
+            }
             handNode = _nodeMap.get(handList[0]);
             if (handNode is CardNumNode node)
             {

@@ -46,7 +46,7 @@ namespace UnityEngine
 		{
 		}
 
-		/// <summary>The first enabled camera tagged "MainCamera".</summary>
+		/// <summary>The first enabled camera tagged "MainCamera"; else the camera of the scene object tagged so.</summary>
 		public static Camera main
 		{
 			get
@@ -55,7 +55,9 @@ namespace UnityEngine
 				{
 					if (c != null && c.isActiveAndEnabled && c.CompareTag("MainCamera")) return c;
 				}
-				return null;
+				//the game's Unity scene has its main camera, the host has no scene: the first lookup makes it as a blank placeholder
+				GameObject scene = GameObject.FindGameObjectWithTag("MainCamera");
+				return scene != null ? scene.GetComponent<Camera>() : null;
 			}
 		}
 

@@ -146,8 +146,10 @@ namespace UnityEngine
 			{
 				if (!c.m_Destroyed && type.IsInstanceOfType(c)) return c;
 			}
-			if (create && m_Placeholder && isCreatable(type)) return addComponent(type, true);
-			return null;
+			if (!create || !m_Placeholder) return null;
+			//an abstract graphic asked of a placeholder is the plainest one, a blank Image
+			Type made = type.IsAbstract && typeof(UI.Graphic).IsAssignableFrom(type) ? typeof(UI.Image) : type;
+			return isCreatable(made) ? addComponent(made, true) : null;
 		}
 
 		internal static bool isCreatable(Type type)

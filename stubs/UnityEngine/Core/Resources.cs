@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: UnityEngine.Resources; files under the resources folder load for real, missing art and prefabs load as blank placeholders named after the path.
+// Stand-in for the Unity engine: UnityEngine.Resources; files under the resources folders load for real (a ScriptableObject asset from a JSON file of its serialized fields), missing art and prefabs load as blank placeholders named after the path.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -6,8 +6,11 @@ using System.IO;
 namespace UnityEngine
 {
 	/// <summary>
-	/// Loads from the folder $UNITY_RESOURCES_PATH (else &lt;dataPath&gt;/Resources): a file "path.*" there loads as a
-	/// TextAsset. A typed load of anything the folder lacks (prefab, sprite, texture, ...) hands back a blank placeholder of
+	/// Loads from the folder $UNITY_RESOURCES_PATH, else, as Unity merges every folder named Resources of the project, from
+	/// every folder named Resources under &lt;dataPath&gt; (&lt;dataPath&gt;/Resources first): a file "path.*" there loads
+	/// as a TextAsset; a file "path.asset" (a ScriptableObject asset) holds the asset's serialized fields as JSON, as
+	/// JsonUtility writes them, and "m_Script" the full name of its class, and loads as an instance of that class (or of
+	/// the ScriptableObject type asked for). A typed load of anything the folders lack (prefab, sprite, texture, ...) hands back a blank placeholder of
 	/// that type named after the path; the untyped Load returns null for a missing file, as Unity does for a missing asset.
 	/// The same path and type give the same object until it is destroyed.
 	/// </summary>
@@ -24,9 +27,39 @@ namespace UnityEngine
 			}
 		}
 
-		internal static string findFile(string path)
+		private static string s_RootsOf;
+		private static List<string> s_Roots;
+
+		/// <summary>The folders searched, in order: $UNITY_RESOURCES_PATH, else every folder named Resources under dataPath.</summary>
+		private static List<string> roots()
 		{
 			string root = rootPath;
+			if (root == s_RootsOf) return s_Roots;
+			List<string> list = new List<string> { root };
+			if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("UNITY_RESOURCES_PATH")) && Directory.Exists(Application.dataPath))
+			{
+				foreach (string d in Directory.GetDirectories(Application.dataPath, "Resources", SearchOption.AllDirectories))
+				{
+					if (Path.GetFullPath(d) != Path.GetFullPath(root)) list.Add(d);
+				}
+			}
+			s_RootsOf = root;
+			s_Roots = list;
+			return list;
+		}
+
+		internal static string findFile(string path)
+		{
+			foreach (string root in roots())
+			{
+				string file = findFile(root, path);
+				if (file != null) return file;
+			}
+			return null;
+		}
+
+		private static string findFile(string root, string path)
+		{
 			string full = Path.Combine(root, path);
 			string dir = Path.GetDirectoryName(full);
 			if (dir == null || !Directory.Exists(dir)) return null;
@@ -42,7 +75,7 @@ namespace UnityEngine
 		{
 			string file = findFile(path);
 			if (file == null) return null;
-			return Load(path, typeof(TextAsset));
+			return Load(path, typeof(Object));
 		}
 
 		public static T Load<T>(string path) where T : Object
@@ -111,6 +144,15 @@ namespace UnityEngine
 		public static Object create(string path, Type type, string file)
 		{
 			string name = Path.GetFileName(path.TrimEnd('/'));
+			if (file != null && file.EndsWith(".asset") && (type == typeof(Object) || typeof(ScriptableObject).IsAssignableFrom(type)))
+			{
+				ScriptableObject so = scriptableObject(File.ReadAllText(file), type);
+				if (so != null)
+				{
+					so.name = name;
+					return so;
+				}
+			}
 			if (file != null && (type == typeof(TextAsset) || type == typeof(Object)))
 			{
 				TextAsset t = new TextAsset(File.ReadAllBytes(file));
@@ -158,6 +200,29 @@ namespace UnityEngine
 				return o;
 			}
 			return null;
+		}
+
+		/// <summary>A ScriptableObject of the class named by "m_Script" (or of the type asked for) with the JSON's fields; null if neither names a class.</summary>
+		private static ScriptableObject scriptableObject(string json, Type type)
+		{
+			Type soType = typeof(ScriptableObject).IsAssignableFrom(type) && !type.IsAbstract ? type : null;
+			if (soType == null)
+			{
+				string script = (string)Newtonsoft.Json.Linq.JObject.Parse(json)["m_Script"];
+				foreach (System.Reflection.Assembly a in AppDomain.CurrentDomain.GetAssemblies())
+				{
+					Type t = script != null ? a.GetType(script) : null;
+					if (t != null && typeof(ScriptableObject).IsAssignableFrom(t) && !t.IsAbstract)
+					{
+						soType = t;
+						break;
+					}
+				}
+			}
+			if (soType == null) return null;
+			ScriptableObject so = ScriptableObject.CreateInstance(soType);
+			JsonUtility.FromJsonOverwrite(json, so);
+			return so;
 		}
 
 		/// <summary>A blank prefab asset (in no scene) with a RectTransform; it hands out the components and children asked for.</summary>

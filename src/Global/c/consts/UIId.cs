@@ -1,8 +1,7 @@
 /// <summary>
-/// UI ids (HUIConfig). The code shows no numbers for them: they are numbered in order from 1, so that
-/// each is distinct and none is 0.
+/// UI ids (HUIConfig): the ids of the screens HGameUI builds with HUIConstDefine.
 /// </summary>
 public class UIId
 {
-	public const int GameInner=1;
+	public const int GameInner=(int)HUIConstDefine.UIGameInner;
 }

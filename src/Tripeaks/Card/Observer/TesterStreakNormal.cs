@@ -101,6 +101,12 @@ namespace TriPeaks.Card.Observer
             
             if (streakBonusConfig.Length > 0 && _mapLevelConfig.streakWeight.Length > 0)
             {
+                // Each bonus id is drawn with the weight at its index.
+                for (int i = 0; i < configLength; i++)
+                {
+                    bonusDict[streakBonusConfig[i]] = GStreakBonusConfig.getG(streakBonusConfig[i]);
+                    weightsDict[streakBonusConfig[i]] = _mapLevelConfig.streakWeight[i];
+                }
                 InitRewardUIData();
             }
         }
@@ -158,12 +164,13 @@ namespace TriPeaks.Card.Observer
 
         public void ContinueClick(CardSuit InSuit,int cardIndex = -1)
         {
-            // Count, suit history and colour flag are updated before the goal check, so the click
-            // that reaches the goal counts as part of the streak.
+            // Count, colour flag and suit history are updated before the goal check, so the click
+            // that reaches the goal counts as part of the streak. The colour is compared with the
+            // previous card's suit before this one is appended.
             currentSBCount++;
             continueStreakTimes++;
-            streakList.add(InSuit);
             changeColorState(InSuit);
+            streakList.add(InSuit);
             if (currentSBCount == streakCount)
             {
                 // curRewardType and killPosIndex stay set until ClearCurRewardTypeState runs,
