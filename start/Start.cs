@@ -76,13 +76,15 @@ public static class Start
 	}
 
 	/// <summary>
-	/// In the hall: the scene HALL entered (no switch pending), the home in its hall state (BuildNewControl), and the
-	/// hall's screens (HSceneControl.EnterNormalHallContinue) shown: the main screen and the currency column.
+	/// In the hall: the scene HALL entered (no switch pending), the home in its hall state (BuildNewControl), the hall's
+	/// screens (HSceneControl.EnterNormalHallContinue) shown: the main screen and the currency column, and the hall made:
+	/// the loading screen gone and with it the mask over the hall (HPlayerUtilControl.HideWin).
 	/// </summary>
 	private static bool isInHall()
 	{
 		return GameC.scene!=null && GameC.scene.isSceneID(SceneType.HALL,false)
 			&& Singleton<GameStateMachine>.Instance.CurrentState==GameState.Hall
-			&& HGameUI.gameOuter.isShow && HGameUI.commonColumn.isShow;
+			&& HGameUI.gameOuter.isShow && HGameUI.commonColumn.isShow
+			&& !HGameUI.loadScene.isShow && !HGameUI.windowMask.isShow;
 	}
 }

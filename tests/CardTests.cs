@@ -196,6 +196,8 @@ public class CardTests
 	[Fact]
 	public void StreaksOfClearsWinClovers()
 	{
+		Boot.start();
+
 		//a streak of two clears wins a clover, two when both cards are of one colour
 		if(GStreakBonusConfig.getG(9001)==null)
 		{
@@ -228,6 +230,8 @@ public class CardTests
 	public void DeckDealtIsTheSameForTheSameSeed()
 	{
 		//the deck every card is dealt from; the fake-random picks on top of it draw from MathUtils, which takes no seed
+		//the class deals once when first touched; touch it before the seeds are set
+		Shuffle.Reset();
 		int[] seeds={20261213,20261213,1};
 		int[][] decks=new int[3][];
 

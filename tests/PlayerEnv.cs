@@ -93,12 +93,13 @@ static class PlayerEnv
 	/// <summary>Adds a screen's row (to the UI, game UI and hotfix UI tables) when the shipped data has none, and gives it to the screen (which took its row when it was made).</summary>
 	public static void uiRow(UIBase ui,HUIConstDefine id,string name)
 	{
-		if(ui.getUIConfig()!=null)
-			return;
-
 		int rowID=(int)id;
 
-		if(UIConfig.get(rowID)==null)
+		//another test may have reloaded the shipped configs since this screen was built
+		if(ui.getUIConfig()!=null && HUIConfig.getH(rowID)!=null)
+			return;
+
+		if(HUIConfig.getH(rowID)==null)
 		{
 			HUIConfig row=new HUIConfig();
 			row.id=rowID;

@@ -113,13 +113,17 @@ public static class StartRun
 		return new[]{role.uid,role.name,GameC.player.role.playerID.ToString()};
 	}
 
-	/// <summary>Frames (Play pressed when the login screen is up) until the hall, then three seconds of the hall.</summary>
+	/// <summary>Frames (Play pressed once when the login screen is up) until the hall, then three seconds of the hall.</summary>
 	static bool runToHall()
 	{
+		bool pressed=false;
+
 		for(int i=0;i<300;++i)
 		{
 			Host.runFrames(1,1f/30f);
-			pressPlay();
+
+			if(!pressed)
+				pressed=pressPlay();
 
 			if(inHall())
 			{
@@ -131,22 +135,27 @@ public static class StartRun
 		return false;
 	}
 
-	static void pressPlay()
+	/// <summary>Clicks the login screen's play button when the screen and the button are up, as the player does.</summary>
+	static bool pressPlay()
 	{
 		if(HGameUI.login==null || !HGameUI.login.isShow || HGameUI.login.gameObject==null)
-			return;
+			return false;
 
 		Transform button=HGameUI.login.gameObject.transform.Find("bottom_Button");
 
-		if(button!=null && button.gameObject.activeInHierarchy)
-			ExecuteEvents.Execute(button.gameObject,new PointerEventData(EventSystem.current),ExecuteEvents.pointerClickHandler);
+		return button!=null && button.gameObject.activeInHierarchy
+			&& ExecuteEvents.Execute(button.gameObject,new PointerEventData(EventSystem.current),ExecuteEvents.pointerClickHandler);
 	}
 
-	/// <summary>In the hall: scene HALL entered, the home in its hall state, the main screen and the currency column shown.</summary>
+	/// <summary>
+	/// In the hall: scene HALL entered, the home in its hall state, the main screen and the currency column shown, the
+	/// loading screen and the mask over the hall gone.
+	/// </summary>
 	static bool inHall()
 	{
 		return GameC.scene!=null && GameC.scene.isSceneID(SceneType.HALL,false)
 			&& Singleton<GameStateMachine>.Instance.CurrentState==GameState.Hall
-			&& HGameUI.gameOuter.isShow && HGameUI.commonColumn.isShow;
+			&& HGameUI.gameOuter.isShow && HGameUI.commonColumn.isShow
+			&& !HGameUI.loadScene.isShow && !HGameUI.windowMask.isShow;
 	}
 }
