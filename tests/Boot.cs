@@ -1,4 +1,7 @@
 // Starts the client's controls and player the way GameMainControl.init does, without the login steps.
+using System;
+using System.IO;
+using System.Runtime.CompilerServices;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -6,6 +9,14 @@ using Xunit;
 static class Boot
 {
 	static bool _started;
+
+	/// <summary>The game's saves go to a fresh folder for each test run, never to the user's own (unless one is named).</summary>
+	[ModuleInitializer]
+	internal static void freshSaveFolder()
+	{
+		if(string.IsNullOrEmpty(Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH")))
+			Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",Path.Combine(Path.GetTempPath(),"program-tests-"+Guid.NewGuid().ToString("N")));
+	}
 
 	/// <summary>Factory, configs from the shipped config.bin, data makers, server makers, a new player.</summary>
 	public static HPlayer start()

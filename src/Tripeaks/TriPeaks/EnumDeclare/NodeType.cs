@@ -3,7 +3,8 @@ namespace TriPeaks.EnumDeclare
 	/// <summary>
 	/// Kinds of card node. The code shows no numbers for them: they are numbered in order from 0, and the
 	/// spellings of one kind (ARROW_PLUS/ArrowPlus, CONNECT/Connect, LOCKER/Locker, Minus/minus,
-	/// MIRROR/Mirror, NORMAL/Normal/normal, NUM_CONNECT/NumConnect, Plus/plus, TIME_BOMB/TimeBomb,
+	/// MIRROR/Mirror, NORMAL/Normal/normal/NumNode (the plain number card: the layout makes a CardNumNode of it, the
+	/// scene's tap handler takes it as NORMAL), NUM_CONNECT/NumConnect, Plus/plus, TIME_BOMB/TimeBomb,
 	/// Wild/wild) take one value.
 	/// </summary>
 	public enum NodeType
@@ -109,7 +110,7 @@ namespace TriPeaks.EnumDeclare
 		NumberNodeType = 91,
 		NumConnect = NUM_CONNECT,
 		NumConnectNode = 92,
-		NumNode = 93,
+		NumNode = NORMAL,
 		NumScissorsNode = 94,
 		NumSpiderNode = 95,
 		Oscillation = 96,
