@@ -76,7 +76,7 @@ public class CardTests
 		re.staticNums=numbers;
 		re.targetTask=new[]{9001};
 
-		//the shipped config.bin has no task, level item or map level global rows yet
+		//the test level's own task and level item, when an earlier test has not added them
 		if(GTaskConfig.getG(9001)==null)
 		{
 			GTaskConfig task=new GTaskConfig();
@@ -102,18 +102,6 @@ public class CardTests
 			dic.put(item.id,item);
 			GGameLevelItemConfig.addGDic(dic);
 			GGameLevelItemConfig.afterReadConfigAll();
-		}
-
-		int abn=HGameC.player.hrole.getNewAbnTestType();
-
-		if(GMapLevelGlobalConfig.getG(abn,1)==null)
-		{
-			GMapLevelGlobalConfig global=new GMapLevelGlobalConfig();
-			global.abnType=abn;
-			global.id=1;
-			LongObjectMap<GMapLevelGlobalConfig> dic=new LongObjectMap<GMapLevelGlobalConfig>();
-			dic.put((long)abn<<32 | 1u,global);
-			GMapLevelGlobalConfig.addGDic(dic);
 		}
 
 		return re;

@@ -28,31 +28,6 @@ public class UIScreenTests
 		return me;
 	}
 
-	/// <summary>
-	/// The rows the shipped config.bin lacks, added as an incremental config load adds them. The screen read its row
-	/// when HGameUI.init built it, so it is built again as HGameUI.init does.
-	/// </summary>
-	static void addScreen(UIBase ui,string name,params int[] functionIDs)
-	{
-		HUIConfig row=new HUIConfig();
-		row.id=ui.id;
-		row.name=name;
-		row.packageName="";
-		row.functionIDs=functionIDs;
-		row.activityIDs=new int[0];
-		row.resources=new int[0];
-		HConfigReadData data=(HConfigReadData)GameC.factory.createConfigReadData();
-		data.huiDic=new IntObjectMap<HUIConfig>();
-		data.guiDic=new IntObjectMap<GUIConfig>();
-		data.uiDic=new IntObjectMap<UIConfig>();
-		data.huiDic.put(row.id,row);
-		data.guiDic.put(row.id,row);
-		data.uiDic.put(row.id,row);
-		data.addToConfigOne(ConfigType.UI);
-		data.afterReadConfigAll();
-		ui.construct(ui.id);
-	}
-
 	static GPrerogativeGiftConfig gift(int id,bool freeAd,int luckyCount)
 	{
 		GPrerogativeGiftConfig c=new GPrerogativeGiftConfig();
@@ -77,7 +52,6 @@ public class UIScreenTests
 	{
 		HPlayer me=start();
 		HFreeAdTipUI ui=HGameUI.freeAdTip;
-		addScreen(ui,"freeAdTipUI",747);
 
 		//747: no ads and 5 lucky rewards; 748: no ads only
 		HConfigReadData data=(HConfigReadData)GameC.factory.createConfigReadData();
@@ -149,13 +123,6 @@ public class UIScreenTests
 	{
 		start();
 		HToResetNameUI ui=HGameUI.toResetName;
-		addScreen(ui,"toResetNameUI");
-
-		//the shipped global table has no name length yet
-		int length=GGlobal.playerNameLength;
-
-		if(length==0)
-			GGlobal.playerNameLength=12;
 
 		try
 		{
@@ -183,7 +150,6 @@ public class UIScreenTests
 		{
 			ui.hide();
 			Host.runFrames(1,1f/30f);
-			GGlobal.playerNameLength=length;
 		}
 	}
 	[Fact]
@@ -191,7 +157,6 @@ public class UIScreenTests
 	{
 		start();
 		HGameHelpUI ui=HGameUI.gameHelp;
-		addScreen(ui,"gameHelpUI");
 
 		try
 		{
