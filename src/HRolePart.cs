@@ -665,8 +665,16 @@ public class HRolePart : RolePart
 		}
 
 		// a player made on this client starts with empty counters, grown per currency like the currencies themselves
-		if (_d.costCurrenciesTimes.Length <= type) Array.Resize(ref _d.costCurrenciesTimes, type + 1);
-		if (_d.todayCostCurrencies.Length <= type) Array.Resize(ref _d.todayCostCurrencies, type + 1);
+		if (_d.costCurrenciesTimes.Length <= type)
+		{
+			Array.Resize(ref _d.costCurrenciesTimes, type + 1);
+		}
+
+		if (_d.todayCostCurrencies.Length <= type)
+		{
+			Array.Resize(ref _d.todayCostCurrencies, type + 1);
+		}
+
 		_d.costCurrenciesTimes[type]++;
 		_d.todayCostCurrencies[type] += value;
 		me.quest.taskEvent((int) TaskType.CostCurrency, type, _d.costCurrenciesTimes[type]);

@@ -346,30 +346,10 @@ namespace ShineEngine
 			if(info.assets.TryGetValue(type,out re))
 				return re;
 
-			Type mainType;
-
-			re=Resources.Load(getLoadPath(info.name),type==typeof(UnityEngine.Object) && _mainTypes.TryGetValue(getExtension(info.name),out mainType) ? mainType : type);
+			//不指定类型时,材质(.mat)按材质取:Resources去掉扩展名后分不出
+			re=Resources.Load(getLoadPath(info.name),type==typeof(UnityEngine.Object) && info.name.EndsWith(".mat",StringComparison.OrdinalIgnoreCase) ? typeof(Material) : type);
 			info.assets[type]=re;
 			return re;
-		}
-
-		/// <summary>
-		/// 扩展名对应的主资源类型(不指定类型加载时按此取,Resources去掉扩展名后分不出)
-		/// </summary>
-		private static Dictionary<string,Type> _mainTypes=new Dictionary<string,Type>
-		{
-			{".mat",typeof(Material)},
-		};
-
-		/// <summary>
-		/// 资源名的扩展名(小写,带点;没有为空)
-		/// </summary>
-		private static string getExtension(string name)
-		{
-			int slash=name.LastIndexOf('/');
-			int dot=name.LastIndexOf('.');
-
-			return dot>slash ? name.Substring(dot).ToLowerInvariant() : "";
 		}
 
 		/// <summary>
