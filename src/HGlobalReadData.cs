@@ -29,4 +29,12 @@ public class HGlobalReadData:GGlobalReadData
 
 		stream.endReadObj(_off1);
 	}
+
+	protected override void toWriteBytesFull(BytesWriteStream stream)
+	{
+		base.toWriteBytesFull(stream);
+
+		// The object toReadBytesFull reads after the base fields; this layer switches no field in.
+		stream.endWriteObj(stream.startWriteObj());
+	}
 }

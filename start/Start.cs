@@ -1,78 +1,169 @@
 // The start: hosts the game client outside the Unity editor. It starts the game as the hot-update layer does
-// (GameSetup with the HGameFactoryControl) and then runs the engine stand-in's frame loop until the game quits
-// or the given number of frames has passed.
+// (GameSetup with the HGameFactoryControl), then does the engine's part for a player: it reads the player's commands
+// from standard input, one a line, runs the engine stand-in's frame loop for them, shows the screens and passes on
+// taps. When the input ends it runs on until the game quits or the given number of frames has passed. Like Unity
+// loading the level scene, it makes the level scene's root object (CardActive) while the game is in scene GAME.
 using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Text;
 using System.Threading;
 using UnityEngine;
 using UnityEngine.EventSystems;
+using UnityEngine.UI;
 
 public static class Start
 {
+	private const float frameTime=1f/30f;
+
 	/// <summary>
-	/// args[0]: frames to run (0 or none: until the game quits); args[1]: "fast" to run frames without waiting
+	/// The commands, one a line.
+	/// </summary>
+	public const string help="wait N: run N frames; click PATH: tap the active object whose path ends with PATH; screens: the screens shown; look NAME: what a screen (or a scene root, cardScene) shows; quit";
+
+	private static TextWriter _out;
+	private static bool _fast;
+	private static bool _started;
+	private static bool _inHall;
+
+	/// <summary>
+	/// The level scene's root object, while the game is in scene GAME.
+	/// </summary>
+	private static GameObject _levelScene;
+
+	/// <summary>
+	/// args[0]: frames to run in all (0 or none: until the game quits); args[1]: "fast" to run frames without waiting
 	/// </summary>
 	public static int Main(string[] args)
 	{
 		int frames=args.Length>0 ? int.Parse(args[0]) : 0;
 		bool fast=args.Length>1 && args[1]=="fast";
-		const float frameTime=1f/30f;
-
-		GameSetup.start(new HGameFactoryControl());
-
-		bool started=false;
-		bool pressedPlay=false;
-		bool inHall=false;
-
-		for(int i=0;(frames<=0 || i<frames) && !Host.quitRequested;++i)
-		{
-			Host.runFrames(1,frameTime);
-
-			//the player presses Play on the login screen once it is up
-			if(!pressedPlay && pressPlay())
-			{
-				pressedPlay=true;
-				Console.WriteLine("pressed Play on the login screen at frame "+Time.frameCount);
-			}
-
-			if(!started && GameC.main!=null && GameC.main.isGameStarted())
-			{
-				started=true;
-				RolePartData role=GameC.player.role.getPartData();
-				Console.WriteLine("game started"+(GameC.main.isOfflineMode() ? " (offline)" : "")+" at frame "+Time.frameCount+": player "+role.playerID+" \""+role.name+"\" uid "+role.uid);
-			}
-
-			if(!inHall && isInHall())
-			{
-				inHall=true;
-				Console.WriteLine("in the hall at frame "+Time.frameCount);
-			}
-
-			if(!fast)
-				Thread.Sleep((int)(frameTime*1000));
-		}
-
-		if(!started)
-			Console.WriteLine("game not started after "+Time.frameCount+" frames");
-		else if(!inHall)
-			Console.WriteLine("not in the hall after "+Time.frameCount+" frames");
-
-		return inHall ? 0 : 1;
+		return run(Console.In,Console.Out,frames,fast);
 	}
 
 	/// <summary>
-	/// Clicks the login screen's play button when the screen is shown and the button is up; false otherwise.
+	/// Starts the game, carries out the commands of input, then runs on to frames (0: until the game quits). 0 when
+	/// the game started.
 	/// </summary>
-	private static bool pressPlay()
+	public static int run(TextReader input,TextWriter output,int frames,bool fast)
 	{
-		if(HGameUI.login==null || !HGameUI.login.isShow || HGameUI.login.gameObject==null)
-			return false;
+		_out=output;
+		_fast=fast;
 
-		Transform button=HGameUI.login.gameObject.transform.Find("bottom_Button");
+		GameSetup.start(new HGameFactoryControl());
 
-		if(button==null || !button.gameObject.activeInHierarchy)
-			return false;
+		string line;
 
-		return ExecuteEvents.Execute(button.gameObject,new PointerEventData(EventSystem.current),ExecuteEvents.pointerClickHandler);
+		while(!Host.quitRequested && (line=input.ReadLine())!=null)
+		{
+			if(!command(line.Trim()))
+				break;
+		}
+
+		while((frames<=0 || Time.frameCount<frames) && !Host.quitRequested)
+		{
+			frame();
+		}
+
+		if(!_started)
+			_out.WriteLine("game not started after "+Time.frameCount+" frames");
+
+		return _started ? 0 : 1;
+	}
+
+	/// <summary>
+	/// One command; false for quit.
+	/// </summary>
+	public static bool command(string line)
+	{
+		if(line.Length==0)
+			return true;
+
+		string[] parts=line.Split(' ',2,StringSplitOptions.RemoveEmptyEntries);
+		string arg=parts.Length>1 ? parts[1].Trim() : "";
+
+		switch(parts[0])
+		{
+			case "wait":
+			{
+				int n;
+
+				if(!int.TryParse(arg,out n))
+					n=1;
+
+				for(int i=0;i<n && !Host.quitRequested;++i)
+				{
+					frame();
+				}
+			}
+				break;
+			case "click":
+			{
+				click(arg);
+			}
+				break;
+			case "screens":
+			{
+				_out.WriteLine("screens: "+string.Join(" ",shownScreens()));
+			}
+				break;
+			case "look":
+			{
+				look(arg);
+			}
+				break;
+			case "quit":
+			{
+				return false;
+			}
+			default:
+			{
+				_out.WriteLine("unknown command \""+parts[0]+"\"; "+help);
+			}
+				break;
+		}
+
+		return true;
+	}
+
+	/// <summary>
+	/// One frame of the engine, then what the engine does beside the game: the level scene loaded or unloaded.
+	/// </summary>
+	private static void frame()
+	{
+		Host.runFrames(1,frameTime);
+
+		if(!_started && GameC.main!=null && GameC.main.isGameStarted())
+		{
+			_started=true;
+			RolePartData role=GameC.player.role.getPartData();
+			_out.WriteLine("game started"+(GameC.main.isOfflineMode() ? " (offline)" : "")+" at frame "+Time.frameCount+": player "+role.playerID+" \""+role.name+"\" uid "+role.uid);
+		}
+
+		if(!_inHall && isInHall())
+		{
+			_inHall=true;
+			_out.WriteLine("in the hall at frame "+Time.frameCount);
+		}
+
+		bool inGame=GameC.scene!=null && GameC.scene.isSceneID(SceneType.GAME,false);
+
+		if(inGame && _levelScene==null)
+		{
+			//the scene's art is not here: its root loads as a blank placeholder, its parts made as the code finds them
+			_levelScene=UnityEngine.Object.Instantiate(Resources.Load<GameObject>("scene/cardScene"));
+			_levelScene.name="cardScene";
+			_levelScene.AddComponent<CardActive>();
+		}
+		else if(!inGame && _levelScene!=null)
+		{
+			UnityEngine.Object.Destroy(_levelScene);
+			_levelScene=null;
+		}
+
+		if(!_fast)
+			Thread.Sleep((int)(frameTime*1000));
 	}
 
 	/// <summary>
@@ -80,11 +171,182 @@ public static class Start
 	/// screens (HSceneControl.EnterNormalHallContinue) shown: the main screen and the currency column, and the hall made:
 	/// the loading screen gone and with it the mask over the hall (HPlayerUtilControl.HideWin).
 	/// </summary>
-	private static bool isInHall()
+	public static bool isInHall()
 	{
 		return GameC.scene!=null && GameC.scene.isSceneID(SceneType.HALL,false)
 			&& Singleton<GameStateMachine>.Instance.CurrentState==GameState.Hall
 			&& HGameUI.gameOuter.isShow && HGameUI.commonColumn.isShow
 			&& !HGameUI.loadScene.isShow && !HGameUI.windowMask.isShow;
+	}
+
+	/// <summary>
+	/// The screens shown, by their names in HGameUI.
+	/// </summary>
+	public static List<string> shownScreens()
+	{
+		List<string> re=new List<string>();
+
+		foreach(FieldInfo field in typeof(HGameUI).GetFields(BindingFlags.Public | BindingFlags.Static))
+		{
+			if(field.GetValue(null) is UILogicBase ui && ui.isShow)
+				re.Add(field.Name);
+		}
+
+		return re;
+	}
+
+	/// <summary>
+	/// The full hierarchy path of an object.
+	/// </summary>
+	private static string pathOf(Transform t)
+	{
+		string re=t.name;
+
+		for(Transform p=t.parent;p!=null;p=p.parent)
+		{
+			re=p.name+"/"+re;
+		}
+
+		return re;
+	}
+
+	/// <summary>
+	/// The object that takes a tap on go: the first up its hierarchy with a pointer handler (null: none).
+	/// </summary>
+	private static GameObject tapHandler(GameObject go)
+	{
+		GameObject re=ExecuteEvents.GetEventHandler<IPointerClickHandler>(go);
+
+		if(re==null)
+			re=ExecuteEvents.GetEventHandler<IPointerDownHandler>(go);
+
+		return re;
+	}
+
+	/// <summary>
+	/// Taps the active object whose path ends with path: pointer down, up and click, sent as the event system sends
+	/// them. Of several, the last in the hierarchy (drawn on top) is tapped.
+	/// </summary>
+	private static void click(string path)
+	{
+		List<GameObject> found=new List<GameObject>();
+
+		foreach(Transform t in UnityEngine.Object.FindObjectsOfType<Transform>())
+		{
+			if(!t.gameObject.activeInHierarchy)
+				continue;
+
+			string full=pathOf(t);
+
+			if((full==path || full.EndsWith("/"+path)) && tapHandler(t.gameObject)!=null)
+				found.Add(t.gameObject);
+		}
+
+		if(found.Count==0)
+		{
+			_out.WriteLine("nothing to tap at "+path);
+			return;
+		}
+
+		GameObject go=found[found.Count-1];
+		string tapped=pathOf(go.transform);
+		PointerEventData data=new PointerEventData(EventSystem.current);
+		data.position=go.transform.position;
+		data.pressPosition=data.position;
+		data.pointerCurrentRaycast=new RaycastResult{gameObject=go,screenPosition=data.position};
+		data.pointerPressRaycast=data.pointerCurrentRaycast;
+		data.rawPointerPress=go;
+		data.eligibleForClick=true;
+		data.clickCount=1;
+		data.clickTime=Time.unscaledTime;
+
+		GameObject pressed=ExecuteEvents.ExecuteHierarchy(go,data,ExecuteEvents.pointerDownHandler);
+
+		if(pressed==null)
+			pressed=ExecuteEvents.GetEventHandler<IPointerClickHandler>(go);
+
+		data.pointerPress=pressed;
+		ExecuteEvents.Execute(pressed,data,ExecuteEvents.pointerUpHandler);
+
+		if(pressed!=null && ExecuteEvents.GetEventHandler<IPointerClickHandler>(go)==pressed)
+			ExecuteEvents.Execute(pressed,data,ExecuteEvents.pointerClickHandler);
+
+		_out.WriteLine("tapped "+tapped+(found.Count>1 ? " (the last of "+found.Count+" that end so)" : ""));
+	}
+
+	/// <summary>
+	/// Prints the active objects of a screen (its name in HGameUI) or of a root object that can be tapped, hold a text
+	/// or show an image, with the text and the sprite's name.
+	/// </summary>
+	private static void look(string name)
+	{
+		GameObject root=null;
+		FieldInfo field=typeof(HGameUI).GetField(name,BindingFlags.Public | BindingFlags.Static);
+
+		if(field!=null && field.GetValue(null) is UILogicBase ui)
+		{
+			if(!ui.isShow)
+			{
+				_out.WriteLine(name+" is not shown");
+				return;
+			}
+
+			root=ui.gameObject;
+		}
+		else
+		{
+			foreach(Transform t in UnityEngine.Object.FindObjectsOfType<Transform>())
+			{
+				if(t.parent==null && t.name==name)
+					root=t.gameObject;
+			}
+		}
+
+		if(root==null)
+		{
+			_out.WriteLine("no screen or scene named "+name+"; screens: "+string.Join(" ",shownScreens()));
+			return;
+		}
+
+		_out.WriteLine(pathOf(root.transform)+":");
+		lookAt(root.transform);
+	}
+
+	private static void lookAt(Transform t)
+	{
+		if(!t.gameObject.activeInHierarchy)
+			return;
+
+		StringBuilder sb=new StringBuilder();
+
+		foreach(Component c in t.GetComponents<Component>())
+		{
+			if(c is Behaviour b && !b.enabled)
+				continue;
+
+			if(c is Selectable s)
+				sb.Append(s.interactable ? " [tap]" : " [tap, off]");
+			else if(c is IPointerClickHandler || c is IPointerDownHandler)
+				sb.Append(" [tap]");
+
+			if(c is Text text)
+				sb.Append(" text=\""+text.text+"\"");
+			else if(c is TMPro.TextMeshProUGUI tmp)
+				sb.Append(" text=\""+tmp.text+"\"");
+			else if(c is Image image && image.sprite!=null)
+				sb.Append(" image="+image.sprite.name);
+			else if(c is SpriteRenderer sprite && sprite.sprite!=null)
+				sb.Append(" image="+sprite.sprite.name);
+			else if(c is RawImage raw && raw.texture!=null)
+				sb.Append(" image="+raw.texture.name);
+		}
+
+		if(sb.Length>0)
+			_out.WriteLine("  "+pathOf(t)+sb);
+
+		for(int i=0;i<t.childCount;++i)
+		{
+			lookAt(t.GetChild(i));
+		}
 	}
 }

@@ -4,11 +4,10 @@ using System.IO;
 using System.Reflection;
 using System.Runtime.Loader;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using Xunit;
 
 /// <summary>
-/// The start (start/Start.cs): the game logs in offline from the login screen and reaches the hall; a second start with
+/// The start (start/Start.cs): the player's typed commands log in offline from the login screen and reach the hall; a second start with
 /// the same save folder restores the player. Each start runs in a context of its own (fresh static state, as a new
 /// process), so the other tests' Boot is not touched.
 /// </summary>
@@ -19,7 +18,7 @@ public class StartTests
 	{
 		protected override Assembly Load(AssemblyName name)
 		{
-			if(name.Name!="Program" && name.Name!="Stubs" && name.Name!=typeof(StartTests).Assembly.GetName().Name)
+			if(name.Name!="Program" && name.Name!="Stubs" && name.Name!="Start" && name.Name!=typeof(StartTests).Assembly.GetName().Name)
 				return null;
 
 			return LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory,name.Name+".dll"));
@@ -59,6 +58,31 @@ public class StartTests
 		Assert.NotEmpty(re[2]);
 	}
 
+	/// <summary>The level scene is made as the game enters scene GAME: level 1 is won by clicks on its cards.</summary>
+	[Fact]
+	public void ALevelEnteredFromTheHallIsPlayedByClicksOnItsCards()
+	{
+		string saved=Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH");
+		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",folder());
+
+		try
+		{
+			Assembly self=new StartContext().LoadFromAssemblyPath(typeof(StartTests).Assembly.Location);
+			//the ace covers the two; ace, two and three go onto the king in the hand
+			string output=(string)self.GetType("StartRun").GetMethod("commands").Invoke(null,new object[]{
+				"wait 10\nclick bottom_Button\nwait 150\nclick Level_root_Button_play\nwait 30\nclick root_Button_play\nwait 300\nlook cardScene\n"
+				+"click Desktop/2\nwait 30\nclick Desktop/1\nwait 30\nclick Desktop/3\nwait 300\nscreens\n"});
+
+			Assert.Contains("cardScene/Card/CardRoot(Clone)/Desktop/1 [tap]",output);
+			Assert.Contains("tapped cardScene/Card/CardRoot(Clone)/Desktop/3",output);
+			Assert.Matches("screens: .*endGame",output);
+		}
+		finally
+		{
+			Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",saved);
+		}
+	}
+
 	[Fact]
 	public void ASecondStartRestoresThePlayerSavedByTheFirstAndSoDoesASecondLogin()
 	{
@@ -75,13 +99,16 @@ public class StartTests
 	}
 }
 
-/// <summary>The start as start/Start.cs runs it; loaded by StartTests into a context of its own.</summary>
+/// <summary>The start (start/Start.cs) fed the player's commands; loaded by StartTests into a context of its own.</summary>
 public static class StartRun
 {
+	/// <summary>The player's commands from the login screen to the hall.</summary>
+	const string toHall="wait 10\nclick bottom_Button\nwait 150\nscreens\n";
+
 	/// <summary>
-	/// GameSetup with the HGameFactoryControl, frames, Play pressed on the login screen, until the hall; relogin: then
-	/// back to the login screen and Play again. Returns "hall" or "no hall", uid, name, player id, the errors logged,
-	/// and after a relogin uid, name, player id again.
+	/// The start with the commands to the hall; relogin: then back to the login screen (as when the account is switched)
+	/// and the same commands. Returns "hall" or "no hall", uid, name, player id, the errors logged, and after a relogin
+	/// uid, name, player id again.
 	/// </summary>
 	public static string[] run(bool relogin)
 	{
@@ -92,8 +119,9 @@ public static class StartRun
 				errors.Add(text);
 		};
 
-		GameSetup.start(new HGameFactoryControl());
-		bool hall=runToHall();
+		StringWriter output=new StringWriter();
+		Start.run(new StringReader(toHall),output,Time.frameCount+250,true);
+		bool hall=output.ToString().Contains("in the hall at frame") && output.ToString().Contains("screens: gameOuter") && Start.isInHall();
 		List<string> re=new List<string>{hall ? "hall" : "no hall"};
 		re.AddRange(player());
 		re.Add(string.Join("\n",errors));
@@ -101,61 +129,29 @@ public static class StartRun
 		if(relogin)
 		{
 			GameC.main.backToLogin();
-			re.AddRange(runToHall() ? player() : new string[3]);
+
+			foreach(string line in toHall.Split('\n'))
+			{
+				Start.command(line);
+			}
+
+			re.AddRange(Start.isInHall() ? player() : new string[3]);
 		}
 
 		return re.ToArray();
+	}
+
+	/// <summary>The start with the commands given; returns what it printed.</summary>
+	public static string commands(string input)
+	{
+		StringWriter output=new StringWriter();
+		Start.run(new StringReader(input),output,Time.frameCount+1,true);
+		return output.ToString();
 	}
 
 	static string[] player()
 	{
 		RolePartData role=GameC.player.role.getPartData();
 		return new[]{role.uid,role.name,GameC.player.role.playerID.ToString()};
-	}
-
-	/// <summary>Frames (Play pressed once when the login screen is up) until the hall, then three seconds of the hall.</summary>
-	static bool runToHall()
-	{
-		bool pressed=false;
-
-		for(int i=0;i<300;++i)
-		{
-			Host.runFrames(1,1f/30f);
-
-			if(!pressed)
-				pressed=pressPlay();
-
-			if(inHall())
-			{
-				Host.runFrames(90,1f/30f);
-				return true;
-			}
-		}
-
-		return false;
-	}
-
-	/// <summary>Clicks the login screen's play button when the screen and the button are up, as the player does.</summary>
-	static bool pressPlay()
-	{
-		if(HGameUI.login==null || !HGameUI.login.isShow || HGameUI.login.gameObject==null)
-			return false;
-
-		Transform button=HGameUI.login.gameObject.transform.Find("bottom_Button");
-
-		return button!=null && button.gameObject.activeInHierarchy
-			&& ExecuteEvents.Execute(button.gameObject,new PointerEventData(EventSystem.current),ExecuteEvents.pointerClickHandler);
-	}
-
-	/// <summary>
-	/// In the hall: scene HALL entered, the home in its hall state, the main screen and the currency column shown, the
-	/// loading screen and the mask over the hall gone.
-	/// </summary>
-	static bool inHall()
-	{
-		return GameC.scene!=null && GameC.scene.isSceneID(SceneType.HALL,false)
-			&& Singleton<GameStateMachine>.Instance.CurrentState==GameState.Hall
-			&& HGameUI.gameOuter.isShow && HGameUI.commonColumn.isShow
-			&& !HGameUI.loadScene.isShow && !HGameUI.windowMask.isShow;
 	}
 }
