@@ -29,12 +29,12 @@ public class FunctionConfig:BaseConfig
 	/// <summary>
 	/// 社区
 	/// </summary>
-	public const int FUNCTION_ID_COMMUNITY=5;
+	public const int FUNCTION_ID_COMMUNITY=698;
 
 	/// <summary>
 	/// 装修
 	/// </summary>
-	public const int FUNCTION_ID_DECORATE=6;
+	public const int FUNCTION_ID_DECORATE=606;
 
 	/// <summary>
 	/// 换肤
@@ -44,7 +44,7 @@ public class FunctionConfig:BaseConfig
 	/// <summary>
 	/// 长期活动奖励
 	/// </summary>
-	public const int FUNCTION_Lte_Fb=8;
+	public const int FUNCTION_Lte_Fb=88;
 
 	/// <summary>
 	/// 背景3活动组
@@ -104,12 +104,12 @@ public class FunctionConfig:BaseConfig
 	/// <summary>
 	/// 繁荣度
 	/// </summary>
-	public const int FUNCTION_ID_PROSPERITY=20;
+	public const int FUNCTION_ID_PROSPERITY=259;
 
 	/// <summary>
 	/// 新城镇
 	/// </summary>
-	public const int FUNCTION_New_Town=21;
+	public const int FUNCTION_New_Town=946;
 
 	/// <summary>
 	/// 快速任务

@@ -1,13 +1,15 @@
 /// <summary>
-/// Event ids of EventEnum, sent through the player's dispatch and registPlayerEventListener. The code
-/// shows no numbers for them: they are numbered in name order from 28001, a range that no other
-/// event class uses, so that no two events share an id.
+/// Event ids of EventEnum, sent through the player's dispatch and registPlayerEventListener. Where the
+/// code listens to or dispatches the same event under a literal id (the same handler is registered
+/// under it elsewhere: currency 7, items 70, language 78, red points 11, ...), the event takes that id;
+/// the others show no number and are numbered in name order from 28001, a range that no other event
+/// class uses.
 /// </summary>
 public class EventEnum
 {
-	public const int CURRENCY_CHANGE=28001;
+	public const int CURRENCY_CHANGE=7;
 	
-	public const int GAME_MAIN_VIEW_TOUCH=28002;
+	public const int GAME_MAIN_VIEW_TOUCH=402;
 	
 	public const int GIFTPACK_BUY=28003;
 	
@@ -15,5 +17,5 @@ public class EventEnum
 	
 	public const int ON_EXCHANGE_EX=28005;
 	
-	public const int OPERATIONSACTIVITY_CHANGE=28006;
+	public const int OPERATIONSACTIVITY_CHANGE=450;
 }

@@ -6,7 +6,7 @@
 /// </summary>
 public class EventName
 {
-	public const int awesomeItemClose=17001;
+	public const int awesomeItemClose=558;
 	
 	public const int buildingGotItem=17002;
 	
@@ -20,7 +20,7 @@ public class EventName
 	
 	public const int CommunityReqOtherSimpleInfo=17007;
 	
-	public const int dailyFree=17008;
+	public const int dailyFree=479;
 	
 	public const int HandRefresh=17009;
 	
@@ -30,7 +30,7 @@ public class EventName
 	
 	public const int PvpBigRewardEnd=17012;
 	
-	public const int refreshOperationActivity=17013;
+	public const int refreshOperationActivity=450;
 	
 	public const int TargetSearchGainOver=17014;
 }

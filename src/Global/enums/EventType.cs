@@ -1,13 +1,15 @@
 /// <summary>
-/// Event ids of EventType, sent through the player's dispatch and registPlayerEventListener. The code
-/// shows no numbers for them: they are numbered in name order from 14001, a range that no other
-/// event class uses, so that no two events share an id.
+/// Event ids of EventType, sent through the player's dispatch and registPlayerEventListener. Where the
+/// code listens to or dispatches the same event under a literal id (the same handler is registered
+/// under it elsewhere: currency 7, items 70, language 78, red points 11, ...), the event takes that id;
+/// the others show no number and are numbered in name order from 14001, a range that no other event
+/// class uses.
 /// </summary>
 public class EventType
 {
-	public const int ACTIVITY_PACK_OPEN=14001;
+	public const int ACTIVITY_PACK_OPEN=631;
 	
-	public const int ActivityClose=14002;
+	public const int ActivityClose=41;
 	
 	public const int ActivityEncoreDataChanged=14003;
 	
@@ -23,7 +25,7 @@ public class EventType
 	
 	public const int BoxCollectBuyIncentive=14009;
 	
-	public const int BuildingSkin2=14010;
+	public const int BuildingSkin2=473;
 	
 	public const int BuildItemPreSaleActivityUpdate=14011;
 	
@@ -33,11 +35,11 @@ public class EventType
 	
 	public const int BuildItemPreSaleReceiveReward=14014;
 	
-	public const int ClickAwesomeItemClose=14015;
+	public const int ClickAwesomeItemClose=558;
 	
-	public const int CloseFullWindow=14016;
+	public const int CloseFullWindow=414;
 	
-	public const int Daily=14017;
+	public const int Daily=438;
 	
 	public const int EatChicken_OnGainWarGameReward=14018;
 	
@@ -45,31 +47,31 @@ public class EventType
 	
 	public const int ESCAPE_GOT_REWARD=14020;
 	
-	public const int LangeuageChange=14021;
+	public const int LangeuageChange=78;
 	
 	public const int LimitTimePass_DAY_REF=14022;
 	
-	public const int MainBagItemChange=14023;
+	public const int MainBagItemChange=70;
 	
 	public const int OnApplicationPause=14024;
 	
-	public const int OnFingerTap=14025;
+	public const int OnFingerTap=402;
 	
-	public const int OnUiHideClick=14026;
+	public const int OnUiHideClick=414;
 	
-	public const int OpenFullWindow=14027;
+	public const int OpenFullWindow=413;
 	
-	public const int PurchasedServer=14028;
+	public const int PurchasedServer=404;
 	
-	public const int RefreshLanguageUI=14029;
+	public const int RefreshLanguageUI=78;
 	
-	public const int RefreshOpAct1Activity=14030;
+	public const int RefreshOpAct1Activity=450;
 	
-	public const int refreshOperationActivity=14031;
+	public const int refreshOperationActivity=450;
 	
-	public const int RushOperationActivity=14032;
+	public const int RushOperationActivity=450;
 	
 	public const int SIGN_IN_SUCCESS=14033;
 	
-	public const int UI_Hide=14034;
+	public const int UI_Hide=414;
 }

@@ -14,7 +14,7 @@ public class GameEvent
 	
 	public const int AUTO_ELIMINATE_DONE=11004;
 	
-	public const int BindOrLogin=11005;
+	public const int BindOrLogin=12;
 	
 	public const int BUILDING_TASK_COMPLETE=11006;
 	
@@ -22,7 +22,7 @@ public class GameEvent
 	
 	public const int ChangeCurrencyBuff=449;
 	
-	public const int CollectionExchangeUpdate=11009;
+	public const int CollectionExchangeUpdate=557;
 	
 	public const int CommunityAddMessage=11010;
 	
@@ -50,13 +50,13 @@ public class GameEvent
 	
 	public const int Event_OpenTheActivity=11022;
 	
-	public const int FacebookBindFailure=11023;
+	public const int FacebookBindFailure=434;
 	
 	public const int FINISHED_AD=446;
 	
-	public const int FRUIT_SLOTS_COMPLETE_LOTTERY=11025;
+	public const int FRUIT_SLOTS_COMPLETE_LOTTERY=482;
 	
-	public const int FRUIT_SLOTS_LOTTER_CLICK=11026;
+	public const int FRUIT_SLOTS_LOTTER_CLICK=569;
 	
 	public const int Function_ActMonopoly=11027;
 	
@@ -78,7 +78,7 @@ public class GameEvent
 	
 	public const int ItemChange=70;
 	
-	public const int LevelLevelChangeFromServer=11037;
+	public const int LevelLevelChangeFromServer=412;
 	
 	public const int MedicineBallClaimResult=11038;
 	
@@ -146,9 +146,9 @@ public class GameEvent
 	
 	public const int TempRoleSkinSingleChange=11070;
 	
-	public const int TouchClear=11071;
+	public const int TouchClear=402;
 	
-	public const int UI_TOUCH=11072;
+	public const int UI_TOUCH=402;
 	
 	public const int UpdateExchangeTimes=557;
 	

@@ -26,9 +26,9 @@ public class GameEventType
 	
 	public const int ApplicationPause=10010;
 	
-	public const int AwesomeItemClose=10011;
+	public const int AwesomeItemClose=558;
 	
-	public const int BagItemChange=10012;
+	public const int BagItemChange=70;
 	
 	public const int BagRefresh=10013;
 	
@@ -128,11 +128,11 @@ public class GameEventType
 	
 	public const int Daily=438;
 	
-	public const int DiyCollection_finishReward=10062;
+	public const int DiyCollection_finishReward=711;
 	
-	public const int DiyCollection_joined=10063;
+	public const int DiyCollection_joined=709;
 	
-	public const int DiyCollection_openBox=10064;
+	public const int DiyCollection_openBox=710;
 	
 	public const int DriftingBottle_BattleStateChang=10065;
 	
@@ -178,7 +178,7 @@ public class GameEventType
 	
 	public const int Funclose=10086;
 	
-	public const int FuncRefreshSubsectionRank=10087;
+	public const int FuncRefreshSubsectionRank=61;
 	
 	public const int GainMinigameReward=10088;
 	
@@ -208,7 +208,7 @@ public class GameEventType
 	
 	public const int InitSmashEgg=10101;
 	
-	public const int ItemCountRefresh=10102;
+	public const int ItemCountRefresh=70;
 	
 	public const int KlondikeAccCoinChange=10103;
 	
@@ -216,9 +216,9 @@ public class GameEventType
 	
 	public const int KlondikeStartGame=10105;
 	
-	public const int LanguageChange=10106;
+	public const int LanguageChange=78;
 	
-	public const int LoadScreenHide=10107;
+	public const int LoadScreenHide=625;
 	
 	public const int LotteryDiyInformationUpdate=709;
 	
@@ -234,15 +234,15 @@ public class GameEventType
 	
 	public const int MainLevelCollectMake=756;
 	
-	public const int MidnightReset=10115;
+	public const int MidnightReset=438;
 	
 	public const int MillionaireNewMap=10116;
 	
-	public const int MiniGameUIHide=10117;
+	public const int MiniGameUIHide=414;
 	
 	public const int MonoplyNewDiceResult=10118;
 	
-	public const int MonoplyNewExchangeResult=10119;
+	public const int MonoplyNewExchangeResult=805;
 	
 	public const int MonoplyNewGameOver=10120;
 	
@@ -272,7 +272,7 @@ public class GameEventType
 	
 	public const int OnUIOpenOver=10133;
 	
-	public const int OperationActivity1Change=10134;
+	public const int OperationActivity1Change=450;
 	
 	public const int PersonalAdventure_0=10135;
 	
@@ -306,7 +306,7 @@ public class GameEventType
 	
 	public const int PvpCollectExchangeGetCookingInfo=10150;
 	
-	public const int RedPointCallback=10151;
+	public const int RedPointCallback=11;
 	
 	public const int RefreshActivity=10152;
 	
@@ -314,7 +314,7 @@ public class GameEventType
 	
 	public const int RefreshBuildingItemSkin=424;
 	
-	public const int RefreshOperationActivity=10155;
+	public const int RefreshOperationActivity=450;
 	
 	public const int RefreshPVPMultipleRankData=10156;
 	
@@ -330,7 +330,7 @@ public class GameEventType
 	
 	public const int RoomClickLock=10162;
 	
-	public const int SceneExit=10163;
+	public const int SceneExit=418;
 	
 	public const int ShowPointEffect=10164;
 	
@@ -360,7 +360,7 @@ public class GameEventType
 	
 	public const int TaskRefresh=10177;
 	
-	public const int ThreeClearEnd=10178;
+	public const int ThreeClearEnd=729;
 	
 	public const int ThreeClearEnergyRefresh=10179;
 	
@@ -372,7 +372,7 @@ public class GameEventType
 	
 	public const int TreasureHuntRefreshView=10183;
 	
-	public const int UIClose=10184;
+	public const int UIClose=414;
 	
 	public const int UIOpenNotice=10185;
 	

@@ -1,13 +1,15 @@
 /// <summary>
-/// Event ids of HGameEventType, sent through the player's dispatch and registPlayerEventListener. The code
-/// shows no numbers for them: they are numbered in name order from 25001, a range that no other
-/// event class uses, so that no two events share an id.
+/// Event ids of HGameEventType, sent through the player's dispatch and registPlayerEventListener. Where the
+/// code listens to or dispatches the same event under a literal id (the same handler is registered
+/// under it elsewhere: currency 7, items 70, language 78, red points 11, ...), the event takes that id;
+/// the others show no number and are numbered in name order from 25001, a range that no other event
+/// class uses.
 /// </summary>
 public class HGameEventType
 {
 	public const int DailyTaskGotReward=25001;
 	
-	public const int OperationsActivityShopRefresh=25002;
+	public const int OperationsActivityShopRefresh=450;
 	
 	public const int UiShowAutoOpen=25003;
 	

@@ -1,25 +1,27 @@
 /// <summary>
-/// Event ids of PlayerEvent, sent through the player's dispatch and registPlayerEventListener. The code
-/// shows no numbers for them: they are numbered in name order from 12001, a range that no other
-/// event class uses, so that no two events share an id.
+/// Event ids of PlayerEvent, sent through the player's dispatch and registPlayerEventListener. Where the
+/// code listens to or dispatches the same event under a literal id (the same handler is registered
+/// under it elsewhere: currency 7, items 70, language 78, red points 11, ...), the event takes that id;
+/// the others show no number and are numbered in name order from 12001, a range that no other event
+/// class uses.
 /// </summary>
 public class PlayerEvent
 {
 	public const int ACTIVITY1_BUY_GOODS=12001;
 	
-	public const int ACTIVITY_CLOSE=12002;
+	public const int ACTIVITY_CLOSE=41;
 	
 	public const int ACTIVITY_END=12003;
 	
 	public const int ACTIVITY_INIT=12004;
 	
-	public const int AddCurrency=12005;
+	public const int AddCurrency=7;
 	
-	public const int APP_POINTER_DOWN=12006;
+	public const int APP_POINTER_DOWN=402;
 	
 	public const int AUTO_BUY_CHANGE=12007;
 	
-	public const int AWESOME_ITEM_CLOSE_PLAYEREVENT=12008;
+	public const int AWESOME_ITEM_CLOSE_PLAYEREVENT=558;
 	
 	public const int BUILDING_FUNCTION_NEW_ITEM_MODEL_SHOW=12009;
 	
@@ -27,13 +29,13 @@ public class PlayerEvent
 	
 	public const int CheckBagChanged=12011;
 	
-	public const int CURRENCY_CHANGE=12012;
+	public const int CURRENCY_CHANGE=7;
 	
-	public const int CURRENCY_VALUE_CHANGED2=12013;
+	public const int CURRENCY_VALUE_CHANGED2=7;
 	
-	public const int ENTER_SCENE=12014;
+	public const int ENTER_SCENE=417;
 	
-	public const int FUNC_REFRESH_SUBSECTION_PAGE_SHOW=12015;
+	public const int FUNC_REFRESH_SUBSECTION_PAGE_SHOW=60;
 	
 	public const int FUNC_SUBSECTIONRANK_REFRESH=12016;
 	
@@ -49,13 +51,13 @@ public class PlayerEvent
 	
 	public const int KLONDIKE_POINT_REWARD=12022;
 	
-	public const int LANGUAGE_CHANGE=12023;
+	public const int LANGUAGE_CHANGE=78;
 	
-	public const int LANGUAGE_REFRESH=12024;
+	public const int LANGUAGE_REFRESH=78;
 	
-	public const int LEAVE_SCENE=12025;
+	public const int LEAVE_SCENE=418;
 	
-	public const int LOCAL_ROLE_CURRENCY_CHANGE=12026;
+	public const int LOCAL_ROLE_CURRENCY_CHANGE=7;
 	
 	public const int MAIL_DELETE_ONE=12027;
 	
@@ -73,9 +75,9 @@ public class PlayerEvent
 	
 	public const int ON_SHOW_CURRENCY=12034;
 	
-	public const int OPERATION_ACTIVITY_REFRESH=12035;
+	public const int OPERATION_ACTIVITY_REFRESH=450;
 	
-	public const int PERSONAL_ADVENTURE_FURNITURE_LEVELUP=12036;
+	public const int PERSONAL_ADVENTURE_FURNITURE_LEVELUP=574;
 	
 	public const int PERSONAL_ADVENTURE_LOADITEM_COMPLETE=12037;
 	
@@ -83,19 +85,19 @@ public class PlayerEvent
 	
 	public const int PERSONAL_ADVENTURE_ROOM_CLOSE=12039;
 	
-	public const int PERSONAL_ADVENTURE_UNLOCK_FURNITURE=12040;
+	public const int PERSONAL_ADVENTURE_UNLOCK_FURNITURE=573;
 	
 	public const int PLAY_FUNCTION_BUILDING_END_ANIM=12041;
 	
 	public const int PROSPERITY_LEVEL=12042;
 	
-	public const int RECORD_CHANGE=12043;
+	public const int RECORD_CHANGE=11;
 	
-	public const int REFRESH_OPERATIONSACTIVITY1=12044;
+	public const int REFRESH_OPERATIONSACTIVITY1=450;
 	
-	public const int REFRESH_SUBSECTIONPAGE_SHOW=12045;
+	public const int REFRESH_SUBSECTIONPAGE_SHOW=60;
 	
-	public const int RefreshCN=12046;
+	public const int RefreshCN=78;
 	
 	public const int RefreshCollectItem=12047;
 	
@@ -109,19 +111,19 @@ public class PlayerEvent
 	
 	public const int UNLOCK_ROLE_SKIN=12052;
 	
-	public const int UPDATE_ROLE_NAME=12053;
+	public const int UPDATE_ROLE_NAME=10;
 	
-	public const int USE_CURRENCY_SUCCESS=12054;
+	public const int USE_CURRENCY_SUCCESS=7;
 	
-	public const int USE_ITEM=12055;
+	public const int USE_ITEM=419;
 	
-	public const int USE_ROLE_SKIN=12056;
+	public const int USE_ROLE_SKIN=400;
 	
-	public const int USE_UNDO_PROP=12057;
+	public const int USE_UNDO_PROP=610;
 	
-	public const int UseItemSuccess=12058;
+	public const int UseItemSuccess=419;
 	
-	public const int WIN_CLOSE=12059;
+	public const int WIN_CLOSE=640;
 	
-	public const int ZoneDaily=12060;
+	public const int ZoneDaily=479;
 }

@@ -1,19 +1,21 @@
 /// <summary>
-/// Event ids of PlayerEventKeyType, sent through the player's dispatch and registPlayerEventListener. The code
-/// shows no numbers for them: they are numbered in name order from 19001, a range that no other
-/// event class uses, so that no two events share an id.
+/// Event ids of PlayerEventKeyType, sent through the player's dispatch and registPlayerEventListener. Where the
+/// code listens to or dispatches the same event under a literal id (the same handler is registered
+/// under it elsewhere: currency 7, items 70, language 78, red points 11, ...), the event takes that id;
+/// the others show no number and are numbered in name order from 19001, a range that no other event
+/// class uses.
 /// </summary>
 public class PlayerEventKeyType
 {
 	public const int COMMUNITY_BADGE=19001;
 	
-	public const int COMMUNITY_RANKING=19002;
+	public const int COMMUNITY_RANKING=60;
 	
-	public const int DelayHotfixEnd=19003;
+	public const int DelayHotfixEnd=17;
 	
 	public const int memoryreward=19004;
 	
-	public const int memoryTouched=19005;
+	public const int memoryTouched=402;
 	
 	public const int ON_ACTIVITY_RETURN_ENCORE=19006;
 	
@@ -23,11 +25,11 @@ public class PlayerEventKeyType
 	
 	public const int RECEIVE_TREASURE_SCORE_REWARD=19009;
 	
-	public const int REFRESH_OPERATION_ACTIVITY_1=19010;
+	public const int REFRESH_OPERATION_ACTIVITY_1=450;
 	
-	public const int SUBSECTION_RANK_REWARD_SCORE=19011;
+	public const int SUBSECTION_RANK_REWARD_SCORE=632;
 	
-	public const int SUBSECTION_RANKING=19012;
+	public const int SUBSECTION_RANKING=61;
 	
 	/// <summary>
 	/// 功能: 刷新页面显示

@@ -12,11 +12,11 @@ public class PlayerEventType
 	
 	public const int AppPause=16003;
 	
-	public const int ChangeCardSkin=16004;
+	public const int ChangeCardSkin=400;
 	
 	public const int CommunityInfoCJRTV_COM=16005;
 	
-	public const int CommunityRequestCode=16006;
+	public const int CommunityRequestCode=698;
 	
 	public const int GEN_TASK_FLY=16007;
 	
@@ -28,19 +28,19 @@ public class PlayerEventType
 	
 	public const int REFRESH_CommunityToEditorInfoTV_COM=16011;
 	
-	public const int REFRESH_REDPOINT=16012;
+	public const int REFRESH_REDPOINT=11;
 	
-	public const int RefreshCurrency=16013;
+	public const int RefreshCurrency=7;
 	
 	public const int RefreshLanguage=78;
 	
 	public const int RefreshSelectExperienceCardSkin=16015;
 	
-	public const int SELECT_CARD_SKIN=16016;
+	public const int SELECT_CARD_SKIN=400;
 	
-	public const int SELECT_ROLE_SKIN=16017;
+	public const int SELECT_ROLE_SKIN=400;
 	
-	public const int TOP_RED_POINT_STATE_CHANGE=16018;
+	public const int TOP_RED_POINT_STATE_CHANGE=11;
 	
 	public const int UnLockCardSkin=16019;
 }

@@ -1,15 +1,15 @@
 /// <summary>
-/// UILogicType constants. UI logic ids (GameUILogicBase.construct, UILogicConfig keys) of several
-/// classes meet there; the code shows no number for these, so they take their own range from 1011,
-/// clear of each other and of the literal logic ids (33..63) of the code.
+/// UILogicType constants. UI logic ids (GameUILogicBase.construct, UILogicConfig keys): each takes
+/// the number of the page its caller constructs in HUILogicType, as the sibling pages pass them as
+/// literals (HGameInnerBottomUILogic construct(33), HBagGroupFurnitureUILogic construct(37)).
 /// </summary>
 public class UILogicType
 {
-	public const int achievementLifeChip=1011;
+	public const int achievementLifeChip=65;
 	
-	public const int achievementMemory=1012;
+	public const int achievementMemory=54;
 	
-	public const int CommunityDailyTasks=1013;
+	public const int CommunityDailyTasks=64;
 	
-	public const int CommunityInfoUILogic=1014;
+	public const int CommunityInfoUILogic=59;
 }

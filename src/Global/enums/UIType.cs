@@ -1,19 +1,19 @@
 /// <summary>
-/// UIType constants. UI logic ids (GameUILogicBase.construct, UILogicConfig keys) of several classes
-/// meet there; the code shows no number for these, so they take their own range from 1001, clear of
-/// each other and of the literal logic ids (33..63) of the code.
+/// UIType constants. UI logic ids (GameUILogicBase.construct, UILogicConfig keys): each takes
+/// the number of the page its caller constructs in HUILogicType, as the sibling pages pass them as
+/// literals (HGameInnerBottomUILogic construct(33), HBagGroupFurnitureUILogic construct(37)).
 /// </summary>
 public class UIType
 {
-	public const int AchievementGroupAchievement=1001;
+	public const int AchievementGroupAchievement=53;
 	
-	public const int AchievementGroupCareer=1002;
+	public const int AchievementGroupCareer=52;
 	
-	public const int achievementGroupUILogic=1003;
+	public const int achievementGroupUILogic=57;
 	
-	public const int bagGroupUILogic=1004;
+	public const int bagGroupUILogic=56;
 	
-	public const int functionGroupSetCommonUILogic=1005;
+	public const int functionGroupSetCommonUILogic=38;
 	
-	public const int Manual=1006;
+	public const int Manual=35;
 }

@@ -1,11 +1,11 @@
 namespace src.game.view.tool
 {
 	/// <summary>
-	/// Events of the bag view, listened to on the player. The code shows no number for them: they take
-	/// 92201.., clear of every other player event id.
+	/// Events of the bag view, listened to on the player. LOAD_END is the bag's item change, the id the
+	/// same handler (OnMainBagItemChange) is registered under elsewhere (70).
 	/// </summary>
 	public enum BagEvent
 	{
-		LOAD_END = 92201
+		LOAD_END = 70
 	}
 }

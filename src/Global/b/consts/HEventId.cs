@@ -6,7 +6,7 @@ public static class HEventId
 	/// <summary>
 	/// 刷新运营活动礼包
 	/// </summary>
-	public const int REFRESH_OPERATION_ACTIVITY_PACK = 9034;
+	public const int REFRESH_OPERATION_ACTIVITY_PACK = 450;
 	
 	/// <summary>
 	/// 合成钥匙并开箱(ActivityBoxPart派发的751, 参数为活动id与宝箱数据)

@@ -6,5 +6,5 @@ public enum FuncEventType
 	/// <summary>
 	/// 使用物品
 	/// </summary>
-	UseItem = 9025,
+	UseItem = 419,
 }

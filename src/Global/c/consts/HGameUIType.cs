@@ -1,13 +1,13 @@
 /// <summary>
-/// UI logic ids of the gift pack group pages. UI logic ids (GameUILogicBase.construct, UILogicConfig
-/// keys) of several classes meet there; the code shows no number for these, so they take their own
-/// range from 1031, clear of each other and of the literal logic ids (33..63) of the code.
+/// The gift pack group pages. UI logic ids (GameUILogicBase.construct, UILogicConfig keys): each takes
+/// the number of the page its caller constructs in HUILogicType, as the sibling pages pass them as
+/// literals (HGameInnerBottomUILogic construct(33), HBagGroupFurnitureUILogic construct(37)).
 /// </summary>
 public class HGameUIType
 {
-	public const int GiftPack_Group_FreeAd=1031;
+	public const int GiftPack_Group_FreeAd=66;
 	
-	public const int GiftPack_Group_GiftBag=1032;
+	public const int GiftPack_Group_GiftBag=47;
 	
-	public const int GiftPack_Group_GiftPackage1=1033;
+	public const int GiftPack_Group_GiftPackage1=42;
 }

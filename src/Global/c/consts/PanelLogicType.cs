@@ -1,9 +1,9 @@
 /// <summary>
-/// UI logic ids of the community panels. UI logic ids (GameUILogicBase.construct, UILogicConfig keys)
-/// of several classes meet there; the code shows no number for these, so they take their own range from
-/// 1041, clear of each other and of the literal logic ids (33..63) of the code.
+/// The community panels. UI logic ids (GameUILogicBase.construct, UILogicConfig keys): each takes
+/// the number of the page its caller constructs in HUILogicType, as the sibling pages pass them as
+/// literals (HGameInnerBottomUILogic construct(33), HBagGroupFurnitureUILogic construct(37)).
 /// </summary>
 public class PanelLogicType
 {
-	public const int CommunityCreateJoin=1041;
+	public const int CommunityCreateJoin=61;
 }

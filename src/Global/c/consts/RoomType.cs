@@ -1,6 +1,9 @@
 /// <summary>
-/// Building room types (GBuildingMainConfig.roomType). The code shows no numbers for them: they are
-/// numbered in order from 1, so that each is distinct and none is 0.
+/// Building room types (GBuildingMainConfig.roomType). BuildEntityPipelineManager.CreateEntity shows
+/// three by number: 4 the adventure (AdventureItemEntity), 6 the personal adventure rooms
+/// (LteFbItemEntity, read through the personal adventure part) and 11 the new town
+/// (NewTownItemEntity). The others show no number: they are numbered in order from 1, so that none is 0
+/// (SpecialEventActivityEntry shares 6 with PersonalAdventure; the code only ever excludes both).
 /// </summary>
 public class RoomType
 {
@@ -8,9 +11,9 @@ public class RoomType
 	
 	public const int DinnerParty=2;
 	
-	public const int Adventure=3;
+	public const int Adventure=4;
 	
-	public const int PersonalAdventure=4;
+	public const int PersonalAdventure=6;
 	
 	public const int DinnerPartyMerge=5;
 	
@@ -20,7 +23,7 @@ public class RoomType
 	
 	public const int SpecialEventSubMap=8;
 	
-	public const int NewTown=9;
+	public const int NewTown=11;
 	
 	public const int SubKlondike=10;
 }

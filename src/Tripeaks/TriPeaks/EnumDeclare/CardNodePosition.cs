@@ -1,13 +1,14 @@
 namespace TriPeaks.EnumDeclare
 {
 	/// <summary>
-	/// Where a card node lies in the card scene.
+	/// Where a card node lies in the card scene. The desk is 0, as None (the code tests desk cards by
+	/// (int)position == 0, as with the wild prop in CardSceneBase.useWildClickDeskCard).
 	/// </summary>
 	public enum CardNodePosition
 	{
 		None = 0,
-		Destop = 1,
-		Desktop = 1,
+		Destop = 0,
+		Desktop = 0,
 		Hand = 2,
 		InHand = 2,
 		Spare = 3,

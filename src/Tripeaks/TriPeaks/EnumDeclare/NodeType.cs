@@ -1,9 +1,12 @@
 namespace TriPeaks.EnumDeclare
 {
 	/// <summary>
-	/// Kinds of card node. The code shows no numbers for them: they are numbered in order from 0, and the
-	/// spellings of one kind (ARROW_PLUS/ArrowPlus, CONNECT/Connect, LOCKER/Locker, Minus/minus,
-	/// MIRROR/Mirror, NORMAL/Normal/normal/NumNode (the plain number card: the layout makes a CardNumNode of it, the
+	/// Kinds of card node. The code shows one number: the big-number card (CardNumBigNode, named
+	/// CardNumNodeBig, BigCard_UI and Frog by its callers) is 12, the type whose record carries
+	/// originalBigNum (CardRestoreControl's hand report); Card, which had 12, takes 147, past the others.
+	/// The others show no number: they are numbered in order from 0, and the spellings of one kind
+	/// (ARROW_PLUS/ArrowPlus, CONNECT/Connect, LOCKER/Locker, Minus/minus, MIRROR/Mirror,
+	/// NORMAL/Normal/normal/NumNode (the plain number card: the layout makes a CardNumNode of it, the
 	/// scene's tap handler takes it as NORMAL), NUM_CONNECT/NumConnect, Plus/plus, TIME_BOMB/TimeBomb,
 	/// Wild/wild) take one value.
 	/// </summary>
@@ -18,16 +21,16 @@ namespace TriPeaks.EnumDeclare
 		Attach = 5,
 		BalloonPin = 6,
 		Big = 7,
-		BigCard_UI = 8,
+		BigCard_UI = CardNumNodeBig,
 		Bomb = 9,
 		BowAndArrow = 10,
 		BRICKCARD = 11,
-		Card = 12,
+		Card = 147,
 		CardBlackHole = 13,
 		CardButterJoker = 14,
 		CardLetter = 15,
 		CardLockerNode = 16,
-		CardNumNodeBig = 17,
+		CardNumNodeBig = 12,
 		CardNumNodeSmall = 18,
 		CARDPACK = 19,
 		CardPair = 20,
@@ -61,7 +64,7 @@ namespace TriPeaks.EnumDeclare
 		DoubleCard = 47,
 		ExtraCard = 48,
 		Fixed = 49,
-		Frog = 50,
+		Frog = CardNumNodeBig,
 		GoldNode = 51,
 		HAND = 52,
 		HandleCross = 53,

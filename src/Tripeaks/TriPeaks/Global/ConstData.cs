@@ -4,18 +4,20 @@ namespace TriPeaks.Global
 	/// Constants of the game: save keys (a key's value is its own name; keys that take an id are
 	/// prefixes or format strings with one placeholder), item, buff, prop and action ids (numbered
 	/// in order, as no value is known; the card buffs are the BuffType ids or take 37..39, within the
-	/// node buff count array), resource paths, and the design size of the screen.
+	/// node buff count array), resource paths, and the design size of the screen. The prop actions
+	/// ACT_* take the use types the code counts by number (getUsePropTimes(111), (120), (100), and
+	/// useOneProp(137) for the three cards an ad adds).
 	/// </summary>
 	public static class ConstData
 	{
-		public const int ACT_ADDCARD = 1;
-		public const int ACT_ADDCARD_3 = 2;
+		public const int ACT_ADDCARD = 111;
+		public const int ACT_ADDCARD_3 = 137;
 		public const int ACT_DIY_BUILD_CONTROLLER_ID = 3;
 		public const int ACT_DIY_DECORATE_CONTROLLER_ID = 4;
 		public const int ACT_ID_DIYCollectionArchitecture = 71301;
 		public const int ACT_ID_DIYCollectionDinnerParty = 71302;
-		public const int ACT_REVERT = 7;
-		public const int ACT_WILD = 8;
+		public const int ACT_REVERT = 120;
+		public const int ACT_WILD = 100;
 		public const string ACTIVITY_BALLOON_GUIDE = "ACTIVITY_BALLOON_GUIDE";
 		public const string ACTIVITY_BALLOON_HAS_CHECK = "ACTIVITY_BALLOON_HAS_CHECK";
 		public const string ACTIVITY_BALLOON_PRE_TRIGGER = "ACTIVITY_BALLOON_PRE_TRIGGER";
