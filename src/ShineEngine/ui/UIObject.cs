@@ -444,8 +444,6 @@ namespace ShineEngine
 			_gridClick=null;
 			_longPress=null;
 			_parent=null;
-			_gameObject=null;
-			_transform=null;
 		}
 	}
 }
