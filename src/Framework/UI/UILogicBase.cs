@@ -681,18 +681,6 @@ public class UILogicBase
 	/// </summary>
 	private void destroyModel()
 	{
-		if(_smodel!=null)
-		{
-			_smodel.doDispose();
-			_smodel=null;
-		}
-
-		if(_modelObject!=null)
-		{
-			UnityEngine.Object.Destroy(_modelObject);
-			_modelObject=null;
-		}
-
 		for(int i=0,len=_logics.size();i<len;++i)
 		{
 			_logics.get(i).dispose();
@@ -703,6 +691,18 @@ public class UILogicBase
 			_inited=false;
 			dispose();
 			_playerListeners.clear();
+		}
+
+		if(_smodel!=null)
+		{
+			_smodel.doDispose();
+			_smodel=null;
+		}
+
+		if(_modelObject!=null)
+		{
+			UnityEngine.Object.Destroy(_modelObject);
+			_modelObject=null;
 		}
 
 		if(_resourceLoaded && _loadedList!=null)

@@ -1,13 +1,15 @@
 namespace TriPeaks.EnumDeclare
 {
 	/// <summary>
-	/// How a card game ended. NONE and None are one state (the target part sets one and tests the
-	/// other).
+	/// How a card game ended. NONE, None, Null and PowerTime are one state, the game still being played
+	/// (the target part sets None, the wild prop asks for PowerTime, the sheep screen for Null).
 	/// </summary>
 	public enum EndState
 	{
 		NONE,
 		None = NONE,
+		Null = NONE,
+		PowerTime = NONE,
 		ChestMiss,
 		End,
 		EndWholeGame_Return_V19_4,
@@ -18,10 +20,8 @@ namespace TriPeaks.EnumDeclare
 		LOSS_OF_SAVE,
 		Lost,
 		LowBattery,
-		Null,
 		OMIT,
 		PASS,
-		PowerTime,
 		quickOver,
 		QuitGame,
 		Skip,

@@ -1,0 +1,158 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Runtime.Loader;
+using System.Threading;
+using Xunit;
+
+/// <summary>
+/// Issue 17, the hall and the main levels: each job run from the start (start/Start.cs) fed the player's commands in a
+/// fresh save folder, each start in a context of its own (fresh static state, as a new process).
+/// </summary>
+public class JobsHallLevelsTests
+{
+	/// <summary>Loads the game, the stand-ins, the start and this assembly afresh; the rest is shared.</summary>
+	class StartContext:AssemblyLoadContext
+	{
+		protected override Assembly Load(AssemblyName name)
+		{
+			if(name.Name!="Program" && name.Name!="Stubs" && name.Name!="Start" && name.Name!=typeof(JobsHallLevelsTests).Assembly.GetName().Name)
+				return null;
+
+			return LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory,name.Name+".dll"));
+		}
+	}
+
+	/// <summary>From the login screen to the hall.</summary>
+	const string toHall="wait 10\nclick bottom_Button\nwait 150\n";
+
+	/// <summary>Level 1 from the hall, won by taps on its cards, and back to the hall from the end screen.</summary>
+	const string level1="click Level_root_Button_play\nwait 30\nclick root_Button_play\nwait 300\n"
+		+"click Desktop/2\nwait 30\nclick Desktop/1\nwait 30\nclick Desktop/3\nwait 300\nscreens\nclick Button_receive\nwait 300\n";
+
+	/// <summary>The start fed input in a fresh context with its saves in folder; returns what it printed.</summary>
+	static string start(string folder,string input)
+	{
+		string saved=Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH");
+		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",folder);
+
+		try
+		{
+			Assembly self=new StartContext().LoadFromAssemblyPath(typeof(JobsHallLevelsTests).Assembly.Location);
+			return (string)self.GetType("HallLevelsRun").GetMethod("commands").Invoke(null,new object[]{input});
+		}
+		finally
+		{
+			Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",saved);
+		}
+	}
+
+	static string folder()
+	{
+		return Path.Combine(Path.GetTempPath(),"JobsHallLevelsTests-"+Guid.NewGuid().ToString("N"));
+	}
+
+	/// <summary>
+	/// Job 1: level 1 won from the hall pays 500 coins and a star; level 2 then opens from the hall, its stock is drawn,
+	/// two desk cards in a row complete a streak and win it; both levels' coins and stars show in the hall's column and
+	/// are there after a second start.
+	/// </summary>
+	[Fact]
+	public void MainLevelsArePlayedFromTheHallAndTheirWinsShowInTheColumn()
+	{
+		string dir=folder();
+		string output=start(dir,toHall+level1+"look commonColumn\nlook gameOuter\n"
+			+"click Level_root_Button_play\nwait 30\nclick root_Button_play\nwait 300\nlook cardScene\n"
+			+"click Spare/4\nwait 30\nlook cardScene\nclick Desktop/2\nwait 30\nlook gameInner\nclick Desktop/1\nwait 300\nscreens\n"
+			+"click Button_receive\nwait 300\nscreens\nlook commonColumn\n");
+
+		Assert.Matches("screens: .*endGame",output);
+		Assert.Contains("Node_gold_Button_gold_Text_num text=\"500\"",output);
+		Assert.Contains("Node_star_Text_num text=\"1\"",output);
+		Assert.Contains("Level_root_Button_play [tap] text=\"2\"",output);
+		//level 2: the five of spades and six of hearts on the desk, the king of hearts in the hand; the seven of hearts drawn
+		Assert.Contains("Desktop/1/rotate/clickImg/anim/Root/Card_1(Clone)/Content/BigNumAnchor/NumImg image=31",output);
+		Assert.Contains("Hand/4/rotate/clickImg/anim/Root/Card_1(Clone)/Content/BigNumAnchor/NumImg image=7",output);
+		Assert.Contains("Reward2/PosBg/RewardDotBg2(Clone)/Tip",output);
+		Assert.Contains("Node_gold_Button_gold_Text_num text=\"1000\"",output);
+		Assert.Contains("Node_star_Text_num text=\"2\"",output);
+		Assert.DoesNotContain("[Error]",output);
+		Assert.DoesNotContain("[Exception]",output);
+
+		string second=start(dir,toHall+"look commonColumn\nlook gameOuter\n");
+		Assert.Contains("Node_gold_Button_gold_Text_num text=\"1000\"",second);
+		Assert.Contains("Node_star_Text_num text=\"2\"",second);
+		Assert.Contains("Level_root_Button_play [tap] text=\"2\"",second);
+	}
+
+	/// <summary>
+	/// Job 1, the level screen: its bet button raises the bet once the screen has been up 600 ms (the prompt shows the
+	/// second rate), its help and the pre-level props' help open and close, and its close button goes back to the hall.
+	/// </summary>
+	[Fact]
+	public void TheLevelScreensBetAndHelpsWork()
+	{
+		string output=start(folder(),toHall+"click Level_root_Button_play\nwait 30\nclick Button_bet\nlook enterLevel\nsleep 700\nclick Button_bet\nwait 5\nlook enterLevel\n"
+			+"click Button_help\nwait 30\nscreens\nclick enterLevelIntroductionUI(Clone)/Button_close\nwait 30\n"
+			+"click Button_prePropHelp\nwait 30\nscreens\nclick prePropHelpUI(Clone)/Button_close\nwait 30\nscreens\n"
+			+"click enterLevelUI(Clone)/Button_close\nwait 30\nscreens\n");
+		string[] looks=output.Split("UIRoot/enterLevelUI(Clone):");
+
+		Assert.Equal(3,looks.Length);
+		Assert.Contains("Text_level2 text=\"EnterLevelBet1Prompt\"",looks[1]);
+		Assert.Contains("Text_level2 text=\"EnterLevelBet2Prompt\"",looks[2]);
+		Assert.Matches("screens: enterLevel .*enterLevelIntroduction",output);
+		Assert.Matches("screens: enterLevel .*prePropHelp",output);
+		Assert.Matches("screens: enterLevel gameOuter (?!.*prePropHelp)",output);
+		Assert.Matches("screens: gameOuter (?!.*enterLevel)",output);
+		Assert.DoesNotContain("[Error]",output);
+	}
+}
+
+/// <summary>The start fed the player's commands; loaded by JobsHallLevelsTests into a context of its own.</summary>
+public static class HallLevelsRun
+{
+	/// <summary>
+	/// The start with the commands given, one a line ("sleep N" waits N milliseconds of real time, as a player does
+	/// between taps); returns what it printed.
+	/// </summary>
+	public static string commands(string input)
+	{
+		StringWriter output=new StringWriter();
+		//the errors the game logs, as the start prints them
+		UnityEngine.Application.logMessageReceived+=(text,stack,type)=>
+		{
+			if(type==UnityEngine.LogType.Error || type==UnityEngine.LogType.Exception)
+				output.WriteLine("["+type+"] "+text);
+		};
+		string[] lines=input.Split('\n');
+		int from=0;
+
+		for(int i=0;i<=lines.Length;++i)
+		{
+			if(i<lines.Length && !lines[i].StartsWith("sleep "))
+				continue;
+
+			string chunk=string.Join("\n",lines,from,i-from)+"\n";
+
+			if(from==0)
+			{
+				Start.run(new StringReader(chunk),output,UnityEngine.Time.frameCount+1,true);
+			}
+			else
+			{
+				foreach(string line in chunk.Split('\n'))
+				{
+					Start.command(line.Trim());
+				}
+			}
+
+			if(i<lines.Length)
+				Thread.Sleep(int.Parse(lines[i].Substring(6)));
+
+			from=i+1;
+		}
+
+		return output.ToString();
+	}
+}
