@@ -155,6 +155,8 @@ public static class Start
 			_levelScene=UnityEngine.Object.Instantiate(Resources.Load<GameObject>("scene/cardScene"));
 			_levelScene.name="cardScene";
 			_levelScene.AddComponent<CardActive>();
+			//the scene's camera for the cards (CardCamera), which the code finds by name
+			new GameObject("CardCamera").AddComponent<Camera>().transform.SetParent(_levelScene.transform);
 		}
 		else if(!inGame && _levelScene!=null)
 		{

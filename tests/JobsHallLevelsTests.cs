@@ -107,6 +107,34 @@ public class JobsHallLevelsTests
 		Assert.Matches("screens: gameOuter (?!.*enterLevel)",output);
 		Assert.DoesNotContain("[Error]",output);
 	}
+	/// <summary>
+	/// Job 2: level 2 lost: both stock cards drawn with no move left, the player ends the level (the end button), the
+	/// fail side of the end screen shows; closed, the level screen offers a retry, closed, the hall: still at level 2,
+	/// the coins of level 1 kept, and so after a second start.
+	/// </summary>
+	[Fact]
+	public void ALevelWithNoMoveLeftIsLostToTheFailSideOfTheEndScreen()
+	{
+		string dir=folder();
+		string output=start(dir,toHall+level1
+			+"click Level_root_Button_play\nwait 30\nclick root_Button_play\nwait 300\nclick Spare/4\nwait 30\nclick Spare/5\nwait 60\n"
+			+"click BottomAll_EndGame_Button\nwait 300\nscreens\nlook endGame\nclick endGameUI(Clone)/Button_Close\nwait 300\nscreens\n"
+			+"click enterLevelUI(Clone)/Button_close\nwait 300\nscreens\nlook commonColumn\nlook gameOuter\n");
+		string fail=output.Substring(output.LastIndexOf("UIRoot/endGameUI(Clone):"));
+
+		Assert.Contains("Button_Close [tap]",fail);
+		Assert.DoesNotContain("/Button_receive [tap]",fail.Substring(0,fail.IndexOf("tapped")));
+		Assert.Matches("screens: enterLevel gameInner",output);
+		Assert.Matches("screens: gameOuter (?!.*endGame)",output);
+		Assert.Contains("Level_root_Button_play [tap] text=\"2\"",output);
+		Assert.Contains("Node_gold_Button_gold_Text_num text=\"500\"",fail);
+		Assert.DoesNotContain("[Error]",output);
+		Assert.DoesNotContain("[Exception]",output);
+
+		string second=start(dir,toHall+"look gameOuter\nlook commonColumn\n");
+		Assert.Contains("Level_root_Button_play [tap] text=\"2\"",second);
+		Assert.Contains("Node_gold_Button_gold_Text_num text=\"500\"",second);
+	}
 }
 
 /// <summary>The start fed the player's commands; loaded by JobsHallLevelsTests into a context of its own.</summary>
