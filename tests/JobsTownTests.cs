@@ -1,0 +1,132 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Runtime.Loader;
+using ShineEngine;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// Issue 18, the town's jobs, run from the start as a player would: each start in a context of its own (fresh static
+/// state, as a new process), its saves in a folder of its own; the server's answers read from bytes through the game's
+/// own reading and executed on the player.
+/// </summary>
+public class JobsTownTests
+{
+	class StartContext:AssemblyLoadContext
+	{
+		protected override Assembly Load(AssemblyName name)
+		{
+			if(name.Name!="Program" && name.Name!="Stubs" && name.Name!="Start" && name.Name!=typeof(JobsTownTests).Assembly.GetName().Name)
+				return null;
+
+			return LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory,name.Name+".dll"));
+		}
+	}
+
+	const string toHall="wait 10\nclick bottom_Button\nwait 150\n";
+
+	/// <summary>TownRun.play in a fresh context with its saves in folder: what the start printed, the errors logged.</summary>
+	static string play(string folder,string before,byte[] answer=null,string after="")
+	{
+		string saved=Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH");
+		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",folder);
+
+		try
+		{
+			Assembly self=new StartContext().LoadFromAssemblyPath(typeof(JobsTownTests).Assembly.Location);
+			return (string)self.GetType("TownRun").GetMethod("play").Invoke(null,new object[]{before,answer,after});
+		}
+		finally
+		{
+			Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",saved);
+		}
+	}
+
+	static string folder()
+	{
+		return Path.Combine(Path.GetTempPath(),"JobsTownTests-"+Guid.NewGuid().ToString("N"));
+	}
+
+	/// <summary>A server's answer as BaseServer.onReceive takes it: message id, then the full object.</summary>
+	static byte[] answer(int dataID,Action<BytesWriteStream> fields)
+	{
+		BytesWriteStream w=new BytesWriteStream();
+		w.writeInt(dataID);
+		int pos=w.startWriteObj();
+		fields(w);
+		w.endWriteObj(pos);
+		return w.getByteArray();
+	}
+
+	/// <summary>Job 6: the hall's Button_open opens the profile; its head opens the portraits, a portrait tapped is worn, and still after a second start.</summary>
+	[Fact]
+	public void APortraitChosenInTheProfileIsWornAndKept()
+	{
+		string dir=folder();
+		string first=play(dir,toHall+"click Button_open\nwait 30\nclick button_head\nwait 30\nlook userPortrait\nclick g1/Button\nwait 10\nclick close_btn\nwait 60\n");
+
+		Assert.Contains("userPortraitUI(Clone)/Scroll_portrait/g1/Image_head image=head_2",first);
+		Assert.DoesNotContain("[error]",first);
+
+		string second=play(dir,toHall+"click Button_open\nwait 30\nlook functionGroup\n");
+		Assert.Contains("HFunctionGroupUILogic/image_head image=head_2",second);
+		Assert.Contains("HFunctionGroupUILogic/card image=Card_1",second);
+		Assert.DoesNotContain("[error]",second);
+	}
+
+	/// <summary>Job 6: a new name typed and sent ends offline at the net error screen; the server's answer renames the player and closes the screen.</summary>
+	[Fact]
+	public void ARenameEndsOfflineAtTheNetErrorAndTheServersAnswerRenames()
+	{
+		byte[] renamed=answer(ChangeRoleNameByCostResponse.dataID,w=>
+		{
+			w.writeUTF("Alice");
+			w.writeInt(1);
+		});
+
+		string output=play(folder(),toHall+"click Button_open\nwait 30\nclick button_player_name\nwait 30\ntype InputField Alice\nclick Button_reset\nwait 10\nscreens\nlook error\n",
+			renamed,"wait 30\nscreens\nclick functionGroupUI(Clone)/Button_close\nwait 30\nclick Button_open\nwait 30\nlook functionGroup\n");
+
+		Assert.Contains("screens: gameOuter toResetName functionGroup trophyTips error",output);
+		Assert.Contains("errorUI(Clone)/Text_word text=\"Break_net_tips\"",output);
+		Assert.Contains("answered ChangeRoleNameByCostResponse",output);
+		Assert.Matches("answered[^\n]*\n(.*\n)*screens: gameOuter functionGroup",output);
+		Assert.Contains("HFunctionGroupUILogic/text_player_name text=\"Alice\"",output);
+		Assert.DoesNotContain("[error]",output);
+	}
+}
+
+/// <summary>The start fed the player's commands, then a server's answer, then more commands; loaded by JobsTownTests into a context of its own.</summary>
+public static class TownRun
+{
+	/// <summary>What the start printed, with each error or exception logged as a line "[error] ...".</summary>
+	public static string play(string before,byte[] answer,string after)
+	{
+		StringWriter output=new StringWriter();
+		Application.logMessageReceived+=(text,stack,type)=>
+		{
+			if(type==UnityEngine.LogType.Error || type==UnityEngine.LogType.Exception)
+				output.WriteLine("[error] "+text);
+		};
+
+		Start.run(new StringReader(before),output,Time.frameCount+1,true);
+
+		if(answer!=null)
+		{
+			BytesReadStream r=new BytesReadStream(answer);
+			BaseResponse response=(BaseResponse)BytesControl.createResponse(r.readInt());
+			response.readFromStream(r);
+			response.run();
+			output.WriteLine("answered "+response.getDataClassName());
+		}
+
+		foreach(string line in after.Split('\n'))
+		{
+			Start.command(line);
+		}
+
+		return output.ToString();
+	}
+}
