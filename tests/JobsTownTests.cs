@@ -28,7 +28,7 @@ public class JobsTownTests
 	const string toHall="wait 10\nclick bottom_Button\nwait 150\n";
 
 	/// <summary>TownRun.play in a fresh context with its saves in folder: what the start printed, the errors logged.</summary>
-	static string play(string folder,string before,byte[] answer=null,string after="")
+	static string play(string folder,string before,byte[] answer=null,string after="",string between="")
 	{
 		string saved=Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH");
 		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",folder);
@@ -36,7 +36,7 @@ public class JobsTownTests
 		try
 		{
 			Assembly self=new StartContext().LoadFromAssemblyPath(typeof(JobsTownTests).Assembly.Location);
-			return (string)self.GetType("TownRun").GetMethod("play").Invoke(null,new object[]{before,answer,after});
+			return (string)self.GetType("TownRun").GetMethod("play").Invoke(null,new object[]{before,answer,between,after});
 		}
 		finally
 		{
@@ -58,6 +58,41 @@ public class JobsTownTests
 		fields(w);
 		w.endWriteObj(pos);
 		return w.getByteArray();
+	}
+
+	const string wonLevel1="click Level_root_Button_play\nwait 30\nclick root_Button_play\nwait 300\nclick Desktop/2\nwait 30\nclick Desktop/1\nwait 30\nclick Desktop/3\nwait 300\n";
+
+	/// <summary>
+	/// Job 1: a star won in level 1 builds the room: the quick task button shows the room's task, the star spent on it
+	/// completes it (its gold reward shown); the next task asks for the room's item, chosen in the skin shop, which places
+	/// it, adds its prosperity and completes the room. The prosperity is still there after a further start.
+	/// </summary>
+	[Fact]
+	public void AStarWonInALevelBuildsTheRoomThroughItsTasks()
+	{
+		string dir=folder();
+		string level=play(dir,toHall+wonLevel1+"screens\n");
+		Assert.Matches("screens: .*endGame",level);
+
+		string first=play(dir,toHall+"click Node_quickTask\nwait 30\nlook functionGroupTaskInMap\nclick Button_ok\nwait 10\n",null,
+			"wait 300\nscreens\nclick awesomeItemUI(Clone)/Button_receive\nwait 30\nclick Node_quickTask\nwait 30\nlook functionGroupTaskInMap\nclick Button_ok\nwait 10\n",
+			"starsLanded");
+		Assert.Contains("functionGroupTaskInMapUI(Clone)/task1/Text_desc text=\"BuildingTask_1001\"",first);
+		Assert.Contains("functionGroupTaskInMapUI(Clone)/task1/Button_ok [tap] text=\"1\"",first);
+		Assert.Matches("screens: gameOuter awesomeItem ",first);
+		Assert.Contains("functionGroupTaskInMapUI(Clone)/task1/Text_desc text=\"BuildingTask_1002\"",first);
+		Assert.DoesNotContain("[error]",first);
+
+		string second=play(dir,toHall+"click Node_quickTask\nwait 30\nclick Button_ok\nwait 10\n",null,
+			"wait 300\nlook buySkin\nclick itemContent/0\nwait 10\nclick bottom_Button_check\nwait 30\nscreens\nclick awesomeItemUI(Clone)/Button_receive\nwait 20\nscreens\nwait 300\n",
+			"starsLanded");
+		Assert.Contains("buySkinUI(Clone)/bottom_tips_skin_Image_name text=\"room1_sofa\"",second);
+		Assert.Matches("screens: gameOuter trophyTips error buildSpeak sceneTips roomCompleted commonColumn",second);
+		Assert.DoesNotContain("[error]",second);
+
+		//the prosperity screen from the column: the item's 10 points reach level 1's 10 (its level-up asks the server)
+		string third=play(dir,toHall+"click Button_prosperity\nwait 30\nlook prosperity\n");
+		Assert.Contains("prosperityUI(Clone)/Text_bar text=\"10/10\"",third);
 	}
 
 	/// <summary>Job 6: the hall's Button_open opens the profile; its head opens the portraits, a portrait tapped is worn, and still after a second start.</summary>
@@ -102,7 +137,7 @@ public class JobsTownTests
 public static class TownRun
 {
 	/// <summary>What the start printed, with each error or exception logged as a line "[error] ...".</summary>
-	public static string play(string before,byte[] answer,string after)
+	public static string play(string before,byte[] answer,string between,string after)
 	{
 		StringWriter output=new StringWriter();
 		Application.logMessageReceived+=(text,stack,type)=>
@@ -120,6 +155,13 @@ public static class TownRun
 			response.readFromStream(r);
 			response.run();
 			output.WriteLine("answered "+response.getDataClassName());
+		}
+
+		//the stars flown to a task: the column sends 435 when they land, the task screen listens under GEN_TASK_FLY (issue 16 aligns the two)
+		if(between=="starsLanded" && PlayerEventType.GEN_TASK_FLY!=435)
+		{
+			GameC.player.dispatch(PlayerEventType.GEN_TASK_FLY);
+			output.WriteLine("stars landed");
 		}
 
 		foreach(string line in after.Split('\n'))
