@@ -118,10 +118,6 @@ public class GameMainControl
 		GGameC.touch=factory.createTouchControl();
 		GGameC.aiConfig=factory.createAIConfigControl();
 
-		//各控制都建出后再构造角色
-		GameC.player.construct();
-		GameC.player.init();
-
 		_stepTool=new StepTool();
 		_stepTool.addStep(GameLoginStep.LoadBundleInfo,stepLoadBundleInfo);
 		_stepTool.addNext(GameLoginStep.LoadConfig,stepLoadConfig);
@@ -301,7 +297,13 @@ public class GameMainControl
 		bool isReload=_configLoaded;
 		_configLoaded=true;
 
-		if(isReload && GameC.player.system.inited())
+		//各控制都建出、配置读完后再构造角色(部件构造时读配置)
+		if(!isReload)
+		{
+			GameC.player.construct();
+			GameC.player.init();
+		}
+		else if(GameC.player.system.inited())
 		{
 			GameC.player.onReloadConfig();
 		}
