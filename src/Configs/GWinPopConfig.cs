@@ -27,7 +27,12 @@ public class GWinPopConfig:BaseConfig
 	public int priority;
 
 	/// <summary>
-	/// win pop type
+	/// 弹出时机(1首次登录进大厅,2再次登录,3当天首次从关卡回大厅,4再次回大厅,6关界面,7活动开启;winPopByType的参数)
+	/// </summary>
+	public int type;
+
+	/// <summary>
+	/// win pop type(弹窗种类,WinManager.getWinPopByType)
 	/// </summary>
 	public int winPopType;
 
@@ -71,9 +76,9 @@ public class GWinPopConfig:BaseConfig
 	}
 
 	/// <summary>
-	/// 获取类型的胜利弹窗(新组,按id排)
+	/// 获取某时机的弹窗(新组,按id排)
 	/// </summary>
-	public static SList<GWinPopConfig> getListByType(int winPopType)
+	public static SList<GWinPopConfig> getListByType(int type)
 	{
 		SList<GWinPopConfig> re=new SList<GWinPopConfig>();
 
@@ -83,7 +88,7 @@ public class GWinPopConfig:BaseConfig
 		{
 			GWinPopConfig config=_dic.get(keys.get(i));
 
-			if(config.winPopType==winPopType)
+			if(config.type==type)
 				re.add(config);
 		}
 
@@ -107,6 +112,8 @@ public class GWinPopConfig:BaseConfig
 
 		priority=stream.readInt();
 
+		type=stream.readInt();
+
 		winPopType=stream.readInt();
 
 		stream.endReadObj(_off);
@@ -128,6 +135,8 @@ public class GWinPopConfig:BaseConfig
 		stream.writeBoolean(notPop);
 
 		stream.writeInt(priority);
+
+		stream.writeInt(type);
 
 		stream.writeInt(winPopType);
 
