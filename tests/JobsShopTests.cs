@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Runtime.Loader;
+using ShineEngine;
 using UnityEngine;
 using Xunit;
 
@@ -53,7 +54,7 @@ public class JobsShopTests
 	[Fact]
 	public void TheColumnsGoldButtonOpensTheShopAndABuyOfflineEndsAtTheOfflineAlert()
 	{
-		string[] re=(string[])run(folder(),"commands",JobsShopRun.toHall+"click Button_reconnect\nwait 5\nclick Node_gold_Button_gold\nwait 60\nscreens\nlook shop\n"
+		string[] re=(string[])run(folder(),"commands",JobsShopRun.toHall+"click Node_gold_Button_gold\nwait 60\nscreens\nlook shop\n"
 			+"click sScroll/g0/gold_gold1/Button\nwait 10\nscreens\nlook error\n");
 		string output=re[0];
 
@@ -67,13 +68,46 @@ public class JobsShopTests
 		//nothing granted: the coins are as the hall left them
 		Assert.Equal(re[2],re[3]);
 	}
+
+	/// <summary>
+	/// Job 4: the pro pass's hall entry ends offline at the offline alert. Connected, the entry opens the pass; with
+	/// the stars the server counts, the free track's first stage is claimed (the claim's request, then the server's
+	/// answer and the items it adds, shown), the recommendation follows, and from it the pass shop, whose VIP buy, once
+	/// the server checks it, ends unpaid at the store; the pass's details open from the shop.
+	/// </summary>
+	[Fact]
+	public void TheProPassFreeTrackIsClaimedAndItsVipBuyEndsUnpaid()
+	{
+		string[] re=(string[])run(folder(),"commands",JobsShopRun.toHall+"click battlePassPro/Button\nwait 10\nscreens\nclick Button_reconnect\nwait 5\n"
+			+"!online\n!resp 15693 i:539 l:15\n!resp 15335 i:5391 n:1 i:5391 b:0\n!resp 15335 i:5392 n:1 i:5392 b:0\n!resp 15335 i:5393 n:1 i:5393 b:0\n"
+			+"click battlePassPro/Button\nwait 30\nlook battlePassPro\nclick ScrollStage/g0/freePass/Button\nwait 10\n"
+			+"!add 110017 1 44\n!resp 15690 i:539 i:1 i:0\nwait 30\nlook awesomeItem\nclick Button_receive\nwait 60\nscreens\n"
+			+"click Button_unlock\nwait 30\nlook battlePassProShop\nclick goldPassItem/Button_help\nwait 30\nscreens\nclick battlePassProDetailsUI(Clone)/Button_close\nwait 30\n"
+			+"click goldPassItem/Button_buy\nwait 10\n!resp 15334 i:5391\nwait 30\nscreens\nlook alert2\n");
+		string output=re[0];
+
+		Assert.Equal("",re[1]);
+		//offline the entry shows the offline alert
+		Assert.Matches("tapped UIRoot/gameOuterUI\\(Clone\\)/battlePassPro/Button\nscreens: .*error",output);
+		Assert.Contains("battlePassProUI(Clone)/ScrollStage/g0/freePass/Text_num text=\"x100\"",output);
+		Assert.Contains("UIRoot/awesomeItemUI(Clone)/Button_receive [tap]",output);
+		Assert.Matches("screens: .*battlePassProRecommend",output);
+		Assert.Contains("battlePassProShopUI(Clone)/goldPassItem/Button_buy [tap] text=\"4.99\"",output);
+		Assert.Matches("screens: .*battlePassProDetails",output);
+		Assert.Contains("alert2UI(Clone)/Text_word1 text=\"PurchasingUnavailable\"",output);
+	}
 }
 
-/// <summary>The start fed the player's commands; loaded by JobsShopTests into a context of its own.</summary>
+/// <summary>
+/// The start fed the player's commands; loaded by JobsShopTests into a context of its own. Besides the player's
+/// commands, a line may stand for the server, as a connected game gets it: "!online" (the connection is up),
+/// "!resp ID i:1 l:2 b:1 n:3 s:text" (a message of that id, its fields written as the game reads them: int, long,
+/// bool, length, string), "!add ITEM NUM WAY" (items the server adds to the bag).
+/// </summary>
 public static class JobsShopRun
 {
-	/// <summary>The player's commands from the login screen to the hall.</summary>
-	public const string toHall="wait 10\nclick bottom_Button\nwait 150\n";
+	/// <summary>The player's commands from the login screen to the hall, its offline alert closed.</summary>
+	public const string toHall="wait 10\nclick bottom_Button\nwait 150\nclick Button_reconnect\nwait 5\n";
 
 	/// <summary>
 	/// The start with the commands given. Returns what it printed, the errors logged, the coins in the hall and the
@@ -89,19 +123,58 @@ public static class JobsShopRun
 		};
 
 		StringWriter output=new StringWriter();
-		string[] lines=input.Split('\n');
 		string hallCoins=null;
 		Start.run(new StringReader(""),output,Time.frameCount+1,true);
 
-		foreach(string line in lines)
+		foreach(string raw in input.Split('\n'))
 		{
-			Start.command(line.Trim());
+			string line=raw.Trim();
+
+			if(line=="!online")
+				GameC.player.system.setOnline(true);
+			else if(line.StartsWith("!resp "))
+				response(line.Substring(6).Split(' '));
+			else if(line.StartsWith("!add "))
+			{
+				string[] args=line.Substring(5).Split(' ');
+				GameC.player.bag.addItem(int.Parse(args[0]),int.Parse(args[1]),int.Parse(args[2]));
+			}
+			else
+				Start.command(line);
 
 			if(hallCoins==null && Start.isInHall())
 				hallCoins=coins();
 		}
 
 		return new[]{output.ToString(),string.Join("\n",errors),hallCoins,coins()};
+	}
+
+	/// <summary>A server message from its bytes, read and run as the game server's connection does.</summary>
+	static void response(string[] args)
+	{
+		BytesWriteStream w=new BytesWriteStream();
+		w.writeInt(int.Parse(args[0]));
+		int pos=w.startWriteObj();
+
+		for(int i=1;i<args.Length;++i)
+		{
+			string v=args[i].Substring(2);
+
+			switch(args[i][0])
+			{
+				case 'i': w.writeInt(int.Parse(v)); break;
+				case 'l': w.writeLong(long.Parse(v)); break;
+				case 'b': w.writeBoolean(v=="1"); break;
+				case 'n': w.writeLen(int.Parse(v)); break;
+				case 's': w.writeUTF(v); break;
+			}
+		}
+
+		w.endWriteObj(pos);
+		BytesReadStream r=new BytesReadStream(w.getByteArray());
+		BaseResponse message=(BaseResponse)BytesControl.createResponse(r.readInt());
+		message.readFromStream(r);
+		message.run();
 	}
 
 	static string coins()

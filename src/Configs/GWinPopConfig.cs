@@ -27,12 +27,12 @@ public class GWinPopConfig:BaseConfig
 	public int priority;
 
 	/// <summary>
-	/// 弹出时机(1首次登录进大厅,2再次登录,3当天首次从关卡回大厅,4再次回大厅,6关界面,7活动开启;winPopByType的参数)
+	/// type (the hall entry it pops in: PlayerUtil.winPopType)
 	/// </summary>
 	public int type;
 
 	/// <summary>
-	/// win pop type(弹窗种类,WinManager.getWinPopByType)
+	/// win pop type
 	/// </summary>
 	public int winPopType;
 
@@ -76,7 +76,7 @@ public class GWinPopConfig:BaseConfig
 	}
 
 	/// <summary>
-	/// 获取某时机的弹窗(新组,按id排)
+	/// 获取大厅进入类型的弹窗(按id排)
 	/// </summary>
 	public static SList<GWinPopConfig> getListByType(int type)
 	{
