@@ -20,7 +20,7 @@ public static class Start
 	/// <summary>
 	/// The commands, one a line.
 	/// </summary>
-	public const string help="wait N: run N frames; click PATH: tap the active object whose path ends with PATH; screens: the screens shown; look NAME: what a screen (or a scene root, cardScene) shows; quit";
+	public const string help="wait N: run N frames; click PATH: tap the active object whose path ends with PATH; screens: the screens shown; look NAME: what a screen (or a scene root, cardScene) shows; type PATH TEXT: type TEXT into the input field whose path ends with PATH; quit";
 
 	private static TextWriter _out;
 	private static bool _fast;
@@ -101,6 +101,12 @@ public static class Start
 			case "click":
 			{
 				click(arg);
+			}
+				break;
+			case "type":
+			{
+				string[] pathText=arg.Split(' ',2);
+				type(pathText[0],pathText.Length>1 ? pathText[1] : "");
 			}
 				break;
 			case "screens":
@@ -272,6 +278,34 @@ public static class Start
 			ExecuteEvents.Execute(pressed,data,ExecuteEvents.pointerClickHandler);
 
 		_out.WriteLine("tapped "+tapped+(found.Count>1 ? " (the last of "+found.Count+" that end so)" : ""));
+	}
+
+	/// <summary>
+	/// Types text into the active input field whose path ends with path, as a player does: the field tapped (focused),
+	/// the text entered, editing ended. Of several, the last in the hierarchy.
+	/// </summary>
+	private static void type(string path,string text)
+	{
+		InputField field=null;
+
+		foreach(InputField f in UnityEngine.Object.FindObjectsOfType<InputField>())
+		{
+			string full=pathOf(f.transform);
+
+			if(f.gameObject.activeInHierarchy && (full==path || full.EndsWith("/"+path)))
+				field=f;
+		}
+
+		if(field==null)
+		{
+			_out.WriteLine("no input field at "+path);
+			return;
+		}
+
+		field.ActivateInputField();
+		field.text=text;
+		field.DeactivateInputField();
+		_out.WriteLine("typed into "+pathOf(field.transform)+": "+field.text);
 	}
 
 	/// <summary>
