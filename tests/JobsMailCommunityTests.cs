@@ -72,6 +72,49 @@ public class JobsMailCommunityTests
 		Assert.Contains("loginUI(Clone)/Button_musicClose [tap]",second);
 		Assert.DoesNotContain("loginUI(Clone)/Button_soundClose",second);
 	}
+
+	const string toHall="wait 10\nclick bottom_Button\nwait 150\n";
+
+	/// <summary>
+	/// Job 1: a new player's hall shows no mail button; a mail the server sends with the player's data shows it, the mail
+	/// screen lists the mail with its title, text and reward; Receive offline shows what the code shows offline (the
+	/// net-break screen), and the server's answer to take all the mails leaves none to claim, so the button goes.
+	/// </summary>
+	[Fact]
+	public void AMailFromTheServerShowsTheMailButtonItsScreenListsItAndTakingItHidesTheButton()
+	{
+		string output=run(folder(),"mail",toHall+"look gameOuter\n","look gameOuter\nclick Button_email\nwait 30\nlook mail\nclick right_Button_receive\nwait 10\nscreens\n",
+			"wait 10\nlook gameOuter\nclick mailUI(Clone)/Button_close\nwait 20\nscreens\n");
+
+		//the hall looked at before the mail, with it, and after the take
+		string[] looks=output.Split("UIRoot/gameOuterUI(Clone):\n");
+		Assert.Equal(4,looks.Length);
+		Assert.DoesNotContain("Button_email",looks[1]);
+		Assert.Contains("gameOuterUI(Clone)/Button_email [tap]",looks[2]);
+		Assert.Contains("g0/root_Text_title text=\"Mail_shortTitle_1\"",looks[2]);
+		Assert.Contains("mailUI(Clone)/Text_word text=\"Mail_content_1\"",looks[2]);
+		Assert.Contains("sScrollView_item/g0/Node_num_Text_num text=\"100\"",looks[2]);
+		Assert.Contains("mailUI(Clone)/right_Button_receive [tap] text=\"Receive\"",looks[2]);
+		Assert.Matches("tapped UIRoot/mailUI\\(Clone\\)/right_Button_receive\nscreens: .*error.*mail",looks[2]);
+		Assert.DoesNotContain("Button_email",looks[3]);
+		Assert.DoesNotContain("errors:",output);
+	}
+
+	/// <summary>
+	/// Jobs 1 and 5: the server's info code 12 (a new app must be had) opens the new-app tips; its GM button opens the
+	/// contact mail from the game, the mail is sent, and the history of sent mails shows it.
+	/// </summary>
+	[Fact]
+	public void TheNewAppTipsLeadToTheContactMailWhoseHistoryShowsTheMailSent()
+	{
+		string output=run(folder(),"infoCode",toHall,"12","wait 10\nscreens\nclick toGM\nwait 10\ntype InputField_msg where is my gold\nclick Button_send\nwait 10\n"
+			+"click toGM\nwait 10\nlook emailGm\nclick Button_history\nwait 10\nlook historyEmail\n");
+
+		Assert.Matches("screens: .*newAppTips",output);
+		Assert.Contains("emailGmUI(Clone)/Button_history [tap]\n",output);
+		Assert.Contains("historyEmailUI(Clone)/content/g0/Text_content text=\"where is my gold\"",output);
+		Assert.DoesNotContain("errors:",output);
+	}
 }
 
 /// <summary>The start fed the player's commands, and the server's answers; loaded by JobsMailCommunityTests into a context of its own.</summary>
@@ -115,5 +158,85 @@ public static class JobsMailCommunityRun
 		}
 
 		return output;
+	}
+
+	/// <summary>The start on to the hall with the commands toHall, then more commands; returns what it printed and the errors logged.</summary>
+	static StringWriter startTo(string toHall)
+	{
+		catchErrors();
+		StringWriter output=new StringWriter();
+		Start.run(new StringReader(toHall),output,Time.frameCount+1,true);
+		return output;
+	}
+
+	static void commandsOn(StringWriter output,string input)
+	{
+		foreach(string line in input.Split('\n'))
+		{
+			Start.command(line);
+		}
+	}
+
+	/// <summary>The server's answer as BaseServer.onReceive takes it (message id, then the full object) read and run on the player.</summary>
+	static void answer(byte[] bytes)
+	{
+		ShineEngine.BytesReadStream r=new ShineEngine.BytesReadStream(bytes);
+		BaseResponse response=(BaseResponse)ShineEngine.BytesControl.createResponse(r.readInt());
+		response.readFromStream(r);
+		response.run();
+	}
+
+	/// <summary>
+	/// Job 1: to the hall (toHall), the player's mails as the server sends them in the player's data (a mail of gold,
+	/// config 1) read into the mail part, then the commands inMail; the server's answer to take all the mails, then
+	/// the commands afterTake.
+	/// </summary>
+	public static string mail(string toHall,string inMail,string afterTake)
+	{
+		StringWriter output=startTo(toHall);
+		HPlayer me=HGameC.player;
+
+		HMailPartData sent=new HMailPartData();
+		sent.initDefault();
+		MailData mail=new MailData();
+		mail.instanceID=1;
+		mail.index=1;
+		mail.id=1;
+		mail.args=new string[0];
+		mail.argsMap=new ShineEngine.SMap<string,string[]>();
+		mail.time=me.getTimeMillis();
+		mail.itemList=new ShineEngine.SList<ItemData>();
+		mail.itemList.add(me.bag.createItem(1,100));
+		sent.mails.add(mail);
+		ShineEngine.BytesWriteStream w=new ShineEngine.BytesWriteStream();
+		w.writeDataFullNotNull(sent);
+		me.mail.setData(new ShineEngine.BytesReadStream(w.getByteArray()).readDataFullNotNull());
+		me.mail.afterReadData();
+
+		commandsOn(output,inMail);
+
+		w=new ShineEngine.BytesWriteStream();
+		w.writeInt(TakeAllMailSuccessResponse.dataID);
+		w.endWriteObj(w.startWriteObj());
+		answer(w.getByteArray());
+
+		commandsOn(output,afterTake);
+		return output+errors();
+	}
+
+	/// <summary>To the hall (toHall), then the server's info code (SendInfoCodeResponse) code, then the commands after.</summary>
+	public static string infoCode(string toHall,string code,string after)
+	{
+		StringWriter output=startTo(toHall);
+		ShineEngine.BytesWriteStream w=new ShineEngine.BytesWriteStream();
+		w.writeInt(SendInfoCodeResponse.dataID);
+		int pos=w.startWriteObj();
+		w.writeInt(int.Parse(code));
+		w.writeUTF("");
+		w.endWriteObj(pos);
+		answer(w.getByteArray());
+
+		commandsOn(output,after);
+		return output+errors();
 	}
 }
