@@ -1,0 +1,242 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Runtime.Loader;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// Issue 20's jobs (mail, community, ranks, daily things, settings and account) run from the start, fed the player's
+/// commands; where a job needs the server's answer, the answer is read from bytes through the game's own reading and
+/// executed on the player, then the screen is looked at. Each start runs in a context of its own (fresh static state,
+/// as a new process).
+/// </summary>
+public class JobsMailCommunityTests
+{
+	/// <summary>Loads the game, the stand-ins, the start and this assembly afresh; the rest is shared.</summary>
+	class StartContext:AssemblyLoadContext
+	{
+		protected override Assembly Load(AssemblyName name)
+		{
+			if(name.Name!="Program" && name.Name!="Stubs" && name.Name!="Start" && name.Name!=typeof(JobsMailCommunityTests).Assembly.GetName().Name)
+				return null;
+
+			return LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory,name.Name+".dll"));
+		}
+	}
+
+	/// <summary>JobsMailCommunityRun.method(args) in a fresh context, the saves in folder; returns what the start printed and the errors logged.</summary>
+	static string run(string folder,string method,params object[] args)
+	{
+		string saved=Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH");
+		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",folder);
+
+		try
+		{
+			Assembly self=new StartContext().LoadFromAssemblyPath(typeof(JobsMailCommunityTests).Assembly.Location);
+			return (string)self.GetType("JobsMailCommunityRun").GetMethod(method).Invoke(null,args);
+		}
+		finally
+		{
+			Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",saved);
+		}
+	}
+
+	static string folder()
+	{
+		return Path.Combine(Path.GetTempPath(),"JobsMailCommunityTests-"+Guid.NewGuid().ToString("N"));
+	}
+
+	/// <summary>
+	/// Job 5, the login screen's set buttons: the music switch shows its close icon and keeps it on the next start; save
+	/// progress opens the sign-in screen whose Facebook and Google sign-ins fail (the Google failure's alert shown); the
+	/// contact-us mail is typed and sent, and kept in the history of sent mails.
+	/// </summary>
+	[Fact]
+	public void TheLoginScreensSetButtonsSwitchTheMusicOpenTheSignInsThatFailAndSendTheContactMail()
+	{
+		string dir=folder();
+		string output=run(dir,"contactMail","wait 10\nclick set_set\nclick set_Button_music\nwait 5\nlook login\n"
+			+"click bottom_Button_save\nwait 10\nscreens\nclick btnFB\nwait 10\nclick btnGoogle\nwait 10\nlook alert2\nclick Button_yes\nclick UIMask\nwait 10\n"
+			+"click set_Button_gm\nwait 10\ntype InputField_msg my cards are stuck\nclick Button_send\nwait 10\nscreens\n");
+
+		Assert.Contains("loginUI(Clone)/Button_musicClose [tap]",output);
+		Assert.Matches("screens: login connectFb",output);
+		Assert.Contains("Text_word1 text=\"GoogleSignError\"",output);
+		Assert.Contains("tapped UIRoot/emailGmUI(Clone)/Button_send",output);
+		Assert.DoesNotContain("errors:",output);
+		Assert.Contains("history: my cards are stuck",output);
+
+		string second=run(dir,"commands","wait 10\nclick set_set\nwait 5\nlook login\n");
+		Assert.Contains("loginUI(Clone)/Button_musicClose [tap]",second);
+		Assert.DoesNotContain("loginUI(Clone)/Button_soundClose",second);
+	}
+
+	const string toHall="wait 10\nclick bottom_Button\nwait 150\n";
+
+	/// <summary>
+	/// Job 1: a new player's hall shows no mail button; a mail the server sends with the player's data shows it, the mail
+	/// screen lists the mail with its title, text and reward; Receive offline shows what the code shows offline (the
+	/// net-break screen), and the server's answer to take all the mails leaves none to claim, so the button goes.
+	/// </summary>
+	[Fact]
+	public void AMailFromTheServerShowsTheMailButtonItsScreenListsItAndTakingItHidesTheButton()
+	{
+		string output=run(folder(),"mail",toHall+"look gameOuter\n","look gameOuter\nclick Button_email\nwait 30\nlook mail\nclick right_Button_receive\nwait 10\nscreens\n",
+			"wait 10\nlook gameOuter\nclick mailUI(Clone)/Button_close\nwait 20\nscreens\n");
+
+		//the hall looked at before the mail, with it, and after the take
+		string[] looks=output.Split("UIRoot/gameOuterUI(Clone):\n");
+		Assert.Equal(4,looks.Length);
+		Assert.DoesNotContain("Button_email",looks[1]);
+		Assert.Contains("gameOuterUI(Clone)/Button_email [tap]",looks[2]);
+		Assert.Contains("g0/root_Text_title text=\"Mail_shortTitle_1\"",looks[2]);
+		Assert.Contains("mailUI(Clone)/Text_word text=\"Mail_content_1\"",looks[2]);
+		Assert.Contains("sScrollView_item/g0/Node_num_Text_num text=\"100\"",looks[2]);
+		Assert.Contains("mailUI(Clone)/right_Button_receive [tap] text=\"Receive\"",looks[2]);
+		Assert.Matches("tapped UIRoot/mailUI\\(Clone\\)/right_Button_receive\nscreens: .*error.*mail",looks[2]);
+		Assert.DoesNotContain("Button_email",looks[3]);
+		Assert.DoesNotContain("errors:",output);
+	}
+
+	/// <summary>
+	/// Jobs 1 and 5: the server's info code 12 (a new app must be had) opens the new-app tips; its GM button opens the
+	/// contact mail from the game, the mail is sent, and the history of sent mails shows it.
+	/// </summary>
+	[Fact]
+	public void TheNewAppTipsLeadToTheContactMailWhoseHistoryShowsTheMailSent()
+	{
+		string output=run(folder(),"infoCode",toHall,"12","wait 10\nscreens\nclick toGM\nwait 10\ntype InputField_msg where is my gold\nclick Button_send\nwait 10\n"
+			+"click toGM\nwait 10\nlook emailGm\nclick Button_history\nwait 10\nlook historyEmail\n");
+
+		Assert.Matches("screens: .*newAppTips",output);
+		Assert.Contains("emailGmUI(Clone)/Button_history [tap]\n",output);
+		Assert.Contains("historyEmailUI(Clone)/content/g0/Text_content text=\"where is my gold\"",output);
+		Assert.DoesNotContain("errors:",output);
+	}
+}
+
+/// <summary>The start fed the player's commands, and the server's answers; loaded by JobsMailCommunityTests into a context of its own.</summary>
+public static class JobsMailCommunityRun
+{
+	static List<string> _errors;
+
+	static void catchErrors()
+	{
+		_errors=new List<string>();
+		Application.logMessageReceived+=(text,stack,type)=>
+		{
+			if(type==UnityEngine.LogType.Error || type==UnityEngine.LogType.Exception)
+				_errors.Add(text);
+		};
+	}
+
+	/// <summary>The errors logged so far ("" for none).</summary>
+	static string errors()
+	{
+		return _errors.Count>0 ? "errors: "+string.Join("\n",_errors)+"\n" : "";
+	}
+
+	/// <summary>The start with the commands given; returns what it printed and the errors logged.</summary>
+	public static string commands(string input)
+	{
+		catchErrors();
+		StringWriter output=new StringWriter();
+		Start.run(new StringReader(input),output,Time.frameCount+1,true);
+		return output+errors();
+	}
+
+	/// <summary>The commands, then the sent mails the history keeps (HistoryMailControl), newest first.</summary>
+	public static string contactMail(string input)
+	{
+		string output=commands(input);
+
+		foreach(HistoryMailData mail in HistoryMailControl.Instance.GetHistoryMailInfoList())
+		{
+			output+="history: "+mail.sendMailContent+"\n";
+		}
+
+		return output;
+	}
+
+	/// <summary>The start on to the hall with the commands toHall, then more commands; returns what it printed and the errors logged.</summary>
+	static StringWriter startTo(string toHall)
+	{
+		catchErrors();
+		StringWriter output=new StringWriter();
+		Start.run(new StringReader(toHall),output,Time.frameCount+1,true);
+		return output;
+	}
+
+	static void commandsOn(StringWriter output,string input)
+	{
+		foreach(string line in input.Split('\n'))
+		{
+			Start.command(line);
+		}
+	}
+
+	/// <summary>The server's answer as BaseServer.onReceive takes it (message id, then the full object) read and run on the player.</summary>
+	static void answer(byte[] bytes)
+	{
+		ShineEngine.BytesReadStream r=new ShineEngine.BytesReadStream(bytes);
+		BaseResponse response=(BaseResponse)ShineEngine.BytesControl.createResponse(r.readInt());
+		response.readFromStream(r);
+		response.run();
+	}
+
+	/// <summary>
+	/// Job 1: to the hall (toHall), the player's mails as the server sends them in the player's data (a mail of gold,
+	/// config 1) read into the mail part, then the commands inMail; the server's answer to take all the mails, then
+	/// the commands afterTake.
+	/// </summary>
+	public static string mail(string toHall,string inMail,string afterTake)
+	{
+		StringWriter output=startTo(toHall);
+		HPlayer me=HGameC.player;
+
+		HMailPartData sent=new HMailPartData();
+		sent.initDefault();
+		MailData mail=new MailData();
+		mail.instanceID=1;
+		mail.index=1;
+		mail.id=1;
+		mail.args=new string[0];
+		mail.argsMap=new ShineEngine.SMap<string,string[]>();
+		mail.time=me.getTimeMillis();
+		mail.itemList=new ShineEngine.SList<ItemData>();
+		mail.itemList.add(me.bag.createItem(1,100));
+		sent.mails.add(mail);
+		ShineEngine.BytesWriteStream w=new ShineEngine.BytesWriteStream();
+		w.writeDataFullNotNull(sent);
+		me.mail.setData(new ShineEngine.BytesReadStream(w.getByteArray()).readDataFullNotNull());
+		me.mail.afterReadData();
+
+		commandsOn(output,inMail);
+
+		w=new ShineEngine.BytesWriteStream();
+		w.writeInt(TakeAllMailSuccessResponse.dataID);
+		w.endWriteObj(w.startWriteObj());
+		answer(w.getByteArray());
+
+		commandsOn(output,afterTake);
+		return output+errors();
+	}
+
+	/// <summary>To the hall (toHall), then the server's info code (SendInfoCodeResponse) code, then the commands after.</summary>
+	public static string infoCode(string toHall,string code,string after)
+	{
+		StringWriter output=startTo(toHall);
+		ShineEngine.BytesWriteStream w=new ShineEngine.BytesWriteStream();
+		w.writeInt(SendInfoCodeResponse.dataID);
+		int pos=w.startWriteObj();
+		w.writeInt(int.Parse(code));
+		w.writeUTF("");
+		w.endWriteObj(pos);
+		answer(w.getByteArray());
+
+		commandsOn(output,after);
+		return output+errors();
+	}
+}
