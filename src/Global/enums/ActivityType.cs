@@ -31,7 +31,7 @@ public class ActivityType
 	
 	public const int CardPackCollect=70013;
 	
-	public const int CardSolitaire=70014;
+	public const int CardSolitaire=57;
 	
 	public const int DailyChallenge=70015;
 	

@@ -1,0 +1,108 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Runtime.Loader;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// The card mini games and competitions (issue 21), each run from the start as a player runs it: a fresh save
+/// folder, the start fed the player's commands from the login screen, in a context of its own (fresh static state,
+/// as a new process).
+/// </summary>
+public class JobsMiniGamesTests
+{
+	/// <summary>Loads the game, the stand-ins and this assembly afresh; the rest is shared.</summary>
+	class StartContext:AssemblyLoadContext
+	{
+		protected override Assembly Load(AssemblyName name)
+		{
+			if(name.Name!="Program" && name.Name!="Stubs" && name.Name!="Start" && name.Name!=typeof(JobsMiniGamesTests).Assembly.GetName().Name)
+				return null;
+
+			return LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory,name.Name+".dll"));
+		}
+	}
+
+	const string toHall="wait 10\nclick bottom_Button\nwait 400\n";
+
+	/// <summary>The start fed input with its saves in folder; what it printed, then the errors logged.</summary>
+	static string[] start(string folder,string input)
+	{
+		string saved=Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH");
+		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",folder);
+
+		try
+		{
+			Assembly self=new StartContext().LoadFromAssemblyPath(typeof(JobsMiniGamesTests).Assembly.Location);
+			return (string[])self.GetType("MiniGamesRun").GetMethod("commands").Invoke(null,new object[]{input});
+		}
+		finally
+		{
+			Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",saved);
+		}
+	}
+
+	static string folder()
+	{
+		return Path.Combine(Path.GetTempPath(),"JobsMiniGamesTests-"+Guid.NewGuid().ToString("N"));
+	}
+
+	/// <summary>
+	/// Klondike: the activity's window opens by itself on the first entry to the hall; a free deal; the stock drawn,
+	/// then undone with the undo prop bought (for nothing) and used; the game left by quitting it.
+	/// </summary>
+	[Fact]
+	public void KlondikeIsDealtTheStockDrawnAndTheDrawUndone()
+	{
+		string[] re=start(folder(),toHall+"screens\nclick Button_letsgo\nwait 60\nscreens\nclick Scroll_info/g0/Button_close\n"
+			+"click stock/Image0/CardNodeRoot(Clone)\nwait 30\nlook klondikeInner\nclick Button_back/Button\nwait 5\nclick Button_back/Button\nwait 30\nlook klondikeInner\n"
+			+"click klondikeInnerUI(Clone)/Button_close\nclick Button_quit_quit\nwait 60\nscreens\n");
+		string[] looks=re[0].Split("UIRoot/klondikeInnerUI(Clone):\n");
+
+		Assert.Matches("screens: .*klondike ",re[0]);
+		Assert.Matches("screens: .*klondikeInner",re[0]);
+		Assert.Contains("waste/Image0/CardNodeRoot(Clone) [tap]",looks[1]);
+		Assert.DoesNotContain("waste/Image0/CardNodeRoot(Clone) [tap]",looks[2]);
+		Assert.Matches("screens: (?!.*klondikeInner).*klondike",looks[2]);
+		Assert.Equal("",re[1]);
+	}
+
+	/// <summary>A Klondike game left by closing the game is dealt again as it was on the next start.</summary>
+	[Fact]
+	public void AKlondikeGameLeftIsRestoredOnTheNextStart()
+	{
+		string dir=folder();
+		string[] first=start(dir,toHall+"click Button_letsgo\nwait 60\nclick stock/Image0/CardNodeRoot(Clone)\nwait 30\nlook klondikeInner\nquit\n");
+		string[] second=start(dir,toHall+"screens\nlook klondikeInner\n");
+		string cards(string output)
+		{
+			return string.Join("\n",Array.FindAll(output.Split('\n'),l=>l.StartsWith("  ") && l.Contains("CardNodeRoot")));
+		}
+
+		Assert.Matches("screens: .*klondikeInner",second[0]);
+		Assert.NotEmpty(cards(first[0]));
+		Assert.Equal(cards(first[0]),cards(second[0]));
+		Assert.Equal("",second[1]);
+	}
+}
+
+/// <summary>The start (start/Start.cs) fed the player's commands; loaded by JobsMiniGamesTests into a context of its own.</summary>
+public static class MiniGamesRun
+{
+	/// <summary>The start with the commands given; what it printed, and the errors logged.</summary>
+	public static string[] commands(string input)
+	{
+		List<string> errors=new List<string>();
+		Application.logMessageReceived+=(text,stack,type)=>
+		{
+			if(type==UnityEngine.LogType.Error || type==UnityEngine.LogType.Exception)
+				errors.Add(text);
+		};
+
+		StringWriter output=new StringWriter();
+		Start.run(new StringReader(input),output,Time.frameCount+1,true);
+		return new[]{output.ToString(),string.Join("\n",errors)};
+	}
+}
