@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Runtime.Loader;
+using ShineEngine;
 using UnityEngine;
 using Xunit;
 
@@ -30,18 +31,38 @@ public class JobsMiniGamesTests
 	/// <summary>The start fed input with its saves in folder; what it printed, then the errors logged.</summary>
 	static string[] start(string folder,string input)
 	{
+		return start(folder,input,null,"");
+	}
+
+	/// <summary>
+	/// The start fed input, then the server's answer (as BaseServer.onReceive takes it: message id, then the object;
+	/// null for none), then the commands after; what it printed, then the errors logged.
+	/// </summary>
+	static string[] start(string folder,string input,byte[] answer,string after)
+	{
 		string saved=Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH");
 		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",folder);
 
 		try
 		{
 			Assembly self=new StartContext().LoadFromAssemblyPath(typeof(JobsMiniGamesTests).Assembly.Location);
-			return (string[])self.GetType("MiniGamesRun").GetMethod("commands").Invoke(null,new object[]{input});
+			return (string[])self.GetType("MiniGamesRun").GetMethod("commands").Invoke(null,new object[]{input,answer,after});
 		}
 		finally
 		{
 			Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",saved);
 		}
+	}
+
+	/// <summary>A server answer: its message id, then its fields as write gives them.</summary>
+	static byte[] answer(int dataID,Action<BytesWriteStream> write)
+	{
+		BytesWriteStream w=new BytesWriteStream();
+		w.writeInt(dataID);
+		int pos=w.startWriteObj();
+		write(w);
+		w.endWriteObj(pos);
+		return w.getByteArray();
 	}
 
 	static string folder()
@@ -86,13 +107,36 @@ public class JobsMiniGamesTests
 		Assert.Equal(cards(first[0]),cards(second[0]));
 		Assert.Equal("",second[1]);
 	}
+
+	/// <summary>
+	/// PK: the activity's window opens by itself on the first entry to the hall, not joined; offline the join is not
+	/// sent; the server's answer to a join starts the round against the robot (its time and the play button shown).
+	/// </summary>
+	[Fact]
+	public void PkOpensFromTheHallAndTheJoinAnswerStartsTheRound()
+	{
+		long end=DateTime.UtcNow.Ticks/TimeSpan.TicksPerMillisecond-DateTime.UnixEpoch.Ticks/TimeSpan.TicksPerMillisecond+600000L;
+		string[] re=start(folder(),toHall+"screens\nlook pk\nclick pkUI(Clone)/Button_join\nwait 10\n",
+			answer(PkJoinResultResponse.dataID,w=>{w.writeInt(PkMainId.id);w.writeInt(1);w.writeInt(1);w.writeInt(1);w.writeLong(end);}),
+			"wait 200\nlook pk\n");
+		string[] looks=re[0].Split("UIRoot/pkUI(Clone):\n");
+
+		Assert.Matches("screens: .*pk ",re[0]);
+		Assert.Contains("Button_join [tap]",looks[1]);
+		Assert.Contains("Button_PlayText text=\"Play\"",looks[2]);
+		Assert.Matches("battleTime text=\"00:(09|10):",looks[2]);
+		Assert.Equal("",re[1]);
+	}
 }
 
 /// <summary>The start (start/Start.cs) fed the player's commands; loaded by JobsMiniGamesTests into a context of its own.</summary>
 public static class MiniGamesRun
 {
-	/// <summary>The start with the commands given; what it printed, and the errors logged.</summary>
-	public static string[] commands(string input)
+	/// <summary>
+	/// The start with the commands given, the server's answer read and run as BaseServer.onReceive runs it, then the
+	/// commands after; what it printed, and the errors logged.
+	/// </summary>
+	public static string[] commands(string input,byte[] answer,string after)
 	{
 		List<string> errors=new List<string>();
 		Application.logMessageReceived+=(text,stack,type)=>
@@ -103,6 +147,20 @@ public static class MiniGamesRun
 
 		StringWriter output=new StringWriter();
 		Start.run(new StringReader(input),output,Time.frameCount+1,true);
+
+		if(answer!=null)
+		{
+			BytesReadStream r=new BytesReadStream(answer);
+			BaseResponse response=(BaseResponse)BytesControl.createResponse(r.readInt());
+			response.readFromStream(r);
+			response.run();
+		}
+
+		foreach(string line in after.Split('\n'))
+		{
+			Start.command(line);
+		}
+
 		return new[]{output.ToString(),string.Join("\n",errors)};
 	}
 }
