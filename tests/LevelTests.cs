@@ -81,6 +81,7 @@ public class LevelTests
 		//the scene closes as when Unity unloads it
 		UnityEngine.Object.Destroy(root);
 		HGameUI.endGame.hide();
+		HGameUI.gameInner.hide();
 		Host.runFrames(2,1f/30f);
 		Assert.Null(HGameC.card.GetCardSceneBase());
 	}
