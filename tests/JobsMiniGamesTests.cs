@@ -26,7 +26,8 @@ public class JobsMiniGamesTests
 		}
 	}
 
-	const string toHall="wait 10\nclick bottom_Button\nwait 400\n";
+	/// <summary>From the login screen to the hall, the activities' windows that open by themselves on the first entry opened.</summary>
+	const string toHall="wait 10\nclick bottom_Button\nwait 1200\n";
 
 	/// <summary>The start fed input with its saves in folder; what it printed, then the errors logged.</summary>
 	static string[] start(string folder,string input)
@@ -127,6 +128,66 @@ public class JobsMiniGamesTests
 		Assert.Matches("battleTime text=\"00:(09|10):",looks[2]);
 		Assert.Equal("",re[1]);
 	}
+
+	/// <summary>
+	/// The level competition: its entry in the hall opens its window, which needs the server: offline it closes at once.
+	/// </summary>
+	[Fact]
+	public void TheLevelCompetitionOpensFromItsEntryAndOfflineCloses()
+	{
+		string[] re=start(folder(),toHall,null,"entry activity_emigratedCompetition\nwait 30\nscreens\n");
+
+		Assert.Matches("tapped UIRoot/gameOuterUI\\(Clone\\)/activityScroll/g[0-9]+/Button",re[0]);
+		Assert.DoesNotMatch("screens: .*emigratedCompetition",re[0]);
+		Assert.Equal("",re[1]);
+	}
+
+	/// <summary>The puzzle: its entry in the hall opens its window, which needs the server: offline it closes at once.</summary>
+	[Fact]
+	public void ThePuzzleOpensFromItsEntryAndOfflineCloses()
+	{
+		string[] re=start(folder(),toHall,null,"entry activity_thePuzzle\nwait 30\nscreens\n");
+
+		Assert.Matches("tapped UIRoot/gameOuterUI\\(Clone\\)/activityScroll/g[0-9]+/Button",re[0]);
+		Assert.DoesNotMatch("screens: .*thePuzzle",re[0]);
+		Assert.Equal("",re[1]);
+	}
+
+	/// <summary>
+	/// Escape: its window opens by itself on the first entry to the hall and closes by its button; its hall entry
+	/// needs the server, so offline it does not open again.
+	/// </summary>
+	[Fact]
+	public void EscapeOpensOnTheFirstEntryToTheHallAndClosesByItsButton()
+	{
+		string[] re=start(folder(),toHall+"screens\nlook escape\nclick escapeUI(Clone)/btn_close\nwait 30\n",null,"entry activity_escape\nwait 30\nscreens\n");
+		string[] screens=Array.FindAll(re[0].Split('\n'),l=>l.StartsWith("screens: "));
+
+		Assert.Matches("escape ",screens[0]);
+		Assert.Contains("escapeUI(Clone)/escapeGoldElement/title text=\"Pubg_reward01\"",re[0]);
+		Assert.DoesNotMatch("escape ",screens[1]);
+		Assert.Equal("",re[1]);
+	}
+
+	/// <summary>
+	/// Excavate: the treasure dig and the maze open by themselves on the first entry to the hall, the dig's cells and
+	/// its energy shown; a cell dug sends the dig to the server (offline not sent); the map needs the server's round
+	/// data: offline its entry opens nothing.
+	/// </summary>
+	[Fact]
+	public void ExcavateShowsTheDigAndTheMazeAndTheMapWaitsForTheServer()
+	{
+		string[] re=start(folder(),toHall+"screens\nlook excavateReward\nclick excavateRewardUI(Clone)/gameRoot/excavateItem_1/btn\nwait 30\n",null,
+			"entry activity_excavateMap\nwait 30\nscreens\n");
+		string[] screens=Array.FindAll(re[0].Split('\n'),l=>l.StartsWith("screens: "));
+
+		Assert.Matches("excavateReward ",screens[0]);
+		Assert.Matches("excavateMaze ",screens[0]);
+		Assert.Contains("excavateRewardUI(Clone)/gameRoot/excavateItem_30/btn [tap]",re[0]);
+		Assert.Contains("tapped UIRoot/excavateRewardUI(Clone)/gameRoot/excavateItem_1/btn",re[0]);
+		Assert.DoesNotMatch("excavateMap",screens[1]);
+		Assert.Equal("",re[1]);
+	}
 }
 
 /// <summary>The start (start/Start.cs) fed the player's commands; loaded by JobsMiniGamesTests into a context of its own.</summary>
@@ -158,9 +219,21 @@ public static class MiniGamesRun
 
 		foreach(string line in after.Split('\n'))
 		{
-			Start.command(line);
+			if(line.StartsWith("entry "))
+				entry(output,line.Substring(6));
+			else
+				Start.command(line);
 		}
 
 		return new[]{output.ToString(),string.Join("\n",errors)};
+	}
+
+	/// <summary>Taps the hall's activity entry that shows the icon (the entries' order follows the shipped rows).</summary>
+	static void entry(StringWriter output,string icon)
+	{
+		int from=output.GetStringBuilder().Length;
+		Start.command("look gameOuter");
+		System.Text.RegularExpressions.Match m=System.Text.RegularExpressions.Regex.Match(output.ToString().Substring(from),"activityScroll/(g[0-9]+)/Image_icon image="+icon+"\n");
+		Start.command("click activityScroll/"+(m.Success ? m.Groups[1].Value : "none")+"/Button");
 	}
 }

@@ -64,7 +64,7 @@ public class ActivityConfig:BaseConfig
 	/// <summary>
 	/// 逃脱
 	/// </summary>
-	public const int ESCAPE=12;
+	public const int ESCAPE=516;
 
 	/// <summary>
 	/// 挖掘地图

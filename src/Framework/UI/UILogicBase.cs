@@ -358,6 +358,10 @@ public class UILogicBase
 
 		doEnter();
 
+		//进入时又隐藏了(已退出)
+		if(!_isShow)
+			return;
+
 		afterEnter();
 
 		showOver();

@@ -307,7 +307,8 @@ namespace UnityEngine.UI
 
 		public RectTransform handleRect
 		{
-			get { return m_HandleRect; }
+			//a placeholder slider (its prefab missing) has its handle where Unity's default slider puts it, made when asked
+			get { if (m_HandleRect == null && gameObject.m_Placeholder) m_HandleRect = (RectTransform)transform.findPath("Handle Slide Area/Handle", true); return m_HandleRect; }
 			set { m_HandleRect = value; UpdateVisuals(); }
 		}
 
