@@ -110,6 +110,21 @@ public class JobsMiniGamesTests
 	}
 
 	/// <summary>
+	/// A Klondike game left with every card face up (all but the kings collected) is dealt again on the next start and
+	/// completes by itself: the game is won, its points paid in gold and the rewards shown.
+	/// </summary>
+	[Fact]
+	public void AKlondikeGameWithEveryCardFaceUpCompletesByItselfAndIsWon()
+	{
+		string dir=folder();
+		start(dir,toHall+"click Button_letsgo\nwait 60\n",null,"record klondike all face up\nwait 30\nquit\n");
+		string[] re=start(dir,toHall+"screens\nlook commonColumn\n");
+
+		Assert.Matches("screens: .*klondikeAwesome",re[0]);
+		Assert.Contains("Node_gold_Button_gold_Text_num text=\"40\"",re[0]);
+	}
+
+	/// <summary>
 	/// PK: the activity's window opens by itself on the first entry to the hall, not joined; offline the join is not
 	/// sent; the server's answer to a join starts the round against the robot (its time and the play button shown).
 	/// </summary>
@@ -221,6 +236,8 @@ public static class MiniGamesRun
 		{
 			if(line.StartsWith("entry "))
 				entry(output,line.Substring(6));
+			else if(line=="record klondike all face up")
+				allFaceUp();
 			else
 				Start.command(line);
 		}
@@ -235,5 +252,30 @@ public static class MiniGamesRun
 		Start.command("look gameOuter");
 		System.Text.RegularExpressions.Match m=System.Text.RegularExpressions.Regex.Match(output.ToString().Substring(from),"activityScroll/(g[0-9]+)/Image_icon image="+icon+"\n");
 		Start.command("click activityScroll/"+(m.Success ? m.Groups[1].Value : "none")+"/Button");
+	}
+
+	/// <summary>
+	/// Records, as a move of the game does, a Klondike game with every card face up: each suit's ace to queen on its
+	/// foundation, the four kings on the tableau.
+	/// </summary>
+	static void allFaceUp()
+	{
+		Klondike.KlondikeRestoreMemento memento=new Klondike.KlondikeRestoreMemento();
+		memento.TimeStamp=DateControl.getTimeMillis();
+		memento.Stock=new List<int>();
+		memento.Waste=new List<int>();
+		memento.Tableau=new List<List<int>>();
+		memento.Foundation=new List<List<int>>();
+
+		for(int i=0;i<7;++i)
+		{
+			//a face-up card is stored as its id+52
+			memento.Tableau.Add(i<4 ? new List<int>{52+i*13+12} : new List<int>());
+
+			if(i<4)
+				memento.Foundation.Add(new List<int>(System.Linq.Enumerable.Range(52+i*13,12)));
+		}
+
+		Klondike.KlondikeRestoreControl.Instance.RecordOperate(memento);
 	}
 }

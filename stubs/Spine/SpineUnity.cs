@@ -80,6 +80,12 @@ namespace Spine.Unity
 			}
 			valid = false;
 			skeleton = null;
+			if (skeletonDataAsset == null && gameObject.m_Placeholder)
+			{
+				//a blank placeholder stands for a prefab whose art the host lacks: its skeleton asset is a blank one named after it
+				skeletonDataAsset = ScriptableObject.CreateInstance<SkeletonDataAsset>();
+				skeletonDataAsset.name = name;
+			}
 			if (skeletonDataAsset == null)
 			{
 				return;
