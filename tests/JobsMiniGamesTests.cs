@@ -169,8 +169,9 @@ public class JobsMiniGamesTests
 	}
 
 	/// <summary>
-	/// Escape: its window opens by itself on the first entry to the hall and closes by its button; its hall entry
-	/// needs the server, so offline it does not open again.
+	/// Escape: its window opens by itself on the first entry to the hall on its join view (the join reward shown; with no
+	/// joins counted by the server today, the join waits for the next day) and closes by its button; its hall entry needs
+	/// the server, so offline it does not open again.
 	/// </summary>
 	[Fact]
 	public void EscapeOpensOnTheFirstEntryToTheHallAndClosesByItsButton()
@@ -179,7 +180,9 @@ public class JobsMiniGamesTests
 		string[] screens=Array.FindAll(re[0].Split('\n'),l=>l.StartsWith("screens: "));
 
 		Assert.Matches("escape ",screens[0]);
-		Assert.Contains("escapeUI(Clone)/escapeGoldElement/title text=\"Pubg_reward01\"",re[0]);
+		Assert.Contains("escapeUI(Clone)/escapeJoinView/Text_title text=\"EmigratedCompetition_join\"",re[0]);
+		Assert.Contains("escapeUI(Clone)/escapeJoinView/item_prefab(Clone)/downText text=\"x100\"",re[0]);
+		Assert.Contains("escapeUI(Clone)/escapeJoinView/Button_joinTime [tap]",re[0]);
 		Assert.DoesNotMatch("escape ",screens[1]);
 		Assert.Equal("",re[1]);
 	}
