@@ -189,13 +189,14 @@ public class JobsMiniGamesTests
 
 	/// <summary>
 	/// Excavate: the treasure dig and the maze open by themselves on the first entry to the hall, the dig's cells and
-	/// its energy shown; a cell dug sends the dig to the server (offline not sent); the map needs the server's round
-	/// data: offline its entry opens nothing.
+	/// its energy shown; a cell dug sends the dig to the server (offline not sent); the dig's rewards and its dollars
+	/// are shown on their screen; the map needs the server's round data: offline its entry opens nothing.
 	/// </summary>
 	[Fact]
 	public void ExcavateShowsTheDigAndTheMazeAndTheMapWaitsForTheServer()
 	{
-		string[] re=start(folder(),toHall+"screens\nlook excavateReward\nclick excavateRewardUI(Clone)/gameRoot/excavateItem_1/btn\nwait 30\n",null,
+		string[] re=start(folder(),toHall+"screens\nlook excavateReward\nclick excavateRewardUI(Clone)/gameRoot/excavateItem_1/btn\nwait 30\n"
+			+"click excavateRewardUI(Clone)/rewardShowBtn\nwait 30\nscreens\nclick excavateRewardShowUI(Clone)/Button_close\nwait 30\nclick excavateRewardUI(Clone)/dollarBtn\nwait 30\nlook excavateRewardShow\n",null,
 			"entry activity_excavateMap\nwait 30\nscreens\n");
 		string[] screens=Array.FindAll(re[0].Split('\n'),l=>l.StartsWith("screens: "));
 
@@ -203,7 +204,9 @@ public class JobsMiniGamesTests
 		Assert.Matches("excavateMaze ",screens[0]);
 		Assert.Contains("excavateRewardUI(Clone)/gameRoot/excavateItem_30/btn [tap]",re[0]);
 		Assert.Contains("tapped UIRoot/excavateRewardUI(Clone)/gameRoot/excavateItem_1/btn",re[0]);
-		Assert.DoesNotMatch("excavateMap",screens[1]);
+		Assert.Matches("excavateRewardShow ",screens[1]);
+		Assert.Contains("excavateRewardShowUI(Clone)/dollarNum text=\"$0\"",re[0]);
+		Assert.DoesNotMatch("excavateMap",screens[2]);
 		Assert.Equal("",re[1]);
 	}
 }
