@@ -111,17 +111,21 @@ public class JobsMiniGamesTests
 
 	/// <summary>
 	/// A Klondike game left with every card face up (all but the kings collected) is dealt again on the next start and
-	/// completes by itself: the game is won, its points paid in gold and the rewards shown.
+	/// completes by itself: the game is won, its points paid in gold and the rewards shown; the points are still there on
+	/// the start after.
 	/// </summary>
 	[Fact]
 	public void AKlondikeGameWithEveryCardFaceUpCompletesByItselfAndIsWon()
 	{
 		string dir=folder();
 		start(dir,toHall+"click Button_letsgo\nwait 60\n",null,"record klondike all face up\nwait 30\nquit\n");
-		string[] re=start(dir,toHall+"screens\nlook commonColumn\n");
+		string[] re=start(dir,toHall+"screens\nlook commonColumn\nclick Button_receive\nwait 30\nquit\n");
+		string[] again=start(dir,toHall,null,"entry activity_klondike\nwait 30\nlook klondike\n");
 
 		Assert.Matches("screens: .*klondikeAwesome",re[0]);
 		Assert.Contains("Node_gold_Button_gold_Text_num text=\"40\"",re[0]);
+		//the points kept: the window shows them on the next start
+		Assert.Contains("klondikeUI(Clone)/Text_score text=\"40\"",again[0]);
 	}
 
 	/// <summary>
