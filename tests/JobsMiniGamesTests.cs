@@ -26,7 +26,8 @@ public class JobsMiniGamesTests
 		}
 	}
 
-	const string toHall="wait 10\nclick bottom_Button\nwait 400\n";
+	/// <summary>From the login screen to the hall, the activities' windows that open by themselves on the first entry opened.</summary>
+	const string toHall="wait 10\nclick bottom_Button\nwait 1200\n";
 
 	/// <summary>The start fed input with its saves in folder; what it printed, then the errors logged.</summary>
 	static string[] start(string folder,string input)
@@ -109,6 +110,25 @@ public class JobsMiniGamesTests
 	}
 
 	/// <summary>
+	/// A Klondike game left with every card face up (all but the kings collected) is dealt again on the next start and
+	/// completes by itself: the game is won, its points paid in gold and the rewards shown; the points are still there on
+	/// the start after.
+	/// </summary>
+	[Fact]
+	public void AKlondikeGameWithEveryCardFaceUpCompletesByItselfAndIsWon()
+	{
+		string dir=folder();
+		start(dir,toHall+"click Button_letsgo\nwait 60\n",null,"record klondike all face up\nwait 30\nquit\n");
+		string[] re=start(dir,toHall+"screens\nlook commonColumn\nclick Button_receive\nwait 30\nquit\n");
+		string[] again=start(dir,toHall,null,"entry activity_klondike\nwait 30\nlook klondike\n");
+
+		Assert.Matches("screens: .*klondikeAwesome",re[0]);
+		Assert.Contains("Node_gold_Button_gold_Text_num text=\"40\"",re[0]);
+		//the points kept: the window shows them on the next start
+		Assert.Contains("klondikeUI(Clone)/Text_score text=\"40\"",again[0]);
+	}
+
+	/// <summary>
 	/// PK: the activity's window opens by itself on the first entry to the hall, not joined; offline the join is not
 	/// sent; the server's answer to a join starts the round against the robot (its time and the play button shown).
 	/// </summary>
@@ -125,6 +145,72 @@ public class JobsMiniGamesTests
 		Assert.Contains("Button_join [tap]",looks[1]);
 		Assert.Contains("Button_PlayText text=\"Play\"",looks[2]);
 		Assert.Matches("battleTime text=\"00:(09|10):",looks[2]);
+		Assert.Equal("",re[1]);
+	}
+
+	/// <summary>
+	/// The level competition: its entry in the hall opens its window, which needs the server: offline it closes at once.
+	/// </summary>
+	[Fact]
+	public void TheLevelCompetitionOpensFromItsEntryAndOfflineCloses()
+	{
+		string[] re=start(folder(),toHall,null,"entry activity_emigratedCompetition\nwait 30\nscreens\n");
+
+		Assert.Matches("tapped UIRoot/gameOuterUI\\(Clone\\)/activityScroll/g[0-9]+/Button",re[0]);
+		Assert.DoesNotMatch("screens: .*emigratedCompetition",re[0]);
+		Assert.Equal("",re[1]);
+	}
+
+	/// <summary>The puzzle: its entry in the hall opens its window, which needs the server: offline it closes at once.</summary>
+	[Fact]
+	public void ThePuzzleOpensFromItsEntryAndOfflineCloses()
+	{
+		string[] re=start(folder(),toHall,null,"entry activity_thePuzzle\nwait 30\nscreens\n");
+
+		Assert.Matches("tapped UIRoot/gameOuterUI\\(Clone\\)/activityScroll/g[0-9]+/Button",re[0]);
+		Assert.DoesNotMatch("screens: .*thePuzzle",re[0]);
+		Assert.Equal("",re[1]);
+	}
+
+	/// <summary>
+	/// Escape: its window opens by itself on the first entry to the hall on its join view (the join reward shown; with no
+	/// joins counted by the server today, the join waits for the next day) and closes by its button; its hall entry needs
+	/// the server, so offline it does not open again.
+	/// </summary>
+	[Fact]
+	public void EscapeOpensOnTheFirstEntryToTheHallAndClosesByItsButton()
+	{
+		string[] re=start(folder(),toHall+"screens\nlook escape\nclick escapeUI(Clone)/btn_close\nwait 30\n",null,"entry activity_escape\nwait 30\nscreens\n");
+		string[] screens=Array.FindAll(re[0].Split('\n'),l=>l.StartsWith("screens: "));
+
+		Assert.Matches("escape ",screens[0]);
+		Assert.Contains("escapeUI(Clone)/escapeJoinView/Text_title text=\"EmigratedCompetition_join\"",re[0]);
+		Assert.Contains("escapeUI(Clone)/escapeJoinView/item_prefab(Clone)/downText text=\"x100\"",re[0]);
+		Assert.Contains("escapeUI(Clone)/escapeJoinView/Button_joinTime [tap]",re[0]);
+		Assert.DoesNotMatch("escape ",screens[1]);
+		Assert.Equal("",re[1]);
+	}
+
+	/// <summary>
+	/// Excavate: the treasure dig and the maze open by themselves on the first entry to the hall, the dig's cells and
+	/// its energy shown; a cell dug sends the dig to the server (offline not sent); the dig's rewards and its dollars
+	/// are shown on their screen; the map needs the server's round data: offline its entry opens nothing.
+	/// </summary>
+	[Fact]
+	public void ExcavateShowsTheDigAndTheMazeAndTheMapWaitsForTheServer()
+	{
+		string[] re=start(folder(),toHall+"screens\nlook excavateReward\nclick excavateRewardUI(Clone)/gameRoot/excavateItem_1/btn\nwait 30\n"
+			+"click excavateRewardUI(Clone)/rewardShowBtn\nwait 30\nscreens\nclick excavateRewardShowUI(Clone)/Button_close\nwait 30\nclick excavateRewardUI(Clone)/dollarBtn\nwait 30\nlook excavateRewardShow\n",null,
+			"entry activity_excavateMap\nwait 30\nscreens\n");
+		string[] screens=Array.FindAll(re[0].Split('\n'),l=>l.StartsWith("screens: "));
+
+		Assert.Matches("excavateReward ",screens[0]);
+		Assert.Matches("excavateMaze ",screens[0]);
+		Assert.Contains("excavateRewardUI(Clone)/gameRoot/excavateItem_30/btn [tap]",re[0]);
+		Assert.Contains("tapped UIRoot/excavateRewardUI(Clone)/gameRoot/excavateItem_1/btn",re[0]);
+		Assert.Matches("excavateRewardShow ",screens[1]);
+		Assert.Contains("excavateRewardShowUI(Clone)/dollarNum text=\"$0\"",re[0]);
+		Assert.DoesNotMatch("excavateMap",screens[2]);
 		Assert.Equal("",re[1]);
 	}
 }
@@ -158,9 +244,48 @@ public static class MiniGamesRun
 
 		foreach(string line in after.Split('\n'))
 		{
-			Start.command(line);
+			if(line.StartsWith("entry "))
+				entry(output,line.Substring(6));
+			else if(line=="record klondike all face up")
+				allFaceUp();
+			else
+				Start.command(line);
 		}
 
 		return new[]{output.ToString(),string.Join("\n",errors)};
+	}
+
+	/// <summary>Taps the hall's activity entry that shows the icon (the entries' order follows the shipped rows).</summary>
+	static void entry(StringWriter output,string icon)
+	{
+		int from=output.GetStringBuilder().Length;
+		Start.command("look gameOuter");
+		System.Text.RegularExpressions.Match m=System.Text.RegularExpressions.Regex.Match(output.ToString().Substring(from),"activityScroll/(g[0-9]+)/Image_icon image="+icon+"\n");
+		Start.command("click activityScroll/"+(m.Success ? m.Groups[1].Value : "none")+"/Button");
+	}
+
+	/// <summary>
+	/// Records, as a move of the game does, a Klondike game with every card face up: each suit's ace to queen on its
+	/// foundation, the four kings on the tableau.
+	/// </summary>
+	static void allFaceUp()
+	{
+		Klondike.KlondikeRestoreMemento memento=new Klondike.KlondikeRestoreMemento();
+		memento.TimeStamp=DateControl.getTimeMillis();
+		memento.Stock=new List<int>();
+		memento.Waste=new List<int>();
+		memento.Tableau=new List<List<int>>();
+		memento.Foundation=new List<List<int>>();
+
+		for(int i=0;i<7;++i)
+		{
+			//a face-up card is stored as its id+52
+			memento.Tableau.Add(i<4 ? new List<int>{52+i*13+12} : new List<int>());
+
+			if(i<4)
+				memento.Foundation.Add(new List<int>(System.Linq.Enumerable.Range(52+i*13,12)));
+		}
+
+		Klondike.KlondikeRestoreControl.Instance.RecordOperate(memento);
 	}
 }
