@@ -905,6 +905,12 @@ public class HGameInnerBottomUILogic : HGameUILogicBase
 
 	public void SetMoreCardActive(bool InActive, bool needLog = true)
 	{
+		// As SetEndGameActive: a restored level sets both before the screen's first show has made them.
+		if (!inited)
+		{
+			return;
+		}
+
 		moreCardsImg.raycastTarget = InActive;
 		// The raycast flag is written on every call, but the animation and the show log happen
 		// only on a state change.

@@ -135,6 +135,34 @@ public class JobsHallLevelsTests
 		Assert.Contains("Level_root_Button_play [tap] text=\"2\"",second);
 		Assert.Contains("Node_gold_Button_gold_Text_num text=\"500\"",second);
 	}
+	/// <summary>
+	/// Job 3, the in-level settings: opened from the level's set button, its music and sound switches turn both off
+	/// (kept after a second start), its help opens the game help, its end quits the level to the fail side of the end
+	/// screen. A level left by closing the game leaves its card record: the next start finds the level to restore.
+	/// </summary>
+	[Fact]
+	public void TheInLevelSettingsSwitchSoundAndQuitAndALevelLeftIsFoundToRestore()
+	{
+		string dir=folder();
+		string toLevel2=toHall+level1+"click Level_root_Button_play\nwait 30\nclick root_Button_play\nwait 300\n";
+		string output=start(dir,toLevel2+"click ButtonSet\nwait 30\nscreens\nclick game_music_Button_sound\nwait 10\nclick game_sound_Button_sound\nwait 10\nswitches\n"
+			+"click setInnerUI(Clone)/Button_help\nwait 30\nscreens\nclick gameHelpUI(Clone)/Button_close\nwait 30\nclick setInnerUI(Clone)/Button_end\nwait 60\nscreens\nlook endGame\n");
+
+		Assert.Matches("screens: setInner gameInner",output);
+		Assert.Contains("music False sound False",output);
+		Assert.Matches("screens: setInner gameInner .*gameHelp",output);
+		Assert.Matches("screens: gameInner .*endGame",output);
+		Assert.Contains("endGameUI(Clone)/Button_Close [tap]",output);
+		Assert.DoesNotContain("[Error]",output);
+		Assert.DoesNotContain("[Exception]",output);
+
+		Assert.Contains("music False sound False",start(dir,toHall+"switches\n"));
+
+		//level 2 left after a draw and a tap (the game closed): the next start finds its record
+		string left=folder();
+		start(left,toLevel2+"click Spare/4\nwait 30\nclick Desktop/2\nwait 60\n");
+		Assert.Contains("需要卡牌恢复, level2",start(left,toHall));
+	}
 }
 
 /// <summary>The start fed the player's commands; loaded by JobsHallLevelsTests into a context of its own.</summary>
@@ -142,7 +170,8 @@ public static class HallLevelsRun
 {
 	/// <summary>
 	/// The start with the commands given, one a line ("sleep N" waits N milliseconds of real time, as a player does
-	/// between taps); returns what it printed.
+	/// between taps, then prints the music and sound switches; "switches" prints them at once); returns what it
+	/// printed and logged.
 	/// </summary>
 	public static string commands(string input)
 	{
@@ -152,12 +181,17 @@ public static class HallLevelsRun
 		{
 			if(type==UnityEngine.LogType.Error || type==UnityEngine.LogType.Exception)
 				output.WriteLine("["+type+"] "+text);
+			else
+				output.WriteLine(text);
 		};
 		string[] lines=input.Split('\n');
 		int from=0;
 
 		for(int i=0;i<=lines.Length;++i)
 		{
+			if(i<lines.Length && lines[i]=="switches")
+				lines[i]="sleep 0";
+
 			if(i<lines.Length && !lines[i].StartsWith("sleep "))
 				continue;
 
@@ -176,7 +210,11 @@ public static class HallLevelsRun
 			}
 
 			if(i<lines.Length)
+			{
 				Thread.Sleep(int.Parse(lines[i].Substring(6)));
+				//the music and sound switches (the settings screen shows them as images only)
+				output.WriteLine("music "+MainC.audio.musicSwitch+" sound "+MainC.audio.soundSwitch);
+			}
 
 			from=i+1;
 		}

@@ -88,14 +88,16 @@ public class HGameFactoryControl:GameFactoryControl
 	}
 
 	/// <summary>
-	/// 热更层自己的控制(教学管理取的是启动场景里的物体,启动时已在)
+	/// 热更层自己的控制(教学管理取的是启动场景里的物体,启动时已在;牌局记录与恢复在玩家上听事件)
 	/// </summary>
 	public override void createHotfixControls()
 	{
 		HGameC.building=new BuildingControl();
 		HGameC.card=new CardControl();
 		HGameC.cardRecord=new CardRecordControl();
+		HGameC.cardRecord.Init();
 		HGameC.cardRestore=new CardRestoreControl();
+		HGameC.cardRestore.Init();
 		HGameC.checkConfig=new HCheckConfigControl();
 
 		HGameC.playerUtil=new HPlayerUtilControl();
