@@ -163,6 +163,29 @@ public class JobsHallLevelsTests
 		start(left,toLevel2+"click Spare/4\nwait 30\nclick Desktop/2\nwait 60\n");
 		Assert.Contains("需要卡牌恢复, level2",start(left,toHall));
 	}
+	/// <summary>
+	/// Job 6, the hall's common parts: the column's star opens the star detail (its texts) and a tap closes it; the
+	/// loading curtain covers the way into a level; once the main line's last level is won, the hall's Play shows the
+	/// tip that the last level is reached.
+	/// </summary>
+	[Fact]
+	public void TheColumnsStarDetailTheLoadingCurtainAndTheLastLevelsTip()
+	{
+		string output=start(folder(),toHall+"click Node_star_Image\nwait 90\nscreens\nlook starDetail\nclick starDetailUI(Clone)/Image\nwait 30\nscreens\n"
+			+"click Level_root_Button_play\nwait 30\nclick root_Button_play\nwait 2\nscreens\nwait 300\n"
+			+"click Desktop/2\nwait 30\nclick Desktop/1\nwait 30\nclick Desktop/3\nwait 300\nclick Button_receive\nwait 300\n"
+			+"click Level_root_Button_play\nwait 30\nclick root_Button_play\nwait 300\nclick Spare/4\nwait 30\nclick Desktop/2\nwait 30\nclick Desktop/1\nwait 300\n"
+			+"click Button_receive\nwait 400\nclick Level_root_Button_play\nwait 10\nlook UIRoot\n");
+
+		Assert.Matches("screens: gameOuter trophyTips starDetail",output);
+		Assert.Contains("starDetailUI(Clone)/Image_info_1 text=\"StarDetail_desc1\"",output);
+		Assert.Contains("starDetailUI(Clone)/Text1 text=\"Click_to_close\"",output);
+		Assert.Matches("screens: gameOuter trophyTips (?!.*starDetail)",output);
+		Assert.Matches("screens: gameOuter loadScene",output);
+		Assert.Contains("UIRoot/tipsUI(Clone)/Text text=\"Level_max_tips\"",output);
+		Assert.DoesNotContain("[Error]",output);
+		Assert.DoesNotContain("[Exception]",output);
+	}
 }
 
 /// <summary>The start fed the player's commands; loaded by JobsHallLevelsTests into a context of its own.</summary>

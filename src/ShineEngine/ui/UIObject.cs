@@ -413,7 +413,7 @@ namespace ShineEngine
 		}
 
 		/// <summary>
-		/// 析构(解除绑定,不销毁显示对象)
+		/// 析构(解除绑定,不销毁显示对象:对象仍可取到,直到引擎在帧末销毁它)
 		/// </summary>
 		public virtual void doDispose()
 		{
@@ -444,8 +444,6 @@ namespace ShineEngine
 			_gridClick=null;
 			_longPress=null;
 			_parent=null;
-			_gameObject=null;
-			_transform=null;
 		}
 	}
 }

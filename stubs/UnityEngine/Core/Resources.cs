@@ -159,6 +159,13 @@ namespace UnityEngine
 				t.name = name;
 				return t;
 			}
+			// Spine-Unity names its skeleton data assets <name>_SkeletonData: an untyped load of a missing one is a blank one
+			if (file == null && type == typeof(Object) && name.EndsWith("_SkeletonData"))
+			{
+				ScriptableObject sd = ScriptableObject.CreateInstance(typeof(Spine.Unity.SkeletonDataAsset));
+				sd.name = name;
+				return sd;
+			}
 			if (type == typeof(Object) || type == typeof(GameObject))
 			{
 				return placeholderGameObject(name);
