@@ -186,6 +186,22 @@ public class JobsHallLevelsTests
 		Assert.DoesNotContain("[Error]",output);
 		Assert.DoesNotContain("[Exception]",output);
 	}
+	/// <summary>
+	/// Job 5, the new player's guide in level 1: left without a move, the level's guide (CardGuideCase) points at the
+	/// card that goes onto the hand card and the tutorial manager shows its dialog; the next tap closes it.
+	/// </summary>
+	[Fact]
+	public void LevelOnesGuideShowsItsDialogUntilTheNextTap()
+	{
+		string output=start(folder(),toHall+"click Level_root_Button_play\nwait 30\nclick root_Button_play\nwait 400\nlook Main\nclick Desktop/2\nwait 10\nlook Main\n");
+		string[] looks=output.Split("\nMain:\n");
+
+		Assert.Equal(3,looks.Length);
+		Assert.StartsWith("  Main/UIContainer/TutorialCanvas/bottomTip(Clone)/Image/subtitle text=\"Tutorial_548\"",looks[1]);
+		Assert.DoesNotContain("Tutorial_548",looks[2]);
+		Assert.DoesNotContain("[Error]",output);
+		Assert.DoesNotContain("[Exception]",output);
+	}
 }
 
 /// <summary>The start fed the player's commands; loaded by JobsHallLevelsTests into a context of its own.</summary>
