@@ -96,13 +96,44 @@ public class JobsShopTests
 		Assert.Matches("screens: .*battlePassProDetails",output);
 		Assert.Contains("alert2UI(Clone)/Text_word1 text=\"PurchasingUnavailable\"",output);
 	}
+
+	/// <summary>The player's commands that play level 1 from the hall and win it.</summary>
+	const string winLevel1="click Level_root_Button_play\nwait 30\nclick root_Button_play\nwait 300\nclick Desktop/2\nwait 30\nclick Desktop/1\nwait 30\nclick Desktop/3\nwait 300\n";
+
+	/// <summary>
+	/// Job 3: the saving pot the server gives fills from a won level, and the piggy bank a paid purchase (the test's
+	/// own call, as the server confirms it) opens saves its share of the level's coins; both are kept for the next
+	/// start. There the pot's hall entry ends offline at the offline alert; connected, it shows what the level saved
+	/// and its buy ends unpaid at the store. The piggy bank's hall entry shows its coins and bet, its info the help.
+	/// </summary>
+	[Fact]
+	public void ThePotAndThePiggyBankFillFromALevelAndThePotsBuyEndsUnpaid()
+	{
+		string dir=folder();
+		run(dir,"commands",JobsShopRun.toHall+"!online\n!resp 15686 i:945 i:1 l:0 l:0\n!paid 1001\n"+winLevel1);
+		string[] re=(string[])run(dir,"commands",JobsShopRun.toHall+"click activityScrollRight/g0/activityItem/Button\nwait 30\nscreens\nclick Button_reconnect\nwait 5\n"
+			+"!online\nclick activityScrollRight/g0/activityItem/Button\nwait 90\nlook pigSavingPot\nclick Button_buy\nwait 30\nlook alert2\n"
+			+"click alert2UI(Clone)/Button_yes\nwait 10\nclick pigSavingPotUI(Clone)/Button_close\nwait 30\n"
+			+"click activityScroll/g0/Button\nwait 60\nlook piggyBank\nclick Button_info\nwait 30\nlook pigInfo\n");
+		string output=re[0];
+
+		Assert.Equal("",re[1]);
+		Assert.Matches("tapped UIRoot/gameOuterUI\\(Clone\\)/activityScrollRight/g0/activityItem/Button\nscreens: .*error",output);
+		Assert.Contains("pigSavingPotUI(Clone)/Text_save text=\"100\"",output);
+		Assert.Contains("pigSavingPotUI(Clone)/Text_goldMax text=\"1000\"",output);
+		Assert.Contains("alert2UI(Clone)/Text_word1 text=\"PurchasingUnavailable\"",output);
+		//the piggy bank: 500 from its purchase, 20% of the level's 500 coins
+		Assert.Contains("piggyBankUI(Clone)/gold_num text=\"600\"",output);
+		Assert.Contains("piggyBankUI(Clone)/text_bet text=\"+20%\"",output);
+		Assert.Contains("pigInfoUI(Clone)/desc_word text=\"Piggy_help_tips\"",output);
+	}
 }
 
 /// <summary>
 /// The start fed the player's commands; loaded by JobsShopTests into a context of its own. Besides the player's
 /// commands, a line may stand for the server, as a connected game gets it: "!online" (the connection is up),
 /// "!resp ID i:1 l:2 b:1 n:3 s:text" (a message of that id, its fields written as the game reads them: int, long,
-/// bool, length, string), "!add ITEM NUM WAY" (items the server adds to the bag).
+/// bool, length, string), "!add ITEM NUM WAY" (items the server adds to the bag), "!paid GOOD" (the server confirms a paid order).
 /// </summary>
 public static class JobsShopRun
 {
@@ -134,6 +165,8 @@ public static class JobsShopRun
 				GameC.player.system.setOnline(true);
 			else if(line.StartsWith("!resp "))
 				response(line.Substring(6).Split(' '));
+			else if(line.StartsWith("!paid "))
+				paid(int.Parse(line.Substring(6)));
 			else if(line.StartsWith("!add "))
 			{
 				string[] args=line.Substring(5).Split(' ');
@@ -170,6 +203,27 @@ public static class JobsShopRun
 			}
 		}
 
+		w.endWriteObj(pos);
+		BytesReadStream r=new BytesReadStream(w.getByteArray());
+		BaseResponse message=(BaseResponse)BytesControl.createResponse(r.readInt());
+		message.readFromStream(r);
+		message.run();
+	}
+
+	/// <summary>The server's confirmation of a paid order of the good (only a test may say an order was paid).</summary>
+	static void paid(int goodId)
+	{
+		ChargeResultData data=new ChargeResultData();
+		data.initDefault();
+		data.isValid=true;
+		data.goodId=goodId;
+		data.orderId="GPA.jobsShopTests";
+		data.orderTime=DateControl.getTimeMillis();
+
+		BytesWriteStream w=new BytesWriteStream();
+		w.writeInt(RePurchaseResponse.dataID);
+		int pos=w.startWriteObj();
+		w.writeDataFullNotNull(data);
 		w.endWriteObj(pos);
 		BytesReadStream r=new BytesReadStream(w.getByteArray());
 		BaseResponse message=(BaseResponse)BytesControl.createResponse(r.readInt());

@@ -31,6 +31,10 @@ public class LevelTests
 		if(GGameC.touch==null)
 			GGameC.touch=GameC.factory.createTouchControl();
 
+		//the hall's currency column, which the hall shows with its main screen
+		if(!HGameUI.commonColumn.isShow)
+			HGameUI.commonColumn.show();
+
 		//what the hall's play button calls (HGameOuterUI.OnPlayClick): the level screen, whose play button pays the bet
 		//and enters the current main-line level behind the loading curtain
 		HGameUI.gameOuter.ShowPlay();
@@ -69,9 +73,9 @@ public class LevelTests
 
 		Host.runFrames(300,1f/30f);
 
-		//the win's coins reach the player, the last level of the main line is passed and the result screen shows
+		//the win's coins reach the player, the main line moves on to level 2 and the result screen shows
 		Assert.Equal(gold+500,me.role.getCurrency(CurrencyType.Gold));
-		Assert.True(me.hrole.getHPartData().passMaxLevel);
+		Assert.Equal(2,me.hrole.getHPartData().levelLevel);
 		Assert.True(HGameUI.endGame.isShow);
 
 		//the scene closes as when Unity unloads it

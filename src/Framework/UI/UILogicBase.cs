@@ -358,6 +358,10 @@ public class UILogicBase
 
 		doEnter();
 
+		//进入时已关闭(onEnter里hide了)
+		if(!_isShow)
+			return;
+
 		afterEnter();
 
 		showOver();
