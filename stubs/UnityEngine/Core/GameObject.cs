@@ -301,6 +301,8 @@ namespace UnityEngine
 				object c = go.GetComponent(typeof(T), false);
 				if (c != null) return (T)c;
 			}
+			//a placeholder hands out the component asked for, on itself
+			if (m_Placeholder && isCreatable(typeof(T))) return (T)(object)addComponent(typeof(T), true);
 			return default(T);
 		}
 
