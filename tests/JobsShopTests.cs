@@ -145,13 +145,54 @@ public class JobsShopTests
 		Assert.Contains("giftPackage1/HGiftPackGroupGiftPackage1UILogic/Button_Text text=\"2.99\"",output);
 		Assert.Contains("alert2UI(Clone)/Text_word1 text=\"PurchasingUnavailable\"",output);
 	}
+
+	/// <summary>
+	/// Job 2, the cycle gift and the special shop: with the cycle gift the server sends, the hall's gift button opens it
+	/// and its buy ends unpaid; with the special shop's pack list at login, its activity opens its window at the first
+	/// hall entry and the pack's buy, once the server checks it, ends unpaid.
+	/// </summary>
+	[Fact]
+	public void TheCycleGiftAndTheSpecialShopOpenFromTheHallAndTheirBuysEndUnpaid()
+	{
+		string[] re=(string[])run(folder(),"commands","wait 10\nclick bottom_Button\nwait 60\n!online\n!resp 15335 i:8101 n:1 i:8101 b:0\nwait 190\n"
+			+"screens\nlook speciallyShop\nclick sScrollView/g0/Button\nwait 10\n!resp 15334 i:8101\nwait 30\nlook alert2\nclick alert2UI(Clone)/Button_yes\n"
+			+"click speciallyShopUI(Clone)/Button_close\nwait 30\n!periodic 7001 1\nwait 30\nclick cycleGiftItem/Button\nwait 60\nlook cycleGift\nclick btnBuy\nwait 30\nlook alert2\n");
+		string output=re[0];
+
+		Assert.Equal("",re[1]);
+		Assert.Contains("speciallyShopUI(Clone)/sScrollView/g0/moneyText text=\"3.99\"",output);
+		Assert.Contains("speciallyShopUI(Clone)/sScrollView/g0/after_gold text=\"4,000\"",output);
+		Assert.Contains("cycleGiftUI(Clone)/cycleItem0/downText text=\"x2000\"",output);
+		Assert.Contains("cycleGiftUI(Clone)/discount text=\"50%\"",output);
+		Assert.Equal(2,System.Text.RegularExpressions.Regex.Matches(output,"alert2UI\\(Clone\\)/Text_word1 text=\"PurchasingUnavailable\"").Count);
+	}
+
+	/// <summary>
+	/// Job 5: no ad is ever available, so the game's no-ad path holds: the shop leaves out its ad good (the first
+	/// commit's filter on an ad being available), the level screen keeps its watch-ad button hidden, and nothing is
+	/// granted.
+	/// </summary>
+	[Fact]
+	public void WithNoAdTheShopLeavesOutItsAdGoodAndTheLevelScreenItsWatchAdButton()
+	{
+		string[] re=(string[])run(folder(),"commands",JobsShopRun.toHall+"click Node_gold_Button_gold\nwait 60\nlook shop\nclick shopUI(Clone)/Button_close\nwait 30\n"
+			+"click Level_root_Button_play\nwait 30\nlook enterLevel\n");
+		string output=re[0];
+
+		Assert.Equal("",re[1]);
+		Assert.Contains("sScroll/g3/gold_gold2/Button [tap]",output);
+		Assert.DoesNotContain("sScroll/g4/",output);
+		Assert.Contains("UIRoot/enterLevelUI(Clone):",output);
+		Assert.DoesNotContain("watchAd",output);
+		Assert.Equal(re[2],re[3]);
+	}
 }
 
 /// <summary>
 /// The start fed the player's commands; loaded by JobsShopTests into a context of its own. Besides the player's
 /// commands, a line may stand for the server, as a connected game gets it: "!online" (the connection is up),
 /// "!resp ID i:1 l:2 b:1 n:3 s:text" (a message of that id, its fields written as the game reads them: int, long,
-/// bool, length, string), "!add ITEM NUM WAY" (items the server adds to the bag), "!paid GOOD" (the server confirms a paid order).
+/// bool, length, string), "!add ITEM NUM WAY" (items the server adds to the bag), "!paid GOOD" (the server confirms a paid order), "!periodic FUNC CONFIG" (the server's new cycle gift).
 /// </summary>
 public static class JobsShopRun
 {
@@ -183,6 +224,11 @@ public static class JobsShopRun
 				GameC.player.system.setOnline(true);
 			else if(line.StartsWith("!resp "))
 				response(line.Substring(6).Split(' '));
+			else if(line.StartsWith("!periodic "))
+			{
+				string[] args=line.Substring(10).Split(' ');
+				periodicGift(int.Parse(args[0]),int.Parse(args[1]));
+			}
 			else if(line.StartsWith("!paid "))
 				paid(int.Parse(line.Substring(6)));
 			else if(line.StartsWith("!add "))
@@ -221,6 +267,27 @@ public static class JobsShopRun
 			}
 		}
 
+		w.endWriteObj(pos);
+		BytesReadStream r=new BytesReadStream(w.getByteArray());
+		BaseResponse message=(BaseResponse)BytesControl.createResponse(r.readInt());
+		message.readFromStream(r);
+		message.run();
+	}
+
+	/// <summary>The server's new cycle gift of a function (its shop row configId), starting now.</summary>
+	static void periodicGift(int funcId,int configId)
+	{
+		PeriodicGiftData data=new PeriodicGiftData();
+		data.initDefault();
+		data.funcId=funcId;
+		data.configId=configId;
+		data.startTime=DateControl.getTimeMillis();
+
+		BytesWriteStream w=new BytesWriteStream();
+		w.writeInt(PeriodicGiftRefreshGiftResponse.dataID);
+		int pos=w.startWriteObj();
+		w.writeInt(funcId);
+		w.writeDataFullNotNull(data);
 		w.endWriteObj(pos);
 		BytesReadStream r=new BytesReadStream(w.getByteArray());
 		BaseResponse message=(BaseResponse)BytesControl.createResponse(r.readInt());

@@ -1,6 +1,7 @@
 /// <summary>
-/// OperationsActivityType constants. The code shows no numbers for them: they are numbered in name order
-/// from 1, so that each is distinct and none is 0.
+/// OperationsActivityType constants. type1 and type2 are the packs' shop currency types (GOperationsActivity1Config
+/// .shopCurrencyType) as the code reads them: 1 priced by the coin shop, 2 by the platform store. The code shows no
+/// numbers for the others: they are numbered in name order from 1.
 /// </summary>
 public class OperationsActivityType
 {
@@ -8,7 +9,7 @@ public class OperationsActivityType
 	
 	public const int RedSpinTicketShop=2;
 	
-	public const int type1=3;
+	public const int type1=1;
 	
-	public const int type2=4;
+	public const int type2=2;
 }

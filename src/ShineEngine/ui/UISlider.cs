@@ -100,7 +100,7 @@ namespace ShineEngine
 				_tween=null;
 			}
 
-			_slider=null;
+			//滑动条组件随对象销毁,引用留着(如引擎对象,销毁后再设值无效果)
 
 			base.doDispose();
 		}
