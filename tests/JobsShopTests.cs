@@ -186,6 +186,21 @@ public class JobsShopTests
 		Assert.DoesNotContain("watchAd",output);
 		Assert.Equal(re[2],re[3]);
 	}
+
+	/// <summary>
+	/// Job 1, the other end of a purchase: an order the server confirms as paid (only a test says so) shows the
+	/// purchase-success screen with what was bought.
+	/// </summary>
+	[Fact]
+	public void AnOrderTheServerConfirmsPaidShowsThePurchaseSuccessScreen()
+	{
+		string[] re=(string[])run(folder(),"commands",JobsShopRun.toHall+"!online\n!paid 1007\nwait 30\nscreens\nlook purchaseSuccess\n");
+		string output=re[0];
+
+		Assert.Equal("",re[1]);
+		Assert.Matches("screens: .*purchaseSuccess",output);
+		Assert.Contains("purchaseSuccessUI(Clone)/item_card_Text text=\"x3\"",output);
+	}
 }
 
 /// <summary>
