@@ -19,7 +19,7 @@ public class FunctionConfig:BaseConfig
 	/// <summary>
 	/// 接龙
 	/// </summary>
-	public const int FUNCTION_ID_CARD_SOLITAIRE=3;
+	public const int FUNCTION_ID_CARD_SOLITAIRE=357;
 
 	/// <summary>
 	/// 收藏

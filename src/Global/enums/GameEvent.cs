@@ -66,7 +66,7 @@ public class GameEvent
 	
 	public const int Function_SlotTigger=11030;
 	
-	public const int FuncUsePropResult=11031;
+	public const int FuncUsePropResult=419;
 	
 	public const int Game_OpenOuter=11032;
 	

@@ -212,7 +212,7 @@ public class GameEventType
 	
 	public const int KlondikeAccCoinChange=10103;
 	
-	public const int KlondikeBuyPropSuccess=10104;
+	public const int KlondikeBuyPropSuccess=599;
 	
 	public const int KlondikeStartGame=10105;
 	

@@ -6,9 +6,10 @@ namespace TriPeaks.EnumDeclare
 	/// originalBigNum (CardRestoreControl's hand report); Card, which had 12, takes 147, past the others.
 	/// The others show no number: they are numbered in order from 0, and the spellings of one kind
 	/// (ARROW_PLUS/ArrowPlus, CONNECT/Connect, LOCKER/Locker, Minus/minus, MIRROR/Mirror,
-	/// NORMAL/Normal/normal/NumNode (the plain number card: the layout makes a CardNumNode of it, the
-	/// scene's tap handler takes it as NORMAL), NUM_CONNECT/NumConnect, Plus/plus, TIME_BOMB/TimeBomb,
-	/// Wild/wild) take one value.
+	/// NORMAL/Normal/normal/NumNode/Number (the plain number card: the layout makes a CardNumNode of it, the
+	/// scene's tap handler takes it as NORMAL, a stock card dealt from the desk is made as Number),
+	/// NUM_CONNECT/NumConnect, Plus/plus, TIME_BOMB/TimeBomb, Wild/wild/JokerNode (the wild card the scene
+	/// deals as Wild is made as a CardJokerNode)) take one value.
 	/// </summary>
 	public enum NodeType
 	{
@@ -108,7 +109,7 @@ namespace TriPeaks.EnumDeclare
 		NUM_CONNECT = 86,
 		NUM_SCISSORS = 87,
 		NumBalloonNodeTurn = 88,
-		Number = 89,
+		Number = NumNode,
 		NumberApparition = 90,
 		NumberNodeType = 91,
 		NumConnect = NUM_CONNECT,
@@ -156,7 +157,7 @@ namespace TriPeaks.EnumDeclare
 		UBER_MIRROR = 131,
 		UnknownNodeType = 132,
 		UpChain = 133,
-		Wild = 134,
+		Wild = JokerNode,
 		wild = Wild,
 		WildCard = 135,
 		WildSuitNode = 136,
