@@ -99,8 +99,14 @@ public class BuildingPart:PlayerBasePart
 	public override void onNewCreate()
 	{
 		base.onNewCreate();
-		// A new player holds the tasks open from the start, as the server creates it.
-		refreshTaskIDs();
+		// A new player holds the tasks open from the start (those with no pre tasks), as the server creates it.
+		foreach (GBuildingTaskConfig config in GBuildingTaskConfig.getGDic().getValueArr())
+		{
+			if (config.preTaskIDs.Length == 0)
+			{
+				_d.acceptTasks.put(config.id, 0);
+			}
+		}
 	}
 
 	public override void afterReadData()
