@@ -84,14 +84,19 @@ public class JobsTownTests
 		Assert.DoesNotContain("[error]",first);
 
 		string second=play(dir,toHall+"click Node_quickTask\nwait 30\nclick Button_ok\nwait 10\n",null,
-			"wait 300\nlook buySkin\nclick itemContent/0\nwait 10\nclick bottom_Button_check\nwait 30\nscreens\nclick awesomeItemUI(Clone)/Button_receive\nwait 20\nscreens\nwait 300\n",
+			"wait 300\nlook buySkin\nclick itemContent/1\nwait 10\nlook buySkin\nclick bottom_Button_check\nwait 30\nscreens\nclick awesomeItemUI(Clone)/Button_receive\nwait 200\nlook awesomeSkin\nclick awesomeSkinUI(Clone)/Button_receive\nwait 100\n",
 			"starsLanded");
 		Assert.Contains("buySkinUI(Clone)/bottom_tips_skin_Image_name text=\"room1_sofa\"",second);
-		Assert.Matches("screens: gameOuter trophyTips error buildSpeak sceneTips roomCompleted commonColumn",second);
+		//the second item costs 50 of the 100 coins the first task gave
+		Assert.Contains("buySkinUI(Clone)/bottom_tips_skin2_event3_Text_num text=\"50\"",second);
+		Assert.Matches("screens: gameOuter awesomeSkin awesomeItem trophyTips error buildSpeak sceneTips roomCompleted commonColumn",second);
+		//the task's complete action makes the next room, whose making unlocks the card won by the task
+		Assert.Contains("awesomeSkinUI(Clone)/Image_item image=Card_2",second);
 		Assert.DoesNotContain("[error]",second);
 
 		//the prosperity screen from the column: the item's 10 points reach level 1's 10 (its level-up asks the server)
-		string third=play(dir,toHall+"click Button_prosperity\nwait 30\nlook prosperity\n");
+		string third=play(dir,toHall+"click Button_open\nwait 30\nclick button_exchange\nwait 30\nclick label_up_Fronts\nwait 10\nlook functionGroupSetSkin\nclick Button_prosperity\nwait 30\nlook prosperity\n");
+		Assert.Contains("Scroll_card/g1/Image_card image=Card_2",third);
 		Assert.Contains("prosperityUI(Clone)/Text_bar text=\"10/10\"",third);
 	}
 
