@@ -100,6 +100,49 @@ public class JobsTownTests
 		Assert.Contains("prosperityUI(Clone)/Text_bar text=\"10/10\"",third);
 	}
 
+	/// <summary>
+	/// Job 4: the favor button lists the NPC level 1 unlocked; its chapter is unlocked with the star won there, its dialog
+	/// read line by line ends at the chapter's score; the unlocked chapter is kept.
+	/// </summary>
+	[Fact]
+	public void TheFavorButtonOpensAnNpcsStoryAndItsDialog()
+	{
+		string dir=folder();
+		play(dir,toHall+wonLevel1);
+
+		string taps="";
+
+		for(int i=0;i<6;++i)
+		{
+			taps+="click npcStoryDialogUI(Clone)/btn\nwait 30\npause 350\n";
+		}
+
+		string first=play(dir,toHall,null,"wait 30\nlook npcStoryList\nclick g0/kuang\nwait 30\nlook npcStory\nclick scrollview/g0/bg\nwait 30\nlook npcStory\nclick scrollview/g0/bg\nwait 60\nlook npcStoryDialog\n"+taps+"wait 100\nlook npcStoryDialog\n","favorButton");
+		Assert.Contains("npcStoryListUI(Clone)/scrollview/g0/name text=\"npc_1\"",first);
+		Assert.Contains("npcStoryUI(Clone)/scrollview/g0/star_num text=\"1\"",first);
+		Assert.Contains("npcStoryUI(Clone)/star_Text_num text=\"0\"",first);
+		Assert.Contains("npcStoryDialogUI(Clone)/bottom_border_Text_blue text=\"npc_1_dialog_1\"",first);
+		Assert.Contains("npcStoryDialogUI(Clone)/npcStoryScore/Text_title text=\"chapter_101\"",first);
+		Assert.DoesNotContain("[error]",first);
+
+		//the chapter stays unlocked: one tap opens its dialog again
+		string second=play(dir,toHall,null,"wait 30\nclick g0/kuang\nwait 30\nlook npcStory\nclick scrollview/g0/bg\nwait 60\nscreens\n","favorButton");
+		Assert.Contains("npcStoryUI(Clone)/star_Text_num text=\"0\"",second);
+		Assert.Matches("screens: .*npcStoryDialog",second);
+	}
+
+	/// <summary>Job 5: the DLC button shows the DLC area's check point, its three skins; buying it asks the server (offline: the net error).</summary>
+	[Fact]
+	public void TheDlcButtonShowsTheCheckPointAndItsPurchaseNeedsTheServer()
+	{
+		string output=play(folder(),toHall,null,"wait 30\nlook dlcCheckPoint\nclick dlc_building_check_1/btn\nwait 10\nlook dlcCheckPoint\nclick btn_buy\nwait 10\nscreens\n","dlcButton");
+		Assert.Contains("dlcCheckPointUI(Clone)/buildImage image=dlc_1_skin1_big",output);
+		Assert.Contains("dlcCheckPointUI(Clone)/buildImage image=dlc_1_skin2_big",output);
+		Assert.Contains("dlcCheckPointUI(Clone)/Text_unlock_num text=\"x1\"",output);
+		Assert.Matches("screens: gameOuter trophyTips error .*dlcCheckPoint",output);
+		Assert.DoesNotContain("[error]",output);
+	}
+
 	/// <summary>Job 6: the hall's Button_open opens the profile; its head opens the portraits, a portrait tapped is worn, and still after a second start.</summary>
 	[Fact]
 	public void APortraitChosenInTheProfileIsWornAndKept()
@@ -169,11 +212,36 @@ public static class TownRun
 			output.WriteLine("stars landed");
 		}
 
+		//a hall button whose function number issue 16 sets (hidden until then): tapped when shown, else its handler's call
+		if(between=="favorButton")
+			press("bottomGroup_Node_favor/Button",()=>HGameUI.npcStoryList.Open());
+
+		if(between=="dlcButton")
+			press("bottomGroup_Node_dlc/Button",()=>HGameC.player.dlc.enterDlcUI());
+
 		foreach(string line in after.Split('\n'))
 		{
-			Start.command(line);
+			//the start runs its frames without waiting: "pause N" lets N real milliseconds pass, as between a player's taps
+			if(line.StartsWith("pause "))
+				System.Threading.Thread.Sleep(int.Parse(line.Substring(6)));
+			else
+				Start.command(line);
 		}
 
 		return output.ToString();
+	}
+
+	static void press(string button,Action handler)
+	{
+		foreach(Transform t in UnityEngine.Object.FindObjectsOfType<Transform>())
+		{
+			if(t.gameObject.activeInHierarchy && (t.parent!=null && (t.parent.name+"/"+t.name)==button))
+			{
+				Start.command("click "+button);
+				return;
+			}
+		}
+
+		handler();
 	}
 }

@@ -57,11 +57,12 @@ namespace ShineEngine
 		}
 
 		/// <summary>
-		/// 创建一个空白占位对象(带RectTransform),挂到parent下
+		/// 创建一个空白占位对象(带RectTransform),挂到parent下(parent是缺失资源的占位时,由它按名字补出同样的占位)
 		/// </summary>
 		internal static GameObject createBlank(string name,Transform parent)
 		{
-			GameObject obj=new GameObject(name,typeof(RectTransform));
+			Transform found=parent!=null ? parent.Find(name) : null;
+			GameObject obj=found!=null ? found.gameObject : new GameObject(name,typeof(RectTransform));
 			obj.transform.SetParent(parent,false);
 			obj.AddComponent<UIElementComponent>().isBlank=true;
 			return obj;

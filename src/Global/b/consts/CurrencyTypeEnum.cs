@@ -9,9 +9,9 @@ public static class CurrencyTypeEnum
 	public const int Coin = CurrencyType.Coin;
 	
 	/// <summary>
-	/// 支线剧情货币
+	/// 支线剧情货币(三叶草:解锁章节时NpcBranchPart扣的星星)
 	/// </summary>
-	public const int BranchStoryCurrency = 1001;
+	public const int BranchStoryCurrency = CurrencyType.Star;
 	
 	/// <summary>
 	/// 剧情催更的货币
