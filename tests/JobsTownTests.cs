@@ -143,6 +143,18 @@ public class JobsTownTests
 		Assert.DoesNotContain("[error]",output);
 	}
 
+	/// <summary>Job 5: the LTE button takes the hall into the limited-time town (its room and its own buttons), its detail screen opens, its close leads back.</summary>
+	[Fact]
+	public void TheLteButtonEntersTheLimitedTimeTownAndItsCloseLeavesIt()
+	{
+		string output=play(folder(),toHall+"click Button_lte\nwait 200\nlook gameOuter\nclick Node_lteDetail/Button\nwait 30\nscreens\nlook lteBuildReward\nclick lteBuildRewardUI(Clone)/Button_close\nwait 30\nclick gameOuterLte(Clone)/Button_close\nwait 200\nlook gameOuter\n");
+		Assert.Contains("gameOuterUI(Clone)/lte/gameOuterLte(Clone)/Node_lteDetail/Button [tap]",output);
+		Assert.Matches("screens: .*lteBuildReward",output);
+		Assert.Contains("lteBuildRewardUI(Clone)/Text_profitTips text=\"LTE_new_desc_3\"",output);
+		Assert.Matches("tapped UIRoot/gameOuterUI\\(Clone\\)/lte/gameOuterLte\\(Clone\\)/Button_close\n(.*\n)*  UIRoot/gameOuterUI\\(Clone\\)/Node_quickTask \\[tap\\]",output);
+		Assert.DoesNotContain("[error]",output);
+	}
+
 	/// <summary>Job 6: the hall's Button_open opens the profile; its head opens the portraits, a portrait tapped is worn, and still after a second start.</summary>
 	[Fact]
 	public void APortraitChosenInTheProfileIsWornAndKept()

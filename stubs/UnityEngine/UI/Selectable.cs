@@ -38,9 +38,14 @@ namespace UnityEngine.UI
 			set { m_TargetGraphic = value; }
 		}
 
+		/// <summary>The target graphic as an Image; a placeholder's button takes its own Image, as a button made in the editor does.</summary>
 		public Image image
 		{
-			get { return m_TargetGraphic as Image; }
+			get
+			{
+				if (m_TargetGraphic == null && gameObject.m_Placeholder) m_TargetGraphic = GetComponent<Image>();
+				return m_TargetGraphic as Image;
+			}
 			set { m_TargetGraphic = value; }
 		}
 
