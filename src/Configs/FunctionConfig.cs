@@ -24,7 +24,7 @@ public class FunctionConfig:BaseConfig
 	/// <summary>
 	/// 收藏
 	/// </summary>
-	public const int FUNCTION_ID_COLLECTION=4;
+	public const int FUNCTION_ID_COLLECTION=90;
 
 	/// <summary>
 	/// 社区
@@ -84,7 +84,7 @@ public class FunctionConfig:BaseConfig
 	/// <summary>
 	/// 庆典dlc
 	/// </summary>
-	public const int FUNCTION_ID_CELEBRATION_DLC=16;
+	public const int FUNCTION_ID_CELEBRATION_DLC=218;
 
 	/// <summary>
 	/// 邮件

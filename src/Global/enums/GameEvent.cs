@@ -1,7 +1,8 @@
 /// <summary>
 /// Event ids of GameEvent, sent through the player's dispatch and registPlayerEventListener. Where the code listens to or
 /// dispatches the same event under a literal id (the listener's handler names it), the event takes that
-/// id; the others show no number and are numbered in name order from 11001, a range that no other event
+/// id. The Function_* members are function ids: the new town's (946) and the personal adventure's (526). The
+/// others show no number and are numbered in name order from 11001, a range that no other event
 /// class uses.
 /// </summary>
 public class GameEvent
@@ -60,9 +61,9 @@ public class GameEvent
 	
 	public const int Function_ActMonopoly=11027;
 	
-	public const int Function_NewTown=11028;
+	public const int Function_NewTown=FunctionConfig.FUNCTION_New_Town;
 	
-	public const int Function_Personal_Adventure=11029;
+	public const int Function_Personal_Adventure=TriPeaks.Global.FunctionType.PersonalAdventure;
 	
 	public const int Function_SlotTigger=11030;
 	
@@ -136,7 +137,7 @@ public class GameEvent
 	
 	public const int ReleaseChristmasCardSuccess=11065;
 	
-	public const int RoleSkinSingleChange=11066;
+	public const int RoleSkinSingleChange=400;
 	
 	public const int SHOW_ACT_FINSHED=11067;
 	
@@ -144,7 +145,7 @@ public class GameEvent
 	
 	public const int TapBlank=650;
 	
-	public const int TempRoleSkinSingleChange=11070;
+	public const int TempRoleSkinSingleChange=HEvent.SELECT_EXPERIENCE_SKIN;
 	
 	public const int TouchClear=402;
 	

@@ -15,7 +15,7 @@ public class HEvent
 	
 	public const int SELECT_EXPERIENCE_SKIN=22004;
 	
-	public const int SELECT_ROLE_SKIN=22005;
+	public const int SELECT_ROLE_SKIN=400;
 	
 	public const int SHOW_SWITCH_FOG_GUIDE=22006;
 	

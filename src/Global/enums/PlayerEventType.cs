@@ -18,7 +18,7 @@ public class PlayerEventType
 	
 	public const int CommunityRequestCode=698;
 	
-	public const int GEN_TASK_FLY=16007;
+	public const int GEN_TASK_FLY=435;
 	
 	public const int JoinCommunityInfoVCTV_COM=16008;
 	
