@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Runtime.Loader;
 using UnityEngine;
 using Xunit;
+using TriPeaks.UI;
 
 /// <summary>
 /// Issue 20's jobs (mail, community, ranks, daily things, settings and account) run from the start, fed the player's
@@ -83,8 +84,8 @@ public class JobsMailCommunityTests
 	[Fact]
 	public void AMailFromTheServerShowsTheMailButtonItsScreenListsItAndTakingItHidesTheButton()
 	{
-		string output=run(folder(),"mail",toHall+"look gameOuter\n","look gameOuter\nclick Button_email\nwait 30\nlook mail\nclick right_Button_receive\nwait 10\nscreens\n",
-			"wait 10\nlook gameOuter\nclick mailUI(Clone)/Button_close\nwait 20\nscreens\n");
+		string output=run(folder(),"script",toHall+"look gameOuter\n!mails\nlook gameOuter\nclick Button_email\nwait 30\nlook mail\nclick right_Button_receive\nwait 10\nscreens\n"
+			+"!takeAllMails\nwait 10\nlook gameOuter\nclick mailUI(Clone)/Button_close\nwait 20\nscreens\n");
 
 		//the hall looked at before the mail, with it, and after the take
 		string[] looks=output.Split("UIRoot/gameOuterUI(Clone):\n");
@@ -107,7 +108,7 @@ public class JobsMailCommunityTests
 	[Fact]
 	public void TheNewAppTipsLeadToTheContactMailWhoseHistoryShowsTheMailSent()
 	{
-		string output=run(folder(),"infoCode",toHall,"12","wait 10\nscreens\nclick toGM\nwait 10\ntype InputField_msg where is my gold\nclick Button_send\nwait 10\n"
+		string output=run(folder(),"script",toHall+"!infoCode 12\nwait 10\nscreens\nclick toGM\nwait 10\ntype InputField_msg where is my gold\nclick Button_send\nwait 10\n"
 			+"click toGM\nwait 10\nlook emailGm\nclick Button_history\nwait 10\nlook historyEmail\n");
 
 		Assert.Matches("screens: .*newAppTips",output);
@@ -115,12 +116,45 @@ public class JobsMailCommunityTests
 		Assert.Contains("historyEmailUI(Clone)/content/g0/Text_content text=\"where is my gold\"",output);
 		Assert.DoesNotContain("errors:",output);
 	}
+
+	/// <summary>
+	/// Job 4, the daily things: the first login of the day pops the notices' permission screen (once: not again on the
+	/// next start); the hall's clover button opens the clover lucky spin, whose spin offline shows the net-break screen;
+	/// with the server reachable the first login pops the monthly sign-in, which signs in at once, and the server's
+	/// sign-in answer keeps the day signed (no sign-in pops on the next hall entry).
+	/// </summary>
+	[Fact]
+	public void TheFirstLoginPopsTheNoticesTheCloverSpinOpensAndOnlineTheMonthlySignInSigns()
+	{
+		string dir=folder();
+		string output=run(dir,"script",toHall+"wait 50\nscreens\nlook notify\nclick notifyUI(Clone)/Button_close\nwait 5\nclick spin_btnSpin\nwait 40\nscreens\n"
+			+"click costBtnSpin\nwait 5\nscreens\n");
+
+		Assert.Matches("screens: .*notify",output);
+		Assert.Contains("notifyUI(Clone)/Text_title text=\"Open_notify_title\"",output);
+		Assert.Matches("tapped UIRoot/gameOuterUI\\(Clone\\)/spin_btnSpin\nscreens: .*luckSpinClover",output);
+		Assert.Matches("tapped UIRoot/luckSpinCloverUI\\(Clone\\)/costBtnSpin\nscreens: .*error.*luckSpinClover",output);
+		Assert.DoesNotContain("errors:",output);
+
+		string second=run(dir,"script",toHall+"wait 50\nscreens\n");
+		Assert.DoesNotMatch("screens: .*notify",second);
+
+		string online=run(folder(),"script","wait 10\nclick bottom_Button\nwait 60\n!online\nwait 200\nclick notifyUI(Clone)/Button_close\nwait 30\nscreens\nlook signIn\n"
+			+"!signIn\nwait 160\nclick signInUI(Clone)/Button_close\nwait 10\nscreens\n!hallPops\nwait 30\nscreens\n");
+		Assert.Matches("screens: .*signIn",online);
+		Assert.Contains("signInUI(Clone)/reward/signInRewardItem(Clone)/Text_day text=\"30\"",online);
+		string after=online.Substring(online.IndexOf("answered signIn"));
+		Assert.DoesNotMatch("screens: .*signIn",after);
+		Assert.DoesNotContain("errors:",online);
+	}
 }
 
 /// <summary>The start fed the player's commands, and the server's answers; loaded by JobsMailCommunityTests into a context of its own.</summary>
 public static class JobsMailCommunityRun
 {
 	static List<string> _errors;
+
+	static StringWriter _output;
 
 	static void catchErrors()
 	{
@@ -160,42 +194,56 @@ public static class JobsMailCommunityRun
 		return output;
 	}
 
-	/// <summary>The start on to the hall with the commands toHall, then more commands; returns what it printed and the errors logged.</summary>
-	static StringWriter startTo(string toHall)
+	/// <summary>
+	/// The start fed a script, one line a step: a command of the start, or "!name args", the server's answer of that
+	/// name (a method of this class) read from bytes and run on the player. Returns what it printed and the errors logged.
+	/// </summary>
+	public static string script(string text)
 	{
 		catchErrors();
-		StringWriter output=new StringWriter();
-		Start.run(new StringReader(toHall),output,Time.frameCount+1,true);
-		return output;
-	}
+		StringWriter output=_output=new StringWriter();
+		Start.run(new StringReader(""),output,Time.frameCount+1,true);
 
-	static void commandsOn(StringWriter output,string input)
-	{
-		foreach(string line in input.Split('\n'))
+		foreach(string line in text.Split('\n'))
 		{
-			Start.command(line);
+			if(!line.StartsWith("!"))
+			{
+				Start.command(line);
+				continue;
+			}
+
+			string[] parts=line.Substring(1).Split(' ',2);
+			typeof(JobsMailCommunityRun).GetMethod(parts[0],BindingFlags.NonPublic | BindingFlags.Static).Invoke(null,new object[]{parts.Length>1 ? parts[1] : ""});
+			output.WriteLine("answered "+line.Substring(1));
 		}
+
+		return output+errors();
 	}
 
 	/// <summary>The server's answer as BaseServer.onReceive takes it (message id, then the full object) read and run on the player.</summary>
-	static void answer(byte[] bytes)
+	static void answer(ShineEngine.BytesWriteStream w)
 	{
-		ShineEngine.BytesReadStream r=new ShineEngine.BytesReadStream(bytes);
+		ShineEngine.BytesReadStream r=new ShineEngine.BytesReadStream(w.getByteArray());
 		BaseResponse response=(BaseResponse)ShineEngine.BytesControl.createResponse(r.readInt());
 		response.readFromStream(r);
 		response.run();
 	}
 
-	/// <summary>
-	/// Job 1: to the hall (toHall), the player's mails as the server sends them in the player's data (a mail of gold,
-	/// config 1) read into the mail part, then the commands inMail; the server's answer to take all the mails, then
-	/// the commands afterTake.
-	/// </summary>
-	public static string mail(string toHall,string inMail,string afterTake)
+	/// <summary>The server's reconnect answer (InitClientResponse for the player in the game): the player is online.</summary>
+	static void online(string args)
 	{
-		StringWriter output=startTo(toHall);
-		HPlayer me=HGameC.player;
+		ShineEngine.BytesWriteStream w=new ShineEngine.BytesWriteStream();
+		w.writeInt(InitClientResponse.dataID);
+		int pos=w.startWriteObj();
+		w.writeBoolean(false);
+		w.endWriteObj(pos);
+		answer(w);
+	}
 
+	/// <summary>The player's mails as the server sends them in the player's data (a mail of config 1 with 100 coins), read into the mail part.</summary>
+	static void mails(string args)
+	{
+		HPlayer me=HGameC.player;
 		HMailPartData sent=new HMailPartData();
 		sent.initDefault();
 		MailData mail=new MailData();
@@ -212,31 +260,46 @@ public static class JobsMailCommunityRun
 		w.writeDataFullNotNull(sent);
 		me.mail.setData(new ShineEngine.BytesReadStream(w.getByteArray()).readDataFullNotNull());
 		me.mail.afterReadData();
-
-		commandsOn(output,inMail);
-
-		w=new ShineEngine.BytesWriteStream();
-		w.writeInt(TakeAllMailSuccessResponse.dataID);
-		w.endWriteObj(w.startWriteObj());
-		answer(w.getByteArray());
-
-		commandsOn(output,afterTake);
-		return output+errors();
 	}
 
-	/// <summary>To the hall (toHall), then the server's info code (SendInfoCodeResponse) code, then the commands after.</summary>
-	public static string infoCode(string toHall,string code,string after)
+	/// <summary>The server's answer to taking all the mails.</summary>
+	static void takeAllMails(string args)
 	{
-		StringWriter output=startTo(toHall);
+		ShineEngine.BytesWriteStream w=new ShineEngine.BytesWriteStream();
+		w.writeInt(TakeAllMailSuccessResponse.dataID);
+		w.endWriteObj(w.startWriteObj());
+		answer(w);
+	}
+
+	/// <summary>The server's info code (SendInfoCodeResponse) args.</summary>
+	static void infoCode(string args)
+	{
 		ShineEngine.BytesWriteStream w=new ShineEngine.BytesWriteStream();
 		w.writeInt(SendInfoCodeResponse.dataID);
 		int pos=w.startWriteObj();
-		w.writeInt(int.Parse(code));
+		w.writeInt(int.Parse(args));
 		w.writeUTF("");
 		w.endWriteObj(pos);
-		answer(w.getByteArray());
+		answer(w);
+	}
 
-		commandsOn(output,after);
-		return output+errors();
+	/// <summary>The server's answer to the sign-in (SignInResultResponse): signed in now, the first day of both counts.</summary>
+	static void signIn(string args)
+	{
+		ShineEngine.BytesWriteStream w=new ShineEngine.BytesWriteStream();
+		w.writeInt(SignInResultResponse.dataID);
+		int pos=w.startWriteObj();
+		w.writeLong(HGameC.player.getTimeMillis());
+		w.writeInt(1);
+		w.writeInt(1);
+		w.endWriteObj(pos);
+		answer(w);
+	}
+
+	/// <summary>The hall's pop-ups of a first login again (as the next login of a new day runs them).</summary>
+	static void hallPops(string args)
+	{
+		PlayerUtil.winPopType=0;
+		Tripeaks.Utils.WinManager.Instance.winPopByType(1);
 	}
 }

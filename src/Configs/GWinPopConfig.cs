@@ -32,6 +32,11 @@ public class GWinPopConfig:BaseConfig
 	public int winPopType;
 
 	/// <summary>
+	/// type(弹窗时机,WinManager.winPopByType的参数)
+	/// </summary>
+	public int type;
+
+	/// <summary>
 	/// 存储集合(未读表时为空)
 	/// </summary>
 	private static IntObjectMap<GWinPopConfig> _dic=new IntObjectMap<GWinPopConfig>();
@@ -73,7 +78,7 @@ public class GWinPopConfig:BaseConfig
 	/// <summary>
 	/// 获取类型的胜利弹窗(新组,按id排)
 	/// </summary>
-	public static SList<GWinPopConfig> getListByType(int winPopType)
+	public static SList<GWinPopConfig> getListByType(int type)
 	{
 		SList<GWinPopConfig> re=new SList<GWinPopConfig>();
 
@@ -83,7 +88,7 @@ public class GWinPopConfig:BaseConfig
 		{
 			GWinPopConfig config=_dic.get(keys.get(i));
 
-			if(config.winPopType==winPopType)
+			if(config.type==type)
 				re.add(config);
 		}
 
@@ -109,6 +114,8 @@ public class GWinPopConfig:BaseConfig
 
 		winPopType=stream.readInt();
 
+		type=stream.readInt();
+
 		stream.endReadObj(_off);
 	}
 
@@ -130,6 +137,8 @@ public class GWinPopConfig:BaseConfig
 		stream.writeInt(priority);
 
 		stream.writeInt(winPopType);
+
+		stream.writeInt(type);
 
 		stream.endWriteObj(_off);
 	}

@@ -731,6 +731,9 @@ public class GameMainControl
 	{
 		_isGameStarted=true;
 
+		//当天的登录次数(大厅按当天首次登录与否弹窗)
+		TriPeaks.UI.PlayerUtil.RefLoginInfo();
+
 		GameC.offline.saveNow();
 
 		if(!_isOfflineMode)

@@ -9,7 +9,7 @@ public class FunctionControl
 	
 	public const int LTE=61002;
 	
-	public const int MonthlySign=61003;
+	public const int MonthlySign=998;
 	
 	public const int NewTown=61004;
 	
