@@ -147,6 +147,21 @@ public class JobsMailCommunityTests
 		Assert.DoesNotMatch("screens: .*signIn",after);
 		Assert.DoesNotContain("errors:",online);
 	}
+
+	/// <summary>
+	/// Job 4: a returning player's data from the server (a return reward waiting, past the tutorial's first steps) pops
+	/// the welcome-back letter after the day's other pop-ups, showing the reward.
+	/// </summary>
+	[Fact]
+	public void AReturningPlayersDataFromTheServerPopsTheWelcomeBackLetterWithItsReward()
+	{
+		string output=run(folder(),"script","wait 10\nclick bottom_Button\nwait 60\n!online\n!returning\nwait 150\nclick notifyUI(Clone)/Button_close\nwait 200\n"
+			+"click signInUI(Clone)/Button_close\nwait 30\nscreens\nlook welcomBack\n");
+
+		Assert.Matches("screens: .*welcomBack",output);
+		Assert.Contains("welcomBackUI(Clone)/sScrollView_item/g0/itemCommon2/downText text=\"x100\"",output);
+		Assert.DoesNotContain("errors:",output);
+	}
 }
 
 /// <summary>The start fed the player's commands, and the server's answers; loaded by JobsMailCommunityTests into a context of its own.</summary>
@@ -301,5 +316,51 @@ public static class JobsMailCommunityRun
 	{
 		PlayerUtil.winPopType=0;
 		Tripeaks.Utils.WinManager.Instance.winPopByType(1);
+	}
+
+	/// <summary>The server's announcements (RefreshAnnounceResponse): one, valid now, its English text args.</summary>
+	static void announce(string args)
+	{
+		AnnounceData data=new AnnounceData();
+		data.id=1;
+		data.startTime=0;
+		data.endTime=long.MaxValue/2;
+		data.platform="";
+		data.annLanMaps=new ShineEngine.IntObjectMap<AnnLanData>();
+		AnnLanData english=new AnnLanData();
+		english.title="News";
+		english.content=args;
+		data.annLanMaps.put((int)SystemLanguage.English,english);
+
+		ShineEngine.BytesWriteStream w=new ShineEngine.BytesWriteStream();
+		w.writeInt(RefreshAnnounceResponse.dataID);
+		int pos=w.startWriteObj();
+		w.writeLen(1);
+		w.writeDataFullNotNull(data);
+		w.endWriteObj(pos);
+		answer(w);
+	}
+
+	/// <summary>A part's data as the server sends it in the player's data (the part's own, changed), read into the part.</summary>
+	static void fromServer(PlayerBasePart part,Action<ShineEngine.BaseData> change)
+	{
+		ShineEngine.BaseData data=part.makePartData();
+		change(data);
+		ShineEngine.BytesWriteStream w=new ShineEngine.BytesWriteStream();
+		w.writeDataFullNotNull(data);
+		part.setData(new ShineEngine.BytesReadStream(w.getByteArray()).readDataFullNotNull());
+	}
+
+	/// <summary>A returning player's data as the server sends it: past the tutorial's first steps, a return reward (config 1) waiting.</summary>
+	static void returning(string args)
+	{
+		HPlayer me=HGameC.player;
+		fromServer(me.guide,d=>((GuidePartData)d).mainStep=5);
+		fromServer(me.hsystem,d=>
+		{
+			ReturnRewardData reward=((HSystemPartData)d).returnReward;
+			reward.hasReturnReward=true;
+			reward.returnRewardID=1;
+		});
 	}
 }
