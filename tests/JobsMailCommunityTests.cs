@@ -162,6 +162,50 @@ public class JobsMailCommunityTests
 		Assert.Contains("welcomBackUI(Clone)/sScrollView_item/g0/itemCommon2/downText text=\"x100\"",output);
 		Assert.DoesNotContain("errors:",output);
 	}
+
+	/// <summary>
+	/// Job 2, the community: offline the hall's community button shows the net-break screen; online a player in no
+	/// community gets the join and create screen, the server's list of communities shows there, a community of the list
+	/// opens its join screen, and the create tab's badge is designed in the badges screen and saved.
+	/// </summary>
+	[Fact]
+	public void OnlineAPlayerInNoCommunityListsCommunitiesToJoinAndDesignsTheBadgeOfOneToCreate()
+	{
+		string output=run(folder(),"script",toHall+"wait 50\nclick notifyUI(Clone)/Button_close\n!communityButton\nwait 10\nscreens\n"
+			+"!online\n!communityButton\nwait 30\n!communityList\nwait 10\nlook communityCreateJoin\nclick sScrollView/g0/Button\nwait 20\nscreens\n"
+			+"click communityJoinUI(Clone)/button_close\nwait 10\nclick tabRoot/tab1\nwait 20\nclick Button_Badges\nwait 20\nscreens\nclick icon/Button_left\nwait 5\n"
+			+"look communityBadges\nclick Button_save\nwait 10\nscreens\n");
+
+		Assert.Matches("answered communityButton\nscreens: .*error",output);
+		Assert.Contains("HCommunityPreviewUILogic/sScrollView/g0/Text_Name text=\"Friends\"",output);
+		Assert.Contains("HCommunityPreviewUILogic/sScrollView/g0/Text_Num text=\"3/30\"",output);
+		Assert.Matches("g0/Button\nscreens: .*communityJoin",output);
+		Assert.Matches("Button_Badges\nscreens: .*communityBadges",output);
+		Assert.Contains("communityBadgesUI(Clone)/icon/Image_mid image=badge_icon_1",output);
+		Assert.DoesNotMatch("screens: .*communityBadges",output.Substring(output.IndexOf("tapped UIRoot/communityBadgesUI(Clone)/Button_save")));
+		Assert.DoesNotContain("errors:",output);
+	}
+
+	/// <summary>
+	/// Job 2: a member of a community (the player's data from the server) opens the community screen from the hall's
+	/// button online, and the help a member sent since shows at once; with the server's community the info tab lists
+	/// the members, the community's info screen and another member's player info open from there.
+	/// </summary>
+	[Fact]
+	public void AMemberOpensTheCommunitySeesTheHelpSentAndItsMembersInfoAndPlayers()
+	{
+		string output=run(folder(),"script","wait 10\nclick bottom_Button\nwait 60\n!inCommunity\nwait 190\nclick notifyUI(Clone)/Button_close\n!online\n"
+			+"!communityButton\nwait 30\nscreens\nlook communityChatHelp\nclick closebtn\n!community\nwait 10\nclick tabRoot/tab1\nwait 20\nlook community\n"
+			+"click Button_Info\nwait 20\nlook communityInfo\nclick communityInfoUI(Clone)/button_close\nwait 10\nclick g1/Button_head_other\nwait 20\nscreens\n");
+
+		Assert.Matches("screens: .*community communityChatHelp",output);
+		Assert.Contains("communityChatHelpUI(Clone)/scrollview/g0/Text_name text=\"Ann\"",output);
+		Assert.Contains("HCommuntiyInfoUILogic/scrollview/g1/Text_name_other text=\"Ann\"",output);
+		Assert.Contains("communityInfoUI(Clone)/Text_id text=\"ID 1001\"",output);
+		Assert.Contains("communityInfoUI(Clone)/Text_tile text=\"Friends\"",output);
+		Assert.Matches("Button_head_other\nscreens: .*communityPlayerInfo",output);
+		Assert.DoesNotContain("errors:",output);
+	}
 }
 
 /// <summary>The start fed the player's commands, and the server's answers; loaded by JobsMailCommunityTests into a context of its own.</summary>
@@ -363,4 +407,95 @@ public static class JobsMailCommunityRun
 			reward.returnRewardID=1;
 		});
 	}
+
+	/// <summary>The hall's community button (Node_community/Button, HGameOuterUI.OnCommunityClick), shown once the community function is open.</summary>
+	static void communityButton(string args)
+	{
+		HGameC.player.community.OnCommunityClick();
+	}
+
+	/// <summary>A community as the server shows it in lists: id 1001, "Friends", 3 members.</summary>
+	static CommunitySimpleData simpleCommunity()
+	{
+		CommunitySimpleData data=new CommunitySimpleData();
+		data.initDefault();
+		data.communityID=1001;
+		data.name="Friends";
+		data.curNum=3;
+		return data;
+	}
+
+	/// <summary>The server's list of communities to join (ReGetCommunityListResponse): one.</summary>
+	static void communityList(string args)
+	{
+		ShineEngine.BytesWriteStream w=new ShineEngine.BytesWriteStream();
+		w.writeInt(ReGetCommunityListResponse.dataID);
+		int pos=w.startWriteObj();
+		w.writeLen(1);
+		w.writeDataFullNotNull(simpleCommunity());
+		w.endWriteObj(pos);
+		answer(w);
+	}
+
+	/// <summary>The player's data as the server sends it for a member of community 1001.</summary>
+	static void inCommunity(string args)
+	{
+		fromServer(HGameC.player.community,d=>
+		{
+			CommunityPartData data=(CommunityPartData)d;
+			data.communityID=1001;
+			//Ann has sent the player a ticket (item 1: coins) since the last visit
+			CommunityHelpPlayersData helped=new CommunityHelpPlayersData();
+			helped.initDefault();
+			HRoleShowData ann=new HRoleShowData();
+			ann.initDefault();
+			ann.playerID=2002;
+			ann.name="Ann";
+			ann.frameID=1;
+			helped.showData=ann;
+			helped.itemID=1;
+			helped.sendTime=HGameC.player.getTimeMillis();
+			data.helpPlayerList.add(helped);
+		});
+	}
+
+	/// <summary>The server's community 1001 (ReGetCommunityResponse): "Friends", level 1, the player and one more member.</summary>
+	static void community(string args)
+	{
+		HPlayer me=HGameC.player;
+		CommunityData data=new CommunityData();
+		data.initDefault();
+		data.communityID=1001;
+		data.name="Friends";
+		data.notice="Play every day";
+		data.isOpen=true;
+		data.level=1;
+		data.communityBadge.icon=2;
+		data.communityBadge.border=1;
+		data.communityBadge.decor=1;
+		data.communityBadge.bgColor=1;
+		long[] members={me.role.playerID,2002};
+
+		foreach(long id in members)
+		{
+			CommunityMemberData member=new CommunityMemberData();
+			member.initDefault();
+			member.playerID=id;
+			HRoleShowData show=new HRoleShowData();
+			show.initDefault();
+			show.playerID=id;
+			show.frameID=1;
+			show.name=id==2002 ? "Ann" : me.role.getPartData().name;
+			member.socialData.showData=show;
+			data.memberDataList.add(member);
+		}
+
+		ShineEngine.BytesWriteStream w=new ShineEngine.BytesWriteStream();
+		w.writeInt(ReGetCommunityResponse.dataID);
+		int pos=w.startWriteObj();
+		w.writeDataFullNotNull(data);
+		w.endWriteObj(pos);
+		answer(w);
+	}
+
 }

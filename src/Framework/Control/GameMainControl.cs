@@ -118,10 +118,6 @@ public class GameMainControl
 		GGameC.touch=factory.createTouchControl();
 		GGameC.aiConfig=factory.createAIConfigControl();
 
-		//各控制都建出后再构造角色
-		GameC.player.construct();
-		GameC.player.init();
-
 		_stepTool=new StepTool();
 		_stepTool.addStep(GameLoginStep.LoadBundleInfo,stepLoadBundleInfo);
 		_stepTool.addNext(GameLoginStep.LoadConfig,stepLoadConfig);
@@ -300,6 +296,13 @@ public class GameMainControl
 	{
 		bool isReload=_configLoaded;
 		_configLoaded=true;
+
+		//各控制都建出、配置读完后再构造角色(部件按配置建功能插件)
+		if(!isReload)
+		{
+			GameC.player.construct();
+			GameC.player.init();
+		}
 
 		if(isReload && GameC.player.system.inited())
 		{

@@ -380,9 +380,12 @@ public class UILogicBase
 			}
 		}
 
+		//没有模型资源的:按类名加载预制(缺美术资源时为空白占位,同缺失的界面预制)
 		if(obj==null)
 		{
-			obj=new GameObject(GetType().Name,typeof(RectTransform));
+			GameObject prefab=Resources.Load<GameObject>(GetType().Name);
+			obj=prefab!=null ? UnityEngine.Object.Instantiate(prefab) : new GameObject(GetType().Name,typeof(RectTransform));
+			obj.name=GetType().Name;
 		}
 
 		_modelObject=obj;
@@ -681,6 +684,14 @@ public class UILogicBase
 	/// </summary>
 	private void destroyModel()
 	{
+		//析构先于模型释放(子类析构还用着模型)
+		if(_inited)
+		{
+			_inited=false;
+			dispose();
+			_playerListeners.clear();
+		}
+
 		if(_smodel!=null)
 		{
 			_smodel.doDispose();
@@ -696,13 +707,6 @@ public class UILogicBase
 		for(int i=0,len=_logics.size();i<len;++i)
 		{
 			_logics.get(i).dispose();
-		}
-
-		if(_inited)
-		{
-			_inited=false;
-			dispose();
-			_playerListeners.clear();
 		}
 
 		if(_resourceLoaded && _loadedList!=null)

@@ -236,8 +236,14 @@ namespace UnityEngine
 			if ((object)parent != null) parent.m_Children.Add(this);
 		}
 
+		/// <summary>The child at index; a placeholder hands out the children asked for (the missing ones up to index made blank, named by their index).</summary>
 		public Transform GetChild(int index)
 		{
+			while (index >= m_Children.Count && m_GameObject.m_Placeholder)
+			{
+				GameObject go = new GameObject(m_Children.Count.ToString(), this is RectTransform, true);
+				go.m_Transform.setParentInternal(this);
+			}
 			if (index < 0 || index >= m_Children.Count) throw new UnityException("Transform child out of bounds");
 			return m_Children[index];
 		}
