@@ -163,7 +163,6 @@ public class GUITabLogicTool
 	/// </summary>
 	public void setTabAndOn(int index,object[] args=null)
 	{
-		UnityEngine.Debug.Log("DBG setTab "+index+" "+_setting);
 		if(_setting)
 			return;
 
@@ -299,7 +298,6 @@ public class GUITabLogicTool
 	/// </summary>
 	private void onToggleOn(int index)
 	{
-		UnityEngine.Debug.Log("DBG toggleOn "+index+" "+_setting+" tab="+_tab);
 		if(_setting)
 			return;
 
