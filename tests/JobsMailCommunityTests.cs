@@ -497,5 +497,4 @@ public static class JobsMailCommunityRun
 		w.endWriteObj(pos);
 		answer(w);
 	}
-
 }

@@ -358,6 +358,10 @@ public class UILogicBase
 
 		doEnter();
 
+		//进入时已自行隐藏的(如不在线就关掉的界面),不再做显示后的处理
+		if(!_isShow)
+			return;
+
 		afterEnter();
 
 		showOver();
