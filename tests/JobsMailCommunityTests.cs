@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Runtime.Loader;
 using UnityEngine;
 using Xunit;
+using TriPeaks.UI;
 
 /// <summary>
 /// Issue 20's jobs (mail, community, ranks, daily things, settings and account) run from the start, fed the player's
@@ -83,8 +84,8 @@ public class JobsMailCommunityTests
 	[Fact]
 	public void AMailFromTheServerShowsTheMailButtonItsScreenListsItAndTakingItHidesTheButton()
 	{
-		string output=run(folder(),"mail",toHall+"look gameOuter\n","look gameOuter\nclick Button_email\nwait 30\nlook mail\nclick right_Button_receive\nwait 10\nscreens\n",
-			"wait 10\nlook gameOuter\nclick mailUI(Clone)/Button_close\nwait 20\nscreens\n");
+		string output=run(folder(),"script",toHall+"look gameOuter\n!mails\nlook gameOuter\nclick Button_email\nwait 30\nlook mail\nclick right_Button_receive\nwait 10\nscreens\n"
+			+"!takeAllMails\nwait 10\nlook gameOuter\nclick mailUI(Clone)/Button_close\nwait 20\nscreens\n");
 
 		//the hall looked at before the mail, with it, and after the take
 		string[] looks=output.Split("UIRoot/gameOuterUI(Clone):\n");
@@ -107,12 +108,102 @@ public class JobsMailCommunityTests
 	[Fact]
 	public void TheNewAppTipsLeadToTheContactMailWhoseHistoryShowsTheMailSent()
 	{
-		string output=run(folder(),"infoCode",toHall,"12","wait 10\nscreens\nclick toGM\nwait 10\ntype InputField_msg where is my gold\nclick Button_send\nwait 10\n"
+		string output=run(folder(),"script",toHall+"!infoCode 12\nwait 10\nscreens\nclick toGM\nwait 10\ntype InputField_msg where is my gold\nclick Button_send\nwait 10\n"
 			+"click toGM\nwait 10\nlook emailGm\nclick Button_history\nwait 10\nlook historyEmail\n");
 
 		Assert.Matches("screens: .*newAppTips",output);
 		Assert.Contains("emailGmUI(Clone)/Button_history [tap]\n",output);
 		Assert.Contains("historyEmailUI(Clone)/content/g0/Text_content text=\"where is my gold\"",output);
+		Assert.DoesNotContain("errors:",output);
+	}
+
+	/// <summary>
+	/// Job 4, the daily things: the first login of the day pops the notices' permission screen (once: not again on the
+	/// next start); the hall's clover button opens the clover lucky spin, whose spin offline shows the net-break screen;
+	/// with the server reachable the first login pops the monthly sign-in, which signs in at once, and the server's
+	/// sign-in answer keeps the day signed (no sign-in pops on the next hall entry).
+	/// </summary>
+	[Fact]
+	public void TheFirstLoginPopsTheNoticesTheCloverSpinOpensAndOnlineTheMonthlySignInSigns()
+	{
+		string dir=folder();
+		string output=run(dir,"script",toHall+"wait 50\nscreens\nlook notify\nclick notifyUI(Clone)/Button_close\nwait 5\nclick spin_btnSpin\nwait 40\nscreens\n"
+			+"click costBtnSpin\nwait 5\nscreens\n");
+
+		Assert.Matches("screens: .*notify",output);
+		Assert.Contains("notifyUI(Clone)/Text_title text=\"Open_notify_title\"",output);
+		Assert.Matches("tapped UIRoot/gameOuterUI\\(Clone\\)/spin_btnSpin\nscreens: .*luckSpinClover",output);
+		Assert.Matches("tapped UIRoot/luckSpinCloverUI\\(Clone\\)/costBtnSpin\nscreens: .*error.*luckSpinClover",output);
+		Assert.DoesNotContain("errors:",output);
+
+		string second=run(dir,"script",toHall+"wait 50\nscreens\n");
+		Assert.DoesNotMatch("screens: .*notify",second);
+
+		string online=run(folder(),"script","wait 10\nclick bottom_Button\nwait 60\n!online\nwait 200\nclick notifyUI(Clone)/Button_close\nwait 30\nscreens\nlook signIn\n"
+			+"!signIn\nwait 160\nclick signInUI(Clone)/Button_close\nwait 10\nscreens\n!hallPops\nwait 30\nscreens\n");
+		Assert.Matches("screens: .*signIn",online);
+		Assert.Contains("signInUI(Clone)/reward/signInRewardItem(Clone)/Text_day text=\"30\"",online);
+		string after=online.Substring(online.IndexOf("answered signIn"));
+		Assert.DoesNotMatch("screens: .*signIn",after);
+		Assert.DoesNotContain("errors:",online);
+	}
+
+	/// <summary>
+	/// Job 4: a returning player's data from the server (a return reward waiting, past the tutorial's first steps) pops
+	/// the welcome-back letter after the day's other pop-ups, showing the reward.
+	/// </summary>
+	[Fact]
+	public void AReturningPlayersDataFromTheServerPopsTheWelcomeBackLetterWithItsReward()
+	{
+		string output=run(folder(),"script","wait 10\nclick bottom_Button\nwait 60\n!online\n!returning\nwait 150\nclick notifyUI(Clone)/Button_close\nwait 200\n"
+			+"click signInUI(Clone)/Button_close\nwait 30\nscreens\nlook welcomBack\n");
+
+		Assert.Matches("screens: .*welcomBack",output);
+		Assert.Contains("welcomBackUI(Clone)/sScrollView_item/g0/itemCommon2/downText text=\"x100\"",output);
+		Assert.DoesNotContain("errors:",output);
+	}
+
+	/// <summary>
+	/// Job 2, the community: offline the hall's community button shows the net-break screen; online a player in no
+	/// community gets the join and create screen, the server's list of communities shows there, a community of the list
+	/// opens its join screen, and the create tab's badge is designed in the badges screen and saved.
+	/// </summary>
+	[Fact]
+	public void OnlineAPlayerInNoCommunityListsCommunitiesToJoinAndDesignsTheBadgeOfOneToCreate()
+	{
+		string output=run(folder(),"script",toHall+"wait 50\nclick notifyUI(Clone)/Button_close\n!communityButton\nwait 10\nscreens\n"
+			+"!online\n!communityButton\nwait 30\n!communityList\nwait 10\nlook communityCreateJoin\nclick sScrollView/g0/Button\nwait 20\nscreens\n"
+			+"click communityJoinUI(Clone)/button_close\nwait 10\nclick tabRoot/tab1\nwait 20\nclick Button_Badges\nwait 20\nscreens\nclick icon/Button_left\nwait 5\n"
+			+"look communityBadges\nclick Button_save\nwait 10\nscreens\n");
+
+		Assert.Matches("answered communityButton\nscreens: .*error",output);
+		Assert.Contains("HCommunityPreviewUILogic/sScrollView/g0/Text_Name text=\"Friends\"",output);
+		Assert.Contains("HCommunityPreviewUILogic/sScrollView/g0/Text_Num text=\"3/30\"",output);
+		Assert.Matches("g0/Button\nscreens: .*communityJoin",output);
+		Assert.Matches("Button_Badges\nscreens: .*communityBadges",output);
+		Assert.Contains("communityBadgesUI(Clone)/icon/Image_mid image=badge_icon_1",output);
+		Assert.DoesNotMatch("screens: .*communityBadges",output.Substring(output.IndexOf("tapped UIRoot/communityBadgesUI(Clone)/Button_save")));
+		Assert.DoesNotContain("errors:",output);
+	}
+
+	/// <summary>
+	/// Job 2: a member of a community (the player's data from the server) opens the community screen from the hall's
+	/// button online, and the help a member sent since shows at once; with the server's community the info tab lists
+	/// the members, the community's info screen and another member's player info open from there.
+	/// </summary>
+	[Fact]
+	public void AMemberOpensTheCommunitySeesTheHelpSentAndItsMembersInfoAndPlayers()
+	{
+		string output=run(folder(),"script","wait 10\nclick bottom_Button\nwait 60\n!inCommunity\nwait 190\nclick notifyUI(Clone)/Button_close\n!online\n"
+			+"!communityButton\nwait 30\nscreens\nlook communityChatHelp\nclick closebtn\n!community\nwait 10\nclick tabRoot/tab1\nwait 20\nlook community\n"
+			+"click Button_Info\nwait 20\nlook communityInfo\nclick communityInfoUI(Clone)/button_close\nwait 10\nclick g1/Button_head_other\nwait 20\nscreens\n");
+
+		Assert.Matches("screens: .*community communityChatHelp",output);
+		Assert.Contains("communityChatHelpUI(Clone)/scrollview/g0/Text_name text=\"Ann\"",output);
+		Assert.Contains("HCommuntiyInfoUILogic/scrollview/g1/Text_name_other text=\"Ann\"",output);
+		Assert.Contains("communityInfoUI(Clone)/Text_id text=\"ID 1001\"",output);
+		Assert.Contains("communityInfoUI(Clone)/Text_tile text=\"Friends\"",output);
+		Assert.Matches("Button_head_other\nscreens: .*communityPlayerInfo",output);
 		Assert.DoesNotContain("errors:",output);
 	}
 }
@@ -121,6 +212,8 @@ public class JobsMailCommunityTests
 public static class JobsMailCommunityRun
 {
 	static List<string> _errors;
+
+	static StringWriter _output;
 
 	static void catchErrors()
 	{
@@ -160,42 +253,56 @@ public static class JobsMailCommunityRun
 		return output;
 	}
 
-	/// <summary>The start on to the hall with the commands toHall, then more commands; returns what it printed and the errors logged.</summary>
-	static StringWriter startTo(string toHall)
+	/// <summary>
+	/// The start fed a script, one line a step: a command of the start, or "!name args", the server's answer of that
+	/// name (a method of this class) read from bytes and run on the player. Returns what it printed and the errors logged.
+	/// </summary>
+	public static string script(string text)
 	{
 		catchErrors();
-		StringWriter output=new StringWriter();
-		Start.run(new StringReader(toHall),output,Time.frameCount+1,true);
-		return output;
-	}
+		StringWriter output=_output=new StringWriter();
+		Start.run(new StringReader(""),output,Time.frameCount+1,true);
 
-	static void commandsOn(StringWriter output,string input)
-	{
-		foreach(string line in input.Split('\n'))
+		foreach(string line in text.Split('\n'))
 		{
-			Start.command(line);
+			if(!line.StartsWith("!"))
+			{
+				Start.command(line);
+				continue;
+			}
+
+			string[] parts=line.Substring(1).Split(' ',2);
+			typeof(JobsMailCommunityRun).GetMethod(parts[0],BindingFlags.NonPublic | BindingFlags.Static).Invoke(null,new object[]{parts.Length>1 ? parts[1] : ""});
+			output.WriteLine("answered "+line.Substring(1));
 		}
+
+		return output+errors();
 	}
 
 	/// <summary>The server's answer as BaseServer.onReceive takes it (message id, then the full object) read and run on the player.</summary>
-	static void answer(byte[] bytes)
+	static void answer(ShineEngine.BytesWriteStream w)
 	{
-		ShineEngine.BytesReadStream r=new ShineEngine.BytesReadStream(bytes);
+		ShineEngine.BytesReadStream r=new ShineEngine.BytesReadStream(w.getByteArray());
 		BaseResponse response=(BaseResponse)ShineEngine.BytesControl.createResponse(r.readInt());
 		response.readFromStream(r);
 		response.run();
 	}
 
-	/// <summary>
-	/// Job 1: to the hall (toHall), the player's mails as the server sends them in the player's data (a mail of gold,
-	/// config 1) read into the mail part, then the commands inMail; the server's answer to take all the mails, then
-	/// the commands afterTake.
-	/// </summary>
-	public static string mail(string toHall,string inMail,string afterTake)
+	/// <summary>The server's reconnect answer (InitClientResponse for the player in the game): the player is online.</summary>
+	static void online(string args)
 	{
-		StringWriter output=startTo(toHall);
-		HPlayer me=HGameC.player;
+		ShineEngine.BytesWriteStream w=new ShineEngine.BytesWriteStream();
+		w.writeInt(InitClientResponse.dataID);
+		int pos=w.startWriteObj();
+		w.writeBoolean(false);
+		w.endWriteObj(pos);
+		answer(w);
+	}
 
+	/// <summary>The player's mails as the server sends them in the player's data (a mail of config 1 with 100 coins), read into the mail part.</summary>
+	static void mails(string args)
+	{
+		HPlayer me=HGameC.player;
 		HMailPartData sent=new HMailPartData();
 		sent.initDefault();
 		MailData mail=new MailData();
@@ -212,31 +319,182 @@ public static class JobsMailCommunityRun
 		w.writeDataFullNotNull(sent);
 		me.mail.setData(new ShineEngine.BytesReadStream(w.getByteArray()).readDataFullNotNull());
 		me.mail.afterReadData();
-
-		commandsOn(output,inMail);
-
-		w=new ShineEngine.BytesWriteStream();
-		w.writeInt(TakeAllMailSuccessResponse.dataID);
-		w.endWriteObj(w.startWriteObj());
-		answer(w.getByteArray());
-
-		commandsOn(output,afterTake);
-		return output+errors();
 	}
 
-	/// <summary>To the hall (toHall), then the server's info code (SendInfoCodeResponse) code, then the commands after.</summary>
-	public static string infoCode(string toHall,string code,string after)
+	/// <summary>The server's answer to taking all the mails.</summary>
+	static void takeAllMails(string args)
 	{
-		StringWriter output=startTo(toHall);
+		ShineEngine.BytesWriteStream w=new ShineEngine.BytesWriteStream();
+		w.writeInt(TakeAllMailSuccessResponse.dataID);
+		w.endWriteObj(w.startWriteObj());
+		answer(w);
+	}
+
+	/// <summary>The server's info code (SendInfoCodeResponse) args.</summary>
+	static void infoCode(string args)
+	{
 		ShineEngine.BytesWriteStream w=new ShineEngine.BytesWriteStream();
 		w.writeInt(SendInfoCodeResponse.dataID);
 		int pos=w.startWriteObj();
-		w.writeInt(int.Parse(code));
+		w.writeInt(int.Parse(args));
 		w.writeUTF("");
 		w.endWriteObj(pos);
-		answer(w.getByteArray());
+		answer(w);
+	}
 
-		commandsOn(output,after);
-		return output+errors();
+	/// <summary>The server's answer to the sign-in (SignInResultResponse): signed in now, the first day of both counts.</summary>
+	static void signIn(string args)
+	{
+		ShineEngine.BytesWriteStream w=new ShineEngine.BytesWriteStream();
+		w.writeInt(SignInResultResponse.dataID);
+		int pos=w.startWriteObj();
+		w.writeLong(HGameC.player.getTimeMillis());
+		w.writeInt(1);
+		w.writeInt(1);
+		w.endWriteObj(pos);
+		answer(w);
+	}
+
+	/// <summary>The hall's pop-ups of a first login again (as the next login of a new day runs them).</summary>
+	static void hallPops(string args)
+	{
+		PlayerUtil.winPopType=0;
+		Tripeaks.Utils.WinManager.Instance.winPopByType(1);
+	}
+
+	/// <summary>The server's announcements (RefreshAnnounceResponse): one, valid now, its English text args.</summary>
+	static void announce(string args)
+	{
+		AnnounceData data=new AnnounceData();
+		data.id=1;
+		data.startTime=0;
+		data.endTime=long.MaxValue/2;
+		data.platform="";
+		data.annLanMaps=new ShineEngine.IntObjectMap<AnnLanData>();
+		AnnLanData english=new AnnLanData();
+		english.title="News";
+		english.content=args;
+		data.annLanMaps.put((int)SystemLanguage.English,english);
+
+		ShineEngine.BytesWriteStream w=new ShineEngine.BytesWriteStream();
+		w.writeInt(RefreshAnnounceResponse.dataID);
+		int pos=w.startWriteObj();
+		w.writeLen(1);
+		w.writeDataFullNotNull(data);
+		w.endWriteObj(pos);
+		answer(w);
+	}
+
+	/// <summary>A part's data as the server sends it in the player's data (the part's own, changed), read into the part.</summary>
+	static void fromServer(PlayerBasePart part,Action<ShineEngine.BaseData> change)
+	{
+		ShineEngine.BaseData data=part.makePartData();
+		change(data);
+		ShineEngine.BytesWriteStream w=new ShineEngine.BytesWriteStream();
+		w.writeDataFullNotNull(data);
+		part.setData(new ShineEngine.BytesReadStream(w.getByteArray()).readDataFullNotNull());
+	}
+
+	/// <summary>A returning player's data as the server sends it: past the tutorial's first steps, a return reward (config 1) waiting.</summary>
+	static void returning(string args)
+	{
+		HPlayer me=HGameC.player;
+		fromServer(me.guide,d=>((GuidePartData)d).mainStep=5);
+		fromServer(me.hsystem,d=>
+		{
+			ReturnRewardData reward=((HSystemPartData)d).returnReward;
+			reward.hasReturnReward=true;
+			reward.returnRewardID=1;
+		});
+	}
+
+	/// <summary>The hall's community button (Node_community/Button, HGameOuterUI.OnCommunityClick), shown once the community function is open.</summary>
+	static void communityButton(string args)
+	{
+		HGameC.player.community.OnCommunityClick();
+	}
+
+	/// <summary>A community as the server shows it in lists: id 1001, "Friends", 3 members.</summary>
+	static CommunitySimpleData simpleCommunity()
+	{
+		CommunitySimpleData data=new CommunitySimpleData();
+		data.initDefault();
+		data.communityID=1001;
+		data.name="Friends";
+		data.curNum=3;
+		return data;
+	}
+
+	/// <summary>The server's list of communities to join (ReGetCommunityListResponse): one.</summary>
+	static void communityList(string args)
+	{
+		ShineEngine.BytesWriteStream w=new ShineEngine.BytesWriteStream();
+		w.writeInt(ReGetCommunityListResponse.dataID);
+		int pos=w.startWriteObj();
+		w.writeLen(1);
+		w.writeDataFullNotNull(simpleCommunity());
+		w.endWriteObj(pos);
+		answer(w);
+	}
+
+	/// <summary>The player's data as the server sends it for a member of community 1001.</summary>
+	static void inCommunity(string args)
+	{
+		fromServer(HGameC.player.community,d=>
+		{
+			CommunityPartData data=(CommunityPartData)d;
+			data.communityID=1001;
+			//Ann has sent the player a ticket (item 1: coins) since the last visit
+			CommunityHelpPlayersData helped=new CommunityHelpPlayersData();
+			helped.initDefault();
+			HRoleShowData ann=new HRoleShowData();
+			ann.initDefault();
+			ann.playerID=2002;
+			ann.name="Ann";
+			ann.frameID=1;
+			helped.showData=ann;
+			helped.itemID=1;
+			helped.sendTime=HGameC.player.getTimeMillis();
+			data.helpPlayerList.add(helped);
+		});
+	}
+
+	/// <summary>The server's community 1001 (ReGetCommunityResponse): "Friends", level 1, the player and one more member.</summary>
+	static void community(string args)
+	{
+		HPlayer me=HGameC.player;
+		CommunityData data=new CommunityData();
+		data.initDefault();
+		data.communityID=1001;
+		data.name="Friends";
+		data.notice="Play every day";
+		data.isOpen=true;
+		data.level=1;
+		data.communityBadge.icon=2;
+		data.communityBadge.border=1;
+		data.communityBadge.decor=1;
+		data.communityBadge.bgColor=1;
+		long[] members={me.role.playerID,2002};
+
+		foreach(long id in members)
+		{
+			CommunityMemberData member=new CommunityMemberData();
+			member.initDefault();
+			member.playerID=id;
+			HRoleShowData show=new HRoleShowData();
+			show.initDefault();
+			show.playerID=id;
+			show.frameID=1;
+			show.name=id==2002 ? "Ann" : me.role.getPartData().name;
+			member.socialData.showData=show;
+			data.memberDataList.add(member);
+		}
+
+		ShineEngine.BytesWriteStream w=new ShineEngine.BytesWriteStream();
+		w.writeInt(ReGetCommunityResponse.dataID);
+		int pos=w.startWriteObj();
+		w.writeDataFullNotNull(data);
+		w.endWriteObj(pos);
+		answer(w);
 	}
 }
