@@ -37,11 +37,6 @@ public class GWinPopConfig:BaseConfig
 	public int winPopType;
 
 	/// <summary>
-	/// type(弹窗时机,WinManager.winPopByType的参数)
-	/// </summary>
-	public int type;
-
-	/// <summary>
 	/// 存储集合(未读表时为空)
 	/// </summary>
 	private static IntObjectMap<GWinPopConfig> _dic=new IntObjectMap<GWinPopConfig>();
@@ -121,8 +116,6 @@ public class GWinPopConfig:BaseConfig
 
 		winPopType=stream.readInt();
 
-		type=stream.readInt();
-
 		stream.endReadObj(_off);
 	}
 
@@ -146,8 +139,6 @@ public class GWinPopConfig:BaseConfig
 		stream.writeInt(type);
 
 		stream.writeInt(winPopType);
-
-		stream.writeInt(type);
 
 		stream.endWriteObj(_off);
 	}
