@@ -96,6 +96,13 @@ public class BuildingPart:PlayerBasePart
 			TimeDriver.instance.clearTimeOut(delayTag);
 	}
 
+	public override void onNewCreate()
+	{
+		base.onNewCreate();
+		// A new player holds the tasks open from the start, as the server creates it.
+		refreshTaskIDs();
+	}
+
 	public override void afterReadData()
 	{
 

@@ -367,8 +367,8 @@ public class CardNumNode:CardBaseNode
 	{
 		string newPrefabPath = "Card_1";
 		string newAuth = "Card_1";
-		_frontNumName = "Card_1";
-		_frontNumName2 = "Card_1";
+		_frontNumName = "png/card/Card_1";
+		_frontNumName2 = "png/card/Card_1";
 		if (roleSkinFront != null) {
 			newAuth = roleSkinFront.name;
 			newPrefabPath = roleSkinFront.prefabPath;

@@ -332,6 +332,7 @@ public class HGameMainControl : GameMainControl
 
         base.stepLoadFirstResource();
 
+        Singleton<BuildNewControl>.Instance.Init();
         Singleton<BuildNewControl>.Instance.LoadSceneBackground();
         Singleton<RoomManager>.Instance.PreloadRoomBundle();
     }

@@ -159,7 +159,8 @@ public class HKlondikeInnerUI : HGameUIBase
 		else
 		{
 			_manager = new KlondikeManager(_model, KlondikeManager.KlondikeType.Normal,
-				OnScoreChange, OnGameFinish, OnAllFront, OnNoMovableCard, OnNoUsefulMove);
+				OnScoreChange, OnGameFinish, OnAllFront, OnNoMovableCard, OnNoUsefulMove,
+				null, KlondikeUtil.SCORE_WASTE_TO_TABLEAU, KlondikeUtil.SCORE_TABLEAU_TO_FOUNDATION);
 			_manager.Init();
 		}
 		// The rolling start value is set from the raw score.

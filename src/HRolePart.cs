@@ -177,6 +177,23 @@ public class HRolePart : RolePart
 		base.onNewCreate();
 		// A new player starts at the first level.
 		_d.levelLevel = 1;
+		// and owns and wears the skins its vocation's initCreate row names, as the server creates it.
+		var init = GInitCreateConfig.getG(vocation);
+		if (init != null)
+		{
+			foreach (var skin in init.roleSkins)
+			{
+				if (_d.roleSkinListMap[skin.key] == null)
+				{
+					_d.roleSkinListMap[skin.key] = new IntObjectMap<RoleSkinData>();
+				}
+				var roleSkinData = new RoleSkinData();
+				roleSkinData.id = skin.value;
+				roleSkinData.useEndTime = -1;
+				_d.roleSkinListMap[skin.key].put(skin.value, roleSkinData);
+				_d.selectRoleSkinMap[skin.key] = skin.value;
+			}
+		}
 		var topic0 = PushTopicTypeConfig.get(0);
 		if (topic0 != null)
 		{

@@ -28,6 +28,11 @@ public class OperationsActivity1Tool:PlayerFuncTool
 		_data = (OperationsActivity1ToolData)data;
 	}
 
+	protected override FuncToolData createToolData()
+	{
+		return new OperationsActivity1ToolData();
+	}
+
 	public OperationsActivity1ToolData GetActivityData()
 	{
 		return _data;

@@ -6,6 +6,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Text;
 using System.Threading;
@@ -20,7 +21,7 @@ public static class Start
 	/// <summary>
 	/// The commands, one a line.
 	/// </summary>
-	public const string help="wait N: run N frames; click PATH: tap the active object whose path ends with PATH; screens: the screens shown; look NAME: what a screen (or a scene root, cardScene) shows; quit";
+	public const string help="wait N: run N frames; click PATH: tap the active object whose path ends with PATH; type PATH TEXT: type TEXT into the input field whose path ends with PATH and end the edit; screens: the screens shown; look NAME: what a screen (or a scene root, cardScene) shows; quit";
 
 	private static TextWriter _out;
 	private static bool _fast;
@@ -103,6 +104,12 @@ public static class Start
 				click(arg);
 			}
 				break;
+			case "type":
+			{
+				string[] pathText=arg.Split(' ',2);
+				type(pathText[0],pathText.Length>1 ? pathText[1] : "");
+			}
+				break;
 			case "screens":
 			{
 				_out.WriteLine("screens: "+string.Join(" ",shownScreens()));
@@ -155,6 +162,8 @@ public static class Start
 			_levelScene=UnityEngine.Object.Instantiate(Resources.Load<GameObject>("scene/cardScene"));
 			_levelScene.name="cardScene";
 			_levelScene.AddComponent<CardActive>();
+			//the scene's camera for the cards (CardCamera), which the code finds by name
+			new GameObject("CardCamera").AddComponent<Camera>().transform.SetParent(_levelScene.transform);
 		}
 		else if(!inGame && _levelScene!=null)
 		{
@@ -224,23 +233,70 @@ public static class Start
 	}
 
 	/// <summary>
-	/// Taps the active object whose path ends with path: pointer down, up and click, sent as the event system sends
-	/// them. Of several, the last in the hierarchy (drawn on top) is tapped.
+	/// The active objects whose path ends with path and that pass match, in the order they are drawn: by the sorting
+	/// order of their canvas (a screen's layer), then by the hierarchy. The last is on top.
 	/// </summary>
-	private static void click(string path)
+	private static List<GameObject> find(string path,Func<GameObject,bool> match)
 	{
-		List<GameObject> found=new List<GameObject>();
+		List<Transform> roots=new List<Transform>();
 
 		foreach(Transform t in UnityEngine.Object.FindObjectsOfType<Transform>())
 		{
-			if(!t.gameObject.activeInHierarchy)
-				continue;
-
-			string full=pathOf(t);
-
-			if((full==path || full.EndsWith("/"+path)) && tapHandler(t.gameObject)!=null)
-				found.Add(t.gameObject);
+			if(t.parent==null)
+				roots.Add(t);
 		}
+
+		roots.Sort((a,b)=>a.GetSiblingIndex().CompareTo(b.GetSiblingIndex()));
+		List<GameObject> found=new List<GameObject>();
+
+		foreach(Transform root in roots)
+		{
+			collect(root,path,match,found);
+		}
+
+		//a stable sort: the hierarchy order stays within one sorting order
+		return found.Select((go,i)=>(go,i)).OrderBy(v=>sortingOrder(v.go.transform)).ThenBy(v=>v.i).Select(v=>v.go).ToList();
+	}
+
+	private static void collect(Transform t,string path,Func<GameObject,bool> match,List<GameObject> found)
+	{
+		if(!t.gameObject.activeInHierarchy)
+			return;
+
+		string full=pathOf(t);
+
+		if((full==path || full.EndsWith("/"+path)) && match(t.gameObject))
+			found.Add(t.gameObject);
+
+		for(int i=0;i<t.childCount;++i)
+		{
+			collect(t.GetChild(i),path,match,found);
+		}
+	}
+
+	/// <summary>
+	/// The sorting order of the nearest canvas above t (0: none).
+	/// </summary>
+	private static int sortingOrder(Transform t)
+	{
+		for(;t!=null;t=t.parent)
+		{
+			Canvas canvas=t.GetComponent<Canvas>();
+
+			if(canvas!=null)
+				return canvas.sortingOrder;
+		}
+
+		return 0;
+	}
+
+	/// <summary>
+	/// Taps the active object whose path ends with path: pointer down, up and click, sent as the event system sends
+	/// them. Of several, the one drawn on top is tapped.
+	/// </summary>
+	private static void click(string path)
+	{
+		List<GameObject> found=find(path,go=>tapHandler(go)!=null);
 
 		if(found.Count==0)
 		{
@@ -271,7 +327,28 @@ public static class Start
 		if(pressed!=null && ExecuteEvents.GetEventHandler<IPointerClickHandler>(go)==pressed)
 			ExecuteEvents.Execute(pressed,data,ExecuteEvents.pointerClickHandler);
 
-		_out.WriteLine("tapped "+tapped+(found.Count>1 ? " (the last of "+found.Count+" that end so)" : ""));
+		_out.WriteLine("tapped "+tapped+(found.Count>1 ? " (the top one of "+found.Count+" that end so)" : ""));
+	}
+
+	/// <summary>
+	/// Types text into the active input field whose path ends with path, as a player would: the field tapped (focused),
+	/// the text entered (each character through its validation), the edit ended.
+	/// </summary>
+	private static void type(string path,string text)
+	{
+		List<GameObject> found=find(path,go=>go.GetComponent<InputField>()!=null);
+		InputField field=found.Count>0 ? found[found.Count-1].GetComponent<InputField>() : null;
+
+		if(field==null)
+		{
+			_out.WriteLine("no input field at "+path);
+			return;
+		}
+
+		click(pathOf(field.transform));
+		field.text=text;
+		field.DeactivateInputField();
+		_out.WriteLine("typed \""+field.text+"\" into "+pathOf(field.transform));
 	}
 
 	/// <summary>

@@ -37,6 +37,7 @@ static class Boot
 			GameC.player=factory.createPlayer();
 			GGameC.player=GameC.player as GPlayer;
 			factory.createHotfixControls();
+			GameC.redPoint=factory.createRedPointControl();
 			GameC.guide=factory.createGuideControl();
 			GameC.guide.init();
 			GameC.player.construct();

@@ -35,6 +35,9 @@ static class PlayerEnv
 		if(GameC.redPoint==null)
 			GameC.redPoint=factory.createRedPointControl();
 
+		if(GameC.resourceInfo==null)
+			GameC.resourceInfo=factory.createGameResourceInfoControl();
+
 		if(GameC.scene==null)
 		{
 			GameC.scene=factory.createSceneControl();

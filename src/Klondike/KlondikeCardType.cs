@@ -1,17 +1,18 @@
 namespace Klondike
 {
 	/// <summary>
-	/// Where a Klondike card lies.
+	/// Where a Klondike card lies. The card's tap handler names the piles as the card scene does: Spare is the
+	/// stock, Hand the waste, Fixed the tableau, Collect the foundation.
 	/// </summary>
 	public enum KlondikeCardType
 	{
-		Collect,
-		Fixed,
 		Foundation,
-		Hand,
-		Spare,
 		Stock,
 		Tableau,
-		Waste
+		Waste,
+		Collect=Foundation,
+		Spare=Stock,
+		Fixed=Tableau,
+		Hand=Waste
 	}
 }

@@ -285,6 +285,8 @@ public class RolePart:PlayerBasePart
 		{
 			_selfShowData.name=name;
 		}
+
+		me.dispatch(PlayerEvent.UPDATE_ROLE_NAME);
 	}
 
 	//--条件与动作--//

@@ -141,7 +141,7 @@ public class SystemPart:PlayerBasePart
 	/// <summary>
 	/// 检查是否在线,不在线时按isNotice提示
 	/// </summary>
-	public bool checkOnline(bool isNotice=true)
+	public bool checkOnline(bool isNotice=false)
 	{
 		if(_isOnline)
 			return true;

@@ -243,10 +243,10 @@ namespace hotfix
 			return hme.role.playerID;
 		}
 
-		/// <summary>The player's id as shown to the player.</summary>
+		/// <summary>The player's id as shown to the player (0 before a player is in, as on the login screen).</summary>
 		public string GetGameShowId()
 		{
-			return GGameUtils.getPlayerGameID(hme.role.playerID);
+			return GGameUtils.getPlayerGameID(hme.system.inited() ? hme.role.playerID : 0);
 		}
 
 		/// <summary>The player's main level.</summary>

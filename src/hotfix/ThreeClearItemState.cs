@@ -1,7 +1,8 @@
 namespace hotfix
 {
 	/// <summary>
-	/// States of a three-clear item.
+	/// States of a three-clear item. A tile on the desk that nothing covers is set Normal by the game controls and
+	/// taken by a tap as Active: the two name one state.
 	/// </summary>
 	public enum ThreeClearItemState
 	{
@@ -9,7 +10,7 @@ namespace hotfix
 		Active,
 		Destroy,
 		Freeze,
-		Normal,
-		Selected
+		Selected,
+		Normal=Active
 	}
 }

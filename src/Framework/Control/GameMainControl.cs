@@ -118,10 +118,6 @@ public class GameMainControl
 		GGameC.touch=factory.createTouchControl();
 		GGameC.aiConfig=factory.createAIConfigControl();
 
-		//各控制都建出后再构造角色
-		GameC.player.construct();
-		GameC.player.init();
-
 		_stepTool=new StepTool();
 		_stepTool.addStep(GameLoginStep.LoadBundleInfo,stepLoadBundleInfo);
 		_stepTool.addNext(GameLoginStep.LoadConfig,stepLoadConfig);
@@ -300,6 +296,13 @@ public class GameMainControl
 	{
 		bool isReload=_configLoaded;
 		_configLoaded=true;
+
+		//各控制都建出、配置加载后再构造角色(部件构造时读配置)
+		if(!isReload)
+		{
+			GameC.player.construct();
+			GameC.player.init();
+		}
 
 		if(isReload && GameC.player.system.inited())
 		{
@@ -698,6 +701,9 @@ public class GameMainControl
 
 		//角色本地缓存先读入,部件读完数据后的处理会用到
 		GameC.playerSave.load(player.role.playerID);
+
+		//数据已读:部件读完数据后的处理(活动可否参加等)按已初始化检查
+		player.system.setInited(true);
 
 		player.afterReadData();
 

@@ -358,6 +358,10 @@ public class UILogicBase
 
 		doEnter();
 
+		//进入时自己又隐藏了(如离线时关闭的界面)
+		if(!_isShow)
+			return;
+
 		afterEnter();
 
 		showOver();
@@ -681,18 +685,6 @@ public class UILogicBase
 	/// </summary>
 	private void destroyModel()
 	{
-		if(_smodel!=null)
-		{
-			_smodel.doDispose();
-			_smodel=null;
-		}
-
-		if(_modelObject!=null)
-		{
-			UnityEngine.Object.Destroy(_modelObject);
-			_modelObject=null;
-		}
-
 		for(int i=0,len=_logics.size();i<len;++i)
 		{
 			_logics.get(i).dispose();
@@ -703,6 +695,18 @@ public class UILogicBase
 			_inited=false;
 			dispose();
 			_playerListeners.clear();
+		}
+
+		if(_smodel!=null)
+		{
+			_smodel.doDispose();
+			_smodel=null;
+		}
+
+		if(_modelObject!=null)
+		{
+			UnityEngine.Object.Destroy(_modelObject);
+			_modelObject=null;
 		}
 
 		if(_resourceLoaded && _loadedList!=null)

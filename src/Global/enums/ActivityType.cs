@@ -31,7 +31,7 @@ public class ActivityType
 	
 	public const int CardPackCollect=70013;
 	
-	public const int CardSolitaire=70014;
+	public const int CardSolitaire=57;
 	
 	public const int DailyChallenge=70015;
 	
@@ -57,7 +57,7 @@ public class ActivityType
 	
 	public const int kMainLevelStarAccActivity=70026;
 	
-	public const int Monopoly=70027;
+	public const int Monopoly=45;
 	
 	public const int piggy_bank=70028;
 	

@@ -1,16 +1,17 @@
 /// <summary>
-/// FuncToolType constants. The code shows no numbers for them: they are numbered in name order
-/// from 1, so that each is distinct and none is 0.
+/// FuncToolType constants: the numbers the tools pass to their base (OperationsActivity1Tool 101, PlayerDanGradingTool
+/// 104); each pair of names one tool is made and found under has one number; the exchange shop's, which the code does
+/// not show, is 102, clear of the others.
 /// </summary>
 public class FuncToolType
 {
-	public const int DanGrading=1;
+	public const int DanGrading=104;
 	
-	public const int ExchangeShop=2;
+	public const int ExchangeShop=102;
 	
-	public const int OperationsActivity1=3;
+	public const int OperationsActivity1=101;
 	
-	public const int PlayerType_ExchangeShop=4;
+	public const int PlayerType_ExchangeShop=102;
 	
-	public const int TaoFamousManager=5;
+	public const int TaoFamousManager=101;
 }

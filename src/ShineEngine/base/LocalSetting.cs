@@ -1,7 +1,7 @@
 namespace ShineEngine
 {
 	/// <summary>
-	/// 本地地址设置(由启动设置填入,未填为空串;GM邮件地址默认指向本机)
+	/// 本地地址设置(由启动设置填入,未填为空串)
 	/// </summary>
 	public class LocalSetting
 	{
@@ -16,8 +16,8 @@ namespace ShineEngine
 		public static string loginHttpURL="";
 
 		/// <summary>
-		/// GM邮件(反馈)http地址(默认本机)
+		/// GM邮件(反馈)http地址
 		/// </summary>
-		public static string gmMailHttpURL="http://localhost/";
+		public static string gmMailHttpURL="";
 	}
 }

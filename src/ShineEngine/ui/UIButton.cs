@@ -61,10 +61,12 @@ namespace ShineEngine
 		}
 
 		/// <summary>
-		/// 点击由按钮组件的onClick接收(init时已监听)
+		/// 点击由按钮组件的onClick接收(init时已监听;设点击回调时再监听,界面清掉onClick的监听后点击仍到)
 		/// </summary>
 		protected override void listenClick()
 		{
+			_button.onClick.RemoveListener(onButtonClick);
+			_button.onClick.AddListener(onButtonClick);
 		}
 
 		/// <summary>

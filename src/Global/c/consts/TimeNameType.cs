@@ -1,8 +1,8 @@
 /// <summary>
-/// Activity ids whose end time a screen counts down to. The code shows no numbers for them: they are
-/// numbered in order from 1, so that each is distinct and none is 0.
+/// Activity ids whose end time a screen counts down to: the fishing activity is 561 (FishingPart reads its
+/// start time under that id).
 /// </summary>
 public class TimeNameType
 {
-	public const int FishingActivityEnd=1;
+	public const int FishingActivityEnd=561;
 }

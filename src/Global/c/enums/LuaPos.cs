@@ -1,10 +1,8 @@
 /// <summary>
-/// Activity ids (GActivityConfig). The code shows no numbers: they follow in order from 1. Activity ids
-/// of several classes meet in the same calls (checkCanJoinActivity, GActivityConfig.getG, joinFunc), so
-/// the ones the code shows no number for are numbered in this class's own range from 70601, clear of
-/// every literal activity id of the code.
+/// Activity ids (GActivityConfig): the monopoly is activity 45, as its screen names it (HMonopolyUI's help
+/// and reject log) and as ActivityType.Monopoly.
 /// </summary>
 public enum LuaPos
 {
-	monoply=70601,
+	monoply=45,
 }

@@ -88,27 +88,55 @@ public class GUITabLogicTool
 
 		for(int i=0;i<len;++i)
 		{
-			Toggle toggle=trans.GetChild(i).GetComponent<Toggle>();
-			UnityAction<bool> listener=null;
+			addToggle(trans.GetChild(i).GetComponent<Toggle>());
+		}
 
-			if(toggle!=null)
+		fillBlankToggles();
+	}
+
+	/// <summary>
+	/// 添加页签开关(序号为已有开关数,可为null)
+	/// </summary>
+	private void addToggle(Toggle toggle)
+	{
+		UnityAction<bool> listener=null;
+
+		if(toggle!=null)
+		{
+			int index=_toggles.size();
+
+			listener=value=>
 			{
-				int index=i;
+				if(value)
+					onToggleOn(index);
+			};
 
-				listener=value=>
-				{
-					if(value)
-						onToggleOn(index);
-				};
+			if(_group!=null)
+				toggle.group=_group;
 
-				if(_group!=null)
-					toggle.group=_group;
+			toggle.onValueChanged.AddListener(listener);
+		}
 
-				toggle.onValueChanged.AddListener(listener);
-			}
+		_toggles.add(toggle);
+		_listeners.add(listener);
+	}
 
-			_toggles.add(toggle);
-			_listeners.add(listener);
+	/// <summary>
+	/// 页签开关比页签逻辑少时(缺美术资源的空白占位下没有页签开关),按名(tab加序号)补上各页签的开关:空白占位按名给出子对象与组件
+	/// </summary>
+	private void fillBlankToggles()
+	{
+		if(_root==null || _root.transform==null)
+			return;
+
+		while(_toggles.size()<_logics.size())
+		{
+			Transform trans=_root.transform.Find("tab"+_toggles.size());
+
+			if(trans==null)
+				return;
+
+			addToggle(trans.GetComponent<Toggle>());
 		}
 	}
 
@@ -118,6 +146,7 @@ public class GUITabLogicTool
 	public void addLogic(UILogicBase logic)
 	{
 		_logics.add(logic);
+		fillBlankToggles();
 	}
 
 	/// <summary>

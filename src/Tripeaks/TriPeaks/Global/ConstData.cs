@@ -300,10 +300,10 @@ namespace TriPeaks.Global
 		/// <summary>Item id of the red-black wild card pre-prop.</summary>
 		public const int item_wildColor = 110033;
 		public const int itemGoldID = 119;
-		public const int itemType1 = 120;
-		public const int itemType1_1 = 121;
-		public const int itemType2 = 122;
-		public const int itemType2_2 = 123;
+		public const int itemType1 = 1;
+		public const int itemType1_1 = 1;
+		public const int itemType2 = 2;
+		public const int itemType2_2 = 2;
 		public const string juanqupaifasanSpinePath = "juanqupaifasanSpinePath";
 		public const string juanqupaipaijuanSpinePath = "juanqupaipaijuanSpinePath";
 		public const string Keep_NpcBranchChapterDialog = "Keep_NpcBranchChapterDialog";

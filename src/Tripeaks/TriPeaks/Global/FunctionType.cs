@@ -5,8 +5,10 @@ namespace TriPeaks.Global
 	/// log's collect exchange tokens (adventure 426, prop submit 229, puzzle 540, new PVE 666, dinner
 	/// party 677, team treasure 704, gems 726, excavate 863), the prop submit pair 229/230, the dinner
 	/// party merge 790 and the personal adventure 526 (LteFbControl.LteFunctionId), the sheep and knife
-	/// games 792 and 834. The others show no number and are numbered in name order from 60001, clear
-	/// of every literal function id of the code.
+	/// games 792 and 834, the block and jam games 954 and 956 (HMiniGameJoinUI.EnterLevel), the slots 258
+	/// (HSlotUI), the monopoly 256 (HMonopolyUI sets it as the function a level was entered from, which
+	/// HSceneControl reads as MonopolyNew). The others show no number and are numbered in name order from
+	/// 60001, clear of every literal function id of the code.
 	/// </summary>
 	public static class FunctionType
 	{
@@ -65,14 +67,14 @@ namespace TriPeaks.Global
 		public const int Knife = 834;
 		public const int levelUnlockChance = 60046;
 		public const int LUCKSPIN = 60047;
-		public const int MiniBlock = 60048;
+		public const int MiniBlock = 954;
 		public const int MiniBrickBreaker = 60049;
-		public const int MiniJam = 60050;
+		public const int MiniJam = 956;
 		public const int MiniKlondike = 60051;
 		public const int MiningAdventure = 60052;
-		public const int MiniTiggerSlots = 60053;
+		public const int MiniTiggerSlots = 258;
 		public const int MiniWaterSort = 60054;
-		public const int MonopolyNew = 60055;
+		public const int MonopolyNew = 256;
 		public const int NewPveSubmitActivity = 666;
 		public const int Nightmare = 60056;
 		public const int PersonalAdventure = 526;

@@ -1,0 +1,175 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Runtime.Loader;
+using System.Text.RegularExpressions;
+using ShineEngine;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// The board and puzzle mini games (issue 22), each run from the start as a player runs it: a fresh save folder, the
+/// start fed the player's commands from the login screen, in a context of its own (fresh static state, as a new
+/// process). Where a game needs the server, its answer is read from bytes through the game's own reading and run, as
+/// the server object runs what it receives, with the player online.
+/// </summary>
+public class JobsBoardGamesTests
+{
+	/// <summary>Loads the game, the stand-ins and this assembly afresh; the rest is shared.</summary>
+	class StartContext:AssemblyLoadContext
+	{
+		protected override Assembly Load(AssemblyName name)
+		{
+			if(name.Name!="Program" && name.Name!="Stubs" && name.Name!="Start" && name.Name!=typeof(JobsBoardGamesTests).Assembly.GetName().Name)
+				return null;
+
+			return LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory,name.Name+".dll"));
+		}
+	}
+
+	/// <summary>From the login screen to the hall, the activities' windows that open by themselves on the first entry opened.</summary>
+	const string toHall="wait 10\nclick bottom_Button\nwait 600\n";
+
+	/// <summary>The start fed the script (see BoardGamesRun.commands) with its saves in folder; what it printed, then the errors logged.</summary>
+	static string[] start(string folder,string script)
+	{
+		string saved=Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH");
+		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",folder);
+
+		try
+		{
+			Assembly self=new StartContext().LoadFromAssemblyPath(typeof(JobsBoardGamesTests).Assembly.Location);
+			return (string[])self.GetType("BoardGamesRun").GetMethod("commands").Invoke(null,new object[]{script});
+		}
+		finally
+		{
+			Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",saved);
+		}
+	}
+
+	static string folder()
+	{
+		return Path.Combine(Path.GetTempPath(),"JobsBoardGamesTests-"+Guid.NewGuid().ToString("N"));
+	}
+
+	/// <summary>
+	/// Match three (the multi-core game): the level screen from the hall turns to it, its board is played by taps on
+	/// its tiles, three alike are cleared and the level won; the end screen's receive goes back to the hall with the
+	/// level's star; a second start opens the level screen in the same game at its next level.
+	/// </summary>
+	[Fact]
+	public void MatchThreeIsPlayedFromTheLevelScreenByTapsAndItsWinIsKept()
+	{
+		string dir=folder();
+		const string play="click Level_root_Button_play\nwait 30\nclick Button_multiCore\nwait 60\nclick EnterLevelMultiCore/Button_play\nwait 200\n";
+		string[] re=start(dir,toHall+play+"look threeClearMain\nclick layer1(Clone)/1/Button_item\nwait 30\nclick layer1(Clone)/2/Button_item\nwait 30\n"
+			+"look threeClearMain\nclick layer1(Clone)/3/Button_item\nwait 300\nscreens\nclick Button_receive\nwait 300\nscreens\nlook commonColumn\n");
+		string[] looks=re[0].Split("UIRoot/threeClearMainUI(Clone):\n");
+
+		Assert.Contains("layer1(Clone)/3/Image_item image=threeClear_item_1",looks[1]);
+		Assert.Contains("selectArea/2/Image_item image=threeClear_item_1",looks[2]);
+		Assert.Matches("screens: .*endGame threeClearMain",re[0]);
+		Assert.Matches("screens: gameOuter ",after(re[0],"tapped UIRoot/endGameUI(Clone)/Button_receive"));
+		Assert.Contains("Node_star_Text_num text=\"1\"",re[0]);
+		Assert.Equal("",re[1]);
+
+		string[] second=start(dir,toHall+"click Level_root_Button_play\nwait 30\nlook enterLevel\n");
+
+		Assert.Contains("EnterLevelMultiCore/Button_play [tap]",second[0]);
+		Assert.Equal("",second[1]);
+	}
+
+	/// <summary>The part of output after the last line that starts with from.</summary>
+	static string after(string output,string from)
+	{
+		int i=output.LastIndexOf(from,StringComparison.Ordinal);
+		return i<0 ? "" : output.Substring(i);
+	}
+}
+
+/// <summary>The start (start/Start.cs) fed a script; loaded by JobsBoardGamesTests into a context of its own.</summary>
+public static class BoardGamesRun
+{
+	/// <summary>
+	/// The start fed the script's lines: the player's commands, and beside them "entry ICON" (taps the hall's activity
+	/// entry that shows the icon), "online" (the player online, as when the server is reached) and "answer ID VALUES"
+	/// (the server's answer with message id ID: its fields written in order, i:int, b:bool (0/1), l:long, s:string,
+	/// L:list of ints (comma separated), read and run as BaseServer.onReceive runs it). Returns what it printed and
+	/// the errors logged.
+	/// </summary>
+	public static string[] commands(string script)
+	{
+		List<string> errors=new List<string>();
+		Application.logMessageReceived+=(text,stack,type)=>
+		{
+			if(type==UnityEngine.LogType.Error || type==UnityEngine.LogType.Exception)
+				errors.Add(text);
+		};
+
+		StringWriter output=new StringWriter();
+		Start.run(new StringReader(""),output,Time.frameCount+1,true);
+
+		foreach(string line in script.Split('\n'))
+		{
+			if(line.StartsWith("entry "))
+				entry(output,line.Substring(6));
+			else if(line=="online")
+				GameC.player.system.setOnline(true);
+			else if(line.StartsWith("answer "))
+				answer(output,line.Substring(7).Split(' '));
+			else
+				Start.command(line);
+		}
+
+		return new[]{output.ToString(),string.Join("\n",errors)};
+	}
+
+	/// <summary>Taps the hall's activity entry that shows the icon.</summary>
+	static void entry(StringWriter output,string icon)
+	{
+		int from=output.GetStringBuilder().Length;
+		Start.command("look gameOuter");
+		Match m=Regex.Match(output.ToString().Substring(from),"activityScroll/(g[0-9]+)/Image_icon image="+icon+"\n");
+		Start.command("click activityScroll/"+(m.Success ? m.Groups[1].Value : "none")+"/Button");
+	}
+
+	/// <summary>The server's answer: message id, then its fields in the object as the response reads them.</summary>
+	static void answer(StringWriter output,string[] a)
+	{
+		BytesWriteStream w=new BytesWriteStream();
+		w.writeInt(int.Parse(a[0]));
+		int pos=w.startWriteObj();
+
+		for(int i=1;i<a.Length;++i)
+		{
+			string v=a[i].Substring(2);
+
+			switch(a[i][0])
+			{
+				case 'i': w.writeInt(int.Parse(v)); break;
+				case 'b': w.writeBoolean(v=="1"); break;
+				case 'l': w.writeLong(long.Parse(v)); break;
+				case 's': w.writeUTF(v); break;
+				case 'L':
+				{
+					string[] xs=v.Length==0 ? new string[0] : v.Split(',');
+					w.writeLen(xs.Length);
+
+					foreach(string x in xs)
+					{
+						w.writeInt(int.Parse(x));
+					}
+				}
+					break;
+			}
+		}
+
+		w.endWriteObj(pos);
+		BytesReadStream r=new BytesReadStream(w.getByteArray());
+		BaseResponse response=(BaseResponse)BytesControl.createResponse(r.readInt());
+		response.readFromStream(r);
+		output.WriteLine("answer "+response.getDataClassName());
+		response.run();
+	}
+}
