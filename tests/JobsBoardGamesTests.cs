@@ -80,6 +80,34 @@ public class JobsBoardGamesTests
 		Assert.Equal("",second[1]);
 	}
 
+	/// <summary>
+	/// Fishing: its window opens by itself on the first entry to the hall with its gift offer; the pictures show the
+	/// groups and a group's reward, the stage button its stages; offline a cast ends at the net alert. With the
+	/// server: no hooks opens the exchange, whose answer shows the hooks got; a catch's answer adds its score, and on
+	/// the next opening the full stage's reward is claimed and its answer moves the bar on to the next stage.
+	/// </summary>
+	[Fact]
+	public void FishingOpensFromTheHallItsCatchScoresAndItsStageRewardIsClaimed()
+	{
+		string[] re=start(folder(),toHall+"screens\nclick Button_reconnect\nclick fishRewardUI(Clone)/Button_close\nwait 10\nclick picBtn\nwait 20\nlook fishPic\n"
+			+"click fishPicGroup1/reward\nwait 10\nlook itemTips\nclick itemTips/bg\nclick fishPicUI(Clone)/Button_close\nclick rewardEnd\nwait 20\nscreens\nclick backbtn\n"
+			+"click playBtn\nwait 10\nscreens\nclick Button_reconnect\n"
+			+"online\nclick playBtn\nwait 30\nlook fishExchange\nclick exchangebtn\nwait 10\nanswer 15721 i:997 i:1\nwait 30\nscreens\nclick awesomeItemUI(Clone)/Button_receive\nwait 60\n"
+			+"answer 15718 i:997 b:1 i:120 L:1\nwait 60\nclick newShowBG\nwait 100\nclick fishUI(Clone)/Button_close\nwait 30\nentry activity_fish\nwait 60\nlook fish\n"
+			+"answer 15720 i:997 L:99701\nwait 150\nscreens\nclick awesomeItemUI(Clone)/Button_receive\nwait 60\nlook fish\n");
+
+		Assert.Matches("screens: .*fish fishReward",re[0]);
+		Assert.Contains("fishPicGroup4/title text=\"Fish_group_4\"",re[0]);
+		Assert.Contains("itemTips/sScrollView/g0/upText text=\"x300\"",re[0]);
+		Assert.Matches("screens: .*fish fishStage",re[0]);
+		Assert.Matches("screens: .*error .*fish\n",after(re[0],"tapped UIRoot/fishUI(Clone)/playBtn"+"\n"+"screens"));
+		Assert.Contains("exchangecount text=\"X5\"",re[0]);
+		Assert.Matches("screens: .*awesomeItem .*fishExchange",after(re[0],"answer FishingConvertResultResponse"));
+		Assert.Contains("sldierCount text=\"120/100\"",after(re[0],"answer FishingGainResultResponse"));
+		Assert.Contains("sldierCount text=\"20/200\"",after(re[0],"answer FishingGotStageRewardResultResponse"));
+		Assert.Equal("",re[1]);
+	}
+
 	/// <summary>The part of output after the last line that starts with from.</summary>
 	static string after(string output,string from)
 	{
