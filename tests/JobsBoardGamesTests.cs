@@ -108,6 +108,24 @@ public class JobsBoardGamesTests
 		Assert.Equal("",re[1]);
 	}
 
+	/// <summary>
+	/// Slots: the hall shows its entry; offline its window closes at once. With the server and tickets: a spin's answer
+	/// pays its prize and adds its points to the bar, and the points' first reward, claimed, shows what it gives.
+	/// </summary>
+	[Fact]
+	public void SlotsSpinPaysAndTheirPointsRewardIsClaimed()
+	{
+		string[] re=start(folder(),toHall+"entry activity_slot\nwait 30\nscreens\n"
+			+"online\ncurrency 22 10\nentry activity_slot\nwait 60\nlook slot\nclick Button_dice\nwait 10\nanswer 15470 D:1,100 l:12\nwait 300\nlook slot\n"
+			+"answer 15538 i:0\nwait 30\nscreens\n");
+
+		Assert.Matches("tapped UIRoot/gameOuterUI\\(Clone\\)/activityScroll/g[0-9]+/Button\nscreens: (?!.*slot)",re[0]);
+		Assert.Contains("Text_ticket text=\"10\"",re[0]);
+		Assert.Contains("Text_Integral text=\"12\"",after(re[0],"answer ReTiggerSlotSpinResponse"));
+		Assert.Matches("screens: .*awesomeItem .*slot",after(re[0],"answer ReReceiveTriggerSlotRewardResponse"));
+		Assert.Equal("",re[1]);
+	}
+
 	/// <summary>The part of output after the last line that starts with from.</summary>
 	static string after(string output,string from)
 	{
@@ -121,9 +139,10 @@ public static class BoardGamesRun
 {
 	/// <summary>
 	/// The start fed the script's lines: the player's commands, and beside them "entry ICON" (taps the hall's activity
-	/// entry that shows the icon), "online" (the player online, as when the server is reached) and "answer ID VALUES"
-	/// (the server's answer with message id ID: its fields written in order, i:int, b:bool (0/1), l:long, s:string,
-	/// L:list of ints (comma separated), read and run as BaseServer.onReceive runs it). Returns what it printed and
+	/// entry that shows the icon), "online" (the player online, as when the server is reached), "currency ID N" (N
+	/// of the currency given, as a grant of the server) and "answer ID VALUES" (the server's answer with message id
+	/// ID: its fields written in order, i:int, b:bool (0/1), l:long, s:string, L:list of ints (comma separated),
+	/// D:ITEM,NUM an item data object, read and run as BaseServer.onReceive runs it). Returns what it printed and
 	/// the errors logged.
 	/// </summary>
 	public static string[] commands(string script)
@@ -144,6 +163,8 @@ public static class BoardGamesRun
 				entry(output,line.Substring(6));
 			else if(line=="online")
 				GameC.player.system.setOnline(true);
+			else if(line.StartsWith("currency "))
+				GameC.player.role.addCurrency(int.Parse(line.Split(' ')[1]),long.Parse(line.Split(' ')[2]),0);
 			else if(line.StartsWith("answer "))
 				answer(output,line.Substring(7).Split(' '));
 			else
@@ -179,6 +200,12 @@ public static class BoardGamesRun
 				case 'b': w.writeBoolean(v=="1"); break;
 				case 'l': w.writeLong(long.Parse(v)); break;
 				case 's': w.writeUTF(v); break;
+				case 'D':
+				{
+					string[] xs=v.Split(',');
+					w.writeDataFullNotNull(GameC.player.bag.createItem(int.Parse(xs[0]),int.Parse(xs[1])));
+				}
+					break;
 				case 'L':
 				{
 					string[] xs=v.Length==0 ? new string[0] : v.Split(',');

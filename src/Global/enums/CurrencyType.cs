@@ -1,7 +1,8 @@
 /// <summary>
 /// Currency ids (role getCurrency/addCurrency/costCurrency, currency configs). The code shows them as
 /// literals: gold (coin, 金币) is 1, clover (star, four-leaf grass) is 10, peach 14, the old monopoly
-/// token 21 (also the adventure's token: the collect exchange reads its icon from currency 21),
+/// token 21 (also the adventure's token: the collect exchange reads its icon from currency 21), the slots'
+/// ticket 22 (HSlotUI.TicketId, which a spin costs),
 /// prosperity 23, the dinner party token 26, streak clover 29, the puzzle coin 32, the jewel merge
 /// currency 38, the dinner party merge currency 40, the PK currency 58; every spelling of one currency
 /// takes its id. The slot coin is compared with the fruit slot shop currency type (its activity
@@ -102,7 +103,7 @@ public class CurrencyType
 	
 	public const int Technological=121;
 	
-	public const int TiggerSlotToken=122;
+	public const int TiggerSlotToken=22;
 	
 	public const int TOKEN=21;
 	
