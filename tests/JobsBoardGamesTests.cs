@@ -126,6 +126,26 @@ public class JobsBoardGamesTests
 		Assert.Equal("",re[1]);
 	}
 
+	/// <summary>
+	/// Bingo: the hall shows its entry; offline it ends at the net alert. With the server: the card offers its answer
+	/// names are shown, one is chosen (its buy sent), the server's card lets the machine spin, and the drawn number's
+	/// answer shows its ball.
+	/// </summary>
+	[Fact]
+	public void BingoCardIsChosenAndTheMachineDrawsANumber()
+	{
+		string[] re=start(folder(),toHall+"click Button_reconnect\nentry activity_bingo\nwait 30\nscreens\nclick Button_reconnect\n"
+			+"online\ncurrency 45 5\nanswer 15335 i:84301 L:84301 b:0\nanswer 15335 i:84302 L:84302 b:0\nentry activity_bingo\nwait 60\nlook bingo\n"
+			+"click bingoChooseItem/Button_choose\nwait 30\nanswer 15648 i:843 n:1 G:1,2,3,4,5,6,7,8,9,10,11,12,13,14,15,16,17,18,19,20,21,22,23,24,25\nwait 60\n"
+			+"click Button_spin\nwait 30\nanswer 15647 i:843 i:7\nwait 200\nlook bingo\n");
+
+		Assert.Matches("activityScroll/g[0-9]+/Button\nscreens: .*error",re[0]);
+		Assert.Contains("bingoChooseItem/Text_cost text=\"Bingo_free\"",re[0]);
+		Assert.Contains("Text_spinCost text=\"x1\"",after(re[0],"answer BingoRefreshCardResponse"));
+		Assert.Contains("bingoBallItem(Clone)/Text_num text=\"7\"",after(re[0],"answer BingoLotteryMachineResultResponse"));
+		Assert.Equal("",re[1]);
+	}
+
 	/// <summary>The part of output after the last line that starts with from.</summary>
 	static string after(string output,string from)
 	{
@@ -142,7 +162,7 @@ public static class BoardGamesRun
 	/// entry that shows the icon), "online" (the player online, as when the server is reached), "currency ID N" (N
 	/// of the currency given, as a grant of the server) and "answer ID VALUES" (the server's answer with message id
 	/// ID: its fields written in order, i:int, b:bool (0/1), l:long, s:string, L:list of ints (comma separated),
-	/// D:ITEM,NUM an item data object, read and run as BaseServer.onReceive runs it). Returns what it printed and
+	/// D:ITEM,NUM an item data object, n:N a length, G:N1,N2,.. a bingo card of these numbers, read and run as BaseServer.onReceive runs it). Returns what it printed and
 	/// the errors logged.
 	/// </summary>
 	public static string[] commands(string script)
@@ -206,6 +226,32 @@ public static class BoardGamesRun
 					w.writeDataFullNotNull(GameC.player.bag.createItem(int.Parse(xs[0]),int.Parse(xs[1])));
 				}
 					break;
+				case 'G':
+				{
+					//a bingo card: its numbers, row by row, on a square grid
+					string[] xs=v.Split(',');
+					int n=(int)Math.Sqrt(xs.Length);
+					BingoCardData card=new BingoCardData();
+					card.initDefault();
+					card.type=1;
+					card.card=new BingoGridData[n][];
+
+					for(int row=0;row<n;++row)
+					{
+						card.card[row]=new BingoGridData[n];
+
+						for(int col=0;col<n;++col)
+						{
+							card.card[row][col]=new BingoGridData();
+							card.card[row][col].initDefault();
+							card.card[row][col].number=int.Parse(xs[row*n+col]);
+						}
+					}
+
+					w.writeDataFullNotNull(card);
+				}
+					break;
+				case 'n': w.writeLen(int.Parse(v)); break;
 				case 'L':
 				{
 					string[] xs=v.Length==0 ? new string[0] : v.Split(',');
