@@ -146,6 +146,27 @@ public class JobsBoardGamesTests
 		Assert.Equal("",re[1]);
 	}
 
+	/// <summary>
+	/// Monopoly: the hall shows its entry; offline its window closes at once. With the server and tokens: the window
+	/// asks for its board and the answer's board shows its tiles; a roll of the dice spends a token and the answer
+	/// moves the player on, showing the roll's result.
+	/// </summary>
+	[Fact]
+	public void MonopolyBoardIsLaidAndTheDiceRolled()
+	{
+		string[] re=start(folder(),toHall+"entry activity_monopoly\nwait 30\nscreens\n"
+			+"online\ncurrency 21 5\nentry activity_monopoly\nwait 60\n"
+			+"answer 15468 n:3 O:MillionaireCubeData;x=0;y=0;modelType=1;funcType=1 O:MillionaireCubeData;x=1;y=0;modelType=1;funcType=1 O:MillionaireCubeData;x=2;y=0;modelType=1;funcType=1 i:1\n"
+			+"wait 60\nlook monopoly\nclick Button_dice\nwait 30\nanswer 15467 i:2 L:2 O:MonoplyData;position=2;accPoints=10;currTaskId=1\nwait 300\nlook monopoly\n");
+
+		Assert.Matches("tapped UIRoot/gameOuterUI\\(Clone\\)/activityScroll/g[0-9]+/Button\nscreens: (?!.*monopoly)",re[0]);
+		Assert.Contains("Map/1/Image_2 image=monopoly_grid_1",after(re[0],"answer ReMonoplyPathResponse"));
+		Assert.Contains("Text_ticket text=\"5\"",after(re[0],"answer ReMonoplyPathResponse"));
+		Assert.Contains("Text_ticket text=\"4\"",after(re[0],"answer ReThrowDiceNewResponse"));
+		Assert.Contains("Text_dice_result text=\"Millionaire_forward\"",after(re[0],"answer ReThrowDiceNewResponse"));
+		Assert.Equal("",re[1]);
+	}
+
 	/// <summary>The part of output after the last line that starts with from.</summary>
 	static string after(string output,string from)
 	{
@@ -162,7 +183,7 @@ public static class BoardGamesRun
 	/// entry that shows the icon), "online" (the player online, as when the server is reached), "currency ID N" (N
 	/// of the currency given, as a grant of the server) and "answer ID VALUES" (the server's answer with message id
 	/// ID: its fields written in order, i:int, b:bool (0/1), l:long, s:string, L:list of ints (comma separated),
-	/// D:ITEM,NUM an item data object, n:N a length, G:N1,N2,.. a bingo card of these numbers, read and run as BaseServer.onReceive runs it). Returns what it printed and
+	/// D:ITEM,NUM an item data object, n:N a length, O:CLASS;FIELD=VALUE;.. a data object, G:N1,N2,.. a bingo card of these numbers, read and run as BaseServer.onReceive runs it). Returns what it printed and
 	/// the errors logged.
 	/// </summary>
 	public static string[] commands(string script)
@@ -252,6 +273,23 @@ public static class BoardGamesRun
 				}
 					break;
 				case 'n': w.writeLen(int.Parse(v)); break;
+				case 'O':
+				{
+					//a data object of the game: its class, then field=value pairs
+					string[] fs=v.Split(';');
+					BaseData data=(BaseData)Activator.CreateInstance(typeof(HPlayer).Assembly.GetType(fs[0]));
+					data.initDefault();
+
+					for(int f=1;f<fs.Length;++f)
+					{
+						string[] kv=fs[f].Split('=');
+						FieldInfo field=data.GetType().GetField(kv[0]);
+						field.SetValue(data,Convert.ChangeType(kv[1],field.FieldType));
+					}
+
+					w.writeDataFullNotNull(data);
+				}
+					break;
 				case 'L':
 				{
 					string[] xs=v.Length==0 ? new string[0] : v.Split(',');
