@@ -167,6 +167,22 @@ public class JobsBoardGamesTests
 		Assert.Equal("",re[1]);
 	}
 
+	/// <summary>
+	/// Jewel merge: the hall shows its entry; offline its window closes at once; with the server it opens on its
+	/// first ornament, with its bag, automatic merge and conversion buttons.
+	/// </summary>
+	[Fact]
+	public void JewelMergeOpensOnItsFirstOrnament()
+	{
+		string[] re=start(folder(),toHall+"entry activity_jewelMerge\nwait 30\nscreens\nonline\nentry activity_jewelMerge\nwait 60\nscreens\nlook jewelMerge\n");
+
+		Assert.Matches("tapped UIRoot/gameOuterUI\\(Clone\\)/activityScroll/g[0-9]+/Button\nscreens: (?!.*jewelMerge)",re[0]);
+		Assert.Matches("screens: .*jewelMerge",re[0]);
+		Assert.Contains("Text_ornamentIndex text=\"1\"",re[0]);
+		Assert.Contains("Text_auto text=\"GemstoneMerge_automerge\"",re[0]);
+		Assert.Equal("",re[1]);
+	}
+
 	/// <summary>The part of output after the last line that starts with from.</summary>
 	static string after(string output,string from)
 	{
