@@ -1088,7 +1088,7 @@ public class HEndGameUI : HGameUIBase
 	private Vector3 GetFlyStartPosition()
     {
 		var goldIndex = GetBaseRewardIndexByType(1);
-		if (goldIndex >= 0)
+		if (goldIndex >= 0 && goldIndex < _baseRewardElementList.Count)
         {
 			return _baseRewardElementList[goldIndex].Image_icon.transform.position;
         }
@@ -1101,7 +1101,7 @@ public class HEndGameUI : HGameUIBase
 		Vector3 fromPos;
 
 		var starIndex = GetBaseRewardIndexByType(10);
-		if (starIndex >= 0)
+		if (starIndex >= 0 && starIndex < _baseRewardElementList.Count)
 		{
 			fromPos = _baseRewardElementList[starIndex].Image_icon.transform.position;
 		}

@@ -942,7 +942,7 @@ public class HEnterLevelUI:HGameUIBase
 		}
 
 		AdPlacementData placement = HGameC.playerUtil.GetAdPlacementData(adType);
-		if (mainLineLevel < placement.activeLv)
+		if (useAd && mainLineLevel < placement.activeLv)
 		{
 			useAd = false;
 		}
@@ -1778,7 +1778,7 @@ public class HEnterLevelUI:HGameUIBase
 		//倍率切换按钮倍率
 		bool useAd = HGameC.playerUtil.AdAvalible(adType);
 		AdPlacementData placement = HGameC.playerUtil.GetAdPlacementData(adType);
-		if (mainLineLevel < placement.activeLv)
+		if (useAd && mainLineLevel < placement.activeLv)
 		{
 			useAd = false;
 		}

@@ -27,6 +27,11 @@ public class GWinPopConfig:BaseConfig
 	public int priority;
 
 	/// <summary>
+	/// type (the hall entry it pops in: PlayerUtil.winPopType)
+	/// </summary>
+	public int type;
+
+	/// <summary>
 	/// win pop type
 	/// </summary>
 	public int winPopType;
@@ -71,9 +76,9 @@ public class GWinPopConfig:BaseConfig
 	}
 
 	/// <summary>
-	/// 获取类型的胜利弹窗(新组,按id排)
+	/// 获取大厅进入类型的弹窗(按id排)
 	/// </summary>
-	public static SList<GWinPopConfig> getListByType(int winPopType)
+	public static SList<GWinPopConfig> getListByType(int type)
 	{
 		SList<GWinPopConfig> re=new SList<GWinPopConfig>();
 
@@ -83,7 +88,7 @@ public class GWinPopConfig:BaseConfig
 		{
 			GWinPopConfig config=_dic.get(keys.get(i));
 
-			if(config.winPopType==winPopType)
+			if(config.type==type)
 				re.add(config);
 		}
 
@@ -107,6 +112,8 @@ public class GWinPopConfig:BaseConfig
 
 		priority=stream.readInt();
 
+		type=stream.readInt();
+
 		winPopType=stream.readInt();
 
 		stream.endReadObj(_off);
@@ -128,6 +135,8 @@ public class GWinPopConfig:BaseConfig
 		stream.writeBoolean(notPop);
 
 		stream.writeInt(priority);
+
+		stream.writeInt(type);
 
 		stream.writeInt(winPopType);
 

@@ -699,6 +699,9 @@ public class GameMainControl
 		//角色本地缓存先读入,部件读完数据后的处理会用到
 		GameC.playerSave.load(player.role.playerID);
 
+		//数据已读:部件读完数据后的处理(活动可否参加等)按已初始化检查
+		player.system.setInited(true);
+
 		player.afterReadData();
 
 		GameC.playerVersion.checkVersion(player);

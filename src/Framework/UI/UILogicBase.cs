@@ -358,6 +358,10 @@ public class UILogicBase
 
 		doEnter();
 
+		//进入时已隐藏的(如离线即关的界面),不再显示
+		if(!_isShow)
+			return;
+
 		afterEnter();
 
 		showOver();

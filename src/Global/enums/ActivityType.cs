@@ -7,7 +7,7 @@ public class ActivityType
 {
 	public const int ActivityBox=70001;
 	
-	public const int ActivityBoxCollect=70002;
+	public const int ActivityBoxCollect=544;
 	
 	public const int Adventure=70003;
 	
@@ -23,7 +23,7 @@ public class ActivityType
 	
 	public const int BoardGame=70009;
 	
-	public const int BoxCollect=70010;
+	public const int BoxCollect=544;
 	
 	public const int BUILD_PRE_SALE=70011;
 	

@@ -15,15 +15,15 @@ public class EventType
 	
 	public const int BadgeChange=14004;
 	
-	public const int BoxCollect_OpenBoxCollect=14005;
+	public const int BoxCollect_OpenBoxCollect=GameEventType.BoxCollectOpenBoxBullet;
 	
-	public const int BoxCollect_RefreshBoxPosition=14006;
+	public const int BoxCollect_RefreshBoxPosition=GameEventType.BoxCollectRefresh;
 	
-	public const int BoxCollect_RefreshGlobalCollectNum=14007;
+	public const int BoxCollect_RefreshGlobalCollectNum=794;
 	
-	public const int BoxCollect_Rfresh_UI=14008;
+	public const int BoxCollect_Rfresh_UI=GameEventType.BoxCollecDoRefresh;
 	
-	public const int BoxCollectBuyIncentive=14009;
+	public const int BoxCollectBuyIncentive=GameEventType.BoxCollectRefreshBottom;
 	
 	public const int BuildingSkin2=473;
 	

@@ -1,0 +1,203 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Runtime.Loader;
+using ShineEngine;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// Jobs of issue 23, the collection events and activity screens, run from the start as a player runs them: a fresh
+/// save folder, the start fed the player's commands; each event opens from its hall entry, which its shipped activity
+/// rows turn on. Each run has a context of its own (fresh static state, as a new process).
+/// </summary>
+public class JobsCollectEventsTests
+{
+	/// <summary>Loads the game, the stand-ins, the start and this assembly afresh; the rest is shared.</summary>
+	class RunContext:AssemblyLoadContext
+	{
+		protected override Assembly Load(AssemblyName name)
+		{
+			if(name.Name!="Program" && name.Name!="Stubs" && name.Name!="Start" && name.Name!=typeof(JobsCollectEventsTests).Assembly.GetName().Name)
+				return null;
+
+			return LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory,name.Name+".dll"));
+		}
+	}
+
+	/// <summary>JobsCollectEventsRun.commands(input) in a fresh context whose saves go to folder: what it printed, the errors logged.</summary>
+	static string[] run(string folder,string input)
+	{
+		string saved=Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH");
+		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",folder);
+
+		try
+		{
+			Assembly self=new RunContext().LoadFromAssemblyPath(typeof(JobsCollectEventsTests).Assembly.Location);
+			return (string[])self.GetType("JobsCollectEventsRun").GetMethod("commands").Invoke(null,new object[]{input});
+		}
+		finally
+		{
+			Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",saved);
+		}
+	}
+
+	static string folder()
+	{
+		return Path.Combine(Path.GetTempPath(),"JobsCollectEventsTests-"+Guid.NewGuid().ToString("N"));
+	}
+
+	/// <summary>The player's commands from the login screen to the hall (its activity entries shown), the offline alert closed.</summary>
+	const string toHall="wait 10\nclick bottom_Button\nwait 1200\nclick Button_reconnect\nwait 5\n";
+
+	/// <summary>Level 1 entered from the hall, won by taps on its cards, and its end screen closed back to the hall.</summary>
+	const string level1="click Level_root_Button_play\nwait 30\nclick root_Button_play\nwait 300\nclick Desktop/2\nwait 30\nclick Desktop/1\nwait 30\nclick Desktop/3\nwait 300\n"
+		+"click endGameUI(Clone)/Button_receive\nwait 300\n";
+
+	/// <summary>The server's box list for the box collect (function 972): n boxes of kind 1, none counting down.</summary>
+	static string boxList(int n)
+	{
+		string re="!resp 15708 i:972 n:"+n;
+
+		for(int i=0;i<n;++i)
+		{
+			re+=" i:6444 { i:1 l:-1 }";
+		}
+
+		return re+"\n";
+	}
+
+	/// <summary>
+	/// Job 1, the box collect (activity 544): its hall entry ends offline at the offline alert. In level 1 the streak bar
+	/// shows and the win drops the streak box. Connected, the entry opens the event with the boxes the server lists; a box's
+	/// countdown is asked for; "see more" shows the collection and the world progress, the incentive's buy is asked for and
+	/// with the server's answer counts down.
+	/// </summary>
+	[Fact]
+	public void TheBoxCollectOpensFromItsHallEntryAndItsStreakBoxDropsInLevelOne()
+	{
+		string[] re=run(folder(),toHall+"click activityScroll/g0/Button\nwait 30\nscreens\nclick Button_reconnect\nwait 5\n"
+			+"click Level_root_Button_play\nwait 30\nclick root_Button_play\nwait 300\nlook gameInnerActivityBox\n"
+			+"click Desktop/2\nwait 30\nclick Desktop/1\nwait 30\nclick Desktop/3\nwait 300\nclick endGameUI(Clone)/Button_receive\nwait 300\n"
+			+"!online\nclick activityScroll/g0/Button\nwait 30\n"+boxList(1)+"!resp 15705 i:972 i:150\nwait 10\nlook boxCollect\n"
+			+"click boxCollectItem1/Button1\nwait 10\nclick Button_seeMore\nwait 30\nlook boxCollectDisplay\nclick boxCollectDisplayUI(Clone)/Button_close\nwait 10\n"
+			+"click Button_buy\nwait 30\nclick boxCollectIncentiveUI(Clone)/Button_open\nwait 10\n!resp 15717 i:972 l:4102444800000\nwait 5\nlook boxCollectIncentive\n");
+		string output=re[0];
+
+		Assert.Equal("",re[1]);
+		Assert.Matches("tapped UIRoot/gameOuterUI\\(Clone\\)/activityScroll/g0/Button\nscreens: .*error",output);
+		Assert.Contains("gameInnerActivityBoxUI(Clone)/Text_BoxWinst text=\"0/1\"",output);
+		Assert.Contains("boxCollectUI(Clone)/boxCollectItem1/Image_box image=box1",output);
+		Assert.Contains("boxCollectUI(Clone)/Text_worldProgress text=\"150\"",output);
+		Assert.Contains("boxCollectDisplayUI(Clone)/Text_world_num text=\"150\"",output);
+		Assert.Contains("boxCollectIncentiveUI(Clone)/Text_1 text=\"Box_collect_button\"",output);
+	}
+
+	/// <summary>
+	/// Job 1, a new box: with the four slots full, the streak box of level 1 does not fit; the next start's hall pops the new
+	/// box, whose open (paid in coins) is asked for, and the server's answer and the items it adds show the rewards.
+	/// </summary>
+	[Fact]
+	public void ABoxThatDoesNotFitPopsOnTheNextStartAndOpensWithTheServersAnswer()
+	{
+		string dir=folder();
+		string[] first=run(dir,toHall+"!online\n"+boxList(4)+level1);
+		string[] second=run(dir,"wait 10\nclick bottom_Button\nwait 1200\nscreens\nlook boxCollectNewBox\n!online\nclick boxCollectNewBoxUI(Clone)/Button_open\nwait 10\n"
+			+"!resp 15704 i:972 i:-1 i:1\n!add 1 50 1\nwait 100\nscreens\nclick awesomeItemUI(Clone)/Button_receive\nwait 60\nscreens\n");
+		string output=second[0];
+
+		Assert.Equal("",first[1]);
+		Assert.Equal("",second[1]);
+		Assert.Matches("screens: .*boxCollectNewBox",output);
+		Assert.Contains("boxCollectNewBoxUI(Clone)/Text_cost text=\"x100\"",output);
+		Assert.Matches("screens: .*awesomeItem.*boxCollectNewBox",output);
+		//the rewards closed, the new box's popup closes with them
+		string last=output.Substring(output.LastIndexOf("screens:"));
+		Assert.DoesNotContain("boxCollectNewBox",last);
+		Assert.DoesNotContain("awesomeItem",last);
+	}
+}
+
+/// <summary>
+/// The start fed the player's commands; loaded by JobsCollectEventsTests into a context of its own. Besides the player's
+/// commands, a line may stand for the server, as a connected game gets it: "!online" (the connection is up),
+/// "!resp ID i:1 l:2 b:1 n:3 s:text { ... }" (a message of that id, its fields written as the game reads them: int,
+/// long, bool, length, string; braces frame an object), "!add ITEM NUM WAY" (items the server adds to the bag).
+/// </summary>
+public static class JobsCollectEventsRun
+{
+	/// <summary>The start with the commands given. Returns what it printed and the errors logged.</summary>
+	public static string[] commands(string input)
+	{
+		List<string> errors=new List<string>();
+		Application.logMessageReceived+=(text,stack,type)=>
+		{
+			if(type==UnityEngine.LogType.Error || type==UnityEngine.LogType.Exception)
+				errors.Add(text);
+		};
+
+		StringWriter output=new StringWriter();
+		Start.run(new StringReader(""),output,Time.frameCount+1,true);
+
+		foreach(string raw in input.Split('\n'))
+		{
+			string line=raw.Trim();
+
+			if(line=="!online")
+				GameC.player.system.setOnline(true);
+			else if(line.StartsWith("!resp "))
+				response(line.Substring(6).Split(' '));
+			else if(line.StartsWith("!add "))
+			{
+				string[] args=line.Substring(5).Split(' ');
+				GameC.player.bag.addItem(int.Parse(args[0]),int.Parse(args[1]),int.Parse(args[2]));
+			}
+			else
+				Start.command(line);
+		}
+
+		return new[]{output.ToString(),string.Join("\n",errors)};
+	}
+
+	/// <summary>A server message from its bytes, read and run as the game server's connection does.</summary>
+	static void response(string[] args)
+	{
+		BytesWriteStream w=new BytesWriteStream();
+		w.writeInt(int.Parse(args[0]));
+		Stack<int> objects=new Stack<int>();
+		objects.Push(w.startWriteObj());
+
+		for(int i=1;i<args.Length;++i)
+		{
+			if(args[i]=="{")
+			{
+				objects.Push(w.startWriteObj());
+				continue;
+			}
+
+			if(args[i]=="}")
+			{
+				w.endWriteObj(objects.Pop());
+				continue;
+			}
+
+			string v=args[i].Substring(2);
+
+			switch(args[i][0])
+			{
+				case 'i': w.writeInt(int.Parse(v)); break;
+				case 'l': w.writeLong(long.Parse(v)); break;
+				case 'b': w.writeBoolean(v=="1"); break;
+				case 'n': w.writeLen(int.Parse(v)); break;
+				case 's': w.writeUTF(v); break;
+			}
+		}
+
+		w.endWriteObj(objects.Pop());
+		BytesReadStream r=new BytesReadStream(w.getByteArray());
+		BaseResponse message=(BaseResponse)BytesControl.createResponse(r.readInt());
+		message.readFromStream(r);
+		message.run();
+	}
+}
