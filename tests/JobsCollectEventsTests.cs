@@ -117,6 +117,33 @@ public class JobsCollectEventsTests
 		Assert.DoesNotContain("boxCollectNewBox",last);
 		Assert.DoesNotContain("awesomeItem",last);
 	}
+
+	/// <summary>
+	/// Job 2, the life chip album (activity 488): its hall entry ends offline at the offline alert. Connected, the album
+	/// opens with the grand prize shown on the first open (the reward in coins, the cards collected of all), its
+	/// progress, its help pages and its level button. The album's topics, the opened pack's cards and the topic pages
+	/// are laid out by their prefabs (the chips' position table, the card holders), which blank placeholders lack: the
+	/// album logs that its layout has no row for its topic count and builds no topic.
+	/// </summary>
+	[Fact]
+	public void TheLifeChipAlbumOpensFromItsHallEntryWithItsGrandPrizeAndHelp()
+	{
+		string[] re=run(folder(),toHall+"click activityScroll/g1/Button\nwait 30\nscreens\nclick Button_reconnect\nwait 5\n!online\n"
+			+"click activityScroll/g1/Button\nwait 60\nscreens\nlook activityGrandRewardShow\nclick activityGrandRewardShowUI(Clone)/btnClose\nwait 30\n"
+			+"look lifeChip\nclick Button_detail\nwait 90\nlook activityImageHelp\nclick activityImageHelpUI(Clone)/Image\nwait 30\n"
+			+"click enterLevelBtnView/Button_play\nwait 60\nscreens\n");
+		string output=re[0];
+
+		Assert.Equal("currTopicIds 数量配置 在 预制体配置中找不到1",re[1]);
+		Assert.Matches("tapped UIRoot/gameOuterUI\\(Clone\\)/activityScroll/g1/Button\nscreens: .*error",output);
+		Assert.Matches("screens: .*activityGrandRewardShow lifeChip",output);
+		Assert.Contains("activityGrandRewardShowUI(Clone)/txtCoin text=\"1000\"",output);
+		Assert.Contains("activityGrandRewardShowUI(Clone)/Text_cardCollectSlider text=\"0/2\"",output);
+		Assert.Contains("lifeChipUI(Clone)/Text_slider text=\"0/2\"",output);
+		Assert.Contains("activityImageHelpUI(Clone)/items/item3/Text text=\"LifeChip_help_3\"",output);
+		Assert.Contains("activityImageHelpUI(Clone)/Text_continue text=\"Click_to_continue\"",output);
+		Assert.Matches("screens: enterLevel gameOuter .*lifeChip",output);
+	}
 }
 
 /// <summary>

@@ -27,9 +27,9 @@ public class ActivityType
 	
 	public const int BUILD_PRE_SALE=70011;
 	
-	public const int CARD_COLLECT=70012;
+	public const int CARD_COLLECT=488;
 	
-	public const int CardPackCollect=70013;
+	public const int CardPackCollect=488;
 	
 	public const int CardSolitaire=70014;
 	
