@@ -832,13 +832,13 @@ public partial class CardSceneBase
         return list;
     }
 
-    private SList<CardNumNode> getAllDesktopNormalNumNodes(SSet<NodeType> excludeTypes)
+    private SList<CardNumNode> getAllDesktopNormalNumNodes(SSet<NodeType> types)
     {
         SList<CardNumNode> list = new SList<CardNumNode>();
         _desktopSets.forEach(instanceID =>
         {
             var node = _nodeMap.get(instanceID);
-            if (!excludeTypes.contains(node.nodeType))
+            if (types.contains(node.nodeType))
             {
                 var numNode = node as CardNumNode;
                 if (numNode != null)

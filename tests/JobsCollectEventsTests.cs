@@ -48,8 +48,14 @@ public class JobsCollectEventsTests
 		return Path.Combine(Path.GetTempPath(),"JobsCollectEventsTests-"+Guid.NewGuid().ToString("N"));
 	}
 
-	/// <summary>The player's commands from the login screen to the hall (its activity entries shown), the offline alert closed.</summary>
-	const string toHall="wait 10\nclick bottom_Button\nwait 1200\nclick Button_reconnect\nwait 5\n";
+	/// <summary>
+	/// The player's commands from the login screen to the hall (its activity entries shown), the offline alert closed, and
+	/// the collection event that its opening shows (with its help, on the first open) closed.
+	/// </summary>
+	const string toHall=login+"click activityImageHelpUI(Clone)/Image\nwait 5\nclick collectItemActivityUI(Clone)/Image_close\nwait 5\n";
+
+	/// <summary>The player's commands from the login screen to the hall, the offline alert closed.</summary>
+	const string login="wait 10\nclick bottom_Button\nwait 1200\nclick Button_reconnect\nwait 5\n";
 
 	/// <summary>Level 1 entered from the hall, won by taps on its cards, and its end screen closed back to the hall.</summary>
 	const string level1="click Level_root_Button_play\nwait 30\nclick root_Button_play\nwait 300\nclick Desktop/2\nwait 30\nclick Desktop/1\nwait 30\nclick Desktop/3\nwait 300\n"
@@ -77,16 +83,16 @@ public class JobsCollectEventsTests
 	[Fact]
 	public void TheBoxCollectOpensFromItsHallEntryAndItsStreakBoxDropsInLevelOne()
 	{
-		string[] re=run(folder(),toHall+"click activityScroll/g0/Button\nwait 30\nscreens\nclick Button_reconnect\nwait 5\n"
+		string[] re=run(folder(),toHall+"entry activity_boxCollect\nwait 30\nscreens\nclick Button_reconnect\nwait 5\n"
 			+"click Level_root_Button_play\nwait 30\nclick root_Button_play\nwait 300\nlook gameInnerActivityBox\n"
 			+"click Desktop/2\nwait 30\nclick Desktop/1\nwait 30\nclick Desktop/3\nwait 300\nclick endGameUI(Clone)/Button_receive\nwait 300\n"
-			+"!online\nclick activityScroll/g0/Button\nwait 30\n"+boxList(1)+"!resp 15705 i:972 i:150\nwait 10\nlook boxCollect\n"
+			+"!online\nentry activity_boxCollect\nwait 30\n"+boxList(1)+"!resp 15705 i:972 i:150\nwait 10\nlook boxCollect\n"
 			+"click boxCollectItem1/Button1\nwait 10\nclick Button_seeMore\nwait 30\nlook boxCollectDisplay\nclick boxCollectDisplayUI(Clone)/Button_close\nwait 10\n"
 			+"click Button_buy\nwait 30\nclick boxCollectIncentiveUI(Clone)/Button_open\nwait 10\n!resp 15717 i:972 l:4102444800000\nwait 5\nlook boxCollectIncentive\n");
 		string output=re[0];
 
 		Assert.Equal("",re[1]);
-		Assert.Matches("tapped UIRoot/gameOuterUI\\(Clone\\)/activityScroll/g0/Button\nscreens: .*error",output);
+		Assert.Matches("tapped UIRoot/gameOuterUI\\(Clone\\)/activityScroll/g[0-9]+/Button\nscreens: .*error",output);
 		Assert.Contains("gameInnerActivityBoxUI(Clone)/Text_BoxWinst text=\"0/1\"",output);
 		Assert.Contains("boxCollectUI(Clone)/boxCollectItem1/Image_box image=box1",output);
 		Assert.Contains("boxCollectUI(Clone)/Text_worldProgress text=\"150\"",output);
@@ -128,14 +134,14 @@ public class JobsCollectEventsTests
 	[Fact]
 	public void TheLifeChipAlbumOpensFromItsHallEntryWithItsGrandPrizeAndHelp()
 	{
-		string[] re=run(folder(),toHall+"click activityScroll/g1/Button\nwait 30\nscreens\nclick Button_reconnect\nwait 5\n!online\n"
-			+"click activityScroll/g1/Button\nwait 60\nscreens\nlook activityGrandRewardShow\nclick activityGrandRewardShowUI(Clone)/btnClose\nwait 30\n"
+		string[] re=run(folder(),toHall+"entry activity_lifeChip\nwait 30\nscreens\nclick Button_reconnect\nwait 5\n!online\n"
+			+"entry activity_lifeChip\nwait 60\nscreens\nlook activityGrandRewardShow\nclick activityGrandRewardShowUI(Clone)/btnClose\nwait 30\n"
 			+"look lifeChip\nclick Button_detail\nwait 90\nlook activityImageHelp\nclick activityImageHelpUI(Clone)/Image\nwait 30\n"
 			+"click enterLevelBtnView/Button_play\nwait 60\nscreens\n");
 		string output=re[0];
 
 		Assert.Equal("currTopicIds 数量配置 在 预制体配置中找不到1",re[1]);
-		Assert.Matches("tapped UIRoot/gameOuterUI\\(Clone\\)/activityScroll/g1/Button\nscreens: .*error",output);
+		Assert.Matches("tapped UIRoot/gameOuterUI\\(Clone\\)/activityScroll/g[0-9]+/Button\nscreens: .*error",output);
 		Assert.Matches("screens: .*activityGrandRewardShow lifeChip",output);
 		Assert.Contains("activityGrandRewardShowUI(Clone)/txtCoin text=\"1000\"",output);
 		Assert.Contains("activityGrandRewardShowUI(Clone)/Text_cardCollectSlider text=\"0/2\"",output);
@@ -144,13 +150,44 @@ public class JobsCollectEventsTests
 		Assert.Contains("activityImageHelpUI(Clone)/Text_continue text=\"Click_to_continue\"",output);
 		Assert.Matches("screens: enterLevel gameOuter .*lifeChip",output);
 	}
+
+	/// <summary>
+	/// Job 3, the item collection event (activity 26, function 68): opened as the hall shows the new event, with its help
+	/// on the first open; its hall entry opens it again; an exchange without points only tells so. Its play button leads to level 1, where a card carries the
+	/// event's point, collected as the card is cleared; back in the hall the event shows the point. Offline the exchange
+	/// ends at the offline alert; connected it takes the point, gives the coins, and the server's count of exchanges shows.
+	/// </summary>
+	[Fact]
+	public void ThePointsCollectedInLevelOneAreExchangedInTheCollectionEvent()
+	{
+		string[] re=run(folder(),login+"screens\nlook activityImageHelp\nclick activityImageHelpUI(Clone)/Image\nwait 10\nclick collectItemActivityUI(Clone)/Image_close\nwait 10\n"
+			+"entry activity_collectItem\nwait 60\nclick sScrollView/g0/Button\nwait 10\nclick collectItemActivityUI(Clone)/Button\nwait 60\nclick root_Button_play\nwait 300\n"
+			+"click Desktop/2\nwait 30\nclick Desktop/1\nwait 30\nclick Desktop/3\nwait 100\nlook gameInner\nwait 200\nclick endGameUI(Clone)/Button_receive\nwait 300\n"
+			+"entry activity_collectItem\nwait 60\nlook collectItemActivity\nlook commonColumn\nclick sScrollView/g0/Button\nwait 10\nscreens\nclick Button_reconnect\nwait 5\n"
+			+"!online\nclick sScrollView/g0/Button\nwait 10\n!resp 15377 i:6801 i:1\nwait 10\nlook collectItemActivity\nlook commonColumn\n");
+		string output=re[0];
+
+		Assert.Equal("",re[1]);
+		Assert.Matches("screens: .*activityImageHelp collectItemActivity",output);
+		Assert.Contains("activityImageHelpUI(Clone)/items/item1/Text text=\"CollectItem_help_1\"",output);
+		Assert.Contains("gameInnerUI(Clone)/collectBag2/Image_collectTipsBg/itemCollectList(Clone)/Image_icon image=collectPoint",output);
+		Assert.Contains("collectItemActivityUI(Clone)/lastTime text=\"1\"",output);
+		Assert.Contains("collectItemActivityUI(Clone)/sScrollView/g0/Text_mast text=\"0/5\"",output);
+		Assert.Matches("tapped UIRoot/collectItemActivityUI\\(Clone\\)/sScrollView/g0/Button\nscreens: .*error",output);
+		Assert.Contains("collectItemActivityUI(Clone)/lastTime text=\"0\"",output);
+		Assert.Contains("collectItemActivityUI(Clone)/sScrollView/g0/Text_mast text=\"1/5\"",output);
+		//the coins the exchange gives
+		System.Text.RegularExpressions.MatchCollection coins=System.Text.RegularExpressions.Regex.Matches(output,"Node_gold_Button_gold_Text_num text=\"([0-9,]+)\"");
+		Assert.Equal(int.Parse(coins[0].Groups[1].Value.Replace(",",""))+100,int.Parse(coins[1].Groups[1].Value.Replace(",","")));
+	}
 }
 
 /// <summary>
 /// The start fed the player's commands; loaded by JobsCollectEventsTests into a context of its own. Besides the player's
-/// commands, a line may stand for the server, as a connected game gets it: "!online" (the connection is up),
-/// "!resp ID i:1 l:2 b:1 n:3 s:text { ... }" (a message of that id, its fields written as the game reads them: int,
-/// long, bool, length, string; braces frame an object), "!add ITEM NUM WAY" (items the server adds to the bag).
+/// commands, "entry ICON" taps the hall's activity entry that shows the icon, and a line may stand for the server, as a
+/// connected game gets it: "!online" (the connection is up), "!resp ID i:1 l:2 b:1 n:3 s:text { ... }" (a message of
+/// that id, its fields written as the game reads them: int, long, bool, length, string; braces frame an object),
+/// "!add ITEM NUM WAY" (items the server adds to the bag).
 /// </summary>
 public static class JobsCollectEventsRun
 {
@@ -175,6 +212,8 @@ public static class JobsCollectEventsRun
 				GameC.player.system.setOnline(true);
 			else if(line.StartsWith("!resp "))
 				response(line.Substring(6).Split(' '));
+			else if(line.StartsWith("entry "))
+				entry(output,line.Substring(6));
 			else if(line.StartsWith("!add "))
 			{
 				string[] args=line.Substring(5).Split(' ');
@@ -185,6 +224,15 @@ public static class JobsCollectEventsRun
 		}
 
 		return new[]{output.ToString(),string.Join("\n",errors)};
+	}
+
+	/// <summary>Taps the hall's activity entry that shows the icon (the entries' order follows the shipped rows).</summary>
+	static void entry(StringWriter output,string icon)
+	{
+		int from=output.GetStringBuilder().Length;
+		Start.command("look gameOuter");
+		System.Text.RegularExpressions.Match m=System.Text.RegularExpressions.Regex.Match(output.ToString().Substring(from),"activityScroll/(g[0-9]+)/Image_icon image="+icon+"\n");
+		Start.command("click activityScroll/"+(m.Success ? m.Groups[1].Value : "none")+"/Button");
 	}
 
 	/// <summary>A server message from its bytes, read and run as the game server's connection does.</summary>

@@ -15,7 +15,7 @@ public class EventEnum
 	
 	public const int GIFTPACK_RECEIVE=28004;
 	
-	public const int ON_EXCHANGE_EX=28005;
+	public const int ON_EXCHANGE_EX=GameEvent.UpdateExchangeTimes;
 	
 	public const int OPERATIONSACTIVITY_CHANGE=450;
 }

@@ -61,8 +61,13 @@ namespace ShineEngine
 		/// </summary>
 		internal static GameObject createBlank(string name,Transform parent)
 		{
-			GameObject obj=new GameObject(name,typeof(RectTransform));
-			obj.transform.SetParent(parent,false);
+			//引擎的空白占位(缺美术资源)下,子对象也作为占位补出(要什么组件给什么组件)
+			Transform made=parent.Find(name);
+			GameObject obj=made!=null ? made.gameObject : new GameObject(name,typeof(RectTransform));
+
+			if(made==null)
+				obj.transform.SetParent(parent,false);
+
 			obj.AddComponent<UIElementComponent>().isBlank=true;
 			return obj;
 		}

@@ -19,6 +19,11 @@ namespace ShineEngine
 		protected SMap<UIObject,int> _gridIndexMap=new SMap<UIObject,int>();
 
 		/// <summary>
+		/// 格子组为空时(预制体的格子未建)遍历格子的方法,之后建出的每个格子都执行
+		/// </summary>
+		private SList<Action<T>> _forEachNewGrid=new SList<Action<T>>();
+
+		/// <summary>
 		/// 格子数
 		/// </summary>
 		public int gridSize
@@ -60,6 +65,9 @@ namespace ShineEngine
 		{
 			UIObject[] list=_gridList;
 
+			if(list.Length==0 && gridIndex<0)
+				_forEachNewGrid.add(func);
+
 			for(int i=0;i<list.Length;++i)
 			{
 				if(gridIndex>=0 && i!=gridIndex)
@@ -96,6 +104,11 @@ namespace ShineEngine
 			_gridList=list;
 			_gridIndexMap.put(ui,index);
 
+			for(int i=0;i<_forEachNewGrid.Count;++i)
+			{
+				_forEachNewGrid[i](ui);
+			}
+
 			return ui;
 		}
 
@@ -110,6 +123,7 @@ namespace ShineEngine
 
 			_gridList=new T[0];
 			_gridIndexMap.clear();
+			_forEachNewGrid.clear();
 
 			base.doDispose();
 		}

@@ -149,7 +149,11 @@ namespace UnityEngine
 			if (!create || !m_Placeholder) return null;
 			//an abstract graphic asked of a placeholder is the plainest one, a blank Image
 			Type made = type.IsAbstract && typeof(UI.Graphic).IsAssignableFrom(type) ? typeof(UI.Image) : type;
-			return isCreatable(made) ? addComponent(made, true) : null;
+			if (!isCreatable(made)) return null;
+			Component re = addComponent(made, true);
+			//a placeholder's button has its graphic, as a prefab's has
+			if (re is UI.Selectable s && s.targetGraphic == null) s.targetGraphic = (UI.Graphic)GetComponent(typeof(UI.Graphic), true);
+			return re;
 		}
 
 		internal static bool isCreatable(Type type)
@@ -301,6 +305,8 @@ namespace UnityEngine
 				object c = go.GetComponent(typeof(T), false);
 				if (c != null) return (T)c;
 			}
+			//a placeholder hands out the component asked for, on itself
+			if (m_Placeholder && isCreatable(typeof(T))) return (T)(object)addComponent(typeof(T), true);
 			return default(T);
 		}
 

@@ -238,6 +238,8 @@ namespace UnityEngine
 
 		public Transform GetChild(int index)
 		{
+			//a placeholder hands out the children asked for: blank ones up to the index
+			while (m_GameObject.m_Placeholder && index >= m_Children.Count) findPath("child" + m_Children.Count, true);
 			if (index < 0 || index >= m_Children.Count) throw new UnityException("Transform child out of bounds");
 			return m_Children[index];
 		}

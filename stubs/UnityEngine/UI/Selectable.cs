@@ -38,9 +38,14 @@ namespace UnityEngine.UI
 			set { m_TargetGraphic = value; }
 		}
 
+		/// <summary>The target graphic as an Image; a placeholder's button takes its own Image, as a button made in the editor does.</summary>
 		public Image image
 		{
-			get { return m_TargetGraphic as Image; }
+			get
+			{
+				if (m_TargetGraphic == null && gameObject.m_Placeholder) m_TargetGraphic = GetComponent<Image>();
+				return m_TargetGraphic as Image;
+			}
 			set { m_TargetGraphic = value; }
 		}
 
@@ -307,7 +312,8 @@ namespace UnityEngine.UI
 
 		public RectTransform handleRect
 		{
-			get { return m_HandleRect; }
+			//a placeholder slider (its prefab missing) has its handle where Unity's default slider puts it, made when asked
+			get { if (m_HandleRect == null && gameObject.m_Placeholder) m_HandleRect = (RectTransform)transform.findPath("Handle Slide Area/Handle", true); return m_HandleRect; }
 			set { m_HandleRect = value; UpdateVisuals(); }
 		}
 

@@ -5,8 +5,9 @@ namespace TriPeaks.Global
 	/// log's collect exchange tokens (adventure 426, prop submit 229, puzzle 540, new PVE 666, dinner
 	/// party 677, team treasure 704, gems 726, excavate 863), the prop submit pair 229/230, the dinner
 	/// party merge 790 and the personal adventure 526 (LteFbControl.LteFunctionId), the sheep and knife
-	/// games 792 and 834. The others show no number and are numbered in name order from 60001, clear
-	/// of every literal function id of the code.
+	/// games 792 and 834, the collect exchange activity 68 (its collect item is read for function 68).
+	/// The others show no number and are numbered in name order from 60001, clear of every literal
+	/// function id of the code.
 	/// </summary>
 	public static class FunctionType
 	{
@@ -45,7 +46,7 @@ namespace TriPeaks.Global
 		public const int BRANCH_TASK = 60032;
 		public const int BUILD_PRE_SALE_2 = 60033;
 		public const int CollectExchange = 60034;
-		public const int CollectExchangeActivity = 60035;
+		public const int CollectExchangeActivity = 68;
 		public const int CollectionBags = 60036;
 		public const int CommunityTeamTreasure = 704;
 		public const int CommunityTeamTreasureId = CommunityTeamTreasure;
