@@ -180,6 +180,35 @@ public class JobsCollectEventsTests
 		System.Text.RegularExpressions.MatchCollection coins=System.Text.RegularExpressions.Regex.Matches(output,"Node_gold_Button_gold_Text_num text=\"([0-9,]+)\"");
 		Assert.Equal(int.Parse(coins[0].Groups[1].Value.Replace(",",""))+100,int.Parse(coins[1].Groups[1].Value.Replace(",","")));
 	}
+
+	/// <summary>
+	/// Job 4, the activity box (activity 531, function 921): offline the hall has no entry for it, as the code joins it
+	/// only with the server's box data. Connected, with the box data the server sends at login, its entry shows and it
+	/// opens as the hall shows the opened events: its keys, its three boxes and their prices; with a key for the first box
+	/// it asks to open it.
+	/// </summary>
+	[Fact]
+	public void TheActivityBoxOpensWithTheServersBoxData()
+	{
+		string[] offline=run(folder(),toHall+"look gameOuter\n");
+		string[] re=run(folder(),"wait 10\nclick bottom_Button\nwait 60\n!online\n"+activityBox+"wait 1140\nscreens\nlook gameOuter\nlook activityBox\n");
+		string output=re[0];
+
+		Assert.Equal("",offline[1]);
+		Assert.DoesNotContain("image=activity_activityBox",offline[0]);
+		//the album opens too, with its known want of layout
+		Assert.Equal("currTopicIds 数量配置 在 预制体配置中找不到1",re[1]);
+		Assert.Contains("image=activity_activityBox",output);
+		Assert.Matches("screens: .*activityBox",output);
+		Assert.Contains("activityBoxUI(Clone)/commonResourceColumnItem2_1/Text_num text=\"2\"",output);
+		Assert.Contains("activityBoxUI(Clone)/activityBox1/Text_keyNum text=\"2/1\"",output);
+		Assert.Contains("activityBoxUI(Clone)/activityBox3/Button_box [tap] image=box3Close",output);
+		Assert.Contains("activityBoxUI(Clone)/Text_exchange1 text=\"x9\"",output);
+	}
+
+	/// <summary>The server's box data of the activity box: open, two keys of the first kind, its three boxes closed.</summary>
+	const string activityBox="!resp 15668 i:921 i:6411 { i:0 b:1 n:1 i:92111 i:2 n:3 i:1 i:6412 { i:1 b:0 l:4102444800000 } "
+		+"i:2 i:6412 { i:2 b:0 l:4102444800000 } i:3 i:6412 { i:3 b:0 l:4102444800000 } l:1600000000000 }\n";
 }
 
 /// <summary>

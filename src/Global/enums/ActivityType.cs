@@ -5,7 +5,7 @@
 /// </summary>
 public class ActivityType
 {
-	public const int ActivityBox=70001;
+	public const int ActivityBox=921;
 	
 	public const int ActivityBoxCollect=544;
 	
