@@ -174,7 +174,7 @@ public class HGridTaskUI : HGameUIBase
             return;
         }
 
-        _gridTaskMainConfig = GGridTaskMainConfig.getG(id);
+        _gridTaskMainConfig = GGridTaskMainConfig.getG(_funcID);
         
         // InitUI must run first. RefreshUI reads _dayMapItems and the progress box list that it
         // builds.
@@ -229,7 +229,7 @@ public class HGridTaskUI : HGameUIBase
     {
         // Zero-based day index. It is set before the other refreshes, which all compare against
         // it.
-        _curDay = hme.gridTask.DayIndex(id);
+        _curDay = hme.gridTask.DayIndex(_funcID);
         _model.signingRoot.setActive(false);
         RefreshDayMap();
         RefreshTask();
@@ -239,7 +239,7 @@ public class HGridTaskUI : HGameUIBase
 
     private void InitTime()
     {
-        int activityId = GActivityConfig.getIDByFunctionID(id);
+        int activityId = GActivityConfig.getIDByFunctionID(_funcID);
         var actConfig = GActivityConfig.getG(activityId);
         if (actConfig == null)
         {
@@ -265,7 +265,7 @@ public class HGridTaskUI : HGameUIBase
     
     private void InitDayMap()
     {
-        int activityId = GActivityConfig.getIDByFunctionID(id);
+        int activityId = GActivityConfig.getIDByFunctionID(_funcID);
         _maxDay = 8;
         _dayMapItems = new List<DayMapItem>();
         for (var i = 0; i < _model.gridTaskMapItem.mapRoot.transform.childCount; i++)
@@ -333,7 +333,7 @@ public class HGridTaskUI : HGameUIBase
     private void InitDayMapData(DayMapItem dayMapItem)
     {
         List<GridTaskItemData> gridTasks = new List<GridTaskItemData>();
-        SList<GridTaskItemData> dataList = hme.gridTask.GetGridTask(id, dayMapItem.index);
+        SList<GridTaskItemData> dataList = hme.gridTask.GetGridTask(_funcID, dayMapItem.index);
         if (dataList != null)
         {
             dataList.forEach((data) =>
@@ -367,7 +367,7 @@ public class HGridTaskUI : HGameUIBase
         bool isUnlock = mapItem.index <= _curDay && mapItem.taskFinishCount >= mapItem.gridItems.Count;
         bool isTaskFinish = mapItem.taskFinishCount >= mapItem.gridItems.Count;
         mapItem.element.Image_lock.setActive(!isUnlock);
-        bool hasReceive = hme.gridTask.HasReceiveGiftBox(id, mapItem.index);
+        bool hasReceive = hme.gridTask.HasReceiveGiftBox(_funcID, mapItem.index);
         RefreshOneDayGiftFinishNum(mapItem);
         string path = hasReceive ? BOX_OPEN_ICON : BOX_CLOSE_ICON;
         mapItem.element.Button.gameObject.GetComponent<ImageLoader>().load(path);
@@ -379,7 +379,7 @@ public class HGridTaskUI : HGameUIBase
 
     private void RefreshOneDayGiftFinishNum(DayMapItem mapItem)
     {
-        var isGiftRewarded = hme.gridTask.HasReceiveGiftBox(id, mapItem.index);
+        var isGiftRewarded = hme.gridTask.HasReceiveGiftBox(_funcID, mapItem.index);
         // The count is hidden for future days and for chests already opened.
         if (mapItem.index > _curDay || isGiftRewarded)
         {
@@ -437,7 +437,7 @@ public class HGridTaskUI : HGameUIBase
         }
         
         DayMapItem mapItem = _dayMapItems[index];
-        if (hme.gridTask.HasReceiveGiftBox(id, mapItem.index))
+        if (hme.gridTask.HasReceiveGiftBox(_funcID, mapItem.index))
         {
             return;
         }
@@ -448,7 +448,7 @@ public class HGridTaskUI : HGameUIBase
         }
         else
         {
-            hme.gridTask.GetGiftReward(id, index);
+            hme.gridTask.GetGiftReward(_funcID, index);
         }
         GameC.guide.triggerEvent((int)EGuideTriggerEventType.CompleteRecivedBtnClick, "HGridTaskUI_OnClickDayBox");
     }
@@ -457,7 +457,7 @@ public class HGridTaskUI : HGameUIBase
     {
         // Payload is {activity id, day index}. Events for other activities are ignored.
         int[] args = (int[])data;
-        if (args[0] != id)
+        if (args[0] != _funcID)
         {
             return;
         }
@@ -531,7 +531,7 @@ public class HGridTaskUI : HGameUIBase
             return;
         }
 
-        int cost = hme.gridTask.GetSupplementCost(id, _signingIdGridTaskId);
+        int cost = hme.gridTask.GetSupplementCost(_funcID, _signingIdGridTaskId);
         _model.gridTaskMapItem.Button_signing_Text.setString(NumberUtil.SimplifyNumberLength(cost));
         // 转变到相对坐标系
         Vector3 curPos = _model.gridTaskMapItem.transform.InverseTransformPoint(targetParent.position);
@@ -557,7 +557,7 @@ public class HGridTaskUI : HGameUIBase
     {
         // Payload is {activity id, day index, list of made-up task ids}.
         object[] args = (object[])data;
-        if ((int)args[0] != id)
+        if ((int)args[0] != _funcID)
         {
             return;
         }
@@ -590,7 +590,7 @@ public class HGridTaskUI : HGameUIBase
         
         FlyTaskScoreAnim(_model.transform.position, _model.Image_progressIcon.transform.position, flyNum, () =>
         {
-            _curScore = hme.gridTask.GetGridTaskScore(id);
+            _curScore = hme.gridTask.GetGridTaskScore(_funcID);
             RefreshProgressBox();
             GUIControl.setTouchEnabled(true, 30000);
         });
@@ -602,20 +602,20 @@ public class HGridTaskUI : HGameUIBase
         _signingGridTaskId = gridTaskId;
         _model.signingRoot.setActive(true);
         var gridTaskConfig = GGridTaskConfig.getG(gridTaskId);
-        _signingOneCost = hme.gridTask.GetSupplementCost(id, gridTaskId);
+        _signingOneCost = hme.gridTask.GetSupplementCost(_funcID, gridTaskId);
         _model.gridTaskSigningItem.Text_oneTaskNum.setString("+" + gridTaskConfig.score);
         _model.gridTaskSigningItem.Button_oneSigning_Text.setString(NumberUtil.SimplifyNumberLength(_signingOneCost));
         int allScore = 0;
         _signingAllCost = 0;
         // Totals for "all" cover only this day's tasks that are neither rewarded nor made up.
         // Example: three missed tasks costing 50 each give 150.
-        hme.gridTask.GetGridTask(id, dayIndex).forEach((data) =>
+        hme.gridTask.GetGridTask(_funcID, dayIndex).forEach((data) =>
         {
             if (!data.isReward && !data.supplement)
             {
                 var config = GGridTaskConfig.getG(data.gridTaskId);
                 allScore += config.score;
-                _signingAllCost += hme.gridTask.GetSupplementCost(id, config.id);
+                _signingAllCost += hme.gridTask.GetSupplementCost(_funcID, config.id);
             }
         });
         _model.gridTaskSigningItem.Text_allTaskNum.setString($"+{allScore}");
@@ -648,7 +648,7 @@ public class HGridTaskUI : HGameUIBase
             return;
         }
         
-        hme.gridTask.SupplementGiftReward(id, _signingDayIndex, _signingGridTaskId, false);
+        hme.gridTask.SupplementGiftReward(_funcID, _signingDayIndex, _signingGridTaskId, false);
     }
     
     private void OnClickButtonAllSigning()
@@ -673,7 +673,7 @@ public class HGridTaskUI : HGameUIBase
         
         // Sends the remembered day and task with the all flag, so the server makes up the whole
         // day.
-        hme.gridTask.SupplementGiftReward(id, _signingDayIndex, _signingGridTaskId, true);
+        hme.gridTask.SupplementGiftReward(_funcID, _signingDayIndex, _signingGridTaskId, true);
     }
 
     #region 进度领取
@@ -711,7 +711,7 @@ public class HGridTaskUI : HGameUIBase
     /// </summary>
     private void RefreshProgress()
     {
-        _curScore = hme.gridTask.GetGridTaskScore(id);
+        _curScore = hme.gridTask.GetGridTaskScore(_funcID);
         RefreshProgressText(_curScore);
         RefreshProgressBar(_curScore);
     }
@@ -777,13 +777,13 @@ public class HGridTaskUI : HGameUIBase
     /// </summary>
     private void RefreshProgressBox()
     {
-        var totalScore = hme.gridTask.GetGridTaskScore(id);
+        var totalScore = hme.gridTask.GetGridTaskScore(_funcID);
         for (int i = 0; i < _progressBoxItems.Count; i++)
         {
             var item = _progressBoxItems[i];
             
             // 红点：满足条件且还未领取
-            item.isReward = hme.gridTask.CheckReceiveAward(id, i);
+            item.isReward = hme.gridTask.CheckReceiveAward(_funcID, i);
             item.canReward = !item.isReward && totalScore >= item.needScore;
             item.element.Image_finish.setActive(item.isReward);
             
@@ -836,7 +836,7 @@ public class HGridTaskUI : HGameUIBase
             {
                 return;
             }
-            hme.gridTask.GetScoreReward(id, itemData.index);
+            hme.gridTask.GetScoreReward(_funcID, itemData.index);
         }
         else
         {
@@ -849,7 +849,7 @@ public class HGridTaskUI : HGameUIBase
     {
         // Payload is {activity id, reward index}.
         int[] args = (int[])data;
-        if (args[0] != id)
+        if (args[0] != _funcID)
         {
             return;
         }
@@ -879,12 +879,12 @@ public class HGridTaskUI : HGameUIBase
 
     private void RefreshTask()
     {
-        _gridTaskData = hme.gridTask.GetGridTask(id, _curDay);
+        _gridTaskData = hme.gridTask.GetGridTask(_funcID, _curDay);
         // A missing day list is logged and replaced with an empty one, so the scroll view still
         // gets a list.
         if (_gridTaskData == null)
         {
-            Ctrl.localLogError("走格子未找到当天任务数据", id, _curDay);
+            Ctrl.localLogError("走格子未找到当天任务数据", _funcID, _curDay);
             _gridTaskData = new SList<GridTaskItemData>();
         }
         // 排序：按任务ID
@@ -897,7 +897,7 @@ public class HGridTaskUI : HGameUIBase
         // Stops the previous countdown so only one interval updates Text_time.
         ClearTimeInterval();
 
-        int activityId = GActivityConfig.getIDByFunctionID(id);
+        int activityId = GActivityConfig.getIDByFunctionID(_funcID);
         
         var actConfig = GActivityConfig.getG(activityId);
         // On the last day the countdown runs to the activity's end instead of the next daily
@@ -981,7 +981,7 @@ public class HGridTaskUI : HGameUIBase
             {
                 return;
             }
-            hme.gridTask.TaskFinishReward(id, data.gridTaskId);
+            hme.gridTask.TaskFinishReward(_funcID, data.gridTaskId);
         } 
         else if (!_taskRootOpen)
         {
@@ -1006,7 +1006,7 @@ public class HGridTaskUI : HGameUIBase
         var data = _gridTaskData.get(dataIndex);
         if (!data.isReward && data.isFinish)
         {
-            hme.gridTask.TaskFinishReward(id, data.gridTaskId);
+            hme.gridTask.TaskFinishReward(_funcID, data.gridTaskId);
         }
         else
         {
@@ -1026,14 +1026,14 @@ public class HGridTaskUI : HGameUIBase
     private void OnReceiveGridTaskScore(object data)
     {
         int[] args = (int[])data;
-        if (args[0] != id)
+        if (args[0] != _funcID)
         {
             return;
         }
         
         int gridTaskId = args[1];
         // Reloads the current day so the map copy and the task list use the same updated entry.
-        _gridTaskData = hme.gridTask.GetGridTask(id, _curDay);
+        _gridTaskData = hme.gridTask.GetGridTask(_funcID, _curDay);
         // Stays 0 if the id is not found, which then points at the first entry.
         int dataIndex = 0;
         for (int i = 0; i < _gridTaskData.size(); i++)
@@ -1086,7 +1086,7 @@ public class HGridTaskUI : HGameUIBase
         GUIControl.setTouchEnabled(false, 30000);
         FlyTaskScoreAnim(gridItem.Image_finish.transform.position, _model.Image_progressIcon.transform.position, flyNum, () =>
         {
-            _curScore = hme.gridTask.GetGridTaskScore(id);
+            _curScore = hme.gridTask.GetGridTaskScore(_funcID);
             _model.scrollView_taskList.setDataList(_gridTaskData);
             RefreshProgressBox();
             GUIControl.setTouchEnabled(true, 30000);
@@ -1309,7 +1309,7 @@ public class HGridTaskUI : HGameUIBase
                         }
                     }
                 }
-            }, hme.gridTask.GetGridTaskScore(id), 0.5f).OnComplete(() =>
+            }, hme.gridTask.GetGridTaskScore(_funcID), 0.5f).OnComplete(() =>
         {
             _pregressTweener = null;
             callBack?.Invoke();
@@ -1326,7 +1326,7 @@ public class HGridTaskUI : HGameUIBase
 
     private void CheckGuide()
     {
-        int activityId = GActivityConfig.getIDByFunctionID(id);
+        int activityId = GActivityConfig.getIDByFunctionID(_funcID);
         // The guide flag is reset the first time each activity is opened, so the guide fires once
         // per activity.
         if (hme.hactivity.CheckIsFirstOpen(activityId))
@@ -1353,7 +1353,7 @@ public class HGridTaskUI : HGameUIBase
     
     private void OnClickButtonHelp()
     {
-        HGameUI.activityImageHelp.ShowTips(GTextEnum.Help_title, "", id);
+        HGameUI.activityImageHelp.ShowTips(GTextEnum.Help_title, "", _funcID);
     }
     
     #endregion

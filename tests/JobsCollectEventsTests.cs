@@ -191,7 +191,7 @@ public class JobsCollectEventsTests
 	public void TheActivityBoxOpensWithTheServersBoxData()
 	{
 		string[] offline=run(folder(),toHall+"look gameOuter\n");
-		string[] re=run(folder(),"wait 10\nclick bottom_Button\nwait 60\n!online\n"+activityBox+"wait 1140\nscreens\nlook gameOuter\nlook activityBox\n");
+		string[] re=run(folder(),"wait 10\nclick bottom_Button\nwait 60\n!online\n"+activityBox+gridTask+"wait 1140\nscreens\nlook gameOuter\nlook activityBox\n");
 		string output=re[0];
 
 		Assert.Equal("",offline[1]);
@@ -206,9 +206,33 @@ public class JobsCollectEventsTests
 		Assert.Contains("activityBoxUI(Clone)/Text_exchange1 text=\"x9\"",output);
 	}
 
+	/// <summary>The server's data of the grid task: day 0 begun with no task yet, a score of 5.</summary>
+	const string gridTask="!resp 15685 i:944 i:0 n:0 b:0 b:1 i:6426 { n:1 i:0 n:0 n:0 n:0 i:5 i:1 }\n";
+
 	/// <summary>The server's box data of the activity box: open, two keys of the first kind, its three boxes closed.</summary>
 	const string activityBox="!resp 15668 i:921 i:6411 { i:0 b:1 n:1 i:92111 i:2 n:3 i:1 i:6412 { i:1 b:0 l:4102444800000 } "
 		+"i:2 i:6412 { i:2 b:0 l:4102444800000 } i:3 i:6412 { i:3 b:0 l:4102444800000 } l:1600000000000 }\n";
+
+	/// <summary>
+	/// Job 4, the grid task (activity 944, function 944): offline its hall entry ends at the offline alert. Connected,
+	/// with the day's data the server sends at login, it opens as the hall shows the opened events: its title, the score
+	/// the server counts and the score reward's mark.
+	/// </summary>
+	[Fact]
+	public void TheGridTaskOpensWithTheServersDayData()
+	{
+		string[] offline=run(folder(),toHall+"entry activity_gridTask\nwait 30\nscreens\n");
+		string[] re=run(folder(),"wait 10\nclick bottom_Button\nwait 60\n!online\n"+activityBox+gridTask+"wait 1140\nscreens\nlook gridTask\n");
+		string output=re[0];
+
+		Assert.Equal("",offline[1]);
+		Assert.Matches("tapped UIRoot/gameOuterUI\\(Clone\\)/activityScroll/g[0-9]+/Button\nscreens: .*error",offline[0]);
+		Assert.Equal("currTopicIds 数量配置 在 预制体配置中找不到1",re[1]);
+		Assert.Matches("screens: .*gridTask",output);
+		Assert.Contains("gridTaskUI(Clone)/Text_title text=\"GridTask_title\"",output);
+		Assert.Contains("gridTaskUI(Clone)/Text_progressNum text=\"5\"",output);
+		Assert.Contains("gridTaskUI(Clone)/progressBoxRoot/gridTaskProgressItem(Clone)/Text_num text=\"10\"",output);
+	}
 }
 
 /// <summary>

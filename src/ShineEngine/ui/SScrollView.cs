@@ -141,6 +141,14 @@ namespace ShineEngine
 			if(gridList==null)
 				gridList=new RectTransform[0];
 
+			//空白占位(缺美术资源)的滚动组件没有格子:补上预制里总有的第一个格子(无数据,隐藏)
+			if(gridList.Length==0)
+			{
+				RectTransform grid=(RectTransform)UIElementComponent.createBlank("g0",transform).transform;
+				grid.gameObject.SetActive(false);
+				gridList=new RectTransform[]{grid};
+			}
+
 			_gridDataIndexes=new int[gridList.Length];
 
 			for(int i=0;i<_gridDataIndexes.Length;++i)
