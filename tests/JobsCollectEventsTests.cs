@@ -191,7 +191,8 @@ public class JobsCollectEventsTests
 	public void TheActivityBoxOpensWithTheServersBoxData()
 	{
 		string[] offline=run(folder(),toHall+"look gameOuter\n");
-		string[] re=run(folder(),"wait 10\nclick bottom_Button\nwait 60\n!online\n"+activityBox+gridTask+"wait 1140\nscreens\nlook gameOuter\nlook activityBox\n");
+		string[] re=run(folder(),"wait 10\nclick bottom_Button\nwait 60\n!online\n"+activityBox+gridTask+"wait 1140\nscreens\nlook gameOuter\nlook activityBox\n"
+			+"click activityBoxUI(Clone)/Button_help\nwait 120\nlook activityImageHelp5\n");
 		string output=re[0];
 
 		Assert.Equal("",offline[1]);
@@ -204,6 +205,9 @@ public class JobsCollectEventsTests
 		Assert.Contains("activityBoxUI(Clone)/activityBox1/Text_keyNum text=\"2/1\"",output);
 		Assert.Contains("activityBoxUI(Clone)/activityBox3/Button_box [tap] image=box3Close",output);
 		Assert.Contains("activityBoxUI(Clone)/Text_exchange1 text=\"x9\"",output);
+		//its help: two pages, then a page of two branches
+		Assert.Contains("activityImageHelp5UI(Clone)/scroll/g1/Text text=\"ActivityBox_help_2\"",output);
+		Assert.Contains("activityImageHelp5UI(Clone)/scroll/g2/Text2 text=\"ActivityBox_help_4\"",output);
 	}
 
 	/// <summary>The server's data of the grid task: day 0 begun with no task yet, a score of 5.</summary>
@@ -222,7 +226,8 @@ public class JobsCollectEventsTests
 	public void TheGridTaskOpensWithTheServersDayData()
 	{
 		string[] offline=run(folder(),toHall+"entry activity_gridTask\nwait 30\nscreens\n");
-		string[] re=run(folder(),"wait 10\nclick bottom_Button\nwait 60\n!online\n"+activityBox+gridTask+"wait 1140\nscreens\nlook gridTask\n");
+		string[] re=run(folder(),"wait 10\nclick bottom_Button\nwait 60\n!online\n"+activityBox+gridTask+"wait 1140\nscreens\nlook gridTask\n"
+			+"click gridTaskUI(Clone)/Button_help\nwait 120\nlook activityImageHelp2\n");
 		string output=re[0];
 
 		Assert.Equal("",offline[1]);
@@ -232,6 +237,28 @@ public class JobsCollectEventsTests
 		Assert.Contains("gridTaskUI(Clone)/Text_title text=\"GridTask_title\"",output);
 		Assert.Contains("gridTaskUI(Clone)/Text_progressNum text=\"5\"",output);
 		Assert.Contains("gridTaskUI(Clone)/progressBoxRoot/gridTaskProgressItem(Clone)/Text_num text=\"10\"",output);
+		//its help: four pages
+		Assert.Contains("activityImageHelp2UI(Clone)/items/item4/Text text=\"GridTask_help_4\"",output);
+		Assert.Contains("activityImageHelp2UI(Clone)/Text_continue text=\"Click_to_continue\"",output);
+	}
+
+	/// <summary>
+	/// Job 5, an activity's notice (activity 9001, announced now, starting later): the hall shows its entry as coming
+	/// soon; the entry opens the notice with its title, text and picture and the time to its start; the notice closes.
+	/// </summary>
+	[Fact]
+	public void AnAnnouncedActivitysEntryOpensItsNotice()
+	{
+		string[] re=run(folder(),toHall+"look gameOuter\nentry activity_notice\nwait 30\nscreens\nlook activityNotice\nclick activityNoticeUI(Clone)/btn_close\nwait 30\nscreens\n");
+		string output=re[0];
+
+		Assert.Equal("",re[1]);
+		Assert.Matches("activityScroll/g[0-9]+/Text_countDown text=\"Text_unlockSoon\"\n[^\n]*\n[^\n]*Image_icon image=activity_notice",output);
+		Assert.Matches("screens: .*activityNotice",output);
+		Assert.Contains("activityNoticeUI(Clone)/txt_title text=\"ActivityNotice_title\"",output);
+		Assert.Contains("activityNoticeUI(Clone)/img_icon image=notice9001",output);
+		Assert.Contains("activityNoticeUI(Clone)/node_time/Text_time",output);
+		Assert.DoesNotContain("activityNotice",output.Substring(output.LastIndexOf("screens:")));
 	}
 }
 
