@@ -5,9 +5,9 @@
 /// </summary>
 public class ActivityType
 {
-	public const int ActivityBox=70001;
+	public const int ActivityBox=921;
 	
-	public const int ActivityBoxCollect=70002;
+	public const int ActivityBoxCollect=544;
 	
 	public const int Adventure=70003;
 	
@@ -23,13 +23,13 @@ public class ActivityType
 	
 	public const int BoardGame=70009;
 	
-	public const int BoxCollect=70010;
+	public const int BoxCollect=544;
 	
 	public const int BUILD_PRE_SALE=70011;
 	
-	public const int CARD_COLLECT=70012;
+	public const int CARD_COLLECT=488;
 	
-	public const int CardPackCollect=70013;
+	public const int CardPackCollect=488;
 	
 	public const int CardSolitaire=57;
 	

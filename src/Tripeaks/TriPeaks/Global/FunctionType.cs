@@ -6,8 +6,9 @@ namespace TriPeaks.Global
 	/// party 677, team treasure 704, gems 726, excavate 863), the prop submit pair 229/230, the dinner
 	/// party merge 790 and the personal adventure 526 (LteFbControl.LteFunctionId), the sheep and knife
 	/// games 792 and 834, the block and jam games 954 and 956 (HMiniGameJoinUI.EnterLevel), the slots 258
-	/// (HSlotUI), the monopoly 256 (HMonopolyUI sets it as the function a level was entered from, which
-	/// HSceneControl reads as MonopolyNew). The others show no number and are numbered in name order from
+	/// (HSlotUI), the collect exchange activity 68 (its collect item is read for function 68), the monopoly
+	/// 256 (HMonopolyUI sets it as the function a level was entered from, which HSceneControl reads as
+	/// MonopolyNew). The others show no number and are numbered in name order from
 	/// 60001, clear of every literal function id of the code.
 	/// </summary>
 	public static class FunctionType
@@ -47,7 +48,7 @@ namespace TriPeaks.Global
 		public const int BRANCH_TASK = 60032;
 		public const int BUILD_PRE_SALE_2 = 60033;
 		public const int CollectExchange = 60034;
-		public const int CollectExchangeActivity = 60035;
+		public const int CollectExchangeActivity = 68;
 		public const int CollectionBags = 60036;
 		public const int CommunityTeamTreasure = 704;
 		public const int CommunityTeamTreasureId = CommunityTeamTreasure;
