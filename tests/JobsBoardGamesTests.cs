@@ -28,8 +28,8 @@ public class JobsBoardGamesTests
 		}
 	}
 
-	/// <summary>From the login screen to the hall, the activities' windows that open by themselves on the first entry opened.</summary>
-	const string toHall="wait 10\nclick bottom_Button\nwait 600\n";
+	/// <summary>From the login screen to the hall, its activities' entries slid in one by one.</summary>
+	const string toHall="wait 10\nclick bottom_Button\nwait 1200\n";
 
 	/// <summary>The start fed the script (see BoardGamesRun.commands) with its saves in folder; what it printed, then the errors logged.</summary>
 	static string[] start(string folder,string script)
@@ -81,7 +81,7 @@ public class JobsBoardGamesTests
 	}
 
 	/// <summary>
-	/// Fishing: its window opens by itself on the first entry to the hall with its gift offer; the pictures show the
+	/// Fishing: its window opens from its hall entry with its gift offer; the pictures show the
 	/// groups and a group's reward, the stage button its stages; offline a cast ends at the net alert. With the
 	/// server: no hooks opens the exchange, whose answer shows the hooks got; a catch's answer adds its score, and on
 	/// the next opening the full stage's reward is claimed and its answer moves the bar on to the next stage.
@@ -89,7 +89,7 @@ public class JobsBoardGamesTests
 	[Fact]
 	public void FishingOpensFromTheHallItsCatchScoresAndItsStageRewardIsClaimed()
 	{
-		string[] re=start(folder(),toHall+"screens\nclick Button_reconnect\nclick fishRewardUI(Clone)/Button_close\nwait 10\nclick picBtn\nwait 20\nlook fishPic\n"
+		string[] re=start(folder(),toHall+"entry activity_fish\nwait 30\nscreens\nclick fishRewardUI(Clone)/Button_close\nwait 10\nclick picBtn\nwait 20\nlook fishPic\n"
 			+"click fishPicGroup1/reward\nwait 10\nlook itemTips\nclick itemTips/bg\nclick fishPicUI(Clone)/Button_close\nclick rewardEnd\nwait 20\nscreens\nclick backbtn\n"
 			+"click playBtn\nwait 10\nscreens\nclick Button_reconnect\n"
 			+"online\nclick playBtn\nwait 30\nlook fishExchange\nclick exchangebtn\nwait 10\nanswer 15721 i:997 i:1\nwait 30\nscreens\nclick awesomeItemUI(Clone)/Button_receive\nwait 60\n"
@@ -134,7 +134,7 @@ public class JobsBoardGamesTests
 	[Fact]
 	public void BingoCardIsChosenAndTheMachineDrawsANumber()
 	{
-		string[] re=start(folder(),toHall+"click Button_reconnect\nentry activity_bingo\nwait 30\nscreens\nclick Button_reconnect\n"
+		string[] re=start(folder(),toHall+"entry activity_bingo\nwait 30\nscreens\nclick Button_reconnect\n"
 			+"online\ncurrency 45 5\nanswer 15335 i:84301 L:84301 b:0\nanswer 15335 i:84302 L:84302 b:0\nentry activity_bingo\nwait 60\nlook bingo\n"
 			+"click bingoChooseItem/Button_choose\nwait 30\nanswer 15648 i:843 n:1 G:1,2,3,4,5,6,7,8,9,10,11,12,13,14,15,16,17,18,19,20,21,22,23,24,25\nwait 60\n"
 			+"click Button_spin\nwait 30\nanswer 15647 i:843 i:7\nwait 200\nlook bingo\n");
