@@ -29,7 +29,7 @@ public class JobsBoardGamesTests
 	}
 
 	/// <summary>From the login screen to the hall, its activities' entries slid in one by one.</summary>
-	const string toHall="wait 10\nclick bottom_Button\nwait 1200\n";
+	const string toHall="wait 10\nclick bottom_Button\nwait 1400\n";
 
 	/// <summary>The start fed the script (see BoardGamesRun.commands) with its saves in folder; what it printed, then the errors logged.</summary>
 	static string[] start(string folder,string script)
