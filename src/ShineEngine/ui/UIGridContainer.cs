@@ -19,7 +19,7 @@ namespace ShineEngine
 		protected SMap<UIObject,int> _gridIndexMap=new SMap<UIObject,int>();
 
 		/// <summary>
-		/// 格子组为空时(预制体的格子未建)遍历格子的方法,之后建出的每个格子都执行
+		/// 遍历全部格子的方法,之后建出的每个格子也执行(空白占位的格子随数据才建)
 		/// </summary>
 		private SList<Action<T>> _forEachNewGrid=new SList<Action<T>>();
 
@@ -65,7 +65,7 @@ namespace ShineEngine
 		{
 			UIObject[] list=_gridList;
 
-			if(list.Length==0 && gridIndex<0)
+			if(gridIndex<0)
 				_forEachNewGrid.add(func);
 
 			for(int i=0;i<list.Length;++i)
