@@ -89,7 +89,7 @@ public class JobsTownTests
 		Assert.Contains("buySkinUI(Clone)/bottom_tips_skin_Image_name text=\"room1_sofa\"",second);
 		//the second item costs 50 of the 100 coins the first task gave
 		Assert.Contains("buySkinUI(Clone)/bottom_tips_skin2_event3_Text_num text=\"50\"",second);
-		Assert.Matches("screens: gameOuter awesomeSkin awesomeItem trophyTips error buildSpeak sceneTips roomCompleted commonColumn",second);
+		Assert.Matches("screens: gameOuter awesomeSkin awesomeItem trophyTips buildSpeak sceneTips roomCompleted commonColumn",second);
 		//the task's complete action makes the next room, whose making unlocks the card won by the task
 		Assert.Contains("awesomeSkinUI(Clone)/Image_item image=Card_2",second);
 		Assert.DoesNotContain("[error]",second);
@@ -147,7 +147,8 @@ public class JobsTownTests
 	[Fact]
 	public void TheLteButtonEntersTheLimitedTimeTownAndItsCloseLeavesIt()
 	{
-		string output=play(folder(),toHall+"click Button_lte\nwait 200\nlook gameOuter\nclick Node_lteDetail/Button\nwait 30\nscreens\nlook lteBuildReward\nclick lteBuildRewardUI(Clone)/Button_close\nwait 30\nclick gameOuterLte(Clone)/Button_close\nwait 200\nlook gameOuter\n");
+		//the newly opened activities slide into the hall one at a time first (a scene switch action each); the LTE waits for them
+		string output=play(folder(),toHall+"wait 1000\nclick Button_lte\nwait 200\nlook gameOuter\nclick Node_lteDetail/Button\nwait 30\nscreens\nlook lteBuildReward\nclick lteBuildRewardUI(Clone)/Button_close\nwait 30\nclick gameOuterLte(Clone)/Button_close\nwait 200\nlook gameOuter\n");
 		Assert.Contains("gameOuterUI(Clone)/lte/gameOuterLte(Clone)/Node_lteDetail/Button [tap]",output);
 		Assert.Matches("screens: .*lteBuildReward",output);
 		Assert.Contains("lteBuildRewardUI(Clone)/Text_profitTips text=\"LTE_new_desc_3\"",output);
