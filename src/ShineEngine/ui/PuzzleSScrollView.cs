@@ -9,19 +9,19 @@ namespace ShineEngine
 	public class PuzzleSScrollView:SScrollView
 	{
 		/// <summary>
-		/// 预制里没有格子时补出的格子数
+		/// 预制里格子不足时补到的格子数
 		/// </summary>
 		public int gridNum=3;
 
 		/// <summary>
-		/// 初始化(没有格子时补gridNum个空白格子)
+		/// 初始化(格子不足gridNum个时补足空白格子)
 		/// </summary>
 		public override void init()
 		{
 			base.init();
 
-			if(gridList.Length==0)
-				addGrids(gridNum);
+			if(gridList.Length<gridNum)
+				addGrids(gridNum-gridList.Length);
 		}
 
 		/// <summary>
