@@ -48,14 +48,14 @@ public class JobsShopTests
 	}
 
 	/// <summary>
-	/// Job 1: the currency column's gold button opens the shop, which lists its goods; a buy with money, offline, ends
-	/// at the game's offline alert and grants nothing.
+	/// Job 1: the currency column's gold button opens the shop, which lists its goods; a buy with money goes on only
+	/// online (offline the shop stays as it is, no alert), and connected it ends unpaid at the store; nothing is granted.
 	/// </summary>
 	[Fact]
-	public void TheColumnsGoldButtonOpensTheShopAndABuyOfflineEndsAtTheOfflineAlert()
+	public void TheColumnsGoldButtonOpensTheShopAndABuyEndsUnpaid()
 	{
 		string[] re=(string[])run(folder(),"commands",JobsShopRun.toHall+"click Node_gold_Button_gold\nwait 60\nscreens\nlook shop\n"
-			+"click sScroll/g0/gold_gold1/Button\nwait 10\nscreens\nlook error\n");
+			+"click sScroll/g0/gold_gold1/Button\nwait 10\nscreens\n!online\nclick sScroll/g0/gold_gold1/Button\nwait 30\nlook alert2\n");
 		string output=re[0];
 
 		Assert.Equal("",re[1]);
@@ -63,8 +63,8 @@ public class JobsShopTests
 		Assert.Contains("screens: gameOuter shop",output);
 		Assert.Contains("sScroll/g0/gold_gold1/gold_gold_Text_name text=\"1,200\"",output);
 		Assert.Contains("sScroll/g3/gold_gold2/gold_gold_Text_name text=\"5,500\"",output);
-		Assert.Matches("screens: gameOuter shop .*error",output);
-		Assert.Contains("errorUI(Clone)/Text_word text=\"Break_net_tips\"",output);
+		Assert.Contains("gold_gold1/Button\nscreens: gameOuter shop trophyTips buildSpeak sceneTips commonColumn\n",output);
+		Assert.Contains("alert2UI(Clone)/Text_word1 text=\"PurchasingUnavailable\"",output);
 		//nothing granted: the coins are as the hall left them
 		Assert.Equal(re[2],re[3]);
 	}
@@ -114,7 +114,7 @@ public class JobsShopTests
 		string[] re=(string[])run(dir,"commands",JobsShopRun.toHall+"click activityScrollRight/g0/activityItem/Button\nwait 30\nscreens\nclick Button_reconnect\nwait 5\n"
 			+"!online\nclick activityScrollRight/g0/activityItem/Button\nwait 90\nlook pigSavingPot\nclick Button_buy\nwait 30\nlook alert2\n"
 			+"click alert2UI(Clone)/Button_yes\nwait 10\nclick pigSavingPotUI(Clone)/Button_close\nwait 30\n"
-			+"click activityScroll/g0/Button\nwait 60\nlook piggyBank\nclick Button_info\nwait 30\nlook pigInfo\n");
+			+JobsShopRun.entries+"entry activity_piggyBank\nwait 60\nlook piggyBank\nclick Button_info\nwait 30\nlook pigInfo\n");
 		string output=re[0];
 
 		Assert.Equal("",re[1]);
@@ -148,14 +148,14 @@ public class JobsShopTests
 
 	/// <summary>
 	/// Job 2, the cycle gift and the special shop: with the cycle gift the server sends, the hall's gift button opens it
-	/// and its buy ends unpaid; with the special shop's pack list at login, its activity opens its window at the first
-	/// hall entry and the pack's buy, once the server checks it, ends unpaid.
+	/// and its buy ends unpaid; with the special shop's pack list at login, its activity's hall entry opens its window
+	/// and the pack's buy, once the server checks it, ends unpaid.
 	/// </summary>
 	[Fact]
 	public void TheCycleGiftAndTheSpecialShopOpenFromTheHallAndTheirBuysEndUnpaid()
 	{
-		string[] re=(string[])run(folder(),"commands","wait 10\nclick bottom_Button\nwait 60\n!online\n!resp 15335 i:8101 n:1 i:8101 b:0\nwait 190\n"
-			+"screens\nlook speciallyShop\nclick sScrollView/g0/Button\nwait 10\n!resp 15334 i:8101\nwait 30\nlook alert2\nclick alert2UI(Clone)/Button_yes\n"
+		string[] re=(string[])run(folder(),"commands","wait 10\nclick bottom_Button\nwait 60\n!online\n!resp 15335 i:8101 n:1 i:8101 b:0\n"+JobsShopRun.entries
+			+"entry activity_speciallyShop\nwait 60\nlook speciallyShop\nclick sScrollView/g0/Button\nwait 10\n!resp 15334 i:8101\nwait 30\nlook alert2\nclick alert2UI(Clone)/Button_yes\n"
 			+"click speciallyShopUI(Clone)/Button_close\nwait 30\n!periodic 7001 1\nwait 30\nclick cycleGiftItem/Button\nwait 60\nlook cycleGift\nclick btnBuy\nwait 30\nlook alert2\n");
 		string output=re[0];
 
@@ -207,12 +207,15 @@ public class JobsShopTests
 /// The start fed the player's commands; loaded by JobsShopTests into a context of its own. Besides the player's
 /// commands, a line may stand for the server, as a connected game gets it: "!online" (the connection is up),
 /// "!resp ID i:1 l:2 b:1 n:3 s:text" (a message of that id, its fields written as the game reads them: int, long,
-/// bool, length, string), "!add ITEM NUM WAY" (items the server adds to the bag), "!paid GOOD" (the server confirms a paid order), "!periodic FUNC CONFIG" (the server's new cycle gift).
+/// bool, length, string), "!add ITEM NUM WAY" (items the server adds to the bag), "!paid GOOD" (the server confirms a paid order), "entry ICON" (the player taps the hall's activity entry with that icon), "!periodic FUNC CONFIG" (the server's new cycle gift).
 /// </summary>
 public static class JobsShopRun
 {
-	/// <summary>The player's commands from the login screen to the hall, its offline alert closed.</summary>
-	public const string toHall="wait 10\nclick bottom_Button\nwait 150\nclick Button_reconnect\nwait 5\n";
+	/// <summary>The player's commands from the login screen to the hall.</summary>
+	public const string toHall="wait 10\nclick bottom_Button\nwait 150\n";
+
+	/// <summary>The wait until the hall's activity entries are all shown.</summary>
+	public const string entries="wait 1200\n";
 
 	/// <summary>
 	/// The start with the commands given. Returns what it printed, the errors logged, the coins in the hall and the
@@ -246,6 +249,8 @@ public static class JobsShopRun
 			}
 			else if(line.StartsWith("!paid "))
 				paid(int.Parse(line.Substring(6)));
+			else if(line.StartsWith("entry "))
+				entry(output,line.Substring(6));
 			else if(line.StartsWith("!add "))
 			{
 				string[] args=line.Substring(5).Split(' ');
@@ -259,6 +264,15 @@ public static class JobsShopRun
 		}
 
 		return new[]{output.ToString(),string.Join("\n",errors),hallCoins,coins()};
+	}
+
+	/// <summary>Taps the hall's activity entry that shows the icon.</summary>
+	static void entry(StringWriter output,string icon)
+	{
+		int from=output.GetStringBuilder().Length;
+		Start.command("look gameOuter");
+		System.Text.RegularExpressions.Match m=System.Text.RegularExpressions.Regex.Match(output.ToString().Substring(from),"activityScroll/(g[0-9]+)/Image_icon image="+icon+"\n");
+		Start.command("click activityScroll/"+(m.Success ? m.Groups[1].Value : "none")+"/Button");
 	}
 
 	/// <summary>A server message from its bytes, read and run as the game server's connection does.</summary>
