@@ -48,14 +48,8 @@ public class JobsCollectEventsTests
 		return Path.Combine(Path.GetTempPath(),"JobsCollectEventsTests-"+Guid.NewGuid().ToString("N"));
 	}
 
-	/// <summary>
-	/// The player's commands from the login screen to the hall (its activity entries shown), the offline alert closed, and
-	/// the collection event that its opening shows (with its help, on the first open) closed.
-	/// </summary>
-	const string toHall=login+"click activityImageHelpUI(Clone)/Image\nwait 5\nclick collectItemActivityUI(Clone)/Image_close\nwait 5\n";
-
-	/// <summary>The player's commands from the login screen to the hall, the offline alert closed.</summary>
-	const string login="wait 10\nclick bottom_Button\nwait 1200\nclick Button_reconnect\nwait 5\n";
+	/// <summary>The player's commands from the login screen to the hall, its activity entries shown.</summary>
+	const string toHall="wait 10\nclick bottom_Button\nwait 1200\n";
 
 	/// <summary>Level 1 entered from the hall, won by taps on its cards, and its end screen closed back to the hall.</summary>
 	const string level1="click Level_root_Button_play\nwait 30\nclick root_Button_play\nwait 300\nclick Desktop/2\nwait 30\nclick Desktop/1\nwait 30\nclick Desktop/3\nwait 300\n"
@@ -125,7 +119,7 @@ public class JobsCollectEventsTests
 	}
 
 	/// <summary>
-	/// Job 2, the life chip album (activity 488): its hall entry ends offline at the offline alert. Connected, the album
+	/// Job 2, the life chip album (activity 488): offline its hall entry's window closes at once. Connected, the album
 	/// opens with the grand prize shown on the first open (the reward in coins, the cards collected of all), its
 	/// progress, its help pages and its level button. The album's topics, the opened pack's cards and the topic pages
 	/// are laid out by their prefabs (the chips' position table, the card holders), which blank placeholders lack: the
@@ -134,14 +128,14 @@ public class JobsCollectEventsTests
 	[Fact]
 	public void TheLifeChipAlbumOpensFromItsHallEntryWithItsGrandPrizeAndHelp()
 	{
-		string[] re=run(folder(),toHall+"entry activity_lifeChip\nwait 30\nscreens\nclick Button_reconnect\nwait 5\n!online\n"
+		string[] re=run(folder(),toHall+"entry activity_lifeChip\nwait 30\nscreens\n!online\n"
 			+"entry activity_lifeChip\nwait 60\nscreens\nlook activityGrandRewardShow\nclick activityGrandRewardShowUI(Clone)/btnClose\nwait 30\n"
 			+"look lifeChip\nclick Button_detail\nwait 90\nlook activityImageHelp\nclick activityImageHelpUI(Clone)/Image\nwait 30\n"
 			+"click enterLevelBtnView/Button_play\nwait 60\nscreens\n");
 		string output=re[0];
 
 		Assert.Equal("currTopicIds 数量配置 在 预制体配置中找不到1",re[1]);
-		Assert.Matches("tapped UIRoot/gameOuterUI\\(Clone\\)/activityScroll/g[0-9]+/Button\nscreens: .*error",output);
+		Assert.Matches("tapped UIRoot/gameOuterUI\\(Clone\\)/activityScroll/g[0-9]+/Button\nscreens: gameOuter trophyTips buildSpeak sceneTips commonColumn\n",output);
 		Assert.Matches("screens: .*activityGrandRewardShow lifeChip",output);
 		Assert.Contains("activityGrandRewardShowUI(Clone)/txtCoin text=\"1000\"",output);
 		Assert.Contains("activityGrandRewardShowUI(Clone)/Text_cardCollectSlider text=\"0/2\"",output);
@@ -152,18 +146,18 @@ public class JobsCollectEventsTests
 	}
 
 	/// <summary>
-	/// Job 3, the item collection event (activity 26, function 68): opened as the hall shows the new event, with its help
-	/// on the first open; its hall entry opens it again; an exchange without points only tells so. Its play button leads to level 1, where a card carries the
+	/// Job 3, the item collection event (activity 26, function 68): its hall entry opens it, with its help on the first
+	/// open; an exchange without points only tells so. Its play button leads to level 1, where a card carries the
 	/// event's point, collected as the card is cleared; back in the hall the event shows the point. Offline the exchange
-	/// ends at the offline alert; connected it takes the point, gives the coins, and the server's count of exchanges shows.
+	/// does nothing; connected it takes the point, gives the coins, and the server's count of exchanges shows.
 	/// </summary>
 	[Fact]
 	public void ThePointsCollectedInLevelOneAreExchangedInTheCollectionEvent()
 	{
-		string[] re=run(folder(),login+"screens\nlook activityImageHelp\nclick activityImageHelpUI(Clone)/Image\nwait 10\nclick collectItemActivityUI(Clone)/Image_close\nwait 10\n"
-			+"entry activity_collectItem\nwait 60\nclick sScrollView/g0/Button\nwait 10\nclick collectItemActivityUI(Clone)/Button\nwait 60\nclick root_Button_play\nwait 300\n"
+		string[] re=run(folder(),toHall+"entry activity_collectItem\nwait 60\nscreens\nlook activityImageHelp\nclick activityImageHelpUI(Clone)/Image\nwait 10\n"
+			+"click sScrollView/g0/Button\nwait 10\nclick collectItemActivityUI(Clone)/Button\nwait 60\nclick root_Button_play\nwait 300\n"
 			+"click Desktop/2\nwait 30\nclick Desktop/1\nwait 30\nclick Desktop/3\nwait 100\nlook gameInner\nwait 200\nclick endGameUI(Clone)/Button_receive\nwait 300\n"
-			+"entry activity_collectItem\nwait 60\nlook collectItemActivity\nlook commonColumn\nclick sScrollView/g0/Button\nwait 10\nscreens\nclick Button_reconnect\nwait 5\n"
+			+"entry activity_collectItem\nwait 60\nlook collectItemActivity\nlook commonColumn\nclick sScrollView/g0/Button\nwait 10\nscreens\n"
 			+"!online\nclick sScrollView/g0/Button\nwait 10\n!resp 15377 i:6801 i:1\nwait 10\nlook collectItemActivity\nlook commonColumn\n");
 		string output=re[0];
 
@@ -173,7 +167,7 @@ public class JobsCollectEventsTests
 		Assert.Contains("gameInnerUI(Clone)/collectBag2/Image_collectTipsBg/itemCollectList(Clone)/Image_icon image=collectPoint",output);
 		Assert.Contains("collectItemActivityUI(Clone)/lastTime text=\"1\"",output);
 		Assert.Contains("collectItemActivityUI(Clone)/sScrollView/g0/Text_mast text=\"0/5\"",output);
-		Assert.Matches("tapped UIRoot/collectItemActivityUI\\(Clone\\)/sScrollView/g0/Button\nscreens: .*error",output);
+		Assert.Matches("tapped UIRoot/collectItemActivityUI\\(Clone\\)/sScrollView/g0/Button\nscreens: gameOuter trophyTips buildSpeak sceneTips collectItemActivity commonColumn\n",output);
 		Assert.Contains("collectItemActivityUI(Clone)/lastTime text=\"0\"",output);
 		Assert.Contains("collectItemActivityUI(Clone)/sScrollView/g0/Text_mast text=\"1/5\"",output);
 		//the coins the exchange gives
@@ -183,23 +177,21 @@ public class JobsCollectEventsTests
 
 	/// <summary>
 	/// Job 4, the activity box (activity 531, function 921): offline the hall has no entry for it, as the code joins it
-	/// only with the server's box data. Connected, with the box data the server sends at login, its entry shows and it
-	/// opens as the hall shows the opened events: its keys, its three boxes and their prices; with a key for the first box
+	/// only with the server's box data. Connected, with the box data the server sends at login, its entry shows and
+	/// opens it: its keys, its three boxes and their prices; with a key for the first box
 	/// it asks to open it.
 	/// </summary>
 	[Fact]
 	public void TheActivityBoxOpensWithTheServersBoxData()
 	{
 		string[] offline=run(folder(),toHall+"look gameOuter\n");
-		string[] re=run(folder(),"wait 10\nclick bottom_Button\nwait 60\n!online\n"+activityBox+gridTask+"wait 1140\nscreens\nlook gameOuter\nlook activityBox\n"
+		string[] re=run(folder(),"wait 10\nclick bottom_Button\nwait 60\n!online\n"+activityBox+gridTask+"wait 1140\nentry activity_activityBox\nwait 30\nscreens\nlook activityBox\n"
 			+"click activityBoxUI(Clone)/Button_help\nwait 120\nlook activityImageHelp5\n");
 		string output=re[0];
 
 		Assert.Equal("",offline[1]);
 		Assert.DoesNotContain("image=activity_activityBox",offline[0]);
-		//the album opens too, with its known want of layout
-		Assert.Equal("currTopicIds 数量配置 在 预制体配置中找不到1",re[1]);
-		Assert.Contains("image=activity_activityBox",output);
+		Assert.Equal("",re[1]);
 		Assert.Matches("screens: .*activityBox",output);
 		Assert.Contains("activityBoxUI(Clone)/commonResourceColumnItem2_1/Text_num text=\"2\"",output);
 		Assert.Contains("activityBoxUI(Clone)/activityBox1/Text_keyNum text=\"2/1\"",output);
@@ -218,21 +210,21 @@ public class JobsCollectEventsTests
 		+"i:2 i:6412 { i:2 b:0 l:4102444800000 } i:3 i:6412 { i:3 b:0 l:4102444800000 } l:1600000000000 }\n";
 
 	/// <summary>
-	/// Job 4, the grid task (activity 944, function 944): offline its hall entry ends at the offline alert. Connected,
-	/// with the day's data the server sends at login, it opens as the hall shows the opened events: its title, the score
+	/// Job 4, the grid task (activity 944, function 944): offline its hall entry's window closes at once. Connected,
+	/// with the day's data the server sends at login, its hall entry opens it: its title, the score
 	/// the server counts and the score reward's mark.
 	/// </summary>
 	[Fact]
 	public void TheGridTaskOpensWithTheServersDayData()
 	{
 		string[] offline=run(folder(),toHall+"entry activity_gridTask\nwait 30\nscreens\n");
-		string[] re=run(folder(),"wait 10\nclick bottom_Button\nwait 60\n!online\n"+activityBox+gridTask+"wait 1140\nscreens\nlook gridTask\n"
+		string[] re=run(folder(),"wait 10\nclick bottom_Button\nwait 60\n!online\n"+activityBox+gridTask+"wait 1140\nentry activity_gridTask\nwait 30\nscreens\nlook gridTask\n"
 			+"click gridTaskUI(Clone)/Button_help\nwait 120\nlook activityImageHelp2\n");
 		string output=re[0];
 
 		Assert.Equal("",offline[1]);
-		Assert.Matches("tapped UIRoot/gameOuterUI\\(Clone\\)/activityScroll/g[0-9]+/Button\nscreens: .*error",offline[0]);
-		Assert.Equal("currTopicIds 数量配置 在 预制体配置中找不到1",re[1]);
+		Assert.Matches("tapped UIRoot/gameOuterUI\\(Clone\\)/activityScroll/g[0-9]+/Button\nscreens: gameOuter trophyTips buildSpeak sceneTips commonColumn\n",offline[0]);
+		Assert.Equal("",re[1]);
 		Assert.Matches("screens: .*gridTask",output);
 		Assert.Contains("gridTaskUI(Clone)/Text_title text=\"GridTask_title\"",output);
 		Assert.Contains("gridTaskUI(Clone)/Text_progressNum text=\"5\"",output);
