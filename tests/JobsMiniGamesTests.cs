@@ -26,7 +26,7 @@ public class JobsMiniGamesTests
 		}
 	}
 
-	/// <summary>From the login screen to the hall, the activities' windows that open by themselves on the first entry opened.</summary>
+	/// <summary>From the login screen to the hall, its activity entries shown.</summary>
 	const string toHall="wait 10\nclick bottom_Button\nwait 1200\n";
 
 	/// <summary>The start fed input with its saves in folder; what it printed, then the errors logged.</summary>
@@ -36,8 +36,8 @@ public class JobsMiniGamesTests
 	}
 
 	/// <summary>
-	/// The start fed input, then the server's answer (as BaseServer.onReceive takes it: message id, then the object;
-	/// null for none), then the commands after; what it printed, then the errors logged.
+	/// The start fed input, then the commands after, the server's answer (as BaseServer.onReceive takes it: message id,
+	/// then the object) run at their line "answer"; what it printed, then the errors logged.
 	/// </summary>
 	static string[] start(string folder,string input,byte[] answer,string after)
 	{
@@ -72,13 +72,13 @@ public class JobsMiniGamesTests
 	}
 
 	/// <summary>
-	/// Klondike: the activity's window opens by itself on the first entry to the hall; a free deal; the stock drawn,
+	/// Klondike: the activity's window opens from its hall entry; a free deal; the stock drawn,
 	/// then undone with the undo prop bought (for nothing) and used; the game left by quitting it.
 	/// </summary>
 	[Fact]
 	public void KlondikeIsDealtTheStockDrawnAndTheDrawUndone()
 	{
-		string[] re=start(folder(),toHall+"screens\nclick Button_letsgo\nwait 60\nscreens\nclick Scroll_info/g0/Button_close\n"
+		string[] re=start(folder(),toHall,null,"entry activity_klondike\nwait 30\nscreens\nclick Button_letsgo\nwait 60\nscreens\nclick Scroll_info/g0/Button_close\n"
 			+"click stock/Image0/CardNodeRoot(Clone)\nwait 30\nlook klondikeInner\nclick Button_back/Button\nwait 5\nclick Button_back/Button\nwait 30\nlook klondikeInner\n"
 			+"click klondikeInnerUI(Clone)/Button_close\nclick Button_quit_quit\nwait 60\nscreens\n");
 		string[] looks=re[0].Split("UIRoot/klondikeInnerUI(Clone):\n");
@@ -96,7 +96,7 @@ public class JobsMiniGamesTests
 	public void AKlondikeGameLeftIsRestoredOnTheNextStart()
 	{
 		string dir=folder();
-		string[] first=start(dir,toHall+"click Button_letsgo\nwait 60\nclick stock/Image0/CardNodeRoot(Clone)\nwait 30\nlook klondikeInner\nquit\n");
+		string[] first=start(dir,toHall,null,"entry activity_klondike\nwait 30\nclick Button_letsgo\nwait 60\nclick stock/Image0/CardNodeRoot(Clone)\nwait 30\nlook klondikeInner\nquit\n");
 		string[] second=start(dir,toHall+"screens\nlook klondikeInner\n");
 		string cards(string output)
 		{
@@ -118,7 +118,7 @@ public class JobsMiniGamesTests
 	public void AKlondikeGameWithEveryCardFaceUpCompletesByItselfAndIsWon()
 	{
 		string dir=folder();
-		start(dir,toHall+"click Button_letsgo\nwait 60\n",null,"record klondike all face up\nwait 30\nquit\n");
+		start(dir,toHall,null,"entry activity_klondike\nwait 30\nclick Button_letsgo\nwait 60\nrecord klondike all face up\nwait 30\nquit\n");
 		string[] re=start(dir,toHall+"screens\nlook commonColumn\nclick Button_receive\nwait 30\nquit\n");
 		string[] again=start(dir,toHall,null,"entry activity_klondike\nwait 30\nlook klondike\n");
 
@@ -129,16 +129,16 @@ public class JobsMiniGamesTests
 	}
 
 	/// <summary>
-	/// PK: the activity's window opens by itself on the first entry to the hall, not joined; offline the join is not
+	/// PK: the activity's window opens from its hall entry, not joined; offline the join is not
 	/// sent; the server's answer to a join starts the round against the robot (its time and the play button shown).
 	/// </summary>
 	[Fact]
 	public void PkOpensFromTheHallAndTheJoinAnswerStartsTheRound()
 	{
 		long end=DateTime.UtcNow.Ticks/TimeSpan.TicksPerMillisecond-DateTime.UnixEpoch.Ticks/TimeSpan.TicksPerMillisecond+600000L;
-		string[] re=start(folder(),toHall+"screens\nlook pk\nclick pkUI(Clone)/Button_join\nwait 10\n",
+		string[] re=start(folder(),toHall,
 			answer(PkJoinResultResponse.dataID,w=>{w.writeInt(PkMainId.id);w.writeInt(1);w.writeInt(1);w.writeInt(1);w.writeLong(end);}),
-			"wait 200\nlook pk\n");
+			"entry activity_pk\nwait 30\nscreens\nlook pk\nclick pkUI(Clone)/Button_join\nwait 10\nanswer\nwait 200\nlook pk\n");
 		string[] looks=re[0].Split("UIRoot/pkUI(Clone):\n");
 
 		Assert.Matches("screens: .*pk ",re[0]);
@@ -219,8 +219,8 @@ public class JobsMiniGamesTests
 public static class MiniGamesRun
 {
 	/// <summary>
-	/// The start with the commands given, the server's answer read and run as BaseServer.onReceive runs it, then the
-	/// commands after; what it printed, and the errors logged.
+	/// The start with the commands given, then the commands after (an entry tapped by its icon; at "answer" the server's
+	/// answer read and run as BaseServer.onReceive runs it); what it printed, and the errors logged.
 	/// </summary>
 	public static string[] commands(string input,byte[] answer,string after)
 	{
@@ -234,17 +234,16 @@ public static class MiniGamesRun
 		StringWriter output=new StringWriter();
 		Start.run(new StringReader(input),output,Time.frameCount+1,true);
 
-		if(answer!=null)
-		{
-			BytesReadStream r=new BytesReadStream(answer);
-			BaseResponse response=(BaseResponse)BytesControl.createResponse(r.readInt());
-			response.readFromStream(r);
-			response.run();
-		}
-
 		foreach(string line in after.Split('\n'))
 		{
-			if(line.StartsWith("entry "))
+			if(line=="answer")
+			{
+				BytesReadStream r=new BytesReadStream(answer);
+				BaseResponse response=(BaseResponse)BytesControl.createResponse(r.readInt());
+				response.readFromStream(r);
+				response.run();
+			}
+			else if(line.StartsWith("entry "))
 				entry(output,line.Substring(6));
 			else if(line=="record klondike all face up")
 				allFaceUp();
