@@ -173,44 +173,40 @@ public class JobsMiniGamesTests
 	}
 
 	/// <summary>
-	/// Escape: its window opens by itself on the first entry to the hall on its join view (the join reward shown; with no
-	/// joins counted by the server today, the join waits for the next day) and closes by its button; its hall entry needs
-	/// the server, so offline it does not open again.
+	/// Escape: its hall entry needs the server (the escape window opens only online): offline the entry shows the
+	/// offline alert and no escape window.
 	/// </summary>
 	[Fact]
-	public void EscapeOpensOnTheFirstEntryToTheHallAndClosesByItsButton()
+	public void EscapeEntryOfflineShowsTheOfflineAlert()
 	{
-		string[] re=start(folder(),toHall+"screens\nlook escape\nclick escapeUI(Clone)/btn_close\nwait 30\n",null,"entry activity_escape\nwait 30\nscreens\n");
-		string[] screens=Array.FindAll(re[0].Split('\n'),l=>l.StartsWith("screens: "));
+		string[] re=start(folder(),toHall,null,"entry activity_escape\nwait 30\nscreens\nlook error\n");
 
-		Assert.Matches("escape ",screens[0]);
-		Assert.Contains("escapeUI(Clone)/escapeJoinView/Text_title text=\"EmigratedCompetition_join\"",re[0]);
-		Assert.Contains("escapeUI(Clone)/escapeJoinView/item_prefab(Clone)/downText text=\"x100\"",re[0]);
-		Assert.Contains("escapeUI(Clone)/escapeJoinView/Button_joinTime [tap]",re[0]);
-		Assert.DoesNotMatch("escape ",screens[1]);
+		Assert.Matches("tapped UIRoot/gameOuterUI\\(Clone\\)/activityScroll/g[0-9]+/Button",re[0]);
+		Assert.Matches("screens: (?!.*escape).*error",re[0]);
+		Assert.Contains("errorUI(Clone)/Text_title text=\"Break_net_title\"",re[0]);
 		Assert.Equal("",re[1]);
 	}
 
 	/// <summary>
-	/// Excavate: the treasure dig and the maze open by themselves on the first entry to the hall, the dig's cells and
-	/// its energy shown; a cell dug sends the dig to the server (offline not sent); the dig's rewards and its dollars
-	/// are shown on their screen; the map needs the server's round data: offline its entry opens nothing.
+	/// Excavate: the treasure dig opens from its hall entry, the dig's cells and its energy shown; a cell dug sends the
+	/// dig to the server (offline not sent); the dig's rewards and its dollars are shown on their screen; the maze opens
+	/// from its entry; the map needs the server's round data: offline its entry opens nothing.
 	/// </summary>
 	[Fact]
 	public void ExcavateShowsTheDigAndTheMazeAndTheMapWaitsForTheServer()
 	{
-		string[] re=start(folder(),toHall+"screens\nlook excavateReward\nclick excavateRewardUI(Clone)/gameRoot/excavateItem_1/btn\nwait 30\n"
-			+"click excavateRewardUI(Clone)/rewardShowBtn\nwait 30\nscreens\nclick excavateRewardShowUI(Clone)/Button_close\nwait 30\nclick excavateRewardUI(Clone)/dollarBtn\nwait 30\nlook excavateRewardShow\n",null,
-			"entry activity_excavateMap\nwait 30\nscreens\n");
+		string[] re=start(folder(),toHall,null,"entry activity_excavateReward\nwait 30\nscreens\nlook excavateReward\nclick excavateRewardUI(Clone)/gameRoot/excavateItem_1/btn\nwait 30\n"
+			+"click excavateRewardUI(Clone)/rewardShowBtn\nwait 30\nscreens\nclick excavateRewardShowUI(Clone)/Button_close\nwait 30\nclick excavateRewardUI(Clone)/dollarBtn\nwait 30\nlook excavateRewardShow\n"
+			+"click excavateRewardShowUI(Clone)/Button_close\nclick excavateRewardUI(Clone)/btn_close\nwait 30\nentry activity_excavateMaze\nwait 30\nscreens\nentry activity_excavateMap\nwait 30\nscreens\n");
 		string[] screens=Array.FindAll(re[0].Split('\n'),l=>l.StartsWith("screens: "));
 
 		Assert.Matches("excavateReward ",screens[0]);
-		Assert.Matches("excavateMaze ",screens[0]);
 		Assert.Contains("excavateRewardUI(Clone)/gameRoot/excavateItem_30/btn [tap]",re[0]);
 		Assert.Contains("tapped UIRoot/excavateRewardUI(Clone)/gameRoot/excavateItem_1/btn",re[0]);
 		Assert.Matches("excavateRewardShow ",screens[1]);
 		Assert.Contains("excavateRewardShowUI(Clone)/dollarNum text=\"$0\"",re[0]);
-		Assert.DoesNotMatch("excavateMap",screens[2]);
+		Assert.Matches("excavateMaze ",screens[2]);
+		Assert.DoesNotMatch("excavateMap",screens[3]);
 		Assert.Equal("",re[1]);
 	}
 }

@@ -18,10 +18,12 @@ namespace ShineEngine
 		/// </summary>
 		public override void init()
 		{
+			bool blank=gridList==null || gridList.Length==0;
+
 			base.init();
 
-			if(gridList.Length==0)
-				addGrids(gridNum);
+			if(blank)
+				addGrids(gridNum-gridList.Length);
 		}
 
 		/// <summary>
