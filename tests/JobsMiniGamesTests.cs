@@ -26,7 +26,7 @@ public class JobsMiniGamesTests
 		}
 	}
 
-	/// <summary>From the login screen to the hall, the activities' windows that open by themselves on the first entry opened.</summary>
+	/// <summary>From the login screen to the hall, its activity entries shown.</summary>
 	const string toHall="wait 10\nclick bottom_Button\nwait 1200\n";
 
 	/// <summary>The start fed input with its saves in folder; what it printed, then the errors logged.</summary>
@@ -36,8 +36,8 @@ public class JobsMiniGamesTests
 	}
 
 	/// <summary>
-	/// The start fed input, then the server's answer (as BaseServer.onReceive takes it: message id, then the object;
-	/// null for none), then the commands after; what it printed, then the errors logged.
+	/// The start fed input, then the commands after, the server's answer (as BaseServer.onReceive takes it: message id,
+	/// then the object) run at their line "answer"; what it printed, then the errors logged.
 	/// </summary>
 	static string[] start(string folder,string input,byte[] answer,string after)
 	{
@@ -72,13 +72,13 @@ public class JobsMiniGamesTests
 	}
 
 	/// <summary>
-	/// Klondike: the activity's window opens by itself on the first entry to the hall; a free deal; the stock drawn,
+	/// Klondike: the activity's window opens from its hall entry; a free deal; the stock drawn,
 	/// then undone with the undo prop bought (for nothing) and used; the game left by quitting it.
 	/// </summary>
 	[Fact]
 	public void KlondikeIsDealtTheStockDrawnAndTheDrawUndone()
 	{
-		string[] re=start(folder(),toHall+"screens\nclick Button_letsgo\nwait 60\nscreens\nclick Scroll_info/g0/Button_close\n"
+		string[] re=start(folder(),toHall,null,"entry activity_klondike\nwait 30\nscreens\nclick Button_letsgo\nwait 60\nscreens\nclick Scroll_info/g0/Button_close\n"
 			+"click stock/Image0/CardNodeRoot(Clone)\nwait 30\nlook klondikeInner\nclick Button_back/Button\nwait 5\nclick Button_back/Button\nwait 30\nlook klondikeInner\n"
 			+"click klondikeInnerUI(Clone)/Button_close\nclick Button_quit_quit\nwait 60\nscreens\n");
 		string[] looks=re[0].Split("UIRoot/klondikeInnerUI(Clone):\n");
@@ -96,7 +96,7 @@ public class JobsMiniGamesTests
 	public void AKlondikeGameLeftIsRestoredOnTheNextStart()
 	{
 		string dir=folder();
-		string[] first=start(dir,toHall+"click Button_letsgo\nwait 60\nclick stock/Image0/CardNodeRoot(Clone)\nwait 30\nlook klondikeInner\nquit\n");
+		string[] first=start(dir,toHall,null,"entry activity_klondike\nwait 30\nclick Button_letsgo\nwait 60\nclick stock/Image0/CardNodeRoot(Clone)\nwait 30\nlook klondikeInner\nquit\n");
 		string[] second=start(dir,toHall+"screens\nlook klondikeInner\n");
 		string cards(string output)
 		{
@@ -118,7 +118,7 @@ public class JobsMiniGamesTests
 	public void AKlondikeGameWithEveryCardFaceUpCompletesByItselfAndIsWon()
 	{
 		string dir=folder();
-		start(dir,toHall+"click Button_letsgo\nwait 60\n",null,"record klondike all face up\nwait 30\nquit\n");
+		start(dir,toHall,null,"entry activity_klondike\nwait 30\nclick Button_letsgo\nwait 60\nrecord klondike all face up\nwait 30\nquit\n");
 		string[] re=start(dir,toHall+"screens\nlook commonColumn\nclick Button_receive\nwait 30\nquit\n");
 		string[] again=start(dir,toHall,null,"entry activity_klondike\nwait 30\nlook klondike\n");
 
@@ -129,16 +129,16 @@ public class JobsMiniGamesTests
 	}
 
 	/// <summary>
-	/// PK: the activity's window opens by itself on the first entry to the hall, not joined; offline the join is not
+	/// PK: the activity's window opens from its hall entry, not joined; offline the join is not
 	/// sent; the server's answer to a join starts the round against the robot (its time and the play button shown).
 	/// </summary>
 	[Fact]
 	public void PkOpensFromTheHallAndTheJoinAnswerStartsTheRound()
 	{
 		long end=DateTime.UtcNow.Ticks/TimeSpan.TicksPerMillisecond-DateTime.UnixEpoch.Ticks/TimeSpan.TicksPerMillisecond+600000L;
-		string[] re=start(folder(),toHall+"screens\nlook pk\nclick pkUI(Clone)/Button_join\nwait 10\n",
+		string[] re=start(folder(),toHall,
 			answer(PkJoinResultResponse.dataID,w=>{w.writeInt(PkMainId.id);w.writeInt(1);w.writeInt(1);w.writeInt(1);w.writeLong(end);}),
-			"wait 200\nlook pk\n");
+			"entry activity_pk\nwait 30\nscreens\nlook pk\nclick pkUI(Clone)/Button_join\nwait 10\nanswer\nwait 200\nlook pk\n");
 		string[] looks=re[0].Split("UIRoot/pkUI(Clone):\n");
 
 		Assert.Matches("screens: .*pk ",re[0]);
@@ -173,44 +173,40 @@ public class JobsMiniGamesTests
 	}
 
 	/// <summary>
-	/// Escape: its window opens by itself on the first entry to the hall on its join view (the join reward shown; with no
-	/// joins counted by the server today, the join waits for the next day) and closes by its button; its hall entry needs
-	/// the server, so offline it does not open again.
+	/// Escape: its hall entry needs the server (the escape window opens only online): offline the entry shows the
+	/// offline alert and no escape window.
 	/// </summary>
 	[Fact]
-	public void EscapeOpensOnTheFirstEntryToTheHallAndClosesByItsButton()
+	public void EscapeEntryOfflineShowsTheOfflineAlert()
 	{
-		string[] re=start(folder(),toHall+"screens\nlook escape\nclick escapeUI(Clone)/btn_close\nwait 30\n",null,"entry activity_escape\nwait 30\nscreens\n");
-		string[] screens=Array.FindAll(re[0].Split('\n'),l=>l.StartsWith("screens: "));
+		string[] re=start(folder(),toHall,null,"entry activity_escape\nwait 30\nscreens\nlook error\n");
 
-		Assert.Matches("escape ",screens[0]);
-		Assert.Contains("escapeUI(Clone)/escapeJoinView/Text_title text=\"EmigratedCompetition_join\"",re[0]);
-		Assert.Contains("escapeUI(Clone)/escapeJoinView/item_prefab(Clone)/downText text=\"x100\"",re[0]);
-		Assert.Contains("escapeUI(Clone)/escapeJoinView/Button_joinTime [tap]",re[0]);
-		Assert.DoesNotMatch("escape ",screens[1]);
+		Assert.Matches("tapped UIRoot/gameOuterUI\\(Clone\\)/activityScroll/g[0-9]+/Button",re[0]);
+		Assert.Matches("screens: (?!.*escape).*error",re[0]);
+		Assert.Contains("errorUI(Clone)/Text_title text=\"Break_net_title\"",re[0]);
 		Assert.Equal("",re[1]);
 	}
 
 	/// <summary>
-	/// Excavate: the treasure dig and the maze open by themselves on the first entry to the hall, the dig's cells and
-	/// its energy shown; a cell dug sends the dig to the server (offline not sent); the dig's rewards and its dollars
-	/// are shown on their screen; the map needs the server's round data: offline its entry opens nothing.
+	/// Excavate: the treasure dig opens from its hall entry, the dig's cells and its energy shown; a cell dug sends the
+	/// dig to the server (offline not sent); the dig's rewards and its dollars are shown on their screen; the maze opens
+	/// from its entry; the map needs the server's round data: offline its entry opens nothing.
 	/// </summary>
 	[Fact]
 	public void ExcavateShowsTheDigAndTheMazeAndTheMapWaitsForTheServer()
 	{
-		string[] re=start(folder(),toHall+"screens\nlook excavateReward\nclick excavateRewardUI(Clone)/gameRoot/excavateItem_1/btn\nwait 30\n"
-			+"click excavateRewardUI(Clone)/rewardShowBtn\nwait 30\nscreens\nclick excavateRewardShowUI(Clone)/Button_close\nwait 30\nclick excavateRewardUI(Clone)/dollarBtn\nwait 30\nlook excavateRewardShow\n",null,
-			"entry activity_excavateMap\nwait 30\nscreens\n");
+		string[] re=start(folder(),toHall,null,"entry activity_excavateReward\nwait 30\nscreens\nlook excavateReward\nclick excavateRewardUI(Clone)/gameRoot/excavateItem_1/btn\nwait 30\n"
+			+"click excavateRewardUI(Clone)/rewardShowBtn\nwait 30\nscreens\nclick excavateRewardShowUI(Clone)/Button_close\nwait 30\nclick excavateRewardUI(Clone)/dollarBtn\nwait 30\nlook excavateRewardShow\n"
+			+"click excavateRewardShowUI(Clone)/Button_close\nclick excavateRewardUI(Clone)/btn_close\nwait 30\nentry activity_excavateMaze\nwait 30\nscreens\nentry activity_excavateMap\nwait 30\nscreens\n");
 		string[] screens=Array.FindAll(re[0].Split('\n'),l=>l.StartsWith("screens: "));
 
 		Assert.Matches("excavateReward ",screens[0]);
-		Assert.Matches("excavateMaze ",screens[0]);
 		Assert.Contains("excavateRewardUI(Clone)/gameRoot/excavateItem_30/btn [tap]",re[0]);
 		Assert.Contains("tapped UIRoot/excavateRewardUI(Clone)/gameRoot/excavateItem_1/btn",re[0]);
 		Assert.Matches("excavateRewardShow ",screens[1]);
 		Assert.Contains("excavateRewardShowUI(Clone)/dollarNum text=\"$0\"",re[0]);
-		Assert.DoesNotMatch("excavateMap",screens[2]);
+		Assert.Matches("excavateMaze ",screens[2]);
+		Assert.DoesNotMatch("excavateMap",screens[3]);
 		Assert.Equal("",re[1]);
 	}
 }
@@ -219,8 +215,8 @@ public class JobsMiniGamesTests
 public static class MiniGamesRun
 {
 	/// <summary>
-	/// The start with the commands given, the server's answer read and run as BaseServer.onReceive runs it, then the
-	/// commands after; what it printed, and the errors logged.
+	/// The start with the commands given, then the commands after (an entry tapped by its icon; at "answer" the server's
+	/// answer read and run as BaseServer.onReceive runs it); what it printed, and the errors logged.
 	/// </summary>
 	public static string[] commands(string input,byte[] answer,string after)
 	{
@@ -234,17 +230,16 @@ public static class MiniGamesRun
 		StringWriter output=new StringWriter();
 		Start.run(new StringReader(input),output,Time.frameCount+1,true);
 
-		if(answer!=null)
-		{
-			BytesReadStream r=new BytesReadStream(answer);
-			BaseResponse response=(BaseResponse)BytesControl.createResponse(r.readInt());
-			response.readFromStream(r);
-			response.run();
-		}
-
 		foreach(string line in after.Split('\n'))
 		{
-			if(line.StartsWith("entry "))
+			if(line=="answer")
+			{
+				BytesReadStream r=new BytesReadStream(answer);
+				BaseResponse response=(BaseResponse)BytesControl.createResponse(r.readInt());
+				response.readFromStream(r);
+				response.run();
+			}
+			else if(line.StartsWith("entry "))
 				entry(output,line.Substring(6));
 			else if(line=="record klondike all face up")
 				allFaceUp();
