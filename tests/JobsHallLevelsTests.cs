@@ -86,13 +86,14 @@ public class JobsHallLevelsTests
 	}
 
 	/// <summary>
-	/// Job 1, the level screen: its bet button raises the bet once the screen has been up 600 ms (the prompt shows the
-	/// second rate), its help and the pre-level props' help open and close, and its close button goes back to the hall.
+	/// Job 1, the level screen: it opens at the first rate; its bet button, tapped once the screen has been up 600 ms (a
+	/// lock in real time, which a tap's search of the hierarchy may outlast), raises the bet (the prompt shows the second
+	/// rate); its help and the pre-level props' help open and close, and its close button goes back to the hall.
 	/// </summary>
 	[Fact]
 	public void TheLevelScreensBetAndHelpsWork()
 	{
-		string output=start(folder(),toHall+"click Level_root_Button_play\nwait 30\nclick Button_bet\nlook enterLevel\nsleep 700\nclick Button_bet\nwait 5\nlook enterLevel\n"
+		string output=start(folder(),toHall+"click Level_root_Button_play\nwait 30\nlook enterLevel\nsleep 700\nclick Button_bet\nwait 5\nlook enterLevel\n"
 			+"click Button_help\nwait 30\nscreens\nclick enterLevelIntroductionUI(Clone)/Button_close\nwait 30\n"
 			+"click Button_prePropHelp\nwait 30\nscreens\nclick prePropHelpUI(Clone)/Button_close\nwait 30\nscreens\n"
 			+"click enterLevelUI(Clone)/Button_close\nwait 30\nscreens\n");
