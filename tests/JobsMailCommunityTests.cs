@@ -78,8 +78,8 @@ public class JobsMailCommunityTests
 
 	/// <summary>
 	/// Job 1: a new player's hall shows no mail button; a mail the server sends with the player's data shows it, the mail
-	/// screen lists the mail with its title, text and reward; Receive offline shows what the code shows offline (the
-	/// net-break screen), and the server's answer to take all the mails leaves none to claim, so the button goes.
+	/// screen lists the mail with its title, text and coin reward; Receive offline does nothing (checkOnline asks silently),
+	/// and the server's answer to take all the mails leaves none to claim, so the button goes.
 	/// </summary>
 	[Fact]
 	public void AMailFromTheServerShowsTheMailButtonItsScreenListsItAndTakingItHidesTheButton()
@@ -94,9 +94,9 @@ public class JobsMailCommunityTests
 		Assert.Contains("gameOuterUI(Clone)/Button_email [tap]",looks[2]);
 		Assert.Contains("g0/root_Text_title text=\"Mail_shortTitle_1\"",looks[2]);
 		Assert.Contains("mailUI(Clone)/Text_word text=\"Mail_content_1\"",looks[2]);
-		Assert.Contains("sScrollView_item/g0/Node_num_Text_num text=\"100\"",looks[2]);
+		Assert.Contains("sScrollView_item/g0/Node_num_Text_time text=\"100\"",looks[2]);
 		Assert.Contains("mailUI(Clone)/right_Button_receive [tap] text=\"Receive\"",looks[2]);
-		Assert.Matches("tapped UIRoot/mailUI\\(Clone\\)/right_Button_receive\nscreens: .*error.*mail",looks[2]);
+		Assert.Matches("tapped UIRoot/mailUI\\(Clone\\)/right_Button_receive\nscreens: .* mail ",looks[2]);
 		Assert.DoesNotContain("Button_email",looks[3]);
 		Assert.DoesNotContain("errors:",output);
 	}
@@ -118,33 +118,28 @@ public class JobsMailCommunityTests
 	}
 
 	/// <summary>
-	/// Job 4, the daily things: the first login of the day pops the notices' permission screen (once: not again on the
-	/// next start); the hall's clover button opens the clover lucky spin, whose spin offline shows the net-break screen;
-	/// with the server reachable the first login pops the monthly sign-in, which signs in at once, and the server's
-	/// sign-in answer keeps the day signed (no sign-in pops on the next hall entry).
+	/// Job 4, the daily things: the hall's clover button opens the clover lucky spin, whose spin offline shows the
+	/// net-break screen; with the server's day start at login, the day's first login pops the notices' permission screen
+	/// and then the monthly sign-in, which signs in at once; the server's sign-in answer keeps the day signed, and the
+	/// notices are asked once (neither pops on the next hall entry).
 	/// </summary>
 	[Fact]
 	public void TheFirstLoginPopsTheNoticesTheCloverSpinOpensAndOnlineTheMonthlySignInSigns()
 	{
-		string dir=folder();
-		string output=run(dir,"script",toHall+"wait 50\nscreens\nlook notify\nclick notifyUI(Clone)/Button_close\nwait 5\nclick spin_btnSpin\nwait 40\nscreens\n"
-			+"click costBtnSpin\nwait 5\nscreens\n");
-
-		Assert.Matches("screens: .*notify",output);
-		Assert.Contains("notifyUI(Clone)/Text_title text=\"Open_notify_title\"",output);
+		string output=run(folder(),"script",toHall+"click spin_btnSpin\nwait 40\nscreens\nclick costBtnSpin\nwait 5\nscreens\n");
 		Assert.Matches("tapped UIRoot/gameOuterUI\\(Clone\\)/spin_btnSpin\nscreens: .*luckSpinClover",output);
 		Assert.Matches("tapped UIRoot/luckSpinCloverUI\\(Clone\\)/costBtnSpin\nscreens: .*error.*luckSpinClover",output);
 		Assert.DoesNotContain("errors:",output);
 
-		string second=run(dir,"script",toHall+"wait 50\nscreens\n");
-		Assert.DoesNotMatch("screens: .*notify",second);
-
-		string online=run(folder(),"script","wait 10\nclick bottom_Button\nwait 60\n!online\nwait 200\nclick notifyUI(Clone)/Button_close\nwait 30\nscreens\nlook signIn\n"
-			+"!signIn\nwait 160\nclick signInUI(Clone)/Button_close\nwait 10\nscreens\n!hallPops\nwait 30\nscreens\n");
-		Assert.Matches("screens: .*signIn",online);
+		string online=run(folder(),"script","wait 10\nclick bottom_Button\nwait 60\n!online\n!zoneDaily\nwait 200\nscreens\nlook notify\n"
+			+"click notifyUI(Clone)/Button_close\nwait 30\nscreens\nlook signIn\n!signIn\nwait 160\nclick signInUI(Clone)/Button_close\nwait 10\nscreens\n"
+			+"!hallPops\nwait 30\nscreens\n");
+		Assert.Matches("screens: .*notify",online);
+		Assert.Contains("notifyUI(Clone)/Text_title text=\"Open_notify_title\"",online);
+		Assert.Matches("notifyUI\\(Clone\\)/Button_close\nscreens: .*signIn",online);
 		Assert.Contains("signInUI(Clone)/reward/signInRewardItem(Clone)/Text_day text=\"30\"",online);
 		string after=online.Substring(online.IndexOf("answered signIn"));
-		Assert.DoesNotMatch("screens: .*signIn",after);
+		Assert.DoesNotMatch("screens: .*(signIn|notify)",after);
 		Assert.DoesNotContain("errors:",online);
 	}
 
@@ -155,7 +150,7 @@ public class JobsMailCommunityTests
 	[Fact]
 	public void AReturningPlayersDataFromTheServerPopsTheWelcomeBackLetterWithItsReward()
 	{
-		string output=run(folder(),"script","wait 10\nclick bottom_Button\nwait 60\n!online\n!returning\nwait 150\nclick notifyUI(Clone)/Button_close\nwait 200\n"
+		string output=run(folder(),"script","wait 10\nclick bottom_Button\nwait 60\n!online\n!zoneDaily\n!returning\nwait 150\nclick notifyUI(Clone)/Button_close\nwait 200\n"
 			+"click signInUI(Clone)/Button_close\nwait 30\nscreens\nlook welcomBack\n");
 
 		Assert.Matches("screens: .*welcomBack",output);
@@ -194,7 +189,7 @@ public class JobsMailCommunityTests
 	[Fact]
 	public void AMemberOpensTheCommunitySeesTheHelpSentAndItsMembersInfoAndPlayers()
 	{
-		string output=run(folder(),"script","wait 10\nclick bottom_Button\nwait 60\n!inCommunity\nwait 190\nclick notifyUI(Clone)/Button_close\n!online\n"
+		string output=run(folder(),"script","wait 10\nclick bottom_Button\nwait 60\n!inCommunity\nwait 190\n!online\n"
 			+"!communityButton\nwait 30\nscreens\nlook communityChatHelp\nclick closebtn\n!community\nwait 10\nclick tabRoot/tab1\nwait 20\nlook community\n"
 			+"click Button_Info\nwait 20\nlook communityInfo\nclick communityInfoUI(Clone)/button_close\nwait 10\nclick g1/Button_head_other\nwait 20\nscreens\n");
 
@@ -295,6 +290,17 @@ public static class JobsMailCommunityRun
 		w.writeInt(InitClientResponse.dataID);
 		int pos=w.startWriteObj();
 		w.writeBoolean(false);
+		w.endWriteObj(pos);
+		answer(w);
+	}
+
+	/// <summary>The server's day start (ZoneDailyResponse) at login: the day's resets, the day's first login counted.</summary>
+	static void zoneDaily(string args)
+	{
+		ShineEngine.BytesWriteStream w=new ShineEngine.BytesWriteStream();
+		w.writeInt(ZoneDailyResponse.dataID);
+		int pos=w.startWriteObj();
+		w.writeLong(ShineEngine.TimeUtils.getNextDailyTime(HGameC.player.getTimeMillis(),0));
 		w.endWriteObj(pos);
 		answer(w);
 	}

@@ -384,9 +384,12 @@ public class UILogicBase
 			}
 		}
 
+		//没有模型资源的:按类名加载预制(缺美术资源时为空白占位,同缺失的界面预制)
 		if(obj==null)
 		{
-			obj=new GameObject(GetType().Name,typeof(RectTransform));
+			GameObject prefab=Resources.Load<GameObject>(GetType().Name);
+			obj=prefab!=null ? UnityEngine.Object.Instantiate(prefab) : new GameObject(GetType().Name,typeof(RectTransform));
+			obj.name=GetType().Name;
 		}
 
 		_modelObject=obj;
