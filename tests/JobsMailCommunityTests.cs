@@ -119,8 +119,8 @@ public class JobsMailCommunityTests
 
 	/// <summary>
 	/// Job 4, the daily things: the hall's clover button opens the clover lucky spin, whose spin offline shows the
-	/// net-break screen; with the server's day start at login, the day's first login pops the notices' permission screen
-	/// and then the monthly sign-in, which signs in at once; the server's sign-in answer keeps the day signed, and the
+	/// net-break screen; with the server's day start at login, the day's first login pops (after the shipped activities'
+	/// hall entries have played) the notices' permission screen and then the monthly sign-in, which signs in at once; the server's sign-in answer keeps the day signed, and the
 	/// notices are asked once (neither pops on the next hall entry).
 	/// </summary>
 	[Fact]
@@ -131,7 +131,7 @@ public class JobsMailCommunityTests
 		Assert.Matches("tapped UIRoot/luckSpinCloverUI\\(Clone\\)/costBtnSpin\nscreens: .*error.*luckSpinClover",output);
 		Assert.DoesNotContain("errors:",output);
 
-		string online=run(folder(),"script","wait 10\nclick bottom_Button\nwait 60\n!online\n!zoneDaily\nwait 200\nscreens\nlook notify\n"
+		string online=run(folder(),"script","wait 10\nclick bottom_Button\nwait 60\n!online\n!zoneDaily\nwait 1400\nscreens\nlook notify\n"
 			+"click notifyUI(Clone)/Button_close\nwait 30\nscreens\nlook signIn\n!signIn\nwait 160\nclick signInUI(Clone)/Button_close\nwait 10\nscreens\n"
 			+"!hallPops\nwait 30\nscreens\n");
 		Assert.Matches("screens: .*notify",online);
@@ -150,7 +150,7 @@ public class JobsMailCommunityTests
 	[Fact]
 	public void AReturningPlayersDataFromTheServerPopsTheWelcomeBackLetterWithItsReward()
 	{
-		string output=run(folder(),"script","wait 10\nclick bottom_Button\nwait 60\n!online\n!zoneDaily\n!returning\nwait 150\nclick notifyUI(Clone)/Button_close\nwait 200\n"
+		string output=run(folder(),"script","wait 10\nclick bottom_Button\nwait 60\n!online\n!zoneDaily\n!returning\nwait 1400\nclick notifyUI(Clone)/Button_close\nwait 200\n"
 			+"click signInUI(Clone)/Button_close\nwait 30\nscreens\nlook welcomBack\n");
 
 		Assert.Matches("screens: .*welcomBack",output);
