@@ -84,12 +84,14 @@ public class JobsTownTests
 		Assert.DoesNotContain("[error]",first);
 
 		string second=play(dir,toHall+"click Node_quickTask\nwait 30\nclick Button_ok\nwait 10\n",null,
-			"wait 300\nlook buySkin\nclick itemContent/1\nwait 10\nlook buySkin\nclick bottom_Button_check\nwait 30\nscreens\nclick awesomeItemUI(Clone)/Button_receive\nwait 200\nlook awesomeSkin\nclick awesomeSkinUI(Clone)/Button_receive\nwait 100\n",
+			"wait 300\nlook buySkin\nclick itemContent/1\nwait 10\nlook buySkin\nclick bottom_Button_check\nwait 30\nscreens\nclick awesomeItemUI(Clone)/Button_receive\nwait 80\nscreens\nwait 120\nlook awesomeSkin\nclick awesomeSkinUI(Clone)/Button_receive\nwait 100\n",
 			"starsLanded");
 		Assert.Contains("buySkinUI(Clone)/bottom_tips_skin_Image_name text=\"room1_sofa\"",second);
 		//the second item costs 50 of the 100 coins the first task gave
 		Assert.Contains("buySkinUI(Clone)/bottom_tips_skin2_event3_Text_num text=\"50\"",second);
-		Assert.Matches("screens: gameOuter awesomeSkin awesomeItem trophyTips buildSpeak sceneTips roomCompleted commonColumn",second);
+		//the stage reward first; the room completed once it is received
+		Assert.Matches("screens: gameOuter awesomeSkin awesomeItem trophyTips buildSpeak sceneTips commonColumn",second);
+		Assert.Matches("screens: gameOuter awesomeSkin trophyTips buildSpeak sceneTips roomCompleted commonColumn",second);
 		//the task's complete action makes the next room, whose making unlocks the card won by the task
 		Assert.Contains("awesomeSkinUI(Clone)/Image_item image=Card_2",second);
 		Assert.DoesNotContain("[error]",second);
