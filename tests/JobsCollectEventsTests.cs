@@ -235,6 +235,25 @@ public class JobsCollectEventsTests
 	}
 
 	/// <summary>
+	/// Job 4, the grand reward show of stages (jewel merge, activity 496, function 726): offline the hall entry's window
+	/// closes at once. Connected, its first open shows the grand prize: the reward in coins for the player's level; closed,
+	/// the jewel merge's grand button shows it again.
+	/// </summary>
+	[Fact]
+	public void TheJewelMergesGrandRewardShowsOnItsFirstOpenAndFromItsButton()
+	{
+		string[] re=run(folder(),toHall+"!online\nentry activity_jewelMerge\nwait 60\nscreens\nlook activityGrandRewardShow2\n"
+			+"click activityGrandRewardShow2UI(Clone)/btnClose\nwait 60\nscreens\nclick jewelMergeUI(Clone)/Button_grand\nwait 60\nscreens\nlook activityGrandRewardShow2\n");
+		string output=re[0];
+
+		Assert.Equal("",re[1]);
+		Assert.Matches("tapped UIRoot/gameOuterUI\\(Clone\\)/activityScroll/g[0-9]+/Button\nscreens: .*jewelMerge activityGrandRewardShow2",output);
+		Assert.Contains("activityGrandRewardShow2UI(Clone)/txtCoin text=\"1000\"",output);
+		Assert.Matches("tapped UIRoot/activityGrandRewardShow2UI\\(Clone\\)/btnClose\nscreens: (?!.*activityGrandRewardShow2)",output);
+		Assert.Matches("tapped UIRoot/jewelMergeUI\\(Clone\\)/Button_grand\nscreens: .*activityGrandRewardShow2",output);
+	}
+
+	/// <summary>
 	/// Job 5, an activity's notice (activity 9001, announced now, starting later): the hall shows its entry as coming
 	/// soon; the entry opens the notice with its title, text and picture and the time to its start; the notice closes.
 	/// </summary>
