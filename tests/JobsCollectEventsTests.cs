@@ -202,6 +202,25 @@ public class JobsCollectEventsTests
 		Assert.Contains("activityImageHelp5UI(Clone)/scroll/g2/Text2 text=\"ActivityBox_help_4\"",output);
 	}
 
+	/// <summary>
+	/// Job 5, the activity's gift show: connected, with the server's pack of the gift pack group (activity 14) on sale,
+	/// the activity box shows its gift button; the button opens the gift show with the pack's price and reward; its buy
+	/// is asked for and, answered, ends unpaid.
+	/// </summary>
+	[Fact]
+	public void TheActivityBoxsGiftShowOpensAndItsBuyEndsUnpaid()
+	{
+		string[] re=run(folder(),"wait 10\nclick bottom_Button\nwait 60\n!online\n"+activityBox+"!resp 15335 i:60013 n:1 i:2 b:0\nwait 1140\nentry activity_activityBox\nwait 30\nlook activityBox\n"
+			+"click btnGiftShow\nwait 30\nscreens\nlook activityGiftShow\nclick activityGiftShowUI(Clone)/btnBuy\nwait 10\n!resp 15334 i:2\nwait 30\nscreens\nlook alert2\n");
+		string output=re[0];
+
+		Assert.Equal("",re[1]);
+		Assert.Matches("tapped UIRoot/activityBoxUI\\(Clone\\)/btnGiftShow/btnGiftShow\nscreens: .*activityGiftShow activityBox",output);
+		Assert.Contains("activityGiftShowUI(Clone)/txtCostNum text=\"2.99\"",output);
+		Assert.Contains("activityGiftShowUI(Clone)/txtCoin text=\"x3000\"",output);
+		Assert.Contains("alert2UI(Clone)/Text_word1 text=\"PurchasingUnavailable\"",output);
+	}
+
 	/// <summary>The server's data of the grid task: day 0 begun with no task yet, a score of 5.</summary>
 	const string gridTask="!resp 15685 i:944 i:0 n:0 b:0 b:1 i:6426 { n:1 i:0 n:0 n:0 n:0 i:5 i:1 }\n";
 
