@@ -147,6 +147,27 @@ public class JobsShopTests
 	}
 
 	/// <summary>
+	/// Job 1, a buy with coins: the server's pack list at login gives the gift pack group a coin pack. Without the coins
+	/// its buy opens the shop; with them (the server's coins) the buy is sent, and the server's answer, its buy count,
+	/// shows the pack sold out.
+	/// </summary>
+	[Fact]
+	public void TheGiftPackGroupsCoinPackIsBoughtAndTheServersCountShowsItSoldOut()
+	{
+		string[] re=(string[])run(folder(),"commands","wait 10\nclick bottom_Button\nwait 60\n!online\n!resp 15335 i:60013 n:1 i:3 b:0\nwait 90\n"
+			+"click activityScroll/g0/Button\nwait 60\nlook giftPackGroup\nclick HGiftPackGroupGiftPackage1UILogic/Button_Button\nwait 30\nscreens\n"
+			+"click shopUI(Clone)/Button_close\nwait 30\n!add 1 500 0\nwait 30\nclick HGiftPackGroupGiftPackage1UILogic/Button_Button\nwait 10\n"
+			+"!resp 15336 i:3 i:1 l:0\nwait 30\nlook giftPackGroup\n");
+		string output=re[0];
+
+		Assert.Equal("",re[1]);
+		Assert.Contains("HGiftPackGroupGiftPackage1UILogic/Button_Text text=\"300\"",output);
+		Assert.Matches("Button_Button\nscreens: .*shop",output);
+		Assert.Contains("HGiftPackGroupGiftPackage1UILogic/Node_gold_Text_num text=\"500\"",output);
+		Assert.Contains("HGiftPackGroupGiftPackage1UILogic/Button_Text_revertTime text=\"Activity_package2\"",output);
+	}
+
+	/// <summary>
 	/// Job 2, the cycle gift and the special shop: with the cycle gift the server sends, the hall's gift button opens it
 	/// and its buy ends unpaid; with the special shop's pack list at login, its activity's hall entry opens its window
 	/// and the pack's buy, once the server checks it, ends unpaid.

@@ -7,7 +7,7 @@
 /// </summary>
 public class PlayerEvent
 {
-	public const int ACTIVITY1_BUY_GOODS=12001;
+	public const int ACTIVITY1_BUY_GOODS=450;
 	
 	public const int ACTIVITY_CLOSE=41;
 	
