@@ -189,6 +189,27 @@ public class JobsShopTests
 	}
 
 	/// <summary>
+	/// Job 2, the limited gift: the special shop's activity names its limited gift, whose pack the server sends. The
+	/// special shop's window closed in the hall a second time offers the limited gift, whose buy, once the server
+	/// checks it, ends unpaid at the store.
+	/// </summary>
+	[Fact]
+	public void TheLimitedGiftFollowsTheSpecialShopsSecondVisitAndItsBuyEndsUnpaid()
+	{
+		string[] re=(string[])run(folder(),"commands","wait 10\nclick bottom_Button\nwait 60\n!online\n!resp 15335 i:8101 n:1 i:8101 b:0\n"
+			+"!resp 15335 i:8102 n:1 i:8102 b:0\n"+JobsShopRun.entries+"entry activity_speciallyShop\nwait 60\nclick speciallyShopUI(Clone)/Button_close\nwait 60\nscreens\n"
+			+"entry activity_speciallyShop\nwait 60\nclick speciallyShopUI(Clone)/Button_close\nwait 90\nscreens\nlook limitGift\n"
+			+"click limitGiftUI(Clone)/Button_buy\nwait 10\n!resp 15334 i:8102\nwait 30\nlook alert2\n");
+		string output=re[0];
+
+		Assert.Equal("",re[1]);
+		Assert.Matches("Button_close\nscreens: (?!.*limitGift)",output);
+		Assert.Matches("screens: .*limitGift",output);
+		Assert.Contains("limitGiftUI(Clone)/Text_buy text=\"2.99\"",output);
+		Assert.Contains("alert2UI(Clone)/Text_word1 text=\"PurchasingUnavailable\"",output);
+	}
+
+	/// <summary>
 	/// Job 5: no ad is ever available, so the game's no-ad path holds: the shop leaves out its ad good (the first
 	/// commit's filter on an ad being available), the level screen keeps its watch-ad button hidden, and nothing is
 	/// granted.
