@@ -147,6 +147,27 @@ public class JobsShopTests
 	}
 
 	/// <summary>
+	/// Job 1, a buy with coins: the server's pack list at login gives the gift pack group a coin pack. Without the coins
+	/// its buy opens the shop; with them (the server's coins) the buy is sent, and the server's answer, its buy count,
+	/// shows the pack sold out.
+	/// </summary>
+	[Fact]
+	public void TheGiftPackGroupsCoinPackIsBoughtAndTheServersCountShowsItSoldOut()
+	{
+		string[] re=(string[])run(folder(),"commands","wait 10\nclick bottom_Button\nwait 60\n!online\n!resp 15335 i:60013 n:1 i:3 b:0\nwait 90\n"
+			+"click activityScroll/g0/Button\nwait 60\nlook giftPackGroup\nclick HGiftPackGroupGiftPackage1UILogic/Button_Button\nwait 30\nscreens\n"
+			+"click shopUI(Clone)/Button_close\nwait 30\n!add 1 500 0\nwait 30\nclick HGiftPackGroupGiftPackage1UILogic/Button_Button\nwait 10\n"
+			+"!resp 15336 i:3 i:1 l:0\nwait 30\nlook giftPackGroup\n");
+		string output=re[0];
+
+		Assert.Equal("",re[1]);
+		Assert.Contains("HGiftPackGroupGiftPackage1UILogic/Button_Text text=\"300\"",output);
+		Assert.Matches("Button_Button\nscreens: .*shop",output);
+		Assert.Contains("HGiftPackGroupGiftPackage1UILogic/Node_gold_Text_num text=\"500\"",output);
+		Assert.Contains("HGiftPackGroupGiftPackage1UILogic/Button_Text_revertTime text=\"Activity_package2\"",output);
+	}
+
+	/// <summary>
 	/// Job 2, the cycle gift and the special shop: with the cycle gift the server sends, the hall's gift button opens it
 	/// and its buy ends unpaid; with the special shop's pack list at login, its activity's hall entry opens its window
 	/// and the pack's buy, once the server checks it, ends unpaid.
@@ -165,6 +186,27 @@ public class JobsShopTests
 		Assert.Contains("cycleGiftUI(Clone)/cycleItem0/downText text=\"x2000\"",output);
 		Assert.Contains("cycleGiftUI(Clone)/discount text=\"50%\"",output);
 		Assert.Equal(2,System.Text.RegularExpressions.Regex.Matches(output,"alert2UI\\(Clone\\)/Text_word1 text=\"PurchasingUnavailable\"").Count);
+	}
+
+	/// <summary>
+	/// Job 2, the limited gift: the special shop's activity names its limited gift, whose pack the server sends. The
+	/// special shop's window closed in the hall a second time offers the limited gift, whose buy, once the server
+	/// checks it, ends unpaid at the store.
+	/// </summary>
+	[Fact]
+	public void TheLimitedGiftFollowsTheSpecialShopsSecondVisitAndItsBuyEndsUnpaid()
+	{
+		string[] re=(string[])run(folder(),"commands","wait 10\nclick bottom_Button\nwait 60\n!online\n!resp 15335 i:8101 n:1 i:8101 b:0\n"
+			+"!resp 15335 i:8102 n:1 i:8102 b:0\n"+JobsShopRun.entries+"entry activity_speciallyShop\nwait 60\nclick speciallyShopUI(Clone)/Button_close\nwait 60\nscreens\n"
+			+"entry activity_speciallyShop\nwait 60\nclick speciallyShopUI(Clone)/Button_close\nwait 90\nscreens\nlook limitGift\n"
+			+"click limitGiftUI(Clone)/Button_buy\nwait 10\n!resp 15334 i:8102\nwait 30\nlook alert2\n");
+		string output=re[0];
+
+		Assert.Equal("",re[1]);
+		Assert.Matches("Button_close\nscreens: (?!.*limitGift)",output);
+		Assert.Matches("screens: .*limitGift",output);
+		Assert.Contains("limitGiftUI(Clone)/Text_buy text=\"2.99\"",output);
+		Assert.Contains("alert2UI(Clone)/Text_word1 text=\"PurchasingUnavailable\"",output);
 	}
 
 	/// <summary>
