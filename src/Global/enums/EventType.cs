@@ -4,6 +4,7 @@
 /// under it elsewhere: currency 7, items 70, language 78, red points 11, ...), the event takes that id;
 /// the others show no number and are numbered in name order from 14001, a range that no other event
 /// class uses.
+/// An event heard under one name and sent under another's takes the sender's id.
 /// </summary>
 public class EventType
 {
@@ -71,7 +72,7 @@ public class EventType
 	
 	public const int RushOperationActivity=450;
 	
-	public const int SIGN_IN_SUCCESS=14033;
+	public const int SIGN_IN_SUCCESS=GameEventType.SignInSuccess;
 	
 	public const int UI_Hide=414;
 }

@@ -3,6 +3,7 @@
 /// dispatches the same event under a literal id (the listener's handler names it), the event takes that
 /// id; the others show no number and are numbered in name order from 10001, a range that no other event
 /// class uses.
+/// An event heard under one name and sent under another's takes the sender's id.
 /// </summary>
 public class GameEventType
 {
@@ -106,11 +107,11 @@ public class GameEventType
 	
 	public const int CommunityAddRewardData=10050;
 	
-	public const int CommunityBadgeChange=10051;
+	public const int CommunityBadgeChange=EventType.BadgeChange;
 	
-	public const int CommunityChange=10052;
+	public const int CommunityChange=global::GameEvent.CommunityMemberChange;
 	
-	public const int CommunityExpLevelUp=10053;
+	public const int CommunityExpLevelUp=global::GameEvent.CommunityLevelChange;
 	
 	public const int CommunityTaskStateChange=10054;
 	

@@ -3,6 +3,7 @@
 /// dispatches the same event under a literal id (the listener's handler names it), the event takes that
 /// id; the others show no number and are numbered in name order from 16001, a range that no other event
 /// class uses.
+/// An event heard under one name and sent under another's takes the sender's id.
 /// </summary>
 public class PlayerEventType
 {
@@ -14,19 +15,19 @@ public class PlayerEventType
 	
 	public const int ChangeCardSkin=400;
 	
-	public const int CommunityInfoCJRTV_COM=16005;
+	public const int CommunityInfoCJRTV_COM=EventName.CommunityListRefresh;
 	
 	public const int CommunityRequestCode=698;
 	
 	public const int GEN_TASK_FLY=435;
 	
-	public const int JoinCommunityInfoVCTV_COM=16008;
+	public const int JoinCommunityInfoVCTV_COM=EventName.CommunityQueryDetail;
 	
 	public const int RedPointChanged=11;
 	
-	public const int REFRESH_COMMUNITYEXP=16010;
+	public const int REFRESH_COMMUNITYEXP=GameEvent.CommunityLevelChange;
 	
-	public const int REFRESH_CommunityToEditorInfoTV_COM=16011;
+	public const int REFRESH_CommunityToEditorInfoTV_COM=EventType.BadgeChange;
 	
 	public const int REFRESH_REDPOINT=11;
 	

@@ -1,0 +1,122 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Runtime.Loader;
+using Xunit;
+
+/// <summary>
+/// Issue 20's events sent under one id and heard under another, joined: the community's answers (a community's view)
+/// and a badge saved refresh the screens that show them. The start runs fed the commands and the server's answers read from bytes (JobsMailCommunityRun's, and the
+/// ones here).
+/// </summary>
+public class Jobs20MoreTests
+{
+	/// <summary>Loads the game, the stand-ins, the start and this assembly afresh; the rest is shared.</summary>
+	class StartContext:AssemblyLoadContext
+	{
+		protected override Assembly Load(AssemblyName name)
+		{
+			if(name.Name!="Program" && name.Name!="Stubs" && name.Name!="Start" && name.Name!=typeof(Jobs20MoreTests).Assembly.GetName().Name)
+				return null;
+
+			return LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory,name.Name+".dll"));
+		}
+	}
+
+	/// <summary>Jobs20MoreRun.script(text) in a fresh context and a fresh save folder; what the start printed and the errors logged.</summary>
+	static string script(string text)
+	{
+		string saved=Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH");
+		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",Path.Combine(Path.GetTempPath(),"Jobs20MoreTests-"+Guid.NewGuid().ToString("N")));
+
+		try
+		{
+			Assembly self=new StartContext().LoadFromAssemblyPath(typeof(Jobs20MoreTests).Assembly.Location);
+			return (string)self.GetType("Jobs20MoreRun").GetMethod("script").Invoke(null,new object[]{text});
+		}
+		finally
+		{
+			Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",saved);
+		}
+	}
+
+	/// <summary>
+	/// Job 2: the server's view of a community (sent as CommunityQueryDetail, heard as JoinCommunityInfoVCTV_COM) fills
+	/// the join screen; a badge saved in the badges screen (sent as BadgeChange) shows on the create tab.
+	/// </summary>
+	[Fact]
+	public void TheCommunitysViewFillsTheJoinScreenAndTheSavedBadgeShowsOnTheCreateTab()
+	{
+		string output=script("wait 10\nclick bottom_Button\nwait 150\n!online\n!communityButton\nwait 30\n!communityList\nwait 10\nclick sScrollView/g0/Button\nwait 20\n"
+			+"!communityView\nwait 5\nlook communityJoin\nclick communityJoinUI(Clone)/button_close\nwait 10\nclick tabRoot/tab1\nwait 20\nlook communityCreateJoin\n"
+			+"click Button_Badges\nwait 20\nclick icon/Button_right\nwait 5\nclick Button_save\nwait 10\nlook communityCreateJoin\n");
+
+		Assert.Contains("communityJoinUI(Clone)/Text_tile text=\"Friends\"",output);
+		Assert.Contains("communityJoinUI(Clone)/Text_capacity_val text=\"3/30\"",output);
+		string saved=output.Substring(output.IndexOf("tapped UIRoot/communityBadgesUI(Clone)/Button_save"));
+		Assert.Contains("HCommunityCreateUILogic/communityBadgesView/Image_icon image=badge_icon_2",output.Substring(0,output.Length-saved.Length));
+		Assert.Contains("HCommunityCreateUILogic/communityBadgesView/Image_icon image=badge_icon_1",saved);
+		Assert.DoesNotContain("errors:",output);
+	}
+}
+
+/// <summary>The start fed a script (JobsMailCommunityRun's steps), with the answers here too; loaded by Jobs20MoreTests into a context of its own.</summary>
+public static class Jobs20MoreRun
+{
+	/// <summary>The start fed the script, one line a step: a command, or "!name", the server's answer of that name (here or JobsMailCommunityRun's).</summary>
+	public static string script(string text)
+	{
+		System.Collections.Generic.List<string> errors=new System.Collections.Generic.List<string>();
+		UnityEngine.Application.logMessageReceived+=(message,stack,type)=>
+		{
+			if(type==UnityEngine.LogType.Error || type==UnityEngine.LogType.Exception)
+				errors.Add(message);
+		};
+		StringWriter output=new StringWriter();
+		Start.run(new StringReader(""),output,UnityEngine.Time.frameCount+1,true);
+		BindingFlags flags=BindingFlags.NonPublic | BindingFlags.Static;
+
+		foreach(string line in text.Split('\n'))
+		{
+			if(!line.StartsWith("!"))
+			{
+				Start.command(line);
+				continue;
+			}
+
+			string name=line.Substring(1);
+			MethodInfo answer=typeof(Jobs20MoreRun).GetMethod(name,flags) ?? typeof(JobsMailCommunityRun).GetMethod(name,flags);
+			answer.Invoke(null,new object[]{""});
+			output.WriteLine("answered "+name);
+		}
+
+		return output+(errors.Count>0 ? "errors: "+string.Join("\n",errors)+"\n" : "");
+	}
+
+	/// <summary>The server's view of community 1001 (ReViewCommunityResponse): "Friends", open, 3 members, level 2.</summary>
+	static void communityView(string args)
+	{
+		CommunityViewData data=new CommunityViewData();
+		data.initDefault();
+		data.communityID=1001;
+		data.name="Friends";
+		data.notice="Play every day";
+		data.isOpen=true;
+		data.curNum=3;
+		data.communityLevel=2;
+		data.communityBadge.icon=2;
+		data.communityBadge.border=1;
+		data.communityBadge.decor=1;
+		data.communityBadge.bgColor=1;
+
+		ShineEngine.BytesWriteStream w=new ShineEngine.BytesWriteStream();
+		w.writeInt(ReViewCommunityResponse.dataID);
+		int pos=w.startWriteObj();
+		w.writeDataFullNotNull(data);
+		w.endWriteObj(pos);
+		ShineEngine.BytesReadStream r=new ShineEngine.BytesReadStream(w.getByteArray());
+		BaseResponse response=(BaseResponse)ShineEngine.BytesControl.createResponse(r.readInt());
+		response.readFromStream(r);
+		response.run();
+	}
+}
