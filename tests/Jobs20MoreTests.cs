@@ -5,8 +5,8 @@ using System.Runtime.Loader;
 using Xunit;
 
 /// <summary>
-/// Issue 20's events sent under one id and heard under another, joined: the community's answers (a community's view)
-/// and a badge saved refresh the screens that show them. The start runs fed the commands and the server's answers read from bytes (JobsMailCommunityRun's, and the
+/// Issue 20's events sent under one id and heard under another, joined: the community's answers (a community's view,
+/// a member's data) and a badge saved refresh the screens that show them. The start runs fed the commands and the server's answers read from bytes (JobsMailCommunityRun's, and the
 /// ones here).
 /// </summary>
 public class Jobs20MoreTests
@@ -38,6 +38,24 @@ public class Jobs20MoreTests
 		{
 			Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",saved);
 		}
+	}
+
+	/// <summary>
+	/// Job 2: a member opens another member's player info from the community's info tab; the server's data of that
+	/// player (sent as CommunityOtherData, heard as ViewPlayerReFresh) fills it.
+	/// </summary>
+	[Fact]
+	public void TheServersDataOfAMemberFillsThePlayerInfo()
+	{
+		string output=script("wait 10\nclick bottom_Button\nwait 60\n!inCommunity\nwait 190\n!online\n!communityButton\nwait 30\nclick closebtn\n!community\nwait 10\nclick tabRoot/tab1\nwait 20\n"
+			+"click g1/Button_head_other\nwait 20\nlook communityPlayerInfo\n!viewPlayer\nwait 5\nlook communityPlayerInfo\n");
+
+		string answered=output.Substring(output.IndexOf("answered viewPlayer"));
+		Assert.Contains("communityPlayerInfoUI(Clone)/Text_name text=\"\"",output.Substring(0,output.Length-answered.Length));
+		Assert.Contains("communityPlayerInfoUI(Clone)/Text_name text=\"Ann\"",answered);
+		Assert.Contains("communityPlayerInfoUI(Clone)/Text_desc text=\"Hello\"",answered);
+		Assert.Contains("communityPlayerInfoUI(Clone)/help text=\"4\"",answered);
+		Assert.DoesNotContain("errors:",output);
 	}
 
 	/// <summary>
@@ -91,6 +109,39 @@ public static class Jobs20MoreRun
 		}
 
 		return output+(errors.Count>0 ? "errors: "+string.Join("\n",errors)+"\n" : "");
+	}
+
+	/// <summary>The server's data of player 2002 (ReViewPlayerResponse): Ann, level 3, her signature, her cards, 4 helps, in community "Friends".</summary>
+	static void viewPlayer(string args)
+	{
+		ViewPlayerData data=new ViewPlayerData();
+		data.initDefault();
+		HRoleShowData ann=new HRoleShowData();
+		ann.initDefault();
+		ann.playerID=2002;
+		ann.name="Ann";
+		ann.frameID=1;
+		ann.levelLevel=3;
+		ann.portraitID=1;
+		data.roleSocial.showData=ann;
+		data.signature="Hello";
+		data.communityID=1001;
+		data.communityName="Friends";
+		data.helpTimes=4;
+		data.completeAchieveNum=2;
+		data.cardFront=1;
+		data.cardBack=1;
+		data.createData.initByTimeMillis(HGameC.player.getTimeMillis());
+
+		ShineEngine.BytesWriteStream w=new ShineEngine.BytesWriteStream();
+		w.writeInt(ReViewPlayerResponse.dataID);
+		int pos=w.startWriteObj();
+		w.writeDataFullNotNull(data);
+		w.endWriteObj(pos);
+		ShineEngine.BytesReadStream r=new ShineEngine.BytesReadStream(w.getByteArray());
+		BaseResponse response=(BaseResponse)ShineEngine.BytesControl.createResponse(r.readInt());
+		response.readFromStream(r);
+		response.run();
 	}
 
 	/// <summary>The server's view of community 1001 (ReViewCommunityResponse): "Friends", open, 3 members, level 2.</summary>
