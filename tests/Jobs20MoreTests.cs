@@ -76,6 +76,20 @@ public class Jobs20MoreTests
 		Assert.Contains("HCommunityCreateUILogic/communityBadgesView/Image_icon image=badge_icon_1",saved);
 		Assert.DoesNotContain("errors:",output);
 	}
+
+	/// <summary>
+	/// Job 4: online, the clover lucky spin's spin; the server's result (sent as GainMinigameReward, heard as
+	/// SPIN_RESULT) turns the wheel to the prize won, and its reward shows.
+	/// </summary>
+	[Fact]
+	public void TheCloverSpinsResultTurnsTheWheelAndShowsTheReward()
+	{
+		string output=script("wait 10\nclick bottom_Button\nwait 150\n!online\nclick spin_btnSpin\nwait 40\nclick costBtnSpin\nwait 5\nscreens\n!spinResult\nwait 600\nscreens\nlook awesomeItem\n");
+		string answered=output.Substring(output.IndexOf("answered spinResult"));
+		Assert.DoesNotMatch("screens: .*awesomeItem",output.Substring(0,output.Length-answered.Length));
+		Assert.Matches("screens: .*awesomeItem",answered);
+		Assert.DoesNotContain("errors:",output);
+	}
 }
 
 /// <summary>The start fed a script (JobsMailCommunityRun's steps), with the answers here too; loaded by Jobs20MoreTests into a context of its own.</summary>
@@ -109,6 +123,23 @@ public static class Jobs20MoreRun
 		}
 
 		return output+(errors.Count>0 ? "errors: "+string.Join("\n",errors)+"\n" : "");
+	}
+
+	/// <summary>The server's result of the clover spin (RefreshSpinLotterySpinNumResponse): function 60045, the first spin of the day, prize 2 won.</summary>
+	static void spinResult(string args)
+	{
+		ShineEngine.BytesWriteStream w=new ShineEngine.BytesWriteStream();
+		w.writeInt(RefreshSpinLotterySpinNumResponse.dataID);
+		int pos=w.startWriteObj();
+		w.writeInt(60045);
+		w.writeInt(1);
+		w.writeInt(2);
+		w.writeInt(1);
+		w.endWriteObj(pos);
+		ShineEngine.BytesReadStream r=new ShineEngine.BytesReadStream(w.getByteArray());
+		BaseResponse response=(BaseResponse)ShineEngine.BytesControl.createResponse(r.readInt());
+		response.readFromStream(r);
+		response.run();
 	}
 
 	/// <summary>The server's data of player 2002 (ReViewPlayerResponse): Ann, level 3, her signature, her cards, 4 helps, in community "Friends".</summary>
