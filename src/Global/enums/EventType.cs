@@ -45,7 +45,7 @@ public class EventType
 	
 	public const int EatChicken_OnStarWarGame=14019;
 	
-	public const int ESCAPE_GOT_REWARD=14020;
+	public const int ESCAPE_GOT_REWARD=732;
 	
 	public const int LangeuageChange=78;
 	

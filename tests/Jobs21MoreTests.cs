@@ -1,0 +1,163 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Runtime.Loader;
+using System.Text.RegularExpressions;
+using ShineEngine;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// The card mini games and competitions (issue 21), the parts that need the server: each run from the start as a
+/// player runs it (a fresh save folder, the start fed the player's commands from the login screen, in a context of
+/// its own), the player online as when the server is reached, and the server's answers read from bytes through the
+/// game's own reading and run.
+/// </summary>
+public class Jobs21MoreTests
+{
+	/// <summary>Loads the game, the stand-ins and this assembly afresh; the rest is shared.</summary>
+	class StartContext:AssemblyLoadContext
+	{
+		protected override Assembly Load(AssemblyName name)
+		{
+			if(name.Name!="Program" && name.Name!="Stubs" && name.Name!="Start" && name.Name!=typeof(Jobs21MoreTests).Assembly.GetName().Name)
+				return null;
+
+			return LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory,name.Name+".dll"));
+		}
+	}
+
+	/// <summary>From the login screen to the hall, its activity entries shown.</summary>
+	const string toHall="wait 10\nclick bottom_Button\nwait 1200\n";
+
+	/// <summary>The start fed the script (see Jobs21Run.commands) with its saves in folder; what it printed, then the errors logged.</summary>
+	static string[] start(string folder,string script)
+	{
+		string saved=Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH");
+		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",folder);
+
+		try
+		{
+			Assembly self=new StartContext().LoadFromAssemblyPath(typeof(Jobs21MoreTests).Assembly.Location);
+			return (string[])self.GetType("Jobs21Run").GetMethod("commands").Invoke(null,new object[]{script});
+		}
+		finally
+		{
+			Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",saved);
+		}
+	}
+
+	static string folder()
+	{
+		return Path.Combine(Path.GetTempPath(),"Jobs21MoreTests-"+Guid.NewGuid().ToString("N"));
+	}
+
+	/// <summary>
+	/// Escape: online, its hall entry opens the escape window at its join view with the join reward; the join starts
+	/// the run, whose level, played from the window's play button, shows the escape panel in the level; won, the entry
+	/// opens the window again, and the server's answer to the reward request shows the escape's reward screen. The
+	/// window's path (its stops start, point_N, end) is laid out in the prefab's art, which the blank placeholder lacks:
+	/// its only errors (the path's stops not found, then the path built without them).
+	/// </summary>
+	[Fact]
+	public void EscapeJoinedOnlineIsPlayedAndItsRewardShown()
+	{
+		string[] re=start(folder(),toHall+"online\nentry activity_escape\nwait 30\nscreens\nlook escape\nclick Button_join\nwait 300\n"
+			+"click Button_start/Button_play\nwait 30\nclick root_Button_play\nwait 300\nclick Desktop/2\nwait 30\nclick Desktop/1\nwait 30\nclick Desktop/3\nwait 300\nscreens\n"
+			+"click Button_receive\nwait 400\nentry activity_escape\nwait 60\nanswer 15642 i:795 i:5 i:1 L:79501\nwait 300\nscreens\nlook escapeReward\n");
+		string[] screens=Array.FindAll(re[0].Split('\n'),l=>l.StartsWith("screens: "));
+
+		Assert.Matches("escape ",screens[0]);
+		Assert.Contains("escapeJoinView/Button_join [tap]",re[0]);
+		Assert.Contains("escapeJoinView/item_prefab(Clone)/downText text=\"x100\"",re[0]);
+		Assert.Matches("gameInner .*endGame .*gameInnerEscape",screens[1]);
+		Assert.Matches("escape escapeReward",screens[2]);
+		Assert.Contains("escapeRewardUI(Clone)/nextBtn [tap]",re[0]);
+		Assert.All(Regex.Split(re[1],"\n(?! )"),e=>Assert.Matches("^没有(start|end)节点$|EscapeWay..ctor",e));
+	}
+}
+
+/// <summary>The start (start/Start.cs) fed a script; loaded by Jobs21MoreTests into a context of its own.</summary>
+public static class Jobs21Run
+{
+	/// <summary>
+	/// The start fed the script's lines: the player's commands, and beside them "entry ICON" (taps the hall's activity
+	/// entry that shows the icon), "online" (the player online, as when the server is reached) and "answer ID VALUES"
+	/// (the server's answer with message id ID, its fields written in order: i:int, b:bool (0/1), l:long, L:list of
+	/// ints (comma separated); read and run as BaseServer.onReceive runs it). Returns what it printed and the errors
+	/// logged.
+	/// </summary>
+	public static string[] commands(string script)
+	{
+		List<string> errors=new List<string>();
+		Application.logMessageReceived+=(text,stack,type)=>
+		{
+			if(type==UnityEngine.LogType.Error || type==UnityEngine.LogType.Exception)
+				errors.Add(text);
+		};
+
+		StringWriter output=new StringWriter();
+		Start.run(new StringReader(""),output,Time.frameCount+1,true);
+
+		foreach(string line in script.Split('\n'))
+		{
+			if(line.StartsWith("entry "))
+				entry(output,line.Substring(6));
+			else if(line=="online")
+				GameC.player.system.setOnline(true);
+			else if(line.StartsWith("answer "))
+				answer(line.Substring(7).Split(' '));
+			else
+				Start.command(line);
+		}
+
+		return new[]{output.ToString(),string.Join("\n",errors)};
+	}
+
+	/// <summary>Taps the hall's activity entry that shows the icon.</summary>
+	static void entry(StringWriter output,string icon)
+	{
+		int from=output.GetStringBuilder().Length;
+		Start.command("look gameOuter");
+		Match m=Regex.Match(output.ToString().Substring(from),"activityScroll/(g[0-9]+)/Image_icon image="+icon+"\n");
+		Start.command("click activityScroll/"+(m.Success ? m.Groups[1].Value : "none")+"/Button");
+	}
+
+	/// <summary>The server's answer: message id, then its fields in the object as the response reads them.</summary>
+	static void answer(string[] a)
+	{
+		BytesWriteStream w=new BytesWriteStream();
+		w.writeInt(int.Parse(a[0]));
+		int pos=w.startWriteObj();
+
+		for(int i=1;i<a.Length;++i)
+		{
+			string v=a[i].Substring(2);
+
+			switch(a[i][0])
+			{
+				case 'i': w.writeInt(int.Parse(v)); break;
+				case 'b': w.writeBoolean(v=="1"); break;
+				case 'l': w.writeLong(long.Parse(v)); break;
+				case 'L':
+				{
+					string[] xs=v.Length==0 ? new string[0] : v.Split(',');
+					w.writeLen(xs.Length);
+
+					foreach(string x in xs)
+					{
+						w.writeInt(int.Parse(x));
+					}
+				}
+					break;
+			}
+		}
+
+		w.endWriteObj(pos);
+		BytesReadStream r=new BytesReadStream(w.getByteArray());
+		BaseResponse response=(BaseResponse)BytesControl.createResponse(r.readInt());
+		response.readFromStream(r);
+		response.run();
+	}
+}
