@@ -1,0 +1,64 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Runtime.Loader;
+using Xunit;
+
+/// <summary>Issue 18, the parts run after the town's first jobs: each start in a context of its own, its saves in a folder of its own.</summary>
+public class Jobs18MoreTests
+{
+	class StartContext:AssemblyLoadContext
+	{
+		protected override Assembly Load(AssemblyName name)
+		{
+			if(name.Name!="Program" && name.Name!="Stubs" && name.Name!="Start" && name.Name!=typeof(Jobs18MoreTests).Assembly.GetName().Name)
+				return null;
+
+			return LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory,name.Name+".dll"));
+		}
+	}
+
+	const string toHall="wait 10\nclick bottom_Button\nwait 150\n";
+
+	const string wonLevel1="click Level_root_Button_play\nwait 30\nclick root_Button_play\nwait 300\nclick Desktop/2\nwait 30\nclick Desktop/1\nwait 30\nclick Desktop/3\nwait 300\n";
+
+	/// <summary>TownRun.play in a fresh context with its saves in folder: what the start printed, the errors logged.</summary>
+	static string play(string folder,string commands)
+	{
+		string saved=Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH");
+		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",folder);
+
+		try
+		{
+			Assembly self=new StartContext().LoadFromAssemblyPath(typeof(Jobs18MoreTests).Assembly.Location);
+			return (string)self.GetType("TownRun").GetMethod("play").Invoke(null,new object[]{commands,null,"",""});
+		}
+		finally
+		{
+			Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",saved);
+		}
+	}
+
+	/// <summary>
+	/// Job 4: the story's memory: in an NPC's dialog the history button lists the lines read so far; its mask closes it
+	/// and the dialog goes on.
+	/// </summary>
+	[Fact]
+	public void TheDialogsHistoryButtonShowsTheLinesReadAndItsMaskClosesIt()
+	{
+		string dir=Path.Combine(Path.GetTempPath(),"Jobs18MoreTests-"+Guid.NewGuid().ToString("N"));
+		play(dir,toHall+wonLevel1);
+
+		string output=play(dir,toHall+"click bottomGroup_Node_favor/Button\nwait 30\nclick g0/kuang\nwait 30\nclick scrollview/g0/bg\nwait 30\nclick scrollview/g0/bg\nwait 60\n"
+			+"click npcStoryDialogUI(Clone)/btn\nwait 60\nlook npcStoryDialog\nclick btn_history\nwait 60\nlook npcStoryDialog\nclick npcStoryMemory/btnMask\nwait 60\nlook npcStoryDialog\n");
+
+		string[] looks=output.Split("UIRoot/npcStoryDialogUI(Clone):");
+		Assert.Equal(4,looks.Length);
+		Assert.DoesNotContain("npcStoryMemory/",looks[1]);
+		Assert.Contains("npcStoryMemory/memoryItemContent/1/otherContent text=\"npc_1_dialog_2\"",looks[2]);
+		Assert.Contains("npcStoryMemory/memoryItemContent/1/otherName text=\"npc_1\"",looks[2]);
+		Assert.DoesNotContain("npcStoryMemory/",looks[3]);
+		Assert.Contains("bottom_border_Text_blue text=\"npc_1_dialog_2\"",looks[3]);
+		Assert.DoesNotContain("[error]",output);
+	}
+}
