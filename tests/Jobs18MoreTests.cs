@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Reflection;
 using System.Runtime.Loader;
+using ShineEngine;
 using Xunit;
 
 /// <summary>Issue 18, the parts run after the town's first jobs: each start in a context of its own, its saves in a folder of its own.</summary>
@@ -23,7 +24,7 @@ public class Jobs18MoreTests
 	const string wonLevel1="click Level_root_Button_play\nwait 30\nclick root_Button_play\nwait 300\nclick Desktop/2\nwait 30\nclick Desktop/1\nwait 30\nclick Desktop/3\nwait 300\n";
 
 	/// <summary>TownRun.play in a fresh context with its saves in folder: what the start printed, the errors logged.</summary>
-	static string play(string folder,string commands)
+	static string play(string folder,string commands,byte[] answer=null,string after="")
 	{
 		string saved=Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH");
 		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",folder);
@@ -31,7 +32,7 @@ public class Jobs18MoreTests
 		try
 		{
 			Assembly self=new StartContext().LoadFromAssemblyPath(typeof(Jobs18MoreTests).Assembly.Location);
-			return (string)self.GetType("TownRun").GetMethod("play").Invoke(null,new object[]{commands,null,"",""});
+			return (string)self.GetType("TownRun").GetMethod("play").Invoke(null,new object[]{commands,answer,"",after});
 		}
 		finally
 		{
@@ -59,6 +60,46 @@ public class Jobs18MoreTests
 		Assert.Contains("npcStoryMemory/memoryItemContent/1/otherName text=\"npc_1\"",looks[2]);
 		Assert.DoesNotContain("npcStoryMemory/",looks[3]);
 		Assert.Contains("bottom_border_Text_blue text=\"npc_1_dialog_2\"",looks[3]);
+		Assert.DoesNotContain("[error]",output);
+	}
+
+	/// <summary>
+	/// Job 4: the story package: at the chapter's score, the next chapter's button without the clovers it costs opens the
+	/// package of clovers; offline its pack list (sent by the server) is missing; the server's list read from bytes shows
+	/// its price, clovers and discount, and its buy ends unpaid with nothing granted.
+	/// </summary>
+	[Fact]
+	public void TheNextChapterWithoutCloversOpensItsPackageOfCloversAsTheServerListsIt()
+	{
+		string dir=Path.Combine(Path.GetTempPath(),"Jobs18MoreTests-"+Guid.NewGuid().ToString("N"));
+		play(dir,toHall+wonLevel1);
+
+		string toScore=toHall+"click bottomGroup_Node_favor/Button\nwait 30\nclick g0/kuang\nwait 30\nclick scrollview/g0/bg\nwait 30\nclick scrollview/g0/bg\nwait 60\n";
+
+		for(int i=0;i<6;++i)
+		{
+			toScore+="click npcStoryDialogUI(Clone)/btn\nwait 60\n";
+		}
+
+		toScore+="wait 100\nlook npcStoryDialog\n";
+
+		BytesWriteStream w=new BytesWriteStream();
+		w.writeInt(FuncRefreshOperationsActivity1IDsResponse.dataID);
+		int pos=w.startWriteObj();
+		w.writeInt(8501);
+		w.writeLen(1);
+		w.writeInt(8501);
+		w.writeBoolean(false);
+		w.endWriteObj(pos);
+
+		string output=play(dir,toScore,w.getByteArray(),"click btn_Next\nwait 60\nscreens\nlook npcStoryPackage\nclick Button_buy\nwait 60\nscreens\nlook npcStoryDialog\n");
+		Assert.Contains("npcStoryScore/star_num text=\"x1\"",output);
+		Assert.Contains("answered FuncRefreshOperationsActivity1IDsResponse",output);
+		Assert.Contains("npcStoryPackageUI(Clone)/Text_starNum text=\"x5\"",output);
+		Assert.Contains("npcStoryPackageUI(Clone)/Text_price text=\"$1.99\"",output);
+		Assert.Contains("npcStoryPackageUI(Clone)/Text_extra text=\"-35%\"",output);
+		//the buy asks the server: offline the net error, the package closed, the chapter's clover price still asked
+		Assert.Matches("tapped UIRoot/npcStoryPackageUI\\(Clone\\)/Button_buy\nscreens: gameOuter trophyTips error buildSpeak sceneTips npcStoryList npcStory npcStoryDialog commonColumn",output);
 		Assert.DoesNotContain("[error]",output);
 	}
 }
