@@ -1,0 +1,78 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Runtime.Loader;
+using Xunit;
+
+/// <summary>
+/// Issue 17, the parts of the hall and main levels' jobs run later: each from the start (start/Start.cs) fed the
+/// player's commands in a fresh save folder, each start in a context of its own (HallLevelsRun, as a new process).
+/// </summary>
+public class Jobs17MoreTests
+{
+	/// <summary>Loads the game, the stand-ins, the start and this assembly afresh; the rest is shared.</summary>
+	class StartContext:AssemblyLoadContext
+	{
+		protected override Assembly Load(AssemblyName name)
+		{
+			if(name.Name!="Program" && name.Name!="Stubs" && name.Name!="Start" && name.Name!=typeof(Jobs17MoreTests).Assembly.GetName().Name)
+				return null;
+
+			return LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory,name.Name+".dll"));
+		}
+	}
+
+	/// <summary>From the login screen to the hall, level 1 won there, and level 2 entered.</summary>
+	const string toLevel2="wait 10\nclick bottom_Button\nwait 150\n"
+		+"click Level_root_Button_play\nwait 30\nclick root_Button_play\nwait 300\n"
+		+"click Desktop/2\nwait 30\nclick Desktop/1\nwait 30\nclick Desktop/3\nwait 300\nclick Button_receive\nwait 300\n"
+		+"click Level_root_Button_play\nwait 30\nclick root_Button_play\nwait 300\n";
+
+	/// <summary>The start fed input in a fresh context with its saves in folder; returns what it printed.</summary>
+	static string start(string folder,string input)
+	{
+		string saved=Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH");
+		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",folder);
+
+		try
+		{
+			Assembly self=new StartContext().LoadFromAssemblyPath(typeof(Jobs17MoreTests).Assembly.Location);
+			return (string)self.GetType("HallLevelsRun").GetMethod("commands").Invoke(null,new object[]{input});
+		}
+		finally
+		{
+			Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",saved);
+		}
+	}
+
+	static string folder()
+	{
+		return Path.Combine(Path.GetTempPath(),"Jobs17MoreTests-"+Guid.NewGuid().ToString("N"));
+	}
+
+	/// <summary>
+	/// Job 2: level 2's stock drawn with no move left, the offer of five more cards costs 100 coins; paid with coins
+	/// the five cards come into the stock and the level goes on (one of them drawn); the coins paid are gone from the
+	/// column, also after a second start.
+	/// </summary>
+	[Fact]
+	public void TheOfferOfMoreCardsPaidWithCoinsAddsFiveCardsToTheStock()
+	{
+		string dir=folder();
+		string output=start(dir,toLevel2+"click Spare/4\nwait 30\nclick Spare/5\nwait 60\nlook gameInner\n"
+			+"click BottomAll_MoreCards_root_btn\nwait 120\nlook cardScene\nclick Spare/10\nwait 60\nlook cardScene\n"
+			+"click BottomAll_EndGame_Button\nwait 300\nlook endGame\nclick endGameUI(Clone)/Button_Close\nwait 300\n"
+			+"click enterLevelUI(Clone)/Button_close\nwait 300\nlook commonColumn\n");
+		File.WriteAllText("/tmp/h17/test-more.txt",output);
+
+		Assert.Contains("BottomAll_MoreCards_root_Coast_Coast text=\"100\"",output);
+		Assert.Contains("Hand/6/rotate/clickImg/anim/Root/Card_1(Clone)/CardBg image=Card_1",output);
+		Assert.Contains("endGameUI(Clone)/Button_Close [tap]",output);
+		Assert.Contains("Node_gold_Button_gold_Text_num text=\"400\"",output);
+		Assert.DoesNotContain("[Error]",output);
+		Assert.DoesNotContain("[Exception]",output);
+
+		string second=start(dir,"wait 10\nclick bottom_Button\nwait 150\nlook commonColumn\n");
+		Assert.Contains("Node_gold_Button_gold_Text_num text=\"400\"",second);
+	}
+}
