@@ -63,7 +63,6 @@ public class Jobs17MoreTests
 			+"click BottomAll_MoreCards_root_btn\nwait 120\nlook cardScene\nclick Spare/10\nwait 60\nlook cardScene\n"
 			+"click BottomAll_EndGame_Button\nwait 300\nlook endGame\nclick endGameUI(Clone)/Button_Close\nwait 300\n"
 			+"click enterLevelUI(Clone)/Button_close\nwait 300\nlook commonColumn\n");
-		File.WriteAllText("/tmp/h17/test-more.txt",output);
 
 		Assert.Contains("BottomAll_MoreCards_root_Coast_Coast text=\"100\"",output);
 		Assert.Contains("Hand/6/rotate/clickImg/anim/Root/Card_1(Clone)/CardBg image=Card_1",output);
@@ -75,4 +74,42 @@ public class Jobs17MoreTests
 		string second=start(dir,"wait 10\nclick bottom_Button\nwait 150\nlook commonColumn\n");
 		Assert.Contains("Node_gold_Button_gold_Text_num text=\"400\"",second);
 	}
+	/// <summary>JobsShopRun.commands(input) (the start with the server's messages read from bytes) in a fresh context.</summary>
+	static string[] startOnline(string folder,string input)
+	{
+		string saved=Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH");
+		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",folder);
+
+		try
+		{
+			Assembly self=new StartContext().LoadFromAssemblyPath(typeof(Jobs17MoreTests).Assembly.Location);
+			return (string[])self.GetType("JobsShopRun").GetMethod("commands").Invoke(null,new object[]{input});
+		}
+		finally
+		{
+			Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",saved);
+		}
+	}
+
+	/// <summary>
+	/// Job 2, more cards with money: with the level gift pack the server offers (its pack list), the stock drawn with
+	/// no move left shows the pack's offer beside the coins' one; it opens the pack's details, whose buy, once the
+	/// server checks it, ends unpaid at the store; nothing is granted and the level goes on.
+	/// </summary>
+	[Fact]
+	public void TheOfferOfMoreCardsWithMoneyEndsUnpaid()
+	{
+		string[] re=startOnline(folder(),"wait 10\nclick bottom_Button\nwait 150\n!online\n!resp 15335 i:544 n:1 i:54401 b:0\n"
+			+toLevel2.Substring(toLevel2.IndexOf("click Level"))+"click Spare/4\nwait 30\nclick Spare/5\nwait 60\n"
+			+"click BottomAll_GPMoreCards_btn\nwait 30\nscreens\nlook gameInnerGiftPackDetails\nclick btnBuy\nwait 10\n!resp 15334 i:54401\nwait 30\nscreens\nlook alert2\n");
+		string output=re[0];
+
+		Assert.Equal("",re[1]);
+		Assert.Matches("screens: .*gameInnerGiftPackDetails",output);
+		Assert.Contains("alert2UI(Clone)/Text_word1 text=\"PurchasingUnavailable\"",output);
+		Assert.Contains("gameInnerGiftPackDetailsUI(Clone)/txtCostNum text=\"2.99\"",output);
+		//level 1's coins only: nothing granted
+		Assert.Equal("500",re[3]);
+	}
 }
+
