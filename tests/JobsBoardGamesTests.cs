@@ -183,6 +183,26 @@ public class JobsBoardGamesTests
 		Assert.Equal("",re[1]);
 	}
 
+	/// <summary>
+	/// The new monopoly (function 1003): the hall shows its entry and, announced, its next round's (activity 562), whose
+	/// notice opens; offline the board closes at once. With the server and tokens the board is laid from its map; a
+	/// roll's answer walks the player onto a chip square and its reward is shown. The only error logged is the blank
+	/// start square's missing spine animation (no art here).
+	/// </summary>
+	[Fact]
+	public void NewMonopolyNoticeShowsAndTheRollsAnswerPaysItsSquare()
+	{
+		string[] re=start(folder(),toHall+"entry activity_monopolyNew 1\nwait 30\nscreens\nentry activity_monopolyNew 0\nwait 30\nlook monopolyNotice\nclick btn_close\n"
+			+"online\ncurrency 21 5\nentry activity_monopolyNew 1\nwait 60\nlook monopolyNew\nclick playBtn\nwait 30\n"
+			+"answer 15723 i:1003 n:1 O:MonopolyNewStepsActionData;position=2;millionaireNewType=1 i:2 i:1\nwait 300\nscreens\n");
+
+		Assert.Matches("tapped UIRoot/gameOuterUI\\(Clone\\)/activityScroll/g[0-9]+/Button\nscreens: (?!.*monopolyNew)",re[0]);
+		Assert.Contains("monopolyNoticeUI(Clone)/txt_title text=\"Monopoly_notice_title\"",re[0]);
+		Assert.Contains("Map/map1(Clone)/bg/ImageBg_0 image=dafuwengzhujiemian_ui_icon_guang_03",re[0]);
+		Assert.Matches("screens: .*awesomeItem .*monopolyNew",after(re[0],"answer ThrowBetDiceNewResultResponse"));
+		Assert.DoesNotContain("Exception",re[1]);
+	}
+
 	/// <summary>The part of output after the last line that starts with from.</summary>
 	static string after(string output,string from)
 	{
@@ -231,13 +251,15 @@ public static class BoardGamesRun
 		return new[]{output.ToString(),string.Join("\n",errors)};
 	}
 
-	/// <summary>Taps the hall's activity entry that shows the icon.</summary>
+	/// <summary>Taps the hall's activity entry that shows the icon ("ICON K": the K-th of the entries that show it, from 0).</summary>
 	static void entry(StringWriter output,string icon)
 	{
 		int from=output.GetStringBuilder().Length;
 		Start.command("look gameOuter");
-		Match m=Regex.Match(output.ToString().Substring(from),"activityScroll/(g[0-9]+)/Image_icon image="+icon+"\n");
-		Start.command("click activityScroll/"+(m.Success ? m.Groups[1].Value : "none")+"/Button");
+		string[] a=icon.Split(' ');
+		MatchCollection ms=Regex.Matches(output.ToString().Substring(from),"activityScroll/(g[0-9]+)/Image_icon image="+a[0]+"\n");
+		int k=a.Length>1 ? int.Parse(a[1]) : 0;
+		Start.command("click activityScroll/"+(ms.Count>k ? ms[k].Groups[1].Value : "none")+"/Button");
 	}
 
 	/// <summary>The server's answer: message id, then its fields in the object as the response reads them.</summary>

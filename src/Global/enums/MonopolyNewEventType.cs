@@ -1,13 +1,13 @@
 /// <summary>
-/// Event ids of MonopolyNewEventType, sent through the player's dispatch and registPlayerEventListener. The code
-/// shows no numbers for them: they are numbered in name order from 23001, a range that no other
-/// event class uses, so that no two events share an id.
+/// Event ids of MonopolyNewEventType, sent through the player's dispatch and registPlayerEventListener. The new
+/// monopoly's part dispatches them and its screen (HMonopolyNewUI) listens to the same events under their
+/// GameEventType names, so they take those ids.
 /// </summary>
 public class MonopolyNewEventType
 {
-	public const int ExchangeComplete=23001;
+	public const int ExchangeComplete=GameEventType.MonoplyNewExchangeResult;
 	
-	public const int GameOver=23002;
+	public const int GameOver=GameEventType.MonoplyNewGameOver;
 	
-	public const int ThrowDice=23003;
+	public const int ThrowDice=GameEventType.MonoplyNewDiceResult;
 }

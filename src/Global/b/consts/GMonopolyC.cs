@@ -7,5 +7,5 @@ public static class GMonopolyC
 	/// <summary>
 	/// 新大富翁的活动id
 	/// </summary>
-	public const int activityG = 562;
+	public const int activityG = 1003;
 }
