@@ -203,6 +203,21 @@ public class JobsBoardGamesTests
 		Assert.DoesNotContain("Exception",re[1]);
 	}
 
+	/// <summary>
+	/// The new monopoly's game 2: a roll's answer that lands on the play square (its step's argument 2) opens the fruit
+	/// game; it counts down, plays out its time, and the points of the fruit hooked show on its end screen.
+	/// </summary>
+	[Fact]
+	public void NewMonopolyPlaySquareOpensGameTwoAndItsEndShowsThePoints()
+	{
+		string[] re=start(folder(),toHall+"online\ncurrency 21 5\nentry activity_monopolyNew 1\nwait 60\nclick playBtn\nwait 30\n"
+			+"answer 15723 i:1003 n:1 O:MonopolyNewStepsActionData;position=1;millionaireNewType=3;args=2 i:1 i:1\nwait 300\nscreens\nwait 900\nlook monopolyNewGameEnd\n");
+
+		Assert.Matches("screens: .*monopolyNew monopolyGame2",after(re[0],"answer ThrowBetDiceNewResultResponse"));
+		Assert.Matches("monopolyNewGameEndUI\\(Clone\\)/Text_game_count text=\"x[1-9][0-9]*\"",re[0]);
+		Assert.DoesNotContain("Exception",re[1]);
+	}
+
 	/// <summary>The part of output after the last line that starts with from.</summary>
 	static string after(string output,string from)
 	{
@@ -219,7 +234,7 @@ public static class BoardGamesRun
 	/// entry that shows the icon), "online" (the player online, as when the server is reached), "currency ID N" (N
 	/// of the currency given, as a grant of the server) and "answer ID VALUES" (the server's answer with message id
 	/// ID: its fields written in order, i:int, b:bool (0/1), l:long, s:string, L:list of ints (comma separated),
-	/// D:ITEM,NUM an item data object, n:N a length, O:CLASS;FIELD=VALUE;.. a data object, G:N1,N2,.. a bingo card of these numbers, read and run as BaseServer.onReceive runs it). Returns what it printed and
+	/// D:ITEM,NUM an item data object, n:N a length, O:CLASS;FIELD=VALUE;.. a data object (an int array's values split by |), G:N1,N2,.. a bingo card of these numbers, read and run as BaseServer.onReceive runs it). Returns what it printed and
 	/// the errors logged.
 	/// </summary>
 	public static string[] commands(string script)
@@ -322,7 +337,7 @@ public static class BoardGamesRun
 					{
 						string[] kv=fs[f].Split('=');
 						FieldInfo field=data.GetType().GetField(kv[0]);
-						field.SetValue(data,Convert.ChangeType(kv[1],field.FieldType));
+						field.SetValue(data,field.FieldType==typeof(int[]) ? Array.ConvertAll(kv[1].Split('|'),int.Parse) : Convert.ChangeType(kv[1],field.FieldType));
 					}
 
 					w.writeDataFullNotNull(data);

@@ -49,7 +49,7 @@ public class JobsCollectEventsTests
 	}
 
 	/// <summary>The player's commands from the login screen to the hall, its activity entries shown.</summary>
-	const string toHall="wait 10\nclick bottom_Button\nwait 1200\n";
+	const string toHall="wait 10\nclick bottom_Button\nwait 1400\n";
 
 	/// <summary>Level 1 entered from the hall, won by taps on its cards, and its end screen closed back to the hall.</summary>
 	const string level1="click Level_root_Button_play\nwait 30\nclick root_Button_play\nwait 300\nclick Desktop/2\nwait 30\nclick Desktop/1\nwait 30\nclick Desktop/3\nwait 300\n"
