@@ -183,6 +183,41 @@ public class JobsBoardGamesTests
 		Assert.Equal("",re[1]);
 	}
 
+	/// <summary>
+	/// The new monopoly (function 1003): the hall shows its entry and, announced, its next round's (activity 562), whose
+	/// notice opens; offline the board closes at once. With the server and tokens the board is laid from its map; a
+	/// roll's answer walks the player onto a chip square and its reward is shown. The only error logged is the blank
+	/// start square's missing spine animation (no art here).
+	/// </summary>
+	[Fact]
+	public void NewMonopolyNoticeShowsAndTheRollsAnswerPaysItsSquare()
+	{
+		string[] re=start(folder(),toHall+"entry activity_monopolyNew 1\nwait 30\nscreens\nentry activity_monopolyNew 0\nwait 30\nlook monopolyNotice\nclick btn_close\n"
+			+"online\ncurrency 21 5\nentry activity_monopolyNew 1\nwait 60\nlook monopolyNew\nclick playBtn\nwait 30\n"
+			+"answer 15723 i:1003 n:1 O:MonopolyNewStepsActionData;position=2;millionaireNewType=1 i:2 i:1\nwait 300\nscreens\n");
+
+		Assert.Matches("tapped UIRoot/gameOuterUI\\(Clone\\)/activityScroll/g[0-9]+/Button\nscreens: (?!.*monopolyNew)",re[0]);
+		Assert.Contains("monopolyNoticeUI(Clone)/txt_title text=\"Monopoly_notice_title\"",re[0]);
+		Assert.Contains("Map/map1(Clone)/bg/ImageBg_0 image=dafuwengzhujiemian_ui_icon_guang_03",re[0]);
+		Assert.Matches("screens: .*awesomeItem .*monopolyNew",after(re[0],"answer ThrowBetDiceNewResultResponse"));
+		Assert.DoesNotContain("Exception",re[1]);
+	}
+
+	/// <summary>
+	/// The new monopoly's game 2: a roll's answer that lands on the play square (its step's argument 2) opens the fruit
+	/// game; it counts down, plays out its time, and the points of the fruit hooked show on its end screen.
+	/// </summary>
+	[Fact]
+	public void NewMonopolyPlaySquareOpensGameTwoAndItsEndShowsThePoints()
+	{
+		string[] re=start(folder(),toHall+"online\ncurrency 21 5\nentry activity_monopolyNew 1\nwait 60\nclick playBtn\nwait 30\n"
+			+"answer 15723 i:1003 n:1 O:MonopolyNewStepsActionData;position=1;millionaireNewType=3;args=2 i:1 i:1\nwait 300\nscreens\nwait 900\nlook monopolyNewGameEnd\n");
+
+		Assert.Matches("screens: .*monopolyNew monopolyGame2",after(re[0],"answer ThrowBetDiceNewResultResponse"));
+		Assert.Matches("monopolyNewGameEndUI\\(Clone\\)/Text_game_count text=\"x[1-9][0-9]*\"",re[0]);
+		Assert.DoesNotContain("Exception",re[1]);
+	}
+
 	/// <summary>The part of output after the last line that starts with from.</summary>
 	static string after(string output,string from)
 	{
@@ -199,7 +234,7 @@ public static class BoardGamesRun
 	/// entry that shows the icon), "online" (the player online, as when the server is reached), "currency ID N" (N
 	/// of the currency given, as a grant of the server) and "answer ID VALUES" (the server's answer with message id
 	/// ID: its fields written in order, i:int, b:bool (0/1), l:long, s:string, L:list of ints (comma separated),
-	/// D:ITEM,NUM an item data object, n:N a length, O:CLASS;FIELD=VALUE;.. a data object, G:N1,N2,.. a bingo card of these numbers, read and run as BaseServer.onReceive runs it). Returns what it printed and
+	/// D:ITEM,NUM an item data object, n:N a length, O:CLASS;FIELD=VALUE;.. a data object (an int array's values split by |), G:N1,N2,.. a bingo card of these numbers, read and run as BaseServer.onReceive runs it). Returns what it printed and
 	/// the errors logged.
 	/// </summary>
 	public static string[] commands(string script)
@@ -231,13 +266,15 @@ public static class BoardGamesRun
 		return new[]{output.ToString(),string.Join("\n",errors)};
 	}
 
-	/// <summary>Taps the hall's activity entry that shows the icon.</summary>
+	/// <summary>Taps the hall's activity entry that shows the icon ("ICON K": the K-th of the entries that show it, from 0).</summary>
 	static void entry(StringWriter output,string icon)
 	{
 		int from=output.GetStringBuilder().Length;
 		Start.command("look gameOuter");
-		Match m=Regex.Match(output.ToString().Substring(from),"activityScroll/(g[0-9]+)/Image_icon image="+icon+"\n");
-		Start.command("click activityScroll/"+(m.Success ? m.Groups[1].Value : "none")+"/Button");
+		string[] a=icon.Split(' ');
+		MatchCollection ms=Regex.Matches(output.ToString().Substring(from),"activityScroll/(g[0-9]+)/Image_icon image="+a[0]+"\n");
+		int k=a.Length>1 ? int.Parse(a[1]) : 0;
+		Start.command("click activityScroll/"+(ms.Count>k ? ms[k].Groups[1].Value : "none")+"/Button");
 	}
 
 	/// <summary>The server's answer: message id, then its fields in the object as the response reads them.</summary>
@@ -300,7 +337,7 @@ public static class BoardGamesRun
 					{
 						string[] kv=fs[f].Split('=');
 						FieldInfo field=data.GetType().GetField(kv[0]);
-						field.SetValue(data,Convert.ChangeType(kv[1],field.FieldType));
+						field.SetValue(data,field.FieldType==typeof(int[]) ? Array.ConvertAll(kv[1].Split('|'),int.Parse) : Convert.ChangeType(kv[1],field.FieldType));
 					}
 
 					w.writeDataFullNotNull(data);
