@@ -111,5 +111,23 @@ public class Jobs17MoreTests
 		//level 1's coins only: nothing granted
 		Assert.Equal("500",re[3]);
 	}
-}
 
+	/// <summary>
+	/// Job 1, a prop used in the level: in level 2 (500 coins) a tap on the wild card buys one for 100 coins and
+	/// plays it: the hand gets a sixth card (the wild one), the purchase shows, and the column shows 400 coins.
+	/// </summary>
+	[Fact]
+	public void TheWildCardBoughtWithCoinsIsPlayedToTheHand()
+	{
+		string output=start(folder(),toLevel2+"look cardScene\nclick propCard_wild/PropCard\nwait 120\nscreens\nlook cardScene\nlook commonColumn\n");
+		int from=output.LastIndexOf("tapped UIRoot/gameInnerUI(Clone)/propCard_wild/PropCard");
+
+		Assert.True(from>0);
+		Assert.DoesNotContain("CardRoot(Clone)/Hand/6 [tap]",output.Substring(0,from));
+		Assert.Contains("CardRoot(Clone)/Hand/6 [tap]",output.Substring(from));
+		Assert.Matches("screens: .*purchaseSuccess",output);
+		Assert.Contains("Node_gold_Button_gold_Text_num text=\"400\"",output.Substring(from));
+		Assert.DoesNotContain("[Error]",output);
+		Assert.DoesNotContain("[Exception]",output);
+	}
+}
