@@ -59,7 +59,10 @@ public class ActivityType
 	
 	public const int Monopoly=45;
 	
-	public const int piggy_bank=70028;
+	/// <summary>
+	/// The piggy bank: the pig screens (HPigGuidUI, HPigInfoUI) read its activity as 44.
+	/// </summary>
+	public const int piggy_bank=44;
 	
 	public const int pk=70029;
 	
