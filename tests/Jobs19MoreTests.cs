@@ -1,0 +1,98 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Runtime.Loader;
+using ShineEngine;
+using UnityEngine;
+using Xunit;
+
+/// <summary>Issue 19, the parts run after the shop's first jobs: each start in a context of its own, its saves in a folder of its own.</summary>
+public class Jobs19MoreTests
+{
+	class StartContext:AssemblyLoadContext
+	{
+		protected override Assembly Load(AssemblyName name)
+		{
+			if(name.Name!="Program" && name.Name!="Stubs" && name.Name!="Start" && name.Name!=typeof(Jobs19MoreTests).Assembly.GetName().Name)
+				return null;
+
+			return LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory,name.Name+".dll"));
+		}
+	}
+
+	/// <summary>Jobs19MoreRun.commands in a fresh context with its saves in a fresh folder: what the start printed, the errors logged.</summary>
+	static string[] run(string commands)
+	{
+		string saved=Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH");
+		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",Path.Combine(Path.GetTempPath(),"Jobs19MoreTests-"+Guid.NewGuid().ToString("N")));
+
+		try
+		{
+			Assembly self=new StartContext().LoadFromAssemblyPath(typeof(Jobs19MoreTests).Assembly.Location);
+			return (string[])self.GetType("Jobs19MoreRun").GetMethod("commands").Invoke(null,new object[]{commands});
+		}
+		finally
+		{
+			Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",saved);
+		}
+	}
+
+	/// <summary>
+	/// Job 3, the piggy bank's activity: its help (pigInfo, from the piggy bank's info button) stays open when another
+	/// activity closes (the saving pot's 538) and closes when the piggy bank's own activity, ActivityType.piggy_bank, closes.
+	/// </summary>
+	[Fact]
+	public void ThePiggyBanksHelpClosesWhenThePiggyActivityCloses()
+	{
+		string[] re=run(JobsShopRun.toHall+"!online\n!paid 1001\n"+JobsShopRun.entries+"entry activity_piggyBank\nwait 60\nclick Button_info\nwait 30\nscreens\n"
+			+"!close 538\nwait 10\nscreens\n!close "+ActivityType.piggy_bank+"\nwait 10\nscreens\n");
+
+		Assert.Equal("",re[1]);
+		string[] screens=re[0].Split("screens:");
+		Assert.Equal(4,screens.Length);
+		Assert.Contains(" pigInfo",screens[1]);
+		Assert.Contains(" pigInfo",screens[2]);
+		Assert.DoesNotContain(" pigInfo",screens[3]);
+	}
+}
+
+/// <summary>
+/// The start fed the player's commands; loaded by Jobs19MoreTests into a context of its own. Besides the player's
+/// commands and JobsShopRun's "!online", "!paid GOOD" and "entry ICON", "!close ID" stands for the close of that
+/// activity as the player's event (41) tells the shown screens of it.
+/// </summary>
+public static class Jobs19MoreRun
+{
+	/// <summary>The start with the commands given. Returns what it printed and the errors logged.</summary>
+	public static string[] commands(string input)
+	{
+		string errors="";
+		Application.logMessageReceived+=(text,stack,type)=>
+		{
+			if(type==UnityEngine.LogType.Error || type==UnityEngine.LogType.Exception)
+				errors+=text+"\n";
+		};
+
+		StringWriter output=new StringWriter();
+		Start.run(new StringReader(""),output,Time.frameCount+1,true);
+		BindingFlags hidden=BindingFlags.NonPublic | BindingFlags.Static;
+
+		foreach(string raw in input.Split('\n'))
+		{
+			string line=raw.Trim();
+
+			if(line=="!online")
+				GameC.player.system.setOnline(true);
+			else if(line.StartsWith("!paid "))
+				typeof(JobsShopRun).GetMethod("paid",hidden).Invoke(null,new object[]{int.Parse(line.Substring(6))});
+			else if(line.StartsWith("entry "))
+				typeof(JobsShopRun).GetMethod("entry",hidden).Invoke(null,new object[]{output,line.Substring(6)});
+			else if(line.StartsWith("!close "))
+				GameC.player.dispatch(41,int.Parse(line.Substring(7)));
+			else
+				Start.command(line);
+		}
+
+		return new[]{output.ToString(),errors};
+	}
+}
