@@ -76,6 +76,23 @@ public class Jobs21MoreTests
 		Assert.Contains("escapeRewardUI(Clone)/nextBtn [tap]",re[0]);
 		Assert.All(Regex.Split(re[1],"\n(?! )"),e=>Assert.Matches("^没有(start|end)节点$|EscapeWay..ctor",e));
 	}
+
+	/// <summary>
+	/// Sub Klondike: the server names the player's ad campaign (its answer), whose keyword row picks sub game 943; on
+	/// the next start the first hall after login enters the campaign play hall, which deals the sub game's level 1.
+	/// </summary>
+	[Fact]
+	public void SubKlondikeOpensFromTheCampaignTheServerNames()
+	{
+		string f=folder();
+		start(f,toHall+"online\nanswer 15428 s:klondike s:x\nwait 30\npause\n");
+		string[] re=start(f,"wait 10\nclick bottom_Button\nwait 300\nscreens\nlook subKlondikeInner\n");
+		string[] screens=Array.FindAll(re[0].Split('\n'),l=>l.StartsWith("screens: "));
+
+		Assert.Equal("screens: subKlondikeInner subKlondikeMask",screens[0]);
+		Assert.Contains("subKlondikeInnerUI(Clone)/tableau/Image6/CardNodeRoot(Clone) [tap]",re[0]);
+		Assert.Equal("",re[1]);
+	}
 }
 
 /// <summary>The start (start/Start.cs) fed a script; loaded by Jobs21MoreTests into a context of its own.</summary>
@@ -83,9 +100,10 @@ public static class Jobs21Run
 {
 	/// <summary>
 	/// The start fed the script's lines: the player's commands, and beside them "entry ICON" (taps the hall's activity
-	/// entry that shows the icon), "online" (the player online, as when the server is reached) and "answer ID VALUES"
+	/// entry that shows the icon), "online" (the player online, as when the server is reached) and "pause" (the
+	/// player leaves the app, which saves), "answer ID VALUES"
 	/// (the server's answer with message id ID, its fields written in order: i:int, b:bool (0/1), l:long, L:list of
-	/// ints (comma separated); read and run as BaseServer.onReceive runs it). Returns what it printed and the errors
+	/// ints (comma separated), s:string; read and run as BaseServer.onReceive runs it). Returns what it printed and the errors
 	/// logged.
 	/// </summary>
 	public static string[] commands(string script)
@@ -104,6 +122,8 @@ public static class Jobs21Run
 		{
 			if(line.StartsWith("entry "))
 				entry(output,line.Substring(6));
+			else if(line=="pause")
+				GameC.main.applicationPause(true);
 			else if(line=="online")
 				GameC.player.system.setOnline(true);
 			else if(line.StartsWith("answer "))
@@ -140,6 +160,7 @@ public static class Jobs21Run
 				case 'i': w.writeInt(int.Parse(v)); break;
 				case 'b': w.writeBoolean(v=="1"); break;
 				case 'l': w.writeLong(long.Parse(v)); break;
+				case 's': w.writeUTF(v); break;
 				case 'L':
 				{
 					string[] xs=v.Length==0 ? new string[0] : v.Split(',');
