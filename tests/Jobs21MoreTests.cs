@@ -79,19 +79,24 @@ public class Jobs21MoreTests
 
 	/// <summary>
 	/// Sub Klondike: the server names the player's ad campaign (its answer), whose keyword row picks sub game 943; on
-	/// the next start the first hall after login enters the campaign play hall, which deals the sub game's level 1.
+	/// the next start the first hall after login enters the campaign play hall, which deals the sub game's level 1. Its
+	/// close asks to confirm; the game ended, the sub-game level screen opens, whose level stops (pageView_N, pointN)
+	/// are laid out in the prefab's art, which the blank placeholder lacks: its only error.
 	/// </summary>
 	[Fact]
 	public void SubKlondikeOpensFromTheCampaignTheServerNames()
 	{
 		string f=folder();
 		start(f,toHall+"online\nanswer 15428 s:klondike s:x\nwait 30\npause\n");
-		string[] re=start(f,"wait 10\nclick bottom_Button\nwait 300\nscreens\nlook subKlondikeInner\n");
+		string[] re=start(f,"wait 10\nclick bottom_Button\nwait 300\nscreens\nlook subKlondikeInner\nclick subKlondikeInnerUI(Clone)/Button_close\nwait 30\nscreens\nlook subGameExitConfirm\nclick Button_end\nwait 300\nscreens\n");
 		string[] screens=Array.FindAll(re[0].Split('\n'),l=>l.StartsWith("screens: "));
 
 		Assert.Equal("screens: subKlondikeInner subKlondikeMask",screens[0]);
 		Assert.Contains("subKlondikeInnerUI(Clone)/tableau/Image6/CardNodeRoot(Clone) [tap]",re[0]);
-		Assert.Equal("",re[1]);
+		Assert.Equal("screens: subKlondikeInner subGameExitConfirm subKlondikeMask",screens[1]);
+		Assert.Contains("subGameExitConfirmUI(Clone)/Button_end [tap] text=\"EndGame\"",re[0]);
+		Assert.Matches("^screens: subGameEnterLevel ",screens[2]);
+		Assert.Matches("^System.ArgumentOutOfRangeException: .*\n.*\n   at HSubGameEnterLevelUI.init\\(\\)",re[1]);
 	}
 }
 
