@@ -76,6 +76,28 @@ public class Jobs21MoreTests
 		Assert.Contains("escapeRewardUI(Clone)/nextBtn [tap]",re[0]);
 		Assert.All(Regex.Split(re[1],"\n(?! )"),e=>Assert.Matches("^没有(start|end)节点$|EscapeWay..ctor",e));
 	}
+
+	/// <summary>
+	/// Sub Klondike: the server names the player's ad campaign (its answer), whose keyword row picks sub game 943; on
+	/// the next start the first hall after login enters the campaign play hall, which deals the sub game's level 1. Its
+	/// close asks to confirm; the game ended, the sub-game level screen opens, whose level stops (pageView_N, pointN)
+	/// are laid out in the prefab's art, which the blank placeholder lacks: its only error.
+	/// </summary>
+	[Fact]
+	public void SubKlondikeOpensFromTheCampaignTheServerNames()
+	{
+		string f=folder();
+		start(f,toHall+"online\nanswer 15428 s:klondike s:x\nwait 30\npause\n");
+		string[] re=start(f,"wait 10\nclick bottom_Button\nwait 300\nscreens\nlook subKlondikeInner\nclick subKlondikeInnerUI(Clone)/Button_close\nwait 30\nscreens\nlook subGameExitConfirm\nclick Button_end\nwait 300\nscreens\n");
+		string[] screens=Array.FindAll(re[0].Split('\n'),l=>l.StartsWith("screens: "));
+
+		Assert.Equal("screens: subKlondikeInner subKlondikeMask",screens[0]);
+		Assert.Contains("subKlondikeInnerUI(Clone)/tableau/Image6/CardNodeRoot(Clone) [tap]",re[0]);
+		Assert.Equal("screens: subKlondikeInner subGameExitConfirm subKlondikeMask",screens[1]);
+		Assert.Contains("subGameExitConfirmUI(Clone)/Button_end [tap] text=\"EndGame\"",re[0]);
+		Assert.Matches("^screens: subGameEnterLevel ",screens[2]);
+		Assert.Matches("^System.ArgumentOutOfRangeException: .*\n.*\n   at HSubGameEnterLevelUI.init\\(\\)",re[1]);
+	}
 }
 
 /// <summary>The start (start/Start.cs) fed a script; loaded by Jobs21MoreTests into a context of its own.</summary>
@@ -83,9 +105,10 @@ public static class Jobs21Run
 {
 	/// <summary>
 	/// The start fed the script's lines: the player's commands, and beside them "entry ICON" (taps the hall's activity
-	/// entry that shows the icon), "online" (the player online, as when the server is reached) and "answer ID VALUES"
+	/// entry that shows the icon), "online" (the player online, as when the server is reached) and "pause" (the
+	/// player leaves the app, which saves), "answer ID VALUES"
 	/// (the server's answer with message id ID, its fields written in order: i:int, b:bool (0/1), l:long, L:list of
-	/// ints (comma separated); read and run as BaseServer.onReceive runs it). Returns what it printed and the errors
+	/// ints (comma separated), s:string; read and run as BaseServer.onReceive runs it). Returns what it printed and the errors
 	/// logged.
 	/// </summary>
 	public static string[] commands(string script)
@@ -104,6 +127,8 @@ public static class Jobs21Run
 		{
 			if(line.StartsWith("entry "))
 				entry(output,line.Substring(6));
+			else if(line=="pause")
+				GameC.main.applicationPause(true);
 			else if(line=="online")
 				GameC.player.system.setOnline(true);
 			else if(line.StartsWith("answer "))
@@ -140,6 +165,7 @@ public static class Jobs21Run
 				case 'i': w.writeInt(int.Parse(v)); break;
 				case 'b': w.writeBoolean(v=="1"); break;
 				case 'l': w.writeLong(long.Parse(v)); break;
+				case 's': w.writeUTF(v); break;
 				case 'L':
 				{
 					string[] xs=v.Length==0 ? new string[0] : v.Split(',');
