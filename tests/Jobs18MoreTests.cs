@@ -102,4 +102,20 @@ public class Jobs18MoreTests
 		Assert.Matches("tapped UIRoot/npcStoryPackageUI\\(Clone\\)/Button_buy\nscreens: gameOuter trophyTips error buildSpeak sceneTips npcStoryList npcStory npcStoryDialog commonColumn",output);
 		Assert.DoesNotContain("[error]",output);
 	}
+
+	/// <summary>
+	/// Job 5: the personal adventure's rooms are listed in the limited-time town: its left list shows the room, locked at
+	/// level 0, as LteFbControl places it (an LteFbItemEntity of the town's room); its tap logs no error.
+	/// </summary>
+	[Fact]
+	public void TheLimitedTimeTownListsThePersonalAdventuresRoom()
+	{
+		string dir=Path.Combine(Path.GetTempPath(),"Jobs18MoreTests-"+Guid.NewGuid().ToString("N"));
+		string output=play(dir,toHall+"wait 1500\nclick Button_lte\nwait 200\nlook gameOuter\nclick Scroll_left/g0/Button\nwait 300\n");
+
+		Assert.Contains("gameOuterLte(Clone)/Scroll_left/g0/Text_lteLv text=\"Lv 0\"",output);
+		Assert.Contains("tapped UIRoot/gameOuterUI(Clone)/lte/gameOuterLte(Clone)/Scroll_left/g0/Button",output);
+		Assert.DoesNotContain("[error]",output);
+		Assert.DoesNotContain("Exception",output);
+	}
 }
