@@ -72,6 +72,7 @@ public class HSceneTipsUI : HGameUIBase
         tipsTypeArray.Add(typeof(AdventureTipsComponent),_model.adventurePopItem.gameObject);
         tipsTypeArray.Add(typeof(PersonalTipsComponent),_model.personalPopItem.gameObject);
         tipsTypeArray.Add(typeof(DecorateTipsComponent),_model.decoratePopItem.gameObject);
+        tipsTypeArray.Add(typeof(LteTipsComponent),_model.lteItem.gameObject);
         tipsTypeArray.Add(typeof(LteRewardTipsComponent),_model.lteRewardItem.gameObject);
         tipsTypeArray.Add(typeof(SubMapTipsComponent),_model.subMapPopItem.gameObject);
         tipsTypeArray.Add(typeof(NewTownTipsComponent),_model.newTownItem.gameObject);
@@ -380,8 +381,8 @@ public class HSceneTipsUI : HGameUIBase
 
     #region LTE
     /// <summary>
-    /// LteTipsComponent has no template in tipsTypeArray. It exists only after some caller creates
-    /// it, for example through RefreshComponent.
+    /// LteTipsComponent's template is the lteItem; the component exists once onEnter or a caller
+    /// (RefreshComponent) has created it.
     /// </summary>
     public void RemoveLte()
     {

@@ -105,16 +105,17 @@ public class Jobs18MoreTests
 
 	/// <summary>
 	/// Job 5: the personal adventure's rooms are listed in the limited-time town: its left list shows the room, locked at
-	/// level 0, as LteFbControl places it (an LteFbItemEntity of the town's room); its tap logs no error.
+	/// level 0, as LteFbControl places it (an LteFbItemEntity of the town's room); its tap shows the room's lock board
+	/// over the room (the LTE tip's template, lteItem).
 	/// </summary>
 	[Fact]
 	public void TheLimitedTimeTownListsThePersonalAdventuresRoom()
 	{
 		string dir=Path.Combine(Path.GetTempPath(),"Jobs18MoreTests-"+Guid.NewGuid().ToString("N"));
-		string output=play(dir,toHall+"wait 1500\nclick Button_lte\nwait 200\nlook gameOuter\nclick Scroll_left/g0/Button\nwait 300\n");
+		string output=play(dir,toHall+"wait 1500\nclick Button_lte\nwait 200\nlook gameOuter\nclick Scroll_left/g0/Button\nwait 300\nlook sceneTips\n");
 
 		Assert.Contains("gameOuterLte(Clone)/Scroll_left/g0/Text_lteLv text=\"Lv 0\"",output);
-		Assert.Contains("tapped UIRoot/gameOuterUI(Clone)/lte/gameOuterLte(Clone)/Scroll_left/g0/Button",output);
+		Assert.Contains("lteItem(Clone)/bg/lockBoard/LteTipsLockBoard(Clone)/Text_lock text=\"Lte_unlockWay\"",output);
 		Assert.DoesNotContain("[error]",output);
 		Assert.DoesNotContain("Exception",output);
 	}
