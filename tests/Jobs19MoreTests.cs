@@ -75,7 +75,6 @@ public static class Jobs19MoreRun
 
 		StringWriter output=new StringWriter();
 		Start.run(new StringReader(""),output,Time.frameCount+1,true);
-		BindingFlags hidden=BindingFlags.NonPublic | BindingFlags.Static;
 
 		foreach(string raw in input.Split('\n'))
 		{
@@ -84,9 +83,9 @@ public static class Jobs19MoreRun
 			if(line=="!online")
 				GameC.player.system.setOnline(true);
 			else if(line.StartsWith("!paid "))
-				typeof(JobsShopRun).GetMethod("paid",hidden).Invoke(null,new object[]{int.Parse(line.Substring(6))});
+				JobsShopRun.paid(int.Parse(line.Substring(6)));
 			else if(line.StartsWith("entry "))
-				typeof(JobsShopRun).GetMethod("entry",hidden).Invoke(null,new object[]{output,line.Substring(6)});
+				BoardGamesRun.entry(output,line.Substring(6));
 			else if(line.StartsWith("!close "))
 				GameC.player.dispatch(41,int.Parse(line.Substring(7)));
 			else

@@ -126,7 +126,7 @@ public static class Jobs21Run
 		foreach(string line in script.Split('\n'))
 		{
 			if(line.StartsWith("entry "))
-				entry(output,line.Substring(6));
+				BoardGamesRun.entry(output,line.Substring(6));
 			else if(line=="pause")
 				GameC.main.applicationPause(true);
 			else if(line=="online")
@@ -138,15 +138,6 @@ public static class Jobs21Run
 		}
 
 		return new[]{output.ToString(),string.Join("\n",errors)};
-	}
-
-	/// <summary>Taps the hall's activity entry that shows the icon.</summary>
-	static void entry(StringWriter output,string icon)
-	{
-		int from=output.GetStringBuilder().Length;
-		Start.command("look gameOuter");
-		Match m=Regex.Match(output.ToString().Substring(from),"activityScroll/(g[0-9]+)/Image_icon image="+icon+"\n");
-		Start.command("click activityScroll/"+(m.Success ? m.Groups[1].Value : "none")+"/Button");
 	}
 
 	/// <summary>The server's answer: message id, then its fields in the object as the response reads them.</summary>

@@ -267,7 +267,7 @@ public static class BoardGamesRun
 	}
 
 	/// <summary>Taps the hall's activity entry that shows the icon ("ICON K": the K-th of the entries that show it, from 0).</summary>
-	static void entry(StringWriter output,string icon)
+	public static void entry(StringWriter output,string icon)
 	{
 		int from=output.GetStringBuilder().Length;
 		Start.command("look gameOuter");

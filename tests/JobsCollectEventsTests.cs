@@ -323,7 +323,7 @@ public static class JobsCollectEventsRun
 			else if(line.StartsWith("!resp "))
 				response(line.Substring(6).Split(' '));
 			else if(line.StartsWith("entry "))
-				entry(output,line.Substring(6));
+				BoardGamesRun.entry(output,line.Substring(6));
 			else if(line.StartsWith("!add "))
 			{
 				string[] args=line.Substring(5).Split(' ');
@@ -334,15 +334,6 @@ public static class JobsCollectEventsRun
 		}
 
 		return new[]{output.ToString(),string.Join("\n",errors)};
-	}
-
-	/// <summary>Taps the hall's activity entry that shows the icon (the entries' order follows the shipped rows).</summary>
-	static void entry(StringWriter output,string icon)
-	{
-		int from=output.GetStringBuilder().Length;
-		Start.command("look gameOuter");
-		System.Text.RegularExpressions.Match m=System.Text.RegularExpressions.Regex.Match(output.ToString().Substring(from),"activityScroll/(g[0-9]+)/Image_icon image="+icon+"\n");
-		Start.command("click activityScroll/"+(m.Success ? m.Groups[1].Value : "none")+"/Button");
 	}
 
 	/// <summary>A server message from its bytes, read and run as the game server's connection does.</summary>

@@ -292,7 +292,7 @@ public static class JobsShopRun
 			else if(line.StartsWith("!paid "))
 				paid(int.Parse(line.Substring(6)));
 			else if(line.StartsWith("entry "))
-				entry(output,line.Substring(6));
+				BoardGamesRun.entry(output,line.Substring(6));
 			else if(line.StartsWith("!add "))
 			{
 				string[] args=line.Substring(5).Split(' ');
@@ -306,15 +306,6 @@ public static class JobsShopRun
 		}
 
 		return new[]{output.ToString(),string.Join("\n",errors),hallCoins,coins()};
-	}
-
-	/// <summary>Taps the hall's activity entry that shows the icon.</summary>
-	static void entry(StringWriter output,string icon)
-	{
-		int from=output.GetStringBuilder().Length;
-		Start.command("look gameOuter");
-		System.Text.RegularExpressions.Match m=System.Text.RegularExpressions.Regex.Match(output.ToString().Substring(from),"activityScroll/(g[0-9]+)/Image_icon image="+icon+"\n");
-		Start.command("click activityScroll/"+(m.Success ? m.Groups[1].Value : "none")+"/Button");
 	}
 
 	/// <summary>A server message from its bytes, read and run as the game server's connection does.</summary>
@@ -367,7 +358,7 @@ public static class JobsShopRun
 	}
 
 	/// <summary>The server's confirmation of a paid order of the good (only a test may say an order was paid).</summary>
-	static void paid(int goodId)
+	public static void paid(int goodId)
 	{
 		ChargeResultData data=new ChargeResultData();
 		data.initDefault();
