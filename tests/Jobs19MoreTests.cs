@@ -20,11 +20,11 @@ public class Jobs19MoreTests
 		}
 	}
 
-	/// <summary>Jobs19MoreRun.commands in a fresh context with its saves in a fresh folder: what the start printed, the errors logged.</summary>
-	static string[] run(string commands)
+	/// <summary>Jobs19MoreRun.commands in a fresh context with its saves in folder (none: a fresh one): what the start printed, the errors logged.</summary>
+	static string[] run(string commands,string folder=null)
 	{
 		string saved=Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH");
-		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",Path.Combine(Path.GetTempPath(),"Jobs19MoreTests-"+Guid.NewGuid().ToString("N")));
+		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",folder ?? Path.Combine(Path.GetTempPath(),"Jobs19MoreTests-"+Guid.NewGuid().ToString("N")));
 
 		try
 		{
@@ -54,12 +54,31 @@ public class Jobs19MoreTests
 		Assert.Contains(" pigInfo",screens[2]);
 		Assert.DoesNotContain(" pigInfo",screens[3]);
 	}
+
+	/// <summary>
+	/// Job 2, the degraded gift pack: the server's login data gives it a pack (its data read from bytes), and the next
+	/// login's hall opens it; a discount chosen shows the pack's gold, and its buy ends unpaid at the store.
+	/// </summary>
+	[Fact]
+	public void TheDegradedGiftPackTheLoginDataGivesOpensInTheHallAndItsBuyEndsUnpaid()
+	{
+		string folder=Path.Combine(Path.GetTempPath(),"Jobs19MoreTests-"+Guid.NewGuid().ToString("N"));
+		string[] first=run(JobsShopRun.toHall+"screens\n!degraded 9201 1\nquit\n",folder);
+		string[] re=run(JobsShopRun.toHall+"screens\nlook degradedGiftPack\nclick Button_choose\nwait 200\nlook degradedGiftPack\n!online\nclick Button_recive\nwait 30\nscreens\nlook alert2\n",folder);
+
+		Assert.Equal("",first[1]);
+		Assert.DoesNotContain(" degradedGiftPack",first[0]);
+		Assert.Equal("",re[1]);
+		Assert.Contains(" degradedGiftPack",re[0]);
+		Assert.Contains("degradedGiftPackUI(Clone)/Text_gold text=\"1,200\"",re[0]);
+		Assert.Contains("alert2UI(Clone)/Text_word1 text=\"PurchasingUnavailable\"",re[0]);
+	}
 }
 
 /// <summary>
 /// The start fed the player's commands; loaded by Jobs19MoreTests into a context of its own. Besides the player's
 /// commands and JobsShopRun's "!online", "!paid GOOD" and "entry ICON", "!close ID" stands for the close of that
-/// activity as the player's event (41) tells the shown screens of it.
+/// activity as the player's event (41) tells the shown screens of it, "!degraded FUNC ID" for the degraded gift pack in the login data.
 /// </summary>
 public static class Jobs19MoreRun
 {
@@ -88,10 +107,32 @@ public static class Jobs19MoreRun
 				BoardGamesRun.entry(output,line.Substring(6));
 			else if(line.StartsWith("!close "))
 				GameC.player.dispatch(41,int.Parse(line.Substring(7)));
+			else if(line.StartsWith("!degraded "))
+			{
+				string[] args=line.Substring(10).Split(' ');
+				degraded(int.Parse(args[0]),int.Parse(args[1]));
+			}
 			else
 				Start.command(line);
 		}
 
 		return new[]{output.ToString(),errors};
+	}
+
+	/// <summary>The server's login data of the degraded gift pack: a function's pack (its row id) not shown yet, read from bytes and kept in the save.</summary>
+	static void degraded(int funcId,int id)
+	{
+		DegradedGiftPackData gift=new DegradedGiftPackData();
+		gift.initDefault();
+		gift.id=id;
+		gift.showIndex=-1;
+		DegradedGiftPackPartData data=new DegradedGiftPackPartData();
+		data.initDefault();
+		data.funcDataMap.put(funcId,gift);
+
+		BytesWriteStream w=new BytesWriteStream();
+		w.writeDataFullNotNull(data);
+		HGameC.player.degradedGiftPack.setData(new BytesReadStream(w.getByteArray()).readDataFullNotNull());
+		GameC.offline.saveNow();
 	}
 }
