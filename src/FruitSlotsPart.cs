@@ -110,7 +110,7 @@ public class FruitSlotsPart : PlayerBasePart
         // Function 600 dispatches at once and never opens the panel.
         if (functionID == 600)
         {
-            me.dispatch(GameEventType.FruitSlotsRollCompleted, resultList);
+            me.dispatch(GameEvent.FRUIT_SLOTS_COMPLETE_LOTTERY, resultList);
             return;
         }
 
@@ -120,14 +120,14 @@ public class FruitSlotsPart : PlayerBasePart
         {
             HGameUI.fruitSlots.setShowOverCall(() =>
             {
-                me.dispatch(GameEventType.FruitSlotsRollCompleted, resultList);
+                me.dispatch(GameEvent.FRUIT_SLOTS_COMPLETE_LOTTERY, resultList);
             });
             HGameUI.fruitSlots.Open();
 
             return;
         }
         
-        me.dispatch(GameEventType.FruitSlotsRollCompleted, resultList);
+        me.dispatch(GameEvent.FRUIT_SLOTS_COMPLETE_LOTTERY, resultList);
     }
 
     public void initFruitSlotsLottery(int functionID, FruitSlotOneData oneData)

@@ -1,0 +1,62 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Runtime.Loader;
+using Xunit;
+
+/// <summary>
+/// The board and puzzle mini games (issue 22), the parts that need the server: each run from the start as a player
+/// runs it (a fresh save folder, the start fed the player's commands from the login screen, in a context of its own),
+/// the player online as when the server is reached, and the server's answers read from bytes through the game's own
+/// reading and run (BoardGamesRun.commands).
+/// </summary>
+public class Jobs22MoreTests
+{
+	/// <summary>Loads the game, the stand-ins and this assembly afresh; the rest is shared.</summary>
+	class StartContext:AssemblyLoadContext
+	{
+		protected override Assembly Load(AssemblyName name)
+		{
+			if(name.Name!="Program" && name.Name!="Stubs" && name.Name!="Start" && name.Name!=typeof(Jobs22MoreTests).Assembly.GetName().Name)
+				return null;
+
+			return LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory,name.Name+".dll"));
+		}
+	}
+
+	/// <summary>The start fed the script with its saves in a fresh folder; what it printed, then the errors logged.</summary>
+	static string[] start(string script)
+	{
+		string saved=Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH");
+		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",Path.Combine(Path.GetTempPath(),"Jobs22MoreTests-"+Guid.NewGuid().ToString("N")));
+
+		try
+		{
+			Assembly self=new StartContext().LoadFromAssemblyPath(typeof(Jobs22MoreTests).Assembly.Location);
+			return (string[])self.GetType("BoardGamesRun").GetMethod("commands").Invoke(null,new object[]{script});
+		}
+		finally
+		{
+			Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",saved);
+		}
+	}
+
+	/// <summary>
+	/// Fruit slots (function 262): the limited-time town's fruit slots button opens it; offline a spin ends at the net
+	/// alert. Online with clovers, the spin is sent, and the server's draw (reward 1 of the wheel) reaches the wheel,
+	/// whose win animation walks the wheel's slots: they are the prefab's art (fruitSlotsWheelItemN), which the blank
+	/// placeholder lacks, so its walk over no slots is the only error and the prize screen is not reached.
+	/// </summary>
+	[Fact]
+	public void FruitSlotsOpenFromTheTownAndTheServersDrawReachesTheWheel()
+	{
+		string[] re=start("wait 10\nclick bottom_Button\nwait 1500\nclick Button_lte\nwait 200\nclick Node_fruitSlots/Button\nwait 60\n"
+			+"look fruitSlots\nclick middle_Button_start\nwait 30\nscreens\nonline\ncurrency 10 5\nclick middle_Button_start\nwait 30\n"
+			+"answer 15332 i:262 n:1 i:8 i:1 i:0 O:FruitSlotOneData\nwait 300\n");
+
+		Assert.Contains("middle_gold_Text_num text=\"1\"",re[0]);
+		Assert.Matches("screens: .*error fruitSlots",re[0]);
+		Assert.Contains("answer FruitSlotsLotteryFinishResponse",re[0]);
+		Assert.Matches("^消息执行出错: FruitSlotsLotteryFinishResponse System.DivideByZeroException(.|\n)*HFruitSlotsWheelUILogic.onCompleteLottery",re[1]);
+	}
+}
