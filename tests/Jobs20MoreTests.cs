@@ -90,6 +90,23 @@ public class Jobs20MoreTests
 		Assert.Matches("screens: .*awesomeItem",answered);
 		Assert.DoesNotContain("errors:",output);
 	}
+
+	/// <summary>
+	/// The activities' close events (41, as ActivityPart's switch tells the player): the piggy bank's help (pigInfo,
+	/// from the piggy bank's info button) closes when the clock passes the piggy bank activity's (44) end time.
+	/// </summary>
+	[Fact]
+	public void ThePiggyBanksHelpClosesWhenItsActivityEnds()
+	{
+		string output=script(JobsShopRun.toHall+"!connected\n!paid 1001\n"+JobsShopRun.entries+"entry activity_piggyBank\nwait 60\nclick Button_info\nwait 30\nscreens\n"
+			+"!clock 2099-01-01T00:00:05Z\nwait 100\nscreens\n");
+
+		string[] screens=output.Split("screens:");
+		Assert.Equal(3,screens.Length);
+		Assert.Contains(" pigInfo",screens[1]);
+		Assert.DoesNotContain(" pigInfo",screens[2]);
+		Assert.DoesNotContain("errors:",output);
+	}
 }
 
 /// <summary>The start fed a script (JobsMailCommunityRun's steps), with the answers here too; loaded by Jobs20MoreTests into a context of its own.</summary>
@@ -110,19 +127,44 @@ public static class Jobs20MoreRun
 
 		foreach(string line in text.Split('\n'))
 		{
+			if(line.StartsWith("entry "))
+			{
+				BoardGamesRun.entry(output,line.Substring(6));
+				continue;
+			}
+
 			if(!line.StartsWith("!"))
 			{
 				Start.command(line);
 				continue;
 			}
 
-			string name=line.Substring(1);
+			string[] parts=line.Substring(1).Split(' ',2);
+			string name=parts[0];
 			MethodInfo answer=typeof(Jobs20MoreRun).GetMethod(name,flags) ?? typeof(JobsMailCommunityRun).GetMethod(name,flags);
-			answer.Invoke(null,new object[]{""});
+			answer.Invoke(null,new object[]{parts.Length>1 ? parts[1] : ""});
 			output.WriteLine("answered "+name);
 		}
 
 		return output+(errors.Count>0 ? "errors: "+string.Join("\n",errors)+"\n" : "");
+	}
+
+	/// <summary>Connected (the system part's online flag), as JobsShopRun's "!online".</summary>
+	static void connected(string args)
+	{
+		GameC.player.system.setOnline(true);
+	}
+
+	/// <summary>The server's confirmation of a paid order of the good args (JobsShopRun.paid).</summary>
+	static void paid(string args)
+	{
+		JobsShopRun.paid(int.Parse(args));
+	}
+
+	/// <summary>The clock set to the time args (as the server's time sets it), for the activities' checks of their times.</summary>
+	static void clock(string args)
+	{
+		ShineEngine.DateControl.setCurrentTime(DateTimeOffset.Parse(args).ToUnixTimeMilliseconds());
 	}
 
 	/// <summary>The server's result of the clover spin (RefreshSpinLotterySpinNumResponse): function 60045, the first spin of the day, prize 2 won.</summary>

@@ -230,6 +230,7 @@ public abstract class Player:SBaseEventRegister<object>
 	public virtual void onActivityOpen(int id,bool atTime)
 	{
 		forEachPart(v=>v.onActivityOpen(id,atTime));
+		dispatch(PlayerEventKey.ACTIVITY_PACK_OPEN,id);
 	}
 
 	/// <summary>
@@ -238,6 +239,7 @@ public abstract class Player:SBaseEventRegister<object>
 	public virtual void onActivityClose(int id,bool atTime)
 	{
 		forEachPart(v=>v.onActivityClose(id,atTime));
+		dispatch(PlayerEvent.ACTIVITY_CLOSE,id);
 	}
 
 	/// <summary>
