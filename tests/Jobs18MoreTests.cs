@@ -105,7 +105,7 @@ public class Jobs18MoreTests
 
 	/// <summary>
 	/// Job 5: the personal adventure's rooms are listed in the limited-time town: its left list shows the room, locked at
-	/// level 0, as LteFbControl places it (an LteFbItemEntity of the town's room); its tap shows the room's lock board
+	/// level 2, as LteFbControl places it (an LteFbItemEntity of the town's room); its tap shows the room's lock board
 	/// over the room (the LTE tip's template, lteItem).
 	/// </summary>
 	[Fact]
@@ -114,9 +114,47 @@ public class Jobs18MoreTests
 		string dir=Path.Combine(Path.GetTempPath(),"Jobs18MoreTests-"+Guid.NewGuid().ToString("N"));
 		string output=play(dir,toHall+"wait 1500\nclick Button_lte\nwait 200\nlook gameOuter\nclick Scroll_left/g0/Button\nwait 300\nlook sceneTips\n");
 
-		Assert.Contains("gameOuterLte(Clone)/Scroll_left/g0/Text_lteLv text=\"Lv 0\"",output);
+		Assert.Contains("gameOuterLte(Clone)/Scroll_left/g0/Text_lteLv text=\"Lv 2\"",output);
 		Assert.Contains("lteItem(Clone)/bg/lockBoard/LteTipsLockBoard(Clone)/Text_lock text=\"Lte_unlockWay\"",output);
 		Assert.DoesNotContain("[error]",output);
 		Assert.DoesNotContain("Exception",output);
 	}
+
+	/// <summary>
+	/// Job 5: entering the personal adventure's room: function 526 opens with the first won level and unlocks room 2;
+	/// the town's left list enters it (HPersonalAdventureRoomUI), its furniture's tip opens the level-up board, whose OK
+	/// asks the server (offline: the net error); the server's furniture level read from bytes plays the step, and the
+	/// room's close leaves it.
+	/// </summary>
+	[Fact]
+	public void TheUnlockedPersonalAdventureRoomIsEnteredAndItsFurnitureStepPlaysAsTheServerAnswers()
+	{
+		string dir=Path.Combine(Path.GetTempPath(),"Jobs18MoreTests-"+Guid.NewGuid().ToString("N"));
+		play(dir,toHall+wonLevel1);
+
+		BytesWriteStream w=new BytesWriteStream();
+		w.writeInt(RefreshPersonalAdventureFurnitureLevelResponse.dataID);
+		int pos=w.startWriteObj();
+		w.writeInt(526);
+		w.writeInt(2);
+		w.writeInt(1);
+		w.writeInt(2);
+		w.endWriteObj(pos);
+
+		string output=play(dir,toHall+"wait 1500\nclick Button_lte\nwait 200\nlook gameOuter\nclick Scroll_left/g0/Button\nwait 600\nscreens\nclick personalPopItem_1\nwait 60\nlook personalAdventureRoom\nclick btnTaskOk\nwait 100\nscreens\n",
+			w.getByteArray(),"wait 30\nscreens\nlook roomCompletedLte\nlook personalAdventureRoom\nwait 600\nscreens\nlook roomCompletedLte\nlook gameOuter\nclick gameOuterLte(Clone)/Button_close\nwait 300\nscreens\n");
+		Assert.Contains("gameOuterLte(Clone)/Scroll_left/g0/Text_lteNowLevel text=\"1\"",output);
+		Assert.Contains("screens: gameOuter trophyTips buildSpeak sceneTips personalAdventureRoom personalAdventureMask commonColumn",output);
+		Assert.Contains("personalAdventureRoomUI(Clone)/txtTaskCurrency text=\"1/1\"",output);
+		Assert.Contains("personalAdventureRoomUI(Clone)/taskReward/icon_1/Text text=\"lte_room1_furniture1\"",output);
+		//offline the request is not sent: the net error
+		Assert.Contains("tapped UIRoot/personalAdventureRoomUI(Clone)/btnTaskOk\nscreens: gameOuter trophyTips error buildSpeak sceneTips personalAdventureRoom personalAdventureMask commonColumn",output);
+		//the server's level 2 completes the room: its completion screen, then the room closes with it
+		Assert.Contains("answered RefreshPersonalAdventureFurnitureLevelResponse\nscreens: gameOuter trophyTips error buildSpeak sceneTips personalAdventureRoom personalAdventureMask roomCompletedLte commonColumn",output);
+		Assert.Contains("roomCompletedLte is not shown",output);
+		Assert.Contains("tapped UIRoot/gameOuterUI(Clone)/lte/gameOuterLte(Clone)/Button_close",output);
+		Assert.DoesNotContain("[error]",output);
+		Assert.DoesNotContain("Exception",output);
+	}
 }
+
