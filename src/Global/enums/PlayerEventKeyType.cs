@@ -17,7 +17,7 @@ public class PlayerEventKeyType
 	
 	public const int memoryTouched=402;
 	
-	public const int ON_ACTIVITY_RETURN_ENCORE=19006;
+	public const int ON_ACTIVITY_RETURN_ENCORE=588;
 	
 	public const int RECEIVE_COMMUNITY_TEAMTREASURE_REWARD=19007;
 	

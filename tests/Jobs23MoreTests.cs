@@ -1,0 +1,139 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Runtime.Loader;
+using ShineEngine;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// Issue 23's parts that need the server, run from the start as a player runs them (a fresh save folder, the start
+/// fed the player's commands, in a context of its own); the server's data and answers read from bytes through the
+/// game's own reading and run.
+/// </summary>
+public class Jobs23MoreTests
+{
+	/// <summary>Loads the game, the stand-ins and this assembly afresh; the rest is shared.</summary>
+	class StartContext:AssemblyLoadContext
+	{
+		protected override Assembly Load(AssemblyName name)
+		{
+			if(name.Name!="Program" && name.Name!="Stubs" && name.Name!="Start" && name.Name!=typeof(Jobs23MoreTests).Assembly.GetName().Name)
+				return null;
+
+			return LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory,name.Name+".dll"));
+		}
+	}
+
+	/// <summary>The start fed the script (see Jobs23Run.commands) with its saves in folder; what it printed, then the errors logged.</summary>
+	static string[] start(string folder,string script)
+	{
+		string saved=Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH");
+		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",folder);
+
+		try
+		{
+			Assembly self=new StartContext().LoadFromAssemblyPath(typeof(Jobs23MoreTests).Assembly.Location);
+			return (string[])self.GetType("Jobs23Run").GetMethod("commands").Invoke(null,new object[]{script});
+		}
+		finally
+		{
+			Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",saved);
+		}
+	}
+
+	/// <summary>
+	/// Return factory: room1 built (level 1 won, its two tasks), the server's player data has the pre-sale event 4541
+	/// once opened (its return-encore part); on the next start the hall's activity-open pop (WinPop type 9) offers it again while activity 440 runs: the
+	/// factory lists room1's skin. Its claim asks the server; the server's answer starts the encore and closes it.
+	/// </summary>
+	[Fact]
+	public void ReturnFactoryOffersTheOpenedPreSaleAndTheAnswerClaimsIt()
+	{
+		string f=Path.Combine(Path.GetTempPath(),"Jobs23MoreTests-"+Guid.NewGuid().ToString("N"));
+		start(f,"wait 10\nclick bottom_Button\nwait 150\nclick Level_root_Button_play\nwait 30\nclick root_Button_play\nwait 300\nclick Desktop/2\nwait 30\nclick Desktop/1\nwait 30\nclick Desktop/3\nwait 300\n"
+			+"click endGameUI(Clone)/Button_receive\nwait 300\nclick Node_quickTask\nwait 30\nclick Button_ok\nwait 300\nclick awesomeItemUI(Clone)/Button_receive\nwait 30\nclick Node_quickTask\nwait 30\nclick Button_ok\nwait 300\n"
+			+"click itemContent/1\nwait 10\nclick bottom_Button_check\nwait 30\nclick awesomeItemUI(Clone)/Button_receive\nwait 200\nclick awesomeSkinUI(Clone)/Button_receive\nwait 100\nencore 4541\npause\n");
+		string[] re=start(f,"wait 10\nclick bottom_Button\nwait 1500\nscreens\nlook activityReturnFactory\nonline\nclick Button_ok\nwait 30\nscreens\n"
+			+"answer 15522 i:440 i:4541 l:4102444800000\nwait 30\nscreens\n");
+		string[] screens=Array.FindAll(re[0].Split('\n'),l=>l.StartsWith("screens: "));
+
+		Assert.Contains("activityReturnFactory",screens[0]);
+		Assert.Contains("text=\"room1\"",re[0]);
+		Assert.Contains("activityReturnFactory",screens[1]);
+		Assert.DoesNotContain("activityReturnFactory",screens[2]);
+		Assert.Equal("",re[1]);
+	}
+}
+
+/// <summary>The start (start/Start.cs) fed a script; loaded by Jobs23MoreTests into a context of its own.</summary>
+public static class Jobs23Run
+{
+	/// <summary>
+	/// The start fed the script's lines: the player's commands, and beside them "online" (the player online, as when
+	/// the server is reached), "pause" (the player leaves the app, which saves), "encore IDS" (the server's player data
+	/// of the return-encore part: no encore running, the pre-sale events IDS once opened; read as the player's data is
+	/// read) and "answer ID VALUES" (the server's answer with message id ID, its fields in order: i:int, l:long; read
+	/// and run as BaseServer.onReceive runs it). Returns what it printed and the errors logged.
+	/// </summary>
+	public static string[] commands(string script)
+	{
+		List<string> errors=new List<string>();
+		Application.logMessageReceived+=(text,stack,type)=>
+		{
+			if(type==UnityEngine.LogType.Error || type==UnityEngine.LogType.Exception)
+				errors.Add(text);
+		};
+
+		StringWriter output=new StringWriter();
+		Start.run(new StringReader(""),output,Time.frameCount+1,true);
+
+		foreach(string line in script.Split('\n'))
+		{
+			if(line=="pause")
+				GameC.main.applicationPause(true);
+			else if(line=="online")
+				GameC.player.system.setOnline(true);
+			else if(line.StartsWith("encore "))
+			{
+				string[] ids=line.Substring(7).Split(',');
+				BytesWriteStream w=new BytesWriteStream();
+				w.writeLen(0);
+				w.writeLen(ids.Length);
+
+				foreach(string id in ids)
+				{
+					w.writeInt(int.Parse(id));
+				}
+
+				HGameC.player.activityReturnEncore.getHPartData().readBytesSimple(new BytesReadStream(w.getByteArray()));
+			}
+			else if(line.StartsWith("answer "))
+			{
+				string[] a=line.Substring(7).Split(' ');
+				BytesWriteStream w=new BytesWriteStream();
+				w.writeInt(int.Parse(a[0]));
+				int pos=w.startWriteObj();
+
+				for(int i=1;i<a.Length;++i)
+				{
+					if(a[i][0]=='i')
+						w.writeInt(int.Parse(a[i].Substring(2)));
+					else
+						w.writeLong(long.Parse(a[i].Substring(2)));
+				}
+
+				w.endWriteObj(pos);
+				BytesReadStream r=new BytesReadStream(w.getByteArray());
+				BaseResponse response=(BaseResponse)BytesControl.createResponse(r.readInt());
+				response.readFromStream(r);
+				response.run();
+			}
+			else
+				Start.command(line);
+		}
+
+		return new[]{output.ToString(),string.Join("\n",errors)};
+	}
+}
