@@ -130,4 +130,28 @@ public class Jobs17MoreTests
 		Assert.DoesNotContain("[Error]",output);
 		Assert.DoesNotContain("[Exception]",output);
 	}
+	/// <summary>
+	/// Job 4, the nightmare level: level 1 won opens it (function 663 at level 1, the first script row picks
+	/// nightmare 1); the hall's Play then opens its entry screen instead of the level screen, its play enters the
+	/// nightmare's card level, won by taps on the cards; the end screen's receive leads back to the hall and the
+	/// nightmare is gone (Play opens the level screen again), also after a second start.
+	/// </summary>
+	[Fact]
+	public void TheNightmareOpenedByLevel1IsPlayedAndWon()
+	{
+		string dir=folder();
+		string won="click Desktop/2\nwait 30\nclick Desktop/1\nwait 30\nclick Desktop/3\nwait 300\n";
+		string output=start(dir,toLevel2.Substring(0,toLevel2.LastIndexOf("click root_Button_play"))+"screens\nlook nightmareEnterLevel\n"
+			+"click Button_play\nwait 300\nlook cardScene\n"+won+"screens\nclick Button_receive\nwait 300\nscreens\n");
+
+		Assert.Contains("找到噩梦id:1",output);
+		Assert.Contains("nightmareEnterLevelUI(Clone)/Text_level text=\"NightmareEnterTitle\"",output);
+		Assert.Contains("levelID:1001",output);
+		Assert.Contains("cardScene/Card/CardRoot(Clone)/Desktop/3 [tap]",output);
+		Assert.Matches("screens: .*endGame",output);
+		Assert.DoesNotContain("[Exception]",output);
+
+		string second=start(dir,"wait 10\nclick bottom_Button\nwait 150\nclick Level_root_Button_play\nwait 30\nscreens\n");
+		Assert.Matches("screens: enterLevel ",second);
+	}
 }
