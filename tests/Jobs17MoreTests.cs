@@ -131,27 +131,33 @@ public class Jobs17MoreTests
 		Assert.DoesNotContain("[Exception]",output);
 	}
 	/// <summary>
-	/// Job 4, the nightmare level: level 1 won opens it (function 663 at level 1, the first script row picks
-	/// nightmare 1); the hall's Play then opens its entry screen instead of the level screen, its play enters the
-	/// nightmare's card level, won by taps on the cards; the end screen's receive leads back to the hall and the
-	/// nightmare is gone (Play opens the level screen again), also after a second start.
+	/// Job 4, the nightmare level: function 663 is open from level 1; its script row picks nightmare 1 when a main
+	/// level is won on a day with a main level lost. Level 2 lost and then won opens it: the hall's Play then opens
+	/// its entry screen instead of the level screen, its play enters the nightmare's card level (1001, use type 15),
+	/// won by taps on the cards; the end screen's receive leads back to the hall and the nightmare is gone (Play shows
+	/// level 3 and no longer opens the entry screen), also after a second start.
 	/// </summary>
 	[Fact]
-	public void TheNightmareOpenedByLevel1IsPlayedAndWon()
+	public void TheNightmareOpenedByALevelWonAfterALossIsPlayedAndWon()
 	{
 		string dir=folder();
-		string won="click Desktop/2\nwait 30\nclick Desktop/1\nwait 30\nclick Desktop/3\nwait 300\n";
-		string output=start(dir,toLevel2.Substring(0,toLevel2.LastIndexOf("click root_Button_play"))+"screens\nlook nightmareEnterLevel\n"
-			+"click Button_play\nwait 300\nlook cardScene\n"+won+"screens\nclick Button_receive\nwait 300\nscreens\n");
+		string play="click Level_root_Button_play\nwait 30\nclick root_Button_play\nwait 300\n";
+		string output=start(dir,toLevel2+"click Spare/4\nwait 30\nclick Spare/5\nwait 60\nclick BottomAll_EndGame_Button\nwait 300\n"
+			+"click endGameUI(Clone)/Button_Close\nwait 300\nclick enterLevelUI(Clone)/Button_close\nwait 300\n"+play
+			+"click Spare/4\nwait 30\nclick Desktop/2\nwait 30\nclick Desktop/1\nwait 300\nclick Button_receive\nwait 300\n"
+			+"click Level_root_Button_play\nwait 30\nscreens\nlook nightmareEnterLevel\nclick Button_play\nwait 300\nlook cardScene\n"
+			+"click Desktop/2\nwait 30\nclick Desktop/1\nwait 30\nclick Desktop/3\nwait 300\nscreens\nclick Button_receive\nwait 300\nscreens\n");
 
+		Assert.Contains("没有匹配的噩梦",output);
 		Assert.Contains("找到噩梦id:1",output);
+		Assert.Matches("screens: gameOuter .*nightmareEnterLevel",output);
 		Assert.Contains("nightmareEnterLevelUI(Clone)/Text_level text=\"NightmareEnterTitle\"",output);
 		Assert.Contains("levelID:1001",output);
-		Assert.Contains("cardScene/Card/CardRoot(Clone)/Desktop/3 [tap]",output);
-		Assert.Matches("screens: .*endGame",output);
+		Assert.Matches("screens: gameInner .*endGame",output.Substring(output.IndexOf("levelID:1001")));
 		Assert.DoesNotContain("[Exception]",output);
 
-		string second=start(dir,"wait 10\nclick bottom_Button\nwait 150\nclick Level_root_Button_play\nwait 30\nscreens\n");
-		Assert.Matches("screens: enterLevel ",second);
+		string second=start(dir,"wait 10\nclick bottom_Button\nwait 150\nclick Level_root_Button_play\nwait 30\nscreens\nlook gameOuter\n");
+		Assert.Contains("Level_root_Button_play [tap] text=\"3\"",second);
+		Assert.DoesNotContain("nightmareEnterLevel",second);
 	}
 }
