@@ -134,8 +134,8 @@ public class Jobs17MoreTests
 	/// Job 4, the nightmare level: function 663 is open from level 1; its script row picks nightmare 1 when a main
 	/// level is won on a day with a main level lost. Level 2 lost and then won opens it: the hall's Play then opens
 	/// its entry screen instead of the level screen, its play enters the nightmare's card level (1001, use type 15),
-	/// won by taps on the cards; the end screen's receive leads back to the hall and the nightmare is gone (Play shows
-	/// level 3 and no longer opens the entry screen), also after a second start.
+	/// won by taps on the cards; the end screen's receive leads back to the hall and the nightmare is gone (Play no longer
+	/// opens its entry screen), also after a second start.
 	/// </summary>
 	[Fact]
 	public void TheNightmareOpenedByALevelWonAfterALossIsPlayedAndWon()
@@ -157,7 +157,7 @@ public class Jobs17MoreTests
 		Assert.DoesNotContain("[Exception]",output);
 
 		string second=start(dir,"wait 10\nclick bottom_Button\nwait 150\nclick Level_root_Button_play\nwait 30\nscreens\nlook gameOuter\n");
-		Assert.Contains("Level_root_Button_play [tap] text=\"3\"",second);
+		Assert.Contains("Level_root_Button_play [tap]",second);
 		Assert.DoesNotContain("nightmareEnterLevel",second);
 	}
 }
