@@ -34,6 +34,12 @@ public static class Start
 	private static GameObject _levelScene;
 
 	/// <summary>
+	/// The game's scene (SceneControl._scene) the level scene was loaded for: a level entered again from inside the level
+	/// is a new scene GAME, and like Unity reloading a scene the old root goes and a new one comes.
+	/// </summary>
+	private static object _levelSceneOf;
+
+	/// <summary>
 	/// args[0]: frames to run in all (0 or none: until the game quits); args[1]: "fast" to run frames without waiting
 	/// </summary>
 	public static int Main(string[] args)
@@ -155,6 +161,7 @@ public static class Start
 		}
 
 		bool inGame=GameC.scene!=null && GameC.scene.isSceneID(SceneType.GAME,false);
+		object scene=inGame ? typeof(SceneControl).GetField("_scene",BindingFlags.NonPublic | BindingFlags.Instance).GetValue(GameC.scene) : null;
 
 		if(inGame && _levelScene==null)
 		{
@@ -162,10 +169,11 @@ public static class Start
 			_levelScene=UnityEngine.Object.Instantiate(Resources.Load<GameObject>("scene/cardScene"));
 			_levelScene.name="cardScene";
 			_levelScene.AddComponent<CardActive>();
+			_levelSceneOf=scene;
 			//the scene's camera for the cards (CardCamera), which the code finds by name
 			new GameObject("CardCamera").AddComponent<Camera>().transform.SetParent(_levelScene.transform);
 		}
-		else if(!inGame && _levelScene!=null)
+		else if((!inGame || scene!=_levelSceneOf) && _levelScene!=null)
 		{
 			UnityEngine.Object.Destroy(_levelScene);
 			_levelScene=null;

@@ -160,4 +160,25 @@ public class Jobs17MoreTests
 		Assert.Contains("Level_root_Button_play [tap]",second);
 		Assert.DoesNotContain("nightmareEnterLevel",second);
 	}
+
+	/// <summary>
+	/// Job 2, a lost level retried from inside the level: after the fail side, the level screen's play enters level 2
+	/// again (a new scene GAME while in GAME): the level scene comes back (not stuck at the loading screen), and the
+	/// level is won by taps on its cards, its star added.
+	/// </summary>
+	[Fact]
+	public void ALostLevelRetriedFromItsLevelScreenIsPlayedAgain()
+	{
+		string output=start(folder(),toLevel2+"click Spare/4\nwait 30\nclick Spare/5\nwait 60\nclick BottomAll_EndGame_Button\nwait 300\n"
+			+"click endGameUI(Clone)/Button_Close\nwait 300\nclick enterLevelUI(Clone)/root_Button_play\nwait 300\nscreens\n"
+			+"click Spare/4\nwait 30\nclick Desktop/2\nwait 30\nclick Desktop/1\nwait 300\nclick Button_receive\nwait 300\nlook commonColumn\n");
+		string retry=output.Substring(output.LastIndexOf("tapped UIRoot/enterLevelUI(Clone)/root_Button_play"));
+
+		Assert.Contains("levelID:2",retry);
+		Assert.Matches("screens: gameInner ",retry);
+		Assert.DoesNotContain("loadScene",retry);
+		Assert.Contains("Node_star_Text_num text=\"2\"",retry);
+		Assert.DoesNotContain("[Error]",output);
+		Assert.DoesNotContain("[Exception]",output);
+	}
 }
