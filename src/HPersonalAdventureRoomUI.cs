@@ -153,7 +153,7 @@ public partial class HPersonalAdventureRoomUI: HGameUIBase
         HGameC.player.dispatch(PlayerEvent.PERSONAL_ADVENTURE_ROOM_CLOSE);
 
         // Only when this window is no longer in the WinManager stack and the level-entry screen is
-        // not showing are all windows closed and the game returned to level select.
+        // not showing are all windows closed and the game returned to the limited-time town (LevelSelect, state 5).
         if (!Tripeaks.Utils.WinManager.Instance.IsInstack(this.id) && !HGameUI.gameOuter.IsShowEnterLevelScreen)
         {
             Tripeaks.Utils.WinManager.Instance.CloseAll();

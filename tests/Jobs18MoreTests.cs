@@ -156,5 +156,26 @@ public class Jobs18MoreTests
 		Assert.DoesNotContain("[error]",output);
 		Assert.DoesNotContain("Exception",output);
 	}
+
+	/// <summary>
+	/// Job 5: leaving the personal adventure's room: its close returns the machine to the limited-time town (state 5,
+	/// entered from the room), which quits the adventure: the room and its mask are gone, and the room enters again.
+	/// </summary>
+	[Fact]
+	public void TheRoomsCloseReturnsToTheLimitedTimeTownAndTheRoomEntersAgain()
+	{
+		string dir=Path.Combine(Path.GetTempPath(),"Jobs18MoreTests-"+Guid.NewGuid().ToString("N"));
+		play(dir,toHall+wonLevel1);
+
+		string output=play(dir,toHall+"wait 1500\nclick Button_lte\nwait 200\nclick Scroll_left/g0/Button\nwait 600\nclick Button_roomClose\nwait 300\nscreens\nlook gameOuter\n"
+			+"click Scroll_left/g0/Button\nwait 600\nscreens\n");
+		string[] enters=output.Replace("\r","").Split("tapped UIRoot/gameOuterUI(Clone)/lte/gameOuterLte(Clone)/Scroll_left/g0/Button");
+		Assert.Equal(3,enters.Length);
+		Assert.Contains("Button_roomClose\nscreens: gameOuter trophyTips buildSpeak sceneTips commonColumn\n",enters[1]);
+		Assert.Contains("gameOuterLte(Clone)/Scroll_left/g0/Button [tap]",enters[1]);
+		Assert.Contains("screens: gameOuter trophyTips buildSpeak sceneTips personalAdventureRoom personalAdventureMask commonColumn",enters[2]);
+		Assert.DoesNotContain("[error]",output);
+		Assert.DoesNotContain("Exception",output);
+	}
 }
 

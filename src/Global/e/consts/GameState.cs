@@ -1,7 +1,8 @@
 /// <summary>
 /// 游戏状态机(GameStateMachine)的状态类型。Where the code names a registered state the number is
 /// that state's id: the lobby 1 (Hall, Building, and Game, the state the dinner party returns to),
-/// the card game 2 (InLevel, MainGame), the limited-time instance (LteFb) 5, the dinner party 7, the
+/// the card game 2 (InLevel, MainGame), the limited-time instance (LteFb) 5 (LteFbRoomInfo, and LevelSelect,
+/// the state the personal adventure's room (state 6) leaves to), the dinner party 7, the
 /// sub map 9 (SubMap, Elevator) and the mini game 10. LoginState is 0, the previous state the machine
 /// reports before any change. The code shows no state for the rest: they are numbered in name order
 /// from 101, ids that no state is registered under.
@@ -44,6 +45,11 @@ public class GameState
 	public const int LteFbRoomInfo=5;
 	
 	/// <summary>
+	/// 个人冒险房间退回的限时副本(LteFb)
+	/// </summary>
+	public const int LevelSelect=5;
+	
+	/// <summary>
 	/// 晚宴领地
 	/// </summary>
 	public const int BanquetTerritory=7;
@@ -80,8 +86,6 @@ public class GameState
 	public const int Graph=108;
 	
 	public const int InGame=109;
-	
-	public const int LevelSelect=110;
 	
 	public const int Loading=111;
 	
