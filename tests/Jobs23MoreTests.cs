@@ -65,6 +65,23 @@ public class Jobs23MoreTests
 		Assert.DoesNotContain("activityReturnFactory",screens[2]);
 		Assert.Equal("",re[1]);
 	}
+
+	/// <summary>
+	/// Treasure hunt: the server's player data has hunt 60066 running (progress 20 of 10+10+10) and its event open;
+	/// on the next start the login pop (WinPop type 48) opens the hunt for this player only.
+	/// </summary>
+	[Fact]
+	public void TreasureHuntEventFromTheServersDataPopsOnTheNextStart()
+	{
+		string f=Path.Combine(Path.GetTempPath(),"Jobs23MoreTests-"+Guid.NewGuid().ToString("N"));
+		start(f,"wait 10\nclick bottom_Button\nwait 150\nhunt 60066\npause\n");
+		string[] re=start(f,"wait 10\nclick bottom_Button\nwait 60\nonline\nwait 1500\nscreens\nlook activityTreasureHunt\n");
+		string[] screens=Array.FindAll(re[0].Split('\n'),l=>l.StartsWith("screens: "));
+
+		Assert.Contains("activityTreasureHunt",screens[0]);
+		Assert.Contains("bottom_Scroll_skins/g1/normal_count text=\"x1\"",re[0]);
+		Assert.Equal("",re[1]);
+	}
 }
 
 /// <summary>The start (start/Start.cs) fed a script; loaded by Jobs23MoreTests into a context of its own.</summary>
@@ -74,7 +91,7 @@ public static class Jobs23Run
 	/// The start fed the script's lines: the player's commands, and beside them "online" (the player online, as when
 	/// the server is reached), "pause" (the player leaves the app, which saves), "encore IDS" (the server's player data
 	/// of the return-encore part: no encore running, the pre-sale events IDS once opened; read as the player's data is
-	/// read) and "answer ID VALUES" (the server's answer with message id ID, its fields in order: i:int, l:long; read
+	/// read), "hunt F" (the server's player data: treasure hunt F running at progress 20, its event F open) and "answer ID VALUES" (the server's answer with message id ID, its fields in order: i:int, l:long; read
 	/// and run as BaseServer.onReceive runs it). Returns what it printed and the errors logged.
 	/// </summary>
 	public static string[] commands(string script)
@@ -108,6 +125,39 @@ public static class Jobs23Run
 				}
 
 				HGameC.player.activityReturnEncore.getHPartData().readBytesSimple(new BytesReadStream(w.getByteArray()));
+			}
+			else if(line.StartsWith("hunt "))
+			{
+				int f=int.Parse(line.Substring(5));
+				TreasureHunt2PartData h=new TreasureHunt2PartData();
+				h.initDefault();
+				TreasureHuntData one=new TreasureHuntData();
+				one.initDefault();
+				one.taskProcess=20;
+				h.huntData.put(f,one);
+				AchievementData running=new AchievementData();
+				running.id=f;
+				running.task=new TaskData();
+				running.task.id=f;
+				running.task.num=20;
+				h.runningDataMap.put(f,running);
+				BytesWriteStream w=new BytesWriteStream();
+				h.writeBytesSimple(w);
+				HGameC.player.treasureHunt2.getHPartData().readBytesSimple(new BytesReadStream(w.getByteArray()));
+
+				FunEventGroupPartData e=new FunEventGroupPartData();
+				w=new BytesWriteStream();
+				HGameC.player.funEventGroup.getHPartData().writeBytesSimple(w);
+				e.readBytesSimple(new BytesReadStream(w.getByteArray()));
+				FunEventGroupItemData ev=new FunEventGroupItemData();
+				ev.initDefault();
+				ev.id=f;
+				ev.isOpen=true;
+				ev.startTime=DateControl.getTimeMillis();
+				e.eventRunning.put(f,ev);
+				w=new BytesWriteStream();
+				e.writeBytesSimple(w);
+				HGameC.player.funEventGroup.getHPartData().readBytesSimple(new BytesReadStream(w.getByteArray()));
 			}
 			else if(line.StartsWith("answer "))
 			{
