@@ -48,6 +48,8 @@ public class FashionSurpriseBoxView
 	public FashionSurpriseBoxView(UIElement_fashionSurpriseBoxView element)
 	{
 		_element = element;
+		//hidden until Open, as the screen's prefab holds it (IsShow decides the screen's exit)
+		_element.setActive(false);
 		_element.Button_close.click = Close;
 		_element.Btn_x1.closeVibration();
 		_element.Btn_x10.closeVibration();
