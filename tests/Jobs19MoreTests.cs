@@ -20,8 +20,8 @@ public class Jobs19MoreTests
 		}
 	}
 
-	/// <summary>Jobs19MoreRun.commands in a fresh context with its saves in folder (none: a fresh one): what the start printed, the errors logged.</summary>
-	static string[] run(string commands,string folder=null)
+	/// <summary>The runner's commands (Jobs19MoreRun's, or JobsShopRun's) in a fresh context with its saves in folder (none: a fresh one): what the start printed, the errors logged.</summary>
+	static string[] run(string commands,string folder=null,string runner="Jobs19MoreRun")
 	{
 		string saved=Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH");
 		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",folder ?? Path.Combine(Path.GetTempPath(),"Jobs19MoreTests-"+Guid.NewGuid().ToString("N")));
@@ -29,7 +29,7 @@ public class Jobs19MoreTests
 		try
 		{
 			Assembly self=new StartContext().LoadFromAssemblyPath(typeof(Jobs19MoreTests).Assembly.Location);
-			return (string[])self.GetType("Jobs19MoreRun").GetMethod("commands").Invoke(null,new object[]{commands});
+			return (string[])self.GetType(runner).GetMethod("commands").Invoke(null,new object[]{commands});
 		}
 		finally
 		{
@@ -72,6 +72,25 @@ public class Jobs19MoreTests
 		Assert.Contains(" degradedGiftPack",re[0]);
 		Assert.Contains("degradedGiftPackUI(Clone)/Text_gold text=\"1,200\"",re[0]);
 		Assert.Contains("alert2UI(Clone)/Text_word1 text=\"PurchasingUnavailable\"",re[0]);
+	}
+
+	/// <summary>
+	/// Job 2, the small amount offer: the server's pack list of function 577 (its data read from bytes) puts the
+	/// offer's event good last in the shop; its activity button opens the offer (function 577 by UI row 371), whose
+	/// pack, once the server checks its buy, ends unpaid at the store.
+	/// </summary>
+	[Fact]
+	public void TheShopsEventGoodOpensTheSmallAmountOfferAndItsBuyEndsUnpaid()
+	{
+		string[] re=run(JobsShopRun.toHall+"!online\n!resp 15335 i:577 n:1 i:57701 b:0\n"+JobsShopRun.entries+"click Node_gold_Button_gold\nwait 60\nlook shop\n"
+			+"click sScroll/g4/activity_Button\nwait 60\nscreens\nlook smallAmountMain\nclick rewards/g0/button_buy\nwait 10\n!resp 15334 i:57701\nwait 30\nlook alert2\n",null,"JobsShopRun");
+
+		Assert.Equal("",re[1]);
+		Assert.Matches("tapped UIRoot/shopUI\\(Clone\\)/sScroll/g4/activity_Button\nscreens: .* smallAmountMain",re[0]);
+		Assert.Contains("smallAmountMainUI(Clone)/rewards/g0/button_txt text=\"2.99\"",re[0]);
+		Assert.Contains("alert2UI(Clone)/Text_word1 text=\"PurchasingUnavailable\"",re[0]);
+		//nothing granted: the coins are as the hall left them
+		Assert.Equal(re[2],re[3]);
 	}
 }
 
