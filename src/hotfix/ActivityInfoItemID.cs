@@ -14,11 +14,11 @@ namespace hotfix
 		public const int CatchFish = 7;
 		public const int CHRISDMAS_PACK = 8;
 		public const int EMIGRATED1 = 9;
-		public const int EMIGRATED2 = 10;
+		public const int EMIGRATED2 = 14;
 		public const int EMIGRATED3 = 11;
 		public const int ESCAPE = 12;
 		public const int GHOSTBOX = 13;
-		public const int KITEFLY = 14;
+		public const int KITEFLY = 10;
 		public const int MALLPROGRESS = 15;
 		public const int MALLPROGRESS2 = 16;
 		public const int MONOPOLY = 17;
