@@ -62,18 +62,19 @@ public class Jobs22MoreTests
 
 	/// <summary>
 	/// The picnic (activity 10, the kite): its activity info item shows on the level's enter screen (online only,
-	/// as ActivityInfoListView.CheckShow asks); tapping it opens the picnic screen.
+	/// as ActivityInfoListView.CheckShow asks); tapping it opens the picnic screen. Level 1 won flies the kite one step
+	/// (step 1), and the picnic opened again lights the first link.
 	/// </summary>
 	[Fact]
 	public void PicnicOpensFromTheEnterScreensKiteItem()
 	{
 		string[] re=start("wait 10\nclick bottom_Button\nwait 150\nonline\nclick Level_root_Button_play\nwait 60\nlook enterLevel\nscreens\nclick activityInfoItem(Clone)/btn\nwait 30\nscreens\nlook picnic\nclick Button_collect\nwait 30\nclick enterLevelUI(Clone)/root_Button_play\nwait 300\n"
-			+"click Desktop/2\nwait 30\nclick Desktop/1\nwait 30\nclick Desktop/3\nwait 30\nwait 300\nscreens\nlook endGame\nclick Button_receive\nwait 300\nscreens\nclick Level_root_Button_play\nwait 60\nlook enterLevel\nclick activityInfoItem(Clone)/btn\nwait 30\nscreens\nlook picnic\n");
+			+"click Desktop/2\nwait 30\nclick Desktop/1\nwait 30\nclick Desktop/3\nwait 30\nwait 300\nscreens\nclick Button_receive\nwait 300\nscreens\nclick Level_root_Button_play\nwait 300\nlook enterLevel\nclick activityInfoItem(Clone)/btn\nwait 30\nscreens\nlook picnic\n");
 
-		File.WriteAllText("/tmp/o22out.txt",re[0]+"\n-----\n"+re[1]);
 		Assert.Contains("activityInfoItem(Clone)/activityInfoItemKiteCommon/Slider_progress [tap]",re[0]);
 		Assert.Matches("screens: enterLevel .*picnic",re[0]);
 		Assert.Contains("picnicUI(Clone)/Text_word text=\"Kite_desc\"",re[0]);
+		Assert.Matches("link1_Image1 image=kite_link\n(.|\n)*screens: .*endGame(.|\n)*link1_Image1 image=kite_link_1\n",re[0]);
 		Assert.Equal("",re[1]);
 	}
 }
