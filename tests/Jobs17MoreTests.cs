@@ -181,4 +181,28 @@ public class Jobs17MoreTests
 		Assert.DoesNotContain("[Error]",output);
 		Assert.DoesNotContain("[Exception]",output);
 	}
+
+	/// <summary>
+	/// Job 4, the sheep nightmare: level 2 lost twice and then won picks nightmare 2 (level 1002, use type 18); its play
+	/// shows the sheep screen over the card level, whose close opens the nightmare end screen; its close gives up
+	/// back to the hall.
+	/// </summary>
+	[Fact]
+	public void TheSheepNightmareOpensItsScreenAndItsEndScreen()
+	{
+		string play="click Level_root_Button_play\nwait 30\nclick root_Button_play\nwait 300\n";
+		string lose="click Spare/4\nwait 30\nclick Spare/5\nwait 60\nclick BottomAll_EndGame_Button\nwait 300\n"
+			+"click endGameUI(Clone)/Button_Close\nwait 300\nclick enterLevelUI(Clone)/Button_close\nwait 300\n";
+		string output=start(folder(),toLevel2+lose+play+lose+play
+			+"click Spare/4\nwait 30\nclick Desktop/2\nwait 30\nclick Desktop/1\nwait 300\nclick Button_receive\nwait 300\n"
+			+"click Level_root_Button_play\nwait 30\nclick Button_play\nwait 300\nscreens\nclick nightmareSheepUI(Clone)/Button_close\nwait 100\n"
+			+"screens\nclick nightmareEndGameUI(Clone)/Button_Close\nwait 300\nscreens\n");
+
+		Assert.Contains("levelID:1002",output);
+		Assert.Matches("screens: .*nightmareSheep",output);
+		Assert.Matches("screens: .*nightmareEndGame nightmareSheep",output);
+		Assert.Contains("screens: gameOuter trophyTips buildSpeak sceneTips commonColumn",output.Substring(output.LastIndexOf("nightmareEndGameUI(Clone)/Button_Close")));
+		Assert.DoesNotContain("[Error]",output);
+		Assert.DoesNotContain("[Exception]",output);
+	}
 }
