@@ -91,8 +91,8 @@ public static class Jobs23Run
 	/// The start fed the script's lines: the player's commands, and beside them "online" (the player online, as when
 	/// the server is reached), "pause" (the player leaves the app, which saves), "encore IDS" (the server's player data
 	/// of the return-encore part: no encore running, the pre-sale events IDS once opened; read as the player's data is
-	/// read), "hunt F" (the server's player data: treasure hunt F running at progress 20, its event F open) and "answer ID VALUES" (the server's answer with message id ID, its fields in order: i:int, l:long; read
-	/// and run as BaseServer.onReceive runs it). Returns what it printed and the errors logged.
+	/// read), "hunt F" (the server's player data: treasure hunt F running at progress 20, its event F open) and "answer ID VALUES" (the server's answer, written and run as
+	/// BoardGamesRun.answer does). Returns what it printed and the errors logged.
 	/// </summary>
 	public static string[] commands(string script)
 	{
@@ -160,26 +160,7 @@ public static class Jobs23Run
 				HGameC.player.funEventGroup.getHPartData().readBytesSimple(new BytesReadStream(w.getByteArray()));
 			}
 			else if(line.StartsWith("answer "))
-			{
-				string[] a=line.Substring(7).Split(' ');
-				BytesWriteStream w=new BytesWriteStream();
-				w.writeInt(int.Parse(a[0]));
-				int pos=w.startWriteObj();
-
-				for(int i=1;i<a.Length;++i)
-				{
-					if(a[i][0]=='i')
-						w.writeInt(int.Parse(a[i].Substring(2)));
-					else
-						w.writeLong(long.Parse(a[i].Substring(2)));
-				}
-
-				w.endWriteObj(pos);
-				BytesReadStream r=new BytesReadStream(w.getByteArray());
-				BaseResponse response=(BaseResponse)BytesControl.createResponse(r.readInt());
-				response.readFromStream(r);
-				response.run();
-			}
+				BoardGamesRun.answer(output,line.Substring(7).Split(' '));
 			else
 				Start.command(line);
 		}

@@ -278,7 +278,7 @@ public static class BoardGamesRun
 	}
 
 	/// <summary>The server's answer: message id, then its fields in the object as the response reads them.</summary>
-	static void answer(StringWriter output,string[] a)
+	public static void answer(StringWriter output,string[] a)
 	{
 		BytesWriteStream w=new BytesWriteStream();
 		w.writeInt(int.Parse(a[0]));
