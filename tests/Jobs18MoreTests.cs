@@ -40,8 +40,8 @@ public class Jobs18MoreTests
 		}
 	}
 
-	/// <summary>WardrobeRun.play in a fresh context with its saves in folder.</summary>
-	static string online(string folder,string before,byte[] answer,string after)
+	/// <summary>JobsShopRun.commands in a fresh context with its saves in folder: what the start printed, the errors logged.</summary>
+	static string[] shop(string folder,string input)
 	{
 		string saved=Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH");
 		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",folder);
@@ -49,7 +49,7 @@ public class Jobs18MoreTests
 		try
 		{
 			Assembly self=new StartContext().LoadFromAssemblyPath(typeof(Jobs18MoreTests).Assembly.Location);
-			return (string)self.GetType("WardrobeRun").GetMethod("play").Invoke(null,new object[]{before,answer,after});
+			return (string[])self.GetType("JobsShopRun").GetMethod("commands").Invoke(null,new object[]{input});
 		}
 		finally
 		{
@@ -205,53 +205,15 @@ public class Jobs18MoreTests
 		string dir=Path.Combine(Path.GetTempPath(),"Jobs18MoreTests-"+Guid.NewGuid().ToString("N"));
 		play(dir,toHall+wonLevel1);
 
-		BytesWriteStream w=new BytesWriteStream();
-		w.writeInt(AddWardrobeItemsResponse.dataID);
-		int pos=w.startWriteObj();
-		w.writeLen(1);
-		w.writeInt(201);
-		w.endWriteObj(pos);
-
-		string output=online(dir,toHall+"click bottomGroup_Node_skin/Button\nwait 60\nscreens\n",w.getByteArray(),"click bottomGroup_Node_skin/Button\nwait 300\nscreens\nlook wardrobe\n");
-		//offline the wardrobe hides itself at once
-		Assert.Contains("bottomGroup_Node_skin/Button\nscreens: gameOuter trophyTips buildSpeak sceneTips commonColumn\nanswered",output);
-		//online: the skin the server granted (owned) and the shop's skin at its coin price
-		Assert.Contains("answered AddWardrobeItemsResponse\ntapped UIRoot/gameOuterUI(Clone)/bottomGroup_Node_skin/Button\nscreens: gameOuter trophyTips buildSpeak wardrobe sceneTips commonColumn",output);
+		string[] re=shop(dir,toHall+"click bottomGroup_Node_skin/Button\nwait 60\nscreens\n!online\n!resp "+AddWardrobeItemsResponse.dataID+" n:1 i:201\n"
+			+"click bottomGroup_Node_skin/Button\nwait 300\nscreens\nlook wardrobe\n");
+		string output=re[0];
+		//offline the wardrobe hides itself at once; online (the server granted skin 201) it opens
+		Assert.Contains("bottomGroup_Node_skin/Button\nscreens: gameOuter trophyTips buildSpeak sceneTips commonColumn\ntapped UIRoot/gameOuterUI(Clone)/bottomGroup_Node_skin/Button\nscreens: gameOuter trophyTips buildSpeak wardrobe sceneTips commonColumn",output);
+		//the skin the server granted (owned) and the shop's skin at its coin price
 		Assert.Contains("scro_skinItem/g0/icon image=wardrobe_201_icon",output);
 		Assert.Contains("scro_skinItem/g1/icon image=wardrobe_202_icon",output);
 		Assert.Contains("scro_skinItem/g1/price text=\"300\"",output);
-		Assert.DoesNotContain("[error]",output);
-		Assert.DoesNotContain("Exception",output);
-	}
-}
-
-/// <summary>The start fed the player's commands, then the player online (as when the server is reached), then more commands.</summary>
-public static class WardrobeRun
-{
-	/// <summary>What the start printed, with each error or exception logged as a line "[error] ...".</summary>
-	public static string play(string before,byte[] answer,string after)
-	{
-		StringWriter output=new StringWriter();
-		UnityEngine.Application.logMessageReceived+=(text,stack,type)=>
-		{
-			if(type==UnityEngine.LogType.Error || type==UnityEngine.LogType.Exception)
-				output.WriteLine("[error] "+text);
-		};
-
-		Start.run(new StringReader(before),output,UnityEngine.Time.frameCount+1,true);
-		GameC.player.system.setOnline(true);
-
-		BytesReadStream r=new BytesReadStream(answer);
-		BaseResponse response=(BaseResponse)BytesControl.createResponse(r.readInt());
-		response.readFromStream(r);
-		response.run();
-		output.WriteLine("answered "+response.getDataClassName());
-
-		foreach(string line in after.Split('\n'))
-		{
-			Start.command(line);
-		}
-
-		return output.ToString();
+		Assert.Equal("",re[1]);
 	}
 }
