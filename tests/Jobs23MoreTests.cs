@@ -27,7 +27,7 @@ public class Jobs23MoreTests
 	}
 
 	/// <summary>The start fed the script (see Jobs23Run.commands) with its saves in folder; what it printed, then the errors logged.</summary>
-	static string[] start(string folder,string script)
+	internal static string[] start(string folder,string script)
 	{
 		string saved=Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH");
 		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",folder);
@@ -91,7 +91,7 @@ public static class Jobs23Run
 	/// The start fed the script's lines: the player's commands, and beside them "online" (the player online, as when
 	/// the server is reached), "pause" (the player leaves the app, which saves), "encore IDS" (the server's player data
 	/// of the return-encore part: no encore running, the pre-sale events IDS once opened; read as the player's data is
-	/// read), "hunt F" (the server's player data: treasure hunt F running at progress 20, its event F open) and "answer ID VALUES" (the server's answer with message id ID, its fields in order: i:int, l:long; read
+	/// read), "hunt F" (the server's player data: treasure hunt F running at progress 20, its event F open) and "answer ID VALUES" (the server's answer with message id ID, its fields in order: i:int, l:long, t:PROGRESS,TIERS.. a hunt's data; read
 	/// and run as BaseServer.onReceive runs it). Returns what it printed and the errors logged.
 	/// </summary>
 	public static string[] commands(string script)
@@ -170,6 +170,21 @@ public static class Jobs23Run
 				{
 					if(a[i][0]=='i')
 						w.writeInt(int.Parse(a[i].Substring(2)));
+					else if(a[i][0]=='t')
+					{
+						//a hunt's data: its progress, then its claimed tiers
+						string[] xs=a[i].Substring(2).Split(',');
+						TreasureHuntData one=new TreasureHuntData();
+						one.initDefault();
+						one.taskProcess=int.Parse(xs[0]);
+
+						for(int k=1;k<xs.Length;++k)
+						{
+							one.rewards.add(int.Parse(xs[k]));
+						}
+
+						w.writeDataFullNotNull(one);
+					}
 					else
 						w.writeLong(long.Parse(a[i].Substring(2)));
 				}
