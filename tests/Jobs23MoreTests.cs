@@ -27,7 +27,7 @@ public class Jobs23MoreTests
 	}
 
 	/// <summary>The start fed the script (see Jobs23Run.commands) with its saves in folder; what it printed, then the errors logged.</summary>
-	static string[] start(string folder,string script)
+	internal static string[] start(string folder,string script)
 	{
 		string saved=Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH");
 		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",folder);

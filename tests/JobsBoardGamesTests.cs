@@ -234,7 +234,7 @@ public static class BoardGamesRun
 	/// entry that shows the icon), "online" (the player online, as when the server is reached), "currency ID N" (N
 	/// of the currency given, as a grant of the server) and "answer ID VALUES" (the server's answer with message id
 	/// ID: its fields written in order, i:int, b:bool (0/1), l:long, s:string, L:list of ints (comma separated),
-	/// D:ITEM,NUM an item data object, n:N a length, O:CLASS;FIELD=VALUE;.. a data object (an int array's values split by |), G:N1,N2,.. a bingo card of these numbers, read and run as BaseServer.onReceive runs it). Returns what it printed and
+	/// D:ITEM,NUM an item data object, n:N a length, O:CLASS;FIELD=VALUE;.. a data object (an int array's or int set's values split by |), G:N1,N2,.. a bingo card of these numbers, read and run as BaseServer.onReceive runs it). Returns what it printed and
 	/// the errors logged.
 	/// </summary>
 	public static string[] commands(string script)
@@ -337,7 +337,10 @@ public static class BoardGamesRun
 					{
 						string[] kv=fs[f].Split('=');
 						FieldInfo field=data.GetType().GetField(kv[0]);
-						field.SetValue(data,field.FieldType==typeof(int[]) ? Array.ConvertAll(kv[1].Split('|'),int.Parse) : Convert.ChangeType(kv[1],field.FieldType));
+						if(field.FieldType==typeof(IntSet))
+							Array.ForEach(kv[1].Split('|'),x=>((IntSet)field.GetValue(data)).add(int.Parse(x)));
+						else
+							field.SetValue(data,field.FieldType==typeof(int[]) ? Array.ConvertAll(kv[1].Split('|'),int.Parse) : Convert.ChangeType(kv[1],field.FieldType));
 					}
 
 					w.writeDataFullNotNull(data);
