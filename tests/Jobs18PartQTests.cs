@@ -1,0 +1,60 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Runtime.Loader;
+using Xunit;
+
+/// <summary>Issue 18 job 3, the skins: each start in a context of its own, its saves in a folder of its own.</summary>
+public class Jobs18PartQTests
+{
+	class StartContext:AssemblyLoadContext
+	{
+		protected override Assembly Load(AssemblyName name)
+		{
+			if(name.Name!="Program" && name.Name!="Stubs" && name.Name!="Start" && name.Name!=typeof(Jobs18PartQTests).Assembly.GetName().Name)
+				return null;
+
+			return LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory,name.Name+".dll"));
+		}
+	}
+
+	const string toHall="wait 10\nclick bottom_Button\nwait 150\n";
+
+	/// <summary>TownRun.play in a fresh context with its saves in folder: what the start printed, the errors logged.</summary>
+	static string play(string folder,string commands)
+	{
+		string saved=Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH");
+		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",folder);
+
+		try
+		{
+			Assembly self=new StartContext().LoadFromAssemblyPath(typeof(Jobs18PartQTests).Assembly.Location);
+			return (string)self.GetType("TownRun").GetMethod("play").Invoke(null,new object[]{commands,null,"",""});
+		}
+		finally
+		{
+			Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",saved);
+		}
+	}
+
+	/// <summary>
+	/// Job 3: the profile's card button opens the skin screen; a card back tapped there is worn: the profile shows it,
+	/// and after a second start so do the level's cards.
+	/// </summary>
+	[Fact]
+	public void TheCardBackSetInTheSkinScreenIsWornAndKeptAfterASecondStart()
+	{
+		string dir=Path.Combine(Path.GetTempPath(),"Jobs18PartQTests-"+Guid.NewGuid().ToString("N"));
+		string output=play(dir,toHall+"click Button_open\nwait 30\nlook functionGroup\nclick button_exchange\nwait 30\nscreens\nclick g1/Button\nwait 30\nlook functionGroup\n");
+		Assert.Contains("HFunctionGroupUILogic/backCard image=Card_Back_1",output);
+		Assert.Contains("functionGroupSetSkin commonColumn",output);
+		Assert.Contains("HFunctionGroupUILogic/backCard image=Card_Back_2",output);
+		Assert.DoesNotContain("[error]",output);
+		Assert.DoesNotContain("Exception",output);
+
+		output=play(dir,toHall+"click Level_root_Button_play\nwait 30\nclick root_Button_play\nwait 300\nlook cardScene\n");
+		Assert.Contains("Spare/8/rotate/clickImg/anim/Root/Back(Clone) image=Card_Back_2",output);
+		Assert.DoesNotContain("Card_Back_1",output);
+		Assert.DoesNotContain("[error]",output);
+	}
+}
