@@ -57,4 +57,23 @@ public class Jobs18PartQTests
 		Assert.DoesNotContain("Card_Back_1",output);
 		Assert.DoesNotContain("[error]",output);
 	}
+
+	/// <summary>
+	/// Job 3: in the room's second task the red sofa costs 50 coins: placing it pays them (the plain sofa would leave 700
+	/// of the coins the level and the tasks gave), and the coins stay paid after a second start.
+	/// </summary>
+	[Fact]
+	public void TheRoomsSkinBoughtWithCoinsInItsTaskPaysThem()
+	{
+		string dir=Path.Combine(Path.GetTempPath(),"Jobs18PartQTests-"+Guid.NewGuid().ToString("N"));
+		string output=play(dir,toHall+"click Level_root_Button_play\nwait 30\nclick root_Button_play\nwait 300\nclick Desktop/2\nwait 30\nclick Desktop/1\nwait 30\nclick Desktop/3\nwait 300\n"
+			+"click endGameUI(Clone)/Button_receive\nwait 300\nclick Node_quickTask\nwait 30\nclick Button_ok\nwait 300\nclick awesomeItemUI(Clone)/Button_receive\nwait 30\nclick Node_quickTask\nwait 30\nclick Button_ok\nwait 300\n"
+			+"click itemContent/1\nwait 10\nlook buySkin\nclick bottom_Button_check\nwait 30\nclick awesomeItemUI(Clone)/Button_receive\nwait 200\nclick awesomeSkinUI(Clone)/Button_receive\nwait 100\n");
+		Assert.Contains("bottom_tips_skin2_Image_name text=\"room1_sofa_red\"",output);
+		Assert.Contains("bottom_tips_skin2_event3_Text_num text=\"50\"",output);
+		Assert.DoesNotContain("[error]",output);
+
+		output=play(dir,toHall+"look commonColumn\n");
+		Assert.Contains("Node_gold_Button_gold_Text_num text=\"650\"",output);
+	}
 }
