@@ -53,6 +53,7 @@ public class Jobs19PartQTests
 
 		Assert.Equal("",re[1]);
 		Assert.Matches("tapped UIRoot/shopUI\\(Clone\\)/sScroll/g4/activity_Button\nscreens: .* sevenDayGift",re[0]);
+		Assert.Contains("sevenDayGiftUI(Clone)/bigRewardItem/Text_count text=\"3000\"",re[0]);
 		Assert.Contains("alert2UI(Clone)/Text_word1 text=\"PurchasingUnavailable\"",re[0]);
 		Assert.Equal(re[2],re[3]);
 	}
