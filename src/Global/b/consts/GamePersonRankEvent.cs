@@ -6,10 +6,10 @@ public static class GamePersonRankEvent
 	/// <summary>
 	/// 刷新次数变化
 	/// </summary>
-	public const int personRankReloadCountChange = 9030;
+	public const int personRankReloadCountChange = 648;
 	
 	/// <summary>
 	/// 领奖完成
 	/// </summary>
-	public const int personRankRewardReceiveCompleted = 9031;
+	public const int personRankRewardReceiveCompleted = 649;
 }
