@@ -27,11 +27,11 @@ public class Jobs21PartQTests
 		}
 	}
 
-	/// <summary>The start fed the script (see PartQRun.commands) with its saves in a fresh folder; what it printed, then the errors logged.</summary>
-	static string[] start(string script)
+	/// <summary>The start fed the script (see PartQRun.commands) with its saves in folder; what it printed, then the errors logged.</summary>
+	static string[] start(string folder,string script)
 	{
 		string saved=Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH");
-		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",Path.Combine(Path.GetTempPath(),"Jobs21PartQTests-"+Guid.NewGuid().ToString("N")));
+		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",folder);
 
 		try
 		{
@@ -48,13 +48,16 @@ public class Jobs21PartQTests
 	/// The new competition (its activity row opens it, no hall entry): its window, opened as the game's pop opens it,
 	/// shows the join view; its way (the stops start, point_N, end) is laid out in the prefab's art, which the blank
 	/// placeholder lacks: its only errors. The server's join answer joins the player: level 1 played shows the
-	/// competition's panel in the level with the player first, and won adds its stars (10) to the player's score.
+	/// competition's panel in the level with the player first, and won adds its stars (10) to the player's score,
+	/// still there on the next start.
 	/// </summary>
 	[Fact]
 	public void TheNewCompetitionJoinedAddsStarsForAWonLevel()
 	{
-		string[] re=start("wait 10\nclick bottom_Button\nwait 1200\nonline\nopen\nwait 60\nscreens\nlook newEmigratedCompetition\njoin\nwait 30\n"
-			+"click Level_root_Button_play\nwait 30\nclick root_Button_play\nwait 300\nscreens\nlook gameInnerEmigratedCompetition\nclick Desktop/2\nwait 30\nclick Desktop/1\nwait 30\nclick Desktop/3\nwait 300\nscreens\nscore\n");
+		string f=Path.Combine(Path.GetTempPath(),"Jobs21PartQTests-"+Guid.NewGuid().ToString("N"));
+		string[] re=start(f,"wait 10\nclick bottom_Button\nwait 1200\nonline\nopen\nwait 60\nscreens\nlook newEmigratedCompetition\njoin\nwait 30\n"
+			+"click Level_root_Button_play\nwait 30\nclick root_Button_play\nwait 300\nscreens\nlook gameInnerEmigratedCompetition\nclick Desktop/2\nwait 30\nclick Desktop/1\nwait 30\nclick Desktop/3\nwait 300\nscreens\nscore\npause\n");
+		string[] again=start(f,"wait 10\nclick bottom_Button\nwait 300\nscore\n");
 		string[] screens=Array.FindAll(re[0].Split('\n'),l=>l.StartsWith("screens: "));
 
 		Assert.Matches("newEmigratedCompetition",screens[0]);
@@ -63,6 +66,7 @@ public class Jobs21PartQTests
 		Assert.Contains("emigratedCompetitionHeadList/g0/Text_rank text=\"1\"",re[0]);
 		Assert.Matches("endGame .*gameInnerEmigratedCompetition",screens[2]);
 		Assert.Contains("score: 10",re[0]);
+		Assert.Contains("score: 10",again[0]);
 		Assert.All(Regex.Split(re[1],"\n(?! )"),e=>Assert.Matches("^没有(start|end)节点$|NewEmigratedCompetitionWay..ctor",e));
 	}
 }
@@ -75,7 +79,8 @@ public static class PartQRun
 
 	/// <summary>
 	/// The start fed the script's lines: the player's commands, and beside them "online" (the player online, as when
-	/// the server is reached), "open" (the competition's window opened as WinPopNewEmigratedCom opens it) and "join"
+	/// the server is reached), "open" (the competition's window opened as WinPopNewEmigratedCom opens it), "pause" (the
+	/// player leaves the app, which saves), "score" (the player's competition score) and "join"
 	/// (the server's join answer, read and run as BaseServer.onReceive runs it). Returns what it printed and the
 	/// errors logged.
 	/// </summary>
@@ -97,6 +102,8 @@ public static class PartQRun
 				GameC.player.system.setOnline(true);
 			else if(line=="open")
 				HGameUI.newEmigratedCompetition.Open(true,functionId);
+			else if(line=="pause")
+				GameC.main.applicationPause(true);
 			else if(line=="join")
 				join();
 			else if(line=="score")
