@@ -1,0 +1,61 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Runtime.Loader;
+using Xunit;
+
+/// <summary>
+/// Issue 22 job 10, the Christmas gift pack (activity 9, CURSED_TREE_GIFT_PACK, its pack function 909): run from the
+/// start as a player runs it, in a context of its own, with the server's answers read from bytes through the game's
+/// own reading and run (JobsShopRun.commands).
+/// </summary>
+public class Jobs22PartQTests
+{
+	/// <summary>Loads the game, the stand-ins, the start and this assembly afresh; the rest is shared.</summary>
+	class StartContext:AssemblyLoadContext
+	{
+		protected override Assembly Load(AssemblyName name)
+		{
+			if(name.Name!="Program" && name.Name!="Stubs" && name.Name!="Start" && name.Name!=typeof(Jobs22PartQTests).Assembly.GetName().Name)
+				return null;
+
+			return LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory,name.Name+".dll"));
+		}
+	}
+
+	/// <summary>JobsShopRun.commands in a fresh context with its saves in a fresh folder.</summary>
+	static string[] run(string commands)
+	{
+		string saved=Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH");
+		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",Path.Combine(Path.GetTempPath(),"Jobs22PartQTests-"+Guid.NewGuid().ToString("N")));
+
+		try
+		{
+			Assembly self=new StartContext().LoadFromAssemblyPath(typeof(Jobs22PartQTests).Assembly.Location);
+			return (string[])self.GetType("JobsShopRun").GetMethod("commands").Invoke(null,new object[]{commands});
+		}
+		finally
+		{
+			Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",saved);
+		}
+	}
+
+	/// <summary>
+	/// The server's pack list of function 909 (read from bytes) puts the pack's event good last in the shop; its
+	/// activity button opens the Christmas pack (function 909 by UI row 336) with its three days' rewards; its buy,
+	/// once the server checks it, ends unpaid at the store, and nothing is granted.
+	/// </summary>
+	[Fact]
+	public void TheShopsEventGoodOpensTheChristmasPack()
+	{
+		string[] re=run(JobsShopRun.toHall+"!online\n!resp 15335 i:909 n:4 i:90901 i:90902 i:90903 i:90904 b:0\n"+JobsShopRun.entries+"click Node_gold_Button_gold\nwait 60\nlook shop\n"
+			+"click sScroll/g4/activity_Button\nwait 60\nscreens\nlook christmas\nclick Button_buy\nwait 10\n!resp 15334 i:90901\nwait 30\nlook alert2\n");
+
+		Assert.Equal("",re[1]);
+		Assert.Matches("tapped UIRoot/shopUI\\(Clone\\)/sScroll/g4/activity_Button\nscreens: .* christmas",re[0]);
+		Assert.Contains("christmasUI(Clone)/day1/items/g0/upText text=\"x3000\"",re[0]);
+		Assert.Contains("christmasUI(Clone)/Text_price text=\"2.99\"",re[0]);
+		Assert.Contains("alert2UI(Clone)/Text_word1 text=\"PurchasingUnavailable\"",re[0]);
+		Assert.Equal(re[2],re[3]);
+	}
+}
