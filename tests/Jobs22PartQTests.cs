@@ -58,4 +58,21 @@ public class Jobs22PartQTests
 		Assert.Contains("alert2UI(Clone)/Text_word1 text=\"PurchasingUnavailable\"",re[0]);
 		Assert.Equal(re[2],re[3]);
 	}
+
+	/// <summary>
+	/// The pack's reward: the server's charge answer for function 909 (its pack bought) shows on the open pack through
+	/// its buy event (the buy hidden, day 1's receive button, days 2 and 3 counting down); the tap sends the claim, and
+	/// the server's claim answer for day 1 (index 0) reaches the pack through its receive event: day 1 is received.
+	/// </summary>
+	[Fact]
+	public void TheChristmasPacksChargeOpensItsDayRewardAndTheClaimMarksIt()
+	{
+		string[] re=run(JobsShopRun.toHall+"!online\n!resp 15335 i:909 n:4 i:90901 i:90902 i:90903 i:90904 b:0\n"+JobsShopRun.entries+"click Node_gold_Button_gold\nwait 60\n"
+			+"click sScroll/g4/activity_Button\nwait 60\n!resp 15525 i:909 b:1\nwait 30\nlook christmas\nclick day1/Button_receive\nwait 10\n!resp 15524 i:909 i:0\nwait 30\nlook christmas\n");
+
+		Assert.Equal("",re[1]);
+		Assert.Matches("day1/Button_receive \\[tap\\]\n(.|\n)*day2/Text_time text=\"\\d",re[0]);
+		Assert.DoesNotContain("Button_buy",re[0]);
+		Assert.Matches("tapped UIRoot/christmasUI\\(Clone\\)/day1/Button_receive\n(?!(.|\n)*day1/Button_receive)",re[0]);
+	}
 }
