@@ -1069,7 +1069,7 @@ public class GGlobalConfigData:BaseData
 	
 	/// <summary>
 	/// Fills only the required fields, so a default object can be written without nullObjError.
-	/// adTaskDOS and layerAdsConfigDO stay null and are written with a false flag.
+	/// adTaskDOS starts empty; layerAdsConfigDO stays null and is written with a false flag.
 	/// </summary>
 	public override void initDefault()
 	{
@@ -1077,6 +1077,7 @@ public class GGlobalConfigData:BaseData
 		configDOMap=new IntObjectMap<RemoteConfigData>();
 		adsConfigDO=new AdsConfigData();
 		adsConfigDO.initDefault();
+		adTaskDOS=new SList<AdTaskData>();
 	}
 	
 	/// <summary>

@@ -1,0 +1,65 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Runtime.Loader;
+using Xunit;
+
+/// <summary>
+/// Issue 23, job 4's advertising task (function 249), run from the start as a player runs it; the server's ad tasks
+/// read from bytes through the game's own reading and run (Jobs23Run's "online" and "answer" lines).
+/// </summary>
+public class Jobs23PartQbTests
+{
+	/// <summary>Loads the game, the stand-ins, the start and this assembly afresh; the rest is shared.</summary>
+	class RunContext:AssemblyLoadContext
+	{
+		protected override Assembly Load(AssemblyName name)
+		{
+			if(name.Name!="Program" && name.Name!="Stubs" && name.Name!="Start" && name.Name!=typeof(Jobs23PartQbTests).Assembly.GetName().Name)
+				return null;
+
+			return LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory,name.Name+".dll"));
+		}
+	}
+
+	/// <summary>Jobs23Run.commands(script) in a fresh context with a fresh save folder: what it printed, the errors logged.</summary>
+	static string[] run(string script)
+	{
+		string saved=Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH");
+		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",Path.Combine(Path.GetTempPath(),"Jobs23PartQbTests-"+Guid.NewGuid().ToString("N")));
+
+		try
+		{
+			Assembly self=new RunContext().LoadFromAssemblyPath(typeof(Jobs23PartQbTests).Assembly.Location);
+			return (string[])self.GetType("Jobs23Run").GetMethod("commands").Invoke(null,new object[]{script});
+		}
+		finally
+		{
+			Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",saved);
+		}
+	}
+
+	/// <summary>The server's ad tasks (RefRemoteConfigResponse's task list): two tasks, 100 and 200 of item 1.</summary>
+	const string adTasks="answer 15375 b:0 b:0 b:0 b:0 b:1 n:2 b:1 O:AdTaskData;id=1;rewardId=1;rewardNum=100 b:1 O:AdTaskData;id=2;rewardId=1;rewardNum=200\n";
+
+	/// <summary>
+	/// Job 4, the advertising task (function 249, open from level 1): offline the game asks for the ad tasks and the
+	/// hall's right bar has no entry for it; with the server's ad tasks at login its entry shows, ready to claim, and
+	/// opens the advertising task.
+	/// </summary>
+	[Fact]
+	public void TheAdvertisingTaskOpensWithTheServersAdTasks()
+	{
+		string[] offline=run("wait 10\nclick bottom_Button\nwait 1400\nscreens\nlook gameOuter\n");
+		string[] re=run("wait 10\nclick bottom_Button\nwait 60\nonline\n"+adTasks+"wait 1340\nlook gameOuter\n"
+			+"click activityScrollRight/g0/activityItem/Button\nwait 60\nscreens\n");
+
+		Assert.Equal("",offline[1]);
+		Assert.Contains("screens: gameOuter trophyTips buildSpeak sceneTips commonColumn\n",offline[0]);
+		Assert.DoesNotContain("image=activity_adTask",offline[0]);
+		Assert.Equal("",re[1]);
+		Assert.Contains("activityScrollRight/g0/activityItem/Image_icon image=activity_adTask",re[0]);
+		Assert.Contains("activityScrollRight/g0/activityItem/Text_countDown text=\"Text_claim\"",re[0]);
+		Assert.Matches("tapped UIRoot/gameOuterUI\\(Clone\\)/activityScrollRight/g0/activityItem/Button\nscreens: .*advertisingtask",re[0]);
+	}
+}
