@@ -306,7 +306,8 @@ namespace UnityEngine.UI
 
 		public RectTransform fillRect
 		{
-			get { return m_FillRect; }
+			//a placeholder slider has its fill where Unity's default slider puts it, made when asked
+			get { if (m_FillRect == null && gameObject.m_Placeholder) m_FillRect = (RectTransform)transform.findPath("Fill Area/Fill", true); return m_FillRect; }
 			set { m_FillRect = value; UpdateVisuals(); }
 		}
 
