@@ -1,0 +1,54 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Runtime.Loader;
+using Xunit;
+
+/// <summary>Issue 19, job 1's paid order: the start in a context of its own, its saves in a folder of its own.</summary>
+public class Jobs19PartQbTests
+{
+	class StartContext:AssemblyLoadContext
+	{
+		protected override Assembly Load(AssemblyName name)
+		{
+			if(name.Name!="Program" && name.Name!="Stubs" && name.Name!="Start" && name.Name!=typeof(Jobs19PartQbTests).Assembly.GetName().Name)
+				return null;
+
+			return LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory,name.Name+".dll"));
+		}
+	}
+
+	/// <summary>JobsShopRun's commands in a fresh context with a fresh save folder: what the start printed, the errors logged, the coins in the hall and at the end.</summary>
+	static string[] run(string commands)
+	{
+		string saved=Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH");
+		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",Path.Combine(Path.GetTempPath(),"Jobs19PartQbTests-"+Guid.NewGuid().ToString("N")));
+
+		try
+		{
+			Assembly self=new StartContext().LoadFromAssemblyPath(typeof(Jobs19PartQbTests).Assembly.Location);
+			return (string[])self.GetType("JobsShopRun").GetMethod("commands").Invoke(null,new object[]{commands});
+		}
+		finally
+		{
+			Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",saved);
+		}
+	}
+
+	/// <summary>
+	/// A paid order of the gift pack's good 1101: the server's confirmation (read from bytes, only a test says it was paid)
+	/// is taken without an error and grants nothing by itself; the server's adds of the good's reward (1101: 3000 coins
+	/// and two each of items 110017 and 110023) show the purchase-success screen and the coins in the column.
+	/// </summary>
+	[Fact]
+	public void APaidOrderOfTheGiftPacksGoodIsTakenAndTheServersGrantShowsPurchaseSuccess()
+	{
+		string[] re=run(JobsShopRun.toHall+"!online\n!paid 1101\nwait 30\nscreens\n!add 1 3000 0\n!add 110017 2 0\n!add 110023 2 0\nwait 30\nscreens\nlook commonColumn\n");
+
+		Assert.Equal("",re[1]);
+		Assert.Matches("\nscreens: gameOuter trophyTips .*\nscreens: .*purchaseSuccess",re[0]);
+		Assert.Contains("commonColumnUI(Clone)/Node_gold_Button_gold_Text_num text=\"3000\"",re[0]);
+		Assert.Equal("0",re[2]);
+		Assert.Equal("3000",re[3]);
+	}
+}
