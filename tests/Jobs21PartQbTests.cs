@@ -1,0 +1,73 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Runtime.Loader;
+using Xunit;
+
+/// <summary>
+/// The old level competition (issue 21, job 4; activity 63001, its window emigratedCompetition): run from the start
+/// as a player runs it (JobsShopRun in a context of its own), online as when the server is reached, the server's join
+/// answer read from bytes through the game's own reading and run.
+/// </summary>
+public class Jobs21PartQbTests
+{
+	/// <summary>Loads the game, the stand-ins and this assembly afresh; the rest is shared.</summary>
+	class RunContext:AssemblyLoadContext
+	{
+		protected override Assembly Load(AssemblyName name)
+		{
+			if(name.Name!="Program" && name.Name!="Stubs" && name.Name!="Start" && name.Name!=typeof(Jobs21PartQbTests).Assembly.GetName().Name)
+				return null;
+
+			return LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory,name.Name+".dll"));
+		}
+	}
+
+	/// <summary>
+	/// The hall's entry opens the competition's window (online); the server's join answer (level 1, the player the one
+	/// member) joins the player (its group row read) and the window shows the player's track, first; level 1 won adds
+	/// the row's stars (10) to the score, with no error logged.
+	/// </summary>
+	[Fact]
+	public void TheOldCompetitionJoinedAddsStarsForAWonLevel()
+	{
+		string folder=Path.Combine(Path.GetTempPath(),"Jobs21PartQbTests-"+Guid.NewGuid().ToString("N"));
+		string saved=Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH");
+		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",folder);
+		string[] re;
+
+		try
+		{
+			Assembly self=new RunContext().LoadFromAssemblyPath(typeof(Jobs21PartQbTests).Assembly.Location);
+			re=(string[])self.GetType("PartQbRun").GetMethod("commands").Invoke(null,new object[]{JobsShopRun.toHall+JobsShopRun.entries
+				+"!online\nclick activityScroll/g5/Button\nwait 60\nscreens\nlook emigratedCompetition\n"
+				+"!resp "+ReReceiveEmigratedCompetitionJoinActivityResponse.dataID+" i:63001 l:"+DateTimeOffset.UtcNow.ToUnixTimeMilliseconds()+" i:1 i:1 n:1 i:"+EmigratedCompetitionMemberData.dataID+" i:36 i:1 i:1 i:1 i:0 i:0 l:0 i:0 i:0 i:0\n"
+				+"wait 30\nlook emigratedCompetition\nclick emigratedCompetitionUI(Clone)/btn_close\nwait 30\nclick Level_root_Button_play\nwait 30\nclick root_Button_play\nwait 300\n"
+				+"click Desktop/2\nwait 30\nclick Desktop/1\nwait 30\nclick Desktop/3\nwait 300\nscreens\n"});
+		}
+		finally
+		{
+			Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",saved);
+		}
+
+		File.WriteAllText(Path.Combine(Path.GetTempPath(),"Jobs21PartQbTests.log"),string.Join("\n----\n",re));
+		string[] screens=Array.FindAll(re[0].Split('\n'),l=>l.StartsWith("screens: "));
+
+		Assert.Matches("emigratedCompetition",screens[0]);
+		Assert.Contains("emigratedCompetitionUI(Clone)/trackView(Clone)/Text_rank text=\"1st\"",re[0]);
+		Assert.Matches("endGame",screens[1]);
+		Assert.Equal("10",re[2]);
+		Assert.Equal("",re[1]);
+	}
+}
+
+/// <summary>JobsShopRun's start, then the player's score in the old competition; loaded by Jobs21PartQbTests.</summary>
+public static class PartQbRun
+{
+	/// <summary>What JobsShopRun.commands printed, the errors logged, and the player's score in 63001.</summary>
+	public static string[] commands(string script)
+	{
+		string[] re=JobsShopRun.commands(script);
+		return new[]{re[0],re[1],HGameC.player.emigratedCompetition.GetEmigratedCompetitionData(63001).curScore.ToString()};
+	}
+}
