@@ -25,7 +25,7 @@ public class Jobs21PartQbTests
 
 	/// <summary>
 	/// The hall's entry opens the competition's window (online); the server's join answer (level 1, the player the one
-	/// member) joins the player (its group row read) and the window shows the player's track, first; level 1 won adds
+	/// member) joins the player (its group row read) and the window shows the player's track, first; its play button opens level 1, and won it adds
 	/// the row's stars (10) to the score, with no error logged.
 	/// </summary>
 	[Fact]
@@ -40,9 +40,9 @@ public class Jobs21PartQbTests
 		{
 			Assembly self=new RunContext().LoadFromAssemblyPath(typeof(Jobs21PartQbTests).Assembly.Location);
 			re=(string[])self.GetType("PartQbRun").GetMethod("commands").Invoke(null,new object[]{JobsShopRun.toHall+JobsShopRun.entries
-				+"!online\nclick activityScroll/g5/Button\nwait 60\nscreens\nlook emigratedCompetition\n"
+				+"!online\nentry activity_emigratedCompetition\nwait 60\nscreens\nlook emigratedCompetition\n"
 				+"!resp "+ReReceiveEmigratedCompetitionJoinActivityResponse.dataID+" i:63001 l:"+DateTimeOffset.UtcNow.ToUnixTimeMilliseconds()+" i:1 i:1 n:1 i:"+EmigratedCompetitionMemberData.dataID+" i:36 i:1 i:1 i:1 i:0 i:0 l:0 i:0 i:0 i:0\n"
-				+"wait 30\nlook emigratedCompetition\nclick emigratedCompetitionUI(Clone)/btn_close\nwait 30\nclick Level_root_Button_play\nwait 30\nclick root_Button_play\nwait 300\n"
+				+"wait 30\nlook emigratedCompetition\nclick enterLevelBtnView/Button_play\nwait 30\nscreens\nclick root_Button_play\nwait 300\n"
 				+"click Desktop/2\nwait 30\nclick Desktop/1\nwait 30\nclick Desktop/3\nwait 300\nscreens\n"});
 		}
 		finally
@@ -50,12 +50,12 @@ public class Jobs21PartQbTests
 			Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",saved);
 		}
 
-		File.WriteAllText(Path.Combine(Path.GetTempPath(),"Jobs21PartQbTests.log"),string.Join("\n----\n",re));
 		string[] screens=Array.FindAll(re[0].Split('\n'),l=>l.StartsWith("screens: "));
 
 		Assert.Matches("emigratedCompetition",screens[0]);
 		Assert.Contains("emigratedCompetitionUI(Clone)/trackView(Clone)/Text_rank text=\"1st\"",re[0]);
-		Assert.Matches("endGame",screens[1]);
+		Assert.Matches("^screens: enterLevel ",screens[1]);
+		Assert.Matches("endGame",screens[2]);
 		Assert.Equal("10",re[2]);
 		Assert.Equal("",re[1]);
 	}
