@@ -3,7 +3,7 @@ using ShineEngine;
 /// <summary>
 /// 邮件部件
 /// The mails are kept in the part data; mailNum counts them and newNum counts the unread ones. Changes raise
-/// GameEventType.MailPartChanged.
+/// GameEventType.MailPartChanged; a claim also raises PlayerEvent.MAIL_REWARD_ONE and MAIL_REFRESH_ONE (the mail's position).
 /// </summary>
 public class MailPart:PlayerBasePart
 {
@@ -139,6 +139,8 @@ public class MailPart:PlayerBasePart
 		refreshNums();
 
 		me.dispatch(GameEventType.MailPartChanged);
+		me.dispatch(PlayerEvent.MAIL_REWARD_ONE,pos);
+		me.dispatch(PlayerEvent.MAIL_REFRESH_ONE,pos);
 
 		return true;
 	}

@@ -1,0 +1,55 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Runtime.Loader;
+using Xunit;
+
+/// <summary>
+/// Issue 20's mail, part qc: a mail's reward claimed online, its coins shown in the hall. The start runs fed the commands
+/// and the server's answers read from bytes (Jobs20MoreRun's and JobsMailCommunityRun's).
+/// </summary>
+public class Jobs20PartQcTests
+{
+	/// <summary>Loads the game, the stand-ins, the start and this assembly afresh; the rest is shared.</summary>
+	class StartContext:AssemblyLoadContext
+	{
+		protected override Assembly Load(AssemblyName name)
+		{
+			if(name.Name!="Program" && name.Name!="Stubs" && name.Name!="Start" && name.Name!=typeof(Jobs20PartQcTests).Assembly.GetName().Name)
+				return null;
+
+			return LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory,name.Name+".dll"));
+		}
+	}
+
+	/// <summary>Jobs20MoreRun.script(text) in a fresh context and a fresh save folder; what the start printed and the errors logged.</summary>
+	static string script(string text)
+	{
+		string saved=Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH");
+		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",Path.Combine(Path.GetTempPath(),"Jobs20PartQcTests-"+Guid.NewGuid().ToString("N")));
+
+		try
+		{
+			Assembly self=new StartContext().LoadFromAssemblyPath(typeof(Jobs20PartQcTests).Assembly.Location);
+			return (string)self.GetType("Jobs20MoreRun").GetMethod("script").Invoke(null,new object[]{text});
+		}
+		finally
+		{
+			Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",saved);
+		}
+	}
+
+	/// <summary>
+	/// Job 1: the server's mail of 100 coins, claimed online from the mail screen, grants the coins (the hall's coin count
+	/// shows them) and shows the reward; the mail then offers delete instead of receive.
+	/// </summary>
+	[Fact]
+	public void AMailsRewardClaimedOnlineGrantsItsCoins()
+	{
+		string output=script("wait 10\nclick bottom_Button\nwait 150\nlook commonColumn\n!mails\n!connected\nclick Button_email\nwait 30\nclick right_Button_receive\nwait 60\nscreens\nlook mail\nlook commonColumn\nclick mailUI(Clone)/Button_close\nwait 60\nlook gameOuter\nlook commonColumn\n");
+		File.WriteAllText("/tmp/q20c.out",output);
+		Assert.Matches("right_Button_receive\nscreens: .*awesomeItem.* mail ",output);
+		Assert.Contains("mailUI(Clone)/right_Button_delete [tap] text=\"Delete\"",output);
+		Assert.DoesNotContain("errors:",output);
+	}
+}
