@@ -46,9 +46,11 @@ public class Jobs20PartQcTests
 	[Fact]
 	public void AMailsRewardClaimedOnlineGrantsItsCoins()
 	{
-		string output=script("wait 10\nclick bottom_Button\nwait 150\nlook commonColumn\n!mails\n!connected\nclick Button_email\nwait 30\nclick right_Button_receive\nwait 60\nscreens\nlook mail\nlook commonColumn\nclick mailUI(Clone)/Button_close\nwait 60\nlook gameOuter\nlook commonColumn\n");
-		File.WriteAllText("/tmp/q20c.out",output);
+		string output=script("wait 10\nclick bottom_Button\nwait 150\nlook commonColumn\n!mails\n!connected\nclick Button_email\nwait 30\nclick right_Button_receive\nwait 60\nscreens\nlook mail\nclick awesomeItemUI(Clone)/Button_receive\nwait 300\nlook commonColumn\n");
+		string[] looks=output.Split("UIRoot/commonColumnUI(Clone):\n");
+		Assert.Contains("Node_gold_Button_gold_Text_num text=\"0\"",looks[1]);
 		Assert.Matches("right_Button_receive\nscreens: .*awesomeItem.* mail ",output);
+		Assert.Contains("Node_gold_Button_gold_Text_num text=\"100\"",looks[2]);
 		Assert.Contains("mailUI(Clone)/right_Button_delete [tap] text=\"Delete\"",output);
 		Assert.DoesNotContain("errors:",output);
 	}
