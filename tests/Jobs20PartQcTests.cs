@@ -41,17 +41,19 @@ public class Jobs20PartQcTests
 
 	/// <summary>
 	/// Job 1: the server's mail of 100 coins, claimed online from the mail screen, grants the coins (the hall's coin count
-	/// shows them) and shows the reward; the mail then offers delete instead of receive.
+	/// shows them) and shows the reward; the mail then offers delete instead of
+	/// receive, and deleted leaves the list.
 	/// </summary>
 	[Fact]
 	public void AMailsRewardClaimedOnlineGrantsItsCoins()
 	{
-		string output=script("wait 10\nclick bottom_Button\nwait 150\nlook commonColumn\n!mails\n!connected\nclick Button_email\nwait 30\nclick right_Button_receive\nwait 60\nscreens\nlook mail\nclick awesomeItemUI(Clone)/Button_receive\nwait 300\nlook commonColumn\n");
+		string output=script("wait 10\nclick bottom_Button\nwait 150\nlook commonColumn\n!mails\n!connected\nclick Button_email\nwait 30\nclick right_Button_receive\nwait 60\nscreens\nlook mail\nclick awesomeItemUI(Clone)/Button_receive\nwait 300\nlook commonColumn\nclick right_Button_delete\nwait 20\nlook mail\n");
 		string[] looks=output.Split("UIRoot/commonColumnUI(Clone):\n");
 		Assert.Contains("Node_gold_Button_gold_Text_num text=\"0\"",looks[1]);
 		Assert.Matches("right_Button_receive\nscreens: .*awesomeItem.* mail ",output);
 		Assert.Contains("Node_gold_Button_gold_Text_num text=\"100\"",looks[2]);
 		Assert.Contains("mailUI(Clone)/right_Button_delete [tap] text=\"Delete\"",output);
+		Assert.DoesNotContain("sScrollView_mail/g0",output.Substring(output.IndexOf("tapped UIRoot/mailUI(Clone)/right_Button_delete")));
 		Assert.DoesNotContain("errors:",output);
 	}
 }
