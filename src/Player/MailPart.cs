@@ -3,8 +3,8 @@ using ShineEngine;
 /// <summary>
 /// 邮件部件
 /// The mails are kept in the part data; mailNum counts them and newNum counts the unread ones. Changes raise
-/// GameEventType.MailPartChanged; a claim also raises PlayerEvent.MAIL_REWARD_ONE and MAIL_REFRESH_ONE (the mail's position), a delete MAIL_DELETE_ONE
-/// (its instanceID).
+/// GameEventType.MailPartChanged; a claim also raises PlayerEvent.MAIL_REWARD_ONE and MAIL_REFRESH_ONE (the mail's
+/// position), a delete MAIL_DELETE_ONE (its instanceID).
 /// </summary>
 public class MailPart:PlayerBasePart
 {
