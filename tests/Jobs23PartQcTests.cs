@@ -1,0 +1,61 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Runtime.Loader;
+using Xunit;
+
+/// <summary>
+/// Issue 23, jobs 4-5's activity frame screens reached from the slots (the join display), run from the start as a
+/// player runs them (BoardGamesRun's "online" line: the player online, as when the server is reached; its "entry"
+/// line taps the hall's entry that shows the icon).
+/// </summary>
+public class Jobs23PartQcTests
+{
+	/// <summary>Loads the game, the stand-ins, the start and this assembly afresh; the rest is shared.</summary>
+	class RunContext:AssemblyLoadContext
+	{
+		protected override Assembly Load(AssemblyName name)
+		{
+			if(name.Name!="Program" && name.Name!="Stubs" && name.Name!="Start" && name.Name!=typeof(Jobs23PartQcTests).Assembly.GetName().Name)
+				return null;
+
+			return LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory,name.Name+".dll"));
+		}
+	}
+
+	/// <summary>BoardGamesRun.commands(script) in a fresh context with a fresh save folder: what it printed, the errors logged.</summary>
+	static string[] run(string script)
+	{
+		string saved=Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH");
+		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",Path.Combine(Path.GetTempPath(),"Jobs23PartQcTests-"+Guid.NewGuid().ToString("N")));
+
+		try
+		{
+			Assembly self=new RunContext().LoadFromAssemblyPath(typeof(Jobs23PartQcTests).Assembly.Location);
+			return (string[])self.GetType("BoardGamesRun").GetMethod("commands").Invoke(null,new object[]{script});
+		}
+		finally
+		{
+			Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",saved);
+		}
+	}
+
+	/// <summary>
+	/// The join display: online, the hall's slots entry; on their first open the slots' tutorial dialog (700) shows,
+	/// and its tap joins (the slots need no join of their own), which shows the join display with the slots' two
+	/// point gifts; it closes by itself once its items have flown.
+	/// </summary>
+	[Fact]
+	public void TheSlotsFirstOpenShowsTheJoinDisplayAfterTheirDialog()
+	{
+		string[] re=run("wait 10\nclick bottom_Button\nwait 1400\nonline\nentry activity_slot\nwait 60\nlook Main\n"
+			+"click clickMask\nwait 60\nscreens\nlook joinActivityDisplayItem\nwait 300\nscreens\n");
+		string[] screens=Array.FindAll(re[0].Split('\n'),l=>l.StartsWith("screens: "));
+
+		Assert.Contains("TutorialCanvas/bottomTip(Clone)/Image/subtitle text=\"Tutorial_700\"",re[0]);
+		Assert.Equal("screens: gameOuter trophyTips buildSpeak sceneTips slot joinActivityDisplayItem commonColumn",screens[0]);
+		Assert.Contains("joinActivityDisplayItemUI(Clone)/itemHorizontal(Clone)/itemCommon2(Clone)/downText text=\"x200\"",re[0]);
+		Assert.Equal("screens: gameOuter trophyTips buildSpeak sceneTips slot commonColumn",screens[1]);
+		Assert.Equal("",re[1]);
+	}
+}
