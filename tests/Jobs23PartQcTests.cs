@@ -58,4 +58,23 @@ public class Jobs23PartQcTests
 		Assert.Equal("screens: gameOuter trophyTips buildSpeak sceneTips slot commonColumn",screens[1]);
 		Assert.Equal("",re[1]);
 	}
+
+	/// <summary>
+	/// The clasps ring (sub game 942): the server names the player's ad campaign (its answer), whose keyword row picks
+	/// sub game 942; on the next start the first hall after login enters the campaign play hall, which opens the ring's
+	/// level 1. Its close asks to confirm the game's end.
+	/// </summary>
+	[Fact]
+	public void TheClaspsRingOpensFromTheCampaignTheServerNames()
+	{
+		string f=Path.Combine(Path.GetTempPath(),"Jobs23PartQcTests-"+Guid.NewGuid().ToString("N"));
+		Jobs23MoreTests.start(f,"wait 10\nclick bottom_Button\nwait 150\nonline\nanswer 15428 s:claspsRing s:x\nwait 30\npause\n");
+		string[] re=Jobs23MoreTests.start(f,"wait 10\nclick bottom_Button\nwait 300\nscreens\nlook claspsRing\nclick claspsRingUI(Clone)/Button_close\nwait 30\nscreens\n");
+		string[] screens=Array.FindAll(re[0].Split('\n'),l=>l.StartsWith("screens: "));
+
+		Assert.Equal("screens: claspsRing",screens[0]);
+		Assert.Contains("claspsRingUI(Clone)/Text_title text=\"Gamenightmare_solveRings_tips01\"",re[0]);
+		Assert.Equal("screens: claspsRing subGameExitConfirm",screens[1]);
+		Assert.Equal("",re[1]);
+	}
 }
