@@ -66,7 +66,7 @@ public class ActivityType
 	
 	public const int pk=70029;
 	
-	public const int PUZZLE=70030;
+	public const int PUZZLE=61402;
 	
 	public const int PuzzleGame=70031;
 	

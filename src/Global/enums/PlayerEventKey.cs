@@ -48,7 +48,7 @@ public class PlayerEventKey
 	
 	public const int REFRESH_BP_PROPAGANDA=13020;
 	
-	public const int REFRESH_DEBRIS=13021;
+	public const int REFRESH_DEBRIS=11051;
 	
 	public const int REFRESH_FUNCTION=13022;
 	

@@ -1,0 +1,72 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Runtime.Loader;
+using Xunit;
+using Xunit.Abstractions;
+
+/// <summary>
+/// The puzzle game (issue 21, job 5): run from the start as a player runs it (a fresh save folder, the start fed the
+/// player's commands from the login screen, in a context of its own), the player online as when the server is
+/// reached, and the server's answers read from bytes through the game's own reading and run (BoardGamesRun).
+/// </summary>
+public class Jobs21PartQcTests
+{
+	readonly ITestOutputHelper log;
+
+	public Jobs21PartQcTests(ITestOutputHelper log)
+	{
+		this.log=log;
+	}
+
+	/// <summary>Loads the game, the stand-ins and this assembly afresh; the rest is shared.</summary>
+	class StartContext:AssemblyLoadContext
+	{
+		protected override Assembly Load(AssemblyName name)
+		{
+			if(name.Name!="Program" && name.Name!="Stubs" && name.Name!="Start" && name.Name!=typeof(Jobs21PartQcTests).Assembly.GetName().Name)
+				return null;
+
+			return LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory,name.Name+".dll"));
+		}
+	}
+
+	/// <summary>The start fed the script (see BoardGamesRun.commands) with its saves in folder; what it printed, then the errors logged.</summary>
+	static string[] start(string folder,string script)
+	{
+		string saved=Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH");
+		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",folder);
+
+		try
+		{
+			Assembly self=new StartContext().LoadFromAssemblyPath(typeof(Jobs21PartQcTests).Assembly.Location);
+			return (string[])self.GetType("BoardGamesRun").GetMethod("commands").Invoke(null,new object[]{script});
+		}
+		finally
+		{
+			Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",saved);
+		}
+	}
+
+	/// <summary>
+	/// The puzzle online: its hall entry opens its window with the shipped picture (0.00%); its play button opens the
+	/// inner game with the picture's pieces in the list, each locked at its price; a tap on the first piece asks the
+	/// server to unlock it, and the server's answer runs with no error.
+	/// </summary>
+	[Fact]
+	public void ThePuzzleOnlineOpensItsInnerGameAndUnlocksAPiece()
+	{
+		string f=Path.Combine(Path.GetTempPath(),"Jobs21PartQcTests-"+Guid.NewGuid().ToString("N"));
+		string[] re=start(f,"wait 10\nclick bottom_Button\nwait 1200\nonline\nentry activity_thePuzzle\nwait 60\nscreens\nlook thePuzzle\n"
+			+"click g1/btn_play\nwait 60\nscreens\nlook thePuzzleInner\ncurrency 32 5\nclick g0/btn\nwait 30\nanswer 15482 i:540 i:1 i:1\nwait 30\n");
+		log.WriteLine(re[0]);
+
+		Assert.Matches("screens: .*thePuzzle ",re[0]);
+		Assert.Contains("thePuzzleUI(Clone)/sscrollview/g1/txt_percent text=\"0.00%\"",re[0]);
+		Assert.Matches("screens: .*thePuzzle thePuzzleInner",re[0]);
+		Assert.Contains("thePuzzleInnerUI(Clone)/sscrollview/g0/img_Icon image=piece_0_0",re[0]);
+		Assert.Contains("thePuzzleInnerUI(Clone)/gift_Text text=\"1/1\"",re[0]);
+		Assert.Contains("answer ReReceivePuzzleGameUnlockDebrisResponse",re[0]);
+		Assert.Equal("",re[1]);
+	}
+}
