@@ -1,0 +1,98 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Runtime.Loader;
+using Xunit;
+
+/// <summary>
+/// Issue 20 job 2, the community's remaining views: the gifts from the chat tab, the chat help and the community's
+/// info, run from the start fed the commands and the server's answers (JobsMailCommunityRun's, Jobs20MoreRun's and
+/// JobsShopRun's "!resp", read from bytes through the game's own reading).
+/// </summary>
+public class Jobs20PartQdTests
+{
+	/// <summary>Loads the game, the stand-ins, the start and this assembly afresh; the rest is shared.</summary>
+	class StartContext:AssemblyLoadContext
+	{
+		protected override Assembly Load(AssemblyName name)
+		{
+			if(name.Name!="Program" && name.Name!="Stubs" && name.Name!="Start" && name.Name!=typeof(Jobs20PartQdTests).Assembly.GetName().Name)
+				return null;
+
+			return LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory,name.Name+".dll"));
+		}
+	}
+
+	/// <summary>Jobs20PartQdRun.script(text) in a fresh context and a fresh save folder; what the start printed and the errors logged.</summary>
+	static string script(string text)
+	{
+		string saved=Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH");
+		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",Path.Combine(Path.GetTempPath(),"Jobs20PartQdTests-"+Guid.NewGuid().ToString("N")));
+
+		try
+		{
+			Assembly self=new StartContext().LoadFromAssemblyPath(typeof(Jobs20PartQdTests).Assembly.Location);
+			return (string)self.GetType("Jobs20PartQdRun").GetMethod("script").Invoke(null,new object[]{text});
+		}
+		finally
+		{
+			Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",saved);
+		}
+	}
+
+	const string member="wait 10\nclick bottom_Button\nwait 60\n!inCommunity\nwait 190\n!online\n!communityButton\nwait 30\nclick closebtn\n!community\nwait 10\n";
+
+	/// <summary>
+	/// Job 2, the gifts: a member online, with the server's pack list of the community's function (698, sent as
+	/// FuncRefreshOperationsActivity1IDs), taps the chat tab's reward button: the community's gift shows; its buy, once
+	/// the server checks it, ends unpaid at the store, shown at alert2.
+	/// </summary>
+	[Fact]
+	public void TheChatsRewardButtonOpensTheCommunitysGiftWhoseBuyEndsUnpaid()
+	{
+		string output=script(member+"!resp 15335 i:698 n:1 i:69801 b:0\nclick rewardBtn\nwait 30\nscreens\nlook communityGift\nclick Button_buy\nwait 10\n!resp 15334 i:69801\nwait 30\nlook alert2\n");
+
+		Assert.Matches("rewardBtn\nscreens: .*communityGift",output);
+		Assert.Contains("communityGiftUI(Clone)/Text_title text=\"Community_getRewardTitle\"",output);
+		Assert.Contains("alert2UI(Clone)/Text_word1 text=\"PurchasingUnavailable\"",output);
+		Assert.DoesNotContain("errors:",output);
+	}
+}
+
+/// <summary>The start fed a script; "!resp ID ..." is JobsShopRun's server message, "!name" Jobs20MoreRun's or JobsMailCommunityRun's answer.</summary>
+public static class Jobs20PartQdRun
+{
+	/// <summary>The start fed the script, one line a step; returns what it printed and the errors logged.</summary>
+	public static string script(string text)
+	{
+		System.Collections.Generic.List<string> errors=new System.Collections.Generic.List<string>();
+		UnityEngine.Application.logMessageReceived+=(message,stack,type)=>
+		{
+			if(type==UnityEngine.LogType.Error || type==UnityEngine.LogType.Exception)
+				errors.Add(message+"\n"+stack);
+		};
+		StringWriter output=new StringWriter();
+		Start.run(new StringReader(""),output,UnityEngine.Time.frameCount+1,true);
+		BindingFlags flags=BindingFlags.NonPublic | BindingFlags.Static;
+
+		foreach(string line in text.Split('\n'))
+		{
+			if(line.StartsWith("!resp "))
+				typeof(JobsShopRun).GetMethod("response",flags).Invoke(null,new object[]{line.Substring(6).Split(' ')});
+			else if(line.StartsWith("!"))
+			{
+				string name=line.Substring(1);
+				(typeof(Jobs20MoreRun).GetMethod(name,flags) ?? typeof(JobsMailCommunityRun).GetMethod(name,flags)).Invoke(null,new object[]{""});
+			}
+			else
+			{
+				Start.command(line);
+				continue;
+			}
+
+			output.WriteLine("answered "+line.Substring(1));
+		}
+
+		return output+(errors.Count>0 ? "errors: "+string.Join("\n",errors)+"\n" : "");
+	}
+}
