@@ -57,6 +57,22 @@ public class Jobs20PartQdTests
 		Assert.Contains("alert2UI(Clone)/Text_word1 text=\"PurchasingUnavailable\"",output);
 		Assert.DoesNotContain("errors:",output);
 	}
+
+	/// <summary>
+	/// Job 2, the info: a member opens the community's info from the info tab and quits there (confirmed at alert2):
+	/// both community screens close; the server's exit (RefreshExitCommunity) leaves the player in no community, so
+	/// the hall's community button gives the join and create screen again.
+	/// </summary>
+	[Fact]
+	public void AMemberQuitsTheCommunityFromItsInfo()
+	{
+		string output=script(member+"click tabRoot/tab1\nwait 20\nclick Button_Info\nwait 20\nclick Button_quit\nwait 10\nclick twoBtn_Button_yes\nwait 20\nscreens\n"
+			+"!resp 15581 l:1 l:1001\n!communityButton\nwait 30\nscreens\n");
+
+		Assert.Matches("twoBtn_Button_yes\nscreens: (?!.*community).*\n",output);
+		Assert.Matches("answered communityButton\nscreens: .*communityCreateJoin",output);
+		Assert.DoesNotContain("errors:",output);
+	}
 }
 
 /// <summary>The start fed a script; "!resp ID ..." is JobsShopRun's server message, "!name" Jobs20MoreRun's or JobsMailCommunityRun's answer.</summary>
