@@ -129,8 +129,8 @@ public class HCommunityDailyTasksUILogic:HGameUILogicBase
     {
         base.dispose();
         ClearTime();
-        _dataList?.clear();
-        taskMap?.clear();
+        _dataList.clear();
+        taskMap.clear();
     }
 
     /// <summary>

@@ -690,7 +690,9 @@ public class UILogicBase
 	{
 		for(int i=0,len=_logics.size();i<len;++i)
 		{
-			_logics.get(i).dispose();
+			//a sub-logic never shown has built nothing to release
+			if(_logics.get(i)._inited)
+				_logics.get(i).dispose();
 		}
 
 		if(_inited)
