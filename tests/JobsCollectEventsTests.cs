@@ -55,6 +55,9 @@ public class JobsCollectEventsTests
 	const string level1="click Level_root_Button_play\nwait 30\nclick root_Button_play\nwait 300\nclick Desktop/2\nwait 30\nclick Desktop/1\nwait 30\nclick Desktop/3\nwait 300\n"
 		+"click endGameUI(Clone)/Button_receive\nwait 300\n";
 
+	/// <summary>On the start after a won level the continuous challenge pops first, with its level reward: both closed.</summary>
+	const string challengeClosed="click awesomeItemUI(Clone)/Button_receive\nwait 60\nclick continuousChallengeUI(Clone)/Button_close\n";
+
 	/// <summary>The server's box list for the box collect (function 972): n boxes of kind 1, none counting down.</summary>
 	static string boxList(int n)
 	{
@@ -103,7 +106,7 @@ public class JobsCollectEventsTests
 	{
 		string dir=folder();
 		string[] first=run(dir,toHall+"!online\n"+boxList(4)+level1);
-		string[] second=run(dir,"wait 10\nclick bottom_Button\nwait 1200\nscreens\nlook boxCollectNewBox\n!online\nclick boxCollectNewBoxUI(Clone)/Button_open\nwait 10\n"
+		string[] second=run(dir,"wait 10\nclick bottom_Button\nwait 1200\n"+challengeClosed+"wait 300\nscreens\nlook boxCollectNewBox\n!online\nclick boxCollectNewBoxUI(Clone)/Button_open\nwait 10\n"
 			+"!resp 15704 i:972 i:-1 i:1\n!add 1 50 1\nwait 100\nscreens\nclick awesomeItemUI(Clone)/Button_receive\nwait 60\nscreens\n");
 		string output=second[0];
 
