@@ -590,11 +590,14 @@ namespace ShineEngine
 		}
 
 		/// <summary>
-		/// 设置滚动位置
+		/// 设置滚动位置(位置不变时不回调)
 		/// </summary>
 		public void setScrollPosion(float pos)
 		{
-			doSetScrollPos(clampPos(pos),true);
+			pos=clampPos(pos);
+
+			if(pos!=_scrollPos)
+				doSetScrollPos(pos,true);
 		}
 
 		/// <summary>
