@@ -2135,12 +2135,16 @@ public class HMonopolyUI : HGameUIBase
 	{
 		MonoplyPartData data = monopolyData;
 		// The flags are released here unless a new loop was counted and loopNum is 0. In that case
-		// isDiceExecuting stays true.
+		// the loop reward is shown, and showLoopReward releases them.
 		if (data.loopAccNum <= sourceLoopAccNum 
 			||  data.loopNum != 0) {
             isDiceExecuting = false;
             AdjustBet();
         }
+		else
+		{
+			showLoopRewardEffect();
+		}
 		// Always synced, so the same finished loop is not counted twice.
 		sourceLoopAccNum = data.loopAccNum;
 	}

@@ -1,0 +1,55 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Runtime.Loader;
+using Xunit;
+
+/// <summary>Issue 19, job 2's offers not yet reached: each start in a context of its own, its saves in a folder of its own.</summary>
+public class Jobs19PartRTests
+{
+	class StartContext:AssemblyLoadContext
+	{
+		protected override Assembly Load(AssemblyName name)
+		{
+			if(name.Name!="Program" && name.Name!="Stubs" && name.Name!="Start" && name.Name!=typeof(Jobs19PartRTests).Assembly.GetName().Name)
+				return null;
+
+			return LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory,name.Name+".dll"));
+		}
+	}
+
+	/// <summary>BoardGamesRun's commands in a fresh context with a fresh save folder: what the start printed, the errors logged.</summary>
+	static string[] run(string commands)
+	{
+		string saved=Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH");
+		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",Path.Combine(Path.GetTempPath(),"Jobs19PartRTests-"+Guid.NewGuid().ToString("N")));
+
+		try
+		{
+			Assembly self=new StartContext().LoadFromAssemblyPath(typeof(Jobs19PartRTests).Assembly.Location);
+			return (string[])self.GetType("BoardGamesRun").GetMethod("commands").Invoke(null,new object[]{commands});
+		}
+		finally
+		{
+			Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",saved);
+		}
+	}
+
+	/// <summary>
+	/// The three-item bundle (bundle3): the monopoly's roll whose answer (read from bytes) counts a finished loop shows
+	/// the loop's reward in it (the answer's reward 0: no items); its middle button closes it.
+	/// </summary>
+	[Fact]
+	public void AMonopolyLoopFinishedShowsTheBundleAndItsMiddleButtonClosesIt()
+	{
+		string[] re=run("wait 10\nclick bottom_Button\nwait 1400\nonline\ncurrency 21 5\nentry activity_monopoly\nwait 60\n"
+			+"answer 15468 n:3 O:MillionaireCubeData;x=0;y=0;modelType=1;funcType=1 O:MillionaireCubeData;x=1;y=0;modelType=1;funcType=1 O:MillionaireCubeData;x=2;y=0;modelType=1;funcType=1 i:1\n"
+			+"wait 60\nclick Button_dice\nwait 30\nanswer 15467 i:2 L:2 O:MonoplyData;position=2;accPoints=10;currTaskId=1;loopAccNum=1\nwait 300\nscreens\nlook bundle3\n"
+			+"click Button_middle_Button\nwait 30\nscreens\n");
+
+		Assert.Equal("",re[1]);
+		Assert.Matches("screens: .*monopoly bundle3",re[0]);
+		Assert.Contains("bundle3UI(Clone)/Button_middle_Button",re[0]);
+		Assert.Matches("tapped .*Button_middle_Button\nscreens: (?!.*bundle3)",re[0]);
+	}
+}
