@@ -21,7 +21,7 @@ public static class Start
 	/// <summary>
 	/// The commands, one a line.
 	/// </summary>
-	public const string help="wait N: run N frames; click PATH: tap the active object whose path ends with PATH; type PATH TEXT: type TEXT into the input field whose path ends with PATH and end the edit; screens: the screens shown; look NAME: what a screen (or a scene root, cardScene) shows; quit";
+	public const string help="wait N: run N frames; click PATH: tap the active object whose path ends with PATH; type PATH TEXT: type TEXT into the input field whose path ends with PATH and end the edit; drag FROM TO: drag the active object whose path ends with FROM to where the one whose path ends with TO is shown; screens: the screens shown; look NAME: what a screen (or a scene root, cardScene) shows; quit";
 
 	private static TextWriter _out;
 	private static bool _fast;
@@ -114,6 +114,12 @@ public static class Start
 			{
 				string[] pathText=arg.Split(' ',2);
 				type(pathText[0],pathText.Length>1 ? pathText[1] : "");
+			}
+				break;
+			case "drag":
+			{
+				string[] fromTo=arg.Split(' ',2);
+				drag(fromTo[0],fromTo.Length>1 ? fromTo[1].Trim() : "");
 			}
 				break;
 			case "screens":
@@ -336,6 +342,58 @@ public static class Start
 			ExecuteEvents.Execute(pressed,data,ExecuteEvents.pointerClickHandler);
 
 		_out.WriteLine("tapped "+tapped+(found.Count>1 ? " (the top one of "+found.Count+" that end so)" : ""));
+	}
+
+	/// <summary>
+	/// Where t is shown on the screen: through the camera of its canvas (a canvas on the screen without one: where it is).
+	/// </summary>
+	private static Vector2 screenPosition(Transform t)
+	{
+		Canvas canvas=t.GetComponentInParent<Canvas>();
+		Camera camera=canvas!=null ? canvas.rootCanvas.worldCamera : null;
+		return camera!=null ? (Vector2)camera.WorldToScreenPoint(t.position) : (Vector2)t.position;
+	}
+
+	/// <summary>
+	/// Drags the active object whose path ends with from (of several, the one on top) to where the one whose path ends
+	/// with to is shown, as the event system and the pointer do it: the button pressed at from, the drag begun there,
+	/// moved to to over a frame, the button released and the drag ended there.
+	/// </summary>
+	private static void drag(string from,string to)
+	{
+		List<GameObject> found=find(from,go=>ExecuteEvents.GetEventHandler<IBeginDragHandler>(go)!=null);
+		List<GameObject> target=find(to,go=>true);
+
+		if(found.Count==0 || target.Count==0)
+		{
+			_out.WriteLine("nothing to drag at "+from+" or no "+to);
+			return;
+		}
+
+		GameObject go=found[found.Count-1];
+		GameObject dragged=ExecuteEvents.GetEventHandler<IBeginDragHandler>(go);
+		PointerEventData data=new PointerEventData(EventSystem.current);
+		data.position=screenPosition(go.transform);
+		data.pressPosition=data.position;
+		data.pointerCurrentRaycast=new RaycastResult{gameObject=go,screenPosition=data.position};
+		data.pointerPressRaycast=data.pointerCurrentRaycast;
+		Input.mousePosition=data.position;
+		Host.setKey(KeyCode.Mouse0,true);
+		frame();
+		data.pointerDrag=dragged;
+		data.dragging=true;
+		ExecuteEvents.Execute(dragged,data,ExecuteEvents.beginDragHandler);
+		Vector2 end=screenPosition(target[target.Count-1].transform);
+		data.delta=end-data.position;
+		data.position=end;
+		Input.mousePosition=end;
+		ExecuteEvents.Execute(dragged,data,ExecuteEvents.dragHandler);
+		frame();
+		Host.setKey(KeyCode.Mouse0,false);
+		frame();
+		data.dragging=false;
+		ExecuteEvents.Execute(dragged,data,ExecuteEvents.endDragHandler);
+		_out.WriteLine("dragged "+pathOf(dragged.transform)+" to "+pathOf(target[target.Count-1].transform));
 	}
 
 	/// <summary>

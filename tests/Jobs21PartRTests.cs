@@ -1,0 +1,69 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Runtime.Loader;
+using Xunit;
+using Xunit.Abstractions;
+
+/// <summary>
+/// The puzzle game (issue 21, job 5): run from the start as a player runs it (a fresh save folder, the start fed the
+/// player's commands from the login screen, in a context of its own), the player online as when the server is
+/// reached, and the server's answers read from bytes through the game's own reading and run (BoardGamesRun).
+/// </summary>
+public class Jobs21PartRTests
+{
+	readonly ITestOutputHelper log;
+
+	public Jobs21PartRTests(ITestOutputHelper log)
+	{
+		this.log=log;
+	}
+
+	/// <summary>Loads the game, the stand-ins and this assembly afresh; the rest is shared.</summary>
+	class StartContext:AssemblyLoadContext
+	{
+		protected override Assembly Load(AssemblyName name)
+		{
+			if(name.Name!="Program" && name.Name!="Stubs" && name.Name!="Start" && name.Name!=typeof(Jobs21PartRTests).Assembly.GetName().Name)
+				return null;
+
+			return LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory,name.Name+".dll"));
+		}
+	}
+
+	/// <summary>The start fed the script (see BoardGamesRun.commands) with its saves in folder; what it printed, then the errors logged.</summary>
+	static string[] start(string folder,string script)
+	{
+		string saved=Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH");
+		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",folder);
+
+		try
+		{
+			Assembly self=new StartContext().LoadFromAssemblyPath(typeof(Jobs21PartRTests).Assembly.Location);
+			return (string[])self.GetType("BoardGamesRun").GetMethod("commands").Invoke(null,new object[]{script});
+		}
+		finally
+		{
+			Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",saved);
+		}
+	}
+
+	/// <summary>
+	/// The puzzle online, a piece unlocked by the server's answer, then dragged from the list onto the board's first
+	/// piece position: it is placed there and leaves the list, with no error.
+	/// </summary>
+	[Fact]
+	public void ThePuzzlePiecePlacedByADrag()
+	{
+		string f=Path.Combine(Path.GetTempPath(),"Jobs21PartRTests-"+Guid.NewGuid().ToString("N"));
+		string[] re=start(f,"wait 10\nclick bottom_Button\nwait 1200\nonline\nentry activity_thePuzzle\nwait 60\n"
+			+"click g1/btn_play\nwait 60\ncurrency 32 5\nclick g0/btn\nwait 30\nanswer 15482 i:540 i:1 i:1\nwait 30\nlook thePuzzleInner\ndrag g0/img_Icon firstpiecePos\nwait 30\nscreens\nlook thePuzzleInner\n");
+		log.WriteLine(re[0]);
+		//placed: the piece sits on the board, and the list moves on to the next
+		string placed=re[0].Substring(re[0].LastIndexOf("dragged "));
+		Assert.Contains("dragged UIRoot/thePuzzleInnerUI(Clone)/sscrollview/g0/img_Icon to UIRoot/thePuzzleInnerUI(Clone)/firstpiecePos",placed);
+		Assert.Contains("thePuzzleInnerUI(Clone)/firstpiecePos/Piece0_0 image=piece_0_0",placed);
+		Assert.Contains("thePuzzleInnerUI(Clone)/sscrollview/g0/img_Icon image=piece_0_1",placed);
+		Assert.Equal("",re[1]);
+	}
+}
