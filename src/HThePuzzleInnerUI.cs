@@ -1474,7 +1474,7 @@ public class HThePuzzleInnerUI : HGameUIBase
 				// 1000], a score of 50 gives 50/100 * 1/4 = 0.125.
 				return (float)score / needScoreList.get(i) * (end) / needScoreList.Count;
 			}
-			else if (score >= needScoreList.get(i) && score < needScoreList.get(i + 1))
+			else if (score >= needScoreList.get(i) && end < needScoreList.Count && score < needScoreList.get(end))
 			{
 				// Between milestone i and i+1 the result is (i+1)/count plus the fraction of that
 				// gap. With the list above, 200 gives 0.25 + (100/200) * 0.25 = 0.375.

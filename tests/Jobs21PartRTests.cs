@@ -66,4 +66,24 @@ public class Jobs21PartRTests
 		Assert.Contains("thePuzzleInnerUI(Clone)/sscrollview/g0/img_Icon image=piece_0_1",placed);
 		Assert.Equal("",re[1]);
 	}
+
+	/// <summary>
+	/// All four pieces unlocked (the server's answers) and dragged onto the board: all placed, the score 20 (5 a piece)
+	/// and the progress past its last mark (no index past the marks' end), the list gone as the picture is finished.
+	/// </summary>
+	[Fact]
+	public void ThePuzzleAllPiecesPlacedFinishThePicture()
+	{
+		string f=Path.Combine(Path.GetTempPath(),"Jobs21PartRTests-"+Guid.NewGuid().ToString("N"));
+		string pieces="";
+		for(int i=1;i<=4;++i)
+			pieces+="click g0/btn\nwait 5\nanswer 15482 i:540 i:1 i:"+i+"\nwait 30\ndrag g0/img_Icon firstpiecePos\nwait 30\n";
+		string[] re=start(f,"wait 10\nclick bottom_Button\nwait 1200\nonline\nentry activity_thePuzzle\nwait 60\n"
+			+"click g1/btn_play\nwait 60\ncurrency 32 5\n"+pieces+"wait 300\nlook thePuzzleInner\n");
+		string end=re[0].Substring(re[0].LastIndexOf("UIRoot/thePuzzleInnerUI(Clone):"));
+		log.WriteLine(end);
+		Assert.Contains("thePuzzleInnerUI(Clone)/score text=\"20\"",end);
+		Assert.DoesNotContain("sscrollview/g0/img_Icon",end);
+		Assert.Equal("",re[1]);
+	}
 }
