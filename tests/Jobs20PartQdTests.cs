@@ -6,7 +6,7 @@ using Xunit;
 
 /// <summary>
 /// Issue 20 job 2, the community's remaining views: the gifts from the chat tab, the chat help and the community's
-/// info, run from the start fed the commands and the server's answers (JobsMailCommunityRun's, Jobs20MoreRun's and
+/// info, run from the start fed the commands and the server's answers (JobsMailCommunityRun's and
 /// JobsShopRun's "!resp", read from bytes through the game's own reading).
 /// </summary>
 public class Jobs20PartQdTests
@@ -75,7 +75,7 @@ public class Jobs20PartQdTests
 	}
 }
 
-/// <summary>The start fed a script; "!resp ID ..." is JobsShopRun's server message, "!name" Jobs20MoreRun's or JobsMailCommunityRun's answer.</summary>
+/// <summary>The start fed a script; "!resp ID ..." is JobsShopRun's server message, "!name" JobsMailCommunityRun's answer.</summary>
 public static class Jobs20PartQdRun
 {
 	/// <summary>The start fed the script, one line a step; returns what it printed and the errors logged.</summary>
@@ -89,17 +89,14 @@ public static class Jobs20PartQdRun
 		};
 		StringWriter output=new StringWriter();
 		Start.run(new StringReader(""),output,UnityEngine.Time.frameCount+1,true);
-		BindingFlags flags=BindingFlags.NonPublic | BindingFlags.Static;
+		var answers=new System.Collections.Generic.Dictionary<string,Action<string>>{{"!online",JobsMailCommunityRun.online},{"!inCommunity",JobsMailCommunityRun.inCommunity},{"!communityButton",JobsMailCommunityRun.communityButton},{"!community",JobsMailCommunityRun.community}};
 
 		foreach(string line in text.Split('\n'))
 		{
 			if(line.StartsWith("!resp "))
-				typeof(JobsShopRun).GetMethod("response",flags).Invoke(null,new object[]{line.Substring(6).Split(' ')});
-			else if(line.StartsWith("!"))
-			{
-				string name=line.Substring(1);
-				(typeof(Jobs20MoreRun).GetMethod(name,flags) ?? typeof(JobsMailCommunityRun).GetMethod(name,flags)).Invoke(null,new object[]{""});
-			}
+				JobsShopRun.response(line.Substring(6).Split(' '));
+			else if(answers.ContainsKey(line))
+				answers[line]("");
 			else
 			{
 				Start.command(line);

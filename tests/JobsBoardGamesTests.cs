@@ -31,8 +31,8 @@ public class JobsBoardGamesTests
 	/// <summary>From the login screen to the hall, its activities' entries slid in one by one.</summary>
 	const string toHall="wait 10\nclick bottom_Button\nwait 1400\n";
 
-	/// <summary>The start fed the script (see BoardGamesRun.commands) with its saves in folder; what it printed, then the errors logged.</summary>
-	static string[] start(string folder,string script)
+	/// <summary>The start fed the script (see BoardGamesRun.commands, or the runner's) with its saves in folder; what it printed, then the errors logged.</summary>
+	internal static string[] start(string folder,string script,string runner="BoardGamesRun")
 	{
 		string saved=Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH");
 		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",folder);
@@ -40,7 +40,7 @@ public class JobsBoardGamesTests
 		try
 		{
 			Assembly self=new StartContext().LoadFromAssemblyPath(typeof(JobsBoardGamesTests).Assembly.Location);
-			return (string[])self.GetType("BoardGamesRun").GetMethod("commands").Invoke(null,new object[]{script});
+			return (string[])self.GetType(runner).GetMethod("commands").Invoke(null,new object[]{script});
 		}
 		finally
 		{
@@ -229,6 +229,9 @@ public class JobsBoardGamesTests
 /// <summary>The start (start/Start.cs) fed a script; loaded by JobsBoardGamesTests into a context of its own.</summary>
 public static class BoardGamesRun
 {
+	/// <summary>A runner's own lines (PartQRun's): true where it ran the line.</summary>
+	public static Func<string,StringWriter,bool> own=(line,output)=>false;
+
 	/// <summary>
 	/// The start fed the script's lines: the player's commands, and beside them "entry ICON" (taps the hall's activity
 	/// entry that shows the icon), "online" (the player online, as when the server is reached), "currency ID N" (N
@@ -251,6 +254,8 @@ public static class BoardGamesRun
 
 		foreach(string line in script.Split('\n'))
 		{
+			if(own(line,output))
+				continue;
 			if(line.StartsWith("entry "))
 				entry(output,line.Substring(6));
 			else if(line=="online")

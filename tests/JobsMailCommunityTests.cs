@@ -284,7 +284,7 @@ public static class JobsMailCommunityRun
 	}
 
 	/// <summary>The server's reconnect answer (InitClientResponse for the player in the game): the player is online.</summary>
-	static void online(string args)
+	internal static void online(string args)
 	{
 		ShineEngine.BytesWriteStream w=new ShineEngine.BytesWriteStream();
 		w.writeInt(InitClientResponse.dataID);
@@ -415,7 +415,7 @@ public static class JobsMailCommunityRun
 	}
 
 	/// <summary>The hall's community button (Node_community/Button, HGameOuterUI.OnCommunityClick), shown once the community function is open.</summary>
-	static void communityButton(string args)
+	internal static void communityButton(string args)
 	{
 		HGameC.player.community.OnCommunityClick();
 	}
@@ -444,7 +444,7 @@ public static class JobsMailCommunityRun
 	}
 
 	/// <summary>The player's data as the server sends it for a member of community 1001.</summary>
-	static void inCommunity(string args)
+	internal static void inCommunity(string args)
 	{
 		fromServer(HGameC.player.community,d=>
 		{
@@ -466,7 +466,7 @@ public static class JobsMailCommunityRun
 	}
 
 	/// <summary>The server's community 1001 (ReGetCommunityResponse): "Friends", level 1, the player and one more member.</summary>
-	static void community(string args)
+	internal static void community(string args)
 	{
 		HPlayer me=HGameC.player;
 		CommunityData data=new CommunityData();

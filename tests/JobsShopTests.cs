@@ -309,7 +309,7 @@ public static class JobsShopRun
 	}
 
 	/// <summary>A server message from its bytes, read and run as the game server's connection does.</summary>
-	static void response(string[] args)
+	internal static void response(string[] args)
 	{
 		BytesWriteStream w=new BytesWriteStream();
 		w.writeInt(int.Parse(args[0]));
