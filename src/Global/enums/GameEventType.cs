@@ -371,7 +371,7 @@ public class GameEventType
 	
 	public const int TreasureHuntFinish=10182;
 	
-	public const int TreasureHuntRefreshView=10183;
+	public const int TreasureHuntRefreshView=555;
 	
 	public const int UIClose=414;
 	
