@@ -24,10 +24,12 @@ public class Jobs17PartQbTests
 
 	/// <summary>
 	/// Level 2 lost three times and then won picks nightmare 3 (level 1003); the hall's Play opens its entry screen,
-	/// whose play enters the video card scene and shows the normal-video nightmare's screen.
+	/// whose play enters the video card scene and shows the normal-video nightmare's screen: its clip (the row's startMV,
+	/// a blank placeholder) plays to the row's mvPause, the level deals, its cards tapped clear the desk, the clip plays
+	/// on to its end, the reward screen shows and its receive goes back to the hall, with no error logged on the way.
 	/// </summary>
 	[Fact]
-	public void ThreeLossesAndAWinOpenTheNormalVideoNightmare()
+	public void TheNormalVideoNightmareIsPlayedToTheVideosEnd()
 	{
 		string play="click Level_root_Button_play\nwait 30\nclick root_Button_play\nwait 300\n";
 		string lose="click Spare/4\nwait 30\nclick Spare/5\nwait 60\nclick BottomAll_EndGame_Button\nwait 300\n"
@@ -36,7 +38,8 @@ public class Jobs17PartQbTests
 			+"click Desktop/2\nwait 30\nclick Desktop/1\nwait 30\nclick Desktop/3\nwait 300\nclick Button_receive\nwait 300\n"
 			+play+lose+play+lose+play+lose+play
 			+"click Spare/4\nwait 30\nclick Desktop/2\nwait 30\nclick Desktop/1\nwait 300\nclick Button_receive\nwait 300\n"
-			+"click Level_root_Button_play\nwait 30\nclick Button_play\nwait 100\nscreens\nlook nightmareNormalVideo\nquit\n";
+			+"click Level_root_Button_play\nwait 30\nclick Button_play\nwait 100\nscreens\nlook nightmareNormalVideo\n"
+			+"click Desktop/2\nwait 30\nclick Desktop/1\nwait 30\nclick Desktop/3\nwait 300\nscreens\nclick awesomeItemUI(Clone)/Button_receive\nwait 300\nscreens\nquit\n";
 		string saved=Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH");
 		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",Path.Combine(Path.GetTempPath(),"Jobs17PartQbTests-"+Guid.NewGuid().ToString("N")));
 		string output;
@@ -55,5 +58,8 @@ public class Jobs17PartQbTests
 		Assert.Contains("levelID:1003",output);
 		Assert.Matches("screens: .*nightmareNormalVideo",output);
 		Assert.Contains("nightmareNormalVideoUI(Clone)/Button_close [tap]",output);
+		Assert.Matches("screens: .*awesomeItem",output);
+		Assert.Matches("screens: gameOuter .*commonColumn",output.Substring(output.LastIndexOf("Button_receive")));
+		Assert.DoesNotContain("[Error]",output);
 	}
 }

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: UnityEngine.Resources; files under the resources folders load for real (a ScriptableObject asset from a JSON file of its serialized fields), missing art and prefabs load as blank placeholders named after the path.
+// Stand-in for the Unity engine: UnityEngine.Resources; files under the resources folders load for real (a ScriptableObject asset from a JSON file of its serialized fields, a video file .mp4 as a blank VideoClip of the length its JSON gives), missing art and prefabs load as blank placeholders named after the path.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -152,6 +152,14 @@ namespace UnityEngine
 					so.name = name;
 					return so;
 				}
+			}
+			// a video file (.mp4) loads as a blank clip: no picture is decoded, its fields (m_Length, ...) are read from the file as JSON
+			if (file != null && file.EndsWith(".mp4") && (type == typeof(Object) || type == typeof(Video.VideoClip)))
+			{
+				Video.VideoClip clip = new Video.VideoClip();
+				JsonUtility.FromJsonOverwrite(File.ReadAllText(file), clip);
+				clip.name = name;
+				return clip;
 			}
 			if (file != null && (type == typeof(TextAsset) || type == typeof(Object)))
 			{
