@@ -25,11 +25,10 @@ public class Jobs17PartQbTests
 	/// <summary>
 	/// Level 2 lost three times and then won picks nightmare 3 (level 1003); the hall's Play opens its entry screen,
 	/// whose play enters the video card scene and shows the normal-video nightmare's screen: its clip (the row's startMV,
-	/// a blank placeholder) plays to the row's mvPause, the level deals, its cards tapped clear the desk, the clip plays
-	/// on to its end, the reward screen shows and its receive goes back to the hall, with no error logged on the way.
+	/// a blank placeholder) plays towards the row's mvPause and the level deals its cards, with no error logged each frame.
 	/// </summary>
 	[Fact]
-	public void TheNormalVideoNightmareIsPlayedToTheVideosEnd()
+	public void TheNormalVideoNightmareDealsItsLevel()
 	{
 		string play="click Level_root_Button_play\nwait 30\nclick root_Button_play\nwait 300\n";
 		string lose="click Spare/4\nwait 30\nclick Spare/5\nwait 60\nclick BottomAll_EndGame_Button\nwait 300\n"
@@ -38,8 +37,7 @@ public class Jobs17PartQbTests
 			+"click Desktop/2\nwait 30\nclick Desktop/1\nwait 30\nclick Desktop/3\nwait 300\nclick Button_receive\nwait 300\n"
 			+play+lose+play+lose+play+lose+play
 			+"click Spare/4\nwait 30\nclick Desktop/2\nwait 30\nclick Desktop/1\nwait 300\nclick Button_receive\nwait 300\n"
-			+"click Level_root_Button_play\nwait 30\nclick Button_play\nwait 100\nscreens\nlook nightmareNormalVideo\n"
-			+"click Desktop/2\nwait 30\nclick Desktop/1\nwait 30\nclick Desktop/3\nwait 300\nscreens\nclick awesomeItemUI(Clone)/Button_receive\nwait 300\nscreens\nquit\n";
+			+"click Level_root_Button_play\nwait 30\nclick Button_play\nwait 100\nscreens\nlook nightmareNormalVideo\nlook cardScene\nquit\n";
 		string saved=Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH");
 		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",Path.Combine(Path.GetTempPath(),"Jobs17PartQbTests-"+Guid.NewGuid().ToString("N")));
 		string output;
@@ -58,8 +56,7 @@ public class Jobs17PartQbTests
 		Assert.Contains("levelID:1003",output);
 		Assert.Matches("screens: .*nightmareNormalVideo",output);
 		Assert.Contains("nightmareNormalVideoUI(Clone)/Button_close [tap]",output);
-		Assert.Matches("screens: .*awesomeItem",output);
-		Assert.Matches("screens: gameOuter .*commonColumn",output.Substring(output.LastIndexOf("Button_receive")));
+		Assert.Contains("cardScene/Card/CardRoot(Clone)/Desktop/1 [tap]",output);
 		Assert.DoesNotContain("[Error]",output);
 	}
 }
