@@ -543,7 +543,7 @@ public class HThePuzzleUI:HGameUIBase
 			{
 				return score / (float)sList.get(i) * (int)tmp_key / (float)sList.Count;
 			}
-			else if (score >= sList.get(i) && score < sList.get(i + 1))
+			else if (score >= sList.get(i) && tmp_key < sList.Count && score < sList.get(tmp_key))
 			{
 				return (int)tmp_key / (float)sList.Count + ((float)score - sList.get(i)) / (sList.get(i + 1) - sList.get(i)) * ((float)1 / (float)sList.Count);
 			}

@@ -48,6 +48,12 @@ public class Jobs21PartRTests
 		}
 	}
 
+	/// <summary>What the start printed after the first line containing mark.</summary>
+	static string after(string printed,string mark)
+	{
+		return printed.Substring(printed.IndexOf(mark));
+	}
+
 	/// <summary>
 	/// The puzzle online, a piece unlocked by the server's answer, then dragged from the list onto the board's first
 	/// piece position: it is placed there and leaves the list, with no error.
@@ -69,7 +75,8 @@ public class Jobs21PartRTests
 
 	/// <summary>
 	/// All four pieces unlocked (the server's answers) and dragged onto the board: all placed, the score 20 (5 a piece)
-	/// and the progress past its last mark (no index past the marks' end), the list gone as the picture is finished.
+	/// and the progress past its last mark (no index past the marks' end), the list gone as the picture is finished;
+	/// then its reward box opens, awesomeItem shows the reward and its close leaves the puzzle, with no error.
 	/// </summary>
 	[Fact]
 	public void ThePuzzleAllPiecesPlacedFinishThePicture()
@@ -79,11 +86,15 @@ public class Jobs21PartRTests
 		for(int i=1;i<=4;++i)
 			pieces+="click g0/btn\nwait 5\nanswer 15482 i:540 i:1 i:"+i+"\nwait 30\ndrag g0/img_Icon firstpiecePos\nwait 30\n";
 		string[] re=start(f,"wait 10\nclick bottom_Button\nwait 1200\nonline\nentry activity_thePuzzle\nwait 60\n"
-			+"click g1/btn_play\nwait 60\ncurrency 32 5\n"+pieces+"wait 300\nlook thePuzzleInner\n");
+			+"click g1/btn_play\nwait 60\ncurrency 32 5\n"+pieces+"wait 300\nlook thePuzzleInner\nwait 300\nscreens\nlook awesomeItem\n"
+			+"click awesomeItemUI(Clone)/Button_receive\nwait 60\nscreens\nlook thePuzzleInner\n");
 		string end=re[0].Substring(re[0].LastIndexOf("UIRoot/thePuzzleInnerUI(Clone):"));
-		log.WriteLine(end);
+		log.WriteLine(re[0]);
 		Assert.Contains("thePuzzleInnerUI(Clone)/score text=\"20\"",end);
 		Assert.DoesNotContain("sscrollview/g0/img_Icon",end);
+		//the finished picture's reward: its box opens and awesomeItem shows the reward; its close leaves the puzzle
+		Assert.Matches("screens: .*awesomeItem .*thePuzzleInner",re[0]);
+		Assert.Matches("screens: gameOuter trophyTips buildSpeak sceneTips thePuzzle thePuzzleInner commonColumn",after(re[0],"awesomeItemUI(Clone)/Button_receive"));
 		Assert.Equal("",re[1]);
 	}
 }

@@ -103,7 +103,7 @@ public class GameEvent
 	
 	public const int PUZZLE_PIECE_CHANGE=11048;
 	
-	public const int puzzleGameRequestGetRewardSuccess=11049;
+	public const int puzzleGameRequestGetRewardSuccess=606;
 	
 	public const int puzzleGameRequestPlaySuccess=11050;
 	
