@@ -52,4 +52,25 @@ public class Jobs19PartRTests
 		Assert.Contains("bundle3UI(Clone)/Button_middle_Button",re[0]);
 		Assert.Matches("tapped .*Button_middle_Button\nscreens: (?!.*bundle3)",re[0]);
 	}
+
+	/// <summary>
+	/// The growth fund, a tab of the gift pack group: the server's player data has its event slot (Jobs23Run's "hunt")
+	/// and the server's answer opens event 250 (read from bytes); on the next start the hall's gift pack entry (function
+	/// 24) opens the group on the fund's tab (its good's price, its reward of two items), and its buy, online, ends
+	/// unpaid at alert2.
+	/// </summary>
+	[Fact]
+	public void TheGrowthFundTabOfTheGiftPackGroupShowsItsRewardAndItsBuyEndsUnpaid()
+	{
+		string f=Path.Combine(Path.GetTempPath(),"Jobs19PartRTests-"+Guid.NewGuid().ToString("N"));
+		Jobs23MoreTests.start(f,"wait 10\nclick bottom_Button\nwait 150\nhunt 250\nonline\nanswer 15345 i:250 i:250 l:"+DateTimeOffset.UtcNow.ToUnixTimeMilliseconds()+" i:1 b:1 n:0\nwait 30\npause\n");
+		string[] re=Jobs23MoreTests.start(f,"wait 10\nclick bottom_Button\nwait 1200\nonline\nscreens\nlook gameOuter\n"
+			+"click activityScroll/g0/Button\nwait 60\nscreens\nlook giftPackGroup\nclick HGiftPackGroupGrowthFundUILogic/Button\nwait 30\nscreens\nlook alert2\n");
+
+		Assert.Equal("",re[1]);
+		Assert.Matches("tapped .*activityScroll/g0/Button\nscreens: .*giftPackGroup",re[0]);
+		Assert.Contains("HGiftPackGroupGrowthFundUILogic/sScroll/g0/gold_num text=\"1000\"",re[0]);
+		Assert.Contains("HGiftPackGroupGrowthFundUILogic/Button [tap] text=\"9.99\"",re[0]);
+		Assert.Contains("alert2UI(Clone)/Text_word1 text=\"PurchasingUnavailable\"",re[0]);
+	}
 }
