@@ -18,8 +18,8 @@ public class Jobs19PartRTests
 		}
 	}
 
-	/// <summary>BoardGamesRun's commands in a fresh context with a fresh save folder: what the start printed, the errors logged.</summary>
-	static string[] run(string commands)
+	/// <summary>The runner's commands (BoardGamesRun's unless named) in a fresh context with a fresh save folder: what the start printed, the errors logged.</summary>
+	static string[] run(string commands,string runner="BoardGamesRun")
 	{
 		string saved=Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH");
 		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",Path.Combine(Path.GetTempPath(),"Jobs19PartRTests-"+Guid.NewGuid().ToString("N")));
@@ -27,7 +27,7 @@ public class Jobs19PartRTests
 		try
 		{
 			Assembly self=new StartContext().LoadFromAssemblyPath(typeof(Jobs19PartRTests).Assembly.Location);
-			return (string[])self.GetType("BoardGamesRun").GetMethod("commands").Invoke(null,new object[]{commands});
+			return (string[])self.GetType(runner).GetMethod("commands").Invoke(null,new object[]{commands});
 		}
 		finally
 		{
@@ -57,7 +57,9 @@ public class Jobs19PartRTests
 	/// The growth fund, a tab of the gift pack group: the server's player data has its event slot (Jobs23Run's "hunt")
 	/// and the server's answer opens event 250 (read from bytes); on the next start the hall's gift pack entry (function
 	/// 24) opens the group on the fund's tab (its good's price, its reward of two items), and its buy, online, ends
-	/// unpaid at alert2.
+	/// unpaid at alert2. With the server's paid order of the fund's good (type 20, as StorePart marks it bought), the
+	/// fund stays in the group without its event, its buy button gone, and its level-1 reward is claimed: coins 0 to
+	/// 1000.
 	/// </summary>
 	[Fact]
 	public void TheGrowthFundTabOfTheGiftPackGroupShowsItsRewardAndItsBuyEndsUnpaid()
@@ -72,5 +74,11 @@ public class Jobs19PartRTests
 		Assert.Contains("HGiftPackGroupGrowthFundUILogic/sScroll/g0/gold_num text=\"1000\"",re[0]);
 		Assert.Contains("HGiftPackGroupGrowthFundUILogic/Button [tap] text=\"9.99\"",re[0]);
 		Assert.Contains("alert2UI(Clone)/Text_word1 text=\"PurchasingUnavailable\"",re[0]);
+
+		re=run("wait 10\nclick bottom_Button\nwait 60\n!online\n!paid 2501\nwait 1200\nclick activityScroll/g0/Button\nwait 60\nlook giftPackGroup\n"
+			+"click HGiftPackGroupGrowthFundUILogic/sScroll/g0/Button\nwait 30\nlook giftPackGroup\n","JobsShopRun");
+		Assert.Equal("",re[1]);
+		Assert.DoesNotContain("HGiftPackGroupGrowthFundUILogic/Button [tap]",re[0]);
+		Assert.Matches("Button_gold_text text=\"0\"\n(.*\n)*tapped .*sScroll/g0/Button\n(.*\n)*.*Button_gold_text text=\"1000\"",re[0]);
 	}
 }

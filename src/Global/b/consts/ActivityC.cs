@@ -6,5 +6,5 @@ public static class ActivityC
 	/// <summary>
 	/// 成长基金的充值类型(rmb商店表的type)
 	/// </summary>
-	public const int GrowthFundChargeType = 1;
+	public const int GrowthFundChargeType = 20;
 }
