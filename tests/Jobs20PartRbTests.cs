@@ -1,0 +1,50 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Runtime.Loader;
+using Xunit;
+
+/// <summary>Issue 20 job 5, the settings and account screens: the new-app tips the server's info code opens, in a start of its own and a fresh save folder.</summary>
+public class Jobs20PartRbTests
+{
+	class StartContext:AssemblyLoadContext
+	{
+		protected override Assembly Load(AssemblyName name)
+		{
+			if(name.Name!="Program" && name.Name!="Stubs" && name.Name!="Start" && name.Name!=typeof(Jobs20PartRbTests).Assembly.GetName().Name)
+				return null;
+
+			return LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory,name.Name+".dll"));
+		}
+	}
+
+	/// <summary>JobsMailCommunityRun.script in a fresh context and a fresh save folder: what the start printed, the errors logged.</summary>
+	static string script(string text)
+	{
+		string saved=Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH");
+		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",Path.Combine(Path.GetTempPath(),"Jobs20PartRbTests-"+Guid.NewGuid().ToString("N")));
+
+		try
+		{
+			Assembly self=new StartContext().LoadFromAssemblyPath(typeof(Jobs20PartRbTests).Assembly.Location);
+			return (string)self.GetType("JobsMailCommunityRun").GetMethod("script").Invoke(null,new object[]{text});
+		}
+		finally
+		{
+			Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",saved);
+		}
+	}
+
+	/// <summary>
+	/// The server's info code 12 (a new app must be had) opens the new-app tips; its store button has no download address
+	/// offline (the server's version data gives it), so the tips stay, with no error.
+	/// </summary>
+	[Fact]
+	public void TheNewAppTipsStoreButtonHasNoAddressOffline()
+	{
+		string output=script("wait 10\nclick bottom_Button\nwait 150\n!infoCode 12\nwait 10\nlook newAppTips\nclick toStore\nwait 10\nscreens\n");
+		Assert.Contains("newAppTipsUI(Clone)/toStore [tap]",output);
+		Assert.Matches("tapped UIRoot/newAppTipsUI\\(Clone\\)/toStore.*\n(.*\n)*screens: .*newAppTips",output);
+		Assert.DoesNotContain("errors:",output);
+	}
+}
