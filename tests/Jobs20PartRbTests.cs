@@ -47,4 +47,39 @@ public class Jobs20PartRbTests
 		Assert.Matches("tapped UIRoot/newAppTipsUI\\(Clone\\)/toStore.*\n(.*\n)*screens: .*newAppTips",output);
 		Assert.DoesNotContain("errors:",output);
 	}
+
+	/// <summary>JobsShopRun.commands in a fresh context and a fresh save folder: what the start printed, the errors logged.</summary>
+	static string[] commands(string input)
+	{
+		string saved=Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH");
+		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",Path.Combine(Path.GetTempPath(),"Jobs20PartRbTests-"+Guid.NewGuid().ToString("N")));
+
+		try
+		{
+			Assembly self=new StartContext().LoadFromAssemblyPath(typeof(Jobs20PartRbTests).Assembly.Location);
+			return (string[])self.GetType("JobsShopRun").GetMethod("commands").Invoke(null,new object[]{input});
+		}
+		finally
+		{
+			Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",saved);
+		}
+	}
+
+	/// <summary>
+	/// Job 4's novice dialog: the excavate maze's first open shows its opening dialog (the novice screen), whose tap
+	/// closes it and leaves the maze; the next open shows it no more. No error on the way.
+	/// </summary>
+	[Fact]
+	public void TheExcavateMazesFirstOpenShowsTheNoviceDialog()
+	{
+		string[] re=commands("wait 10\nclick bottom_Button\nwait 1050\nentry activity_excavateMaze\nwait 100\nscreens\nlook novice\n"
+			+"click noviceUI(Clone)\nwait 30\nscreens\nclick excavateMazeUI(Clone)/btn_close\nwait 30\nentry activity_excavateMaze\nwait 100\nscreens\n");
+		string[] screens=Array.FindAll(re[0].Split('\n'),l=>l.StartsWith("screens: "));
+
+		Assert.Equal("screens: gameOuter novice trophyTips buildSpeak sceneTips excavateMaze commonColumn",screens[0]);
+		Assert.Contains("noviceUI(Clone)/bottom_border_Text_blue text=\"Dialog_530_1\"",re[0]);
+		Assert.Equal("screens: gameOuter trophyTips buildSpeak sceneTips excavateMaze commonColumn",screens[1]);
+		Assert.DoesNotContain("novice",screens[2]);
+		Assert.Equal("",re[1]);
+	}
 }
