@@ -234,7 +234,7 @@ namespace TriPeaks.Global
 		public const string FistOpenNotifyNative = "FistOpenNotifyNative";
 		public const string FistOpenRate = "FistOpenRate";
 		public const string FistOpenRateTime = "FistOpenRateTime";
-		public const int FunctionDinnerParty = 104;
+		public const int FunctionDinnerParty = 677;
 		public const string GAME_PAID = "GAME_PAID";
 		public const string game_sheep_begin = "game_sheep_begin";
 		public const string game_sheep_level_finish = "game_sheep_level_finish";
