@@ -3,7 +3,7 @@
 /// literals: gold (coin, 金币) is 1, clover (star, four-leaf grass) is 10, peach 14, the old monopoly
 /// token 21 (also the adventure's token: the collect exchange reads its icon from currency 21), the slots'
 /// ticket 22 (HSlotUI.TicketId, which a spin costs),
-/// prosperity 23, the dinner party token 26, streak clover 29, the puzzle coin 32, the jewel merge
+/// prosperity 23, the dinner party token 26 (the banquet's, as its screen shows and checks what the part spends), streak clover 29, the puzzle coin 32, the jewel merge
 /// currency 38, the dinner party merge currency 40, the PK currency 58; every spelling of one currency
 /// takes its id. The slot coin is compared with the fruit slot shop currency type (its activity
 /// currency). The rest show no number and are numbered in name order from 101, above every literal
@@ -13,7 +13,7 @@ public class CurrencyType
 {
 	public const int Adventure=21;
 	
-	public const int banquet=102;
+	public const int banquet=26;
 	
 	public const int BeatBoss=103;
 	

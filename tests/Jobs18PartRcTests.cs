@@ -1,0 +1,51 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Runtime.Loader;
+using Xunit;
+
+/// <summary>Issue 18 job 5, the banquet: each start in a context of its own, its saves in a folder of its own.</summary>
+public class Jobs18PartRcTests
+{
+	class StartContext:AssemblyLoadContext
+	{
+		protected override Assembly Load(AssemblyName name)
+		{
+			if(name.Name!="Program" && name.Name!="Stubs" && name.Name!="Start" && name.Name!=typeof(Jobs18PartRcTests).Assembly.GetName().Name)
+				return null;
+
+			return LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory,name.Name+".dll"));
+		}
+	}
+
+	/// <summary>BoardGamesRun.commands in a fresh context with its saves in a folder of its own: what the start printed, the errors logged.</summary>
+	static string[] run(string script)
+	{
+		string saved=Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH");
+		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",Path.Combine(Path.GetTempPath(),"Jobs18PartRcTests-"+Guid.NewGuid().ToString("N")));
+
+		try
+		{
+			Assembly self=new StartContext().LoadFromAssemblyPath(typeof(Jobs18PartRcTests).Assembly.Location);
+			return (string[])self.GetType("BoardGamesRun").GetMethod("commands").Invoke(null,new object[]{script});
+		}
+		finally
+		{
+			Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",saved);
+		}
+	}
+
+	/// <summary>
+	/// Job 5: the banquet's hall entry (activity 476, its function 677) online enters the dinner party room, whose data
+	/// activity 71303 made under 677, and the banquet screen shows.
+	/// </summary>
+	[Fact]
+	public void TheBanquetEntryOnlineEntersTheRoom()
+	{
+		string[] re=run(JobsShopRun.toHall+JobsShopRun.entries+"online\nentry activity_dinnerParty\nwait 300\nscreens\nlook banquet\n");
+		Assert.Contains("screens: gameOuter trophyTips buildSpeak sceneTips banquet commonColumn\nUIRoot/banquetUI(Clone):",re[0]);
+		Assert.Contains("banquetUI(Clone)/commonResourceColumn/Root/commonResourceColumnItem2(Clone)/Text_num text=\"10\"",re[0]);
+		// The makeup model is a blank placeholder without its two materials: the only errors, art that is missing.
+		Assert.Equal("庆功宴女主化妆材质mat_base不存在\n庆功宴女主化妆材质mat_top不存在",re[1]);
+	}
+}
