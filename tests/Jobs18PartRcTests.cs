@@ -18,11 +18,11 @@ public class Jobs18PartRcTests
 		}
 	}
 
-	/// <summary>BoardGamesRun.commands in a fresh context with its saves in a folder of its own: what the start printed, the errors logged.</summary>
-	static string[] run(string script)
+	/// <summary>BoardGamesRun.commands in a fresh context with its saves in folder: what the start printed, the errors logged.</summary>
+	static string[] run(string folder,string script)
 	{
 		string saved=Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH");
-		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",Path.Combine(Path.GetTempPath(),"Jobs18PartRcTests-"+Guid.NewGuid().ToString("N")));
+		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",folder);
 
 		try
 		{
@@ -38,12 +38,13 @@ public class Jobs18PartRcTests
 	/// <summary>
 	/// Job 5: the banquet's hall entry (activity 476, its function 677) online enters the dinner party room, whose data
 	/// activity 71303 made under 677, and the banquet screen shows its 10 tokens; its first task, done for one token,
-	/// leaves 9 and the next task.
+	/// leaves 9 and the next task, still 9 after a second start.
 	/// </summary>
 	[Fact]
 	public void TheBanquetEntryOnlineEntersTheRoom()
 	{
-		string[] re=run(JobsShopRun.toHall+JobsShopRun.entries+"online\nentry activity_dinnerParty\nwait 300\nscreens\nlook banquet\nclick tasks/btnTask(Clone)/Button\nwait 30\nlook banquet\nclick banquetUI(Clone)/btnTaskOk_Free\nwait 300\nscreens\nlook banquet\n");
+		string dir=Path.Combine(Path.GetTempPath(),"Jobs18PartRcTests-"+Guid.NewGuid().ToString("N"));
+		string[] re=run(dir,JobsShopRun.toHall+JobsShopRun.entries+"online\nentry activity_dinnerParty\nwait 300\nscreens\nlook banquet\nclick tasks/btnTask(Clone)/Button\nwait 30\nlook banquet\nclick banquetUI(Clone)/btnTaskOk_Free\nwait 300\nscreens\nlook banquet\n");
 		Assert.Contains("screens: gameOuter trophyTips buildSpeak sceneTips banquet commonColumn\nUIRoot/banquetUI(Clone):",re[0]);
 		Assert.Contains("banquetUI(Clone)/commonResourceColumn/Root/commonResourceColumnItem2(Clone)/Text_num text=\"10\"",re[0]);
 		Assert.Contains("banquetUI(Clone)/txtTaskCurrency_Free text=\"1/1\"\n  UIRoot/banquetUI(Clone)/txtTaskTitle_Free text=\"banquetTask67701\"",re[0]);
@@ -51,5 +52,7 @@ public class Jobs18PartRcTests
 		Assert.Contains("banquetUI(Clone)/commonResourceColumn/Root/commonResourceColumnItem2(Clone)/Text_num text=\"9\"",re[0]);
 		// The makeup model is a blank placeholder without its two materials: the only errors, art that is missing.
 		Assert.Equal("庆功宴女主化妆材质mat_base不存在\n庆功宴女主化妆材质mat_top不存在",re[1]);
+		string again=run(dir,JobsShopRun.toHall+JobsShopRun.entries+"online\nentry activity_dinnerParty\nwait 300\nlook banquet\n")[0];
+		Assert.Contains("banquetUI(Clone)/commonResourceColumn/Root/commonResourceColumnItem2(Clone)/Text_num text=\"9\"",again);
 	}
 }
