@@ -1,0 +1,58 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Runtime.Loader;
+using Xunit;
+
+/// <summary>
+/// Issue 22 job 8, the dream florist (activity and function 4480, its screen UI 448): run from the start as a player
+/// runs it, in a context of its own, with the server's answers read from bytes through the game's own reading and run
+/// (BoardGamesRun.commands).
+/// </summary>
+public class Jobs22PartRcTests
+{
+	/// <summary>Loads the game, the stand-ins, the start and this assembly afresh; the rest is shared.</summary>
+	class StartContext:AssemblyLoadContext
+	{
+		protected override Assembly Load(AssemblyName name)
+		{
+			if(name.Name!="Program" && name.Name!="Stubs" && name.Name!="Start" && name.Name!=typeof(Jobs22PartRcTests).Assembly.GetName().Name)
+				return null;
+
+			return LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory,name.Name+".dll"));
+		}
+	}
+
+	/// <summary>BoardGamesRun.commands in a fresh context with its saves in a fresh folder.</summary>
+	static string[] run(string commands)
+	{
+		string saved=Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH");
+		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",Path.Combine(Path.GetTempPath(),"Jobs22PartRcTests-"+Guid.NewGuid().ToString("N")));
+
+		try
+		{
+			Assembly self=new StartContext().LoadFromAssemblyPath(typeof(Jobs22PartRcTests).Assembly.Location);
+			return (string[])self.GetType("BoardGamesRun").GetMethod("commands").Invoke(null,new object[]{commands});
+		}
+		finally
+		{
+			Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",saved);
+		}
+	}
+
+	/// <summary>
+	/// The dream florist's hall entry: offline it ends at the net alert; online its screen opens on its pots and orders.
+	/// </summary>
+	[Fact]
+	public void TheDreamFloristOpensFromItsHallEntry()
+	{
+		string[] re=run("wait 10\nclick bottom_Button\nwait 1400\nentry activity_dreamFlorist\nwait 30\nscreens\nclick Button_reconnect\n"
+			+"online\nentry activity_dreamFlorist\nwait 60\nscreens\nlook dreamFlorist\n");
+
+		File.WriteAllText("/tmp/rc.txt",re[0]+"\n----\n"+re[1]);
+		Assert.Matches("activityScroll/g[0-9]+/Button\nscreens: .*error",re[0]);
+		Assert.Contains("dreamFloristUI(Clone)/1/Text_number text=\"10\"",re[0]);
+		Assert.Contains("dreamFloristUI(Clone)/waterResourceColumnItem/Button [tap]",re[0]);
+		Assert.Equal("",re[1]);
+	}
+}
