@@ -41,18 +41,22 @@ public class Jobs22PartRcTests
 	}
 
 	/// <summary>
-	/// The dream florist's hall entry: offline it ends at the net alert; online its screen opens on its pots and orders.
+	/// The dream florist's hall entry: offline it ends at the net alert; online its screen opens on its orders and its water; the tally clerk (Button_phone) opens the
+	/// three orders, the water button the water shop (5 drops for 100 gold).
 	/// </summary>
 	[Fact]
 	public void TheDreamFloristOpensFromItsHallEntry()
 	{
 		string[] re=run("wait 10\nclick bottom_Button\nwait 1400\nentry activity_dreamFlorist\nwait 30\nscreens\nclick Button_reconnect\n"
-			+"online\nentry activity_dreamFlorist\nwait 60\nscreens\nlook dreamFlorist\n");
+			+"online\nentry activity_dreamFlorist\nwait 60\nscreens\nlook dreamFlorist\nclick Button_phone\nwait 30\nscreens\nlook dreamFloristOrder\nclick dreamFloristOrderUI(Clone)/Button_close\nwait 30\nclick waterResourceColumnItem/Button\nwait 30\nscreens\nlook dreamFloristWaterShop\nclick dreamFloristWaterShop(Clone)/Button_buy\nwait 30\nscreens\n");
 
-		File.WriteAllText("/tmp/rc.txt",re[0]+"\n----\n"+re[1]);
 		Assert.Matches("activityScroll/g[0-9]+/Button\nscreens: .*error",re[0]);
 		Assert.Contains("dreamFloristUI(Clone)/1/Text_number text=\"10\"",re[0]);
 		Assert.Contains("dreamFloristUI(Clone)/waterResourceColumnItem/Button [tap]",re[0]);
+		Assert.Matches("screens: .*dreamFlorist dreamFloristOrder",re[0]);
+		Assert.Contains("dreamFloristOrderUI(Clone)/sScroll/g2/Button_item [tap]",re[0]);
+		Assert.Contains("dreamFloristWaterShop(Clone)/dreamFloristItem/text text=\"x5\"",re[0]);
+		Assert.Contains("dreamFloristWaterShop(Clone)/Text_buy text=\"100\"",re[0]);
 		Assert.Equal("",re[1]);
 	}
 }
