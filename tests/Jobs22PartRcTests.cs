@@ -59,4 +59,20 @@ public class Jobs22PartRcTests
 		Assert.Contains("dreamFloristWaterShop(Clone)/Text_buy text=\"100\"",re[0]);
 		Assert.Equal("",re[1]);
 	}
+
+	/// <summary>
+	/// The server's order refresh (read from bytes) gives the first slot order 1 (one flower); chosen in the orders
+	/// screen it shows its flower wanted (0/1) and the gold that makes up for it (x10).
+	/// </summary>
+	[Fact]
+	public void TheServersOrderShowsAndIsChecked()
+	{
+		string[] re=run("wait 10\nclick bottom_Button\nwait 1400\nonline\nentry activity_dreamFlorist\nwait 60\nanswer 15622 i:4480 n:1 i:0 O:DreamFloristOrderData;orderId=1\nwait 30\nlook dreamFlorist\n"
+			+"click Button_phone\nwait 30\nlook dreamFloristOrder\nclick sScroll/g0/Button_item\nwait 30\nlook dreamFloristOrder\nclick dreamFloristOrderUI(Clone)/Button_complete\nwait 30\nscreens\n");
+
+		Assert.Contains("answer DreamFloristOrderRefreshResponse",re[0]);
+		Assert.Contains("dreamFloristOrderUI(Clone)/needScroll/g0/text text=\"0/1\"",re[0]);
+		Assert.Contains("dreamFloristOrderUI(Clone)/repairItem/text text=\"x10\"",re[0]);
+		Assert.Equal("",re[1]);
+	}
 }
