@@ -1,0 +1,78 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Runtime.Loader;
+using Xunit;
+
+/// <summary>
+/// Issue 22 job 8, the dream florist (activity and function 4480, its screen UI 448): run from the start as a player
+/// runs it, in a context of its own, with the server's answers read from bytes through the game's own reading and run
+/// (BoardGamesRun.commands).
+/// </summary>
+public class Jobs22PartRcTests
+{
+	/// <summary>Loads the game, the stand-ins, the start and this assembly afresh; the rest is shared.</summary>
+	class StartContext:AssemblyLoadContext
+	{
+		protected override Assembly Load(AssemblyName name)
+		{
+			if(name.Name!="Program" && name.Name!="Stubs" && name.Name!="Start" && name.Name!=typeof(Jobs22PartRcTests).Assembly.GetName().Name)
+				return null;
+
+			return LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory,name.Name+".dll"));
+		}
+	}
+
+	/// <summary>BoardGamesRun.commands in a fresh context with its saves in a fresh folder.</summary>
+	static string[] run(string commands)
+	{
+		string saved=Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH");
+		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",Path.Combine(Path.GetTempPath(),"Jobs22PartRcTests-"+Guid.NewGuid().ToString("N")));
+
+		try
+		{
+			Assembly self=new StartContext().LoadFromAssemblyPath(typeof(Jobs22PartRcTests).Assembly.Location);
+			return (string[])self.GetType("BoardGamesRun").GetMethod("commands").Invoke(null,new object[]{commands});
+		}
+		finally
+		{
+			Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",saved);
+		}
+	}
+
+	/// <summary>
+	/// The dream florist's hall entry: offline it ends at the net alert; online its screen opens on its orders and its water; the tally clerk (Button_phone) opens the
+	/// three orders, the water button the water shop (5 drops for 100 gold).
+	/// </summary>
+	[Fact]
+	public void TheDreamFloristOpensFromItsHallEntry()
+	{
+		string[] re=run("wait 10\nclick bottom_Button\nwait 1400\nentry activity_dreamFlorist\nwait 30\nscreens\nclick Button_reconnect\n"
+			+"online\nentry activity_dreamFlorist\nwait 60\nscreens\nlook dreamFlorist\nclick Button_phone\nwait 30\nscreens\nlook dreamFloristOrder\nclick dreamFloristOrderUI(Clone)/Button_close\nwait 30\nclick waterResourceColumnItem/Button\nwait 30\nscreens\nlook dreamFloristWaterShop\nclick dreamFloristWaterShop(Clone)/Button_buy\nwait 30\nscreens\n");
+
+		Assert.Matches("activityScroll/g[0-9]+/Button\nscreens: .*error",re[0]);
+		Assert.Contains("dreamFloristUI(Clone)/1/Text_number text=\"10\"",re[0]);
+		Assert.Contains("dreamFloristUI(Clone)/waterResourceColumnItem/Button [tap]",re[0]);
+		Assert.Matches("screens: .*dreamFlorist dreamFloristOrder",re[0]);
+		Assert.Contains("dreamFloristOrderUI(Clone)/sScroll/g2/Button_item [tap]",re[0]);
+		Assert.Contains("dreamFloristWaterShop(Clone)/dreamFloristItem/text text=\"x5\"",re[0]);
+		Assert.Contains("dreamFloristWaterShop(Clone)/Text_buy text=\"100\"",re[0]);
+		Assert.Equal("",re[1]);
+	}
+
+	/// <summary>
+	/// The server's order refresh (read from bytes) gives the first slot order 1 (one flower); chosen in the orders
+	/// screen it shows its flower wanted (0/1) and the gold that makes up for it (x10).
+	/// </summary>
+	[Fact]
+	public void TheServersOrderShowsAndIsChecked()
+	{
+		string[] re=run("wait 10\nclick bottom_Button\nwait 1400\nonline\nentry activity_dreamFlorist\nwait 60\nanswer 15622 i:4480 n:1 i:0 O:DreamFloristOrderData;orderId=1\nwait 30\nlook dreamFlorist\n"
+			+"click Button_phone\nwait 30\nlook dreamFloristOrder\nclick sScroll/g0/Button_item\nwait 30\nlook dreamFloristOrder\nclick dreamFloristOrderUI(Clone)/Button_complete\nwait 30\nscreens\n");
+
+		Assert.Contains("answer DreamFloristOrderRefreshResponse",re[0]);
+		Assert.Contains("dreamFloristOrderUI(Clone)/needScroll/g0/text text=\"0/1\"",re[0]);
+		Assert.Contains("dreamFloristOrderUI(Clone)/repairItem/text text=\"x10\"",re[0]);
+		Assert.Equal("",re[1]);
+	}
+}
