@@ -188,7 +188,7 @@ public class JobsCollectEventsTests
 	public void TheActivityBoxOpensWithTheServersBoxData()
 	{
 		string[] offline=run(folder(),toHall+"look gameOuter\n");
-		string[] re=run(folder(),"wait 10\nclick bottom_Button\nwait 60\n!online\n"+activityBox+gridTask+"wait 1140\nentry activity_activityBox\nwait 30\nscreens\nlook activityBox\n"
+		string[] re=run(folder(),"wait 10\nclick bottom_Button\nwait 60\n!online\n"+activityBox+gridTask+"wait 1340\nentry activity_activityBox\nwait 30\nscreens\nlook activityBox\n"
 			+"click activityBoxUI(Clone)/Button_help\nwait 120\nlook activityImageHelp5\n");
 		string output=re[0];
 
@@ -213,7 +213,7 @@ public class JobsCollectEventsTests
 	[Fact]
 	public void TheActivityBoxsGiftShowOpensAndItsBuyEndsUnpaid()
 	{
-		string[] re=run(folder(),"wait 10\nclick bottom_Button\nwait 60\n!online\n"+activityBox+"!resp 15335 i:60013 n:1 i:2 b:0\nwait 1140\nentry activity_activityBox\nwait 30\nlook activityBox\n"
+		string[] re=run(folder(),"wait 10\nclick bottom_Button\nwait 60\n!online\n"+activityBox+"!resp 15335 i:60013 n:1 i:2 b:0\nwait 1340\nentry activity_activityBox\nwait 30\nlook activityBox\n"
 			+"click btnGiftShow\nwait 30\nscreens\nlook activityGiftShow\nclick activityGiftShowUI(Clone)/btnBuy\nwait 10\n!resp 15334 i:2\nwait 30\nscreens\nlook alert2\n");
 		string output=re[0];
 
@@ -240,7 +240,7 @@ public class JobsCollectEventsTests
 	public void TheGridTaskOpensWithTheServersDayData()
 	{
 		string[] offline=run(folder(),toHall+"entry activity_gridTask\nwait 30\nscreens\n");
-		string[] re=run(folder(),"wait 10\nclick bottom_Button\nwait 60\n!online\n"+activityBox+gridTask+"wait 1140\nentry activity_gridTask\nwait 30\nscreens\nlook gridTask\n"
+		string[] re=run(folder(),"wait 10\nclick bottom_Button\nwait 60\n!online\n"+activityBox+gridTask+"wait 1340\nentry activity_gridTask\nwait 30\nscreens\nlook gridTask\n"
 			+"click gridTaskUI(Clone)/Button_help\nwait 120\nlook activityImageHelp2\n");
 		string output=re[0];
 
