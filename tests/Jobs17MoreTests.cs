@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Reflection;
-using System.Runtime.Loader;
 using Xunit;
 
 /// <summary>
@@ -10,18 +9,6 @@ using Xunit;
 /// </summary>
 public class Jobs17MoreTests
 {
-	/// <summary>Loads the game, the stand-ins, the start and this assembly afresh; the rest is shared.</summary>
-	class StartContext:AssemblyLoadContext
-	{
-		protected override Assembly Load(AssemblyName name)
-		{
-			if(name.Name!="Program" && name.Name!="Stubs" && name.Name!="Start" && name.Name!=typeof(Jobs17MoreTests).Assembly.GetName().Name)
-				return null;
-
-			return LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory,name.Name+".dll"));
-		}
-	}
-
 	/// <summary>From the login screen to the hall, level 1 won there, and level 2 entered.</summary>
 	const string toLevel2="wait 10\nclick bottom_Button\nwait 150\n"
 		+"click Level_root_Button_play\nwait 30\nclick root_Button_play\nwait 300\n"
@@ -36,7 +23,7 @@ public class Jobs17MoreTests
 
 		try
 		{
-			Assembly self=new StartContext().LoadFromAssemblyPath(typeof(Jobs17MoreTests).Assembly.Location);
+			Assembly self=new JobsBoardGamesTests.StartContext().LoadFromAssemblyPath(typeof(Jobs17MoreTests).Assembly.Location);
 			return (string)self.GetType("HallLevelsRun").GetMethod("commands").Invoke(null,new object[]{input});
 		}
 		finally
@@ -82,7 +69,7 @@ public class Jobs17MoreTests
 
 		try
 		{
-			Assembly self=new StartContext().LoadFromAssemblyPath(typeof(Jobs17MoreTests).Assembly.Location);
+			Assembly self=new JobsBoardGamesTests.StartContext().LoadFromAssemblyPath(typeof(Jobs17MoreTests).Assembly.Location);
 			return (string[])self.GetType("JobsShopRun").GetMethod("commands").Invoke(null,new object[]{input});
 		}
 		finally

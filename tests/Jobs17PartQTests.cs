@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Reflection;
-using System.Runtime.Loader;
 using Xunit;
 
 /// <summary>
@@ -10,18 +9,6 @@ using Xunit;
 /// </summary>
 public class Jobs17PartQTests
 {
-	/// <summary>Loads the game, the stand-ins, the start and this assembly afresh; the rest is shared.</summary>
-	class StartContext:AssemblyLoadContext
-	{
-		protected override Assembly Load(AssemblyName name)
-		{
-			if(name.Name!="Program" && name.Name!="Stubs" && name.Name!="Start" && name.Name!=typeof(Jobs17PartQTests).Assembly.GetName().Name)
-				return null;
-
-			return LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory,name.Name+".dll"));
-		}
-	}
-
 	/// <summary>The start fed input in a fresh context with its saves in folder; returns what it printed.</summary>
 	static string start(string folder,string input)
 	{
@@ -30,7 +17,7 @@ public class Jobs17PartQTests
 
 		try
 		{
-			Assembly self=new StartContext().LoadFromAssemblyPath(typeof(Jobs17PartQTests).Assembly.Location);
+			Assembly self=new JobsBoardGamesTests.StartContext().LoadFromAssemblyPath(typeof(Jobs17PartQTests).Assembly.Location);
 			return (string)self.GetType("HallLevelsRun").GetMethod("commands").Invoke(null,new object[]{input});
 		}
 		finally

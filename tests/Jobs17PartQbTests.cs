@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Reflection;
-using System.Runtime.Loader;
 using Xunit;
 
 /// <summary>
@@ -10,18 +9,6 @@ using Xunit;
 /// </summary>
 public class Jobs17PartQbTests
 {
-	/// <summary>Loads the game, the stand-ins, the start and this assembly afresh; the rest is shared.</summary>
-	class StartContext:AssemblyLoadContext
-	{
-		protected override Assembly Load(AssemblyName name)
-		{
-			if(name.Name!="Program" && name.Name!="Stubs" && name.Name!="Start" && name.Name!=typeof(Jobs17PartQbTests).Assembly.GetName().Name)
-				return null;
-
-			return LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory,name.Name+".dll"));
-		}
-	}
-
 	/// <summary>
 	/// Level 2 lost three times and then won picks nightmare 3 (level 1003); the hall's Play opens its entry screen,
 	/// whose play enters the video card scene and shows the normal-video nightmare's screen: its clip (the row's startMV,
@@ -44,7 +31,7 @@ public class Jobs17PartQbTests
 
 		try
 		{
-			Assembly self=new StartContext().LoadFromAssemblyPath(typeof(Jobs17PartQbTests).Assembly.Location);
+			Assembly self=new JobsBoardGamesTests.StartContext().LoadFromAssemblyPath(typeof(Jobs17PartQbTests).Assembly.Location);
 			output=(string)self.GetType("HallLevelsRun").GetMethod("commands").Invoke(null,new object[]{input});
 		}
 		finally

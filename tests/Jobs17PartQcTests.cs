@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Reflection;
-using System.Runtime.Loader;
 using Xunit;
 
 /// <summary>
@@ -11,18 +10,6 @@ using Xunit;
 /// </summary>
 public class Jobs17PartQcTests
 {
-	/// <summary>Loads the game, the stand-ins, the start and this assembly afresh; the rest is shared.</summary>
-	class StartContext:AssemblyLoadContext
-	{
-		protected override Assembly Load(AssemblyName name)
-		{
-			if(name.Name!="Program" && name.Name!="Stubs" && name.Name!="Start" && name.Name!=typeof(Jobs17PartQcTests).Assembly.GetName().Name)
-				return null;
-
-			return LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory,name.Name+".dll"));
-		}
-	}
-
 	/// <summary>The runner's commands in a fresh context with its saves in folder: what the start printed (and, for JobsShopRun, the errors logged).</summary>
 	static object start(string folder,string runner,string input)
 	{
@@ -31,7 +18,7 @@ public class Jobs17PartQcTests
 
 		try
 		{
-			Assembly self=new StartContext().LoadFromAssemblyPath(typeof(Jobs17PartQcTests).Assembly.Location);
+			Assembly self=new JobsBoardGamesTests.StartContext().LoadFromAssemblyPath(typeof(Jobs17PartQcTests).Assembly.Location);
 			return self.GetType(runner).GetMethod("commands").Invoke(null,new object[]{input});
 		}
 		finally

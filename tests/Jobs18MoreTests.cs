@@ -1,24 +1,12 @@
 using System;
 using System.IO;
 using System.Reflection;
-using System.Runtime.Loader;
 using ShineEngine;
 using Xunit;
 
 /// <summary>Issue 18, the parts run after the town's first jobs: each start in a context of its own, its saves in a folder of its own.</summary>
 public class Jobs18MoreTests
 {
-	class StartContext:AssemblyLoadContext
-	{
-		protected override Assembly Load(AssemblyName name)
-		{
-			if(name.Name!="Program" && name.Name!="Stubs" && name.Name!="Start" && name.Name!=typeof(Jobs18MoreTests).Assembly.GetName().Name)
-				return null;
-
-			return LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory,name.Name+".dll"));
-		}
-	}
-
 	const string toHall="wait 10\nclick bottom_Button\nwait 150\n";
 
 	const string wonLevel1="click Level_root_Button_play\nwait 30\nclick root_Button_play\nwait 300\nclick Desktop/2\nwait 30\nclick Desktop/1\nwait 30\nclick Desktop/3\nwait 300\n";
@@ -34,7 +22,7 @@ public class Jobs18MoreTests
 
 		try
 		{
-			Assembly self=new StartContext().LoadFromAssemblyPath(typeof(Jobs18MoreTests).Assembly.Location);
+			Assembly self=new JobsBoardGamesTests.StartContext().LoadFromAssemblyPath(typeof(Jobs18MoreTests).Assembly.Location);
 			return (string)self.GetType("TownRun").GetMethod("play").Invoke(null,new object[]{commands,answer,"",after});
 		}
 		finally
@@ -51,7 +39,7 @@ public class Jobs18MoreTests
 
 		try
 		{
-			Assembly self=new StartContext().LoadFromAssemblyPath(typeof(Jobs18MoreTests).Assembly.Location);
+			Assembly self=new JobsBoardGamesTests.StartContext().LoadFromAssemblyPath(typeof(Jobs18MoreTests).Assembly.Location);
 			return (string[])self.GetType("JobsShopRun").GetMethod("commands").Invoke(null,new object[]{input});
 		}
 		finally

@@ -1,23 +1,11 @@
 using System;
 using System.IO;
 using System.Reflection;
-using System.Runtime.Loader;
 using Xunit;
 
 /// <summary>Issue 18 job 3, the skins: each start in a context of its own, its saves in a folder of its own.</summary>
 public class Jobs18PartQTests
 {
-	class StartContext:AssemblyLoadContext
-	{
-		protected override Assembly Load(AssemblyName name)
-		{
-			if(name.Name!="Program" && name.Name!="Stubs" && name.Name!="Start" && name.Name!=typeof(Jobs18PartQTests).Assembly.GetName().Name)
-				return null;
-
-			return LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory,name.Name+".dll"));
-		}
-	}
-
 	const string toHall="wait 10\nclick bottom_Button\nwait 150\n";
 
 	/// <summary>TownRun.play in a fresh context with its saves in folder: what the start printed, the errors logged.</summary>
@@ -28,7 +16,7 @@ public class Jobs18PartQTests
 
 		try
 		{
-			Assembly self=new StartContext().LoadFromAssemblyPath(typeof(Jobs18PartQTests).Assembly.Location);
+			Assembly self=new JobsBoardGamesTests.StartContext().LoadFromAssemblyPath(typeof(Jobs18PartQTests).Assembly.Location);
 			return (string)self.GetType("TownRun").GetMethod("play").Invoke(null,new object[]{commands,null,"",""});
 		}
 		finally

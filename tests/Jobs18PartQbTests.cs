@@ -1,23 +1,11 @@
 using System;
 using System.IO;
 using System.Reflection;
-using System.Runtime.Loader;
 using Xunit;
 
 /// <summary>Issue 18 job 3, the card skin bought with coins: each start in a context of its own, its saves in a folder of its own.</summary>
 public class Jobs18PartQbTests
 {
-	class StartContext:AssemblyLoadContext
-	{
-		protected override Assembly Load(AssemblyName name)
-		{
-			if(name.Name!="Program" && name.Name!="Stubs" && name.Name!="Start" && name.Name!=typeof(Jobs18PartQbTests).Assembly.GetName().Name)
-				return null;
-
-			return LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory,name.Name+".dll"));
-		}
-	}
-
 	/// <summary>JobsShopRun.commands in a fresh context with its saves in folder: what the start printed, the errors logged, the coins.</summary>
 	static string[] shop(string folder,string input)
 	{
@@ -26,7 +14,7 @@ public class Jobs18PartQbTests
 
 		try
 		{
-			Assembly self=new StartContext().LoadFromAssemblyPath(typeof(Jobs18PartQbTests).Assembly.Location);
+			Assembly self=new JobsBoardGamesTests.StartContext().LoadFromAssemblyPath(typeof(Jobs18PartQbTests).Assembly.Location);
 			return (string[])self.GetType("JobsShopRun").GetMethod("commands").Invoke(null,new object[]{input});
 		}
 		finally

@@ -1,38 +1,14 @@
 using System;
 using System.IO;
-using System.Reflection;
-using System.Runtime.Loader;
 using Xunit;
 
 /// <summary>Issue 18 job 5, the banquet: each start in a context of its own, its saves in a folder of its own.</summary>
 public class Jobs18PartRcTests
 {
-	class StartContext:AssemblyLoadContext
-	{
-		protected override Assembly Load(AssemblyName name)
-		{
-			if(name.Name!="Program" && name.Name!="Stubs" && name.Name!="Start" && name.Name!=typeof(Jobs18PartRcTests).Assembly.GetName().Name)
-				return null;
-
-			return LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory,name.Name+".dll"));
-		}
-	}
-
-	/// <summary>BoardGamesRun.commands in a fresh context with its saves in folder: what the start printed, the errors logged.</summary>
+	/// <summary>BoardGamesRun.commands from the start with its saves in folder (JobsBoardGamesTests.start).</summary>
 	static string[] run(string folder,string script)
 	{
-		string saved=Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH");
-		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",folder);
-
-		try
-		{
-			Assembly self=new StartContext().LoadFromAssemblyPath(typeof(Jobs18PartRcTests).Assembly.Location);
-			return (string[])self.GetType("BoardGamesRun").GetMethod("commands").Invoke(null,new object[]{script});
-		}
-		finally
-		{
-			Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",saved);
-		}
+		return JobsBoardGamesTests.start(folder,script);
 	}
 
 	/// <summary>

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Reflection;
-using System.Runtime.Loader;
 using ShineEngine;
 using UnityEngine;
 using Xunit;
@@ -9,17 +8,6 @@ using Xunit;
 /// <summary>Issue 19, the parts run after the shop's first jobs: each start in a context of its own, its saves in a folder of its own.</summary>
 public class Jobs19MoreTests
 {
-	class StartContext:AssemblyLoadContext
-	{
-		protected override Assembly Load(AssemblyName name)
-		{
-			if(name.Name!="Program" && name.Name!="Stubs" && name.Name!="Start" && name.Name!=typeof(Jobs19MoreTests).Assembly.GetName().Name)
-				return null;
-
-			return LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory,name.Name+".dll"));
-		}
-	}
-
 	/// <summary>The runner's commands (Jobs19MoreRun's, or JobsShopRun's) in a fresh context with its saves in folder (none: a fresh one): what the start printed, the errors logged.</summary>
 	static string[] run(string commands,string folder=null,string runner="Jobs19MoreRun")
 	{
@@ -28,7 +16,7 @@ public class Jobs19MoreTests
 
 		try
 		{
-			Assembly self=new StartContext().LoadFromAssemblyPath(typeof(Jobs19MoreTests).Assembly.Location);
+			Assembly self=new JobsBoardGamesTests.StartContext().LoadFromAssemblyPath(typeof(Jobs19MoreTests).Assembly.Location);
 			return (string[])self.GetType(runner).GetMethod("commands").Invoke(null,new object[]{commands});
 		}
 		finally

@@ -1,23 +1,11 @@
 using System;
 using System.IO;
 using System.Reflection;
-using System.Runtime.Loader;
 using Xunit;
 
 /// <summary>Issue 19, job 2's seven-day gift: the start in a context of its own, its saves in a folder of its own.</summary>
 public class Jobs19PartQTests
 {
-	class StartContext:AssemblyLoadContext
-	{
-		protected override Assembly Load(AssemblyName name)
-		{
-			if(name.Name!="Program" && name.Name!="Stubs" && name.Name!="Start" && name.Name!=typeof(Jobs19PartQTests).Assembly.GetName().Name)
-				return null;
-
-			return LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory,name.Name+".dll"));
-		}
-	}
-
 	/// <summary>JobsShopRun's commands in a fresh context with a fresh save folder: what the start printed, the errors logged.</summary>
 	static string[] run(string commands)
 	{
@@ -26,7 +14,7 @@ public class Jobs19PartQTests
 
 		try
 		{
-			Assembly self=new StartContext().LoadFromAssemblyPath(typeof(Jobs19PartQTests).Assembly.Location);
+			Assembly self=new JobsBoardGamesTests.StartContext().LoadFromAssemblyPath(typeof(Jobs19PartQTests).Assembly.Location);
 			return (string[])self.GetType("JobsShopRun").GetMethod("commands").Invoke(null,new object[]{commands});
 		}
 		finally

@@ -1,38 +1,14 @@
 using System;
 using System.IO;
-using System.Reflection;
-using System.Runtime.Loader;
 using Xunit;
 
 /// <summary>Issue 19, job 2's offers not yet reached: each start in a context of its own, its saves in a folder of its own.</summary>
 public class Jobs19PartRTests
 {
-	class StartContext:AssemblyLoadContext
-	{
-		protected override Assembly Load(AssemblyName name)
-		{
-			if(name.Name!="Program" && name.Name!="Stubs" && name.Name!="Start" && name.Name!=typeof(Jobs19PartRTests).Assembly.GetName().Name)
-				return null;
-
-			return LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory,name.Name+".dll"));
-		}
-	}
-
-	/// <summary>The runner's commands (BoardGamesRun's unless named) in a fresh context with a fresh save folder: what the start printed, the errors logged.</summary>
+	/// <summary>The runner's commands (BoardGamesRun's unless named) from the start with a fresh save folder (JobsBoardGamesTests.start).</summary>
 	static string[] run(string commands,string runner="BoardGamesRun")
 	{
-		string saved=Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH");
-		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",Path.Combine(Path.GetTempPath(),"Jobs19PartRTests-"+Guid.NewGuid().ToString("N")));
-
-		try
-		{
-			Assembly self=new StartContext().LoadFromAssemblyPath(typeof(Jobs19PartRTests).Assembly.Location);
-			return (string[])self.GetType(runner).GetMethod("commands").Invoke(null,new object[]{commands});
-		}
-		finally
-		{
-			Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",saved);
-		}
+		return JobsBoardGamesTests.start(Path.Combine(Path.GetTempPath(),"Jobs19PartRTests-"+Guid.NewGuid().ToString("N")),commands,runner);
 	}
 
 	/// <summary>

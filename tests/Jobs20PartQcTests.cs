@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Reflection;
-using System.Runtime.Loader;
 using Xunit;
 
 /// <summary>
@@ -10,18 +9,6 @@ using Xunit;
 /// </summary>
 public class Jobs20PartQcTests
 {
-	/// <summary>Loads the game, the stand-ins, the start and this assembly afresh; the rest is shared.</summary>
-	class StartContext:AssemblyLoadContext
-	{
-		protected override Assembly Load(AssemblyName name)
-		{
-			if(name.Name!="Program" && name.Name!="Stubs" && name.Name!="Start" && name.Name!=typeof(Jobs20PartQcTests).Assembly.GetName().Name)
-				return null;
-
-			return LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory,name.Name+".dll"));
-		}
-	}
-
 	/// <summary>Jobs20MoreRun.script(text) in a fresh context and a fresh save folder; what the start printed and the errors logged.</summary>
 	static string script(string text)
 	{
@@ -30,7 +17,7 @@ public class Jobs20PartQcTests
 
 		try
 		{
-			Assembly self=new StartContext().LoadFromAssemblyPath(typeof(Jobs20PartQcTests).Assembly.Location);
+			Assembly self=new JobsBoardGamesTests.StartContext().LoadFromAssemblyPath(typeof(Jobs20PartQcTests).Assembly.Location);
 			return (string)self.GetType("Jobs20MoreRun").GetMethod("script").Invoke(null,new object[]{text});
 		}
 		finally

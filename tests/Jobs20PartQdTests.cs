@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Reflection;
-using System.Runtime.Loader;
 using Xunit;
 
 /// <summary>
@@ -11,18 +10,6 @@ using Xunit;
 /// </summary>
 public class Jobs20PartQdTests
 {
-	/// <summary>Loads the game, the stand-ins, the start and this assembly afresh; the rest is shared.</summary>
-	class StartContext:AssemblyLoadContext
-	{
-		protected override Assembly Load(AssemblyName name)
-		{
-			if(name.Name!="Program" && name.Name!="Stubs" && name.Name!="Start" && name.Name!=typeof(Jobs20PartQdTests).Assembly.GetName().Name)
-				return null;
-
-			return LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory,name.Name+".dll"));
-		}
-	}
-
 	/// <summary>Jobs20PartQdRun.script(text) in a fresh context and a fresh save folder; what the start printed and the errors logged.</summary>
 	static string script(string text)
 	{
@@ -31,7 +18,7 @@ public class Jobs20PartQdTests
 
 		try
 		{
-			Assembly self=new StartContext().LoadFromAssemblyPath(typeof(Jobs20PartQdTests).Assembly.Location);
+			Assembly self=new JobsBoardGamesTests.StartContext().LoadFromAssemblyPath(typeof(Jobs20PartQdTests).Assembly.Location);
 			return (string)self.GetType("Jobs20PartQdRun").GetMethod("script").Invoke(null,new object[]{text});
 		}
 		finally

@@ -1,23 +1,11 @@
 using System;
 using System.IO;
 using System.Reflection;
-using System.Runtime.Loader;
 using Xunit;
 
 /// <summary>Issue 20, the player's hall screen (HFunctionGroup): its achievement tab, in a start of its own and a fresh save folder.</summary>
 public class Jobs20PartQeTests
 {
-	class StartContext:AssemblyLoadContext
-	{
-		protected override Assembly Load(AssemblyName name)
-		{
-			if(name.Name!="Program" && name.Name!="Stubs" && name.Name!="Start" && name.Name!=typeof(Jobs20PartQeTests).Assembly.GetName().Name)
-				return null;
-
-			return LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory,name.Name+".dll"));
-		}
-	}
-
 	/// <summary>TownRun.play in a fresh context and a fresh save folder: what the start printed, the errors logged.</summary>
 	static string play(string commands)
 	{
@@ -26,7 +14,7 @@ public class Jobs20PartQeTests
 
 		try
 		{
-			Assembly self=new StartContext().LoadFromAssemblyPath(typeof(Jobs20PartQeTests).Assembly.Location);
+			Assembly self=new JobsBoardGamesTests.StartContext().LoadFromAssemblyPath(typeof(Jobs20PartQeTests).Assembly.Location);
 			return (string)self.GetType("TownRun").GetMethod("play").Invoke(null,new object[]{commands,null,"",""});
 		}
 		finally

@@ -1,23 +1,11 @@
 using System;
 using System.IO;
 using System.Reflection;
-using System.Runtime.Loader;
 using Xunit;
 
 /// <summary>Issue 20 job 5, the settings and account screens: the new-app tips the server's info code opens, in a start of its own and a fresh save folder.</summary>
 public class Jobs20PartRbTests
 {
-	class StartContext:AssemblyLoadContext
-	{
-		protected override Assembly Load(AssemblyName name)
-		{
-			if(name.Name!="Program" && name.Name!="Stubs" && name.Name!="Start" && name.Name!=typeof(Jobs20PartRbTests).Assembly.GetName().Name)
-				return null;
-
-			return LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory,name.Name+".dll"));
-		}
-	}
-
 	/// <summary>JobsMailCommunityRun.script in a fresh context and a fresh save folder: what the start printed, the errors logged.</summary>
 	static string script(string text)
 	{
@@ -26,7 +14,7 @@ public class Jobs20PartRbTests
 
 		try
 		{
-			Assembly self=new StartContext().LoadFromAssemblyPath(typeof(Jobs20PartRbTests).Assembly.Location);
+			Assembly self=new JobsBoardGamesTests.StartContext().LoadFromAssemblyPath(typeof(Jobs20PartRbTests).Assembly.Location);
 			return (string)self.GetType("JobsMailCommunityRun").GetMethod("script").Invoke(null,new object[]{text});
 		}
 		finally
@@ -48,21 +36,10 @@ public class Jobs20PartRbTests
 		Assert.DoesNotContain("errors:",output);
 	}
 
-	/// <summary>JobsShopRun.commands in a fresh context and a fresh save folder: what the start printed, the errors logged.</summary>
+	/// <summary>JobsShopRun.commands from the start with a fresh save folder (JobsBoardGamesTests.start).</summary>
 	static string[] commands(string input)
 	{
-		string saved=Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH");
-		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",Path.Combine(Path.GetTempPath(),"Jobs20PartRbTests-"+Guid.NewGuid().ToString("N")));
-
-		try
-		{
-			Assembly self=new StartContext().LoadFromAssemblyPath(typeof(Jobs20PartRbTests).Assembly.Location);
-			return (string[])self.GetType("JobsShopRun").GetMethod("commands").Invoke(null,new object[]{input});
-		}
-		finally
-		{
-			Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",saved);
-		}
+		return JobsBoardGamesTests.start(Path.Combine(Path.GetTempPath(),"Jobs20PartRbTests-"+Guid.NewGuid().ToString("N")),input,"JobsShopRun");
 	}
 
 	/// <summary>

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
-using System.Runtime.Loader;
 using System.Text.RegularExpressions;
 using ShineEngine;
 using UnityEngine;
@@ -16,18 +15,6 @@ using Xunit;
 /// </summary>
 public class Jobs21MoreTests
 {
-	/// <summary>Loads the game, the stand-ins and this assembly afresh; the rest is shared.</summary>
-	class StartContext:AssemblyLoadContext
-	{
-		protected override Assembly Load(AssemblyName name)
-		{
-			if(name.Name!="Program" && name.Name!="Stubs" && name.Name!="Start" && name.Name!=typeof(Jobs21MoreTests).Assembly.GetName().Name)
-				return null;
-
-			return LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory,name.Name+".dll"));
-		}
-	}
-
 	/// <summary>From the login screen to the hall, its activity entries shown.</summary>
 	const string toHall="wait 10\nclick bottom_Button\nwait 1200\n";
 
@@ -39,7 +26,7 @@ public class Jobs21MoreTests
 
 		try
 		{
-			Assembly self=new StartContext().LoadFromAssemblyPath(typeof(Jobs21MoreTests).Assembly.Location);
+			Assembly self=new JobsBoardGamesTests.StartContext().LoadFromAssemblyPath(typeof(Jobs21MoreTests).Assembly.Location);
 			return (string[])self.GetType("Jobs21Run").GetMethod("commands").Invoke(null,new object[]{script});
 		}
 		finally

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Reflection;
-using System.Runtime.Loader;
 using Xunit;
 using Xunit.Abstractions;
 
@@ -19,18 +18,6 @@ public class Jobs21PartQcTests
 		this.log=log;
 	}
 
-	/// <summary>Loads the game, the stand-ins and this assembly afresh; the rest is shared.</summary>
-	class StartContext:AssemblyLoadContext
-	{
-		protected override Assembly Load(AssemblyName name)
-		{
-			if(name.Name!="Program" && name.Name!="Stubs" && name.Name!="Start" && name.Name!=typeof(Jobs21PartQcTests).Assembly.GetName().Name)
-				return null;
-
-			return LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory,name.Name+".dll"));
-		}
-	}
-
 	/// <summary>The start fed the script (see BoardGamesRun.commands) with its saves in folder; what it printed, then the errors logged.</summary>
 	static string[] start(string folder,string script)
 	{
@@ -39,7 +26,7 @@ public class Jobs21PartQcTests
 
 		try
 		{
-			Assembly self=new StartContext().LoadFromAssemblyPath(typeof(Jobs21PartQcTests).Assembly.Location);
+			Assembly self=new JobsBoardGamesTests.StartContext().LoadFromAssemblyPath(typeof(Jobs21PartQcTests).Assembly.Location);
 			return (string[])self.GetType("BoardGamesRun").GetMethod("commands").Invoke(null,new object[]{script});
 		}
 		finally

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Reflection;
-using System.Runtime.Loader;
 using Xunit;
 
 /// <summary>
@@ -11,18 +10,6 @@ using Xunit;
 /// </summary>
 public class Jobs22PartQTests
 {
-	/// <summary>Loads the game, the stand-ins, the start and this assembly afresh; the rest is shared.</summary>
-	class StartContext:AssemblyLoadContext
-	{
-		protected override Assembly Load(AssemblyName name)
-		{
-			if(name.Name!="Program" && name.Name!="Stubs" && name.Name!="Start" && name.Name!=typeof(Jobs22PartQTests).Assembly.GetName().Name)
-				return null;
-
-			return LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory,name.Name+".dll"));
-		}
-	}
-
 	/// <summary>JobsShopRun.commands in a fresh context with its saves in a fresh folder.</summary>
 	static string[] run(string commands)
 	{
@@ -31,7 +18,7 @@ public class Jobs22PartQTests
 
 		try
 		{
-			Assembly self=new StartContext().LoadFromAssemblyPath(typeof(Jobs22PartQTests).Assembly.Location);
+			Assembly self=new JobsBoardGamesTests.StartContext().LoadFromAssemblyPath(typeof(Jobs22PartQTests).Assembly.Location);
 			return (string[])self.GetType("JobsShopRun").GetMethod("commands").Invoke(null,new object[]{commands});
 		}
 		finally

@@ -1,7 +1,5 @@
 using System;
 using System.IO;
-using System.Reflection;
-using System.Runtime.Loader;
 using Xunit;
 
 /// <summary>
@@ -11,33 +9,10 @@ using Xunit;
 /// </summary>
 public class Jobs22PartRcTests
 {
-	/// <summary>Loads the game, the stand-ins, the start and this assembly afresh; the rest is shared.</summary>
-	class StartContext:AssemblyLoadContext
-	{
-		protected override Assembly Load(AssemblyName name)
-		{
-			if(name.Name!="Program" && name.Name!="Stubs" && name.Name!="Start" && name.Name!=typeof(Jobs22PartRcTests).Assembly.GetName().Name)
-				return null;
-
-			return LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory,name.Name+".dll"));
-		}
-	}
-
-	/// <summary>BoardGamesRun.commands in a fresh context with its saves in a fresh folder.</summary>
+	/// <summary>BoardGamesRun.commands from the start with its saves in a fresh folder (JobsBoardGamesTests.start).</summary>
 	static string[] run(string commands)
 	{
-		string saved=Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH");
-		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",Path.Combine(Path.GetTempPath(),"Jobs22PartRcTests-"+Guid.NewGuid().ToString("N")));
-
-		try
-		{
-			Assembly self=new StartContext().LoadFromAssemblyPath(typeof(Jobs22PartRcTests).Assembly.Location);
-			return (string[])self.GetType("BoardGamesRun").GetMethod("commands").Invoke(null,new object[]{commands});
-		}
-		finally
-		{
-			Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",saved);
-		}
+		return JobsBoardGamesTests.start(Path.Combine(Path.GetTempPath(),"Jobs22PartRcTests-"+Guid.NewGuid().ToString("N")),commands);
 	}
 
 	/// <summary>

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
-using System.Runtime.Loader;
 using ShineEngine;
 using UnityEngine;
 using Xunit;
@@ -14,18 +13,6 @@ using Xunit;
 /// </summary>
 public class Jobs23MoreTests
 {
-	/// <summary>Loads the game, the stand-ins and this assembly afresh; the rest is shared.</summary>
-	class StartContext:AssemblyLoadContext
-	{
-		protected override Assembly Load(AssemblyName name)
-		{
-			if(name.Name!="Program" && name.Name!="Stubs" && name.Name!="Start" && name.Name!=typeof(Jobs23MoreTests).Assembly.GetName().Name)
-				return null;
-
-			return LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory,name.Name+".dll"));
-		}
-	}
-
 	/// <summary>The start fed the script (see Jobs23Run.commands) with its saves in folder; what it printed, then the errors logged.</summary>
 	internal static string[] start(string folder,string script)
 	{
@@ -34,7 +21,7 @@ public class Jobs23MoreTests
 
 		try
 		{
-			Assembly self=new StartContext().LoadFromAssemblyPath(typeof(Jobs23MoreTests).Assembly.Location);
+			Assembly self=new JobsBoardGamesTests.StartContext().LoadFromAssemblyPath(typeof(Jobs23MoreTests).Assembly.Location);
 			return (string[])self.GetType("Jobs23Run").GetMethod("commands").Invoke(null,new object[]{script});
 		}
 		finally

@@ -17,7 +17,7 @@ using Xunit;
 public class JobsBoardGamesTests
 {
 	/// <summary>Loads the game, the stand-ins and this assembly afresh; the rest is shared.</summary>
-	class StartContext:AssemblyLoadContext
+	internal class StartContext:AssemblyLoadContext
 	{
 		protected override Assembly Load(AssemblyName name)
 		{

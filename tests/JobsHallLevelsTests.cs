@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Reflection;
-using System.Runtime.Loader;
 using System.Threading;
 using Xunit;
 
@@ -11,18 +10,6 @@ using Xunit;
 /// </summary>
 public class JobsHallLevelsTests
 {
-	/// <summary>Loads the game, the stand-ins, the start and this assembly afresh; the rest is shared.</summary>
-	class StartContext:AssemblyLoadContext
-	{
-		protected override Assembly Load(AssemblyName name)
-		{
-			if(name.Name!="Program" && name.Name!="Stubs" && name.Name!="Start" && name.Name!=typeof(JobsHallLevelsTests).Assembly.GetName().Name)
-				return null;
-
-			return LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory,name.Name+".dll"));
-		}
-	}
-
 	/// <summary>From the login screen to the hall.</summary>
 	const string toHall="wait 10\nclick bottom_Button\nwait 150\n";
 
@@ -38,7 +25,7 @@ public class JobsHallLevelsTests
 
 		try
 		{
-			Assembly self=new StartContext().LoadFromAssemblyPath(typeof(JobsHallLevelsTests).Assembly.Location);
+			Assembly self=new JobsBoardGamesTests.StartContext().LoadFromAssemblyPath(typeof(JobsHallLevelsTests).Assembly.Location);
 			return (string)self.GetType("HallLevelsRun").GetMethod("commands").Invoke(null,new object[]{input});
 		}
 		finally

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
-using System.Runtime.Loader;
 using UnityEngine;
 using Xunit;
 using TriPeaks.UI;
@@ -15,18 +14,6 @@ using TriPeaks.UI;
 /// </summary>
 public class JobsMailCommunityTests
 {
-	/// <summary>Loads the game, the stand-ins, the start and this assembly afresh; the rest is shared.</summary>
-	class StartContext:AssemblyLoadContext
-	{
-		protected override Assembly Load(AssemblyName name)
-		{
-			if(name.Name!="Program" && name.Name!="Stubs" && name.Name!="Start" && name.Name!=typeof(JobsMailCommunityTests).Assembly.GetName().Name)
-				return null;
-
-			return LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory,name.Name+".dll"));
-		}
-	}
-
 	/// <summary>JobsMailCommunityRun.method(args) in a fresh context, the saves in folder; returns what the start printed and the errors logged.</summary>
 	static string run(string folder,string method,params object[] args)
 	{
@@ -35,7 +22,7 @@ public class JobsMailCommunityTests
 
 		try
 		{
-			Assembly self=new StartContext().LoadFromAssemblyPath(typeof(JobsMailCommunityTests).Assembly.Location);
+			Assembly self=new JobsBoardGamesTests.StartContext().LoadFromAssemblyPath(typeof(JobsMailCommunityTests).Assembly.Location);
 			return (string)self.GetType("JobsMailCommunityRun").GetMethod(method).Invoke(null,args);
 		}
 		finally

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
-using System.Runtime.Loader;
 using ShineEngine;
 using UnityEngine;
 using Xunit;
@@ -14,18 +13,6 @@ using Xunit;
 /// </summary>
 public class JobsMiniGamesTests
 {
-	/// <summary>Loads the game, the stand-ins and this assembly afresh; the rest is shared.</summary>
-	class StartContext:AssemblyLoadContext
-	{
-		protected override Assembly Load(AssemblyName name)
-		{
-			if(name.Name!="Program" && name.Name!="Stubs" && name.Name!="Start" && name.Name!=typeof(JobsMiniGamesTests).Assembly.GetName().Name)
-				return null;
-
-			return LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory,name.Name+".dll"));
-		}
-	}
-
 	/// <summary>From the login screen to the hall, its activity entries shown.</summary>
 	const string toHall="wait 10\nclick bottom_Button\nwait 1200\n";
 
@@ -46,7 +33,7 @@ public class JobsMiniGamesTests
 
 		try
 		{
-			Assembly self=new StartContext().LoadFromAssemblyPath(typeof(JobsMiniGamesTests).Assembly.Location);
+			Assembly self=new JobsBoardGamesTests.StartContext().LoadFromAssemblyPath(typeof(JobsMiniGamesTests).Assembly.Location);
 			return (string[])self.GetType("MiniGamesRun").GetMethod("commands").Invoke(null,new object[]{input,answer,after});
 		}
 		finally

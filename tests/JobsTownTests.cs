@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
-using System.Runtime.Loader;
 using ShineEngine;
 using UnityEngine;
 using Xunit;
@@ -14,17 +13,6 @@ using Xunit;
 /// </summary>
 public class JobsTownTests
 {
-	class StartContext:AssemblyLoadContext
-	{
-		protected override Assembly Load(AssemblyName name)
-		{
-			if(name.Name!="Program" && name.Name!="Stubs" && name.Name!="Start" && name.Name!=typeof(JobsTownTests).Assembly.GetName().Name)
-				return null;
-
-			return LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory,name.Name+".dll"));
-		}
-	}
-
 	const string toHall="wait 10\nclick bottom_Button\nwait 150\n";
 
 	/// <summary>TownRun.play in a fresh context with its saves in folder: what the start printed, the errors logged.</summary>
@@ -35,7 +23,7 @@ public class JobsTownTests
 
 		try
 		{
-			Assembly self=new StartContext().LoadFromAssemblyPath(typeof(JobsTownTests).Assembly.Location);
+			Assembly self=new JobsBoardGamesTests.StartContext().LoadFromAssemblyPath(typeof(JobsTownTests).Assembly.Location);
 			return (string)self.GetType("TownRun").GetMethod("play").Invoke(null,new object[]{before,answer,between,after});
 		}
 		finally

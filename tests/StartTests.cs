@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
-using System.Runtime.Loader;
 using UnityEngine;
 using Xunit;
 
@@ -13,18 +12,6 @@ using Xunit;
 /// </summary>
 public class StartTests
 {
-	/// <summary>Loads the game, the stand-ins and this assembly afresh; the rest is shared.</summary>
-	class StartContext:AssemblyLoadContext
-	{
-		protected override Assembly Load(AssemblyName name)
-		{
-			if(name.Name!="Program" && name.Name!="Stubs" && name.Name!="Start" && name.Name!=typeof(StartTests).Assembly.GetName().Name)
-				return null;
-
-			return LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory,name.Name+".dll"));
-		}
-	}
-
 	/// <summary>StartRun.run in a fresh context, its saves in folder.</summary>
 	static string[] start(string folder,bool relogin)
 	{
@@ -33,7 +20,7 @@ public class StartTests
 
 		try
 		{
-			Assembly self=new StartContext().LoadFromAssemblyPath(typeof(StartTests).Assembly.Location);
+			Assembly self=new JobsBoardGamesTests.StartContext().LoadFromAssemblyPath(typeof(StartTests).Assembly.Location);
 			return (string[])self.GetType("StartRun").GetMethod("run").Invoke(null,new object[]{relogin});
 		}
 		finally
@@ -67,7 +54,7 @@ public class StartTests
 
 		try
 		{
-			Assembly self=new StartContext().LoadFromAssemblyPath(typeof(StartTests).Assembly.Location);
+			Assembly self=new JobsBoardGamesTests.StartContext().LoadFromAssemblyPath(typeof(StartTests).Assembly.Location);
 			//the ace covers the two; ace, two and three go onto the king in the hand
 			string output=(string)self.GetType("StartRun").GetMethod("commands").Invoke(null,new object[]{
 				"wait 10\nclick bottom_Button\nwait 150\nclick Level_root_Button_play\nwait 30\nclick root_Button_play\nwait 300\nlook cardScene\n"
