@@ -63,7 +63,7 @@ public class Jobs21PartQcTests
 
 		Assert.Matches("screens: .*thePuzzle ",re[0]);
 		Assert.Contains("thePuzzleUI(Clone)/sscrollview/g1/txt_percent text=\"0.00%\"",re[0]);
-		Assert.Matches("screens: .*thePuzzle thePuzzleInner",re[0]);
+		Assert.Matches("screens: .*sceneTips thePuzzleInner",re[0]);
 		Assert.Contains("thePuzzleInnerUI(Clone)/sscrollview/g0/img_Icon image=piece_0_0",re[0]);
 		Assert.Contains("thePuzzleInnerUI(Clone)/gift_Text text=\"1/1\"",re[0]);
 		Assert.Contains("answer ReReceivePuzzleGameUnlockDebrisResponse",re[0]);

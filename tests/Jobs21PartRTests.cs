@@ -94,7 +94,30 @@ public class Jobs21PartRTests
 		Assert.DoesNotContain("sscrollview/g0/img_Icon",end);
 		//the finished picture's reward: its box opens and awesomeItem shows the reward; its close leaves the puzzle
 		Assert.Matches("screens: .*awesomeItem .*thePuzzleInner",re[0]);
-		Assert.Matches("screens: gameOuter trophyTips buildSpeak sceneTips thePuzzle thePuzzleInner commonColumn",after(re[0],"awesomeItemUI(Clone)/Button_receive"));
+		Assert.Matches("screens: gameOuter trophyTips buildSpeak sceneTips thePuzzleInner commonColumn",after(re[0],"awesomeItemUI(Clone)/Button_receive"));
+		Assert.Equal("",re[1]);
+	}
+	/// <summary>
+	/// The picture finished gives score 20, past the score reward's 10: its box claimed in the inner screen (the puzzle
+	/// window hidden beneath it, as the window stack hides a parent) and the server's claim answer run shows the reward
+	/// (awesomeItem); closed, the inner screen gives way to the puzzle window shown again with the score, with no error.
+	/// </summary>
+	[Fact]
+	public void ThePuzzleScoreRewardClaimedInTheInnerScreen()
+	{
+		string f=Path.Combine(Path.GetTempPath(),"Jobs21PartRTests-"+Guid.NewGuid().ToString("N"));
+		string pieces="";
+		for(int i=1;i<=4;++i)
+			pieces+="click g0/btn\nwait 5\nanswer 15482 i:540 i:1 i:"+i+"\nwait 30\ndrag g0/img_Icon firstpiecePos\nwait 30\n";
+		string[] re=start(f,"wait 10\nclick bottom_Button\nwait 1200\nonline\nentry activity_thePuzzle\nwait 60\n"
+			+"click g1/btn_play\nwait 60\ncurrency 32 5\n"+pieces+"wait 600\nclick awesomeItemUI(Clone)/Button_receive\nwait 60\n"
+			+"click thePuzzleInnerUI(Clone)/1/Button\nwait 5\nanswer 15481 i:540 b:1 i:20\nwait 300\nscreens\n"
+			+"click awesomeItemUI(Clone)/Button_receive\nwait 60\nclick thePuzzleInnerUI(Clone)/btn_close\nwait 60\nscreens\nlook thePuzzle\n");
+		log.WriteLine(re[0]);
+		Assert.Matches("screens: gameOuter awesomeItem trophyTips buildSpeak sceneTips thePuzzleInner commonColumn",after(re[0],"answer ReReceivePuzzleGameGainRewardResponse"));
+		string closed=after(re[0],"tapped UIRoot/thePuzzleInnerUI(Clone)/btn_close");
+		Assert.Matches("screens: gameOuter trophyTips buildSpeak sceneTips thePuzzle commonColumn",closed);
+		Assert.Contains("thePuzzleUI(Clone)/txt_Score text=\"20\"",closed);
 		Assert.Equal("",re[1]);
 	}
 }
