@@ -1,0 +1,72 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Runtime.Loader;
+using Xunit;
+using Xunit.Abstractions;
+
+/// <summary>
+/// The adventure's hall entry (issue 18, job 5, activity 411): run from the start as a player runs it (a fresh save
+/// folder, the start fed the player's commands from the login screen, in a context of its own), the server's answer
+/// read from bytes through the game's own reading and run (BoardGamesRun).
+/// </summary>
+public class Jobs18PartRbTests
+{
+	readonly ITestOutputHelper log;
+
+	public Jobs18PartRbTests(ITestOutputHelper log)
+	{
+		this.log=log;
+	}
+
+	/// <summary>Loads the game, the stand-ins and this assembly afresh; the rest is shared.</summary>
+	class StartContext:AssemblyLoadContext
+	{
+		protected override Assembly Load(AssemblyName name)
+		{
+			if(name.Name!="Program" && name.Name!="Stubs" && name.Name!="Start" && name.Name!=typeof(Jobs18PartRbTests).Assembly.GetName().Name)
+				return null;
+
+			return LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory,name.Name+".dll"));
+		}
+	}
+
+	/// <summary>The start fed the script (see BoardGamesRun.commands) with its saves in folder; what it printed, then the errors logged.</summary>
+	static string[] start(string folder,string script)
+	{
+		string saved=Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH");
+		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",folder);
+
+		try
+		{
+			Assembly self=new StartContext().LoadFromAssemblyPath(typeof(Jobs18PartRbTests).Assembly.Location);
+			return (string[])self.GetType("BoardGamesRun").GetMethod("commands").Invoke(null,new object[]{script});
+		}
+		finally
+		{
+			Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",saved);
+		}
+	}
+
+	/// <summary>
+	/// The adventure's entry needs the player's adventure data, which only the server's answer gives: a new player's
+	/// hall has no entry; after the answer (RefreshAdventureLevel) the next start's hall shows it, and offline its tap
+	/// ends at the offline check (no adventure entered), with no error.
+	/// </summary>
+	[Fact]
+	public void TheAdventureEntryShowsAfterTheServersDataAndAsksForTheServer()
+	{
+		string f=Path.Combine(Path.GetTempPath(),"Jobs18PartRbTests-"+Guid.NewGuid().ToString("N"));
+		string[] first=start(Path.Combine(Path.GetTempPath(),"Jobs18PartRbTests-"+Guid.NewGuid().ToString("N")),"wait 10\nclick bottom_Button\nwait 1500\nlook gameOuter\n");
+		string[] second=start(f,"wait 10\nclick bottom_Button\nwait 50\nanswer 15502 i:794 i:1 i:0\nwait 1500\nlook gameOuter\nentry activity_adventure\nwait 60\nscreens\n");
+		log.WriteLine(second[0]);
+
+		Assert.DoesNotContain("image=activity_adventure",first[0]);
+		Assert.Contains("answer RefreshAdventureLevelResponse",second[0]);
+		Assert.Matches("activityScroll/g[0-9]+/Image_icon image=activity_adventure\n",second[0]);
+		//offline the tap ends at the offline check: the net error, no adventure entered
+		Assert.Matches("activityScroll/g[0-9]+/Button\nscreens: gameOuter trophyTips error buildSpeak sceneTips commonColumn",second[0]);
+		Assert.Equal("",first[1]);
+		Assert.Equal("",second[1]);
+	}
+}
