@@ -69,4 +69,21 @@ public class Jobs18PartRbTests
 		Assert.Equal("",first[1]);
 		Assert.Equal("",second[1]);
 	}
+
+	/// <summary>
+	/// Online, after the server's adventure data, the entry's tap enters the adventure (its room, rows of
+	/// AdventureMain 794): the hall shows the adventure's bar, its energy and stage, with no error.
+	/// </summary>
+	[Fact]
+	public void OnlineTheEntryEntersTheAdventure()
+	{
+		string[] re=start(Path.Combine(Path.GetTempPath(),"Jobs18PartRbTests-"+Guid.NewGuid().ToString("N")),
+			"wait 10\nclick bottom_Button\nwait 50\nanswer 15502 i:794 i:1 i:0\nonline\nwait 1500\nentry activity_adventure\nwait 260\nlook gameOuter\n");
+		log.WriteLine(re[0]);
+
+		Assert.Contains("adv/adventure(Clone)/adv_txtEnergy text=\"0\"",re[0]);
+		Assert.Contains("adv/adventure(Clone)/adv_txtPhaseSlider text=\"0/100\"",re[0]);
+		Assert.Equal("",re[1]);
+	}
+
 }

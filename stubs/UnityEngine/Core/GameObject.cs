@@ -153,6 +153,12 @@ namespace UnityEngine
 			Component re = addComponent(made, true);
 			//a placeholder's button has its graphic, as a prefab's has
 			if (re is UI.Selectable s && s.targetGraphic == null) s.targetGraphic = (UI.Graphic)GetComponent(typeof(UI.Graphic), true);
+			//a placeholder's sprite renderer has its sprite and material, as a prefab's has
+			if (re is SpriteRenderer r)
+			{
+				r.sprite = Sprite.placeholder(name);
+				r.sharedMaterial = new Material(Shader.Find("Sprites/Default"));
+			}
 			return re;
 		}
 
