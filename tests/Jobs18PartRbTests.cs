@@ -1,7 +1,5 @@
 using System;
 using System.IO;
-using System.Reflection;
-using System.Runtime.Loader;
 using Xunit;
 using Xunit.Abstractions;
 
@@ -19,33 +17,10 @@ public class Jobs18PartRbTests
 		this.log=log;
 	}
 
-	/// <summary>Loads the game, the stand-ins and this assembly afresh; the rest is shared.</summary>
-	class StartContext:AssemblyLoadContext
-	{
-		protected override Assembly Load(AssemblyName name)
-		{
-			if(name.Name!="Program" && name.Name!="Stubs" && name.Name!="Start" && name.Name!=typeof(Jobs18PartRbTests).Assembly.GetName().Name)
-				return null;
-
-			return LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory,name.Name+".dll"));
-		}
-	}
-
-	/// <summary>The start fed the script (see BoardGamesRun.commands) with its saves in folder; what it printed, then the errors logged.</summary>
+	/// <summary>BoardGamesRun.commands from the start with its saves in folder (JobsBoardGamesTests.start).</summary>
 	static string[] start(string folder,string script)
 	{
-		string saved=Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH");
-		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",folder);
-
-		try
-		{
-			Assembly self=new StartContext().LoadFromAssemblyPath(typeof(Jobs18PartRbTests).Assembly.Location);
-			return (string[])self.GetType("BoardGamesRun").GetMethod("commands").Invoke(null,new object[]{script});
-		}
-		finally
-		{
-			Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",saved);
-		}
+		return JobsBoardGamesTests.start(folder,script);
 	}
 
 	/// <summary>
