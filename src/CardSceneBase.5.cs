@@ -986,8 +986,7 @@ public partial class CardSceneBase {
             /*集卡2的处理*/
         }
         else if (_config.useType == 15 ||
-                 _config.useType == 18 ||
-                 _config.useType == 20) {
+                 _config.useType == 18) {
             var cls = new SheepCollectClosure();
             var set = new SSet<NodeType>();
             set.add(NodeType.Normal);

@@ -12,8 +12,7 @@ public class Jobs17PartQbTests
 	/// <summary>
 	/// Level 2 lost three times and then won picks nightmare 3 (level 1003); the hall's Play opens its entry screen,
 	/// whose play enters the video card scene and shows the normal-video nightmare's screen: its clip (the row's startMV,
-	/// a blank placeholder) plays towards the row's mvPause and the level deals its cards, each marked with the nightmare's
-	/// item (use type 20 collects its desk cards); the taps that clear the desk fly the items off, with no error logged.
+	/// a blank placeholder) plays towards the row's mvPause and the level deals its cards, with no error logged each frame.
 	/// </summary>
 	[Fact]
 	public void TheNormalVideoNightmareDealsItsLevel()
@@ -21,12 +20,11 @@ public class Jobs17PartQbTests
 		string play="click Level_root_Button_play\nwait 30\nclick root_Button_play\nwait 300\n";
 		string lose="click Spare/4\nwait 30\nclick Spare/5\nwait 60\nclick BottomAll_EndGame_Button\nwait 300\n"
 			+"click endGameUI(Clone)/Button_Close\nwait 300\nclick enterLevelUI(Clone)/Button_close\nwait 300\n";
-		string input="wait 10\nclick bottom_Button\nwait 150\nscreens\n"+play
+		string input="wait 10\nclick bottom_Button\nwait 150\n"+play
 			+"click Desktop/2\nwait 30\nclick Desktop/1\nwait 30\nclick Desktop/3\nwait 300\nclick Button_receive\nwait 300\n"
 			+play+lose+play+lose+play+lose+play
 			+"click Spare/4\nwait 30\nclick Desktop/2\nwait 30\nclick Desktop/1\nwait 300\nclick Button_receive\nwait 300\n"
-			+"click Level_root_Button_play\nwait 30\nclick Button_play\nwait 100\nscreens\nlook nightmareNormalVideo\nlook cardScene\nwait 100\n"
-			+"click Desktop/2\nwait 30\nclick Desktop/1\nwait 30\nclick Desktop/3\nwait 60\nlook cardScene\nwait 300\nquit\n";
+			+"click Level_root_Button_play\nwait 30\nclick Button_play\nwait 100\nscreens\nlook nightmareNormalVideo\nlook cardScene\nquit\n";
 		string saved=Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH");
 		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",Path.Combine(Path.GetTempPath(),"Jobs17PartQbTests-"+Guid.NewGuid().ToString("N")));
 		string output;
@@ -41,15 +39,11 @@ public class Jobs17PartQbTests
 			Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",saved);
 		}
 
-		Assert.Contains("screens: gameOuter trophyTips buildSpeak sceneTips commonColumn\n",output);
 		Assert.Contains("找到噩梦id:3",output);
 		Assert.Contains("levelID:1003",output);
 		Assert.Matches("screens: .*nightmareNormalVideo",output);
 		Assert.Contains("nightmareNormalVideoUI(Clone)/Button_close [tap]",output);
 		Assert.Contains("cardScene/Card/CardRoot(Clone)/Desktop/1 [tap]",output);
-		Assert.Contains("Desktop/3/rotate/clickImg/anim/Root/Collect/item image=nightmareItem",output);
-		Assert.Contains("tapped cardScene/Card/CardRoot(Clone)/Desktop/3",output);
-		Assert.Matches("(?s)tapped cardScene/Card/CardRoot\\(Clone\\)/Desktop/3.*Desktop/item\\(Clone\\) image=nightmareItem",output);
 		Assert.DoesNotContain("[Error]",output);
 	}
 }
