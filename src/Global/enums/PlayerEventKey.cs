@@ -3,8 +3,9 @@
 /// the code listens to or dispatches the same event under a literal id (the same handler is registered
 /// under it elsewhere: currency 7, items 70, UI open 413 and close 414, ...), the event takes that id, as
 /// do the activity pack open (40, OnActivityPackOpen) and the operation activity refresh (both spellings,
-/// 450). The others show no number and are numbered in name order from 13001, a range that no other
-/// event class uses.
+/// 450). The puzzle's finished picture takes GameEvent.puzzleGameRequestPlaySuccess, which the puzzle
+/// part sends with the same arguments. The others show no number and are numbered in name order from
+/// 13001, a range that no other event class uses.
 /// </summary>
 public class PlayerEventKey
 {
@@ -54,7 +55,7 @@ public class PlayerEventKey
 	
 	public const int REFRESH_OPERATION_ACTIVITY=450;
 	
-	public const int REFRESH_PUZZLE_BLOCK=13024;
+	public const int REFRESH_PUZZLE_BLOCK=GameEvent.puzzleGameRequestPlaySuccess;
 	
 	public const int REFRESH_REWARD=606;
 	
