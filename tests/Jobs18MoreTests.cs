@@ -31,23 +31,6 @@ public class Jobs18MoreTests
 		}
 	}
 
-	/// <summary>JobsShopRun.commands in a fresh context with its saves in folder: what the start printed, the errors logged.</summary>
-	static string[] shop(string folder,string input)
-	{
-		string saved=Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH");
-		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",folder);
-
-		try
-		{
-			Assembly self=new JobsBoardGamesTests.StartContext().LoadFromAssemblyPath(typeof(Jobs18MoreTests).Assembly.Location);
-			return (string[])self.GetType("JobsShopRun").GetMethod("commands").Invoke(null,new object[]{input});
-		}
-		finally
-		{
-			Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",saved);
-		}
-	}
-
 	/// <summary>
 	/// Job 4: the story's memory: in an NPC's dialog the history button lists the lines read so far; its mask closes it
 	/// and the dialog goes on.
@@ -196,8 +179,8 @@ public class Jobs18MoreTests
 		string dir=Path.Combine(Path.GetTempPath(),"Jobs18MoreTests-"+Guid.NewGuid().ToString("N"));
 		play(dir,toHall+wonLevel1);
 
-		string[] re=shop(dir,toHall+"click bottomGroup_Node_skin/Button\nwait 60\nscreens\n!online\n!resp "+AddWardrobeItemsResponse.dataID+" n:1 i:201\n"
-			+"click bottomGroup_Node_skin/Button\nwait 300\nscreens\nlook wardrobe\n");
+		string[] re=JobsBoardGamesTests.start(dir,toHall+"click bottomGroup_Node_skin/Button\nwait 60\nscreens\n!online\n!resp "+AddWardrobeItemsResponse.dataID+" n:1 i:201\n"
+			+"click bottomGroup_Node_skin/Button\nwait 300\nscreens\nlook wardrobe\n","JobsShopRun");
 		string output=re[0];
 		//offline the wardrobe hides itself at once; online (the server granted skin 201) it opens
 		Assert.Contains("bottomGroup_Node_skin/Button\nscreens: gameOuter trophyTips buildSpeak sceneTips commonColumn\ntapped UIRoot/gameOuterUI(Clone)/bottomGroup_Node_skin/Button\nscreens: gameOuter trophyTips buildSpeak wardrobe sceneTips commonColumn",output);

@@ -1,28 +1,10 @@
 using System;
 using System.IO;
-using System.Reflection;
 using Xunit;
 
 /// <summary>Issue 18 job 3, the card skin bought with coins: each start in a context of its own, its saves in a folder of its own.</summary>
 public class Jobs18PartQbTests
 {
-	/// <summary>JobsShopRun.commands in a fresh context with its saves in folder: what the start printed, the errors logged, the coins.</summary>
-	static string[] shop(string folder,string input)
-	{
-		string saved=Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH");
-		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",folder);
-
-		try
-		{
-			Assembly self=new JobsBoardGamesTests.StartContext().LoadFromAssemblyPath(typeof(Jobs18PartQbTests).Assembly.Location);
-			return (string[])self.GetType("JobsShopRun").GetMethod("commands").Invoke(null,new object[]{input});
-		}
-		finally
-		{
-			Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",saved);
-		}
-	}
-
 	/// <summary>
 	/// Job 3: in the skin screen the locked card front Card_3 costs 100 coins: online its buy asks the server
 	/// (UnLockRoleSkinRequest); the server's unlock (UnLockRoleSkinResponse) and selection (SelectRoleSkinResponse),
@@ -32,10 +14,10 @@ public class Jobs18PartQbTests
 	public void TheLockedCardSkinBoughtWithCoinsIsWorn()
 	{
 		string dir=Path.Combine(Path.GetTempPath(),"Jobs18PartQbTests-"+Guid.NewGuid().ToString("N"));
-		shop(dir,JobsShopRun.toHall+"click Level_root_Button_play\nwait 30\nclick root_Button_play\nwait 300\nclick Desktop/2\nwait 30\nclick Desktop/1\nwait 30\nclick Desktop/3\nwait 300\n"
-			+"click endGameUI(Clone)/Button_receive\nwait 300\n");
-		string[] re=shop(dir,JobsShopRun.toHall+"click Button_open\nwait 30\nclick button_exchange\nwait 30\nclick label_up_Fronts\nwait 10\n!online\nclick g2/Button\nwait 30\nscreens\nlook alertCover\n"
-			+"click alertCoverUI(Clone)/root_btn\nwait 30\nscreens\n!resp 15424 i:3 i:6142 i:12 i:3 l:0\nwait 100\nlook awesomeSkin\nclick awesomeSkinUI(Clone)/Button_receive\nwait 100\n!resp 15423 i:3 i:3\nwait 30\nscreens\nlook functionGroup\n");
+		JobsBoardGamesTests.start(dir,JobsShopRun.toHall+"click Level_root_Button_play\nwait 30\nclick root_Button_play\nwait 300\nclick Desktop/2\nwait 30\nclick Desktop/1\nwait 30\nclick Desktop/3\nwait 300\n"
+			+"click endGameUI(Clone)/Button_receive\nwait 300\n","JobsShopRun");
+		string[] re=JobsBoardGamesTests.start(dir,JobsShopRun.toHall+"click Button_open\nwait 30\nclick button_exchange\nwait 30\nclick label_up_Fronts\nwait 10\n!online\nclick g2/Button\nwait 30\nscreens\nlook alertCover\n"
+			+"click alertCoverUI(Clone)/root_btn\nwait 30\nscreens\n!resp 15424 i:3 i:6142 i:12 i:3 l:0\nwait 100\nlook awesomeSkin\nclick awesomeSkinUI(Clone)/Button_receive\nwait 100\n!resp 15423 i:3 i:3\nwait 30\nscreens\nlook functionGroup\n","JobsShopRun");
 		string output=re[0];
 		Assert.Contains("alertCoverUI(Clone)/confirm_card_Image_item image=Card_3",output);
 		Assert.Contains("alertCoverUI(Clone)/root_btn_item_Text text=\"100\"",output);

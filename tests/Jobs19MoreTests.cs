@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Reflection;
 using ShineEngine;
 using UnityEngine;
 using Xunit;
@@ -11,18 +10,7 @@ public class Jobs19MoreTests
 	/// <summary>The runner's commands (Jobs19MoreRun's, or JobsShopRun's) in a fresh context with its saves in folder (none: a fresh one): what the start printed, the errors logged.</summary>
 	static string[] run(string commands,string folder=null,string runner="Jobs19MoreRun")
 	{
-		string saved=Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH");
-		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",folder ?? Path.Combine(Path.GetTempPath(),"Jobs19MoreTests-"+Guid.NewGuid().ToString("N")));
-
-		try
-		{
-			Assembly self=new JobsBoardGamesTests.StartContext().LoadFromAssemblyPath(typeof(Jobs19MoreTests).Assembly.Location);
-			return (string[])self.GetType(runner).GetMethod("commands").Invoke(null,new object[]{commands});
-		}
-		finally
-		{
-			Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",saved);
-		}
+		return JobsBoardGamesTests.start(folder ?? Path.Combine(Path.GetTempPath(),"Jobs19MoreTests-"+Guid.NewGuid().ToString("N")),commands,runner);
 	}
 
 	/// <summary>

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Reflection;
 using Xunit;
 
 /// <summary>Issue 19, job 2's seven-day gift: the start in a context of its own, its saves in a folder of its own.</summary>
@@ -9,18 +8,7 @@ public class Jobs19PartQTests
 	/// <summary>JobsShopRun's commands in a fresh context with a fresh save folder: what the start printed, the errors logged.</summary>
 	static string[] run(string commands)
 	{
-		string saved=Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH");
-		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",Path.Combine(Path.GetTempPath(),"Jobs19PartQTests-"+Guid.NewGuid().ToString("N")));
-
-		try
-		{
-			Assembly self=new JobsBoardGamesTests.StartContext().LoadFromAssemblyPath(typeof(Jobs19PartQTests).Assembly.Location);
-			return (string[])self.GetType("JobsShopRun").GetMethod("commands").Invoke(null,new object[]{commands});
-		}
-		finally
-		{
-			Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",saved);
-		}
+		return JobsBoardGamesTests.start(Path.Combine(Path.GetTempPath(),"Jobs19PartQTests-"+Guid.NewGuid().ToString("N")),commands,"JobsShopRun");
 	}
 
 	/// <summary>

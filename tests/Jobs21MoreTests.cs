@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Reflection;
 using System.Text.RegularExpressions;
 using ShineEngine;
 using UnityEngine;
@@ -18,23 +17,6 @@ public class Jobs21MoreTests
 	/// <summary>From the login screen to the hall, its activity entries shown.</summary>
 	const string toHall="wait 10\nclick bottom_Button\nwait 1200\n";
 
-	/// <summary>The start fed the script (see Jobs21Run.commands) with its saves in folder; what it printed, then the errors logged.</summary>
-	static string[] start(string folder,string script)
-	{
-		string saved=Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH");
-		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",folder);
-
-		try
-		{
-			Assembly self=new JobsBoardGamesTests.StartContext().LoadFromAssemblyPath(typeof(Jobs21MoreTests).Assembly.Location);
-			return (string[])self.GetType("Jobs21Run").GetMethod("commands").Invoke(null,new object[]{script});
-		}
-		finally
-		{
-			Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",saved);
-		}
-	}
-
 	static string folder()
 	{
 		return Path.Combine(Path.GetTempPath(),"Jobs21MoreTests-"+Guid.NewGuid().ToString("N"));
@@ -50,9 +32,9 @@ public class Jobs21MoreTests
 	[Fact]
 	public void EscapeJoinedOnlineIsPlayedAndItsRewardShown()
 	{
-		string[] re=start(folder(),toHall+"online\nentry activity_escape\nwait 30\nscreens\nlook escape\nclick Button_join\nwait 300\n"
+		string[] re=JobsBoardGamesTests.start(folder(),toHall+"online\nentry activity_escape\nwait 30\nscreens\nlook escape\nclick Button_join\nwait 300\n"
 			+"click Button_start/Button_play\nwait 30\nclick root_Button_play\nwait 300\nclick Desktop/2\nwait 30\nclick Desktop/1\nwait 30\nclick Desktop/3\nwait 300\nscreens\n"
-			+"click Button_receive\nwait 400\nentry activity_escape\nwait 60\nanswer 15642 i:795 i:5 i:1 L:79501\nwait 300\nscreens\nlook escapeReward\n");
+			+"click Button_receive\nwait 400\nentry activity_escape\nwait 60\nanswer 15642 i:795 i:5 i:1 L:79501\nwait 300\nscreens\nlook escapeReward\n","Jobs21Run");
 		string[] screens=Array.FindAll(re[0].Split('\n'),l=>l.StartsWith("screens: "));
 
 		Assert.Matches("escape ",screens[0]);
@@ -74,8 +56,8 @@ public class Jobs21MoreTests
 	public void SubKlondikeOpensFromTheCampaignTheServerNames()
 	{
 		string f=folder();
-		start(f,toHall+"online\nanswer 15428 s:klondike s:x\nwait 30\npause\n");
-		string[] re=start(f,"wait 10\nclick bottom_Button\nwait 300\nscreens\nlook subKlondikeInner\nclick subKlondikeInnerUI(Clone)/Button_close\nwait 30\nscreens\nlook subGameExitConfirm\nclick Button_end\nwait 300\nscreens\n");
+		JobsBoardGamesTests.start(f,toHall+"online\nanswer 15428 s:klondike s:x\nwait 30\npause\n","Jobs21Run");
+		string[] re=JobsBoardGamesTests.start(f,"wait 10\nclick bottom_Button\nwait 300\nscreens\nlook subKlondikeInner\nclick subKlondikeInnerUI(Clone)/Button_close\nwait 30\nscreens\nlook subGameExitConfirm\nclick Button_end\nwait 300\nscreens\n","Jobs21Run");
 		string[] screens=Array.FindAll(re[0].Split('\n'),l=>l.StartsWith("screens: "));
 
 		Assert.Equal("screens: subKlondikeInner subKlondikeMask",screens[0]);

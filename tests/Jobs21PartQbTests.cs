@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Reflection;
-using System.Runtime.Loader;
 using Xunit;
 
 /// <summary>
@@ -11,18 +10,6 @@ using Xunit;
 /// </summary>
 public class Jobs21PartQbTests
 {
-	/// <summary>Loads the game, the stand-ins and this assembly afresh; the rest is shared.</summary>
-	class RunContext:AssemblyLoadContext
-	{
-		protected override Assembly Load(AssemblyName name)
-		{
-			if(name.Name!="Program" && name.Name!="Stubs" && name.Name!="Start" && name.Name!=typeof(Jobs21PartQbTests).Assembly.GetName().Name)
-				return null;
-
-			return LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory,name.Name+".dll"));
-		}
-	}
-
 	/// <summary>
 	/// The hall's entry opens the competition's window (online); the server's join answer (level 1, the player the one
 	/// member) joins the player (its group row read) and the window shows the player's track, first; its play button opens level 1, and won it adds
@@ -38,7 +25,7 @@ public class Jobs21PartQbTests
 
 		try
 		{
-			Assembly self=new RunContext().LoadFromAssemblyPath(typeof(Jobs21PartQbTests).Assembly.Location);
+			Assembly self=new JobsBoardGamesTests.StartContext().LoadFromAssemblyPath(typeof(Jobs21PartQbTests).Assembly.Location);
 			re=(string[])self.GetType("PartQbRun").GetMethod("commands").Invoke(null,new object[]{JobsShopRun.toHall+JobsShopRun.entries
 				+"!online\nentry activity_emigratedCompetition\nwait 60\nscreens\nlook emigratedCompetition\n"
 				+"!resp "+ReReceiveEmigratedCompetitionJoinActivityResponse.dataID+" i:63001 l:"+DateTimeOffset.UtcNow.ToUnixTimeMilliseconds()+" i:1 i:1 n:1 i:"+EmigratedCompetitionMemberData.dataID+" i:36 i:1 i:1 i:1 i:0 i:0 l:0 i:0 i:0 i:0\n"

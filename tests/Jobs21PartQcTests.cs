@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Reflection;
 using Xunit;
 using Xunit.Abstractions;
 
@@ -18,23 +17,6 @@ public class Jobs21PartQcTests
 		this.log=log;
 	}
 
-	/// <summary>The start fed the script (see BoardGamesRun.commands) with its saves in folder; what it printed, then the errors logged.</summary>
-	static string[] start(string folder,string script)
-	{
-		string saved=Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH");
-		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",folder);
-
-		try
-		{
-			Assembly self=new JobsBoardGamesTests.StartContext().LoadFromAssemblyPath(typeof(Jobs21PartQcTests).Assembly.Location);
-			return (string[])self.GetType("BoardGamesRun").GetMethod("commands").Invoke(null,new object[]{script});
-		}
-		finally
-		{
-			Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",saved);
-		}
-	}
-
 	/// <summary>
 	/// The puzzle online: its hall entry opens its window with the shipped picture (0.00%); its play button opens the
 	/// inner game with the picture's pieces in the list, each locked at its price; a tap on the first piece asks the
@@ -44,7 +26,7 @@ public class Jobs21PartQcTests
 	public void ThePuzzleOnlineOpensItsInnerGameAndUnlocksAPiece()
 	{
 		string f=Path.Combine(Path.GetTempPath(),"Jobs21PartQcTests-"+Guid.NewGuid().ToString("N"));
-		string[] re=start(f,"wait 10\nclick bottom_Button\nwait 1200\nonline\nentry activity_thePuzzle\nwait 60\nscreens\nlook thePuzzle\n"
+		string[] re=JobsBoardGamesTests.start(f,"wait 10\nclick bottom_Button\nwait 1200\nonline\nentry activity_thePuzzle\nwait 60\nscreens\nlook thePuzzle\n"
 			+"click g1/btn_play\nwait 60\nscreens\nlook thePuzzleInner\ncurrency 32 5\nclick g0/btn\nwait 30\nanswer 15482 i:540 i:1 i:1\nwait 30\nclick thePuzzleInnerUI(Clone)/btn_close\nwait 60\nscreens\nclick g1/btn_play\nwait 60\nlook thePuzzleInner\n");
 		log.WriteLine(re[0]);
 

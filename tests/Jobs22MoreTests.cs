@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Reflection;
 using Xunit;
 
 /// <summary>
@@ -14,18 +13,7 @@ public class Jobs22MoreTests
 	/// <summary>The start fed the script with its saves in a fresh folder; what it printed, then the errors logged.</summary>
 	static string[] start(string script)
 	{
-		string saved=Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH");
-		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",Path.Combine(Path.GetTempPath(),"Jobs22MoreTests-"+Guid.NewGuid().ToString("N")));
-
-		try
-		{
-			Assembly self=new JobsBoardGamesTests.StartContext().LoadFromAssemblyPath(typeof(Jobs22MoreTests).Assembly.Location);
-			return (string[])self.GetType("BoardGamesRun").GetMethod("commands").Invoke(null,new object[]{script});
-		}
-		finally
-		{
-			Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",saved);
-		}
+		return JobsBoardGamesTests.start(Path.Combine(Path.GetTempPath(),"Jobs22MoreTests-"+Guid.NewGuid().ToString("N")),script);
 	}
 
 	/// <summary>

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Reflection;
 using Xunit;
 
 /// <summary>
@@ -13,18 +12,7 @@ public class Jobs22PartQTests
 	/// <summary>JobsShopRun.commands in a fresh context with its saves in a fresh folder.</summary>
 	static string[] run(string commands)
 	{
-		string saved=Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH");
-		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",Path.Combine(Path.GetTempPath(),"Jobs22PartQTests-"+Guid.NewGuid().ToString("N")));
-
-		try
-		{
-			Assembly self=new JobsBoardGamesTests.StartContext().LoadFromAssemblyPath(typeof(Jobs22PartQTests).Assembly.Location);
-			return (string[])self.GetType("JobsShopRun").GetMethod("commands").Invoke(null,new object[]{commands});
-		}
-		finally
-		{
-			Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",saved);
-		}
+		return JobsBoardGamesTests.start(Path.Combine(Path.GetTempPath(),"Jobs22PartQTests-"+Guid.NewGuid().ToString("N")),commands,"JobsShopRun");
 	}
 
 	/// <summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Reflection;
 using ShineEngine;
 using UnityEngine;
 using Xunit;
@@ -16,18 +15,7 @@ public class Jobs23MoreTests
 	/// <summary>The start fed the script (see Jobs23Run.commands) with its saves in folder; what it printed, then the errors logged.</summary>
 	internal static string[] start(string folder,string script)
 	{
-		string saved=Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH");
-		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",folder);
-
-		try
-		{
-			Assembly self=new JobsBoardGamesTests.StartContext().LoadFromAssemblyPath(typeof(Jobs23MoreTests).Assembly.Location);
-			return (string[])self.GetType("Jobs23Run").GetMethod("commands").Invoke(null,new object[]{script});
-		}
-		finally
-		{
-			Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",saved);
-		}
+		return JobsBoardGamesTests.start(folder,script,"Jobs23Run");
 	}
 
 	/// <summary>

@@ -1,7 +1,5 @@
 using System;
 using System.IO;
-using System.Reflection;
-using System.Runtime.Loader;
 using Xunit;
 
 /// <summary>
@@ -10,33 +8,10 @@ using Xunit;
 /// </summary>
 public class Jobs23PartQbTests
 {
-	/// <summary>Loads the game, the stand-ins, the start and this assembly afresh; the rest is shared.</summary>
-	class RunContext:AssemblyLoadContext
-	{
-		protected override Assembly Load(AssemblyName name)
-		{
-			if(name.Name!="Program" && name.Name!="Stubs" && name.Name!="Start" && name.Name!=typeof(Jobs23PartQbTests).Assembly.GetName().Name)
-				return null;
-
-			return LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory,name.Name+".dll"));
-		}
-	}
-
 	/// <summary>Jobs23Run.commands(script) in a fresh context with a fresh save folder: what it printed, the errors logged.</summary>
 	static string[] run(string script)
 	{
-		string saved=Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH");
-		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",Path.Combine(Path.GetTempPath(),"Jobs23PartQbTests-"+Guid.NewGuid().ToString("N")));
-
-		try
-		{
-			Assembly self=new RunContext().LoadFromAssemblyPath(typeof(Jobs23PartQbTests).Assembly.Location);
-			return (string[])self.GetType("Jobs23Run").GetMethod("commands").Invoke(null,new object[]{script});
-		}
-		finally
-		{
-			Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",saved);
-		}
+		return JobsBoardGamesTests.start(Path.Combine(Path.GetTempPath(),"Jobs23PartQbTests-"+Guid.NewGuid().ToString("N")),script,"Jobs23Run");
 	}
 
 	/// <summary>The server's ad tasks (RefRemoteConfigResponse's task list): two tasks, 100 and 200 of item 1.</summary>

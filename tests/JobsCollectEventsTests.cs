@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Reflection;
-using System.Runtime.Loader;
 using ShineEngine;
 using UnityEngine;
 using Xunit;
@@ -14,33 +12,10 @@ using Xunit;
 /// </summary>
 public class JobsCollectEventsTests
 {
-	/// <summary>Loads the game, the stand-ins, the start and this assembly afresh; the rest is shared.</summary>
-	class RunContext:AssemblyLoadContext
-	{
-		protected override Assembly Load(AssemblyName name)
-		{
-			if(name.Name!="Program" && name.Name!="Stubs" && name.Name!="Start" && name.Name!=typeof(JobsCollectEventsTests).Assembly.GetName().Name)
-				return null;
-
-			return LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory,name.Name+".dll"));
-		}
-	}
-
 	/// <summary>JobsCollectEventsRun.commands(input) in a fresh context whose saves go to folder: what it printed, the errors logged.</summary>
 	static string[] run(string folder,string input)
 	{
-		string saved=Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH");
-		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",folder);
-
-		try
-		{
-			Assembly self=new RunContext().LoadFromAssemblyPath(typeof(JobsCollectEventsTests).Assembly.Location);
-			return (string[])self.GetType("JobsCollectEventsRun").GetMethod("commands").Invoke(null,new object[]{input});
-		}
-		finally
-		{
-			Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",saved);
-		}
+		return JobsBoardGamesTests.start(folder,input,"JobsCollectEventsRun");
 	}
 
 	static string folder()

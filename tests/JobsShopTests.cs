@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
-using System.Runtime.Loader;
 using ShineEngine;
 using UnityEngine;
 using Xunit;
@@ -13,18 +12,6 @@ using Xunit;
 /// </summary>
 public class JobsShopTests
 {
-	/// <summary>Loads the game, the stand-ins, the start and this assembly afresh; the rest is shared.</summary>
-	class RunContext:AssemblyLoadContext
-	{
-		protected override Assembly Load(AssemblyName name)
-		{
-			if(name.Name!="Program" && name.Name!="Stubs" && name.Name!="Start" && name.Name!=typeof(JobsShopTests).Assembly.GetName().Name)
-				return null;
-
-			return LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory,name.Name+".dll"));
-		}
-	}
-
 	/// <summary>JobsShopRun.method(args) in a fresh context whose saves go to folder.</summary>
 	static object run(string folder,string method,params object[] args)
 	{
@@ -33,7 +20,7 @@ public class JobsShopTests
 
 		try
 		{
-			Assembly self=new RunContext().LoadFromAssemblyPath(typeof(JobsShopTests).Assembly.Location);
+			Assembly self=new JobsBoardGamesTests.StartContext().LoadFromAssemblyPath(typeof(JobsShopTests).Assembly.Location);
 			return self.GetType("JobsShopRun").GetMethod(method).Invoke(null,args);
 		}
 		finally
