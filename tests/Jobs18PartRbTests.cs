@@ -65,4 +65,32 @@ public class Jobs18PartRbTests
 		Assert.Equal("",re[1]);
 	}
 
+	/// <summary>
+	/// The adventure room's task (AdventureTask/AdventureItem rows 79401): online, in the adventure, the server's task
+	/// list (RefreshAdventureTask) shows the task in the adventure's list and a pop with its energy cost on its item;
+	/// the pop's tap, with the energy, sends the collect request; the server's answers take the item's pop away and,
+	/// the last task done, end the adventure in the hall with its reward shown, with no error.
+	/// </summary>
+	[Fact]
+	public void TheRoomsTaskShowsAndItsTapCollectsItsItem()
+	{
+		string[] re=start(Path.Combine(Path.GetTempPath(),"Jobs18PartRbTests-"+Guid.NewGuid().ToString("N")),
+			"wait 10\nclick bottom_Button\nwait 50\nanswer 15502 i:794 i:1 i:0\nonline\ncurrency 21 1\nwait 1500\nentry activity_adventure\nwait 260\n"
+			+"answer 15503 i:794 L:79401 L:\nwait 200\nlook gameOuter\nlook sceneTips\nclick adventurePopItem(Clone)\nwait 30\n"
+			+"answer 15501 i:794 n:0 L:79401\nwait 300\nlook sceneTips\nanswer 15503 i:794 L: L:79401\nwait 300\nlook gameOuter\nscreens\n");
+		log.WriteLine(re[0]);
+		string tasks=re[0].Substring(re[0].IndexOf("answer RefreshAdventureTaskResponse"));
+		string collected=re[0].Substring(re[0].IndexOf("answer RefreshAdventureItemResponse"));
+		string done=re[0].Substring(re[0].LastIndexOf("answer RefreshAdventureTaskResponse"));
+
+		Assert.Contains("adv_scrollTask/g0/Image_icon image=adventure_task_1\n",tasks);
+		Assert.Contains("adventurePopItem(Clone)/bg/align/Text_buildingItem_energy text=\"1\"",tasks);
+		Assert.Contains("tapped UIRoot/sceneTipsUI(Clone)/adventurePopItem(Clone)\n",tasks);
+		//the item collected: its pop gone; the task done, the last one: the adventure ends in the hall with its reward
+		Assert.DoesNotContain("adventurePopItem",collected);
+		Assert.DoesNotContain("adv_scrollTask",done);
+		Assert.Contains("screens: gameOuter awesomeItem trophyTips buildSpeak sceneTips commonColumn\n",done);
+		Assert.Equal("",re[1]);
+	}
+
 }
