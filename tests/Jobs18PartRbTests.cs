@@ -17,23 +17,17 @@ public class Jobs18PartRbTests
 		this.log=log;
 	}
 
-	/// <summary>BoardGamesRun.commands from the start with its saves in folder (JobsBoardGamesTests.start).</summary>
-	static string[] start(string folder,string script)
-	{
-		return JobsBoardGamesTests.start(folder,script);
-	}
-
 	/// <summary>
 	/// The adventure's entry needs the player's adventure data, which only the server's answer gives: a new player's
-	/// hall has no entry; after the answer (RefreshAdventureLevel) the next start's hall shows it, and offline its tap
+	/// hall has no entry; after the answer (RefreshAdventureLevel) the hall shows it, and offline its tap
 	/// ends at the offline check (no adventure entered), with no error.
 	/// </summary>
 	[Fact]
 	public void TheAdventureEntryShowsAfterTheServersDataAndAsksForTheServer()
 	{
 		string f=Path.Combine(Path.GetTempPath(),"Jobs18PartRbTests-"+Guid.NewGuid().ToString("N"));
-		string[] first=start(Path.Combine(Path.GetTempPath(),"Jobs18PartRbTests-"+Guid.NewGuid().ToString("N")),"wait 10\nclick bottom_Button\nwait 1500\nlook gameOuter\n");
-		string[] second=start(f,"wait 10\nclick bottom_Button\nwait 50\nanswer 15502 i:794 i:1 i:0\nwait 1500\nlook gameOuter\nentry activity_adventure\nwait 60\nscreens\n");
+		string[] first=JobsBoardGamesTests.start(Path.Combine(Path.GetTempPath(),"Jobs18PartRbTests-"+Guid.NewGuid().ToString("N")),"wait 10\nclick bottom_Button\nwait 1500\nlook gameOuter\n");
+		string[] second=JobsBoardGamesTests.start(f,"wait 10\nclick bottom_Button\nwait 50\nanswer 15502 i:794 i:1 i:0\nwait 1500\nlook gameOuter\nentry activity_adventure\nwait 60\nscreens\n");
 		log.WriteLine(second[0]);
 
 		Assert.DoesNotContain("image=activity_adventure",first[0]);
@@ -53,7 +47,7 @@ public class Jobs18PartRbTests
 	[Fact]
 	public void OnlineTheEntryEntersTheAdventure()
 	{
-		string[] re=start(Path.Combine(Path.GetTempPath(),"Jobs18PartRbTests-"+Guid.NewGuid().ToString("N")),
+		string[] re=JobsBoardGamesTests.start(Path.Combine(Path.GetTempPath(),"Jobs18PartRbTests-"+Guid.NewGuid().ToString("N")),
 			"wait 10\nclick bottom_Button\nwait 50\nanswer 15502 i:794 i:1 i:0\nonline\nwait 1500\nentry activity_adventure\nwait 260\nlook gameOuter\n"
 			+"click adv_btnEnergy\nwait 60\nscreens\nclick enterLevelBtnView/Button_play\nwait 200\nscreens\n");
 		log.WriteLine(re[0]);
@@ -74,7 +68,7 @@ public class Jobs18PartRbTests
 	[Fact]
 	public void TheRoomsTaskShowsAndItsTapCollectsItsItem()
 	{
-		string[] re=start(Path.Combine(Path.GetTempPath(),"Jobs18PartRbTests-"+Guid.NewGuid().ToString("N")),
+		string[] re=JobsBoardGamesTests.start(Path.Combine(Path.GetTempPath(),"Jobs18PartRbTests-"+Guid.NewGuid().ToString("N")),
 			"wait 10\nclick bottom_Button\nwait 50\nanswer 15502 i:794 i:1 i:0\nonline\ncurrency 21 1\nwait 1500\nentry activity_adventure\nwait 260\n"
 			+"answer 15503 i:794 L:79401 L:\nwait 200\nlook gameOuter\nlook sceneTips\nclick adventurePopItem(Clone)\nwait 30\n"
 			+"answer 15501 i:794 n:0 L:79401\nwait 300\nlook sceneTips\nanswer 15503 i:794 L: L:79401\nwait 300\nlook gameOuter\nscreens\n");
