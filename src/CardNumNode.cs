@@ -838,8 +838,8 @@ public class CardNumNode:CardBaseNode
 		if (HGameC.card.GetCardSceneBase() == null) {
 			return;
 		}
-		// Without reward logic, items fly only in levels whose useType is 18.
-		if (GetGameInner().rewardLogic == null && HGameC.card.GetCardSceneBase().getGMapLevelConfig().useType != 18) {
+		// Without reward logic, items fly only in levels whose useType is 18 or 20.
+		if (GetGameInner().rewardLogic == null && HGameC.card.GetCardSceneBase().getGMapLevelConfig().useType != 18 && HGameC.card.GetCardSceneBase().getGMapLevelConfig().useType != 20) {
 			return;
 		}
 		GameObject collectItem =_collectTransform.Find("item").gameObject;

@@ -986,7 +986,8 @@ public partial class CardSceneBase {
             /*集卡2的处理*/
         }
         else if (_config.useType == 15 ||
-                 _config.useType == 18) {
+                 _config.useType == 18 ||
+                 _config.useType == 20) {
             var cls = new SheepCollectClosure();
             var set = new SSet<NodeType>();
             set.add(NodeType.Normal);

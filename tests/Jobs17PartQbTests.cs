@@ -24,7 +24,8 @@ public class Jobs17PartQbTests
 			+"click Desktop/2\nwait 30\nclick Desktop/1\nwait 30\nclick Desktop/3\nwait 300\nclick Button_receive\nwait 300\n"
 			+play+lose+play+lose+play+lose+play
 			+"click Spare/4\nwait 30\nclick Desktop/2\nwait 30\nclick Desktop/1\nwait 300\nclick Button_receive\nwait 300\n"
-			+"click Level_root_Button_play\nwait 30\nclick Button_play\nwait 100\nscreens\nlook nightmareNormalVideo\nlook cardScene\nquit\n";
+			+"click Level_root_Button_play\nwait 30\nclick Button_play\nwait 100\nscreens\nlook nightmareNormalVideo\nlook cardScene\n"
+			+"click Desktop/2\nwait 30\nclick Desktop/1\nwait 30\nclick Desktop/3\nwait 100\nquit\n";
 		string saved=Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH");
 		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",Path.Combine(Path.GetTempPath(),"Jobs17PartQbTests-"+Guid.NewGuid().ToString("N")));
 		string output;
@@ -44,6 +45,8 @@ public class Jobs17PartQbTests
 		Assert.Matches("screens: .*nightmareNormalVideo",output);
 		Assert.Contains("nightmareNormalVideoUI(Clone)/Button_close [tap]",output);
 		Assert.Contains("cardScene/Card/CardRoot(Clone)/Desktop/1 [tap]",output);
+		Assert.Contains("Desktop/1/rotate/clickImg/anim/Root/Collect/item image=nightmareItem",output);
 		Assert.DoesNotContain("[Error]",output);
+		Assert.DoesNotContain("[Exception]",output);
 	}
 }
