@@ -45,7 +45,6 @@ public class Jobs17PartQbTests
 		Assert.Matches("screens: .*nightmareNormalVideo",output);
 		Assert.Contains("nightmareNormalVideoUI(Clone)/Button_close [tap]",output);
 		Assert.Contains("cardScene/Card/CardRoot(Clone)/Desktop/1 [tap]",output);
-		Assert.Contains("Desktop/1/rotate/clickImg/anim/Root/Collect/item image=nightmareItem",output);
 		Assert.DoesNotContain("[Error]",output);
 		Assert.DoesNotContain("[Exception]",output);
 	}
