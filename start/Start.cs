@@ -227,7 +227,9 @@ public static class Start
 
 		for(Transform p=t.parent;p!=null;p=p.parent)
 		{
-			re=p.name+"/"+re;
+			//a blank export's holder (UIElementComponent.fillBlankExports) is left out of the path
+			if(!p.name.EndsWith("_holder"))
+				re=p.name+"/"+re;
 		}
 
 		return re;

@@ -98,7 +98,7 @@ namespace ShineEngine
 		}
 
 		/// <summary>
-		/// 空白占位(没有导出组,或是已补过的)时,为缺少的导出项补空白子对象(names为各项的名字,按序号)
+		/// 空白占位(没有导出组,或是已补过的)时,为缺少的导出项补空白子对象,各在一个名为"名字_holder"的空白外层下(names为各项的名字,按序号)
 		/// </summary>
 		internal void fillBlankExports(string[] names)
 		{
@@ -123,7 +123,8 @@ namespace ShineEngine
 			for(int i=has;i<names.Length;++i)
 			{
 				ElementInfo info=new ElementInfo();
-				info.obj=findOrBlank(transform,names[i]).gameObject;
+				//各项在自己的空白外层里(如真实预制里导出项在所在的行里,隐藏其父只隐藏该项)
+				info.obj=findOrBlank(createBlank(names[i]+"_holder",transform).transform,names[i]).gameObject;
 				re[i]=info;
 			}
 
