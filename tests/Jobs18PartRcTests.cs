@@ -20,7 +20,7 @@ public class Jobs18PartRcTests
 	public void TheBanquetEntryOnlineEntersTheRoom()
 	{
 		string dir=Path.Combine(Path.GetTempPath(),"Jobs18PartRcTests-"+Guid.NewGuid().ToString("N"));
-		string[] re=run(dir,JobsShopRun.toHall+JobsShopRun.entries+"online\nentry activity_dinnerParty\nwait 300\nscreens\nlook banquet\nclick tasks/btnTask(Clone)/Button\nwait 30\nlook banquet\nclick banquetUI(Clone)/btnTaskOk_Free\nwait 300\nscreens\nlook banquet\n");
+		string[] re=run(dir,JobsShopRun.toHall+JobsShopRun.entries+"wait 100\nonline\nentry activity_dinnerParty\nwait 300\nscreens\nlook banquet\nclick tasks/btnTask(Clone)/Button\nwait 30\nlook banquet\nclick banquetUI(Clone)/btnTaskOk_Free\nwait 300\nscreens\nlook banquet\n");
 		Assert.Contains("screens: gameOuter trophyTips buildSpeak sceneTips banquet commonColumn\nUIRoot/banquetUI(Clone):",re[0]);
 		Assert.Contains("banquetUI(Clone)/commonResourceColumn/Root/commonResourceColumnItem2(Clone)/Text_num text=\"10\"",re[0]);
 		Assert.Contains("banquetUI(Clone)/txtTaskCurrency_Free text=\"1/1\"\n  UIRoot/banquetUI(Clone)/txtTaskTitle_Free text=\"banquetTask67701\"",re[0]);
@@ -28,7 +28,7 @@ public class Jobs18PartRcTests
 		Assert.Contains("banquetUI(Clone)/commonResourceColumn/Root/commonResourceColumnItem2(Clone)/Text_num text=\"9\"",re[0]);
 		// The makeup model is a blank placeholder without its two materials: the only errors, art that is missing.
 		Assert.Equal("庆功宴女主化妆材质mat_base不存在\n庆功宴女主化妆材质mat_top不存在",re[1]);
-		string again=run(dir,JobsShopRun.toHall+JobsShopRun.entries+"online\nentry activity_dinnerParty\nwait 300\nlook banquet\n")[0];
+		string again=run(dir,JobsShopRun.toHall+JobsShopRun.entries+"wait 100\nonline\nentry activity_dinnerParty\nwait 300\nlook banquet\n")[0];
 		Assert.Contains("banquetUI(Clone)/commonResourceColumn/Root/commonResourceColumnItem2(Clone)/Text_num text=\"9\"",again);
 	}
 }
