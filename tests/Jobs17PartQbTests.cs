@@ -12,7 +12,8 @@ public class Jobs17PartQbTests
 	/// <summary>
 	/// Level 2 lost three times and then won picks nightmare 3 (level 1003); the hall's Play opens its entry screen,
 	/// whose play enters the video card scene and shows the normal-video nightmare's screen: its clip (the row's startMV,
-	/// a blank placeholder) plays towards the row's mvPause and the level deals its cards, with no error logged each frame.
+	/// a blank placeholder) plays towards the row's mvPause and the level deals its cards, collect cards of the nightmare's
+	/// item; the desk cleared by taps flies each card's item, with no error logged each frame.
 	/// </summary>
 	[Fact]
 	public void TheNormalVideoNightmareDealsItsLevel()
@@ -24,8 +25,8 @@ public class Jobs17PartQbTests
 			+"click Desktop/2\nwait 30\nclick Desktop/1\nwait 30\nclick Desktop/3\nwait 300\nclick Button_receive\nwait 300\n"
 			+play+lose+play+lose+play+lose+play
 			+"click Spare/4\nwait 30\nclick Desktop/2\nwait 30\nclick Desktop/1\nwait 300\nclick Button_receive\nwait 300\n"
-			+"click Level_root_Button_play\nwait 30\nclick Button_play\nwait 100\nscreens\nlook nightmareNormalVideo\nlook cardScene\n"
-			+"click Desktop/2\nwait 30\nclick Desktop/1\nwait 30\nclick Desktop/3\nwait 100\nquit\n";
+			+"click Level_root_Button_play\nwait 30\nclick Button_play\nwait 300\nscreens\nlook nightmareNormalVideo\nlook cardScene\n"
+			+"click Desktop/2\nwait 30\nclick Desktop/1\nwait 30\nclick Desktop/3\nwait 100\nlook cardScene\nquit\n";
 		string saved=Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH");
 		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",Path.Combine(Path.GetTempPath(),"Jobs17PartQbTests-"+Guid.NewGuid().ToString("N")));
 		string output;
@@ -45,6 +46,9 @@ public class Jobs17PartQbTests
 		Assert.Matches("screens: .*nightmareNormalVideo",output);
 		Assert.Contains("nightmareNormalVideoUI(Clone)/Button_close [tap]",output);
 		Assert.Contains("cardScene/Card/CardRoot(Clone)/Desktop/1 [tap]",output);
+		// The desk's cards are collect cards of the nightmare's item (use type 20), and each tapped one flies its item.
+		Assert.Contains("Desktop/1/rotate/clickImg/anim/Root/Collect/item image=nightmareItem",output);
+		Assert.Contains("Desktop/item(Clone) image=nightmareItem",output);
 		Assert.DoesNotContain("[Error]",output);
 		Assert.DoesNotContain("[Exception]",output);
 	}
