@@ -9,7 +9,7 @@ public class GlobalGameDefine
 {
 	public const int ActivityIdLimitedTimePass=HActivityEnum.LIMIT_TIME_LEVEL;
 	
-	public const int ActivityIdThreeDay=70501;
+	public const int ActivityIdThreeDay=TriPeaks.Global.FunctionType.BattlePassLevelKeep;
 	
 	public const int LteGuideMinNormalLevel=3;
 	

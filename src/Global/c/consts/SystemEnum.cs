@@ -5,5 +5,5 @@
 /// </summary>
 public class SystemEnum
 {
-	public const int THREE_DAY=61701;
+	public const int THREE_DAY=TriPeaks.Global.FunctionType.BattlePassLevelKeep;
 }

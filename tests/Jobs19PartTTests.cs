@@ -1,0 +1,76 @@
+using System;
+using System.IO;
+using System.Text.RegularExpressions;
+using ShineEngine;
+using Xunit;
+
+/// <summary>Issue 19, job 2's three-day gift: each start in a context of its own, its saves in a folder of its own.</summary>
+public class Jobs19PartTTests
+{
+	/// <summary>
+	/// The three-day gift (threeDay): the server's player data has its event slot ("event": its function,
+	/// BattlePassLevelKeep); on the next start the login pop (WinPop type 62) makes its part's data and level 1 won
+	/// counts a win (stage 1 reached); on the third start, after the last-win pop and its reward, the login pop opens it
+	/// with its time left and its play button, which leads to the level screen. Its stages are laid out by the
+	/// prefab's slots (blank placeholder: none), so that part throws and its reward is not reached.
+	/// </summary>
+	[Fact]
+	public void ALevelWonWhileTheThreeDayEventRunsPopsTheThreeDayGiftOnTheNextStart()
+	{
+		string f=Path.Combine(Path.GetTempPath(),"Jobs19PartTTests-"+Guid.NewGuid().ToString("N"));
+		JobsBoardGamesTests.start(f,"wait 10\nclick bottom_Button\nwait 150\nevent 60030\npause\n","ThreeDayRun");
+		string[] re=JobsBoardGamesTests.start(f,"wait 10\nclick bottom_Button\nwait 300\nscreens\nclick Level_root_Button_play\nwait 30\nclick root_Button_play\nwait 300\n"
+			+"click Desktop/2\nwait 30\nclick Desktop/1\nwait 30\nclick Desktop/3\nwait 300\nclick endGameUI(Clone)/Button_receive\nwait 300\npause\n","ThreeDayRun");
+		Assert.Equal("",re[1]);
+		Assert.DoesNotMatch("screens: .*threeDay",re[0]);
+
+		re=JobsBoardGamesTests.start(f,"wait 10\nclick bottom_Button\nwait 1500\nclick awesomeItemUI(Clone)/Button_receive\nwait 60\n"
+			+"click continuousChallengeUI(Clone)/Button_close\nwait 100\nscreens\nlook threeDay\nclick Button_level\nwait 30\nscreens\n","ThreeDayRun");
+		Assert.Matches("screens: .*threeDay",re[0]);
+		Assert.Matches("threeDayUI\\(Clone\\)/node_time/Text_time text=\"19d 23:",re[0]);
+		Assert.Contains("threeDayUI(Clone)/Button_level [tap] text=\"Play\"",re[0]);
+		Assert.Matches("tapped .*threeDayUI\\(Clone\\)/Button_level\nscreens: (?!.*threeDay).*enterLevel",re[0]);
+		Assert.All(Regex.Split(re[1],"\n(?! )"),e=>Assert.Matches("^System.ArgumentOutOfRangeException: Index was out of range",e));
+		Assert.Contains("HThreeDayUI.InitRewardList()",re[1]);
+	}
+}
+
+/// <summary>BoardGamesRun.commands with the three-day gift's own lines; loaded by JobsBoardGamesTests.start into a context of its own.</summary>
+public static class ThreeDayRun
+{
+	/// <summary>
+	/// BoardGamesRun.commands(script) and beside its lines "pause" (the player leaves the app, which saves) and
+	/// "event F" (the server's player data: fun event F open from now, read as the player's data is read).
+	/// </summary>
+	public static string[] commands(string script)
+	{
+		BoardGamesRun.own=(line,output)=>
+		{
+			if(line=="pause")
+				GameC.main.applicationPause(true);
+			else if(line.StartsWith("event "))
+			{
+				int f=int.Parse(line.Substring(6));
+				BytesWriteStream w=new BytesWriteStream();
+				HGameC.player.funEventGroup.getHPartData().writeBytesSimple(w);
+				FunEventGroupPartData e=new FunEventGroupPartData();
+				e.readBytesSimple(new BytesReadStream(w.getByteArray()));
+				FunEventGroupItemData ev=new FunEventGroupItemData();
+				ev.initDefault();
+				ev.id=f;
+				ev.isOpen=true;
+				ev.startTime=DateControl.getTimeMillis();
+				e.eventRunning.put(f,ev);
+				w=new BytesWriteStream();
+				e.writeBytesSimple(w);
+				HGameC.player.funEventGroup.getHPartData().readBytesSimple(new BytesReadStream(w.getByteArray()));
+			}
+			else
+				return false;
+
+			return true;
+		};
+
+		return BoardGamesRun.commands(script);
+	}
+}
