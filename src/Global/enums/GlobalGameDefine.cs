@@ -1,9 +1,8 @@
 /// <summary>
 /// GlobalGameDefine constants. The limited time pass and PK activities are the ids
 /// HActivityEnum.LIMIT_TIME_LEVEL and ActivityType.pk name (the same activities are read under those
-/// names). Activity ids of several classes meet in the same calls (checkCanJoinActivity,
-/// GActivityConfig.getG, joinFunc), so the ones the code shows no number for are numbered in this
-/// class's own range from 70501, clear of every literal activity id of the code.
+/// names); the three-day gift is the function its part (ContinuousLevelPart) keeps it under,
+/// FunctionType.BattlePassLevelKeep.
 /// </summary>
 public class GlobalGameDefine
 {

@@ -1,7 +1,6 @@
 /// <summary>
-/// System function ids. Function ids of several classes meet in the same calls (isFunctionOpen,
-/// EnterFunction, the fun event group), so the ones the code shows no number for are numbered in this
-/// class's own range from 61701, clear of every literal function id of the code.
+/// System function ids. The three-day gift is the function its part (ContinuousLevelPart) keeps it under,
+/// FunctionType.BattlePassLevelKeep.
 /// </summary>
 public class SystemEnum
 {
