@@ -634,7 +634,7 @@ public class AdventurePart:PlayerBasePart
 			return;
 		}
 		cData.hasGotReward = true;
-		hme.dispatch(EventName.PvpBigRewardEnd,mainId);
+		hme.dispatch(HGameEventType.DailyTaskGotReward,mainId);
 	}
 	
 	public void onTaskComplete(int funcID, int mainID)
