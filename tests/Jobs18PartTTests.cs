@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Text.RegularExpressions;
 using Xunit;
 using Xunit.Abstractions;
 
@@ -44,6 +45,35 @@ public class Jobs18PartTTests
 		Assert.Contains("tapped UIRoot/adventureEnergyStoreUI(Clone)/task/HAdventureEnergyTaskUILogic/task_scroll/g0/Button_receive\n",completed);
 		Assert.Contains("screens: gameOuter awesomeItem trophyTips buildSpeak sceneTips adventureEnergyStore commonColumn\n",claimed);
 		Assert.DoesNotContain("Button_receive",claimed);
+		Assert.Equal("",re[1]);
+	}
+
+	/// <summary>
+	/// The box search (AdventureMain 794's autoFindUnlock, task 79402; its box, AdventureItem 79402 of type 3): online,
+	/// in the adventure, the server's answer that the unlocking task is done opens the box search's notice; closed, the
+	/// hall shows the search button, whose alert shows the search's cost; its yes, with the currency, sends the search,
+	/// and the server's answer (AdventureFindOnItemResult) shows the found box's pop beside the task's, with no error.
+	/// </summary>
+	[Fact]
+	public void TheBoxSearchOpensAndFindsABox()
+	{
+		string[] re=JobsBoardGamesTests.start(Path.Combine(Path.GetTempPath(),"Jobs18PartTTests-"+Guid.NewGuid().ToString("N")),
+			"wait 10\nclick bottom_Button\nwait 50\nanswer 15502 i:794 i:1 i:0\nonline\ncurrency 21 1\nwait 1500\nentry activity_adventure\nwait 260\n"
+			+"answer 15503 i:794 L:79401,79402 L:\nwait 200\nanswer 15503 i:794 L: L:79402\nwait 300\nscreens\nlook adventureBoxSearch\n"
+			+"click adventureBoxSearchUI(Clone)/Button_close\nwait 60\nclick Button_searchBox\nwait 60\nscreens\nlook adventureBoxSearchAlert\n"
+			+"click Button_yes\nwait 60\nlook sceneTips\nanswer 15636 i:794 i:79402\nwait 200\nlook sceneTips\n");
+		log.WriteLine(re[0]);
+		string asked=re[0].Substring(re[0].IndexOf("tapped UIRoot/adventureBoxSearchAlertUI(Clone)/Button_yes"));
+		string found=re[0].Substring(re[0].IndexOf("answer AdventureFindOnItemResultResponse"));
+
+		Assert.Contains("screens: gameOuter trophyTips buildSpeak sceneTips adventureBoxSearch commonColumn\n",re[0]);
+		Assert.Contains("adventureBoxSearchUI(Clone)/Text_title text=\"Adventure_search_open\"",re[0]);
+		Assert.Contains("tapped UIRoot/gameOuterUI(Clone)/adv/adventure(Clone)/Button_searchBox\n",re[0]);
+		Assert.Contains("screens: gameOuter trophyTips buildSpeak sceneTips adventureBoxSearchAlert commonColumn\n",re[0]);
+		Assert.Contains("adventureBoxSearchAlertUI(Clone)/Text_cost text=\"1\"",re[0]);
+		//before the answer only the task's item has its pop; the box found, its pop too
+		Assert.Single(Regex.Matches(asked.Substring(0,asked.IndexOf("answer ")),"Text_buildingItem_energy"));
+		Assert.Equal(2,Regex.Matches(found,"Text_buildingItem_energy").Count);
 		Assert.Equal("",re[1]);
 	}
 }
