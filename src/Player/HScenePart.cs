@@ -221,6 +221,11 @@ public class HScenePart:ScenePart
 		if(_running.overCheck==null || _running.overCheck())
 		{
 			_running=null;
+
+			//队列已空:弹窗序列结束(HGameOuterUI监听676,重置winPopType)
+			if(_actions.isEmpty())
+				me.dispatch(676);
+
 			return false;
 		}
 
