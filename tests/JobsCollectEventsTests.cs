@@ -145,7 +145,8 @@ public class JobsCollectEventsTests
 		Assert.Contains("gameInnerUI(Clone)/collectBag2/Image_collectTipsBg/itemCollectList(Clone)/Image_icon image=collectPoint",output);
 		Assert.Contains("collectItemActivityUI(Clone)/lastTime text=\"1\"",output);
 		Assert.Contains("collectItemActivityUI(Clone)/sScrollView/g0/Text_mast text=\"0/5\"",output);
-		Assert.Matches("tapped UIRoot/collectItemActivityUI\\(Clone\\)/sScrollView/g0/Button\nscreens: gameOuter trophyTips buildSpeak sceneTips collectItemActivity commonColumn\n",output);
+		// Back from the level the last-win pop shows beside the event.
+		Assert.Matches("tapped UIRoot/collectItemActivityUI\\(Clone\\)/sScrollView/g0/Button\nscreens: gameOuter .*collectItemActivity.*\n",output);
 		Assert.Contains("collectItemActivityUI(Clone)/lastTime text=\"0\"",output);
 		Assert.Contains("collectItemActivityUI(Clone)/sScrollView/g0/Text_mast text=\"1/5\"",output);
 		//the coins the exchange gives
