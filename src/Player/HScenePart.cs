@@ -211,7 +211,7 @@ public class HScenePart:ScenePart
 	}
 
 	/// <summary>
-	/// 运行中的动作是否未结束
+	/// 运行中的动作是否未结束(结束且队列已空时派发676)
 	/// </summary>
 	private bool isRunning()
 	{
