@@ -234,7 +234,7 @@ namespace UnityEngine.EventSystems
 		public static EventFunction<IEndDragHandler> endDragHandler { get; } = (h, d) => h.OnEndDrag((PointerEventData)d);
 		public static EventFunction<ISubmitHandler> submitHandler { get; } = (h, d) => h.OnSubmit(d);
 
-		/// <summary>Calls functor on each active, enabled handler of type T on target; true when one was found.</summary>
+		/// <summary>Calls functor on each active, enabled handler of type T on target, logging what a handler throws; true when one was found.</summary>
 		public static bool Execute<T>(GameObject target, BaseEventData eventData, EventFunction<T> functor) where T : IEventSystemHandler
 		{
 			if (target == null) return false;
@@ -243,7 +243,14 @@ namespace UnityEngine.EventSystems
 			{
 				if (!(c is T handler)) continue;
 				if (c is Behaviour b && !b.isActiveAndEnabled) continue;
-				functor(handler, eventData);
+				try
+				{
+					functor(handler, eventData);
+				}
+				catch (Exception e)
+				{
+					Debug.LogException(e);
+				}
 				handled = true;
 			}
 			return handled;
