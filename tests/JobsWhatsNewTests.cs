@@ -1,0 +1,45 @@
+using System;
+using System.IO;
+using ShineEngine;
+using Xunit;
+
+/// <summary>Issue 20 job 5, the news of an update: each start in a context of its own, its saves in a folder of its own.</summary>
+public class JobsWhatsNewTests
+{
+	/// <summary>
+	/// Job 5: a fresh player's hall pops no news; once an update has written a newer resource version (version.bin in
+	/// the save folder, as the updater writes it), the next start's login pop (WinPop type 6, activity 27 open) shows
+	/// the news; its right arrow turns to the reward page, its receive ends offline at the reconnect screen, its close
+	/// hides it, and the version seen is kept: the start after pops no news.
+	/// </summary>
+	[Fact]
+	public void ANewResourceVersionPopsTheNewsInTheHallOnce()
+	{
+		string dir=Path.Combine(Path.GetTempPath(),"JobsWhatsNewTests-"+Guid.NewGuid().ToString("N"));
+		const string hall="wait 10\nclick bottom_Button\nwait 1500\nscreens\n";
+		string[] re=JobsBoardGamesTests.start(dir,hall);
+		Assert.Contains("screens: gameOuter trophyTips buildSpeak sceneTips commonColumn",re[0]);
+
+		VersionSaveData version=new VersionSaveData();
+		version.initDefault();
+		version.resourceVersion=1;
+		version.version="1.0.1";
+		BytesWriteStream w=new BytesWriteStream();
+		version.writeBytesFull(w);
+		File.WriteAllBytes(Path.Combine(dir,ResourceInfoControl.VersionFileName),w.getByteArray());
+
+		re=JobsBoardGamesTests.start(dir,hall+"look whatsNew\nclick Button_right\nwait 30\nlook whatsNew\nclick sScroll/g1/Button\nwait 30\nscreens\n"
+			+"click Button_reconnect\nwait 30\nclick whatsNewUI(Clone)/Button_close\nwait 30\nscreens\n");
+		Assert.Contains("screens: gameOuter trophyTips whatsNew buildSpeak sceneTips commonColumn",re[0]);
+		Assert.Contains("whatsNewUI(Clone)/sScroll/g0/Text_word1 text=\"Whatsnew_desc_1\"",re[0]);
+		Assert.Contains("whatsNewUI(Clone)/Button_left [tap]",re[0]);
+		Assert.Contains("whatsNewUI(Clone)/sScroll/g1/Text_word text=\"BuildVersion1.0.1\"",re[0]);
+		Assert.Contains("screens: gameOuter trophyTips error whatsNew",re[0]);
+		Assert.Matches("tapped .*whatsNewUI\\(Clone\\)/Button_close\nscreens: gameOuter trophyTips buildSpeak sceneTips commonColumn",re[0]);
+		Assert.Equal("",re[1]);
+
+		re=JobsBoardGamesTests.start(dir,hall);
+		Assert.Contains("screens: gameOuter trophyTips buildSpeak sceneTips commonColumn",re[0]);
+		Assert.Equal("",re[1]);
+	}
+}
