@@ -143,7 +143,12 @@ namespace UnityEngine.UI
 		[SerializeField] private List<OptionData> m_Options = new List<OptionData>();
 		[SerializeField] private DropdownEvent m_OnValueChanged = new DropdownEvent();
 
-		public Text captionText { get { return m_CaptionText; } set { m_CaptionText = value; RefreshShownValue(); } }
+		public Text captionText
+		{
+			//a placeholder dropdown has its caption where Unity's default dropdown puts it, made when asked
+			get { if (m_CaptionText == null && gameObject.m_Placeholder) m_CaptionText = transform.findPath("Label", true).GetComponent<Text>(); return m_CaptionText; }
+			set { m_CaptionText = value; RefreshShownValue(); }
+		}
 
 		/// <summary>The text of the item template the open list copies per option.</summary>
 		public Text itemText { get { return m_ItemText; } set { m_ItemText = value; } }

@@ -1,0 +1,34 @@
+using System;
+using System.IO;
+using Xunit;
+
+/// <summary>Issue 18 job 2, decorate: a start in a context of its own, its saves in a folder of its own.</summary>
+public class JobsDecorateTests
+{
+	/// <summary>
+	/// Job 2: level 1 won opens decorate (function 606); the area's tip in the hall unlocks the first area, the hall's
+	/// decorate button opens the decorate screen and its shop; online, the set's row buys the set (decorateBuy) for
+	/// its gold, its reward (decorateReward) and its item's npc (decorateNpc) show, and the item is put in place from
+	/// the shop (decoratePut): the decorate screen shows its beauty, also after a second start.
+	/// </summary>
+	[Fact]
+	public void LevelOneWonOpensDecorateWhoseShopBuysTheSetAndPutsItsItem()
+	{
+		string dir=Path.Combine(Path.GetTempPath(),"JobsDecorateTests-"+Guid.NewGuid().ToString("N"));
+		string[] re=JobsBoardGamesTests.start(dir,"wait 10\nclick bottom_Button\nwait 150\nclick Level_root_Button_play\nwait 30\nclick root_Button_play\nwait 300\nclick Desktop/2\nwait 30\nclick Desktop/1\nwait 30\nclick Desktop/3\nwait 300\n"
+			+"click Button_receive\nwait 300\nclick decoratePopItem_101\nwait 60\nclick bottomGroup_Node_decorate/Button\nwait 150\nclick button_items\nwait 60\nonline\n"
+			+"click sScroll/g0/button_main\nwait 60\nclick btn_yes\nwait 60\nlook decorateReward\nclick decorateRewardUI(Clone)/Button\nwait 120\nlook decorateNpc\nclick Button_next\nwait 30\n"
+			+"look commonColumn\nclick sScroll/g1/button_main\nwait 120\nclick Button_check\nwait 200\nscreens\nlook decorate\n");
+		Assert.Contains("decorateRewardUI(Clone)/decorateCostItem/Text_cost text=\"1\"",re[0]);
+		Assert.Contains("decorateNpcUI(Clone)/Text_name text=\"npc_hero_1\"",re[0]);
+		Assert.Contains("Node_gold_Button_gold_Text_num text=\"400\"",re[0]);
+		Assert.Contains("tapped UIRoot/decoratePutUI(Clone)/Button_check\nscreens: gameOuter trophyTips buildSpeak sceneTips decorate commonColumn",re[0]);
+		Assert.Contains("decorateUI(Clone)/Text_beautification text=\"1\"",re[0]);
+		Assert.Equal("",re[1]);
+
+		re=JobsBoardGamesTests.start(dir,"wait 10\nclick bottom_Button\nwait 150\nclick bottomGroup_Node_decorate/Button\nwait 150\nlook decorate\nclick button_items\nwait 60\nlook decorateShop\n");
+		Assert.Contains("decorateUI(Clone)/Text_beautification text=\"1\"",re[0]);
+		Assert.Contains("decorateShopUI(Clone)/sScroll/g1/text_used text=\"1/1\"",re[0]);
+		Assert.Equal("",re[1]);
+	}
+}
