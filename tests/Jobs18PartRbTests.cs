@@ -42,13 +42,15 @@ public class Jobs18PartRbTests
 	/// <summary>
 	/// Online, after the server's adventure data, the entry's tap enters the adventure (its room, rows of
 	/// AdventureMain 794): the hall shows the adventure's bar, its energy and stage; its energy button opens the energy
-	/// store, whose play button opens the level's entry (enterMainLevel), with no error.
+	/// store, whose play button opens the level's entry (enterMainLevel); its grand button opens the grand prize (issue
+	/// 23, job 4, HGrandPrizeUI: the grand reward's coins, the stage's box showing the stage's reward), with no error.
 	/// </summary>
 	[Fact]
 	public void OnlineTheEntryEntersTheAdventure()
 	{
 		string[] re=JobsBoardGamesTests.start(Path.Combine(Path.GetTempPath(),"Jobs18PartRbTests-"+Guid.NewGuid().ToString("N")),
 			"wait 10\nclick bottom_Button\nwait 50\nanswer 15502 i:794 i:1 i:0\nonline\nwait 1500\nentry activity_adventure\nwait 260\nlook gameOuter\n"
+			+"click adv_grandPrize\nwait 60\nlook grandPrize\nclick g0/Button_box\nwait 30\nlook itemTips\nclick grandPrizeUI(Clone)/Button_close\nwait 60\n"
 			+"click adv_btnEnergy\nwait 60\nscreens\nclick enterLevelBtnView/Button_play\nwait 200\nscreens\n");
 		log.WriteLine(re[0]);
 
@@ -56,6 +58,9 @@ public class Jobs18PartRbTests
 		Assert.Contains("adv/adventure(Clone)/adv_txtPhaseSlider text=\"0/100\"",re[0]);
 		Assert.Contains("screens: gameOuter trophyTips buildSpeak sceneTips adventureEnergyStore commonColumn\n",re[0]);
 		Assert.Contains("screens: enterLevel gameOuter trophyTips buildSpeak sceneTips adventureEnergyStore commonColumn\n",re[0]);
+		Assert.Contains("grandPrizeUI(Clone)/Text_gold text=\"100\"",re[0]);
+		Assert.Contains("grandPrizeUI(Clone)/scroll_reward/g0/Text_name text=\"AdventureGrandPrizeBox\"",re[0]);
+		Assert.Contains("itemTips/sScrollView/g0/upText text=\"x100\"",re[0]);
 		Assert.Equal("",re[1]);
 	}
 
