@@ -2,11 +2,12 @@
 /// 功能id常量(活动事件组按主功能id分派)。The prop submit event is the main function whose event group
 /// the prop submit part reads (FunctionConfigEnum.PVESubmitProp2). The others show no number: they are
 /// numbered in name order from 1, so that each is distinct and none meets the literal function ids (55,
-/// 106, 221, 223, 232) that share their switches.
+/// 106, 221, 223, 232) that share their switches. The adventure is its main function, 794 (the hall's entry and
+/// AdventureMain name it so).
 /// </summary>
 public class FunctionConst
 {
-	public const int ACTIVITY_ADVENTURE=1;
+	public const int ACTIVITY_ADVENTURE=794;
 	
 	public const int ACTIVITY_BOARD_GAME=2;
 	
