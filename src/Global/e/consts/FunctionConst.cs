@@ -1,7 +1,7 @@
 /// <summary>
 /// 功能id常量(活动事件组按主功能id分派)。The prop submit event is the main function whose event group
 /// the prop submit part reads (FunctionConfigEnum.PVESubmitProp2). The others show no number: they are
-/// numbered in name order from 1, so that each is distinct and none meets the literal function ids (55,
+/// numbered in name order from 2, so that each is distinct and none meets the literal function ids (55,
 /// 106, 221, 223, 232) that share their switches. The adventure is its main function, 794 (the hall's entry and
 /// AdventureMain name it so).
 /// </summary>
