@@ -35,12 +35,13 @@ public class Jobs19PartTTests
 	}
 }
 
-/// <summary>BoardGamesRun.commands with the three-day gift's own lines; loaded by JobsBoardGamesTests.start into a context of its own.</summary>
+/// <summary>BoardGamesRun.commands with the lines of the server's player data; loaded by JobsBoardGamesTests.start into a context of its own.</summary>
 public static class ThreeDayRun
 {
 	/// <summary>
-	/// BoardGamesRun.commands(script) and beside its lines "pause" (the player leaves the app, which saves) and
-	/// "event F" (the server's player data: fun event F open from now, read as the player's data is read).
+	/// BoardGamesRun.commands(script) and beside its lines "pause" (the player leaves the app, which saves), "event F"
+	/// (the server's player data: fun event F open from now), "preevent F" (fun event F known, not yet open) and
+	/// "logins N" (the server's count of days played), read as the player's data is read.
 	/// </summary>
 	public static string[] commands(string script)
 	{
@@ -49,21 +50,19 @@ public static class ThreeDayRun
 			if(line=="pause")
 				GameC.main.applicationPause(true);
 			else if(line.StartsWith("event "))
+				funEvent(int.Parse(line.Substring(6)),true);
+			else if(line.StartsWith("preevent "))
+				funEvent(int.Parse(line.Substring(9)),false);
+			else if(line.StartsWith("logins "))
 			{
-				int f=int.Parse(line.Substring(6));
 				BytesWriteStream w=new BytesWriteStream();
-				HGameC.player.funEventGroup.getHPartData().writeBytesSimple(w);
-				FunEventGroupPartData e=new FunEventGroupPartData();
-				e.readBytesSimple(new BytesReadStream(w.getByteArray()));
-				FunEventGroupItemData ev=new FunEventGroupItemData();
-				ev.initDefault();
-				ev.id=f;
-				ev.isOpen=true;
-				ev.startTime=DateControl.getTimeMillis();
-				e.eventRunning.put(f,ev);
+				HGameC.player.hsystem.getHPartData().writeBytesSimple(w);
+				HSystemPartData s=new HSystemPartData();
+				s.readBytesSimple(new BytesReadStream(w.getByteArray()));
+				s.totalLogin=int.Parse(line.Substring(7));
 				w=new BytesWriteStream();
-				e.writeBytesSimple(w);
-				HGameC.player.funEventGroup.getHPartData().readBytesSimple(new BytesReadStream(w.getByteArray()));
+				s.writeBytesSimple(w);
+				HGameC.player.hsystem.getHPartData().readBytesSimple(new BytesReadStream(w.getByteArray()));
 			}
 			else
 				return false;
@@ -72,5 +71,23 @@ public static class ThreeDayRun
 		};
 
 		return BoardGamesRun.commands(script);
+	}
+
+	/// <summary>Puts fun event f, started now, into the player's event data as the server's data would.</summary>
+	static void funEvent(int f,bool open)
+	{
+		BytesWriteStream w=new BytesWriteStream();
+		HGameC.player.funEventGroup.getHPartData().writeBytesSimple(w);
+		FunEventGroupPartData e=new FunEventGroupPartData();
+		e.readBytesSimple(new BytesReadStream(w.getByteArray()));
+		FunEventGroupItemData ev=new FunEventGroupItemData();
+		ev.initDefault();
+		ev.id=f;
+		ev.isOpen=open;
+		ev.startTime=DateControl.getTimeMillis();
+		e.eventRunning.put(f,ev);
+		w=new BytesWriteStream();
+		e.writeBytesSimple(w);
+		HGameC.player.funEventGroup.getHPartData().readBytesSimple(new BytesReadStream(w.getByteArray()));
 	}
 }

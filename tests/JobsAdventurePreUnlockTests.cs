@@ -16,9 +16,9 @@ public class JobsAdventurePreUnlockTests
 	public void TheServersAdventureEventNotYetOpenPopsItsPreUnlock()
 	{
 		string f=Path.Combine(Path.GetTempPath(),"JobsAdventurePreUnlockTests-"+Guid.NewGuid().ToString("N"));
-		JobsBoardGamesTests.start(f,"wait 10\nclick bottom_Button\nwait 150\npreevent 794\nlogins 1\npause\n","PreUnlockRun");
+		JobsBoardGamesTests.start(f,"wait 10\nclick bottom_Button\nwait 150\npreevent 794\nlogins 1\npause\n","ThreeDayRun");
 		string[] re=JobsBoardGamesTests.start(f,"wait 10\nclick bottom_Button\nwait 1500\nscreens\nlook adventurePreUnlock\nclick adventurePreUnlockUI(Clone)/Button_close\nwait 30\nscreens\n"
-			+"entry activity_adventure\nwait 30\nscreens\nclick Button_go\nwait 30\nscreens\n","PreUnlockRun");
+			+"entry activity_adventure\nwait 30\nscreens\nclick Button_go\nwait 30\nscreens\n","ThreeDayRun");
 		Assert.Contains("screens: gameOuter trophyTips buildSpeak sceneTips adventurePreUnlock commonColumn\n",re[0]);
 		Assert.Contains("adventurePreUnlockUI(Clone)/Image_bg image=adventure_preUnlock",re[0]);
 		Assert.Contains("adventurePreUnlockUI(Clone)/Text_title text=\"Whatsnew_title\"",re[0]);
@@ -26,55 +26,5 @@ public class JobsAdventurePreUnlockTests
 		Assert.Matches("activityScroll/g[0-9]+/Button\nscreens: gameOuter trophyTips buildSpeak sceneTips adventurePreUnlock commonColumn\n",re[0]);
 		Assert.EndsWith("adventurePreUnlockUI(Clone)/Button_go\nscreens: enterLevel gameOuter trophyTips buildSpeak sceneTips adventurePreUnlock commonColumn\n",re[0]);
 		Assert.Equal("",re[1]);
-	}
-}
-
-/// <summary>BoardGamesRun.commands with the pre-unlock's own lines; loaded by JobsBoardGamesTests.start into a context of its own.</summary>
-public static class PreUnlockRun
-{
-	/// <summary>
-	/// BoardGamesRun.commands(script) and beside its lines "pause" (the player leaves the app, which saves), "preevent F"
-	/// (the server's player data: fun event F known, not yet open) and "logins N" (the server's count of days played),
-	/// read as the player's data is read.
-	/// </summary>
-	public static string[] commands(string script)
-	{
-		BoardGamesRun.own=(line,output)=>
-		{
-			if(line=="pause")
-				GameC.main.applicationPause(true);
-			else if(line.StartsWith("preevent "))
-			{
-				FunEventGroupItemData ev=new FunEventGroupItemData();
-				ev.initDefault();
-				ev.id=int.Parse(line.Substring(9));
-				ev.startTime=DateControl.getTimeMillis();
-				BytesWriteStream w=new BytesWriteStream();
-				HGameC.player.funEventGroup.getHPartData().writeBytesSimple(w);
-				FunEventGroupPartData e=new FunEventGroupPartData();
-				e.readBytesSimple(new BytesReadStream(w.getByteArray()));
-				e.eventRunning.put(ev.id,ev);
-				w=new BytesWriteStream();
-				e.writeBytesSimple(w);
-				HGameC.player.funEventGroup.getHPartData().readBytesSimple(new BytesReadStream(w.getByteArray()));
-			}
-			else if(line.StartsWith("logins "))
-			{
-				BytesWriteStream w=new BytesWriteStream();
-				HGameC.player.hsystem.getHPartData().writeBytesSimple(w);
-				HSystemPartData s=new HSystemPartData();
-				s.readBytesSimple(new BytesReadStream(w.getByteArray()));
-				s.totalLogin=int.Parse(line.Substring(7));
-				w=new BytesWriteStream();
-				s.writeBytesSimple(w);
-				HGameC.player.hsystem.getHPartData().readBytesSimple(new BytesReadStream(w.getByteArray()));
-			}
-			else
-				return false;
-
-			return true;
-		};
-
-		return BoardGamesRun.commands(script);
 	}
 }
