@@ -1,0 +1,36 @@
+using System;
+using System.IO;
+using Xunit;
+
+/// <summary>
+/// Issue 19 job 6, the exchange shops, run from the start as a player runs them: a fresh save folder, the start fed the
+/// player's commands, in a context of its own; the server's answers read from bytes through the game's own reading.
+/// </summary>
+public class JobsExchangeShopsTests
+{
+	static string folder()
+	{
+		return Path.Combine(Path.GetTempPath(),"JobsExchangeShopsTests-"+Guid.NewGuid().ToString("N"));
+	}
+
+	/// <summary>
+	/// The excavate maze's prop shop (function 920): with none of the prop, its slot opens the shop, offline at the net
+	/// alert; online the shop lists the prop's pack (the operations pack 92010 the server lists) at its coin price; with
+	/// the coins its buy is sent, and the server's answer counts it: the shop closes and, opened again, shows it sold out.
+	/// </summary>
+	[Fact]
+	public void ExcavateMazePropShopBuysThePropPackWithCoins()
+	{
+		const string prop="click excavateMazeProp_1/Button\nwait 30\nscreens\n";
+		string[] re=JobsBoardGamesTests.start(folder(),"wait 10\nclick bottom_Button\nwait 1050\nentry activity_excavateMaze\nwait 100\nclick noviceUI(Clone)\nwait 30\n"+prop
+			+"click Button_reconnect\nwait 10\nonline\ncurrency 1 100\nanswer 15335 i:92010 n:1 i:92010 b:0\n"+prop+"look miniGamePropShop\n"
+			+"click Button_buy\nwait 10\nanswer 15336 i:92010 i:1 l:1\nwait 30\nscreens\n"+prop+"look miniGamePropShop\n");
+
+		Assert.Contains("excavateMazeProp_1/Button\nscreens: gameOuter trophyTips error buildSpeak",re[0]);
+		Assert.Contains("threeClearShopItem(Clone)/Button_buy [tap] text=\"100\"",re[0]);
+		Assert.Contains("threeClearShopItem(Clone)/itemCommon1_1/downText text=\"x1\"",re[0]);
+		Assert.Matches("answer FuncRefreshOperationsActivity1Response\nscreens: (?!.*miniGamePropShop)",re[0]);
+		Assert.Contains("threeClearShopItem(Clone)/Text_sellOut text=\"ThreeClear_soldout\"",re[0]);
+		Assert.Equal("",re[1]);
+	}
+}
