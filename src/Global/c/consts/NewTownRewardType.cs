@@ -1,14 +1,11 @@
 /// <summary>
-/// New town reward types. The code shows no numbers for them: they are numbered in order from 1, so
-/// that each is distinct and none is 0.
+/// New town reward types. The code shows no numbers for them: they are the reward types NewTownControl.OnGotReward
+/// gets (NewTownPart.REWARD_TYPE_0 both rooms, 1 the first room, 2 the second, 3 the lottery).
 /// </summary>
 public class NewTownRewardType
 {
-	public const int Gold=1;
-	
-	public const int Gold1=2;
-	
-	public const int Gold2=3;
-	
-	public const int Lottery=4;
+	public const int Gold=NewTownPart.REWARD_TYPE_0;
+	public const int Gold1=NewTownPart.REWARD_TYPE_1;
+	public const int Gold2=NewTownPart.REWARD_TYPE_2;
+	public const int Lottery=NewTownPart.REWARD_TYPE_3;
 }
