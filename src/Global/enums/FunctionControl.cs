@@ -11,7 +11,7 @@ public class FunctionControl
 	
 	public const int MonthlySign=998;
 	
-	public const int NewTown=61004;
+	public const int NewTown=946;
 	
 	public const int SEVEN_DAY_GIFT=61005;
 	
