@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Text.RegularExpressions;
 using Xunit;
 
 /// <summary>
@@ -32,5 +33,27 @@ public class JobsExchangeShopsTests
 		Assert.Matches("answer FuncRefreshOperationsActivity1Response\nscreens: (?!.*miniGamePropShop)",re[0]);
 		Assert.Contains("threeClearShopItem(Clone)/Text_sellOut text=\"ThreeClear_soldout\"",re[0]);
 		Assert.Equal("",re[1]);
+	}
+
+	/// <summary>
+	/// The banquet's debris exchange shop (activity 476, function 677): online, with the banquet's two tasks done for two
+	/// of its tokens, the banquet opens the shop with its goods at their token price; the exchange counts the tokens and
+	/// is sent, and the server's answer shows the goods taken.
+	/// </summary>
+	[Fact]
+	public void BanquetDebrisShopBuysWithTheBanquetTokens()
+	{
+		const string task="click tasks/btnTask(Clone)/Button\nwait 30\nclick banquetUI(Clone)/btnTaskOk_Free\nwait 300\n";
+		string[] re=JobsBoardGamesTests.start(folder(),JobsShopRun.toHall+JobsShopRun.entries+"wait 100\nonline\nanswer 15603 i:677 l:10\nentry activity_dinnerParty\nwait 300\n"
+			+task+task+"screens\nlook debrisExchangeShop\nclick Button_buy\nwait 10\nclick Button_yes\nwait 10\nanswer 15578 i:1 i:1\nwait 30\nlook debrisExchangeShop\n");
+		string bought=re[0].Substring(re[0].IndexOf("answer DebrisExchangeShopBuyResultResponse"));
+
+		Assert.Matches("btnTaskOk_Free\nscreens: .*banquet debrisExchangeShop",re[0]);
+		Assert.Contains("sScroll/g0/Button_buy [tap] text=\"FragShop_exchange\"\n  UIRoot/debrisExchangeShopUI(Clone)/sScroll/g0/Text_debris text=\"x1\"",re[0]);
+		Assert.Contains("debrisExchangeShopUI(Clone)/Text_exchangeNum text=\"1/1\"",bought);
+		Assert.Contains("sScroll/g0/Text_limit text=\"1/1\"",bought);
+		Assert.DoesNotContain("Button_buy",bought);
+		// The banquet's makeup model is a blank placeholder without its two materials: art that is missing.
+		Assert.Equal("",Regex.Replace(re[1],"庆功宴女主化妆材质mat_(base|top)不存在\n?",""));
 	}
 }

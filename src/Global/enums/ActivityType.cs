@@ -37,7 +37,7 @@ public class ActivityType
 	
 	public const int DailyChallengeActivityFreeTimes=70016;
 	
-	public const int DinnerParty=70017;
+	public const int DinnerParty=476;
 	
 	public const int DinnerPartyMerge=70018;
 	
@@ -53,7 +53,7 @@ public class ActivityType
 	
 	public const int IsOpenPig=70024;
 	
-	public const int JewelMerge=70025;
+	public const int JewelMerge=496;
 	
 	public const int kMainLevelStarAccActivity=70026;
 	
