@@ -316,7 +316,7 @@ public class HBanquetUI : HGameUIBase
                         {
                             List<int> typeList = _displayTaskTypelist.toNatureList();
                             typeList.Sort((x, y) => x.CompareTo(y));
-                            _uiTabLogicTool.setTabAndOn(typeList[0]);
+                            _uiTabLogicTool.setTabAndOn(_taskTypeToTab[typeList[0]]);
                         }
                     }
                     else

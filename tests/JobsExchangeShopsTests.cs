@@ -38,13 +38,14 @@ public class JobsExchangeShopsTests
 	/// <summary>
 	/// The banquet's debris exchange shop (activity 476, function 677): online, with the banquet's two tasks done for two
 	/// of its tokens, the banquet opens the shop with its goods at their token price; the exchange counts the tokens and
-	/// is sent, and the server's answer shows the goods taken.
+	/// is sent, and the server's answer shows the goods taken. On the next start the banquet, its tasks done, opens again.
 	/// </summary>
 	[Fact]
 	public void BanquetDebrisShopBuysWithTheBanquetTokens()
 	{
 		const string task="click tasks/btnTask(Clone)/Button\nwait 30\nclick banquetUI(Clone)/btnTaskOk_Free\nwait 300\n";
-		string[] re=JobsBoardGamesTests.start(folder(),JobsShopRun.toHall+JobsShopRun.entries+"wait 100\nonline\nanswer 15603 i:677 l:10\nentry activity_dinnerParty\nwait 300\n"
+		string dir=folder();
+		string[] re=JobsBoardGamesTests.start(dir,JobsShopRun.toHall+JobsShopRun.entries+"wait 100\nonline\nanswer 15603 i:677 l:10\nentry activity_dinnerParty\nwait 300\n"
 			+task+task+"screens\nlook debrisExchangeShop\nclick Button_buy\nwait 10\nclick Button_yes\nwait 10\nanswer 15578 i:1 i:1\nwait 30\nlook debrisExchangeShop\n");
 		string bought=re[0].Substring(re[0].IndexOf("answer DebrisExchangeShopBuyResultResponse"));
 
@@ -54,6 +55,12 @@ public class JobsExchangeShopsTests
 		Assert.Contains("sScroll/g0/Text_limit text=\"1/1\"",bought);
 		Assert.DoesNotContain("Button_buy",bought);
 		// The banquet's makeup model is a blank placeholder without its two materials: art that is missing.
+		Assert.Equal("",Regex.Replace(re[1],"庆功宴女主化妆材质mat_(base|top)不存在\n?",""));
+
+		// A second start: the banquet, its tasks all done, is entered again with the tokens kept and its shop.
+		re=JobsBoardGamesTests.start(dir,JobsShopRun.toHall+JobsShopRun.entries+"wait 100\nonline\nentry activity_dinnerParty\nwait 300\nscreens\nlook banquet\n");
+		Assert.Matches("screens: .*banquet debrisExchangeShop",re[0]);
+		Assert.Contains("commonResourceColumnItem2(Clone)/Text_num text=\"8\"",re[0]);
 		Assert.Equal("",Regex.Replace(re[1],"庆功宴女主化妆材质mat_(base|top)不存在\n?",""));
 	}
 }
