@@ -184,20 +184,19 @@ public class JobsBoardGamesTests
 	}
 
 	/// <summary>
-	/// The new monopoly (function 1003): the hall shows its entry and, announced, its next round's (activity 562), whose
-	/// notice opens; offline the board closes at once. With the server and tokens the board is laid from its map; a
+	/// The new monopoly (function 1003): the hall shows the entries of its two open rounds (activities 1003 and 562);
+	/// offline the board closes at once from either. With the server and tokens the board is laid from its map; a
 	/// roll's answer walks the player onto a chip square and its reward is shown. The only error logged is the blank
 	/// start square's missing spine animation (no art here).
 	/// </summary>
 	[Fact]
-	public void NewMonopolyNoticeShowsAndTheRollsAnswerPaysItsSquare()
+	public void NewMonopolyEntriesCloseOfflineAndTheRollsAnswerPaysItsSquare()
 	{
-		string[] re=start(folder(),toHall+"entry activity_monopolyNew 1\nwait 30\nscreens\nentry activity_monopolyNew 0\nwait 30\nlook monopolyNotice\nclick btn_close\n"
+		string[] re=start(folder(),toHall+"entry activity_monopolyNew 1\nwait 30\nscreens\nentry activity_monopolyNew 0\nwait 30\nscreens\n"
 			+"online\ncurrency 21 5\nentry activity_monopolyNew 1\nwait 60\nlook monopolyNew\nclick playBtn\nwait 30\n"
 			+"answer 15723 i:1003 n:1 O:MonopolyNewStepsActionData;position=2;millionaireNewType=1 i:2 i:1\nwait 300\nscreens\n");
 
-		Assert.Matches("tapped UIRoot/gameOuterUI\\(Clone\\)/activityScroll/g[0-9]+/Button\nscreens: (?!.*monopolyNew)",re[0]);
-		Assert.Contains("monopolyNoticeUI(Clone)/txt_title text=\"Monopoly_notice_title\"",re[0]);
+		Assert.Equal(2,Regex.Matches(re[0],"tapped UIRoot/gameOuterUI\\(Clone\\)/activityScroll/g[0-9]+/Button\nscreens: (?!.*monopolyNew)").Count);
 		Assert.Contains("Map/map1(Clone)/bg/ImageBg_0 image=dafuwengzhujiemian_ui_icon_guang_03",re[0]);
 		Assert.Matches("screens: .*awesomeItem .*monopolyNew",after(re[0],"answer ThrowBetDiceNewResultResponse"));
 		Assert.DoesNotContain("Exception",re[1]);
