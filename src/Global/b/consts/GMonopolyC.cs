@@ -1,6 +1,6 @@
 /// <summary>
-/// 新大富翁的常量. The new monopoly activity is 562: the new monopoly part reads GActivityConfig.getG(562)
-/// for its start, as the new monopoly UI does under this name.
+/// 新大富翁的常量. activityG is the new monopoly's function, 1003: the board keeps its main config and the part's
+/// data under it and checks the activity of that id; the part, the level and the end screen read round 562.
 /// </summary>
 public static class GMonopolyC
 {
