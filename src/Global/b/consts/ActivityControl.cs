@@ -1,11 +1,12 @@
 /// <summary>
-/// 活动id常量 The team treasure's activity is function 704's (FunctionType.CommunityTeamTreasure, the id
-/// CommunityPart.onActivityOpen takes as the team treasure's activity).
+/// 活动id常量 Activity ids of several classes meet in the same calls (checkCanJoinActivity,
+/// GActivityConfig.getG, joinFunc), so the ones the code shows no number for are numbered in this
+/// class's own range from 70901, clear of every literal activity id of the code.
 /// </summary>
 public static class ActivityControl
 {
 	/// <summary>
 	/// 团队宝藏活动
 	/// </summary>
-	public const int TEAM_TREASURE = 704;
+	public const int TEAM_TREASURE = 70901;
 }
