@@ -1,0 +1,33 @@
+using System;
+using System.IO;
+using Xunit;
+
+/// <summary>Issue 17 job 6, the hall's common parts: their tips and popups, each run from the start in a save folder of its own.</summary>
+public class JobsHallTipsTests
+{
+	/// <summary>
+	/// The star guarantee: level 1 played at the second rate (the level screen's bet) and won with no streak clover
+	/// shows the guarantee panel over the level (Global starGuaranteeGroup, rate 2: two clovers); its first tap ends
+	/// the pig's flight, its second goes on to the end screen; back in the hall the clovers are the level's stars, and
+	/// the coins are the bet's (Global levelLevelEnterRate2), also after a second start.
+	/// </summary>
+	[Fact]
+	public void ALevelWonAtTheSecondRateShowsTheStarGuarantee()
+	{
+		string dir=Path.Combine(Path.GetTempPath(),"JobsHallTipsTests-"+Guid.NewGuid().ToString("N"));
+		const string hall="wait 10\nclick bottom_Button\nwait 150\n";
+		string[] re=JobsBoardGamesTests.start(dir,hall+"click Level_root_Button_play\nwait 30\nsleep 700\nclick Button_bet\nwait 5\n"
+			+"click root_Button_play\nwait 300\nclick Desktop/2\nwait 30\nclick Desktop/1\nwait 30\nclick Desktop/3\nwait 200\n"
+			+"click starGuarantee/btnMask\nwait 10\nlook gameInner\nclick starGuarantee/btnMask\nwait 100\nscreens\n"
+			+"click endGameUI(Clone)/Button_receive\nwait 300\nlook commonColumn\n");
+		Assert.Contains("starGuarantee/txtStar text=\"x2\"",re[0]);
+		Assert.Contains("starGuarantee/txtContinue text=\"Click_to_continue(5s)\"",re[0]);
+		Assert.Matches("tapped .*starGuarantee/btnMask\nscreens: gameInner .*endGame",re[0]);
+		Assert.Contains("Node_star_Text_num text=\"2\"",re[0]);
+		Assert.Contains("Node_gold_Button_gold_Text_num text=\"1000\"",re[0]);
+		Assert.Equal("",re[1]);
+
+		re=JobsBoardGamesTests.start(dir,hall+"look commonColumn\n");
+		Assert.Contains("Node_star_Text_num text=\"2\"",re[0]);
+	}
+}
