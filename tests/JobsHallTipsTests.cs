@@ -30,4 +30,22 @@ public class JobsHallTipsTests
 		re=JobsBoardGamesTests.start(dir,hall+"look commonColumn\n");
 		Assert.Contains("Node_star_Text_num text=\"2\"",re[0]);
 	}
+
+	/// <summary>
+	/// The item tips: online, the picnic (activity 10) is in the level's activity list; level 1 won, the end screen lists
+	/// it too (ActivityInfoList row 10 isEndShow), and a tap on it, which jumps only from the level screen, shows its tip
+	/// (the row's endGameTip) in the common item tips, whose close button takes it away.
+	/// </summary>
+	[Fact]
+	public void TheEndScreensPicnicItemShowsItsTip()
+	{
+		string dir=Path.Combine(Path.GetTempPath(),"JobsHallTipsTests-"+Guid.NewGuid().ToString("N"));
+		string[] re=JobsBoardGamesTests.start(dir,"wait 10\nclick bottom_Button\nwait 150\nonline\nclick Level_root_Button_play\nwait 30\nclick root_Button_play\nwait 300\n"
+			+"click Desktop/2\nwait 30\nclick Desktop/1\nwait 30\nclick Desktop/3\nwait 300\nclick endGameUI(Clone)/activityInfoListView/Content/activityInfoItem(Clone)/btn\nwait 30\n"
+			+"screens\nlook commonItemTips\nclick commonItemTipsUI(Clone)/closeBtn\nwait 30\nscreens\n");
+		Assert.Contains("screens: gameInner awesomeItem trophyTips buildSpeak sceneTips endGame commonItemTips commonColumn",re[0]);
+		Assert.Contains("commonItemTipsUI(Clone)/Text_title text=\"Picnic_endGameTip\"",re[0]);
+		Assert.Matches("tapped .*closeBtn\nscreens: gameInner awesomeItem trophyTips buildSpeak sceneTips endGame commonColumn",re[0]);
+		Assert.Equal("",re[1]);
+	}
 }
