@@ -452,7 +452,7 @@ public static class JobsMailCommunityRun
 		});
 	}
 
-	/// <summary>The server's community 1001 (ReGetCommunityResponse): "Friends", level 1, the player and one more member.</summary>
+	/// <summary>The server's community 1001 (ReGetCommunityResponse): "Friends", level 1, the player and one more member (Ann), both of player level 3.</summary>
 	internal static void community(string args)
 	{
 		HPlayer me=HGameC.player;
@@ -479,6 +479,7 @@ public static class JobsMailCommunityRun
 			show.playerID=id;
 			show.frameID=1;
 			show.name=id==2002 ? "Ann" : me.role.getPartData().name;
+			show.levelLevel=3;
 			member.socialData.showData=show;
 			data.memberDataList.add(member);
 		}
