@@ -59,7 +59,7 @@ public class FunctionConfig:BaseConfig
 	/// <summary>
 	/// 社区团队宝藏
 	/// </summary>
-	public const int Community_team_treasure=11;
+	public const int Community_team_treasure=704;
 
 	/// <summary>
 	/// 每日挑战

@@ -242,7 +242,7 @@ public class GCommunityConfig:BaseConfig
 
 		_dic.forEachValue(v=>
 		{
-			tool.InitOneConfig(v.id,v.scoreSectionRewards);
+			tool.InitOneConfig(FunctionConfig.Community_team_treasure,v.scoreSectionRewards);
 		});
 
 		tool.MakeSectionTool();

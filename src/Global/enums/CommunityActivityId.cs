@@ -1,8 +1,8 @@
 /// <summary>
-/// CommunityActivityId constants. The code shows no numbers for them: they are numbered in name order
-/// from 1, so that each is distinct and none is 0.
+/// CommunityActivityId constants. The team treasure is function 704 (FunctionType.CommunityTeamTreasureId, the
+/// key of the player's community activity data).
 /// </summary>
 public class CommunityActivityId
 {
-	public const int TeamTreasure=1;
+	public const int TeamTreasure=704;
 }

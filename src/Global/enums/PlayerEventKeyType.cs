@@ -3,7 +3,7 @@
 /// code listens to or dispatches the same event under a literal id (the same handler is registered
 /// under it elsewhere: currency 7, items 70, language 78, red points 11, ...), the event takes that id;
 /// the others show no number and are numbered in name order from 19001, a range that no other event
-/// class uses.
+/// class uses. An event heard under one name and sent under another's takes the sender's id.
 /// </summary>
 public class PlayerEventKeyType
 {
@@ -21,9 +21,9 @@ public class PlayerEventKeyType
 	
 	public const int RECEIVE_COMMUNITY_TEAMTREASURE_REWARD=19007;
 	
-	public const int RECEIVE_TEAM_TREASURE_SCORE_REWARD=19008;
+	public const int RECEIVE_TEAM_TREASURE_SCORE_REWARD=GameEventType.CommunityTeamTreasureStateCheck;
 	
-	public const int RECEIVE_TREASURE_SCORE_REWARD=19009;
+	public const int RECEIVE_TREASURE_SCORE_REWARD=CommunityActivityEvent.UpdateTeamTreasureScore;
 	
 	public const int REFRESH_OPERATION_ACTIVITY_1=450;
 	

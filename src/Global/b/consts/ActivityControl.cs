@@ -1,12 +1,11 @@
 /// <summary>
-/// 活动id常量 Activity ids of several classes meet in the same calls (checkCanJoinActivity,
-/// GActivityConfig.getG, joinFunc), so the ones the code shows no number for are numbered in this
-/// class's own range from 70901, clear of every literal activity id of the code.
+/// 活动id常量 The team treasure's activity is function 704's (FunctionType.CommunityTeamTreasure, the id
+/// CommunityPart.onActivityOpen takes as the team treasure's activity).
 /// </summary>
 public static class ActivityControl
 {
 	/// <summary>
 	/// 团队宝藏活动
 	/// </summary>
-	public const int TEAM_TREASURE = 70901;
+	public const int TEAM_TREASURE = 704;
 }
