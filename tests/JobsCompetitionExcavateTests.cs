@@ -1,0 +1,83 @@
+using System;
+using System.IO;
+using System.Text.RegularExpressions;
+using Xunit;
+
+/// <summary>
+/// Issue 21, jobs 4 and 7's last screens, run from the start as a player runs them (JobsBoardGamesTests.start with
+/// CompetitionExcavateRun's lines): the star competitions' windows, the excavate maze's rank and the excavate reward's
+/// dollar prize. The server's answers are read from bytes through the game's own reading and run (BoardGamesRun's
+/// "answer").
+/// </summary>
+public class JobsCompetitionExcavateTests
+{
+	/// <summary>Level 1 played and won from the hall, and back in the hall the pops of the first game closed.</summary>
+	const string won="click Level_root_Button_play\nwait 30\nclick root_Button_play\nwait 300\nclick Desktop/2\nwait 30\nclick Desktop/1\nwait 30\nclick Desktop/3\nwait 300\n"
+		+"click endGameUI(Clone)/Button_receive\nwait 600\nclick awesomeItemUI(Clone)/Button_receive\nwait 60\nclick continuousChallengeUI(Clone)/Button_close\nwait 100\n"
+		+"click rateUsUI(Clone)/Button_nolike\nwait 30\nclick emailGmUI(Clone)/Button_close\nwait 100\nscreens\n";
+
+	static string folder()
+	{
+		return Path.Combine(Path.GetTempPath(),"JobsCompetitionExcavateTests-"+Guid.NewGuid().ToString("N"));
+	}
+
+	/// <summary>
+	/// The star competitions (63003 adds stars, 63004 costs them), each joined by the server's answer (15379) and its
+	/// score made full (10) by the server's star answer (15569): back in the hall after a won level, the game's pop
+	/// opens its window. Its way (the stops start, point_N, end) is laid out in the prefab's art, which the blank
+	/// placeholder lacks: the only errors.
+	/// </summary>
+	[Fact]
+	public void AFullStarCompetitionOpensItsWindowInTheHall()
+	{
+		foreach(string[] c in new[]{new[]{"63003","newEmigratedCompetitionStarAdd"},new[]{"63004","newEmigratedCompetitionStarCost"}})
+		{
+			string[] re=JobsBoardGamesTests.start(folder(),"wait 10\nclick bottom_Button\nwait 1400\nonline\nanswer 15379 i:"+c[0]+" l:"+DateTimeOffset.UtcNow.ToUnixTimeMilliseconds()
+				+" i:1 i:1 n:1 O:EmigratedCompetitionMemberData;type=1;trackId=1;rank=1 i:0\nanswer 15569 i:"+c[0]+" i:10\n"+won);
+
+			Assert.Equal("screens: gameOuter trophyTips buildSpeak sceneTips "+c[1]+" commonColumn",Regex.Match(re[0],"screens: .*").Value);
+			Assert.All(Regex.Split(re[1],"\n(?! )"),e=>Assert.Matches("^没有(start|end)节点$|NewEmigratedCompetitionWay..ctor",e));
+		}
+	}
+
+	/// <summary>
+	/// Excavate: the maze's rank panel opens the maze rank (its list empty: the rank pages have no request in this
+	/// build). The server's dollar answer (15661, 5 cents) shows in the reward window; once the activity is over (the
+	/// clock past its end) the hall's pop after a won level opens the dollar prize.
+	/// </summary>
+	[Fact]
+	public void TheMazeRankAndTheDollarPrizeOpen()
+	{
+		string[] re=JobsBoardGamesTests.start(folder(),"wait 10\nclick bottom_Button\nwait 1050\nentry activity_excavateMaze\nwait 100\nclick noviceUI(Clone)\nwait 30\n"
+			+"click verticalRank3/btn\nwait 30\nscreens\nlook excavateMazeRank\nclick excavateMazeRankUI(Clone)/Button_close\nclick excavateMazeUI(Clone)/btn_close\nwait 30\n"
+			+"online\nanswer 15661 i:863 i:5\nentry activity_excavateReward\nwait 30\nlook excavateReward\nclick excavateRewardUI(Clone)/btn_close\nwait 30\n"
+			+"clock 2099-01-01T00:00:05Z\nwait 30\n"+won+"look excavateRewardDollar\n","CompetitionExcavateRun");
+		string[] screens=Array.FindAll(re[0].Split('\n'),l=>l.StartsWith("screens: "));
+
+		Assert.Equal("screens: gameOuter trophyTips buildSpeak sceneTips excavateMaze excavateMazeRank commonColumn",screens[0]);
+		Assert.Contains("excavateMazeRankUI(Clone)/Text_empty text=\"Activity_treasuredig_new_desc8\"",re[0]);
+		Assert.Contains("excavateRewardUI(Clone)/dollarShowNum text=\"$0.05\"",re[0]);
+		Assert.Equal("screens: gameOuter trophyTips buildSpeak sceneTips excavateRewardDollar commonColumn",screens[1]);
+		Assert.Contains("excavateRewardDollarUI(Clone)/dollarDes text=\"Activity_treasuredig_desc13\"",re[0]);
+		Assert.Equal("",re[1]);
+	}
+}
+
+/// <summary>BoardGamesRun.commands with a clock line; loaded by JobsBoardGamesTests.start into a context of its own.</summary>
+public static class CompetitionExcavateRun
+{
+	/// <summary>BoardGamesRun.commands(script) and beside its lines "clock T" (the clock set to the time T, as the server's time sets it).</summary>
+	public static string[] commands(string script)
+	{
+		BoardGamesRun.own=(line,output)=>
+		{
+			if(!line.StartsWith("clock "))
+				return false;
+
+			ShineEngine.DateControl.setCurrentTime(DateTimeOffset.Parse(line.Substring(6)).ToUnixTimeMilliseconds());
+			return true;
+		};
+
+		return BoardGamesRun.commands(script);
+	}
+}
