@@ -149,7 +149,7 @@ public static class Jobs20MoreRun
 	}
 
 	/// <summary>The clock set to the time args (as the server's time sets it), for the activities' checks of their times.</summary>
-	static void clock(string args)
+	internal static void clock(string args)
 	{
 		ShineEngine.DateControl.setCurrentTime(DateTimeOffset.Parse(args).ToUnixTimeMilliseconds());
 	}

@@ -66,7 +66,7 @@ public class JobsCompetitionExcavateTests
 /// <summary>BoardGamesRun.commands with a clock line; loaded by JobsBoardGamesTests.start into a context of its own.</summary>
 public static class CompetitionExcavateRun
 {
-	/// <summary>BoardGamesRun.commands(script) and beside its lines "clock T" (the clock set to the time T, as the server's time sets it).</summary>
+	/// <summary>BoardGamesRun.commands(script) and beside its lines "clock T" (Jobs20MoreRun's clock).</summary>
 	public static string[] commands(string script)
 	{
 		BoardGamesRun.own=(line,output)=>
@@ -74,7 +74,7 @@ public static class CompetitionExcavateRun
 			if(!line.StartsWith("clock "))
 				return false;
 
-			ShineEngine.DateControl.setCurrentTime(DateTimeOffset.Parse(line.Substring(6)).ToUnixTimeMilliseconds());
+			Jobs20MoreRun.clock(line.Substring(6));
 			return true;
 		};
 

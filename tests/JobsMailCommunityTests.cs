@@ -188,6 +188,24 @@ public class JobsMailCommunityTests
 		Assert.Matches("Button_head_other\nscreens: .*communityPlayerInfo",output);
 		Assert.DoesNotContain("errors:",output);
 	}
+
+	/// <summary>
+	/// Job 2, the visit: online, a member taps Ann's visit button in the info tab; the server's answer (sent as
+	/// VisitCommunityHome, heard as ReVisitCommunityHome) opens Ann's home with her name and likes; a like adds one, and
+	/// the close goes back to the community (the like sent as it closes).
+	/// </summary>
+	[Fact]
+	public void AMemberVisitsAnotherMembersHomeAndLikesIt()
+	{
+		string output=run(folder(),"script","wait 10\nclick bottom_Button\nwait 60\n!inCommunity\nwait 190\n!online\n!communityButton\nwait 30\nclick closebtn\n!community\nwait 10\n"
+			+"click tabRoot/tab1\nwait 20\nclick g1/Button_visit\nwait 10\n!visit\nwait 300\nscreens\nclick Button_like\nwait 5\nlook communityVisit\nclick communityVisitUI(Clone)/Button_close\nwait 300\nscreens\n");
+
+		Assert.Matches("answered visit\nscreens: .*communityVisit",output);
+		Assert.Contains("communityVisitUI(Clone)/Text_name text=\"Ann\"",output);
+		Assert.Contains("communityVisitUI(Clone)/Text_like text=\"41\"",output);
+		Assert.DoesNotMatch("Button_close\nscreens: .*communityVisit",output);
+		Assert.DoesNotContain("errors:",output);
+	}
 }
 
 /// <summary>The start fed the player's commands, and the server's answers; loaded by JobsMailCommunityTests into a context of its own.</summary>
@@ -488,6 +506,33 @@ public static class JobsMailCommunityRun
 		w.writeInt(ReGetCommunityResponse.dataID);
 		int pos=w.startWriteObj();
 		w.writeDataFullNotNull(data);
+		w.endWriteObj(pos);
+		answer(w);
+	}
+
+	/// <summary>The server's answer to the visit of player 2002 (ReVisitCommunityHomeResponse): Ann, level 3, her home of one empty decoration, liked 40 times.</summary>
+	static void visit(string args)
+	{
+		RoleSocialData social=new RoleSocialData();
+		social.initDefault();
+		HRoleShowData ann=new HRoleShowData();
+		ann.initDefault();
+		ann.playerID=2002;
+		ann.name="Ann";
+		ann.frameID=1;
+		ann.levelLevel=3;
+		social.showData=ann;
+		DecorateData home=new DecorateData();
+		home.initDefault();
+
+		ShineEngine.BytesWriteStream w=new ShineEngine.BytesWriteStream();
+		w.writeInt(ReVisitCommunityHomeResponse.dataID);
+		int pos=w.startWriteObj();
+		w.writeDataFullNotNull(social);
+		w.writeLen(1);
+		w.writeInt(1);
+		w.writeDataFullNotNull(home);
+		w.writeInt(40);
 		w.endWriteObj(pos);
 		answer(w);
 	}
