@@ -309,7 +309,7 @@ public class GameEventType
 	
 	public const int RedPointCallback=11;
 	
-	public const int RefreshActivity=10152;
+	public const int RefreshActivity=486;
 	
 	public const int refreshAdventureOpen=10153;
 	
