@@ -1,8 +1,10 @@
 /// <summary>
 /// 游戏状态机(GameStateMachine)的状态类型。Where the code names a registered state the number is
 /// that state's id: the lobby 1 (Hall, Building, and Game, the state the dinner party returns to),
-/// the card game 2 (InLevel, MainGame), the limited-time instance (LteFb) 5 (LteFbRoomInfo, and LevelSelect,
-/// the state the personal adventure's room (state 6) leaves to), the dinner party 7, the
+/// the card game 2 (InLevel, MainGame, and InGame, the multi-core game's: GameCardState's exit clears
+/// the multi-core entry, and in state 2 the level screen closes to the multi-core hall), the
+/// limited-time instance (LteFb) 5 (LteFbRoomInfo, and LevelSelect, the state the personal
+/// adventure's room (state 6) leaves to), the dinner party 7, the
 /// sub map 9 (SubMap, Elevator) and the mini game 10. LoginState is 0, the previous state the machine
 /// reports before any change. The code shows no state for the rest: they are numbered in name order
 /// from 101, ids that no state is registered under.
@@ -85,7 +87,10 @@ public class GameState
 	
 	public const int Graph=108;
 	
-	public const int InGame=109;
+	/// <summary>
+	/// 多核局内(关卡)
+	/// </summary>
+	public const int InGame=2;
 	
 	public const int Loading=111;
 	
