@@ -71,7 +71,7 @@ public class HPvpMultipleRankUI : HGameUIBase
     {
         base.init();
 
-        registPlayerEventListener(GameEventType.RefreshPVPMultipleRankData, OnJoinRank);
+        registPlayerEventListener(716, OnJoinRank);
 
         //刷新界面显示
         registPlayerEventListener(PlayerEventKeyType.功能_刷新页面显示, this.OnFuncRefreshPageShow);

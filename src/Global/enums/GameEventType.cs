@@ -317,7 +317,7 @@ public class GameEventType
 	
 	public const int RefreshOperationActivity=450;
 	
-	public const int RefreshPVPMultipleRankData=10156;
+	public const int RefreshPVPMultipleRankData=716;
 	
 	public const int RefreshSmashEgg=10157;
 	
