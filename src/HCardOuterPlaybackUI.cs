@@ -83,10 +83,10 @@ public class HCardOuterPlaybackUI : HGameUIBase
     
     public void OnGetCardRecordInfoResponse(CardRecordItemData cardRecordItemData )
     {
-        // Playback state and level are set before the main scene is entered.
+        // Playback state and level are set before the level scene is entered.
         _cardRecordControl.SetPlayBackState(true);
         _cardRecordControl.SetLevel(cardRecordItemData);
-        HGameC.scene.applyEnterScene(SceneType.Main);
+        HGameC.scene.applyEnterScene(SceneId.Inner);
     }
 
     #region 按钮事件
