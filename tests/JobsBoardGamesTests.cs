@@ -29,7 +29,7 @@ public class JobsBoardGamesTests
 	}
 
 	/// <summary>From the login screen to the hall, its activities' entries slid in one by one.</summary>
-	const string toHall="wait 10\nclick bottom_Button\nwait 1400\n";
+	const string toHall="wait 10\nclick bottom_Button\nwait 1500\n";
 
 	/// <summary>The start fed the script (see BoardGamesRun.commands, or the runner's) with its saves in folder; what it printed, then the errors logged.</summary>
 	internal static string[] start(string folder,string script,string runner="BoardGamesRun")
