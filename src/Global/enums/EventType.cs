@@ -30,11 +30,11 @@ public class EventType
 	
 	public const int BuildItemPreSaleActivityUpdate=14011;
 	
-	public const int BuildItemPreSaleBuyScore=14012;
+	public const int BuildItemPreSaleBuyScore=GameEventType.BUILD_PRE_SALE_BUY_SCORE_SUC;
 	
-	public const int BuildItemPreSaleReceiveBuild=14013;
+	public const int BuildItemPreSaleReceiveBuild=GameEventType.BUILD_PRE_SALE_UPDATE_BUILD_REWARDED_STATE;
 	
-	public const int BuildItemPreSaleReceiveReward=14014;
+	public const int BuildItemPreSaleReceiveReward=GameEventType.BUILD_PRE_SALE_UPDATE_REWARD_REWARDED_STATE;
 	
 	public const int ClickAwesomeItemClose=558;
 	

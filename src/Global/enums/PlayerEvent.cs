@@ -3,7 +3,7 @@
 /// code listens to or dispatches the same event under a literal id (the same handler is registered
 /// under it elsewhere: currency 7, items 70, language 78, red points 11, ...), the event takes that id;
 /// the others show no number and are numbered in name order from 12001, a range that no other event
-/// class uses.
+/// class uses. An event heard under one name and sent under another's takes the sender's id.
 /// </summary>
 public class PlayerEvent
 {
@@ -25,7 +25,7 @@ public class PlayerEvent
 	
 	public const int BUILDING_FUNCTION_NEW_ITEM_MODEL_SHOW=12009;
 	
-	public const int BUILDINGTASK_END=12010;
+	public const int BUILDINGTASK_END=707;
 	
 	public const int CheckBagChanged=12011;
 	
@@ -49,7 +49,7 @@ public class PlayerEvent
 	
 	public const int KLONDIKE_POINT_CHANGE=12021;
 	
-	public const int KLONDIKE_POINT_REWARD=12022;
+	public const int KLONDIKE_POINT_REWARD=GameEventType.KlondikeAccCoinChange;
 	
 	public const int LANGUAGE_CHANGE=78;
 	
@@ -81,7 +81,7 @@ public class PlayerEvent
 	
 	public const int PERSONAL_ADVENTURE_LOADITEM_COMPLETE=12037;
 	
-	public const int PERSONAL_ADVENTURE_RESET_ROOM_CD=12038;
+	public const int PERSONAL_ADVENTURE_RESET_ROOM_CD=GameEventType.PersonalAdventure_10;
 	
 	public const int PERSONAL_ADVENTURE_ROOM_CLOSE=12039;
 	
@@ -89,7 +89,7 @@ public class PlayerEvent
 	
 	public const int PLAY_FUNCTION_BUILDING_END_ANIM=12041;
 	
-	public const int PROSPERITY_LEVEL=12042;
+	public const int PROSPERITY_LEVEL=GameEventType.ProspertyGift;
 	
 	public const int RECORD_CHANGE=11;
 	

@@ -7,19 +7,19 @@
 /// </summary>
 public class PlayerEventKeyType
 {
-	public const int COMMUNITY_BADGE=19001;
+	public const int COMMUNITY_BADGE=EventType.BadgeChange;
 	
 	public const int COMMUNITY_RANKING=60;
 	
 	public const int DelayHotfixEnd=17;
 	
-	public const int memoryreward=19004;
+	public const int memoryreward=HGameE.HAchievement_MemoryReward;
 	
 	public const int memoryTouched=402;
 	
 	public const int ON_ACTIVITY_RETURN_ENCORE=588;
 	
-	public const int RECEIVE_COMMUNITY_TEAMTREASURE_REWARD=19007;
+	public const int RECEIVE_COMMUNITY_TEAMTREASURE_REWARD=GameEventType.CommunityTeamTreasureSingleReward;
 	
 	public const int RECEIVE_TEAM_TREASURE_SCORE_REWARD=GameEventType.CommunityTeamTreasureStateCheck;
 	

@@ -6,5 +6,5 @@ public static class DancingCoreDisp
 	/// <summary>
 	/// 多核升级
 	/// </summary>
-	public const int MultiCoreLvUp = 9006;
+	public const int MultiCoreLvUp = 792;
 }
