@@ -3,7 +3,7 @@
 /// dispatches the same event under a literal id (the listener's handler names it), the event takes that
 /// id. The Function_* members are function ids: the new town's (946) and the personal adventure's (526). The
 /// others show no number and are numbered in name order from 11001, a range that no other event
-/// class uses.
+/// class uses. An event heard under one name and sent under another's takes the sender's id.
 /// </summary>
 public class GameEvent
 {
@@ -153,5 +153,5 @@ public class GameEvent
 	
 	public const int UpdateExchangeTimes=557;
 	
-	public const int WARDROBE_WHEEL_TIMES_REWARD=11074;
+	public const int WARDROBE_WHEEL_TIMES_REWARD=GameEventType.FruitSlotsTimesReceiveSuccess;
 }

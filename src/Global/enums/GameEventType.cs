@@ -35,19 +35,19 @@ public class GameEventType
 	
 	public const int BeckinReceive=10014;
 	
-	public const int BlockCombo=10015;
+	public const int BlockCombo=HGameEvent.Block_Console_Get;
 	
 	public const int BlockDestroyLine=10016;
 	
-	public const int BlockDragStart=10017;
+	public const int BlockDragStart=HGameEvent.Block_Drag_Start;
 	
 	public const int BlockGuideHand=10018;
 	
-	public const int BlockRefreshScore=10019;
+	public const int BlockRefreshScore=HGameEvent.Block_Refsh_Score;
 	
-	public const int BlockStageChanged=10020;
+	public const int BlockStageChanged=HGameEvent.Block_Game_state;
 	
-	public const int BlockToolUsed=10021;
+	public const int BlockToolUsed=HGameEvent.Block_Use_Tools;
 	
 	public const int BoardGameBuyCard=10022;
 	
@@ -99,7 +99,7 @@ public class GameEventType
 	
 	public const int ChangeToGuideMode=10046;
 	
-	public const int ChargeResult=10047;
+	public const int ChargeResult=658;
 	
 	public const int closeRefreshLonging=10048;
 	
@@ -199,9 +199,9 @@ public class GameEventType
 	
 	public const int GridTask_TaskFinishReward=10096;
 	
-	public const int GridTaskFinish=10097;
+	public const int GridTaskFinish=GridTask_TaskFinish;
 	
-	public const int GridTaskScore=10098;
+	public const int GridTaskScore=GridTask_TaskFinishReward;
 	
 	public const int GuessColor_refreshDatas=10099;
 	
@@ -335,7 +335,7 @@ public class GameEventType
 	
 	public const int ShowPointEffect=10164;
 	
-	public const int Signing=10165;
+	public const int Signing=GridTask_GiveSupplementTask;
 	
 	public const int SignInSuccess=10166;
 	
@@ -347,9 +347,9 @@ public class GameEventType
 	
 	public const int SubsectionRank_PowerChange=10170;
 	
-	public const int TakeGridTaskProgressReward=10171;
+	public const int TakeGridTaskProgressReward=GridTask_GiveUpScoreReward;
 	
-	public const int TakeTaskDailyReward=10172;
+	public const int TakeTaskDailyReward=GridTask_GiveUpGiftReward;
 	
 	public const int Tangram_Activity_open=10173;
 	
@@ -363,7 +363,7 @@ public class GameEventType
 	
 	public const int ThreeClearEnd=729;
 	
-	public const int ThreeClearEnergyRefresh=10179;
+	public const int ThreeClearEnergyRefresh=RefreshThreeClearEnergy;
 	
 	public const int ThreeClearLevelClose=10180;
 	

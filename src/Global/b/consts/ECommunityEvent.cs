@@ -6,7 +6,7 @@ public static class ECommunityEvent
 	/// <summary>
 	/// 刷新时间显示
 	/// </summary>
-	public const int TIME_NOTICE = 9014;
+	public const int TIME_NOTICE = GameEventType.ChangeCommunityReqCDTime;
 	
 	/// <summary>
 	/// 消息更新(参数为消息实例id)

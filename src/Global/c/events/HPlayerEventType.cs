@@ -3,7 +3,8 @@
 /// and listened to with addListener/registPlayerEventListener. The bag change, award-item close and
 /// ranking events are the numbers other screens listen to for the same handlers (70, 558, 60, 632, 61).
 /// Where the code shows no number for one, it is numbered from a range that no other event class uses,
-/// so that no two events share an id.
+/// so that no two events share an id. An event heard under one name and sent under another's takes the
+/// sender's id.
 /// </summary>
 public class HPlayerEventType
 {
@@ -17,9 +18,9 @@ public class HPlayerEventType
 	
 	public const int DAREN_RANKING_BUCKET_UPDATE=61;
 	
-	public const int EXCAVATE_MAZE_ExcavateResult=501101;
+	public const int EXCAVATE_MAZE_ExcavateResult=GameEventType.ExcavateMazeExcavateResult;
 	
-	public const int EXCAVATE_MAZE_CoverItem=501102;
+	public const int EXCAVATE_MAZE_CoverItem=GameEventType.ExcavateMazeRefreshGrid;
 	
-	public const int PigSavingPotRefresh=501103;
+	public const int PigSavingPotRefresh=GameEventType.PigSavingPotRefreshed;
 }
