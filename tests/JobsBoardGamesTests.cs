@@ -383,6 +383,12 @@ public static class BoardGamesRun
 		}
 
 		w.endWriteObj(pos);
+		run(output,w);
+	}
+
+	/// <summary>The server's answer written in w (message id, then the object), read as BaseServer.onReceive reads it and run.</summary>
+	public static void run(StringWriter output,BytesWriteStream w)
+	{
 		BytesReadStream r=new BytesReadStream(w.getByteArray());
 		BaseResponse response=(BaseResponse)BytesControl.createResponse(r.readInt());
 		response.readFromStream(r);

@@ -84,11 +84,7 @@ public static class ForestRun
 			w.writeInt(int.Parse(a[1]));
 			w.writeDataFullNotNull(data);
 			w.endWriteObj(pos);
-			BytesReadStream r=new BytesReadStream(w.getByteArray());
-			BaseResponse response=(BaseResponse)BytesControl.createResponse(r.readInt());
-			response.readFromStream(r);
-			output.WriteLine("answer "+response.getDataClassName());
-			response.run();
+			BoardGamesRun.run(output,w);
 			return true;
 		};
 

@@ -65,10 +65,6 @@ public static class PlaybackRun
 			w.writeLen(1);
 		w.writeDataFullNotNull(HGameC.cardRecord.GetSerialization);
 		w.endWriteObj(pos);
-		BytesReadStream r=new BytesReadStream(w.getByteArray());
-		BaseResponse response=(BaseResponse)BytesControl.createResponse(r.readInt());
-		response.readFromStream(r);
-		output.WriteLine("answer "+response.getDataClassName());
-		response.run();
+		BoardGamesRun.run(output,w);
 	}
 }

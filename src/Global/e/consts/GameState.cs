@@ -6,8 +6,8 @@
 /// limited-time instance (LteFb) 5 (LteFbRoomInfo, and LevelSelect, the state the personal
 /// adventure's room (state 6) leaves to), the dinner party 7, the
 /// sub map 9 (SubMap, Elevator) and the mini game 10. LoginState is 0, the previous state the machine
-/// reports before any change. The code shows no state for the rest: they are numbered in name order
-/// from 101, ids that no state is registered under.
+/// reports before any change. The code shows no state for the rest: they take ids from 101 in name
+/// order, ids that no state is registered under.
 /// </summary>
 public class GameState
 {
