@@ -41,4 +41,20 @@ public class JobsEventIdsTests
 		Assert.Equal("",re[1]);
 		Assert.Matches("screens: .* awesomeItem .* gridTask ",re[0]);
 	}
+
+	/// <summary>
+	/// The slots (activity 46) opened online from their hall entry: the server adds the score reward's coins and answers
+	/// the claim of score reward 0 (15538, sent as GameEventType.TiggerScore_Complete); the slots screen hears it
+	/// (616) and shows the coins.
+	/// </summary>
+	[Fact]
+	public void TheSlotsScoreRewardAnswerShowsItsCoins()
+	{
+		string[] re=JobsBoardGamesTests.start(Path.Combine(Path.GetTempPath(),"JobsEventIdsTests-"+Guid.NewGuid().ToString("N")),"wait 10\nclick bottom_Button\nwait 60\n!online\nwait 1340\n"
+			+"entry activity_slot\nwait 60\nclick clickMask\nwait 300\n!add 1 50 60\n!resp 15538 i:0\nwait 30\nscreens\nlook slot\n","JobsCollectEventsRun");
+
+		Assert.Equal("",re[1]);
+		Assert.Matches("screens: gameOuter awesomeItem .* slot ",re[0]);
+		Assert.Contains("slotUI(Clone)/Text_gold text=\"50\"",re[0]);
+	}
 }

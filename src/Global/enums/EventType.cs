@@ -28,7 +28,7 @@ public class EventType
 	
 	public const int BuildingSkin2=473;
 	
-	public const int BuildItemPreSaleActivityUpdate=14011;
+	public const int BuildItemPreSaleActivityUpdate=665;
 	
 	public const int BuildItemPreSaleBuyScore=GameEventType.BUILD_PRE_SALE_BUY_SCORE_SUC;
 	

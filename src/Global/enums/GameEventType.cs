@@ -73,11 +73,11 @@ public class GameEventType
 	
 	public const int BoxCollectRefreshBottom=10033;
 	
-	public const int BUILD_PRE_SALE_BUY_SCORE_SUC=10034;
+	public const int BUILD_PRE_SALE_BUY_SCORE_SUC=585;
 	
-	public const int BUILD_PRE_SALE_UPDATE_BUILD_REWARDED_STATE=10035;
+	public const int BUILD_PRE_SALE_UPDATE_BUILD_REWARDED_STATE=586;
 	
-	public const int BUILD_PRE_SALE_UPDATE_REWARD_REWARDED_STATE=10036;
+	public const int BUILD_PRE_SALE_UPDATE_REWARD_REWARDED_STATE=587;
 	
 	public const int BuildingMoveOut=10037;
 	
@@ -85,7 +85,7 @@ public class GameEventType
 	
 	public const int BuildingTaskComplete=403;
 	
-	public const int BUNDLE_UPDATE=10040;
+	public const int BUNDLE_UPDATE=427;
 	
 	public const int BuyActivityPackage=10041;
 	
@@ -93,7 +93,7 @@ public class GameEventType
 	
 	public const int CardRestoreRefreshHandCard=10043;
 	
-	public const int CardRestoreRefreshSpareListCount=10044;
+	public const int CardRestoreRefreshSpareListCount=666;
 	
 	public const int ChangeCommunityReqCDTime=10045;
 	
@@ -367,9 +367,9 @@ public class GameEventType
 	
 	public const int ThreeClearLevelClose=10180;
 	
-	public const int TiggerScore_Complete=10181;
+	public const int TiggerScore_Complete=616;
 	
-	public const int TreasureHuntFinish=10182;
+	public const int TreasureHuntFinish=546;
 	
 	public const int TreasureHuntRefreshView=555;
 	

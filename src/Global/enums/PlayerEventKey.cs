@@ -65,7 +65,7 @@ public class PlayerEventKey
 	
 	public const int RefreshOperationActivity=REFRESH_OPERATION_ACTIVITY;
 	
-	public const int RefreshSpareListCount=13029;
+	public const int RefreshSpareListCount=666;
 	
 	public const int REMOTE_CONFIG_CHANGE=13030;
 	
