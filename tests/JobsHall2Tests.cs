@@ -27,4 +27,26 @@ public class JobsHall2Tests
 		Assert.Contains("tapped UIRoot/gameStartAnimationUI(Clone)/Button_mask\nscreens: gameInner trophyTips buildSpeak sceneTips gameInnerActivityBox commonColumn",re[0]);
 		Assert.Matches("tapped cardScene/Card/CardRoot\\(Clone\\)/Desktop/3\nscreens: .*endGame",re[0]);
 	}
+
+	/// <summary>
+	/// The prop detail: with an item in the bag (two sacks, as the server grants them), the bag tab's sell opens the prop
+	/// detail with the count to sell and the price; its sell takes one sack out of the bag, as the bag shows when opened
+	/// again.
+	/// </summary>
+	[Fact]
+	public void TheBagsSellOpensThePropDetailAndSellsOne()
+	{
+		string dir=Path.Combine(Path.GetTempPath(),"JobsHall2Tests-"+Guid.NewGuid().ToString("N"));
+		string[] re=JobsBoardGamesTests.start(dir,"wait 10\nclick bottom_Button\nwait 150\n!add 44801 2 0\nclick Button_open\nwait 30\nclick tabRoot/tab2\nwait 10\n"
+			+"click details_Button_sell\nwait 30\nscreens\nlook propDetail\nclick propDetailUI(Clone)/Button_sell\nwait 30\nscreens\n"
+			+"click functionGroupUI(Clone)/Button_close\nwait 30\nclick Button_open\nwait 30\nclick tabRoot/tab2\nwait 10\nlook functionGroup\n","JobsCollectEventsRun");
+		string reopened=re[0].Substring(re[0].LastIndexOf("tapped UIRoot/functionGroupUI(Clone)/tabRoot/tab2"));
+
+		Assert.Equal("",re[1]);
+		Assert.Matches("details_Button_sell\nscreens: .*propDetail",re[0]);
+		Assert.Contains("propDetailUI(Clone)/Text_total text=\"1/2\"",re[0]);
+		Assert.Contains("propDetailUI(Clone)/gold_Text_num text=\"10\"",re[0]);
+		Assert.Matches("propDetailUI\\(Clone\\)/Button_sell\nscreens: (?!.*propDetail)",re[0]);
+		Assert.Contains("HBagGroupItemUILogic/sScrollView/g0/Text_num text=\"1\"",reopened);
+	}
 }
