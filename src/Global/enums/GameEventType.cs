@@ -91,7 +91,7 @@ public class GameEventType
 	
 	public const int BuyDecorateItem=644;
 	
-	public const int CardRestoreRefreshHandCard=10043;
+	public const int CardRestoreRefreshHandCard=EventName.HandRefresh;
 	
 	public const int CardRestoreRefreshSpareListCount=666;
 	
