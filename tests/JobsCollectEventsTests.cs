@@ -203,8 +203,8 @@ public class JobsCollectEventsTests
 	/// <summary>The server's data of the grid task: day 0 begun with no task yet, a score of 5.</summary>
 	const string gridTask="!resp 15685 i:944 i:0 n:0 b:0 b:1 i:6426 { n:1 i:0 n:0 n:0 n:0 i:5 i:1 }\n";
 
-	/// <summary>The server's box data of the activity box: open, two keys of the first kind, its three boxes closed.</summary>
-	const string activityBox="!resp 15668 i:921 i:6411 { i:0 b:1 n:1 i:92111 i:2 n:3 i:1 i:6412 { i:1 b:0 l:4102444800000 } "
+	/// <summary>The server's box data of the activity box (activity 531, function 921): open, two keys of the first kind, its three boxes closed.</summary>
+	internal const string activityBox="!resp 15668 i:921 i:6411 { i:0 b:1 n:1 i:92111 i:2 n:3 i:1 i:6412 { i:1 b:0 l:4102444800000 } "
 		+"i:2 i:6412 { i:2 b:0 l:4102444800000 } i:3 i:6412 { i:3 b:0 l:4102444800000 } l:1600000000000 }\n";
 
 	/// <summary>

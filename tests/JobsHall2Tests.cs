@@ -5,10 +5,6 @@ using Xunit;
 /// <summary>Issue 17, the hall and the main levels: screens reached only with the server's activity data, each start in a context of its own.</summary>
 public class JobsHall2Tests
 {
-	/// <summary>The server's box data of the activity box (activity 531, function 921): open, two keys of the first kind, its three boxes closed.</summary>
-	const string activityBox="!resp 15668 i:921 i:6411 { i:0 b:1 n:1 i:92111 i:2 n:3 i:1 i:6412 { i:1 b:0 l:4102444800000 } "
-		+"i:2 i:6412 { i:2 b:0 l:4102444800000 } i:3 i:6412 { i:3 b:0 l:4102444800000 } l:1600000000000 }\n";
-
 	/// <summary>
 	/// The level's start animation: with the activity box joined (the server's box data at login), level 1 from the hall
 	/// opens with the box's start animation (GameStartAnimation 1, function 921) over the level; a tap on it ends it and
@@ -18,7 +14,7 @@ public class JobsHall2Tests
 	public void TheActivityBoxsStartAnimationPlaysOverLevelOne()
 	{
 		string dir=Path.Combine(Path.GetTempPath(),"JobsHall2Tests-"+Guid.NewGuid().ToString("N"));
-		string[] re=JobsBoardGamesTests.start(dir,"wait 10\nclick bottom_Button\nwait 60\n!online\n"+activityBox+"wait 1340\n"
+		string[] re=JobsBoardGamesTests.start(dir,"wait 10\nclick bottom_Button\nwait 60\n!online\n"+JobsCollectEventsTests.activityBox+"wait 1340\n"
 			+"click Level_root_Button_play\nwait 30\nclick root_Button_play\nwait 180\nscreens\nlook gameStartAnimation\nclick Button_mask\nwait 60\nscreens\n"
 			+"click Desktop/2\nwait 30\nclick Desktop/1\nwait 30\nclick Desktop/3\nwait 300\nscreens\n","JobsCollectEventsRun");
 
