@@ -49,4 +49,27 @@ public class JobsHall2Tests
 		Assert.Matches("propDetailUI\\(Clone\\)/Button_sell\nscreens: (?!.*propDetail)",re[0]);
 		Assert.Contains("HBagGroupItemUILogic/sScrollView/g0/Text_num text=\"1\"",reopened);
 	}
+
+	/// <summary>
+	/// The main-level collection (activity 536, function 941): its hall entry ends offline at the reconnect screen.
+	/// Connected, it opens with its three groups at 0 of 10 and the cook's price; its help shows its three pages; with
+	/// the food the cook is asked for, and the server's answer adds 5 to each group and takes the food.
+	/// </summary>
+	[Fact]
+	public void TheMainLevelCollectOpensFromItsHallEntryAndItsCookAddsTheScores()
+	{
+		string dir=Path.Combine(Path.GetTempPath(),"JobsHall2Tests-"+Guid.NewGuid().ToString("N"));
+		string[] re=JobsBoardGamesTests.start(dir,"wait 10\nclick bottom_Button\nwait 1700\nentry activity_mainLevelCollect\nwait 30\nscreens\nclick Button_reconnect\nwait 10\n"
+			+"online\ncurrency 4 10\nentry activity_mainLevelCollect\nwait 60\nlook mainLevelCollect\nclick Button_info\nwait 60\nlook activityImageHelp\nclick activityImageHelpUI(Clone)/Image\nwait 30\n"
+			+"click Button_cook\nwait 10\nanswer 15678 i:941 n:3 i:1 i:5 i:2 i:5 i:3 i:5 n:0\nwait 400\nlook mainLevelCollect\n");
+		string cooked=re[0].Substring(re[0].LastIndexOf("answer MainLevelCollectMakeResultResponse"));
+
+		Assert.Equal("",re[1]);
+		Assert.Matches("activityScroll/g[0-9]+/Button\nscreens: .*error",re[0]);
+		Assert.Contains("mainLevelCollectUI(Clone)/mainLevelCollectScoreItem3/Text_score text=\"0/10\"",re[0]);
+		Assert.Contains("mainLevelCollectUI(Clone)/Text_cost text=\"10/10\"",re[0]);
+		Assert.Contains("activityImageHelpUI(Clone)/items/item3/Text text=\"MainLevelCollect_help_3\"",re[0]);
+		Assert.Contains("mainLevelCollectUI(Clone)/mainLevelCollectScoreItem1/Text_score text=\"5/10\"",cooked);
+		Assert.Contains("mainLevelCollectUI(Clone)/Text_cost text=\"0/10\"",cooked);
+	}
 }
