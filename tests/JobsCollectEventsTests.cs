@@ -24,7 +24,7 @@ public class JobsCollectEventsTests
 	}
 
 	/// <summary>The player's commands from the login screen to the hall, its activity entries shown.</summary>
-	const string toHall="wait 10\nclick bottom_Button\nwait 1400\n";
+	const string toHall="wait 10\nclick bottom_Button\nwait 1500\n";
 
 	/// <summary>Level 1 entered from the hall, won by taps on its cards, and its end screen closed back to the hall.</summary>
 	const string level1="click Level_root_Button_play\nwait 30\nclick root_Button_play\nwait 300\nclick Desktop/2\nwait 30\nclick Desktop/1\nwait 30\nclick Desktop/3\nwait 300\n"
@@ -164,7 +164,7 @@ public class JobsCollectEventsTests
 	public void TheActivityBoxOpensWithTheServersBoxData()
 	{
 		string[] offline=run(folder(),toHall+"look gameOuter\n");
-		string[] re=run(folder(),"wait 10\nclick bottom_Button\nwait 60\n!online\n"+activityBox+gridTask+"wait 1340\nentry activity_activityBox\nwait 30\nscreens\nlook activityBox\n"
+		string[] re=run(folder(),"wait 10\nclick bottom_Button\nwait 60\n!online\n"+activityBox+gridTask+"wait 1440\nentry activity_activityBox\nwait 30\nscreens\nlook activityBox\n"
 			+"click activityBoxUI(Clone)/Button_help\nwait 120\nlook activityImageHelp5\n");
 		string output=re[0];
 
@@ -189,7 +189,7 @@ public class JobsCollectEventsTests
 	[Fact]
 	public void TheActivityBoxsGiftShowOpensAndItsBuyEndsUnpaid()
 	{
-		string[] re=run(folder(),"wait 10\nclick bottom_Button\nwait 60\n!online\n"+activityBox+"!resp 15335 i:60013 n:1 i:2 b:0\nwait 1340\nentry activity_activityBox\nwait 30\nlook activityBox\n"
+		string[] re=run(folder(),"wait 10\nclick bottom_Button\nwait 60\n!online\n"+activityBox+"!resp 15335 i:60013 n:1 i:2 b:0\nwait 1440\nentry activity_activityBox\nwait 30\nlook activityBox\n"
 			+"click btnGiftShow\nwait 30\nscreens\nlook activityGiftShow\nclick activityGiftShowUI(Clone)/btnBuy\nwait 10\n!resp 15334 i:2\nwait 30\nscreens\nlook alert2\n");
 		string output=re[0];
 
@@ -216,7 +216,7 @@ public class JobsCollectEventsTests
 	public void TheGridTaskOpensWithTheServersDayData()
 	{
 		string[] offline=run(folder(),toHall+"entry activity_gridTask\nwait 30\nscreens\n");
-		string[] re=run(folder(),"wait 10\nclick bottom_Button\nwait 60\n!online\n"+activityBox+gridTask+"wait 1340\nentry activity_gridTask\nwait 30\nscreens\nlook gridTask\n"
+		string[] re=run(folder(),"wait 10\nclick bottom_Button\nwait 60\n!online\n"+activityBox+gridTask+"wait 1440\nentry activity_gridTask\nwait 30\nscreens\nlook gridTask\n"
 			+"click gridTaskUI(Clone)/Button_help\nwait 120\nlook activityImageHelp2\n");
 		string output=re[0];
 
