@@ -15,7 +15,7 @@ using Xunit;
 public class Jobs21MoreTests
 {
 	/// <summary>From the login screen to the hall, its activity entries shown.</summary>
-	const string toHall="wait 10\nclick bottom_Button\nwait 1200\n";
+	const string toHall="wait 10\nclick bottom_Button\nwait 1300\n";
 
 	static string folder()
 	{

@@ -14,7 +14,7 @@ using Xunit;
 public class JobsMiniGamesTests
 {
 	/// <summary>From the login screen to the hall, its activity entries shown.</summary>
-	const string toHall="wait 10\nclick bottom_Button\nwait 1200\n";
+	const string toHall="wait 10\nclick bottom_Button\nwait 1300\n";
 
 	/// <summary>The start fed input with its saves in folder; what it printed, then the errors logged.</summary>
 	static string[] start(string folder,string input)
