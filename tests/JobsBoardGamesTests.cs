@@ -288,14 +288,25 @@ public static class BoardGamesRun
 		return new[]{output.ToString(),string.Join("\n",errors)};
 	}
 
-	/// <summary>Taps the hall's activity entry that shows the icon ("ICON K": the K-th of the entries that show it, from 0).</summary>
+	/// <summary>
+	/// Taps the hall's activity entry that shows the icon ("ICON K": the K-th of the entries that show it, from 0). An
+	/// entry's icon can come some frames late on a loaded machine, so a missing icon is looked for again, 10 frames
+	/// apart, up to 300 frames.
+	/// </summary>
 	public static void entry(StringWriter output,string icon)
 	{
-		int from=output.GetStringBuilder().Length;
-		Start.command("look gameOuter");
 		string[] a=icon.Split(' ');
-		MatchCollection ms=Regex.Matches(output.ToString().Substring(from),"activityScroll/(g[0-9]+)/Image_icon image="+a[0]+"\n");
 		int k=a.Length>1 ? int.Parse(a[1]) : 0;
+		MatchCollection ms;
+		for(int tries=0;;tries++)
+		{
+			int from=output.GetStringBuilder().Length;
+			Start.command("look gameOuter");
+			ms=Regex.Matches(output.ToString().Substring(from),"activityScroll/(g[0-9]+)/Image_icon image="+a[0]+"\n");
+			if(ms.Count>k || tries==30)
+				break;
+			Start.command("wait 10");
+		}
 		Start.command("click activityScroll/"+(ms.Count>k ? ms[k].Groups[1].Value : "none")+"/Button");
 	}
 
