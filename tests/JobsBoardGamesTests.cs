@@ -291,23 +291,35 @@ public static class BoardGamesRun
 	/// <summary>
 	/// Taps the hall's activity entry that shows the icon ("ICON K": the K-th of the entries that show it, from 0). An
 	/// entry's icon can come some frames late on a loaded machine, so a missing icon is looked for again, 10 frames
-	/// apart, up to 300 frames.
+	/// apart, up to 300 frames. The list's order rests on countdowns read from the clock, and a cell bound again shows
+	/// its old icon until the new one loads a frame later: the entry is tapped only where three looks a frame apart agree.
 	/// </summary>
 	public static void entry(StringWriter output,string icon)
 	{
 		string[] a=icon.Split(' ');
 		int k=a.Length>1 ? int.Parse(a[1]) : 0;
-		MatchCollection ms;
-		for(int tries=0;;tries++)
+		string cell=null;
+		int same=0;
+		for(int missed=0,looks=0;missed<=30 && looks<60 && same<3;looks++)
 		{
-			int from=output.GetStringBuilder().Length;
-			Start.command("look gameOuter");
-			ms=Regex.Matches(output.ToString().Substring(from),"activityScroll/(g[0-9]+)/Image_icon image="+a[0]+"\n");
-			if(ms.Count>k || tries==30)
-				break;
-			Start.command("wait 10");
+			string seen=entryCell(output,a[0],k);
+			same=seen!=null && seen==cell ? same+1 : (seen!=null ? 1 : 0);
+			cell=seen;
+			if(seen==null)
+				missed++;
+			if(same<3)
+				Start.command(seen==null ? "wait 10" : "wait 1");
 		}
-		Start.command("click activityScroll/"+(ms.Count>k ? ms[k].Groups[1].Value : "none")+"/Button");
+		Start.command("click activityScroll/"+(cell ?? "none")+"/Button");
+	}
+
+	/// <summary>The cell (gN) of the K-th hall entry that shows the icon, as "look gameOuter" prints it (null: none).</summary>
+	static string entryCell(StringWriter output,string icon,int k)
+	{
+		int from=output.GetStringBuilder().Length;
+		Start.command("look gameOuter");
+		MatchCollection ms=Regex.Matches(output.ToString().Substring(from),"activityScroll/(g[0-9]+)/Image_icon image="+icon+"\n");
+		return ms.Count>k ? ms[k].Groups[1].Value : null;
 	}
 
 	/// <summary>The server's answer: message id, then its fields in the object as the response reads them.</summary>
