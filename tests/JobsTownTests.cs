@@ -52,7 +52,8 @@ public class JobsTownTests
 
 	/// <summary>
 	/// Job 1: a star won in level 1 builds the room: the quick task button shows the room's task, the star spent on it
-	/// completes it (its gold reward shown); the next task asks for the room's item, chosen in the skin shop, which places
+	/// plays its actions (the npc's talk, whose skip bar takes a tap once half a second has passed) and completes it (its
+	/// gold reward shown); the next task asks for the room's item, chosen in the skin shop, which places
 	/// it, adds its prosperity and completes the room. The prosperity is still there after a further start.
 	/// </summary>
 	[Fact]
@@ -63,10 +64,12 @@ public class JobsTownTests
 		Assert.Matches("screens: .*endGame",level);
 
 		string first=play(dir,toHall+"click Node_quickTask\nwait 30\nlook functionGroupTaskInMap\nclick Button_ok\nwait 10\n",null,
-			"wait 300\nscreens\nclick awesomeItemUI(Clone)/Button_receive\nwait 30\nclick Node_quickTask\nwait 30\nlook functionGroupTaskInMap\nclick Button_ok\nwait 10\n",
+			"wait 230\nlook buildingTaskNpcSpeakSkip\npause 600\nclick Button_skip\nwait 1\nscreens\nwait 299\nscreens\nclick awesomeItemUI(Clone)/Button_receive\nwait 30\nclick Node_quickTask\nwait 30\nlook functionGroupTaskInMap\nclick Button_ok\nwait 10\n",
 			"starsLanded");
 		Assert.Contains("functionGroupTaskInMapUI(Clone)/task1/Text_desc text=\"BuildingTask_1001\"",first);
 		Assert.Contains("functionGroupTaskInMapUI(Clone)/task1/Button_ok [tap] text=\"1\"",first);
+		Assert.Contains("buildingTaskNpcSpeakSkipUI(Clone)/Text_skip text=\"Click_skip\"",first);
+		Assert.Contains("tapped UIRoot/buildingTaskNpcSpeakSkipUI(Clone)/Button_skip\nscreens: gameOuter trophyTips buildSpeak sceneTips commonColumn",first);
 		Assert.Matches("screens: gameOuter awesomeItem ",first);
 		Assert.Contains("functionGroupTaskInMapUI(Clone)/task1/Text_desc text=\"BuildingTask_1002\"",first);
 		Assert.DoesNotContain("[error]",first);
