@@ -71,9 +71,9 @@ public class DlcIconData : SceneTipsData
         // never runs in that case.
         if (Singleton<DlcControl>.Instance.isInDlc || Singleton<DlcControl>.Instance.IsEntering)
             return;
-        // Saves a flag keyed by the free-trial DLC id, recording that the unlock animation was
+        // Saves a flag keyed by this room's DLC id, recording that the unlock animation was
         // shown.
-        HGameC.playerSave.setBool(ConstData.DlcUnLockAnimShow_+HGameC.player.dlc.IsFreeTrail().id,true);
+        HGameC.playerSave.setBool(ConstData.DlcUnLockAnimShow_+Singleton<DlcControl>.Instance.dlcRoomMapper.get(roomId).id,true);
         HGameUI.sceneTips.HideAllTaskPop();
 
         m_effectObj.gameObject.SetActive(true);
