@@ -134,6 +134,8 @@ public static class Start
 				break;
 			case "quit":
 			{
+				//as a player's quit: the game quits and the engine runs no more frames
+				Application.Quit();
 				return false;
 			}
 			default:
@@ -254,6 +256,7 @@ public static class Start
 	/// </summary>
 	private static List<GameObject> find(string path,Func<GameObject,bool> match)
 	{
+		//the roots come in their sibling order
 		List<Transform> roots=new List<Transform>();
 
 		foreach(Transform t in UnityEngine.Object.FindObjectsOfType<Transform>())
@@ -262,7 +265,6 @@ public static class Start
 				roots.Add(t);
 		}
 
-		roots.Sort((a,b)=>a.GetSiblingIndex().CompareTo(b.GetSiblingIndex()));
 		List<GameObject> found=new List<GameObject>();
 
 		foreach(Transform root in roots)
