@@ -98,6 +98,20 @@ namespace ShineEngine
 		}
 
 		/// <summary>
+		/// 已有的名为name的直接子对象(不补空白的)
+		/// </summary>
+		private Transform viewChild(string name)
+		{
+			foreach(Transform child in transform)
+			{
+				if(child.name==name)
+					return child;
+			}
+
+			return null;
+		}
+
+		/// <summary>
 		/// 空白占位(没有导出组,或是已补过的)时,为缺少的导出项补空白子对象,各在一个名为"名字_holder"的空白外层下(names为各项的名字,按序号)
 		/// </summary>
 		internal void fillBlankExports(string[] names)
@@ -124,7 +138,14 @@ namespace ShineEngine
 			{
 				ElementInfo info=new ElementInfo();
 				//各项在自己的空白外层里(如真实预制里导出项在所在的行里,隐藏其父只隐藏该项)
-				info.obj=findOrBlank(createBlank(names[i]+"_holder",transform).transform,names[i]).gameObject;
+				Transform holder=createBlank(names[i]+"_holder",transform).transform;
+				//预制的视图文件给出的同名子对象(带着代码读的子对象)移进外层
+				Transform viewed=viewChild(names[i]);
+
+				if(viewed!=null)
+					viewed.SetParent(holder,false);
+
+				info.obj=findOrBlank(holder,names[i]).gameObject;
 				re[i]=info;
 			}
 

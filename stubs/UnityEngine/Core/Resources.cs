@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: UnityEngine.Resources; files under the resources folders load for real (a ScriptableObject asset from a JSON file of its serialized fields, a video file .mp4 as a blank VideoClip of the length its JSON gives), missing art and prefabs load as blank placeholders named after the path.
+// Stand-in for the Unity engine: UnityEngine.Resources; files under the resources folders load for real (a ScriptableObject asset from a JSON file of its serialized fields, a video file .mp4 as a blank VideoClip of the length its JSON gives, a prefab's view file .prefab as a blank placeholder with the children its code reads), missing art and prefabs load as blank placeholders named after the path.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -10,7 +10,8 @@ namespace UnityEngine
 	/// every folder named Resources under &lt;dataPath&gt; (&lt;dataPath&gt;/Resources first): a file "path.*" there loads
 	/// as a TextAsset; a file "path.asset" (a ScriptableObject asset) holds the asset's serialized fields as JSON, as
 	/// JsonUtility writes them, and "m_Script" the full name of its class, and loads as an instance of that class (or of
-	/// the ScriptableObject type asked for). A typed load of anything the folders lack (prefab, sprite, texture, ...) hands back a blank placeholder of
+	/// the ScriptableObject type asked for); a file "path.prefab" (a prefab's view) names the children its code reads and
+	/// loads as a blank placeholder with them (AssetFactory.prefabView). A typed load of anything the folders lack (prefab, sprite, texture, ...) hands back a blank placeholder of
 	/// that type named after the path; the untyped Load returns null for a missing file, as Unity does for a missing asset.
 	/// The same path and type give the same object until it is destroyed.
 	/// </summary>
@@ -161,6 +162,12 @@ namespace UnityEngine
 				clip.name = name;
 				return clip;
 			}
+			// a prefab's view file (.prefab): the blank placeholder with the children the code reads
+			if (file != null && file.EndsWith(".prefab") && (type == typeof(Object) || type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type)))
+			{
+				GameObject view = prefabView(name, File.ReadAllText(file));
+				return type == typeof(Object) || type == typeof(GameObject) ? view : view.GetComponent(type);
+			}
 			if (file != null && (type == typeof(TextAsset) || type == typeof(Object)))
 			{
 				TextAsset t = new TextAsset(File.ReadAllBytes(file));
@@ -238,6 +245,39 @@ namespace UnityEngine
 			ScriptableObject so = ScriptableObject.CreateInstance(soType);
 			JsonUtility.FromJsonOverwrite(json, so);
 			return so;
+		}
+
+		/// <summary>
+		/// A blank prefab asset with the children of its view file: a JSON object whose keys are child paths under the root
+		/// ("" the root itself), made in that order (so in that sibling order), each holding {} or the components whose fields
+		/// the code reads, by their class's full name, each with its fields as JsonUtility reads them. The children are
+		/// placeholders too: they make further parts as the code finds them.
+		/// </summary>
+		private static GameObject prefabView(string name, string json)
+		{
+			GameObject go = placeholderGameObject(name);
+			foreach (Newtonsoft.Json.Linq.JProperty child in Newtonsoft.Json.Linq.JObject.Parse(json).Properties())
+			{
+				Transform t = go.m_Transform.findPath(child.Name, true);
+				foreach (Newtonsoft.Json.Linq.JProperty component in ((Newtonsoft.Json.Linq.JObject)child.Value).Properties())
+				{
+					Type type = componentType(component.Name);
+					if (type == null) throw new UnityException("no component class " + component.Name + " for " + name + "/" + child.Name);
+					JsonUtility.FromJsonOverwrite(component.Value.ToString(), t.gameObject.GetComponent(type) ?? t.gameObject.AddComponent(type));
+				}
+			}
+			return go;
+		}
+
+		/// <summary>The class of that full name in the load context of the engine (a start in a test runs in a context of its own).</summary>
+		private static Type componentType(string fullName)
+		{
+			foreach (System.Reflection.Assembly a in System.Runtime.Loader.AssemblyLoadContext.GetLoadContext(typeof(Resources).Assembly).Assemblies)
+			{
+				Type t = a.GetType(fullName);
+				if (t != null && typeof(Component).IsAssignableFrom(t)) return t;
+			}
+			return null;
 		}
 
 		/// <summary>A blank prefab asset (in no scene) with a RectTransform; it hands out the components and children asked for.</summary>
