@@ -24,26 +24,30 @@ public class Jobs21MoreTests
 
 	/// <summary>
 	/// Escape: online, its hall entry opens the escape window at its join view with the join reward; the join starts
-	/// the run, whose level, played from the window's play button, shows the escape panel in the level; won, the entry
-	/// opens the window again, and the server's answer to the reward request shows the escape's reward screen. The
-	/// window's path (its stops start, point_N, end) is laid out in the prefab's art, which the blank placeholder lacks:
-	/// its only errors (the path's stops not found, then the path built without them).
+	/// the run, whose path (its stops start, end: one level) shows the final reward at its end; its level, played from
+	/// the window's play button, shows the escape panel in the level; won, the entry opens the window again, where the
+	/// player walks to the path's end (a robot falls at the start's die point), the level count reaches 1/1 and the
+	/// reward is asked of the server, whose answer shows the escape's reward screen.
 	/// </summary>
 	[Fact]
 	public void EscapeJoinedOnlineIsPlayedAndItsRewardShown()
 	{
-		string[] re=JobsBoardGamesTests.start(folder(),toHall+"online\nentry activity_escape\nwait 30\nscreens\nlook escape\nclick Button_join\nwait 300\n"
+		string[] re=JobsBoardGamesTests.start(folder(),toHall+"online\nentry activity_escape\nwait 30\nscreens\nlook escape\nclick Button_join\nwait 300\nlook escape\n"
 			+"click Button_start/Button_play\nwait 30\nclick root_Button_play\nwait 300\nclick Desktop/2\nwait 30\nclick Desktop/1\nwait 30\nclick Desktop/3\nwait 300\nscreens\n"
-			+"click Button_receive\nwait 400\nentry activity_escape\nwait 60\nanswer 15642 i:795 i:5 i:1 L:79501\nwait 300\nscreens\nlook escapeReward\n","Jobs21Run");
+			+"click Button_receive\nwait 400\nentry activity_escape\nwait 150\nlook escape\nanswer 15642 i:795 i:5 i:1 L:79501\nwait 300\nscreens\nlook escapeReward\n","Jobs21Run");
 		string[] screens=Array.FindAll(re[0].Split('\n'),l=>l.StartsWith("screens: "));
 
 		Assert.Matches("escape ",screens[0]);
 		Assert.Contains("escapeJoinView/Button_join [tap]",re[0]);
 		Assert.Contains("escapeJoinView/item_prefab(Clone)/downText text=\"x100\"",re[0]);
+		Assert.Contains("escapeUI(Clone)/Text_lv text=\"0/1\"",re[0]);
+		Assert.Contains("escapeUI(Clone)/gameRoot/way_1/end/finalRewardNum text=\"1000\"",re[0]);
 		Assert.Matches("gameInner .*endGame .*gameInnerEscape",screens[1]);
+		Assert.Contains("escapeUI(Clone)/Text_lv text=\"1/1\"",re[0]);
+		Assert.Contains("escapeUI(Clone)/gameRoot/way_1/start/escapeWayItem(Clone)/text_oneDes text=\"Pubg_pass\"",re[0]);
 		Assert.Matches("escape escapeReward",screens[2]);
 		Assert.Contains("escapeRewardUI(Clone)/nextBtn [tap]",re[0]);
-		Assert.All(Regex.Split(re[1],"\n(?! )"),e=>Assert.Matches("^没有(start|end)节点$|EscapeWay..ctor",e));
+		Assert.Equal("",re[1]);
 	}
 
 	/// <summary>

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Text.RegularExpressions;
+using UnityEngine;
 using Xunit;
 
 /// <summary>
@@ -18,29 +19,33 @@ public class Jobs21PartQTests
 
 	/// <summary>
 	/// The new competition (its activity row opens it, no hall entry): its window, opened as the game's pop opens it,
-	/// shows the join view; its way (the stops start, point_N, end) is laid out in the prefab's art, which the blank
-	/// placeholder lacks: its only errors. The server's join answer joins the player: level 1 played shows the
-	/// competition's panel in the level with the player first, and won adds its stars (10) to the player's score,
-	/// still there on the next start.
+	/// shows the join view. The server's join answer joins the player: the window shows the track (the stops start,
+	/// point_1..5, end: 5 points, 20 of the 100 score each) with the player's marker at its start; level 1 played
+	/// shows the competition's panel in the level with the player first, and won adds its stars (10) to the player's
+	/// score, still there on the next start, where the window opened again walks the marker to the first point.
 	/// </summary>
 	[Fact]
 	public void TheNewCompetitionJoinedAddsStarsForAWonLevel()
 	{
 		string f=Path.Combine(Path.GetTempPath(),"Jobs21PartQTests-"+Guid.NewGuid().ToString("N"));
 		string[] re=start(f,"wait 10\nclick bottom_Button\nwait 1200\nonline\nopen\nwait 60\nscreens\nlook newEmigratedCompetition\n"
-			+"answer 15379 i:63002 l:"+DateTimeOffset.UtcNow.ToUnixTimeMilliseconds()+" i:1 i:1 n:1 O:EmigratedCompetitionMemberData;type=1;trackId=1;rank=1 i:0\nwait 30\n"
+			+"answer 15379 i:63002 l:"+DateTimeOffset.UtcNow.ToUnixTimeMilliseconds()+" i:1 i:1 n:1 O:EmigratedCompetitionMemberData;type=1;trackId=1;rank=1 i:0\nwait 30\nmarker newEmigratedCompetition\n"
 			+"click Level_root_Button_play\nwait 30\nclick root_Button_play\nwait 300\nscreens\nlook gameInnerEmigratedCompetition\nclick Desktop/2\nwait 30\nclick Desktop/1\nwait 30\nclick Desktop/3\nwait 300\nscreens\nscore\npause\n");
-		string[] again=start(f,"wait 10\nclick bottom_Button\nwait 300\nscore\n");
+		string[] again=start(f,"wait 10\nclick bottom_Button\nwait 300\nscore\nonline\nopen\nwait 100\nmarker newEmigratedCompetition\nlook newEmigratedCompetition\n");
 		string[] screens=Array.FindAll(re[0].Split('\n'),l=>l.StartsWith("screens: "));
 
 		Assert.Matches("newEmigratedCompetition",screens[0]);
 		Assert.Contains("newEmigratedCompetitionUI(Clone)/joinView/Button_join [tap]",re[0]);
+		Assert.Contains("marker at start",re[0]);
 		Assert.Matches("gameInnerEmigratedCompetition",screens[1]);
 		Assert.Contains("emigratedCompetitionHeadList/g0/Text_rank text=\"1\"",re[0]);
 		Assert.Matches("endGame .*gameInnerEmigratedCompetition",screens[2]);
 		Assert.Contains("score: 10",re[0]);
 		Assert.Contains("score: 10",again[0]);
-		Assert.All(Regex.Split(re[1],"\n(?! )"),e=>Assert.Matches("^没有(start|end)节点$|NewEmigratedCompetitionWay..ctor",e));
+		Assert.Contains("marker at point_1",again[0]);
+		Assert.Contains("newEmigratedCompetitionUI(Clone)/Text_score text=\"My Score 10\"",again[0]);
+		Assert.Equal("",re[1]);
+		Assert.Equal("",again[1]);
 	}
 }
 
@@ -52,8 +57,8 @@ public static class PartQRun
 
 	/// <summary>
 	/// BoardGamesRun.commands(script) and beside its lines "open" (the competition's window opened as
-	/// WinPopNewEmigratedCom opens it), "pause" (the player leaves the app, which saves) and "score" (the player's
-	/// competition score).
+	/// WinPopNewEmigratedCom opens it), "pause" (the player leaves the app, which saves), "score" (the player's
+	/// competition score) and "marker SCREEN" (the stop of that competition screen's way where the player's marker stands).
 	/// </summary>
 	public static string[] commands(string script)
 	{
@@ -65,6 +70,8 @@ public static class PartQRun
 				GameC.main.applicationPause(true);
 			else if(line=="score")
 				output.WriteLine("score: "+HGameC.player.emigratedCompetition.GetEmigratedCompetitionData(functionId).curScore);
+			else if(line.StartsWith("marker "))
+				marker(output,((UILogicBase)typeof(HGameUI).GetField(line.Substring(7)).GetValue(null)).gameObject.transform);
 			else
 				return false;
 
@@ -72,5 +79,29 @@ public static class PartQRun
 		};
 
 		return BoardGamesRun.commands(script);
+	}
+
+	/// <summary>The stop of the screen's way where the player's marker stands (the code moves the marker to its stop's position).</summary>
+	static void marker(StringWriter output,Transform screen)
+	{
+		Transform way=null;
+		Transform marker=null;
+
+		foreach(Transform t in screen.GetComponentsInChildren<Transform>())
+		{
+			if(t.name=="way")
+				way=t;
+			else if(t.name=="playerPrefab(Clone)")
+				marker=t;
+		}
+
+		foreach(Transform stop in way)
+		{
+			if(stop.localPosition==marker.localPosition)
+			{
+				output.WriteLine("marker at "+stop.name);
+				return;
+			}
+		}
 	}
 }

@@ -5,7 +5,7 @@ using Xunit;
 
 /// <summary>
 /// Issue 21, jobs 4 and 7's last screens, run from the start as a player runs them (JobsBoardGamesTests.start with
-/// CompetitionExcavateRun's lines): the star competitions' windows, the excavate maze's rank and the excavate reward's
+/// PartQRun's or CompetitionExcavateRun's lines): the star competitions' windows, the excavate maze's rank and the excavate reward's
 /// dollar prize. The server's answers are read from bytes through the game's own reading and run (BoardGamesRun's
 /// "answer").
 /// </summary>
@@ -24,8 +24,9 @@ public class JobsCompetitionExcavateTests
 	/// <summary>
 	/// The star competitions (63003 adds stars, 63004 costs them), each joined by the server's answer (15379) and its
 	/// score made full (10) by the server's star answer (15569): back in the hall after a won level, the game's pop
-	/// opens its window. Its way (the stops start, point_N, end) is laid out in the prefab's art, which the blank
-	/// placeholder lacks: the only errors.
+	/// opens its window, whose track (the stops start, point_1..5, end: 5 points, 2 of the 10 score each) walks the
+	/// player's marker to its end; there the box of the player's rank (1) moves to the middle and opens, and the
+	/// reward is asked of the server (offline it ends there).
 	/// </summary>
 	[Fact]
 	public void AFullStarCompetitionOpensItsWindowInTheHall()
@@ -33,10 +34,13 @@ public class JobsCompetitionExcavateTests
 		foreach(string[] c in new[]{new[]{"63003","newEmigratedCompetitionStarAdd"},new[]{"63004","newEmigratedCompetitionStarCost"}})
 		{
 			string[] re=JobsBoardGamesTests.start(folder(),"wait 10\nclick bottom_Button\nwait 1400\nonline\nanswer 15379 i:"+c[0]+" l:"+DateTimeOffset.UtcNow.ToUnixTimeMilliseconds()
-				+" i:1 i:1 n:1 O:EmigratedCompetitionMemberData;type=1;trackId=1;rank=1 i:0\nanswer 15569 i:"+c[0]+" i:10\n"+won);
+				+" i:1 i:1 n:1 O:EmigratedCompetitionMemberData;type=1;trackId=1;rank=1 i:0\nanswer 15569 i:"+c[0]+" i:10\n"+won+"wait 100\nmarker "+c[1]+"\nlook "+c[1]+"\n","PartQRun");
 
 			Assert.Equal("screens: gameOuter trophyTips buildSpeak sceneTips "+c[1]+" commonColumn",Regex.Match(re[0],"screens: .*").Value);
-			Assert.All(Regex.Split(re[1],"\n(?! )"),e=>Assert.Matches("^没有(start|end)节点$|NewEmigratedCompetitionWay..ctor",e));
+			Assert.Contains("marker at end",re[0]);
+			Assert.Contains(c[1]+"UI(Clone)/maskRoot/Button_gift1 [tap, off]",re[0]);
+			Assert.Contains(c[1]+"UI(Clone)/Text_score text=\"My Score 10\"",re[0]);
+			Assert.Equal("",re[1]);
 		}
 	}
 

@@ -30,6 +30,12 @@ namespace UnityEngine
 				return members;
 			}
 
+			/// <summary>An engine object is read by its fields, as Unity reads it (a Transform, enumerable over its children, too).</summary>
+			protected override JsonContract CreateContract(Type objectType)
+			{
+				return typeof(Object).IsAssignableFrom(objectType) ? CreateObjectContract(objectType) : base.CreateContract(objectType);
+			}
+
 			protected override JsonProperty CreateProperty(MemberInfo member, MemberSerialization memberSerialization)
 			{
 				JsonProperty p = base.CreateProperty(member, memberSerialization);
