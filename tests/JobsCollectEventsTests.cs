@@ -126,26 +126,33 @@ public class JobsCollectEventsTests
 	/// <summary>
 	/// Job 3, the item collection event (activity 26, function 68): its hall entry opens it, with its help on the first
 	/// open; an exchange without points only tells so. Its play button leads to level 1, where a card carries the
-	/// event's point, collected as the card is cleared; back in the hall the event shows the point. Offline the exchange
-	/// does nothing; connected it takes the point, gives the coins, and the server's count of exchanges shows.
+	/// event's point, collected as the card is cleared (the bag's tips count it); back in the hall the event shows the
+	/// point, still there after a second start. Offline the exchange does nothing; connected it takes the point, gives
+	/// the coins, and the server's count of exchanges shows.
 	/// </summary>
 	[Fact]
 	public void ThePointsCollectedInLevelOneAreExchangedInTheCollectionEvent()
 	{
-		string[] re=run(folder(),toHall+"entry activity_collectItem\nwait 60\nscreens\nlook activityImageHelp\nclick activityImageHelpUI(Clone)/Image\nwait 10\n"
+		string dir=folder();
+		string[] first=run(dir,toHall+"entry activity_collectItem\nwait 60\nscreens\nlook activityImageHelp\nclick activityImageHelpUI(Clone)/Image\nwait 10\n"
 			+"click sScrollView/g0/Button\nwait 10\nclick collectItemActivityUI(Clone)/Button\nwait 60\nclick root_Button_play\nwait 300\n"
-			+"click Desktop/2\nwait 30\nclick Desktop/1\nwait 30\nclick Desktop/3\nwait 100\nlook gameInner\nwait 200\nclick endGameUI(Clone)/Button_receive\nwait 300\n"
-			+"entry activity_collectItem\nwait 60\nlook collectItemActivity\nlook commonColumn\nclick sScrollView/g0/Button\nwait 10\nscreens\n"
+			+"click Desktop/2\nwait 30\nclick Desktop/1\nwait 30\nclick Desktop/3\nwait 30\nclick Button_CollectTips\nwait 30\nlook gameInner\nwait 240\nclick endGameUI(Clone)/Button_receive\nwait 300\n"
+			+"entry activity_collectItem\nwait 60\nlook collectItemActivity\n");
+		string[] re=run(dir,toHall+"entry activity_collectItem\nwait 60\nlook collectItemActivity\nlook commonColumn\nclick sScrollView/g0/Button\nwait 10\nscreens\n"
 			+"!online\nclick sScrollView/g0/Button\nwait 10\n!resp 15377 i:6801 i:1\nwait 10\nlook collectItemActivity\nlook commonColumn\n");
 		string output=re[0];
 
+		Assert.Equal("",first[1]);
 		Assert.Equal("",re[1]);
-		Assert.Matches("screens: .*activityImageHelp collectItemActivity",output);
-		Assert.Contains("activityImageHelpUI(Clone)/items/item1/Text text=\"CollectItem_help_1\"",output);
-		Assert.Contains("gameInnerUI(Clone)/collectBag2/Image_collectTipsBg/itemCollectList(Clone)/Image_icon image=collectPoint",output);
+		Assert.Matches("screens: .*activityImageHelp collectItemActivity",first[0]);
+		Assert.Contains("activityImageHelpUI(Clone)/items/item1/Text text=\"CollectItem_help_1\"",first[0]);
+		Assert.Contains("gameInnerUI(Clone)/collectBag2/Image_collectTipsBg/itemCollectList(Clone)/Image_icon image=collectPoint",first[0]);
+		Assert.Contains("gameInnerUI(Clone)/collectBag2/Image_collectTipsBg/itemCollectList(Clone)/Text_number text=\"x1\"",first[0]);
+		Assert.Contains("collectItemActivityUI(Clone)/lastTime text=\"1\"",first[0]);
+		// The points are kept after a second start; no exchange made yet.
 		Assert.Contains("collectItemActivityUI(Clone)/lastTime text=\"1\"",output);
 		Assert.Contains("collectItemActivityUI(Clone)/sScrollView/g0/Text_mast text=\"0/5\"",output);
-		// Back from the level the last-win pop shows beside the event.
+		// Offline the exchange does nothing.
 		Assert.Matches("tapped UIRoot/collectItemActivityUI\\(Clone\\)/sScrollView/g0/Button\nscreens: gameOuter .*collectItemActivity.*\n",output);
 		Assert.Contains("collectItemActivityUI(Clone)/lastTime text=\"0\"",output);
 		Assert.Contains("collectItemActivityUI(Clone)/sScrollView/g0/Text_mast text=\"1/5\"",output);
