@@ -17,22 +17,23 @@ public class Jobs22MoreTests
 	}
 
 	/// <summary>
-	/// Fruit slots (function 262): the limited-time town's fruit slots button opens it; offline a spin ends at the net
-	/// alert. Online with clovers, the spin is sent, and the server's draw (reward 1 of the wheel) reaches the wheel,
-	/// whose win animation walks the wheel's slots: they are the prefab's art (fruitSlotsWheelItemN), which the blank
-	/// placeholder lacks, so its walk over no slots is the only error and the prize screen is not reached.
+	/// Fruit slots (function 262): the limited-time town's fruit slots button opens it, its wheel with a slot for each
+	/// reward (the slot of reward 1 shows its 100 coins); offline a spin ends at the net alert. Online with clovers, the
+	/// spin is sent, and the server's draw (reward 1 of the wheel) runs the wheel's light over its slots to the drawn
+	/// one, where the prize screen shows.
 	/// </summary>
 	[Fact]
-	public void FruitSlotsOpenFromTheTownAndTheServersDrawReachesTheWheel()
+	public void FruitSlotsOpenFromTheTownAndTheServersDrawReachesThePrize()
 	{
 		string[] re=start("wait 10\nclick bottom_Button\nwait 1650\nclick Button_lte\nwait 200\nclick Node_fruitSlots/Button\nwait 60\n"
 			+"look fruitSlots\nclick middle_Button_start\nwait 30\nscreens\nonline\ncurrency 10 5\nclick middle_Button_start\nwait 30\n"
-			+"answer 15332 i:262 n:1 i:8 i:1 i:0 O:FruitSlotOneData\nwait 300\n");
+			+"answer 15332 i:262 n:1 i:8 i:1 i:0 O:FruitSlotOneData\nscreens\nwait 150\nscreens\n");
 
 		Assert.Contains("middle_gold_Text_num text=\"1\"",re[0]);
+		Assert.Contains("wheel/fruitSlotsWheelItem0/itemCommon2/upText text=\"x100\"",re[0]);
 		Assert.Matches("screens: .*error fruitSlots",re[0]);
-		Assert.Contains("answer FruitSlotsLotteryFinishResponse",re[0]);
-		Assert.Matches("^消息执行出错: FruitSlotsLotteryFinishResponse System.DivideByZeroException(.|\n)*HFruitSlotsWheelUILogic.onCompleteLottery",re[1]);
+		Assert.Matches("answer FruitSlotsLotteryFinishResponse\nscreens: gameOuter trophyTips fruitSlots .*\nscreens: gameOuter awesomeItem .*fruitSlots",re[0]);
+		Assert.Equal("",re[1]);
 	}
 
 	/// <summary>

@@ -99,28 +99,41 @@ public class JobsCollectEventsTests
 	/// <summary>
 	/// Job 2, the life chip album (activity 488): offline its hall entry's window closes at once. Connected, the album
 	/// opens with the grand prize shown on the first open (the reward in coins, the cards collected of all), its
-	/// progress, its help pages and its level button. The album's topics, the opened pack's cards and the topic pages
-	/// are laid out by their prefabs (the chips' position table, the card holders), which blank placeholders lack: the
-	/// album logs that its layout has no row for its topic count and builds no topic.
+	/// topic laid out by its chip position table (one topic: one chip on the top row), its progress, its help pages and
+	/// its level button. The topic's chip opens its cards, one on each page. Level 1 won from the album's level button,
+	/// with the server's opened pack (card 1 of topic 1), the hall's pops closed after the level show the pack's cards
+	/// (lifeChipReward, which closes itself), and the album then counts the card, shown owned on its page.
 	/// </summary>
 	[Fact]
-	public void TheLifeChipAlbumOpensFromItsHallEntryWithItsGrandPrizeAndHelp()
+	public void TheLifeChipAlbumOpensFromItsHallEntryAndCountsTheCardOfAPackWonInALevel()
 	{
 		string[] re=run(folder(),toHall+"entry activity_lifeChip\nwait 30\nscreens\n!online\n"
 			+"entry activity_lifeChip\nwait 60\nscreens\nlook activityGrandRewardShow\nclick activityGrandRewardShowUI(Clone)/btnClose\nwait 30\n"
 			+"look lifeChip\nclick Button_detail\nwait 90\nlook activityImageHelp\nclick activityImageHelpUI(Clone)/Image\nwait 30\n"
-			+"click enterLevelBtnView/Button_play\nwait 60\nscreens\n");
+			+"click line0/item(Clone)/btn\nwait 60\nscreens\nlook lifeChipCard\nclick lifeChipCardUI(Clone)/button_close\nwait 30\n"
+			+"click enterLevelBtnView/Button_play\nwait 60\nscreens\nclick root_Button_play\nwait 300\nclick Desktop/2\nwait 30\nclick Desktop/1\nwait 30\nclick Desktop/3\nwait 300\n"
+			+"!resp 15600 i:715 n:1 i:6382 { i:1 i:1 } i:1\nclick endGameUI(Clone)/Button_receive\nwait 300\n"
+			+challengeClosed+"wait 30\nclick rateUsUI(Clone)/Button_like\nwait 10\nscreens\nwait 90\nscreens\n"
+			+"entry activity_lifeChip\nwait 60\nlook lifeChip\nclick line0/item(Clone)/btn\nwait 60\nlook lifeChipCard\n");
 		string output=re[0];
 
-		Assert.Equal("currTopicIds 数量配置 在 预制体配置中找不到1",re[1]);
+		Assert.Equal("",re[1]);
 		Assert.Matches("tapped UIRoot/gameOuterUI\\(Clone\\)/activityScroll/g[0-9]+/Button\nscreens: gameOuter trophyTips buildSpeak sceneTips commonColumn\n",output);
 		Assert.Matches("screens: .*activityGrandRewardShow lifeChip",output);
 		Assert.Contains("activityGrandRewardShowUI(Clone)/txtCoin text=\"1000\"",output);
 		Assert.Contains("activityGrandRewardShowUI(Clone)/Text_cardCollectSlider text=\"0/2\"",output);
+		Assert.Contains("lifeChipUI(Clone)/line0/item(Clone)/itemname text=\"topic1\"",output);
 		Assert.Contains("lifeChipUI(Clone)/Text_slider text=\"0/2\"",output);
 		Assert.Contains("activityImageHelpUI(Clone)/items/item3/Text text=\"LifeChip_help_3\"",output);
 		Assert.Contains("activityImageHelpUI(Clone)/Text_continue text=\"Click_to_continue\"",output);
+		Assert.Contains("lifeChipCardUI(Clone)/scroll_card_left/lifeChipCard0/Text_name text=\"card1\"",output);
+		Assert.Contains("lifeChipCardUI(Clone)/scroll_card_left/lifeChipCard0/Button_card [tap]\n",output);
+		Assert.Contains("lifeChipCardUI(Clone)/scroll_card_right/lifeChipCard1/Text_name text=\"card2\"",output);
 		Assert.Matches("screens: enterLevel gameOuter .*lifeChip",output);
+		Assert.Matches("tapped UIRoot/rateUsUI\\(Clone\\)/Button_like\nscreens: .*lifeChipReward.*\nscreens: (?!.*lifeChipReward)",output);
+		Assert.Contains("lifeChipUI(Clone)/line0/item(Clone)/currCount text=\"1/2\"",output);
+		Assert.Contains("lifeChipCardUI(Clone)/Text_progress text=\"1/2\"",output);
+		Assert.Contains("lifeChipCardUI(Clone)/scroll_card_left/lifeChipCard0/Button_card [tap, off]",output);
 	}
 
 	/// <summary>
