@@ -1,8 +1,9 @@
-// Stand-in for the Unity engine: smaller pieces (KeyCode, image decoding, sprite atlases, sprite UVs, clipboard, crash, assertions, serialization attributes, rendering enums).
+// Stand-in for the Unity engine: smaller pieces (KeyCode, image encoding and decoding, sprite atlases, sprite UVs, clipboard, crash, assertions, serialization attributes, rendering enums).
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.IO.Compression;
+using StbImageSharp;
+using StbImageWriteSharp;
 
 namespace UnityEngine
 {
@@ -30,113 +31,64 @@ namespace UnityEngine
 		sRGB = 2
 	}
 
-	/// <summary>Image decoding into textures: PNG (8-bit grey, RGB, RGBA, palette; not interlaced) and baseline JPEG.</summary>
-	public static partial class ImageConversion
+	/// <summary>Image encoding and decoding for textures, through the StbImageSharp and StbImageWriteSharp packages.</summary>
+	public static class ImageConversion
 	{
-		/// <summary>Decodes PNG or baseline JPEG data into the texture (resizing it); false when the data is neither.</summary>
+		/// <summary>Decodes image data (PNG, JPEG, ...) into the texture (resizing it); false, the texture unchanged, when the data is no image.</summary>
 		public static bool LoadImage(this Texture2D tex, byte[] data)
 		{
-			Color[] pixels;
-			int w, h;
-			if (!decodePng(data, out w, out h, out pixels) && !Jpeg.decode(data, out w, out h, out pixels)) return false;
+			ImageResult image;
+			try
+			{
+				image = ImageResult.FromMemory(data, StbImageSharp.ColorComponents.RedGreenBlueAlpha);
+			}
+			catch (Exception)
+			{
+				return false;
+			}
+			int w = image.Width, h = image.Height;
+			byte[] d = image.Data;
+			Color[] pixels = new Color[w * h];
+			for (int y = 0; y < h; y++)
+			{
+				for (int x = 0; x < w; x++)
+				{
+					int i = (y * w + x) * 4;
+					pixels[(h - 1 - y) * w + x] = new Color32(d[i], d[i + 1], d[i + 2], d[i + 3]);
+				}
+			}
 			tex.resize(w, h);
 			tex.SetPixels(pixels);
 			return true;
 		}
 
-		private static uint readBE(byte[] d, int i)
+		/// <summary>The texture as a JPEG at the given quality (1..100); alpha is dropped.</summary>
+		public static byte[] EncodeToJPG(this Texture2D tex, int quality)
 		{
-			return (uint)(d[i] << 24 | d[i + 1] << 16 | d[i + 2] << 8 | d[i + 3]);
-		}
-
-		private static bool decodePng(byte[] d, out int w, out int h, out Color[] pixels)
-		{
-			w = h = 0;
-			pixels = null;
-			if (d == null || d.Length < 8 || d[0] != 137 || d[1] != 80 || d[2] != 78 || d[3] != 71) return false;
-			int pos = 8, colorType = 0, depth = 0, interlace = 0;
-			MemoryStream idat = new MemoryStream();
-			byte[] palette = null;
-			while (pos + 8 <= d.Length)
-			{
-				int len = (int)readBE(d, pos);
-				string type = System.Text.Encoding.ASCII.GetString(d, pos + 4, 4);
-				int start = pos + 8;
-				if (start + len > d.Length) return false;
-				if (type == "IHDR")
-				{
-					w = (int)readBE(d, start);
-					h = (int)readBE(d, start + 4);
-					depth = d[start + 8];
-					colorType = d[start + 9];
-					interlace = d[start + 12];
-				}
-				else if (type == "PLTE")
-				{
-					palette = new byte[len];
-					Array.Copy(d, start, palette, 0, len);
-				}
-				else if (type == "IDAT") idat.Write(d, start, len);
-				else if (type == "IEND") break;
-				pos = start + len + 4;
-			}
-			int channels = colorType == 0 ? 1 : colorType == 2 ? 3 : colorType == 3 ? 1 : colorType == 4 ? 2 : colorType == 6 ? 4 : 0;
-			if (depth != 8 || interlace != 0 || channels == 0 || w <= 0 || h <= 0 || (colorType == 3 && palette == null)) return false;
-			byte[] raw;
-			idat.Position = 0;
-			using (ZLibStream zs = new ZLibStream(idat, CompressionMode.Decompress))
-			using (MemoryStream o = new MemoryStream())
-			{
-				zs.CopyTo(o);
-				raw = o.ToArray();
-			}
-			int stride = w * channels;
-			if (raw.Length < (stride + 1) * h) return false;
-			byte[] prev = new byte[stride];
-			byte[] cur = new byte[stride];
-			pixels = new Color[w * h];
+			int w = tex.width, h = tex.height;
+			Color[] pixels = tex.GetPixels();
+			byte[] rgb = new byte[w * h * 3];
 			for (int y = 0; y < h; y++)
 			{
-				int f = raw[y * (stride + 1)];
-				Array.Copy(raw, y * (stride + 1) + 1, cur, 0, stride);
-				for (int i = 0; i < stride; i++)
-				{
-					int a = i >= channels ? cur[i - channels] : 0;
-					int b = prev[i];
-					int c = i >= channels ? prev[i - channels] : 0;
-					int v = cur[i];
-					switch (f)
-					{
-						case 1: v += a; break;
-						case 2: v += b; break;
-						case 3: v += (a + b) / 2; break;
-						case 4:
-							int p = a + b - c, pa = Math.Abs(p - a), pb = Math.Abs(p - b), pc = Math.Abs(p - c);
-							v += (pa <= pb && pa <= pc) ? a : (pb <= pc ? b : c);
-							break;
-					}
-					cur[i] = (byte)v;
-				}
-				int row = h - 1 - y;
 				for (int x = 0; x < w; x++)
 				{
-					int i = x * channels;
-					Color32 col;
-					switch (colorType)
-					{
-						case 0: col = new Color32(cur[i], cur[i], cur[i], 255); break;
-						case 2: col = new Color32(cur[i], cur[i + 1], cur[i + 2], 255); break;
-						case 3: int pi = cur[i] * 3; col = pi + 2 < palette.Length ? new Color32(palette[pi], palette[pi + 1], palette[pi + 2], 255) : new Color32(0, 0, 0, 255); break;
-						case 4: col = new Color32(cur[i], cur[i], cur[i], cur[i + 1]); break;
-						default: col = new Color32(cur[i], cur[i + 1], cur[i + 2], cur[i + 3]); break;
-					}
-					pixels[row * w + x] = col;
+					Color32 c = pixels[(h - 1 - y) * w + x];
+					int i = (y * w + x) * 3;
+					rgb[i] = c.r;
+					rgb[i + 1] = c.g;
+					rgb[i + 2] = c.b;
 				}
-				byte[] t = prev;
-				prev = cur;
-				cur = t;
 			}
-			return true;
+			using (MemoryStream s = new MemoryStream())
+			{
+				new ImageWriter().WriteJpg(rgb, w, h, StbImageWriteSharp.ColorComponents.RedGreenBlue, s, Mathf.Clamp(quality, 1, 100));
+				return s.ToArray();
+			}
+		}
+
+		public static byte[] EncodeToJPG(this Texture2D tex)
+		{
+			return EncodeToJPG(tex, 75);
 		}
 	}
 
