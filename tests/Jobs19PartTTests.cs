@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Text.RegularExpressions;
 using ShineEngine;
 using Xunit;
 
@@ -11,8 +10,9 @@ public class Jobs19PartTTests
 	/// The three-day gift (threeDay): the server's player data has its event slot ("event": its function,
 	/// BattlePassLevelKeep); on the next start the login pop (WinPop type 62) makes its part's data and level 1 won
 	/// counts a win (stage 1 reached); on the third start, after the last-win pop and its reward, the login pop opens it
-	/// with its time left and its play button, which leads to the level screen. Its stages are laid out by the
-	/// prefab's slots (blank placeholder: none), so that part throws and its reward is not reached.
+	/// with its time left and its play button, which leads to the level screen. Its stages sit in the view's four slots
+	/// (three stages: the third slot hidden); the stage reached gives its reward (100 coins) in awesomeItem over it, and
+	/// the next stage's reward shows.
 	/// </summary>
 	[Fact]
 	public void ALevelWonWhileTheThreeDayEventRunsPopsTheThreeDayGiftOnTheNextStart()
@@ -25,13 +25,15 @@ public class Jobs19PartTTests
 		Assert.DoesNotMatch("screens: .*threeDay",re[0]);
 
 		re=JobsBoardGamesTests.start(f,"wait 10\nclick bottom_Button\nwait 1500\nclick awesomeItemUI(Clone)/Button_receive\nwait 60\n"
-			+"click continuousChallengeUI(Clone)/Button_close\nwait 100\nscreens\nlook threeDay\nclick Button_level\nwait 30\nscreens\n","ThreeDayRun");
-		Assert.Matches("screens: .*threeDay",re[0]);
+			+"click continuousChallengeUI(Clone)/Button_close\nwait 100\nscreens\nlook threeDay\nclick awesomeItemUI(Clone)/Button_receive\nwait 30\n"
+			+"look commonColumn\nclick Button_level\nwait 30\nscreens\n","ThreeDayRun");
+		Assert.Matches("screens: .*awesomeItem.* threeDay",re[0]);
 		Assert.Matches("threeDayUI\\(Clone\\)/node_time/Text_time text=\"19d 23:",re[0]);
 		Assert.Contains("threeDayUI(Clone)/Button_level [tap] text=\"Play\"",re[0]);
+		Assert.Contains("threeDayUI(Clone)/itemCommon0/upText text=\"x1000\"",re[0]);
+		Assert.Contains("Node_gold_Button_gold_Text_num text=\"700\"",re[0]);
 		Assert.Matches("tapped .*threeDayUI\\(Clone\\)/Button_level\nscreens: (?!.*threeDay).*enterLevel",re[0]);
-		Assert.All(Regex.Split(re[1],"\n(?! )"),e=>Assert.Matches("^System.ArgumentOutOfRangeException: Index was out of range",e));
-		Assert.Contains("HThreeDayUI.InitRewardList()",re[1]);
+		Assert.Equal("",re[1]);
 	}
 }
 
