@@ -88,12 +88,11 @@ public class HBuyPresetPropUI : HGameUIBase
                 available = HGameC.playerUtil.AdAvalible(adId, false);
             }
 
-            bool isOneLoop = HGameC.player.advertise.IsOneLoop(adId);
             // Opened without the preset-prop click flag, the panel hides when the placement
-            // reports IsOneLoop.
+            // reports IsOneLoop (asked only then: offline no placement is there to ask).
             if (PlayerUtil.presetPropClicked == false)
             {
-                if (isOneLoop)
+                if (HGameC.player.advertise.IsOneLoop(adId))
                 {
                     hide();
                 }

@@ -96,6 +96,29 @@ public class JobsHallLevelsTests
 		Assert.DoesNotContain("[Error]",output);
 	}
 	/// <summary>
+	/// The level screen's pre-level props: its two slots show the level's items (MapLevel levelItems); none in the bag,
+	/// a slot's tap offers the prop for coins; after level 1 won (500 coins) the buy picks it, and level 2 is played with
+	/// it: it is spent (400 coins) and works, its two red and black wild cards dealt into the stock.
+	/// </summary>
+	[Fact]
+	public void APreLevelPropBoughtOnTheLevelScreenIsSpentAndWorksInTheLevel()
+	{
+		string output=start(folder(),toHall+level1+"click Level_root_Button_play\nwait 30\nlook enterLevel\n"
+			+"click enterTaskBranchLevelItem0/enterLevelItem\nwait 30\nlook buyPresetProp\nclick one_buy_btn\nwait 30\nscreens\n"
+			+"click root_Button_play\nwait 300\nlook cardScene\nlook commonColumn\n");
+
+		Assert.Contains("root_item/enterTaskBranchLevelItem0/Image_item image=wildColor",output);
+		Assert.Contains("root_item/enterTaskBranchLevelItem1/Image_item image=slot",output);
+		Assert.Contains("buyPresetPropUI(Clone)/one_Text_title text=\"wildColor\"",output);
+		Assert.Contains("buyPresetPropUI(Clone)/one_buy_coin text=\"100\"",output);
+		Assert.Matches("tapped .*/one_buy_btn\nscreens: enterLevel gameOuter (?!.*buyPresetProp)",output);
+		Assert.Contains("Spare/6/rotate/clickImg/anim/Root/Prop(Clone)/CardBg image=redCard",output);
+		Assert.Contains("Spare/7/rotate/clickImg/anim/Root/Prop(Clone)/CardBg image=blackCard",output);
+		Assert.Contains("Node_gold_Button_gold_Text_num text=\"400\"",output);
+		Assert.DoesNotContain("[Error]",output);
+		Assert.DoesNotContain("[Exception]",output);
+	}
+	/// <summary>
 	/// Job 2: level 2 lost: both stock cards drawn with no move left, the player ends the level (the end button), the
 	/// fail side of the end screen shows; closed, the level screen offers a retry, closed, the hall: still at level 2,
 	/// the coins of level 1 kept, and so after a second start.
