@@ -9,14 +9,16 @@ public class JobsPlaybackTests
 	/// <summary>
 	/// Level 1 is won (its record kept); the server makes the player a card playback tester (gmType 2), so the settings
 	/// tab shows the card playback row, which opens the search; the server's list holds the level's record, which,
-	/// chosen, is played back in the level to its end.
+	/// chosen, is played back in the level to its end. The record keeps the real time between taps and the playback waits it
+	/// out in frames: the taps on the cards are a second apart, as 30 frames are on a device, so each card's turn has ended
+	/// when the next tap is played back.
 	/// </summary>
 	[Fact]
 	public void ALevelWonIsWatchedBackFromTheSettingsTab()
 	{
 		string[] re=JobsBoardGamesTests.start(Path.Combine(Path.GetTempPath(),"JobsPlaybackTests-"+Guid.NewGuid().ToString("N")),
-			"wait 10\nclick bottom_Button\nwait 150\nclick Level_root_Button_play\nwait 30\nclick root_Button_play\nwait 300\nclick Desktop/2\nwait 30\n"
-			+"click Desktop/1\nwait 30\nclick Desktop/3\nwait 300\nclick endGameUI(Clone)/Button_receive\nwait 300\n"
+			"wait 10\nclick bottom_Button\nwait 150\nclick Level_root_Button_play\nwait 30\nclick root_Button_play\nwait 300\nclick Desktop/2\nwait 30\nsleep 1000\n"
+			+"click Desktop/1\nwait 30\nsleep 1000\nclick Desktop/3\nwait 300\nclick endGameUI(Clone)/Button_receive\nwait 300\n"
 			+"answer 15399 i:2\nclick Button_open\nwait 30\nclick tabRoot/tab3\nwait 10\nlook functionGroup\nclick cardPlayback_btn\nwait 30\nscreens\n"
 			+"type InputField 1\nclick Button_search\nrecords\nwait 10\nlook cardOuterPlayback\nclick g0/Button\nrecord\nwait 120\nscreens\nlook cardInnerPlayback\nwait 300\nscreens\n","PlaybackRun");
 
@@ -36,7 +38,8 @@ public static class PlaybackRun
 {
 	/// <summary>
 	/// BoardGamesRun.commands(script) and beside its lines "records" (the server's record list: the record the last
-	/// level played sent, as the game wrote it) and "record" (the server's answer with that record itself).
+	/// level played sent, as the game wrote it), "record" (the server's answer with that record itself) and "sleep N" (N
+	/// milliseconds of real time pass, as a player waits between taps; the start runs its frames without waiting).
 	/// </summary>
 	public static string[] commands(string script)
 	{
@@ -44,6 +47,8 @@ public static class PlaybackRun
 		{
 			if(line=="records")
 				answer(output,ReGetCardRecordListResponse.dataID,true);
+			else if(line.StartsWith("sleep "))
+				System.Threading.Thread.Sleep(int.Parse(line.Substring(6)));
 			else if(line=="record")
 				answer(output,ReGetCardRecordInfoResponse.dataID,false);
 			else
