@@ -171,6 +171,11 @@ public class BuildBlockControl : Singleton<BuildBlockControl>
     /// </summary>
     private void EditMapBlock()
     {
+        // The old grid's block objects go with it, as in LoadMapBLock.
+        foreach (BuildingBlock old in _buildingBlockMap.getValues())
+        {
+            old?.Destroy();
+        }
         _buildingBlockMap = new IntObjectMap<BuildingBlock>();
         for (int i = 0; i < m_blockX; i++)
         {
@@ -536,12 +541,13 @@ public class BuildBlockControl : Singleton<BuildBlockControl>
         }
 
         /// <summary>
-        /// Only drops the collider reference. The block's GameObject is left in place.
+        /// Destroys the block's GameObject (with its collider) and drops the reference.
         /// </summary>
         public void Destroy()
         {
             if (blockBoxCollider != null)
             {
+                UnityEngine.Object.Destroy(blockBoxCollider.gameObject);
                 blockBoxCollider = null;
             }
         }
