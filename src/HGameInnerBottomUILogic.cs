@@ -516,6 +516,7 @@ public class HGameInnerBottomUILogic : HGameUILogicBase
 
 		moreCardsImg.raycastTarget = false;
 		moreCardsAdImg.raycastTarget = false;
+		moreCardsGPImg.raycastTarget = false;
 		moreCardsCloverImg.raycastTarget = false;
 
 		endGameImg.raycastTarget = false;

@@ -21,7 +21,7 @@ public static class Start
 	/// <summary>
 	/// The commands, one a line.
 	/// </summary>
-	public const string help="wait N: run N frames; click PATH: tap the active object whose path ends with PATH; type PATH TEXT: type TEXT into the input field whose path ends with PATH and end the edit; drag FROM TO: drag the active object whose path ends with FROM to where the one whose path ends with TO is shown; screens: the screens shown; look NAME: what a screen (or a scene root, cardScene) shows; quit";
+	public const string help="wait N: run N frames; click PATH: tap the active object whose path ends with PATH (one the event system's raycast reaches); type PATH TEXT: type TEXT into the input field whose path ends with PATH and end the edit; drag FROM TO: drag the active object whose path ends with FROM to where the one whose path ends with TO is shown; screens: the screens shown; look NAME: what a screen (or a scene root, cardScene) shows; quit";
 
 	private static TextWriter _out;
 	private static bool _fast;
@@ -297,24 +297,119 @@ public static class Start
 	/// </summary>
 	private static int sortingOrder(Transform t)
 	{
-		for(;t!=null;t=t.parent)
-		{
-			Canvas canvas=t.GetComponent<Canvas>();
-
-			if(canvas!=null)
-				return canvas.sortingOrder;
-		}
-
-		return 0;
+		Canvas canvas=canvasOf(t);
+		return canvas!=null ? canvas.sortingOrder : 0;
 	}
 
 	/// <summary>
-	/// Taps the active object whose path ends with path: pointer down, up and click, sent as the event system sends
-	/// them. Of several, the one drawn on top is tapped.
+	/// The nearest enabled canvas at or above t (null: none), looked for without making one on a blank placeholder.
+	/// </summary>
+	private static Canvas canvasOf(Transform t)
+	{
+		for(;t!=null;t=t.parent)
+		{
+			foreach(Canvas canvas in t.GetComponents<Canvas>())
+			{
+				if(canvas.enabled)
+					return canvas;
+			}
+		}
+
+		return null;
+	}
+
+	/// <summary>
+	/// The graphic a raycast hits on t: its Image, else its other graphic (a blank placeholder makes the label the code
+	/// asks for on the object itself, where a prefab has it on a child); null: none.
+	/// </summary>
+	private static Graphic ownGraphic(Transform t)
+	{
+		Graphic[] graphics=t.GetComponents<Graphic>();
+		return graphics.OfType<Image>().FirstOrDefault() ?? graphics.FirstOrDefault();
+	}
+
+	/// <summary>
+	/// Whether a tap on go reaches it as the event system's raycast finds it. On a canvas the graphic raycaster hits an
+	/// enabled graphic that is a raycast target, under no canvas group that blocks raycasts and let through by its
+	/// raycast filters: go's own, or a child's that passes the tap on to the same handler. An object with no graphic
+	/// is a blank placeholder whose art is missing: hit where no canvas group blocks. Off a canvas (the level's cards,
+	/// the town) the physics raycaster's colliders are not modelled: hit.
+	/// </summary>
+	private static bool raycastHits(GameObject go)
+	{
+		if(canvasOf(go.transform)==null)
+			return true;
+
+		return ownGraphic(go.transform)==null ? passesFilters(go.transform) : hitsThrough(go.transform,tapHandler(go));
+	}
+
+	private static bool hitsThrough(Transform t,GameObject handler)
+	{
+		Graphic graphic=ownGraphic(t);
+
+		if(graphic!=null && graphic.enabled && graphic.raycastTarget && passesFilters(t))
+			return true;
+
+		for(int i=0;i<t.childCount;++i)
+		{
+			Transform child=t.GetChild(i);
+
+			if(child.gameObject.activeInHierarchy && tapHandler(child.gameObject)==handler && hitsThrough(child,handler))
+				return true;
+		}
+
+		return false;
+	}
+
+	/// <summary>
+	/// The raycast filters from t up, as Graphic.Raycast walks them: a canvas group that blocks no raycasts stops the hit
+	/// (the groups above one that ignores its parents are not asked), a filter (an Image's alpha test) must let the
+	/// point through; a canvas that overrides sorting ends the walk.
+	/// </summary>
+	private static bool passesFilters(Transform t)
+	{
+		Vector2 point=screenPosition(t);
+		Canvas root=canvasOf(t);
+		Camera camera=root!=null ? root.rootCanvas.worldCamera : null;
+		bool groupsIgnored=false;
+
+		for(;t!=null;t=t.parent)
+		{
+			bool overrides=false;
+
+			foreach(Component c in t.GetComponents<Component>())
+			{
+				if(c is Canvas canvas && canvas.overrideSorting)
+					overrides=true;
+
+				if(c is CanvasGroup group)
+				{
+					if(!group.enabled || groupsIgnored)
+						continue;
+
+					groupsIgnored=group.ignoreParentGroups;
+
+					if(!group.blocksRaycasts)
+						return false;
+				}
+				else if(c is ICanvasRaycastFilter filter && !(c is Behaviour b && !b.enabled) && !filter.IsRaycastLocationValid(point,camera))
+					return false;
+			}
+
+			if(overrides)
+				break;
+		}
+
+		return true;
+	}
+
+	/// <summary>
+	/// Taps the active object whose path ends with path and that the event system's raycast reaches: pointer down, up and
+	/// click, sent as the event system sends them. Of several, the one drawn on top is tapped.
 	/// </summary>
 	private static void click(string path)
 	{
-		List<GameObject> found=find(path,go=>tapHandler(go)!=null);
+		List<GameObject> found=find(path,go=>tapHandler(go)!=null && raycastHits(go));
 
 		if(found.Count==0)
 		{
@@ -422,8 +517,9 @@ public static class Start
 	}
 
 	/// <summary>
-	/// Prints the active objects of a screen (its name in HGameUI) or of a root object that can be tapped, hold a text
-	/// or show an image, with the text and the sprite's name.
+	/// Prints the active objects of a screen (its name in HGameUI) or of a root object that can be tapped (that the
+	/// event system's raycast reaches; "off" where a button is not interactable), hold a text or show an image, with
+	/// the text and the sprite's name.
 	/// </summary>
 	private static void look(string name)
 	{
@@ -465,15 +561,16 @@ public static class Start
 			return;
 
 		StringBuilder sb=new StringBuilder();
+		bool hit=tapHandler(t.gameObject)==t.gameObject && raycastHits(t.gameObject);
 
 		foreach(Component c in t.GetComponents<Component>())
 		{
 			if(c is Behaviour b && !b.enabled)
 				continue;
 
-			if(c is Selectable s)
-				sb.Append(s.interactable ? " [tap]" : " [tap, off]");
-			else if(c is IPointerClickHandler || c is IPointerDownHandler)
+			if(c is Selectable s && hit)
+				sb.Append(s.IsInteractable() ? " [tap]" : " [tap, off]");
+			else if((c is IPointerClickHandler || c is IPointerDownHandler) && hit && !(c is Selectable))
 				sb.Append(" [tap]");
 
 			if(c is Text text)

@@ -39,8 +39,8 @@ public class Jobs17MoreTests
 
 	/// <summary>
 	/// Job 2: level 2's stock drawn with no move left, the offer of five more cards costs 100 coins; paid with coins
-	/// the five cards come into the stock and the level goes on (one of them drawn); the coins paid are gone from the
-	/// column, also after a second start.
+	/// the five cards come into the stock and the level goes on (one of them drawn; the end button shows again once all
+	/// are drawn); the coins paid are gone from the column, also after a second start.
 	/// </summary>
 	[Fact]
 	public void TheOfferOfMoreCardsPaidWithCoinsAddsFiveCardsToTheStock()
@@ -48,6 +48,7 @@ public class Jobs17MoreTests
 		string dir=folder();
 		string output=start(dir,toLevel2+"click Spare/4\nwait 30\nclick Spare/5\nwait 60\nlook gameInner\n"
 			+"click BottomAll_MoreCards_root_btn\nwait 120\nlook cardScene\nclick Spare/10\nwait 60\nlook cardScene\n"
+			+"click Spare/10\nwait 30\nclick Spare/10\nwait 30\nclick Spare/10\nwait 30\nclick Spare/10\nwait 60\n"
 			+"click BottomAll_EndGame_Button\nwait 300\nlook endGame\nclick endGameUI(Clone)/Button_Close\nwait 300\n"
 			+"click enterLevelUI(Clone)/Button_close\nwait 300\nlook commonColumn\n");
 

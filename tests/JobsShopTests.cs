@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using ShineEngine;
 using UnityEngine;
@@ -37,19 +38,19 @@ public class JobsShopTests
 	/// <summary>
 	/// Job 1: the currency column's gold button opens the shop, which lists its goods; a buy with money goes on only
 	/// online (offline the shop stays as it is, no alert), and connected it ends unpaid at the store; nothing is granted.
-	/// In level 1, the stock drawn, the offer of more cards the coins don't cover opens the same shop, whose buy ends
-	/// unpaid too.
+	/// In level 2, the stock drawn and the coins of level 1 all paid for more cards, the offer of more cards the coins
+	/// don't cover opens the same shop, whose buy ends unpaid too.
 	/// </summary>
 	[Fact]
 	public void TheColumnsGoldButtonOpensTheShopAndABuyEndsUnpaid()
 	{
 		string[] re=(string[])run(folder(),"commands",JobsShopRun.toHall+"click Node_gold_Button_gold\nwait 60\nscreens\nlook shop\n"
 			+"click sScroll/g0/gold_gold1/Button\nwait 10\nscreens\n!online\nclick sScroll/g0/gold_gold1/Button\nwait 30\nlook alert2\n"
-			+"click alert2UI(Clone)/Button_yes\nwait 10\nclick shopUI(Clone)/Button_close\nwait 30\nclick Level_root_Button_play\nwait 30\nclick root_Button_play\nwait 300\n"
-			+"click Desktop/2\nwait 30\nclick Spare/8\nwait 30\nclick Spare/7\nwait 30\nclick Spare/6\nwait 30\nclick Spare/5\nwait 60\n"
+			+"click alert2UI(Clone)/Button_yes\nwait 10\nclick shopUI(Clone)/Button_close\nwait 30\n"+level1+"click Level_root_Button_play\nwait 30\nclick root_Button_play\nwait 300\n"
+			+"click Spare/4\nwait 30\nclick Spare/5\nwait 60\n"+moreCards(10)+moreCards(15)+moreCards(20)+moreCards(25)+moreCards(30)
 			+"click BottomAll_MoreCards_root_btn\nwait 120\nscreens\nlook shop\nclick sScroll/g0/gold_gold1/Button\nwait 30\nlook alert2\n");
 		string output=re[0];
-		string inLevel=output.Substring(output.IndexOf("tapped UIRoot/gameInnerUI(Clone)/BottomAll_MoreCards/BottomAll_MoreCards_root_btn"));
+		string inLevel=output.Substring(output.LastIndexOf("tapped UIRoot/gameInnerUI(Clone)/BottomAll_MoreCards/BottomAll_MoreCards_root_btn"));
 
 		Assert.Equal("",re[1]);
 		Assert.Contains("tapped UIRoot/commonColumnUI(Clone)/Node_gold_Button_gold",output);
@@ -61,8 +62,18 @@ public class JobsShopTests
 		Assert.Matches("screens: gameInner shop ",inLevel);
 		Assert.Contains("sScroll/g3/gold_gold2/gold_gold_Text_name text=\"5,500\"",inLevel);
 		Assert.Contains("alert2UI(Clone)/Text_word1 text=\"PurchasingUnavailable\"",inLevel);
-		//nothing granted: the coins are as the hall left them
-		Assert.Equal(re[2],re[3]);
+		//nothing granted: the coins of level 1 are all paid for more cards
+		Assert.Equal("0",re[3]);
+	}
+
+	/// <summary>Level 1 from the hall, won by taps on its cards, and back to the hall from the end screen.</summary>
+	const string level1="click Level_root_Button_play\nwait 30\nclick root_Button_play\nwait 300\n"
+		+"click Desktop/2\nwait 30\nclick Desktop/1\nwait 30\nclick Desktop/3\nwait 300\nclick Button_receive\nwait 300\n";
+
+	/// <summary>The offer of more cards paid with 100 coins, and the five cards it brings drawn (the top one, named top).</summary>
+	static string moreCards(int top)
+	{
+		return "click BottomAll_MoreCards_root_btn\nwait 120\n"+string.Concat(Enumerable.Repeat("click Spare/"+top+"\nwait 30\n",5));
 	}
 
 	/// <summary>
