@@ -381,6 +381,8 @@ public static class Start
 		data.pressPosition=data.position;
 		data.pointerCurrentRaycast=new RaycastResult{gameObject=go,screenPosition=data.position};
 		data.pointerPressRaycast=data.pointerCurrentRaycast;
+		//the camera of the canvas pressed, as its raycaster gives it to the handlers
+		data.pressEventCamera=go.GetComponentInParent<Canvas>()?.rootCanvas.worldCamera;
 		Input.mousePosition=data.position;
 		Host.setKey(KeyCode.Mouse0,true);
 		frame();

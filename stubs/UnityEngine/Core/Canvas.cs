@@ -10,7 +10,7 @@ namespace UnityEngine
 		WorldSpace = 2
 	}
 
-	/// <summary>A UI root; a root canvas in screen space spans the screen (its RectTransform is sized to Screen).</summary>
+	/// <summary>A UI root; a root canvas in screen space spans the screen (its RectTransform is sized to Screen), one drawn by a camera planeDistance in front of it.</summary>
 	[RequireComponent(typeof(RectTransform))]
 	public sealed class Canvas : Behaviour
 	{
@@ -30,7 +30,17 @@ namespace UnityEngine
 
 		public bool overrideSorting { get; set; }
 
-		public Camera worldCamera { get; set; }
+		private Camera m_WorldCamera;
+
+		public Camera worldCamera
+		{
+			get { return m_WorldCamera; }
+			set
+			{
+				m_WorldCamera = value;
+				fitScreen();
+			}
+		}
 
 		public string sortingLayerName { get; set; } = "Default";
 
@@ -95,6 +105,8 @@ namespace UnityEngine
 			rt.m_SizeDelta = new Vector2(Screen.width / m_ScaleFactor, Screen.height / m_ScaleFactor);
 			rt.m_LocalScale = new Vector3(m_ScaleFactor, m_ScaleFactor, m_ScaleFactor);
 			rt.m_AnchoredPosition = new Vector2(Screen.width / 2f, Screen.height / 2f);
+			// a canvas drawn by a camera stands planeDistance in front of it
+			rt.m_LocalPosition = new Vector3(0f, 0f, m_RenderMode == RenderMode.ScreenSpaceCamera && m_WorldCamera != null ? m_WorldCamera.transform.position.z + planeDistance : 0f);
 		}
 	}
 

@@ -250,8 +250,8 @@ namespace UnityEngine
 		/// <summary>
 		/// A blank prefab asset with the children of its view file: a JSON object whose keys are child paths under the root
 		/// ("" the root itself), made in that order (so in that sibling order), each holding {} or the components whose fields
-		/// the code reads, by their class's full name, each with its fields as JsonUtility reads them. The children are
-		/// placeholders too: they make further parts as the code finds them.
+		/// the code reads, by their class's full name, each with its fields as JsonUtility reads them (a field that refers to
+		/// an asset gives the asset's path). The children are placeholders too: they make further parts as the code finds them.
 		/// </summary>
 		private static GameObject prefabView(string name, string json)
 		{
@@ -263,7 +263,14 @@ namespace UnityEngine
 				{
 					Type type = componentType(component.Name);
 					if (type == null) throw new UnityException("no component class " + component.Name + " for " + name + "/" + child.Name);
-					JsonUtility.FromJsonOverwrite(component.Value.ToString(), t.gameObject.GetComponent(type) ?? t.gameObject.AddComponent(type));
+					Component c = t.gameObject.GetComponent(type) ?? t.gameObject.AddComponent(type);
+					JsonUtility.FromJsonOverwrite(component.Value.ToString(), c);
+					// a field that refers to an asset (sprite atlas, texture, ...) names its path: the asset loaded from there
+					foreach (Newtonsoft.Json.Linq.JProperty field in ((Newtonsoft.Json.Linq.JObject)component.Value).Properties())
+					{
+						System.Reflection.FieldInfo f = type.GetField(field.Name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic);
+						if (f != null && typeof(Object).IsAssignableFrom(f.FieldType) && field.Value.Type == Newtonsoft.Json.Linq.JTokenType.String) f.SetValue(c, Resources.Load((string)field.Value, f.FieldType));
+					}
 				}
 			}
 			return go;
