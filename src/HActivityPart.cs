@@ -658,7 +658,7 @@ public class HActivityPart:ActivityPart
 			if (HGameC.player.miniGame.CheckIsMiniGameById(activityConfig.id))
 			{
 				// A mini game waits for the loading screen to close. It is only entered if the
-				// start flag is still set, and the flag is then cleared.
+				// start flag is still set and a pop is allowed, and the flag is then cleared.
 				if (HGameUI.loadScene.isShow)
 				{
 					HGameC.player.hscene.addSwitchAction(() =>
@@ -670,7 +670,10 @@ public class HActivityPart:ActivityPart
 					{
 						return;
 					}
-					hme.miniGame.EnterMiniGame(activityConfig.id, 1);
+					if (canPop)
+					{
+						hme.miniGame.EnterMiniGame(activityConfig.id, 1);
+					}
 					HGameC.playerSave.setBool(ConstData.ACTIVITY_START_ACTION + activityConfig.id, false);
 				},()=>!WinManager.Instance.HaveFloatWindow() && !HGameUI.loadScene.isShow, false);
 				
