@@ -49,23 +49,25 @@ public class Jobs21MoreTests
 	/// <summary>
 	/// Sub Klondike: the server names the player's ad campaign (its answer), whose keyword row picks sub game 943; on
 	/// the next start the first hall after login enters the campaign play hall, which deals the sub game's level 1. Its
-	/// close asks to confirm; the game ended, the sub-game level screen opens, whose level stops (pageView_N, pointN)
-	/// are laid out in the prefab's art, which the blank placeholder lacks: its only error.
+	/// close asks to confirm; the game ended, the sub-game level screen opens, its level stops (its prefab's view:
+	/// pageView_1 with point1, point2) showing level 1 still to play.
 	/// </summary>
 	[Fact]
 	public void SubKlondikeOpensFromTheCampaignTheServerNames()
 	{
 		string f=folder();
 		JobsBoardGamesTests.start(f,toHall+"online\nanswer 15428 s:klondike s:x\nwait 30\npause\n","Jobs21Run");
-		string[] re=JobsBoardGamesTests.start(f,"wait 10\nclick bottom_Button\nwait 300\nscreens\nlook subKlondikeInner\nclick subKlondikeInnerUI(Clone)/Button_close\nwait 30\nscreens\nlook subGameExitConfirm\nclick Button_end\nwait 300\nscreens\n","Jobs21Run");
+		string[] re=JobsBoardGamesTests.start(f,"wait 10\nclick bottom_Button\nwait 300\nscreens\nlook subKlondikeInner\nclick subKlondikeInnerUI(Clone)/Button_close\nwait 30\nscreens\nlook subGameExitConfirm\nclick Button_end\nwait 300\nscreens\nlook subGameEnterLevel\n","Jobs21Run");
 		string[] screens=Array.FindAll(re[0].Split('\n'),l=>l.StartsWith("screens: "));
 
 		Assert.Equal("screens: subKlondikeInner subKlondikeMask",screens[0]);
 		Assert.Contains("subKlondikeInnerUI(Clone)/tableau/Image6/CardNodeRoot(Clone) [tap]",re[0]);
 		Assert.Equal("screens: subKlondikeInner subGameExitConfirm subKlondikeMask",screens[1]);
 		Assert.Contains("subGameExitConfirmUI(Clone)/Button_end [tap] text=\"EndGame\"",re[0]);
-		Assert.Matches("^screens: subGameEnterLevel ",screens[2]);
-		Assert.Matches("^System.ArgumentOutOfRangeException: .*\n.*\n   at HSubGameEnterLevelUI.init\\(\\)",re[1]);
+		Assert.Equal("screens: subGameEnterLevel",screens[2]);
+		Assert.Contains("subGameEnterLevelUI(Clone)/content/pageView_1/point1/Button_level [tap]\n",re[0]);
+		Assert.Contains("subGameEnterLevelUI(Clone)/Text_collect text=\"0/2\"",re[0]);
+		Assert.Equal("",re[1]);
 	}
 }
 
