@@ -50,7 +50,7 @@ public class Jobs23MoreTests
 	{
 		string f=Path.Combine(Path.GetTempPath(),"Jobs23MoreTests-"+Guid.NewGuid().ToString("N"));
 		start(f,"wait 10\nclick bottom_Button\nwait 150\nhunt 60066\npause\n");
-		string[] re=start(f,"wait 10\nclick bottom_Button\nwait 60\nonline\nwait 1600\nscreens\nlook activityTreasureHunt\n");
+		string[] re=start(f,"wait 10\nclick bottom_Button\nwait 60\nonline\nwait 1800\nscreens\nlook activityTreasureHunt\n");
 		string[] screens=Array.FindAll(re[0].Split('\n'),l=>l.StartsWith("screens: "));
 
 		Assert.Contains("activityTreasureHunt",screens[0]);

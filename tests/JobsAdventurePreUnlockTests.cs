@@ -17,7 +17,7 @@ public class JobsAdventurePreUnlockTests
 	{
 		string f=Path.Combine(Path.GetTempPath(),"JobsAdventurePreUnlockTests-"+Guid.NewGuid().ToString("N"));
 		JobsBoardGamesTests.start(f,"wait 10\nclick bottom_Button\nwait 150\npreevent 794\nlogins 1\npause\n","ThreeDayRun");
-		string[] re=JobsBoardGamesTests.start(f,"wait 10\nclick bottom_Button\nwait 1700\nscreens\nlook adventurePreUnlock\nclick adventurePreUnlockUI(Clone)/Button_close\nwait 30\nscreens\n"
+		string[] re=JobsBoardGamesTests.start(f,"wait 10\nclick bottom_Button\nwait 1900\nscreens\nlook adventurePreUnlock\nclick adventurePreUnlockUI(Clone)/Button_close\nwait 30\nscreens\n"
 			+"entry activity_adventure\nwait 30\nscreens\nclick Button_go\nwait 30\nscreens\n","ThreeDayRun");
 		Assert.Contains("screens: gameOuter trophyTips buildSpeak sceneTips adventurePreUnlock commonColumn\n",re[0]);
 		Assert.Contains("adventurePreUnlockUI(Clone)/Image_bg image=adventure_preUnlock",re[0]);

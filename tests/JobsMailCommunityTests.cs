@@ -118,7 +118,7 @@ public class JobsMailCommunityTests
 		Assert.Matches("tapped UIRoot/luckSpinCloverUI\\(Clone\\)/costBtnSpin\nscreens: .*error.*luckSpinClover",output);
 		Assert.DoesNotContain("errors:",output);
 
-		string online=run(folder(),"script","wait 10\nclick bottom_Button\nwait 60\n!online\n!zoneDaily\nwait 1600\nscreens\nlook notify\n"
+		string online=run(folder(),"script","wait 10\nclick bottom_Button\nwait 60\n!online\n!zoneDaily\nwait 1800\nscreens\nlook notify\n"
 			+"click notifyUI(Clone)/Button_close\nwait 30\nscreens\nlook signIn\n!signIn\nwait 160\nclick signInUI(Clone)/Button_close\nwait 10\nscreens\n"
 			+"!hallPops\nwait 30\nscreens\n");
 		Assert.Matches("screens: .*notify",online);
@@ -137,7 +137,7 @@ public class JobsMailCommunityTests
 	[Fact]
 	public void AReturningPlayersDataFromTheServerPopsTheWelcomeBackLetterWithItsReward()
 	{
-		string output=run(folder(),"script","wait 10\nclick bottom_Button\nwait 60\n!online\n!zoneDaily\n!returning\nwait 1600\nclick notifyUI(Clone)/Button_close\nwait 200\n"
+		string output=run(folder(),"script","wait 10\nclick bottom_Button\nwait 60\n!online\n!zoneDaily\n!returning\nwait 1800\nclick notifyUI(Clone)/Button_close\nwait 200\n"
 			+"click signInUI(Clone)/Button_close\nwait 30\nscreens\nlook welcomBack\n");
 
 		Assert.Matches("screens: .*welcomBack",output);

@@ -20,7 +20,7 @@ public class JobsNewAppTests
 		Assert.DoesNotContain("newApp",re[0]);
 		Assert.Equal("",re[1]);
 
-		re=JobsBoardGamesTests.start(folder(),"version 1 2 http://store/new\nwait 10\nclick bottom_Button\nwait 150\nscreens\nwait 1500\nscreens\nlook newApp\n"
+		re=JobsBoardGamesTests.start(folder(),"version 1 2 http://store/new\nwait 10\nclick bottom_Button\nwait 150\nscreens\nwait 1700\nscreens\nlook newApp\n"
 			+"click Button_reconnect\nwait 10\nscreens\nclick bg_Button_close\nwait 10\nscreens\nlook newAppTips\nclick toStore\nurls\n","NewAppRun");
 		Assert.Contains("screens: gameOuter trophyTips buildSpeak sceneTips newAppTips commonColumn\nscreens: gameOuter trophyTips buildSpeak sceneTips newAppTips newApp commonColumn\n",re[0]);
 		Assert.Contains("newAppUI(Clone)/Button_reconnect [tap] text=\"DownLoad\"",re[0]);

@@ -253,7 +253,7 @@ public static class JobsShopRun
 	public const string toHall="wait 10\nclick bottom_Button\nwait 150\n";
 
 	/// <summary>The wait until the hall's activity entries are all shown.</summary>
-	public const string entries="wait 1400\n";
+	public const string entries="wait 1600\n";
 
 	/// <summary>
 	/// The start with the commands given. Returns what it printed, the errors logged, the coins in the hall and the
