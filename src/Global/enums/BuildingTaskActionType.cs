@@ -1,6 +1,7 @@
 /// <summary>
-/// BuildingTaskActionType constants. The code shows no numbers for them: they are numbered in name order
-/// from 1, so that each is distinct and none is 0.
+/// BuildingTaskActionType constants, numbered in name order from 1, so that each is distinct and none is 0; but
+/// DayNight 3 and NightColor 5, the numbers their actions' GetTaskActionType return, and CameraFollowBuilding and
+/// ChangeDinnerPartyTab on the numbers these left.
 /// </summary>
 public class BuildingTaskActionType
 {
@@ -8,13 +9,13 @@ public class BuildingTaskActionType
 	
 	public const int CameraFollow=2;
 	
-	public const int CameraFollowBuilding=3;
+	public const int CameraFollowBuilding=6;
 	
 	public const int ChangeCalendarPage=4;
 	
-	public const int ChangeDinnerPartyTab=5;
+	public const int ChangeDinnerPartyTab=12;
 	
-	public const int DayNight=6;
+	public const int DayNight=3;
 	
 	public const int Delay=7;
 	
@@ -26,7 +27,7 @@ public class BuildingTaskActionType
 	
 	public const int Makeup=11;
 	
-	public const int NightColor=12;
+	public const int NightColor=5;
 	
 	public const int NpcBehavior=13;
 	
