@@ -44,7 +44,8 @@ public class Jobs17PartQcTests
 			+"click Desktop/2\nwait 30\nclick Desktop/1\nwait 30\nclick Desktop/3\nwait 300\nclick Button_receive\nwait 300\nquit\n");
 		string[] re=(string[])start(folder,"JobsShopRun","wait 10\nclick bottom_Button\nwait 1650\nclick Button_info\nwait 30\nscreens\n"
 			+"look activityImageHelp\nclick activityImageHelpUI(Clone)/Image\nwait 30\n!online\nclick gift/gift_temp(Clone)\nwait 60\n"
-			+"!resp 15498 i:427 i:0\nwait 30\nlook continuousChallenge\nclick continuousChallengeUI(Clone)/Button_close\nwait 60\nscreens\n");
+			+"!resp 15498 i:427 i:0\nwait 30\nlook continuousChallenge\nclick continuousChallengeUI(Clone)/Button_close\nwait 60\n"
+			+"click multiCoreQuestionnaireUI(Clone)/bg_Button_close\nwait 10\nscreens\n");
 		string output=re[0];
 
 		Assert.Equal("",re[1]);

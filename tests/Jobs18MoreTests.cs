@@ -11,8 +11,9 @@ public class Jobs18MoreTests
 
 	const string wonLevel1="click Level_root_Button_play\nwait 30\nclick root_Button_play\nwait 300\nclick Desktop/2\nwait 30\nclick Desktop/1\nwait 30\nclick Desktop/3\nwait 300\n";
 
-	/// <summary>On the start after a won level the continuous challenge pops, with its level reward: both closed.</summary>
-	const string challengeClosed="click awesomeItemUI(Clone)/Button_receive\nwait 60\nclick continuousChallengeUI(Clone)/Button_close\n";
+	/// <summary>On the start after a won level the continuous challenge pops, with its level reward, then the questionnaire: all closed.</summary>
+	const string challengeClosed="click awesomeItemUI(Clone)/Button_receive\nwait 60\nclick continuousChallengeUI(Clone)/Button_close\nwait 30\n"
+		+"click multiCoreQuestionnaireUI(Clone)/bg_Button_close\n";
 
 	/// <summary>TownRun.play in a fresh context with its saves in folder: what the start printed, the errors logged.</summary>
 	static string play(string folder,string commands,byte[] answer=null,string after="")
@@ -132,7 +133,7 @@ public class Jobs18MoreTests
 		w.writeInt(2);
 		w.endWriteObj(pos);
 
-		string output=play(dir,toHall+"wait 1600\n"+challengeClosed+"wait 30\nclick Button_lte\nwait 200\nlook gameOuter\nclick Scroll_left/g0/Button\nwait 600\nscreens\nclick personalPopItem_1\nwait 60\nlook personalAdventureRoom\nclick btnTaskOk\nwait 100\nscreens\n",
+		string output=play(dir,toHall+"wait 1700\n"+challengeClosed+"wait 30\nclick Button_lte\nwait 200\nlook gameOuter\nclick Scroll_left/g0/Button\nwait 600\nscreens\nclick personalPopItem_1\nwait 60\nlook personalAdventureRoom\nclick btnTaskOk\nwait 100\nscreens\n",
 			w.getByteArray(),"wait 30\nscreens\nlook roomCompletedLte\nlook personalAdventureRoom\nwait 600\nscreens\nlook roomCompletedLte\nlook gameOuter\nclick gameOuterLte(Clone)/Button_close\nwait 300\nscreens\n");
 		Assert.Contains("gameOuterLte(Clone)/Scroll_left/g0/Text_lteNowLevel text=\"1\"",output);
 		Assert.Contains("screens: gameOuter trophyTips buildSpeak sceneTips personalAdventureRoom personalAdventureMask commonColumn",output);
@@ -158,7 +159,7 @@ public class Jobs18MoreTests
 		string dir=Path.Combine(Path.GetTempPath(),"Jobs18MoreTests-"+Guid.NewGuid().ToString("N"));
 		play(dir,toHall+wonLevel1);
 
-		string output=play(dir,toHall+"wait 1600\n"+challengeClosed+"wait 30\nclick Button_lte\nwait 200\nclick Scroll_left/g0/Button\nwait 600\nclick Button_roomClose\nwait 300\nscreens\nlook gameOuter\n"
+		string output=play(dir,toHall+"wait 1700\n"+challengeClosed+"wait 30\nclick Button_lte\nwait 200\nclick Scroll_left/g0/Button\nwait 600\nclick Button_roomClose\nwait 300\nscreens\nlook gameOuter\n"
 			+"click Scroll_left/g0/Button\nwait 600\nscreens\n");
 		string[] enters=output.Replace("\r","").Split("tapped UIRoot/gameOuterUI(Clone)/lte/gameOuterLte(Clone)/Scroll_left/g0/Button");
 		Assert.Equal(3,enters.Length);

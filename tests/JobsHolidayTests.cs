@@ -23,7 +23,7 @@ public class JobsHolidayTests
 		Assert.Equal("",re[1]);
 
 		re=JobsBoardGamesTests.start(f,"wait 10\nclick bottom_Button\nwait 1800\nclick awesomeItemUI(Clone)/Button_receive\nwait 60\nclick continuousChallengeUI(Clone)/Button_close\nwait 300\n"
-			+"screens\nlook holidayActivity\nclick Button_preview\nwait 60\nscreens\nclick holidayPreviewUI(Clone)/Image\nwait 30\nclick g0/Image_bg\nwait 60\nscreens\n"
+			+"click multiCoreQuestionnaireUI(Clone)/bg_Button_close\nwait 10\nscreens\nlook holidayActivity\nclick Button_preview\nwait 60\nscreens\nclick holidayPreviewUI(Clone)/Image\nwait 30\nclick g0/Image_bg\nwait 60\nscreens\n"
 			+"online\nclick bottom_Button_check\nwait 60\nscreens\npause\n","ThreeDayRun");
 		string[] screens=Array.FindAll(re[0].Split('\n'),l=>l.StartsWith("screens: "));
 		Assert.Equal("screens: gameOuter trophyTips holidayActivity buildSpeak sceneTips commonColumn",screens[0]);
@@ -34,7 +34,7 @@ public class JobsHolidayTests
 		Assert.Equal("screens: gameOuter trophyTips buildSpeak sceneTips commonColumn",screens[3]);
 		Assert.Equal("",re[1]);
 
-		re=JobsBoardGamesTests.start(f,"wait 10\nclick bottom_Button\nwait 1800\nscreens\n");
+		re=JobsBoardGamesTests.start(f,"wait 10\nclick bottom_Button\nwait 1800\nclick multiCoreQuestionnaireUI(Clone)/bg_Button_close\nwait 10\nscreens\n");
 		Assert.Contains("screens: gameOuter trophyTips buildSpeak sceneTips commonColumn",re[0]);
 		Assert.Equal("",re[1]);
 	}

@@ -14,6 +14,10 @@ public class JobsScreensOpenedTests
 	const string wonLevel1="click Level_root_Button_play\nwait 30\nclick root_Button_play\nwait 300\n"
 		+"click Desktop/2\nwait 30\nclick Desktop/1\nwait 30\nclick Desktop/3\nwait 300\nclick Button_receive\nwait 300\n";
 
+	/// <summary>The pops of a start after level 1 won closed: the challenge's reward, the challenge, the questionnaire.</summary>
+	const string pops="click awesomeItemUI(Clone)/Button_receive\nwait 60\nclick continuousChallengeUI(Clone)/Button_close\nwait 30\n"
+		+"click multiCoreQuestionnaireUI(Clone)/bg_Button_close\nwait 30\n";
+
 	static string folder()
 	{
 		return Path.Combine(Path.GetTempPath(),"JobsScreensOpenedTests-"+Guid.NewGuid().ToString("N"));
@@ -48,24 +52,28 @@ public class JobsScreensOpenedTests
 		string dir=folder();
 		JobsBoardGamesTests.start(dir,toHall+wonLevel1+"quit\n");
 		string[] re=JobsBoardGamesTests.start(dir,"wait 10\nclick bottom_Button\nwait 1650\nclick awesomeItemUI(Clone)/Button_receive\nwait 60\n"
-			+"click continuousChallengeUI(Clone)/Button_close\nwait 30\nscreens\nlook multiCoreQuestionnaire\nclick Button_reconnect\nurls\n","NewAppRun");
+			+"click continuousChallengeUI(Clone)/Button_close\nwait 30\nscreens\nlook multiCoreQuestionnaire\nclick Button_reconnect\nurls\n"
+			+"click bg_Button_close\nwait 30\nscreens\n","NewAppRun");
 
 		Assert.Contains("screens: gameOuter trophyTips buildSpeak sceneTips multiCoreQuestionnaire commonColumn",re[0]);
 		Assert.Contains("multiCoreQuestionnaireUI(Clone)/Text_title text=\"Multicore_desc_2\"",re[0]);
 		Assert.Contains("multiCoreQuestionnaireUI(Clone)/Button_reconnect [tap] text=\"Multicore_desc_5\"",re[0]);
 		Assert.Contains("tapped UIRoot/multiCoreQuestionnaireUI(Clone)/Button_reconnect\nopened: https://questionnaire.invalid/?id=0\n",re[0]);
+		Assert.EndsWith("screens: gameOuter trophyTips buildSpeak sceneTips commonColumn\n",re[0]);
 		Assert.Equal("",re[1]);
 	}
 
 	/// <summary>
-	/// The wardrobe slots wheel: with the server's slot data (message 15435, 3 spins made), its hall entry opens the
-	/// wheel with its points bar's chest and its time left; the info button opens its help; offline a spin stops at
-	/// its online check, silently.
+	/// The wardrobe slots wheel: level 1 won (activity 428 opens at main level 2), on the next start, with the server's
+	/// slot data (message 15435, 3 spins made), its hall entry opens the wheel with its points bar's chest and its time
+	/// left; the info button opens its help; offline a spin stops at its online check, silently.
 	/// </summary>
 	[Fact]
 	public void TheWardrobeWheelsEntryOpensItAndItsInfoButtonItsHelp()
 	{
-		string[] re=JobsBoardGamesTests.start(folder(),"wait 10\nclick bottom_Button\nwait 1500\nanswer 15435 i:428 O:FruitSlotOneData;slotTimes=3\n"
+		string dir=folder();
+		JobsBoardGamesTests.start(dir,toHall+wonLevel1+"quit\n");
+		string[] re=JobsBoardGamesTests.start(dir,"wait 10\nclick bottom_Button\nwait 1650\n"+pops+"answer 15435 i:428 O:FruitSlotOneData;slotTimes=3\n"
 			+"entry activity_wardrobeSlotsWheel\nwait 30\nlook wardrobeSlotsWheel\nclick middle_Button_info\nwait 30\nscreens\nlook activityImageHelp3\n"
 			+"click CloseBtn\nwait 30\nclick middle_Button_start\nwait 30\nscreens\n");
 		string[] screens=Array.FindAll(re[0].Split('\n'),l=>l.StartsWith("screens: "));
