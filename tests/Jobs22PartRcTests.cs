@@ -50,4 +50,32 @@ public class Jobs22PartRcTests
 		Assert.Contains("dreamFloristOrderUI(Clone)/repairItem/text text=\"x10\"",re[0]);
 		Assert.Equal("",re[1]);
 	}
+
+	/// <summary>
+	/// A pot planted and grown: the seed the server granted is planted from the pot's flower disc (the pot and the disc laid
+	/// out from the screen's view; the screen takes a tap 100 ms of real time after the last), the server's planting
+	/// answer starts the flower's countdown, three drops of water make it bloom, so the harvest button turns on; after a
+	/// second start the grown pot is still ready to harvest.
+	/// </summary>
+	[Fact]
+	public void APotIsPlantedAndGrownAndKept()
+	{
+		string dir=Path.Combine(Path.GetTempPath(),"Jobs22PartRcTests-"+Guid.NewGuid().ToString("N"));
+		string[] re=JobsBoardGamesTests.start(dir,"wait 10\nclick bottom_Button\nwait 1400\n!online\n!add 44805 1 0\n!add 44802 3 0\nentry activity_dreamFlorist\nwait 60\n"
+			+"click potRoot/pot1/Button_item\nwait 150\nlook dreamFlorist\nclick flowerDisc/flower1/Button_item\nwait 30\n!resp 15623 i:4480 i:1 i:44805\nwait 60\nlook dreamFlorist\n"
+			+"click pot1/Button_water\nwait 30\n!resp 15626 i:4480 i:1 i:3 l:0\nwait 90\nlook dreamFlorist\n","JobsCollectEventsRun");
+		string[] looks=re[0].Split("UIRoot/dreamFloristUI(Clone):\n");
+
+		Assert.Contains("flowerDisc/flower1/Text_seedNum text=\"1\"",looks[1]);
+		Assert.Matches("potRoot/dreamFloristPotItem_w/Text_countDown text=\"0[23]:[0-9][0-9]\"",looks[2]);
+		Assert.Contains("potRoot/dreamFloristPotItem_w/Text_water text=\"3\"",looks[2]);
+		Assert.Contains("dreamFloristUI(Clone)/Button_reap [tap, off]",looks[2]);
+		Assert.Contains("dreamFloristUI(Clone)/Button_reap [tap]\n",looks[3]);
+		Assert.Equal("",re[1]);
+
+		string[] second=JobsBoardGamesTests.start(dir,"wait 10\nclick bottom_Button\nwait 1400\n!online\nentry activity_dreamFlorist\nwait 60\nlook dreamFlorist\n","JobsCollectEventsRun");
+
+		Assert.Contains("dreamFloristUI(Clone)/Button_reap [tap]\n",second[0]);
+		Assert.Equal("",second[1]);
+	}
 }

@@ -38,4 +38,24 @@ public class Jobs22PartSTests
 		Assert.Contains("dreamFloristUI(Clone)/1/Image image=dreamFloristBoxOpen",re[0].Substring(re[0].IndexOf("answer DreamFloristReceivedRewardResultResponse")));
 		Assert.Equal("",re[1]);
 	}
+
+	/// <summary>
+	/// The pass's pot, as the florist's: the granted seed planted from its flower disc, watered to bloom by the server's
+	/// answers, and harvested by the harvest button, which the server's harvest answer turns off again.
+	/// </summary>
+	[Fact]
+	public void ThePassPotIsPlantedGrownAndHarvested()
+	{
+		string[] re=JobsBoardGamesTests.start(Path.Combine(Path.GetTempPath(),"Jobs22PartSTests-"+Guid.NewGuid().ToString("N")),
+			"wait 10\nclick bottom_Button\nwait 1400\n!online\n!add 44805 1 0\n!add 44802 3 0\nentry activity_dreamFloristBP\nwait 60\nclick potRoot/pot1/Button_item\nwait 150\n"
+			+"click flowerDisc/flower1/Button_item\nwait 30\n!resp 15623 i:4760 i:2 i:44805\nwait 60\nlook dreamFloristBP\nclick Button_water\nwait 30\n!resp 15626 i:4760 i:2 i:3 l:0\nwait 90\n"
+			+"look dreamFloristBP\nclick Button_reap\nwait 30\n!resp 15621 i:4760 n:1 i:2\nwait 90\nlook dreamFloristBP\n","JobsCollectEventsRun");
+		string[] looks=re[0].Split("UIRoot/dreamFloristBPUI(Clone):\n");
+
+		Assert.Matches("potRoot/dreamFloristPotItem_w/Text_countDown text=\"0[23]:[0-9][0-9]\"",looks[1]);
+		Assert.Contains("dreamFloristBPUI(Clone)/Button_reap [tap, off]",looks[1]);
+		Assert.Contains("dreamFloristBPUI(Clone)/Button_reap [tap]\n",looks[2]);
+		Assert.Contains("dreamFloristBPUI(Clone)/Button_reap [tap, off]",looks[3]);
+		Assert.Equal("",re[1]);
+	}
 }
