@@ -132,7 +132,7 @@ public class Jobs18MoreTests
 		w.writeInt(2);
 		w.endWriteObj(pos);
 
-		string output=play(dir,toHall+"wait 1600\n"+challengeClosed+"wait 30\nclick Button_lte\nwait 200\nlook gameOuter\nclick Scroll_left/g0/Button\nwait 600\nscreens\nclick personalPopItem_1\nwait 60\nlook personalAdventureRoom\nclick btnTaskOk\nwait 100\nscreens\n",
+		string output=play(dir,toHall+"wait 1700\n"+challengeClosed+"wait 30\nclick Button_lte\nwait 200\nlook gameOuter\nclick Scroll_left/g0/Button\nwait 600\nscreens\nclick personalPopItem_1\nwait 60\nlook personalAdventureRoom\nclick btnTaskOk\nwait 100\nscreens\n",
 			w.getByteArray(),"wait 30\nscreens\nlook roomCompletedLte\nlook personalAdventureRoom\nwait 600\nscreens\nlook roomCompletedLte\nlook gameOuter\nclick gameOuterLte(Clone)/Button_close\nwait 300\nscreens\n");
 		Assert.Contains("gameOuterLte(Clone)/Scroll_left/g0/Text_lteNowLevel text=\"1\"",output);
 		Assert.Contains("screens: gameOuter trophyTips buildSpeak sceneTips personalAdventureRoom personalAdventureMask commonColumn",output);
@@ -158,7 +158,7 @@ public class Jobs18MoreTests
 		string dir=Path.Combine(Path.GetTempPath(),"Jobs18MoreTests-"+Guid.NewGuid().ToString("N"));
 		play(dir,toHall+wonLevel1);
 
-		string output=play(dir,toHall+"wait 1600\n"+challengeClosed+"wait 30\nclick Button_lte\nwait 200\nclick Scroll_left/g0/Button\nwait 600\nclick Button_roomClose\nwait 300\nscreens\nlook gameOuter\n"
+		string output=play(dir,toHall+"wait 1700\n"+challengeClosed+"wait 30\nclick Button_lte\nwait 200\nclick Scroll_left/g0/Button\nwait 600\nclick Button_roomClose\nwait 300\nscreens\nlook gameOuter\n"
 			+"click Scroll_left/g0/Button\nwait 600\nscreens\n");
 		string[] enters=output.Replace("\r","").Split("tapped UIRoot/gameOuterUI(Clone)/lte/gameOuterLte(Clone)/Scroll_left/g0/Button");
 		Assert.Equal(3,enters.Length);

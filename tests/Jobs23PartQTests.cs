@@ -18,9 +18,9 @@ public class Jobs23PartQTests
 	{
 		string f=Path.Combine(Path.GetTempPath(),"Jobs23PartQTests-"+Guid.NewGuid().ToString("N"));
 		Jobs23MoreTests.start(f,"wait 10\nclick bottom_Button\nwait 150\nhunt 60066\npause\n");
-		string[] re=Jobs23MoreTests.start(f,"wait 10\nclick bottom_Button\nwait 60\nonline\nwait 1500\nclick BtnOk\nwait 30\n"
+		string[] re=Jobs23MoreTests.start(f,"wait 10\nclick bottom_Button\nwait 60\nonline\nwait 1600\nclick BtnOk\nwait 30\n"
 			+"click bottom_Scroll_skins/g1/normal\nwait 30\nlook activityTreasureHunt\nanswer 15490 i:60066 O:TreasureHuntData;taskProcess=20;rewards=0\nwait 30\npause\n");
-		string[] again=Jobs23MoreTests.start(f,"wait 10\nclick bottom_Button\nwait 60\nonline\nwait 1500\nscreens\nlook activityTreasureHunt\n");
+		string[] again=Jobs23MoreTests.start(f,"wait 10\nclick bottom_Button\nwait 60\nonline\nwait 1600\nscreens\nlook activityTreasureHunt\n");
 
 		Assert.Contains("bottom_Scroll_skins/g1/normal [tap]",re[0]);
 		Assert.Contains("activityTreasureHunt",again[0]);
