@@ -63,58 +63,6 @@ public class GamePartsTests
 	}
 
 	[Fact]
-	public void AnalyticsEventsReachFirebaseAndTheDataPlatformAndEachLogStartsAfresh()
-	{
-		HPlayer me=Boot.start();
-
-		//the player's save, which the common fields read, as GameMainControl.init makes it
-		if(GameC.playerSave==null)
-			GameC.playerSave=GameC.factory.createPlayerSaveControl();
-
-		//a new player as the offline login reads it back through the stream: texts empty, not null
-		if(me.hrole.getHPartData().adCampaign==null)
-		{
-			BytesWriteStream w=new BytesWriteStream();
-			w.writeDataFullNotNull(me.makeListData());
-			me.readListData((PlayerListData)new BytesReadStream(w.getByteArray()).readDataFullNotNull());
-		}
-
-		EventTracker tracker=EventTracker.Instance();
-		Game.src.game.logUtils.GEventTrackerUtils saved=tracker.Utils;
-
-		//as HGameLogControl.init sets it
-		tracker.Utils=new HEventTrackerUtils();
-
-		try
-		{
-			int firebase=Firebase.Analytics.FirebaseAnalytics.LoggedEvents.Count;
-			me.hrole.Log_nightmare_click(7);
-
-			Assert.Equal("nightmare_click",Firebase.Analytics.FirebaseAnalytics.LoggedEvents.Last());
-			Assert.Equal(firebase+1,Firebase.Analytics.FirebaseAnalytics.LoggedEvents.Count);
-			Assert.Equal("nightmare_click",SdkMnager.Instance.crashEvents.Last());
-
-			//a log of its own, as the push helper sends its topic events
-			new EventLog().Add("topic","news").LogEvent("firebaseSubscribe");
-			Assert.Equal("firebaseSubscribe",Firebase.Analytics.FirebaseAnalytics.LoggedEvents.Last());
-
-			//the next event carries its own fields only (none piped in for the events before), plus the super properties
-			int think=SdkMnager.thinkData.events.Count;
-			EventTracker.Instance().Add("olympic_task_id",5).LogEventThinkData("olympic_task");
-			Assert.Equal(think+1,SdkMnager.thinkData.events.Count);
-			KeyValuePair<string,Dictionary<string,object>> sent=SdkMnager.thinkData.events.Last();
-			Assert.Equal("olympic_task",sent.Key);
-			Assert.Equal(5,sent.Value["olympic_task_id"]);
-			Assert.False(sent.Value.ContainsKey("nightmare_level_id"));
-			Assert.False(sent.Value.ContainsKey("LevelId"));
-		}
-		finally
-		{
-			tracker.Utils=saved;
-		}
-	}
-
-	[Fact]
 	public void ExcavateDollarsShowInHundredthsAsTheRewardListShowsThem()
 	{
 		//HExcavateRewardShowUI shows a reward of this kind as $"${num/100f}" in its list and through

@@ -56,12 +56,6 @@ public class MaxSdkAndroid : MaxSdkBase
 	{
 		userIds.Add(userId);
 	}
-
-	/// <summary>The user ids set so far, oldest first (stand-in record).</summary>
-	public static IReadOnlyList<string> UserIds
-	{
-		get { return userIds.ToArray(); }
-	}
 }
 
 /// <summary>The consent management platform service. This host has no consent form, so every request completes with FormUnavailable.</summary>

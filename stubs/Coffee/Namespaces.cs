@@ -19,8 +19,4 @@ namespace Coffee.UIParticle
 
 namespace Coffee.UIExtensions
 {
-	/// <summary>Keeps the namespace in the assembly's metadata.</summary>
-	internal static class NamespaceMarker
-	{
-	}
 }

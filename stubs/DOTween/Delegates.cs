@@ -4,9 +4,6 @@ namespace DG.Tweening
 	/// <summary>A tween callback.</summary>
 	public delegate void TweenCallback();
 
-	/// <summary>A tween callback with a value.</summary>
-	public delegate void TweenCallback<in T>(T value);
-
 	/// <summary>A custom ease: the eased value for a time within a duration.</summary>
 	public delegate float EaseFunction(float time, float duration, float overshootOrAmplitude, float period);
 }

@@ -86,20 +86,6 @@ namespace DG.Tweening
 			return t;
 		}
 
-		/// <summary>The duration, with all loops if includeLoops (infinite for endless loops).</summary>
-		public static float Duration(this Tween t, bool includeLoops = true)
-		{
-			if (t == null || !t.active)
-			{
-				return 0;
-			}
-			if (includeLoops)
-			{
-				return t.loops == -1 ? float.PositiveInfinity : t.duration * t.loops;
-			}
-			return t.duration;
-		}
-
 		public static bool IsActive(this Tween t)
 		{
 			return t != null && t.active;

@@ -23,17 +23,6 @@ namespace DG.Tweening
 			return t;
 		}
 
-		/// <summary>Sets the target the tween is found by (DOKill, DOTween.Kill).</summary>
-		public static T SetTarget<T>(this T t, object target) where T : Tween
-		{
-			if (t == null || !t.active)
-			{
-				return t;
-			}
-			t.target = target;
-			return t;
-		}
-
 		/// <summary>Sets the loops (-1 for endless), keeping the loop type.</summary>
 		public static T SetLoops<T>(this T t, int loops) where T : Tween
 		{

@@ -13,19 +13,13 @@ namespace Facebook.Unity
 	/// <summary>Result of an SDK call.</summary>
 	public interface IResult
 	{
-		string Error { get; }
 		IDictionary<string, object> ResultDictionary { get; }
 		string RawResult { get; }
-		bool Cancelled { get; }
 	}
 
 	/// <summary>Result of fetching an app link.</summary>
 	public interface IAppLinkResult : IResult
 	{
-		string Url { get; }
-		string TargetUrl { get; }
-		string Ref { get; }
-		IDictionary<string, object> Extras { get; }
 	}
 
 	/// <summary>An app-link result: the keys of its dictionary are the fields the SDK reads.</summary>
@@ -37,19 +31,8 @@ namespace Facebook.Unity
 			RawResult = MiniJSON.Json.Serialize(resultDictionary);
 		}
 
-		public string Error => null;
 		public IDictionary<string, object> ResultDictionary { get; }
 		public string RawResult { get; }
-		public bool Cancelled => false;
-		public string Url => Read("url");
-		public string TargetUrl => Read("target_url");
-		public string Ref => Read("ref");
-		public IDictionary<string, object> Extras => ResultDictionary.TryGetValue("extras", out object extras) ? extras as IDictionary<string, object> : null;
-
-		private string Read(string key)
-		{
-			return ResultDictionary.TryGetValue(key, out object value) ? value as string : null;
-		}
 	}
 
 	/// <summary>One app event passed to <see cref="FB.LogAppEvent"/> (stand-in record).</summary>
@@ -78,18 +61,6 @@ namespace Facebook.Unity
 
 		/// <summary>Whether <see cref="Init(InitDelegate)"/> has run.</summary>
 		public static bool IsInitialized { get; private set; }
-
-		/// <summary>The app events logged so far, oldest first (stand-in record).</summary>
-		public static IReadOnlyList<LoggedAppEvent> LoggedAppEvents
-		{
-			get
-			{
-				lock (sync)
-				{
-					return loggedAppEvents.ToArray();
-				}
-			}
-		}
 
 		/// <summary>Starts the SDK and calls back when it is ready.</summary>
 		public static void Init(InitDelegate onInitComplete = null)

@@ -11,42 +11,6 @@ namespace Firebase.Crashlytics
 		private static readonly Dictionary<string, string> customKeys = new Dictionary<string, string>();
 		private static string userId;
 
-		/// <summary>The breadcrumbs logged so far, oldest first (stand-in record).</summary>
-		public static IReadOnlyList<string> Logs
-		{
-			get
-			{
-				lock (sync)
-				{
-					return logs.ToArray();
-				}
-			}
-		}
-
-		/// <summary>The custom keys set so far (stand-in record).</summary>
-		public static IReadOnlyDictionary<string, string> CustomKeys
-		{
-			get
-			{
-				lock (sync)
-				{
-					return new Dictionary<string, string>(customKeys);
-				}
-			}
-		}
-
-		/// <summary>The user id last set (stand-in record).</summary>
-		public static string UserId
-		{
-			get
-			{
-				lock (sync)
-				{
-					return userId;
-				}
-			}
-		}
-
 		public static void Log(string message)
 		{
 			lock (sync)

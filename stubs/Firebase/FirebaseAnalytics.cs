@@ -12,18 +12,6 @@ namespace Firebase.Analytics
 		private static readonly List<string> loggedEvents = new List<string>();
 		private static string instanceId;
 
-		/// <summary>The names of the events logged so far, oldest first (stand-in record).</summary>
-		public static IReadOnlyList<string> LoggedEvents
-		{
-			get
-			{
-				lock (sync)
-				{
-					return loggedEvents.ToArray();
-				}
-			}
-		}
-
 		/// <summary>Logs an event with no parameters.</summary>
 		public static void LogEvent(string name)
 		{

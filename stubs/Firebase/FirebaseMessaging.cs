@@ -15,22 +15,12 @@ namespace Firebase.Messaging
 	/// <summary>Arguments of <see cref="FirebaseMessaging.TokenReceived"/>.</summary>
 	public sealed class TokenReceivedEventArgs : EventArgs
 	{
-		public TokenReceivedEventArgs(string token)
-		{
-			Token = token;
-		}
-
 		public string Token { get; }
 	}
 
 	/// <summary>Arguments of <see cref="FirebaseMessaging.MessageReceived"/>.</summary>
 	public sealed class MessageReceivedEventArgs : EventArgs
 	{
-		public MessageReceivedEventArgs(FirebaseMessage message)
-		{
-			Message = message;
-		}
-
 		public FirebaseMessage Message { get; }
 	}
 
@@ -50,30 +40,6 @@ namespace Firebase.Messaging
 
 		/// <summary>Whether a token is fetched when the SDK starts.</summary>
 		public static bool TokenRegistrationOnInitEnabled { get; set; } = true;
-
-		/// <summary>The topics subscribed to (stand-in record).</summary>
-		public static IReadOnlyCollection<string> SubscribedTopics
-		{
-			get
-			{
-				lock (sync)
-				{
-					return new List<string>(topics);
-				}
-			}
-		}
-
-		/// <summary>How many times notification permission was asked for (stand-in record).</summary>
-		public static int PermissionRequestCount
-		{
-			get
-			{
-				lock (sync)
-				{
-					return permissionRequests;
-				}
-			}
-		}
 
 		public static Task RequestPermissionAsync()
 		{

@@ -10,11 +10,6 @@ namespace Firebase.Extensions
 	/// </summary>
 	public static class TaskExtension
 	{
-		public static Task ContinueWithOnMainThread(this Task task, Action<Task> continuation)
-		{
-			return task.ContinueWith(continuation, TaskContinuationOptions.ExecuteSynchronously);
-		}
-
 		public static Task ContinueWithOnMainThread<T>(this Task<T> task, Action<Task<T>> continuation)
 		{
 			return task.ContinueWith(continuation, TaskContinuationOptions.ExecuteSynchronously);

@@ -4,19 +4,6 @@ using System.Collections.Generic;
 
 namespace Spine
 {
-	/// <summary>A keyed event of an animation.</summary>
-	public class Event
-	{
-		public Event(float time, string name)
-		{
-			Time = time;
-			Name = name;
-		}
-
-		public float Time { get; }
-		public string Name { get; }
-	}
-
 	/// <summary>One animation on a track: timing, loop, queue links and its own event handlers.</summary>
 	public class TrackEntry
 	{
@@ -41,7 +28,6 @@ namespace Spine
 		public event AnimationState.TrackEntryDelegate End;
 		public event AnimationState.TrackEntryDelegate Dispose;
 		public event AnimationState.TrackEntryDelegate Complete;
-		public event AnimationState.TrackEntryEventDelegate Event;
 
 		internal TrackEntry(int trackIndex, Animation animation, bool loop)
 		{
@@ -53,22 +39,10 @@ namespace Spine
 
 		public Animation Animation { get; }
 
-		public int TrackIndex
-		{
-			get { return trackIndex; }
-		}
-
 		public bool Loop
 		{
 			get { return loop; }
 			set { loop = value; }
-		}
-
-		/// <summary>Seconds to wait before this entry starts (for a queued entry, counted from the previous entry's start).</summary>
-		public float Delay
-		{
-			get { return delay; }
-			set { delay = value; }
 		}
 
 		/// <summary>Seconds this entry has played, scaled by its TimeScale.</summary>
@@ -78,35 +52,10 @@ namespace Spine
 			set { trackTime = value; }
 		}
 
-		/// <summary>Track time at which the entry is taken off the track.</summary>
-		public float TrackEnd
-		{
-			get { return trackEnd; }
-			set { trackEnd = value; }
-		}
-
-		public float AnimationStart
-		{
-			get { return animationStart; }
-			set { animationStart = value; }
-		}
-
 		public float AnimationEnd
 		{
 			get { return animationEnd; }
 			set { animationEnd = value; }
-		}
-
-		public float TimeScale
-		{
-			get { return timeScale; }
-			set { timeScale = value; }
-		}
-
-		/// <summary>The entry queued after this one.</summary>
-		public TrackEntry Next
-		{
-			get { return next; }
 		}
 
 		/// <summary>True once the animation has played through once.</summary>
@@ -158,11 +107,6 @@ namespace Spine
 			Complete?.Invoke(this);
 		}
 
-		internal void OnEvent(Event e)
-		{
-			Event?.Invoke(this, e);
-		}
-
 		public override string ToString()
 		{
 			return Animation == null ? "<none>" : Animation.Name;
@@ -177,8 +121,6 @@ namespace Spine
 	public class AnimationState
 	{
 		public delegate void TrackEntryDelegate(TrackEntry trackEntry);
-
-		public delegate void TrackEntryEventDelegate(TrackEntry trackEntry, Event e);
 
 		private enum EventType
 		{
@@ -198,7 +140,6 @@ namespace Spine
 		public event TrackEntryDelegate End;
 		public event TrackEntryDelegate Dispose;
 		public event TrackEntryDelegate Complete;
-		public event TrackEntryEventDelegate Event;
 
 		public AnimationState(AnimationStateData data)
 		{

@@ -20,12 +20,6 @@ namespace Spine
 			Items[Count++] = item;
 		}
 
-		public void Clear()
-		{
-			Array.Clear(Items, 0, Count);
-			Count = 0;
-		}
-
 		public T[] ToArray()
 		{
 			T[] array = new T[Count];

@@ -14,13 +14,6 @@ namespace Spine.Unity
 		private SkeletonData skeletonData;
 		private AnimationStateData stateData;
 
-		/// <summary>Drops the loaded data; the next request makes it again.</summary>
-		public void Clear()
-		{
-			skeletonData = null;
-			stateData = null;
-		}
-
 		public SkeletonData GetSkeletonData(bool quiet)
 		{
 			if (skeletonData == null)

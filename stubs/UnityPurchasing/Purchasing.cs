@@ -24,30 +24,6 @@ namespace UnityEngine.Purchasing
 		Unknown,
 	}
 
-	/// <summary>A store module the builder is made with.</summary>
-	public interface IPurchasingModule
-	{
-	}
-
-	/// <summary>The module for the platform's own store.</summary>
-	public class StandardPurchasingModule : IPurchasingModule
-	{
-		private static StandardPurchasingModule instance;
-
-		private StandardPurchasingModule()
-		{
-		}
-
-		public static StandardPurchasingModule Instance()
-		{
-			if (instance == null)
-			{
-				instance = new StandardPurchasingModule();
-			}
-			return instance;
-		}
-	}
-
 	/// <summary>One product of the catalogue.</summary>
 	public class ProductDefinition
 	{
@@ -67,30 +43,6 @@ namespace UnityEngine.Purchasing
 	public class ConfigurationBuilder
 	{
 		private readonly Dictionary<string, ProductDefinition> productsById = new Dictionary<string, ProductDefinition>();
-
-		private ConfigurationBuilder(IPurchasingModule[] modules)
-		{
-			this.modules = modules;
-		}
-
-		private readonly IPurchasingModule[] modules;
-
-		/// <summary>The products added so far.</summary>
-		public HashSet<ProductDefinition> products
-		{
-			get
-			{
-				return new HashSet<ProductDefinition>(productsById.Values);
-			}
-		}
-
-		public static ConfigurationBuilder Instance(IPurchasingModule first, params IPurchasingModule[] rest)
-		{
-			List<IPurchasingModule> modules = new List<IPurchasingModule>();
-			modules.Add(first);
-			modules.AddRange(rest);
-			return new ConfigurationBuilder(modules.ToArray());
-		}
 
 		/// <summary>Adds a product whose store id is its id. A later add of the same id replaces the earlier one.</summary>
 		public ConfigurationBuilder AddProduct(string id, ProductType type)

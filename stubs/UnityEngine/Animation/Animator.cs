@@ -17,21 +17,13 @@ namespace UnityEngine
 	public class AnimationClip : Object
 	{
 		[SerializeField] private float m_Length;
-		[SerializeField] private float m_FrameRate = 60f;
 		[SerializeField] private WrapMode m_WrapMode = WrapMode.Default;
 
 		public AnimationClip()
 		{
 		}
 
-		internal AnimationClip(string name, float length)
-		{
-			this.name = name;
-			m_Length = length;
-		}
-
 		public float length { get { return m_Length; } }
-		public float frameRate { get { return m_FrameRate; } set { m_FrameRate = value; } }
 		public WrapMode wrapMode { get { return m_WrapMode; } set { m_WrapMode = value; } }
 		public bool isLooping { get { return m_WrapMode == WrapMode.Loop || m_WrapMode == WrapMode.PingPong; } }
 
@@ -75,10 +67,7 @@ namespace UnityEngine
 
 		public int fullPathHash { get { return Animator.StringToHash("Base Layer." + m_Name); } }
 		public int shortNameHash { get { return Animator.StringToHash(m_Name ?? ""); } }
-		public float normalizedTime { get { return m_NormalizedTime; } }
 		public float length { get { return m_Length; } }
-		public float speed { get { return m_Speed; } }
-		public bool loop { get { return m_Loop; } }
 	}
 
 	/// <summary>
@@ -127,10 +116,6 @@ namespace UnityEngine
 			set { m_Speed = value; }
 		}
 
-		public bool isInitialized { get { return isActiveAndEnabled; } }
-
-		public int layerCount { get { return 1; } }
-
 		private float stateLength(string state)
 		{
 			AnimationClip clip = m_Controller != null ? m_Controller.findClip(state) : null;
@@ -138,7 +123,6 @@ namespace UnityEngine
 		}
 
 		public void Play(string stateName) { Play(stateName, -1, float.NegativeInfinity); }
-		public void Play(string stateName, int layer) { Play(stateName, layer, float.NegativeInfinity); }
 
 		public void Play(string stateName, int layer, float normalizedTime)
 		{
@@ -154,8 +138,6 @@ namespace UnityEngine
 		}
 
 		public void CrossFade(string stateName, float normalizedTransitionDuration) { Play(stateName, -1, float.NegativeInfinity); }
-		public void CrossFade(string stateName, float normalizedTransitionDuration, int layer) { Play(stateName, layer, float.NegativeInfinity); }
-		public void CrossFade(string stateName, float normalizedTransitionDuration, int layer, float normalizedTimeOffset) { Play(stateName, layer, normalizedTimeOffset); }
 
 		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
 		{
@@ -171,28 +153,11 @@ namespace UnityEngine
 		}
 
 		public void SetTrigger(string name) { m_Parameters[StringToHash(name)] = true; }
-		public void SetTrigger(int id) { m_Parameters[id] = true; }
 		public void ResetTrigger(string name) { m_Parameters.Remove(StringToHash(name)); }
-		public void ResetTrigger(int id) { m_Parameters.Remove(id); }
 		public void SetBool(string name, bool value) { m_Parameters[StringToHash(name)] = value; }
-		public void SetBool(int id, bool value) { m_Parameters[id] = value; }
 		public void SetInteger(string name, int value) { m_Parameters[StringToHash(name)] = value; }
 		public void SetInteger(int id, int value) { m_Parameters[id] = value; }
 		public void SetFloat(string name, float value) { m_Parameters[StringToHash(name)] = value; }
-		public void SetFloat(int id, float value) { m_Parameters[id] = value; }
-
-		private T get<T>(int id)
-		{
-			object v;
-			return m_Parameters.TryGetValue(id, out v) && v is T t ? t : default(T);
-		}
-
-		public bool GetBool(string name) { return get<bool>(StringToHash(name)); }
-		public bool GetBool(int id) { return get<bool>(id); }
-		public int GetInteger(string name) { return get<int>(StringToHash(name)); }
-		public int GetInteger(int id) { return get<int>(id); }
-		public float GetFloat(string name) { return get<float>(StringToHash(name)); }
-		public float GetFloat(int id) { return get<float>(id); }
 
 		/// <summary>Advances the current state by deltaTime (scaled by speed).</summary>
 		public void Update(float deltaTime)
@@ -230,15 +195,8 @@ namespace UnityEngine
 		public bool enabled { get; set; }
 		public float time { get; set; }
 		public float speed { get; set; } = 1f;
-		public float weight { get; set; } = 1f;
 		public WrapMode wrapMode { get; set; }
 		public float length { get { return clip.length; } }
-
-		public float normalizedTime
-		{
-			get { return length > 0f ? time / length : 0f; }
-			set { time = value * length; }
-		}
 	}
 
 	/// <summary>The legacy animation player: clips by name, a playing state whose time advances per frame and which stops at the end of a non-looping clip.</summary>
@@ -249,20 +207,6 @@ namespace UnityEngine
 		[SerializeField] private bool m_PlayAutomatically = true;
 		[SerializeField] private WrapMode m_WrapMode = WrapMode.Default;
 		[NonSerialized] private readonly Dictionary<string, AnimationState> m_States = new Dictionary<string, AnimationState>();
-
-		public AnimationClip clip
-		{
-			get { return m_Clip; }
-			set
-			{
-				m_Clip = value;
-				if (value != null) AddClip(value, value.name);
-			}
-		}
-
-		public bool playAutomatically { get { return m_PlayAutomatically; } set { m_PlayAutomatically = value; } }
-
-		public WrapMode wrapMode { get { return m_WrapMode; } set { m_WrapMode = value; } }
 
 		public void AddClip(AnimationClip clip, string newName)
 		{
@@ -282,8 +226,6 @@ namespace UnityEngine
 				return m_States.TryGetValue(name, out s) ? s : null;
 			}
 		}
-
-		public int GetClipCount() { return m_Clips.Count; }
 
 		public AnimationClip GetClip(string name)
 		{
@@ -311,12 +253,6 @@ namespace UnityEngine
 			}
 		}
 
-		public bool IsPlaying(string name)
-		{
-			AnimationState s = this[name];
-			return s != null && s.enabled;
-		}
-
 		public bool Play()
 		{
 			return m_Clip != null && Play(m_Clip.name);
@@ -341,22 +277,10 @@ namespace UnityEngine
 		}
 
 		public bool CrossFade(string animation) { return Play(animation); }
-		public bool CrossFade(string animation, float fadeLength) { return Play(animation); }
 
 		public void Stop()
 		{
 			foreach (AnimationState s in m_States.Values) s.enabled = false;
-		}
-
-		public void Stop(string name)
-		{
-			AnimationState s = this[name];
-			if (s != null) s.enabled = false;
-		}
-
-		public void Rewind()
-		{
-			foreach (AnimationState s in m_States.Values) s.time = 0f;
 		}
 
 		public System.Collections.IEnumerator GetEnumerator()

@@ -20,14 +20,6 @@ namespace UnityEngine
 			m_OutTangent = 0f;
 		}
 
-		public Keyframe(float time, float value, float inTangent, float outTangent)
-		{
-			m_Time = time;
-			m_Value = value;
-			m_InTangent = inTangent;
-			m_OutTangent = outTangent;
-		}
-
 		public float time { get { return m_Time; } set { m_Time = value; } }
 		public float value { get { return m_Value; } set { m_Value = value; } }
 		public float inTangent { get { return m_InTangent; } set { m_InTangent = value; } }
@@ -49,39 +41,13 @@ namespace UnityEngine
 		{
 		}
 
-		public Keyframe[] keys
-		{
-			get { return m_Keys.ToArray(); }
-			set
-			{
-				m_Keys = new List<Keyframe>(value ?? new Keyframe[0]);
-				sort();
-			}
-		}
-
 		public int length { get { return m_Keys.Count; } }
 
 		public Keyframe this[int index] { get { return m_Keys[index]; } }
 
-		public WrapMode preWrapMode { get; set; } = WrapMode.ClampForever;
-		public WrapMode postWrapMode { get; set; } = WrapMode.ClampForever;
-
 		private void sort()
 		{
 			m_Keys.Sort((a, b) => a.time.CompareTo(b.time));
-		}
-
-		public int AddKey(float time, float value)
-		{
-			return AddKey(new Keyframe(time, value));
-		}
-
-		public int AddKey(Keyframe key)
-		{
-			foreach (Keyframe k in m_Keys) if (k.time == key.time) return -1;
-			m_Keys.Add(key);
-			sort();
-			return m_Keys.FindIndex(k => k.time == key.time);
 		}
 
 		/// <summary>Cubic Hermite interpolation between the keys around time; clamped outside the keys.</summary>
@@ -104,17 +70,6 @@ namespace UnityEngine
 			float h01 = -2f * t3 + 3f * t2;
 			float h11 = t3 - t2;
 			return h00 * k0.value + h10 * dt * k0.outTangent + h01 * k1.value + h11 * dt * k1.inTangent;
-		}
-
-		public static AnimationCurve Linear(float timeStart, float valueStart, float timeEnd, float valueEnd)
-		{
-			float tangent = timeEnd == timeStart ? 0f : (valueEnd - valueStart) / (timeEnd - timeStart);
-			return new AnimationCurve(new Keyframe(timeStart, valueStart, 0f, tangent), new Keyframe(timeEnd, valueEnd, tangent, 0f));
-		}
-
-		public static AnimationCurve EaseInOut(float timeStart, float valueStart, float timeEnd, float valueEnd)
-		{
-			return new AnimationCurve(new Keyframe(timeStart, valueStart, 0f, 0f), new Keyframe(timeEnd, valueEnd, 0f, 0f));
 		}
 	}
 
@@ -164,30 +119,11 @@ namespace UnityEngine
 			set { m_ColorKeys = sorted(value); }
 		}
 
-		public GradientAlphaKey[] alphaKeys
-		{
-			get { return (GradientAlphaKey[])m_AlphaKeys.Clone(); }
-			set { m_AlphaKeys = sorted(value); }
-		}
-
 		private static GradientColorKey[] sorted(GradientColorKey[] keys)
 		{
 			GradientColorKey[] k = (GradientColorKey[])(keys ?? new GradientColorKey[0]).Clone();
 			Array.Sort(k, (a, b) => a.time.CompareTo(b.time));
 			return k;
-		}
-
-		private static GradientAlphaKey[] sorted(GradientAlphaKey[] keys)
-		{
-			GradientAlphaKey[] k = (GradientAlphaKey[])(keys ?? new GradientAlphaKey[0]).Clone();
-			Array.Sort(k, (a, b) => a.time.CompareTo(b.time));
-			return k;
-		}
-
-		public void SetKeys(GradientColorKey[] colorKeys, GradientAlphaKey[] alphaKeys)
-		{
-			m_ColorKeys = sorted(colorKeys);
-			m_AlphaKeys = sorted(alphaKeys);
 		}
 
 		/// <summary>The colour at time (0..1): keys blended linearly, or the next key's value in Fixed mode.</summary>

@@ -85,8 +85,6 @@ namespace UnityEngine
 
 		public static bool isEditor { get { return false; } }
 
-		public static bool isMobilePlatform { get { return platform == RuntimePlatform.Android || platform == RuntimePlatform.IPhonePlayer; } }
-
 		/// <summary>The folder for saved data: $UNITY_PERSISTENT_DATA_PATH, else UnityStandIn under the user's LocalApplicationData folder; created on first use.</summary>
 		public static string persistentDataPath
 		{
@@ -113,8 +111,6 @@ namespace UnityEngine
 
 		public static string streamingAssetsPath { get { return Path.Combine(dataPath, "StreamingAssets"); } }
 
-		public static string temporaryCachePath { get { return Path.GetTempPath().TrimEnd(Path.DirectorySeparatorChar); } }
-
 		/// <summary>The version of the program: $UNITY_APP_VERSION, else the entry assembly's version.</summary>
 		public static string version
 		{
@@ -137,9 +133,6 @@ namespace UnityEngine
 				return RuntimePlatform.LinuxPlayer;
 			}
 		}
-
-		/// <summary>The store or package that installed the program ($UNITY_INSTALLER_NAME); null when none is known.</summary>
-		public static string installerName { get { return Environment.GetEnvironmentVariable("UNITY_INSTALLER_NAME"); } }
 
 		/// <summary>The URL the program was opened with ($UNITY_ABSOLUTE_URL); empty when none.</summary>
 		public static string absoluteURL { get { return Environment.GetEnvironmentVariable("UNITY_ABSOLUTE_URL") ?? ""; } }

@@ -22,21 +22,6 @@ namespace UnityEngine
 		Default = 7
 	}
 
-	public enum FilterMode
-	{
-		Point = 0,
-		Bilinear = 1,
-		Trilinear = 2
-	}
-
-	public enum TextureWrapMode
-	{
-		Repeat = 0,
-		Clamp = 1,
-		Mirror = 2,
-		MirrorOnce = 3
-	}
-
 	public class Texture : Object
 	{
 		[SerializeField] internal int m_Width;
@@ -53,10 +38,6 @@ namespace UnityEngine
 			get { return m_Height; }
 			set { m_Height = value; }
 		}
-
-		public FilterMode filterMode { get; set; } = FilterMode.Bilinear;
-
-		public TextureWrapMode wrapMode { get; set; }
 	}
 
 	/// <summary>A texture with its pixels kept in memory.</summary>
@@ -98,8 +79,6 @@ namespace UnityEngine
 			if (x < 0 || y < 0 || x >= m_Width || y >= m_Height) return;
 			m_Pixels[y * m_Width + x] = color;
 		}
-
-		public Color[] GetPixels() { return (Color[])m_Pixels.Clone(); }
 
 		public void SetPixels(Color[] colors)
 		{
@@ -162,8 +141,6 @@ namespace UnityEngine
 			return true;
 		}
 
-		public bool IsCreated() { return m_Pixels != null; }
-
 		public void Release()
 		{
 			m_Pixels = null;
@@ -214,7 +191,6 @@ namespace UnityEngine
 		}
 
 		public static RenderTexture GetTemporary(int width, int height, int depthBuffer) { return GetTemporary(width, height, depthBuffer, RenderTextureFormat.Default); }
-		public static RenderTexture GetTemporary(int width, int height) { return GetTemporary(width, height, 0, RenderTextureFormat.Default); }
 
 		public static void ReleaseTemporary(RenderTexture temp)
 		{
@@ -276,7 +252,6 @@ namespace UnityEngine
 		public Texture2D texture { get { return m_Texture; } }
 		public Rect rect { get { return m_Rect; } }
 		public Rect textureRect { get { return m_Rect; } }
-		public Vector2 pivot { get { return m_Pivot; } }
 		public float pixelsPerUnit { get { return m_PixelsPerUnit; } }
 		public Vector4 border { get { return m_Border; } }
 	}
@@ -375,25 +350,15 @@ namespace UnityEngine
 		public void SetFloat(int nameID, float value) { SetFloat(Shader.nameOf(nameID), value); }
 		public float GetFloat(string name) { return get(name, 0f); }
 		public float GetFloat(int nameID) { return GetFloat(Shader.nameOf(nameID)); }
-		public void SetInt(string name, int value) { m_Values[name] = (float)value; }
-		public void SetInt(int nameID, int value) { SetInt(Shader.nameOf(nameID), value); }
-		public int GetInt(string name) { return (int)get(name, 0f); }
 		public void SetColor(string name, Color value) { m_Values[name] = value; }
 		public void SetColor(int nameID, Color value) { SetColor(Shader.nameOf(nameID), value); }
 		public Color GetColor(string name) { return get(name, Color.clear); }
 		public Color GetColor(int nameID) { return GetColor(Shader.nameOf(nameID)); }
 		public void SetVector(string name, Vector4 value) { m_Values[name] = value; }
 		public void SetVector(int nameID, Vector4 value) { SetVector(Shader.nameOf(nameID), value); }
-		public Vector4 GetVector(string name) { return get(name, Vector4.zero); }
-		public Vector4 GetVector(int nameID) { return GetVector(Shader.nameOf(nameID)); }
 		public void SetTexture(string name, Texture value) { m_Values[name] = value; }
 		public void SetTexture(int nameID, Texture value) { SetTexture(Shader.nameOf(nameID), value); }
 		public Texture GetTexture(string name) { return get<Texture>(name, null); }
-		public Texture GetTexture(int nameID) { return GetTexture(Shader.nameOf(nameID)); }
-
-		public void EnableKeyword(string keyword) { m_Keywords.Add(keyword); }
-		public void DisableKeyword(string keyword) { m_Keywords.Remove(keyword); }
-		public bool IsKeywordEnabled(string keyword) { return m_Keywords.Contains(keyword); }
 	}
 
 	public class TextAsset : Object
@@ -415,8 +380,6 @@ namespace UnityEngine
 		}
 
 		public string text { get { return Encoding.UTF8.GetString(m_Bytes); } }
-
-		public byte[] bytes { get { return (byte[])m_Bytes.Clone(); } }
 
 		public override string ToString() { return text; }
 	}

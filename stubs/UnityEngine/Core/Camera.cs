@@ -38,7 +38,6 @@ namespace UnityEngine
 		[SerializeField] private float m_OrthographicSize = 5f;
 		[SerializeField] private float m_FieldOfView = 60f;
 		[SerializeField] private float m_NearClipPlane = 0.3f;
-		[SerializeField] private float m_FarClipPlane = 1000f;
 		[SerializeField] private Rect m_Rect = new Rect(0f, 0f, 1f, 1f);
 		[SerializeField] private Color m_BackgroundColor = new Color(0.19f, 0.3f, 0.47f, 0f);
 
@@ -71,14 +70,9 @@ namespace UnityEngine
 
 		public bool orthographic { get { return m_Orthographic; } set { m_Orthographic = value; } }
 		public float orthographicSize { get { return m_OrthographicSize; } set { m_OrthographicSize = value; } }
-		public float fieldOfView { get { return m_FieldOfView; } set { m_FieldOfView = value; } }
-		public float nearClipPlane { get { return m_NearClipPlane; } set { m_NearClipPlane = value; } }
-		public float farClipPlane { get { return m_FarClipPlane; } set { m_FarClipPlane = value; } }
-		public Rect rect { get { return m_Rect; } set { m_Rect = value; } }
 		public Color backgroundColor { get { return m_BackgroundColor; } set { m_BackgroundColor = value; } }
 		public CameraClearFlags clearFlags { get; set; } = CameraClearFlags.Skybox;
 		public int cullingMask { get; set; } = -1;
-		public float depth { get; set; }
 		public RenderTexture targetTexture { get; set; }
 
 		public int pixelWidth

@@ -49,10 +49,6 @@ namespace UnityEngine
 	{
 	}
 
-	public sealed class WaitForFixedUpdate : YieldInstruction
-	{
-	}
-
 	public abstract class CustomYieldInstruction : IEnumerator
 	{
 		public abstract bool keepWaiting { get; }
@@ -70,11 +66,6 @@ namespace UnityEngine
 	{
 		private float m_WaitUntilTime = -1f;
 
-		public WaitForSecondsRealtime(float time)
-		{
-			waitTime = time;
-		}
-
 		public float waitTime { get; set; }
 
 		public override bool keepWaiting
@@ -89,30 +80,6 @@ namespace UnityEngine
 		}
 	}
 
-	public sealed class WaitUntil : CustomYieldInstruction
-	{
-		private readonly Func<bool> m_Predicate;
-
-		public WaitUntil(Func<bool> predicate)
-		{
-			m_Predicate = predicate;
-		}
-
-		public override bool keepWaiting { get { return !m_Predicate(); } }
-	}
-
-	public sealed class WaitWhile : CustomYieldInstruction
-	{
-		private readonly Func<bool> m_Predicate;
-
-		public WaitWhile(Func<bool> predicate)
-		{
-			m_Predicate = predicate;
-		}
-
-		public override bool keepWaiting { get { return m_Predicate(); } }
-	}
-
 	/// <summary>An operation that completes on its own (loads in the stand-in finish at once); completed fires when done.</summary>
 	public class AsyncOperation : YieldInstruction
 	{
@@ -120,12 +87,6 @@ namespace UnityEngine
 		private Action<AsyncOperation> m_Completed;
 
 		public bool isDone { get { return m_IsDone; } }
-
-		public float progress { get { return m_IsDone ? 1f : 0f; } }
-
-		public int priority { get; set; }
-
-		public bool allowSceneActivation { get; set; } = true;
 
 		public event Action<AsyncOperation> completed
 		{

@@ -20,9 +20,7 @@ namespace UnityEngine
 
 	public interface ILogger : ILogHandler
 	{
-		ILogHandler logHandler { get; set; }
 		bool logEnabled { get; set; }
-		LogType filterLogType { get; set; }
 	}
 
 	/// <summary>Writes log lines to the console (errors to stderr) and raises Application.logMessageReceived.</summary>
@@ -43,11 +41,6 @@ namespace UnityEngine
 			if (logType == LogType.Exception) return true;
 			if (filterLogType != LogType.Exception) return logType <= filterLogType;
 			return false;
-		}
-
-		public void Log(LogType logType, object message)
-		{
-			if (IsLogTypeAllowed(logType)) logHandler.LogFormat(logType, null, "{0}", message == null ? "Null" : message.ToString());
 		}
 
 		public void LogFormat(LogType logType, Object context, string format, params object[] args)
@@ -89,29 +82,10 @@ namespace UnityEngine
 
 		public static ILogger unityLogger { get { return s_Logger; } }
 
-		public static bool isDebugBuild { get { return true; } }
-
 		public static void Log(object message) { s_Logger.LogFormat(LogType.Log, null, "{0}", str(message)); }
-		public static void Log(object message, Object context) { s_Logger.LogFormat(LogType.Log, context, "{0}", str(message)); }
-		public static void LogFormat(string format, params object[] args) { s_Logger.LogFormat(LogType.Log, null, format, args); }
 		public static void LogWarning(object message) { s_Logger.LogFormat(LogType.Warning, null, "{0}", str(message)); }
-		public static void LogWarning(object message, Object context) { s_Logger.LogFormat(LogType.Warning, context, "{0}", str(message)); }
-		public static void LogWarningFormat(string format, params object[] args) { s_Logger.LogFormat(LogType.Warning, null, format, args); }
 		public static void LogError(object message) { s_Logger.LogFormat(LogType.Error, null, "{0}", str(message)); }
-		public static void LogError(object message, Object context) { s_Logger.LogFormat(LogType.Error, context, "{0}", str(message)); }
-		public static void LogErrorFormat(string format, params object[] args) { s_Logger.LogFormat(LogType.Error, null, format, args); }
 		public static void LogException(Exception exception) { s_Logger.LogException(exception, null); }
-		public static void LogException(Exception exception, Object context) { s_Logger.LogException(exception, context); }
-
-		public static void Assert(bool condition)
-		{
-			if (!condition) s_Logger.LogFormat(LogType.Assert, null, "{0}", "Assertion failed");
-		}
-
-		public static void Assert(bool condition, object message)
-		{
-			if (!condition) s_Logger.LogFormat(LogType.Assert, null, "{0}", str(message));
-		}
 
 		private static string str(object message)
 		{

@@ -184,21 +184,6 @@ namespace UnityEngine
 			return c == null ? default(T) : (T)c;
 		}
 
-		public Component GetComponent(string type)
-		{
-			foreach (Component c in m_Components)
-			{
-				if (!c.m_Destroyed && (c.GetType().Name == type || c.GetType().FullName == type)) return c;
-			}
-			return null;
-		}
-
-		public bool TryGetComponent<T>(out T component)
-		{
-			component = GetComponent<T>();
-			return component != null;
-		}
-
 		public T[] GetComponents<T>()
 		{
 			List<T> list = new List<T>();
@@ -215,16 +200,6 @@ namespace UnityEngine
 			}
 		}
 
-		public Component[] GetComponents(Type type)
-		{
-			List<Component> list = new List<Component>();
-			foreach (Component c in m_Components)
-			{
-				if (!c.m_Destroyed && type.IsInstanceOfType(c)) list.Add(c);
-			}
-			return list.ToArray();
-		}
-
 		public T GetComponentInChildren<T>()
 		{
 			return GetComponentInChildren<T>(false);
@@ -234,11 +209,6 @@ namespace UnityEngine
 		{
 			object c = GetComponentInChildren(typeof(T), includeInactive);
 			return c == null ? default(T) : (T)c;
-		}
-
-		public Component GetComponentInChildren(Type type)
-		{
-			return GetComponentInChildren(type, false);
 		}
 
 		public Component GetComponentInChildren(Type type, bool includeInactive)
@@ -271,11 +241,6 @@ namespace UnityEngine
 			List<T> list = new List<T>();
 			GetComponentsInChildren(includeInactive, list);
 			return list.ToArray();
-		}
-
-		public void GetComponentsInChildren<T>(List<T> results)
-		{
-			GetComponentsInChildren(false, results);
 		}
 
 		public void GetComponentsInChildren<T>(bool includeInactive, List<T> results)
@@ -336,40 +301,6 @@ namespace UnityEngine
 			return list.ToArray();
 		}
 
-		/// <summary>Calls the named method on every behaviour of this GameObject.</summary>
-		public void SendMessage(string methodName)
-		{
-			SendMessage(methodName, null, SendMessageOptions.RequireReceiver);
-		}
-
-		public void SendMessage(string methodName, object value)
-		{
-			SendMessage(methodName, value, SendMessageOptions.RequireReceiver);
-		}
-
-		public void SendMessage(string methodName, object value, SendMessageOptions options)
-		{
-			bool received = false;
-			foreach (Component c in m_Components.ToArray())
-			{
-				if (c.m_Destroyed || !(c is MonoBehaviour)) continue;
-				if (Host.sendMessage(c, methodName, value)) received = true;
-			}
-			if (!received && options == SendMessageOptions.RequireReceiver)
-			{
-				Debug.LogError("SendMessage " + methodName + " has no receiver!");
-			}
-		}
-
-		public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)
-		{
-			SendMessage(methodName, parameter, SendMessageOptions.DontRequireReceiver);
-			foreach (Transform child in m_Transform.m_Children.ToArray())
-			{
-				child.m_GameObject.BroadcastMessage(methodName, parameter, SendMessageOptions.DontRequireReceiver);
-			}
-		}
-
 		/// <summary>
 		/// Finds an active GameObject by name, or by a path from a root ("a/b/c"). The game finds objects of its Unity scene,
 		/// which the host does not have: a path whose root no object has, or a name no object has ever had, is such a scene
@@ -410,11 +341,6 @@ namespace UnityEngine
 		/// <summary>Names of scene objects made as placeholders by Find.</summary>
 		private static readonly HashSet<string> s_SceneNames = new HashSet<string>();
 
-		public static GameObject FindWithTag(string tag)
-		{
-			return FindGameObjectWithTag(tag);
-		}
-
 		/// <summary>
 		/// The first active GameObject with the tag. The game tags objects of its Unity scene, which the host does not have:
 		/// the first lookup of a tag nothing carries makes that scene object as a blank placeholder (a root, active, tagged).
@@ -433,21 +359,5 @@ namespace UnityEngine
 
 		/// <summary>Tags whose scene object has been made as a placeholder.</summary>
 		private static readonly HashSet<string> s_SceneTags = new HashSet<string>();
-
-		public static GameObject[] FindGameObjectsWithTag(string tag)
-		{
-			List<GameObject> list = new List<GameObject>();
-			foreach (GameObject go in Host.allGameObjects())
-			{
-				if (go.tag == tag && go.activeInHierarchy) list.Add(go);
-			}
-			return list.ToArray();
-		}
-	}
-
-	public enum SendMessageOptions
-	{
-		RequireReceiver = 0,
-		DontRequireReceiver = 1
 	}
 }

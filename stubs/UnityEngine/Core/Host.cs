@@ -361,23 +361,6 @@ namespace UnityEngine
 			return invoke(b, m, null);
 		}
 
-		internal static bool sendMessage(Component c, string methodName, object value)
-		{
-			MethodInfo m = findMethod(c.GetType(), methodName, 1);
-			if (m != null)
-			{
-				invoke(c, m, new object[] { value });
-				return true;
-			}
-			m = findMethod(c.GetType(), methodName, 0);
-			if (m != null)
-			{
-				invoke(c, m, null);
-				return true;
-			}
-			return false;
-		}
-
 		internal static object callMethod(MonoBehaviour mb, string methodName, object value)
 		{
 			MethodInfo m = value != null ? findMethod(mb.GetType(), methodName, 1) : null;
@@ -413,12 +396,6 @@ namespace UnityEngine
 			s_Coroutines.Add(c);
 			step(c);
 			return c;
-		}
-
-		internal static void stopCoroutine(Coroutine c)
-		{
-			if (c.m_Done) return;
-			finish(c);
 		}
 
 		private static void stopAllCoroutines(MonoBehaviour mb)

@@ -139,18 +139,6 @@ namespace UnityEngine
 			return true;
 		}
 	}
-
-	/// <summary>The system clipboard, kept by the host in memory.</summary>
-	public class GUIUtility
-	{
-		private static string s_CopyBuffer = "";
-
-		public static string systemCopyBuffer
-		{
-			get { return s_CopyBuffer; }
-			set { s_CopyBuffer = value ?? ""; }
-		}
-	}
 }
 
 namespace UnityEngine.U2D
@@ -159,8 +147,6 @@ namespace UnityEngine.U2D
 	public class SpriteAtlas : Object
 	{
 		[SerializeField] private Sprite[] m_Sprites = new Sprite[0];
-
-		public int spriteCount { get { return m_Sprites.Length; } }
 
 		/// <summary>A copy of the packed sprite of that name, or null.</summary>
 		public Sprite GetSprite(string name)

@@ -4,20 +4,6 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	[Flags]
-	public enum HideFlags
-	{
-		None = 0,
-		HideInHierarchy = 1,
-		HideInInspector = 2,
-		DontSaveInEditor = 4,
-		NotEditable = 8,
-		DontSaveInBuild = 16,
-		DontUnloadUnusedAsset = 32,
-		DontSave = 52,
-		HideAndDontSave = 61
-	}
-
 	public class Object
 	{
 		private static int s_NextInstanceID = 0;
@@ -42,8 +28,6 @@ namespace UnityEngine
 		internal virtual string getNameInternal() { return m_Name; }
 		internal virtual void setNameInternal(string value) { m_Name = value ?? ""; }
 
-		public HideFlags hideFlags { get; set; }
-
 		public int GetInstanceID() { return m_InstanceID; }
 
 		public override int GetHashCode() { return m_InstanceID; }
@@ -56,8 +40,6 @@ namespace UnityEngine
 		}
 
 		public override string ToString() { return name + " (" + GetType().FullName + ")"; }
-
-		internal bool isAlive { get { return !m_Destroyed; } }
 
 		private static bool CompareBaseObjects(Object lhs, Object rhs)
 		{
@@ -116,21 +98,6 @@ namespace UnityEngine
 			return Cloner.instantiate(original, parent, false, null, null);
 		}
 
-		public static Object Instantiate(Object original, Transform parent, bool instantiateInWorldSpace)
-		{
-			return Cloner.instantiate(original, parent, instantiateInWorldSpace, null, null);
-		}
-
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
-		{
-			return Cloner.instantiate(original, null, false, position, rotation);
-		}
-
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation, Transform parent)
-		{
-			return Cloner.instantiate(original, parent, false, position, rotation);
-		}
-
 		public static T Instantiate<T>(T original) where T : Object
 		{
 			return (T)Cloner.instantiate(original, null, false, null, null);
@@ -144,16 +111,6 @@ namespace UnityEngine
 		public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object
 		{
 			return (T)Cloner.instantiate(original, parent, worldPositionStays, null, null);
-		}
-
-		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
-		{
-			return (T)Cloner.instantiate(original, null, false, position, rotation);
-		}
-
-		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object
-		{
-			return (T)Cloner.instantiate(original, parent, false, position, rotation);
 		}
 
 		/// <summary>First live, active component of the type in the loaded scenes.</summary>
@@ -173,11 +130,6 @@ namespace UnityEngine
 			List<T> list = new List<T>();
 			foreach (Object o in Host.findObjects(typeof(T), false)) list.Add((T)o);
 			return list.ToArray();
-		}
-
-		public static Object[] FindObjectsOfType(Type type)
-		{
-			return new List<Object>(Host.findObjects(type, false)).ToArray();
 		}
 	}
 }

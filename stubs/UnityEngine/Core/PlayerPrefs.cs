@@ -6,13 +6,6 @@ using Newtonsoft.Json;
 
 namespace UnityEngine
 {
-	public class PlayerPrefsException : Exception
-	{
-		public PlayerPrefsException(string error) : base(error)
-		{
-		}
-	}
-
 	/// <summary>
 	/// Values are loaded from &lt;persistentDataPath&gt;/PlayerPrefs.json on first use and written back by Save(),
 	/// Application.Quit() and when the process exits.
@@ -78,21 +71,6 @@ namespace UnityEngine
 
 		public static int GetInt(string key) { return GetInt(key, 0); }
 
-		public static void SetFloat(string key, float value)
-		{
-			removeOthers(key);
-			store.floats[key] = value;
-			s_Dirty = true;
-		}
-
-		public static float GetFloat(string key, float defaultValue)
-		{
-			float v;
-			return store.floats.TryGetValue(key, out v) ? v : defaultValue;
-		}
-
-		public static float GetFloat(string key) { return GetFloat(key, 0f); }
-
 		public static void SetString(string key, string value)
 		{
 			removeOthers(key);
@@ -107,11 +85,6 @@ namespace UnityEngine
 		}
 
 		public static string GetString(string key) { return GetString(key, ""); }
-
-		public static bool HasKey(string key)
-		{
-			return store.ints.ContainsKey(key) || store.floats.ContainsKey(key) || store.strings.ContainsKey(key);
-		}
 
 		public static void DeleteKey(string key)
 		{

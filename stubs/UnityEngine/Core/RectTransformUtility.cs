@@ -53,19 +53,6 @@ namespace UnityEngine
 			{ "Default", 0 }, { "TransparentFX", 1 }, { "Ignore Raycast", 2 }, { "Water", 4 }, { "UI", 5 }
 		};
 
-		private int m_Mask;
-
-		public int value { get { return m_Mask; } set { m_Mask = value; } }
-
-		public static implicit operator int(LayerMask mask) { return mask.m_Mask; }
-
-		public static implicit operator LayerMask(int intVal)
-		{
-			LayerMask mask;
-			mask.m_Mask = intVal;
-			return mask;
-		}
-
 		public static int NameToLayer(string layerName)
 		{
 			if (string.IsNullOrEmpty(layerName)) return -1;
@@ -76,15 +63,6 @@ namespace UnityEngine
 			if (next > 31) return -1;
 			s_Layers[layerName] = next;
 			return next;
-		}
-
-		public static string LayerToName(int layer)
-		{
-			foreach (KeyValuePair<string, int> pair in s_Layers)
-			{
-				if (pair.Value == layer) return pair.Key;
-			}
-			return "";
 		}
 
 		public static int GetMask(params string[] layerNames)
@@ -108,11 +86,6 @@ namespace UnityEngine
 		}
 
 		public static void Blit(Texture source, RenderTexture dest, Material mat)
-		{
-			Blit(source, dest);
-		}
-
-		public static void Blit(Texture source, RenderTexture dest, Material mat, int pass)
 		{
 			Blit(source, dest);
 		}

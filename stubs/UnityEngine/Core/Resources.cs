@@ -94,22 +94,6 @@ namespace UnityEngine
 			return result;
 		}
 
-		public static ResourceRequest LoadAsync(string path)
-		{
-			return LoadAsync(path, typeof(Object));
-		}
-
-		public static ResourceRequest LoadAsync<T>(string path) where T : Object
-		{
-			return LoadAsync(path, typeof(T));
-		}
-
-		public static ResourceRequest LoadAsync(string path, Type type)
-		{
-			ResourceRequest r = new ResourceRequest(type == typeof(Object) ? Load(path) : Load(path, type));
-			return r;
-		}
-
 		public static void UnloadAsset(Object assetToUnload)
 		{
 			foreach (KeyValuePair<string, Object> pair in new List<KeyValuePair<string, Object>>(s_Loaded))
@@ -117,26 +101,6 @@ namespace UnityEngine
 				if (ReferenceEquals(pair.Value, assetToUnload)) s_Loaded.Remove(pair.Key);
 			}
 		}
-
-		public static AsyncOperation UnloadUnusedAssets()
-		{
-			AsyncOperation op = new AsyncOperation();
-			op.completeNextFrame();
-			return op;
-		}
-	}
-
-	public class ResourceRequest : AsyncOperation
-	{
-		private readonly Object m_Asset;
-
-		internal ResourceRequest(Object asset)
-		{
-			m_Asset = asset;
-			completeNextFrame();
-		}
-
-		public Object asset { get { return m_Asset; } }
 	}
 
 	/// <summary>Makes the object a load hands back: a TextAsset from a file, or a blank placeholder of the asked type.</summary>

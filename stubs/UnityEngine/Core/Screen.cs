@@ -19,12 +19,6 @@ namespace UnityEngine
 		public static int width { get { return s_Width; } }
 
 		public static int height { get { return s_Height; } }
-
-		public static void SetResolution(int width, int height, bool fullscreen)
-		{
-			s_Width = width;
-			s_Height = height;
-		}
 	}
 
 	/// <summary>Input state of the host: keys and mouse buttons come from Host.setKey, the pointer position and sensors from what the host sets.</summary>
@@ -65,7 +59,6 @@ namespace UnityEngine
 			s_Queue.Clear();
 		}
 
-		public static bool GetKey(KeyCode key) { return s_Held.Contains(key); }
 		public static bool GetKeyDown(KeyCode key) { return s_Down.Contains(key); }
 		public static bool GetKeyUp(KeyCode key) { return s_Up.Contains(key); }
 		public static bool anyKey { get { return s_Held.Count > 0; } }

@@ -13,7 +13,6 @@ namespace UnityEngine
 		public static float deltaTime { get; private set; }
 		public static float unscaledTime { get; private set; }
 		public static float unscaledDeltaTime { get; private set; }
-		public static float timeSinceLevelLoad { get { return time - s_LevelLoadTime; } }
 		public static int frameCount { get; private set; }
 		public static float fixedDeltaTime { get; set; } = 0.02f;
 		public static float maximumDeltaTime { get; set; } = 0.3333333f;
@@ -25,8 +24,6 @@ namespace UnityEngine
 			get { return s_TimeScale; }
 			set { s_TimeScale = value < 0f ? 0f : value; }
 		}
-
-		private static float s_LevelLoadTime;
 
 		internal static void beginFrame(float unscaledDelta)
 		{
@@ -54,11 +51,6 @@ namespace UnityEngine
 		internal static void endFixedStep()
 		{
 			deltaTime = s_FrameDeltaTime;
-		}
-
-		internal static void markLevelLoad()
-		{
-			s_LevelLoadTime = time;
 		}
 	}
 }

@@ -52,11 +52,6 @@ namespace UnityEngine.EventSystems
 		protected virtual void OnCanvasGroupChanged()
 		{
 		}
-
-		public bool IsDestroyed()
-		{
-			return this == null;
-		}
 	}
 
 	public interface IEventSystemHandler
@@ -82,11 +77,7 @@ namespace UnityEngine.EventSystems
 	{
 		protected bool m_Used;
 
-		public virtual void Use() { m_Used = true; }
-
 		public virtual void Reset() { m_Used = false; }
-
-		public virtual bool used { get { return m_Used; } }
 	}
 
 	public class BaseEventData : AbstractEventData
@@ -97,23 +88,13 @@ namespace UnityEngine.EventSystems
 		{
 			m_EventSystem = eventSystem;
 		}
-
-		public GameObject selectedObject
-		{
-			get { return (object)m_EventSystem == null ? null : m_EventSystem.currentSelectedGameObject; }
-			set { if ((object)m_EventSystem != null) m_EventSystem.SetSelectedGameObject(value); }
-		}
 	}
 
 	public struct RaycastResult
 	{
 		public GameObject gameObject;
-		public float distance;
 		public int depth;
-		public Vector3 worldPosition;
 		public Vector2 screenPosition;
-
-		public bool isValid { get { return (object)gameObject != null && gameObject != null; } }
 	}
 
 	public class PointerEventData : BaseEventData
@@ -140,7 +121,6 @@ namespace UnityEngine.EventSystems
 			button = InputButton.Left;
 		}
 
-		public GameObject pointerEnter { get; set; }
 		public GameObject lastPress { get; private set; }
 		public GameObject rawPointerPress { get; set; }
 		public GameObject pointerDrag { get; set; }
@@ -157,7 +137,6 @@ namespace UnityEngine.EventSystems
 		public bool useDragThreshold { get; set; }
 		public bool dragging { get; set; }
 		public InputButton button { get; set; }
-		public Camera enterEventCamera { get; set; }
 		public Camera pressEventCamera { get; set; }
 
 		private GameObject m_PointerPress;
@@ -172,8 +151,6 @@ namespace UnityEngine.EventSystems
 				m_PointerPress = value;
 			}
 		}
-
-		public bool IsPointerMoving() { return delta.sqrMagnitude > 0f; }
 	}
 
 	/// <summary>The UI event system: selection and the current instance. The host has no pointer, so input comes only from calls a host or test makes (ExecuteEvents).</summary>
@@ -191,10 +168,6 @@ namespace UnityEngine.EventSystems
 				if ((object)value != null) s_Systems.Insert(0, value);
 			}
 		}
-
-		public int pixelDragThreshold { get; set; } = 10;
-
-		public GameObject currentSelectedGameObject { get { return m_CurrentSelected; } }
 
 		public void SetSelectedGameObject(GameObject selected)
 		{
@@ -224,15 +197,12 @@ namespace UnityEngine.EventSystems
 	{
 		public delegate void EventFunction<T1>(T1 handler, BaseEventData eventData);
 
-		public static EventFunction<IPointerEnterHandler> pointerEnterHandler { get; } = (h, d) => h.OnPointerEnter((PointerEventData)d);
-		public static EventFunction<IPointerExitHandler> pointerExitHandler { get; } = (h, d) => h.OnPointerExit((PointerEventData)d);
 		public static EventFunction<IPointerDownHandler> pointerDownHandler { get; } = (h, d) => h.OnPointerDown((PointerEventData)d);
 		public static EventFunction<IPointerUpHandler> pointerUpHandler { get; } = (h, d) => h.OnPointerUp((PointerEventData)d);
 		public static EventFunction<IPointerClickHandler> pointerClickHandler { get; } = (h, d) => h.OnPointerClick((PointerEventData)d);
 		public static EventFunction<IBeginDragHandler> beginDragHandler { get; } = (h, d) => h.OnBeginDrag((PointerEventData)d);
 		public static EventFunction<IDragHandler> dragHandler { get; } = (h, d) => h.OnDrag((PointerEventData)d);
 		public static EventFunction<IEndDragHandler> endDragHandler { get; } = (h, d) => h.OnEndDrag((PointerEventData)d);
-		public static EventFunction<ISubmitHandler> submitHandler { get; } = (h, d) => h.OnSubmit(d);
 
 		/// <summary>Calls functor on each active, enabled handler of type T on target, logging what a handler throws; true when one was found.</summary>
 		public static bool Execute<T>(GameObject target, BaseEventData eventData, EventFunction<T> functor) where T : IEventSystemHandler

@@ -6,8 +6,6 @@ namespace UnityEngine.Events
 {
 	public delegate void UnityAction();
 	public delegate void UnityAction<T0>(T0 arg0);
-	public delegate void UnityAction<T0, T1>(T0 arg0, T1 arg1);
-	public delegate void UnityAction<T0, T1, T2>(T0 arg0, T1 arg1, T2 arg2);
 
 	/// <summary>Keeps the runtime listeners in the order they were added; Invoke calls each once.</summary>
 	[Serializable]
@@ -58,30 +56,6 @@ namespace UnityEngine.Events
 		public void Invoke(T0 arg0)
 		{
 			foreach (Delegate d in listeners()) ((UnityAction<T0>)d)(arg0);
-		}
-	}
-
-	[Serializable]
-	public class UnityEvent<T0, T1> : UnityEventBase
-	{
-		public void AddListener(UnityAction<T0, T1> call) { addListener(call); }
-		public void RemoveListener(UnityAction<T0, T1> call) { removeListener(call); }
-
-		public void Invoke(T0 arg0, T1 arg1)
-		{
-			foreach (Delegate d in listeners()) ((UnityAction<T0, T1>)d)(arg0, arg1);
-		}
-	}
-
-	[Serializable]
-	public class UnityEvent<T0, T1, T2> : UnityEventBase
-	{
-		public void AddListener(UnityAction<T0, T1, T2> call) { addListener(call); }
-		public void RemoveListener(UnityAction<T0, T1, T2> call) { removeListener(call); }
-
-		public void Invoke(T0 arg0, T1 arg1, T2 arg2)
-		{
-			foreach (Delegate d in listeners()) ((UnityAction<T0, T1, T2>)d)(arg0, arg1, arg2);
 		}
 	}
 }

@@ -22,17 +22,5 @@ namespace UnityEngine
 			if (maxExclusive <= minInclusive) return minInclusive;
 			return _random.Next(minInclusive, maxExclusive);
 		}
-
-		public static float value { get { return (float)_random.NextDouble(); } }
-
-		public static Vector2 insideUnitCircle
-		{
-			get
-			{
-				double angle = _random.NextDouble() * Math.PI * 2.0;
-				double r = Math.Sqrt(_random.NextDouble());
-				return new Vector2((float)(Math.Cos(angle) * r), (float)(Math.Sin(angle) * r));
-			}
-		}
 	}
 }

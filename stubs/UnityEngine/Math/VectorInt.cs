@@ -21,20 +21,8 @@ namespace UnityEngine
 		public static Vector2Int left { get { return new Vector2Int(-1, 0); } }
 		public static Vector2Int right { get { return new Vector2Int(1, 0); } }
 
-		public float magnitude { get { return (float)Math.Sqrt(x * x + y * y); } }
-		public int sqrMagnitude { get { return x * x + y * y; } }
-
-		public void Set(int x, int y) { m_X = x; m_Y = y; }
-
-		public static float Distance(Vector2Int a, Vector2Int b) { return (a - b).magnitude; }
-
 		public static Vector2Int operator +(Vector2Int a, Vector2Int b) { return new Vector2Int(a.x + b.x, a.y + b.y); }
-		public static Vector2Int operator -(Vector2Int a, Vector2Int b) { return new Vector2Int(a.x - b.x, a.y - b.y); }
-		public static Vector2Int operator -(Vector2Int a) { return new Vector2Int(-a.x, -a.y); }
-		public static Vector2Int operator *(Vector2Int a, int b) { return new Vector2Int(a.x * b, a.y * b); }
 		public static Vector2Int operator *(int a, Vector2Int b) { return new Vector2Int(a * b.x, a * b.y); }
-		public static bool operator ==(Vector2Int lhs, Vector2Int rhs) { return lhs.x == rhs.x && lhs.y == rhs.y; }
-		public static bool operator !=(Vector2Int lhs, Vector2Int rhs) { return !(lhs == rhs); }
 
 		public static implicit operator Vector2(Vector2Int v) { return new Vector2(v.x, v.y); }
 
@@ -57,13 +45,6 @@ namespace UnityEngine
 		public int y { get { return m_Y; } set { m_Y = value; } }
 		public int z { get { return m_Z; } set { m_Z = value; } }
 
-		public static Vector3Int zero { get { return new Vector3Int(0, 0, 0); } }
-		public static Vector3Int one { get { return new Vector3Int(1, 1, 1); } }
-
-		public void Set(int x, int y, int z) { m_X = x; m_Y = y; m_Z = z; }
-
-		public static Vector3Int operator +(Vector3Int a, Vector3Int b) { return new Vector3Int(a.x + b.x, a.y + b.y, a.z + b.z); }
-		public static Vector3Int operator -(Vector3Int a, Vector3Int b) { return new Vector3Int(a.x - b.x, a.y - b.y, a.z - b.z); }
 		public static bool operator ==(Vector3Int lhs, Vector3Int rhs) { return lhs.x == rhs.x && lhs.y == rhs.y && lhs.z == rhs.z; }
 		public static bool operator !=(Vector3Int lhs, Vector3Int rhs) { return !(lhs == rhs); }
 

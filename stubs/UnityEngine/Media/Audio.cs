@@ -27,16 +27,9 @@ namespace UnityEngine
 		public float volume { get; set; } = 1f;
 		public float pitch { get; set; } = 1f;
 		public bool loop { get; set; }
-		public bool mute { get; set; }
 		public bool playOnAwake { get; set; } = true;
 
 		public bool isPlaying { get { return m_Playing; } }
-
-		public float time
-		{
-			get { return m_Time; }
-			set { m_Time = value; }
-		}
 
 		public void Play()
 		{
@@ -94,15 +87,6 @@ namespace UnityEngine
 
 namespace UnityEngine.Video
 {
-	public enum VideoRenderMode
-	{
-		CameraFarPlane = 0,
-		CameraNearPlane = 1,
-		RenderTexture = 2,
-		MaterialOverride = 3,
-		APIOnly = 4
-	}
-
 	public enum VideoSource
 	{
 		VideoClip = 0,
@@ -112,12 +96,8 @@ namespace UnityEngine.Video
 	public sealed class VideoClip : Object
 	{
 		[SerializeField] private double m_Length;
-		[SerializeField] private uint m_Width;
-		[SerializeField] private uint m_Height;
 
 		public double length { get { return m_Length; } }
-		public uint width { get { return m_Width; } }
-		public uint height { get { return m_Height; } }
 	}
 
 	/// <summary>
@@ -163,7 +143,6 @@ namespace UnityEngine.Video
 		}
 
 		public VideoSource source { get; set; }
-		public VideoRenderMode renderMode { get; set; } = VideoRenderMode.RenderTexture;
 		public RenderTexture targetTexture { get; set; }
 		public bool isLooping { get; set; }
 		public bool playOnAwake { get; set; } = true;
@@ -171,10 +150,6 @@ namespace UnityEngine.Video
 		public double time { get; set; }
 		public bool isPlaying { get { return m_Playing; } }
 		public bool isPaused { get { return m_Paused; } }
-		public bool isPrepared { get { return m_Prepared; } }
-
-		/// <summary>The picture: the target texture (nothing is decoded into it).</summary>
-		public Texture texture { get { return m_Prepared ? targetTexture : null; } }
 
 		public double length { get { return m_Clip != null ? m_Clip.length : 0.0; } }
 
@@ -184,11 +159,6 @@ namespace UnityEngine.Video
 		{
 			if (trackIndex >= m_AudioTargets.Length) Array.Resize(ref m_AudioTargets, trackIndex + 1);
 			m_AudioTargets[trackIndex] = source;
-		}
-
-		public AudioSource GetTargetAudioSource(ushort trackIndex)
-		{
-			return trackIndex < m_AudioTargets.Length ? m_AudioTargets[trackIndex] : null;
 		}
 
 		public void Prepare()

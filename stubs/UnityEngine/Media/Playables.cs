@@ -7,22 +7,13 @@ namespace UnityEngine
 {
 	public interface IExposedPropertyTable
 	{
-		void SetReferenceValue(PropertyName id, Object value);
 		Object GetReferenceValue(PropertyName id, out bool idValid);
-		void ClearReferenceValue(PropertyName id);
 	}
 
 	[Serializable]
 	public struct PropertyName : IEquatable<PropertyName>
 	{
 		private readonly string m_Name;
-
-		public PropertyName(string name)
-		{
-			m_Name = name ?? "";
-		}
-
-		public static implicit operator PropertyName(string name) { return new PropertyName(name); }
 
 		public bool Equals(PropertyName other) { return (m_Name ?? "") == (other.m_Name ?? ""); }
 		public override bool Equals(object other) { return other is PropertyName p && Equals(p); }
@@ -86,12 +77,10 @@ namespace UnityEngine.Playables
 		public static Playable Null { get { return new Playable(null); } }
 
 		public bool IsValid() { return m_Node != null; }
-		public PlayableGraph GetGraph() { return m_Node.graph; }
 		public double GetTime() { return m_Node.time; }
 		public void SetTime(double value) { m_Node.time = value; }
 		public double GetDuration() { return m_Node.duration; }
 		public void SetDuration(double value) { m_Node.duration = value; }
-		public bool IsDone() { return m_Node.done; }
 		public void SetDone(bool value) { m_Node.done = value; }
 	}
 
@@ -132,22 +121,12 @@ namespace UnityEngine.Playables
 
 	public interface IPlayableBehaviour
 	{
-		void OnGraphStart(Playable playable);
-		void OnGraphStop(Playable playable);
-		void OnPlayableCreate(Playable playable);
-		void OnPlayableDestroy(Playable playable);
-		void OnBehaviourPlay(Playable playable, FrameData info);
-		void OnBehaviourPause(Playable playable, FrameData info);
-		void PrepareFrame(Playable playable, FrameData info);
-		void ProcessFrame(Playable playable, FrameData info, object playerData);
 	}
 
 	/// <summary>Overridable callbacks a director calls as its clips start, run and end.</summary>
 	[Serializable]
 	public abstract class PlayableBehaviour : IPlayableBehaviour
 	{
-		public virtual void OnGraphStart(Playable playable) { }
-		public virtual void OnGraphStop(Playable playable) { }
 		public virtual void OnPlayableCreate(Playable playable) { }
 		public virtual void OnPlayableDestroy(Playable playable) { }
 		public virtual void OnBehaviourPlay(Playable playable, FrameData info) { }
@@ -185,40 +164,19 @@ namespace UnityEngine.Playables
 		[NonSerialized] private PlayState m_State = PlayState.Paused;
 
 		public event Action<PlayableDirector> played;
-		public event Action<PlayableDirector> paused;
 		public event Action<PlayableDirector> stopped;
 
 		public PlayableAsset playableAsset { get { return m_PlayableAsset; } set { m_PlayableAsset = value; } }
 		public DirectorWrapMode extrapolationMode { get; set; } = DirectorWrapMode.None;
 		public bool playOnAwake { get; set; } = true;
 		public double time { get; set; }
-		public PlayState state { get { return m_State; } }
 		public double duration { get { return m_PlayableAsset != null ? m_PlayableAsset.duration : 0.0; } }
-
-		public void SetReferenceValue(PropertyName id, Object value)
-		{
-			int i = m_RefNames.IndexOf(id);
-			if (i >= 0) m_RefValues[i] = value;
-			else
-			{
-				m_RefNames.Add(id);
-				m_RefValues.Add(value);
-			}
-		}
 
 		public Object GetReferenceValue(PropertyName id, out bool idValid)
 		{
 			int i = m_RefNames.IndexOf(id);
 			idValid = i >= 0;
 			return idValid ? m_RefValues[i] : null;
-		}
-
-		public void ClearReferenceValue(PropertyName id)
-		{
-			int i = m_RefNames.IndexOf(id);
-			if (i < 0) return;
-			m_RefNames.RemoveAt(i);
-			m_RefValues.RemoveAt(i);
 		}
 
 		public void Play()
@@ -229,14 +187,6 @@ namespace UnityEngine.Playables
 			Action<PlayableDirector> p = played;
 			if (p != null) p(this);
 			evaluate(0f);
-		}
-
-		public void Pause()
-		{
-			if (m_State != PlayState.Playing) return;
-			m_State = PlayState.Paused;
-			Action<PlayableDirector> p = paused;
-			if (p != null) p(this);
 		}
 
 		public void Stop()
@@ -346,7 +296,6 @@ namespace UnityEngine.Timeline
 		public double duration { get { return m_Duration; } set { m_Duration = value; } }
 		public double end { get { return m_Start + m_Duration; } }
 		public Object asset { get { return m_Asset; } set { m_Asset = value; } }
-		public string displayName { get; set; }
 	}
 
 	public class TrackAsset : Playables.PlayableAsset
@@ -354,15 +303,6 @@ namespace UnityEngine.Timeline
 		[SerializeField] private List<TimelineClip> m_Clips = new List<TimelineClip>();
 
 		public IEnumerable<TimelineClip> GetClips() { return m_Clips.ToArray(); }
-
-		public TimelineClip CreateDefaultClip()
-		{
-			TimelineClip c = new TimelineClip();
-			c.start = m_Clips.Count == 0 ? 0.0 : m_Clips[m_Clips.Count - 1].end;
-			c.duration = 5.0;
-			m_Clips.Add(c);
-			return c;
-		}
 
 		public override Playables.Playable CreatePlayable(Playables.PlayableGraph graph, GameObject owner)
 		{
@@ -384,19 +324,9 @@ namespace UnityEngine.Timeline
 	{
 		[SerializeField] private List<TrackAsset> m_Tracks = new List<TrackAsset>();
 
-		public int outputTrackCount { get { return m_Tracks.Count; } }
-
 		public TrackAsset GetOutputTrack(int index) { return m_Tracks[index]; }
 
 		public IEnumerable<TrackAsset> GetOutputTracks() { return m_Tracks.ToArray(); }
-
-		public T CreateTrack<T>(TrackAsset parent, string name) where T : TrackAsset, new()
-		{
-			T track = ScriptableObject.CreateInstance<T>();
-			track.name = name;
-			m_Tracks.Add(track);
-			return track;
-		}
 
 		public override Playables.Playable CreatePlayable(Playables.PlayableGraph graph, GameObject owner)
 		{

@@ -35,8 +35,6 @@ namespace UnityEngine
 
 		public byte[] bytes { get { return isDone && m_Bytes != null ? m_Bytes : new byte[0]; } }
 
-		public string text { get { return Encoding.UTF8.GetString(bytes); } }
-
 		public override bool keepWaiting { get { return !isDone; } }
 
 		public void Dispose()
@@ -90,8 +88,6 @@ namespace UnityEngine
 
 		public Object LoadAsset(string name) { return LoadAsset(name, typeof(GameObject)); }
 
-		public T LoadAsset<T>(string name) where T : Object { return (T)LoadAsset(name, typeof(T)); }
-
 		public Object LoadAsset(string name, Type type)
 		{
 			string key = type.FullName + ":" + name;
@@ -112,19 +108,6 @@ namespace UnityEngine
 		{
 			Object asset = LoadAsset(name, typeof(T));
 			return new AssetBundleRequest(asset, asset == null ? new Object[0] : new Object[] { asset });
-		}
-
-		public void Unload(bool unloadAllLoadedObjects)
-		{
-			if (unloadAllLoadedObjects)
-			{
-				foreach (Object o in m_Loaded.Values)
-				{
-					if (o != null) Object.DestroyImmediate(o);
-				}
-			}
-			m_Loaded.Clear();
-			Object.DestroyImmediate(this);
 		}
 	}
 }

@@ -27,7 +27,6 @@ namespace UnityEngine
 		[SerializeField] private Vector3 m_Center;
 		[SerializeField] private Vector3 m_Size = Vector3.one;
 
-		public Vector3 center { get { return m_Center; } set { m_Center = value; } }
 		public Vector3 size { get { return m_Size; } set { m_Size = value; } }
 
 		public override Bounds bounds
@@ -97,10 +96,7 @@ namespace UnityEngine
 
 	public class Rigidbody : Component
 	{
-		public float mass { get; set; } = 1f;
 		public bool isKinematic { get; set; }
-		public bool useGravity { get; set; } = true;
-		public Vector3 velocity { get; set; }
 	}
 
 	public struct RaycastHit
@@ -108,13 +104,10 @@ namespace UnityEngine
 		public Collider collider { get; internal set; }
 		public Vector3 point { get; internal set; }
 		public float distance { get; internal set; }
-		public Transform transform { get { return collider != null ? collider.transform : null; } }
 	}
 
 	public static class Physics
 	{
-		public const int DefaultRaycastLayers = -5;
-
 		/// <summary>The nearest enabled collider on an active GameObject in layerMask that the ray meets within maxDistance.</summary>
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance, int layerMask)
 		{
@@ -134,22 +127,10 @@ namespace UnityEngine
 			}
 			return hitInfo.collider != null;
 		}
-
-		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance)
-		{
-			return Raycast(origin, direction, out hitInfo, maxDistance, DefaultRaycastLayers);
-		}
-
-		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance, int layerMask)
-		{
-			return Raycast(ray.origin, ray.direction, out hitInfo, maxDistance, layerMask);
-		}
 	}
 
 	public class Collider2D : Behaviour
 	{
-		public bool isTrigger { get; set; }
-
 		public Vector2 offset { get; set; }
 
 		/// <summary>The collider's outline in world space (x, y).</summary>
@@ -196,12 +177,6 @@ namespace UnityEngine
 	{
 		[SerializeField] private List<Vector2[]> m_Paths = new List<Vector2[]> { new Vector2[0] };
 
-		public Vector2[] points
-		{
-			get { return (Vector2[])m_Paths[0].Clone(); }
-			set { m_Paths[0] = (Vector2[])(value ?? new Vector2[0]).Clone(); }
-		}
-
 		internal override Vector2[] worldPolygon()
 		{
 			return toWorld(m_Paths[0]);
@@ -224,15 +199,10 @@ namespace UnityEngine
 		public float mass { get; set; } = 1f;
 		public float gravityScale { get; set; } = 1f;
 		public RigidbodyConstraints2D constraints { get; set; }
-		public Vector2 velocity { get; set; }
 	}
 
 	public class Collision2D
 	{
-		public Collider2D collider { get; internal set; }
-		public Collider2D otherCollider { get; internal set; }
-		public GameObject gameObject { get { return collider != null ? collider.gameObject : null; } }
-		public Transform transform { get { return collider != null ? collider.transform : null; } }
 	}
 
 	public struct RaycastHit2D
@@ -240,15 +210,10 @@ namespace UnityEngine
 		public Collider2D collider { get; internal set; }
 		public Vector2 point { get; internal set; }
 		public float distance { get; internal set; }
-		public Transform transform { get { return collider != null ? collider.transform : null; } }
-
-		public static implicit operator bool(RaycastHit2D hit) { return hit.collider != null; }
 	}
 
 	public static class Physics2D
 	{
-		public const int DefaultRaycastLayers = -5;
-
 		/// <summary>
 		/// The first enabled 2D collider in layerMask that the ray (in the x/y plane) meets within distance. A ray with no x/y
 		/// direction (a camera looking down z) hits the collider that contains its origin.
@@ -273,16 +238,6 @@ namespace UnityEngine
 				}
 			}
 			return best;
-		}
-
-		public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance)
-		{
-			return Raycast(origin, direction, distance, DefaultRaycastLayers);
-		}
-
-		public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction)
-		{
-			return Raycast(origin, direction, float.PositiveInfinity, DefaultRaycastLayers);
 		}
 
 		private static float segmentHit(Vector2[] poly, Vector2 origin, Vector2 dir, float distance)

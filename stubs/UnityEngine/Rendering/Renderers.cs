@@ -15,17 +15,8 @@ namespace UnityEngine
 			m_Extents = size * 0.5f;
 		}
 
-		public Vector3 center { get { return m_Center; } set { m_Center = value; } }
-		public Vector3 size { get { return m_Extents * 2f; } set { m_Extents = value * 0.5f; } }
-		public Vector3 extents { get { return m_Extents; } set { m_Extents = value; } }
 		public Vector3 min { get { return m_Center - m_Extents; } }
 		public Vector3 max { get { return m_Center + m_Extents; } }
-
-		public bool Contains(Vector3 point)
-		{
-			Vector3 lo = min, hi = max;
-			return point.x >= lo.x && point.x <= hi.x && point.y >= lo.y && point.y <= hi.y && point.z >= lo.z && point.z <= hi.z;
-		}
 
 		public bool Intersects(Bounds bounds)
 		{
@@ -44,26 +35,10 @@ namespace UnityEngine
 	/// <summary>Holds the materials and sorting of a renderer. Reading material gives the renderer its own copy of the shared one, as in Unity.</summary>
 	public class Renderer : Component
 	{
-		[SerializeField] private bool m_Enabled = true;
 		[SerializeField] private Material[] m_Materials = new Material[0];
 		[NonSerialized] private bool m_Instanced;
 
-		public bool enabled
-		{
-			get { return m_Enabled; }
-			set { m_Enabled = value; }
-		}
-
 		public int sortingOrder { get; set; }
-
-		public string sortingLayerName { get; set; } = "Default";
-
-		public int sortingLayerID { get; set; }
-
-		/// <summary>Visible to a camera: enabled on an active GameObject (no culling is computed).</summary>
-		public bool isVisible { get { return m_Enabled && gameObject.activeInHierarchy; } }
-
-		public virtual Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
 
 		public Material sharedMaterial
 		{
@@ -154,21 +129,10 @@ namespace UnityEngine
 		}
 
 		public Color color { get { return m_Color; } set { m_Color = value; } }
-		public bool flipX { get; set; }
-		public bool flipY { get; set; }
 		public SpriteDrawMode drawMode { get; set; }
 
 		/// <summary>Size in world units: the sprite's size for Simple mode, as set for Sliced and Tiled.</summary>
 		public Vector2 size { get { return m_Size; } set { m_Size = value; } }
-
-		public override Bounds bounds
-		{
-			get
-			{
-				Vector3 s = Vector3.Scale(new Vector3(m_Size.x, m_Size.y, 0f), transform.lossyScale);
-				return new Bounds(transform.position, s);
-			}
-		}
 	}
 
 	public class Mesh : Object
@@ -211,8 +175,6 @@ namespace UnityEngine
 			m_SubMeshes[submesh] = (int[])triangles.Clone();
 		}
 
-		public int[] GetTriangles(int submesh) { return (int[])m_SubMeshes[submesh].Clone(); }
-
 		public Vector3[] normals { get { return (Vector3[])m_Normals.Clone(); } set { m_Normals = (Vector3[])(value ?? new Vector3[0]).Clone(); } }
 
 		/// <summary>Texture coordinates of a channel (0 is uv, 3 is uv4).</summary>
@@ -252,30 +214,7 @@ namespace UnityEngine
 
 		public Vector3[] vertices { get { return (Vector3[])m_Vertices.Clone(); } set { m_Vertices = (Vector3[])(value ?? new Vector3[0]).Clone(); } }
 		public int[] triangles { get { return (int[])m_Triangles.Clone(); } set { m_Triangles = (int[])(value ?? new int[0]).Clone(); } }
-		public Vector2[] uv { get { return (Vector2[])m_UV.Clone(); } set { m_UV = (Vector2[])(value ?? new Vector2[0]).Clone(); } }
-		public Color[] colors { get { return (Color[])m_Colors.Clone(); } set { m_Colors = (Color[])(value ?? new Color[0]).Clone(); } }
 		public int vertexCount { get { return m_Vertices.Length; } }
-
-		public Bounds bounds
-		{
-			get
-			{
-				if (m_Vertices.Length == 0) return new Bounds(Vector3.zero, Vector3.zero);
-				Bounds b = new Bounds(m_Vertices[0], Vector3.zero);
-				foreach (Vector3 v in m_Vertices) b.Encapsulate(v);
-				return b;
-			}
-		}
-
-		public void Clear()
-		{
-			m_Vertices = new Vector3[0];
-			m_Normals = new Vector3[0];
-			m_ExtraUVs.Clear();
-			m_Triangles = new int[0];
-			m_UV = new Vector2[0];
-			m_Colors = new Color[0];
-		}
 
 		/// <summary>Joins the meshes (vertices moved by each instance's matrix when useMatrices) into this one.</summary>
 		public void CombineMeshes(CombineInstance[] combine, bool mergeSubMeshes, bool useMatrices)
@@ -298,9 +237,6 @@ namespace UnityEngine
 			m_UV = uvs.Count == m_Vertices.Length ? uvs.ToArray() : new Vector2[0];
 			m_Colors = colors.Count == m_Vertices.Length ? colors.ToArray() : new Color[0];
 		}
-
-		public void CombineMeshes(CombineInstance[] combine, bool mergeSubMeshes) { CombineMeshes(combine, mergeSubMeshes, true); }
-		public void CombineMeshes(CombineInstance[] combine) { CombineMeshes(combine, true, true); }
 	}
 
 	public struct CombineInstance
@@ -315,16 +251,6 @@ namespace UnityEngine
 		[SerializeField] private Mesh m_Mesh;
 
 		public Mesh sharedMesh { get { return m_Mesh; } set { m_Mesh = value; } }
-
-		public Mesh mesh
-		{
-			get
-			{
-				if (m_Mesh == null) m_Mesh = new Mesh();
-				return m_Mesh;
-			}
-			set { m_Mesh = value; }
-		}
 	}
 
 	public class MeshRenderer : Renderer
@@ -335,11 +261,9 @@ namespace UnityEngine
 	{
 		[SerializeField] private Mesh m_Mesh;
 		[SerializeField] private Transform[] m_Bones = new Transform[0];
-		[SerializeField] private Transform m_RootBone;
 
 		public Mesh sharedMesh { get { return m_Mesh; } set { m_Mesh = value; } }
 		public Transform[] bones { get { return m_Bones; } set { m_Bones = value ?? new Transform[0]; } }
-		public Transform rootBone { get { return m_RootBone; } set { m_RootBone = value; } }
 	}
 
 	/// <summary>A polyline: positions kept in order.</summary>
@@ -358,7 +282,6 @@ namespace UnityEngine
 		}
 
 		public void SetPosition(int index, Vector3 position) { m_Positions[index] = position; }
-		public Vector3 GetPosition(int index) { return m_Positions[index]; }
 
 		public void SetPositions(Vector3[] positions)
 		{

@@ -52,10 +52,6 @@ namespace UnityEngine.UI
 			}
 		}
 
-		public virtual Material materialForRendering { get { return material; } }
-
-		public virtual Texture mainTexture { get { return null; } }
-
 		public RectTransform rectTransform { get { return transform as RectTransform; } }
 
 		public Canvas canvas { get { return GetComponentInParent<Canvas>(); } }
@@ -116,37 +112,6 @@ namespace UnityEngine.UI
 		{
 		}
 
-		/// <summary>Fades the colour's alpha over duration seconds of the frames the host runs.</summary>
-		public virtual void CrossFadeAlpha(float alpha, float duration, bool ignoreTimeScale)
-		{
-			Color target = color;
-			target.a = alpha;
-			CrossFadeColor(target, duration, ignoreTimeScale, true);
-		}
-
-		public virtual void CrossFadeColor(Color targetColor, float duration, bool ignoreTimeScale, bool useAlpha)
-		{
-			if (!useAlpha) targetColor.a = color.a;
-			if (duration <= 0f || !isActiveAndEnabled)
-			{
-				color = targetColor;
-				return;
-			}
-			StartCoroutine(fade(color, targetColor, duration, ignoreTimeScale));
-		}
-
-		private System.Collections.IEnumerator fade(Color from, Color to, float duration, bool ignoreTimeScale)
-		{
-			float elapsed = 0f;
-			while (elapsed < duration)
-			{
-				elapsed += ignoreTimeScale ? Time.unscaledDeltaTime : Time.deltaTime;
-				color = Color.Lerp(from, to, elapsed / duration);
-				yield return null;
-			}
-			color = to;
-		}
-
 		protected override void OnEnable()
 		{
 			base.OnEnable();
@@ -156,12 +121,5 @@ namespace UnityEngine.UI
 
 	public abstract class MaskableGraphic : Graphic
 	{
-		[SerializeField] private bool m_Maskable = true;
-
-		public bool maskable
-		{
-			get { return m_Maskable; }
-			set { m_Maskable = value; }
-		}
 	}
 }

@@ -5,32 +5,10 @@ namespace UnityEngine.UI
 {
 	public class Image : MaskableGraphic, ICanvasRaycastFilter
 	{
-		public enum Type
-		{
-			Simple = 0,
-			Sliced = 1,
-			Tiled = 2,
-			Filled = 3
-		}
-
-		public enum FillMethod
-		{
-			Horizontal = 0,
-			Vertical = 1,
-			Radial90 = 2,
-			Radial180 = 3,
-			Radial360 = 4
-		}
-
 		[SerializeField] private Sprite m_Sprite;
 		[NonSerialized] private Sprite m_OverrideSprite;
-		[SerializeField] private Type m_Type = Type.Simple;
 		[SerializeField] private bool m_PreserveAspect;
-		[SerializeField] private bool m_FillCenter = true;
-		[SerializeField] private FillMethod m_FillMethod = FillMethod.Radial360;
 		[SerializeField] private float m_FillAmount = 1f;
-		[SerializeField] private bool m_FillClockwise = true;
-		[SerializeField] private int m_FillOrigin;
 
 		public Sprite sprite
 		{
@@ -53,28 +31,10 @@ namespace UnityEngine.UI
 			}
 		}
 
-		public Type type
-		{
-			get { return m_Type; }
-			set { m_Type = value; SetVerticesDirty(); }
-		}
-
 		public bool preserveAspect
 		{
 			get { return m_PreserveAspect; }
 			set { m_PreserveAspect = value; SetVerticesDirty(); }
-		}
-
-		public bool fillCenter
-		{
-			get { return m_FillCenter; }
-			set { m_FillCenter = value; SetVerticesDirty(); }
-		}
-
-		public FillMethod fillMethod
-		{
-			get { return m_FillMethod; }
-			set { m_FillMethod = value; SetVerticesDirty(); }
 		}
 
 		/// <summary>Clamped to [0, 1].</summary>
@@ -82,27 +42,6 @@ namespace UnityEngine.UI
 		{
 			get { return m_FillAmount; }
 			set { m_FillAmount = Mathf.Clamp01(value); SetVerticesDirty(); }
-		}
-
-		public bool fillClockwise
-		{
-			get { return m_FillClockwise; }
-			set { m_FillClockwise = value; SetVerticesDirty(); }
-		}
-
-		public int fillOrigin
-		{
-			get { return m_FillOrigin; }
-			set { m_FillOrigin = value; SetVerticesDirty(); }
-		}
-
-		public override Texture mainTexture
-		{
-			get
-			{
-				Sprite s = overrideSprite;
-				return s != null ? s.texture : null;
-			}
 		}
 
 		[NonSerialized] private float m_AlphaHitTestMinimumThreshold;
@@ -166,8 +105,6 @@ namespace UnityEngine.UI
 				SetVerticesDirty();
 			}
 		}
-
-		public override Texture mainTexture { get { return m_Texture; } }
 
 		/// <summary>Sizes the RectTransform to the texture's pixel size times the UV rect.</summary>
 		public override void SetNativeSize()

@@ -92,11 +92,6 @@ namespace UnityEngine.UI
 			set { SetText(value, true); }
 		}
 
-		public void SetTextWithoutNotify(string input)
-		{
-			SetText(input, false);
-		}
-
 		/// <summary>Sets the text as typed input would: each character passes onValidateInput, then the limit applies.</summary>
 		private void SetText(string value, bool sendCallback)
 		{

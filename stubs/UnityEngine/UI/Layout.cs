@@ -26,9 +26,7 @@ namespace UnityEngine
 		}
 
 		public int left { get { return m_Left; } set { m_Left = value; } }
-		public int right { get { return m_Right; } set { m_Right = value; } }
 		public int top { get { return m_Top; } set { m_Top = value; } }
-		public int bottom { get { return m_Bottom; } set { m_Bottom = value; } }
 		public int horizontal { get { return m_Left + m_Right; } }
 		public int vertical { get { return m_Top + m_Bottom; } }
 	}
@@ -38,12 +36,6 @@ namespace UnityEngine.UI
 {
 	public interface ILayoutElement
 	{
-		float minWidth { get; }
-		float preferredWidth { get; }
-		float flexibleWidth { get; }
-		float minHeight { get; }
-		float preferredHeight { get; }
-		float flexibleHeight { get; }
 	}
 
 	public interface ILayoutIgnorer
@@ -150,8 +142,6 @@ namespace UnityEngine.UI
 		[SerializeField] protected bool m_ChildControlHeight = true;
 
 		public float spacing { get { return m_Spacing; } set { m_Spacing = value; } }
-		public bool childForceExpandWidth { get { return m_ChildForceExpandWidth; } set { m_ChildForceExpandWidth = value; } }
-		public bool childForceExpandHeight { get { return m_ChildForceExpandHeight; } set { m_ChildForceExpandHeight = value; } }
 		public bool childControlWidth { get { return m_ChildControlWidth; } set { m_ChildControlWidth = value; } }
 		public bool childControlHeight { get { return m_ChildControlHeight; } set { m_ChildControlHeight = value; } }
 
@@ -276,12 +266,6 @@ namespace UnityEngine.UI
 		internal override void setLayout(int axis) { SetChildrenAlongAxis(axis, false); }
 	}
 
-	public class VerticalLayoutGroup : HorizontalOrVerticalLayoutGroup
-	{
-		internal override void calcSize(int axis, out float min, out float preferred, out float flexible) { CalcAlongAxis(axis, true, out min, out preferred, out flexible); }
-		internal override void setLayout(int axis) { SetChildrenAlongAxis(axis, true); }
-	}
-
 	public class GridLayoutGroup : LayoutGroup
 	{
 		public enum Corner { UpperLeft = 0, UpperRight = 1, LowerLeft = 2, LowerRight = 3 }
@@ -299,7 +283,6 @@ namespace UnityEngine.UI
 		public Axis startAxis { get { return m_StartAxis; } set { m_StartAxis = value; } }
 		public Vector2 cellSize { get { return m_CellSize; } set { m_CellSize = value; } }
 		public Vector2 spacing { get { return m_Spacing; } set { m_Spacing = value; } }
-		public Constraint constraint { get { return m_Constraint; } set { m_Constraint = value; } }
 		public int constraintCount { get { return m_ConstraintCount; } set { m_ConstraintCount = Mathf.Max(1, value); } }
 
 		internal override void calcSize(int axis, out float min, out float preferred, out float flexible)
@@ -498,10 +481,6 @@ namespace UnityEngine.UI
 		public static float GetPreferredSize(RectTransform rect, int axis) { return Mathf.Max(get(rect, axis, 0), get(rect, axis, 1)); }
 
 		public static float GetFlexibleSize(RectTransform rect, int axis) { return get(rect, axis, 2); }
-
-		public static float GetPreferredWidth(RectTransform rect) { return GetPreferredSize(rect, 0); }
-
-		public static float GetPreferredHeight(RectTransform rect) { return GetPreferredSize(rect, 1); }
 	}
 
 	/// <summary>Runs the layout: bottom-up sizes, then top-down child placement, horizontal then vertical, as Unity's layout rebuild.</summary>
@@ -594,12 +573,6 @@ namespace UnityEngine.UI
 
 		[SerializeField] private AspectMode m_AspectMode = AspectMode.None;
 		[SerializeField] private float m_AspectRatio = 1f;
-
-		public AspectMode aspectMode
-		{
-			get { return m_AspectMode; }
-			set { m_AspectMode = value; apply(); }
-		}
 
 		public float aspectRatio
 		{

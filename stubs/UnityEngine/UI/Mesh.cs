@@ -14,7 +14,6 @@ namespace UnityEngine
 		public Vector4 uv0;
 		public Vector4 uv1;
 		public Vector4 uv2;
-		public Vector4 uv3;
 
 		public static UIVertex simpleVert
 		{
@@ -50,8 +49,6 @@ namespace UnityEngine.UI
 
 		public int currentVertCount { get { return m_Verts.Count; } }
 
-		public int currentIndexCount { get { return m_Indices.Count; } }
-
 		public void Clear()
 		{
 			m_Verts.Clear();
@@ -74,11 +71,6 @@ namespace UnityEngine.UI
 			v.position = position;
 			v.color = color;
 			v.uv0 = uv0;
-			m_Verts.Add(v);
-		}
-
-		public void AddVert(UIVertex v)
-		{
 			m_Verts.Add(v);
 		}
 
@@ -170,12 +162,6 @@ namespace UnityEngine.UI
 				m_EffectDistance = value;
 				if (graphic != null) graphic.SetVerticesDirty();
 			}
-		}
-
-		public bool useGraphicAlpha
-		{
-			get { return m_UseGraphicAlpha; }
-			set { m_UseGraphicAlpha = value; }
 		}
 
 		protected void ApplyShadow(List<UIVertex> verts, Color32 color, int start, int end, float x, float y)

@@ -9,39 +9,17 @@ namespace UnityEngine.UI
 	[RequireComponent(typeof(RectTransform))]
 	public class Mask : UIBehaviour
 	{
-		[SerializeField] private bool m_ShowMaskGraphic = true;
-
-		public bool showMaskGraphic
-		{
-			get { return m_ShowMaskGraphic; }
-			set { m_ShowMaskGraphic = value; }
-		}
-
-		public RectTransform rectTransform { get { return transform as RectTransform; } }
 	}
 
 	public class RectMask2D : UIBehaviour
 	{
 		[SerializeField] private Vector4 m_Padding;
 
-		public RectTransform rectTransform { get { return transform as RectTransform; } }
-
 		/// <summary>Insets of the clip rect: left, bottom, right, top.</summary>
 		public Vector4 padding
 		{
 			get { return m_Padding; }
 			set { m_Padding = value; }
-		}
-
-		/// <summary>The clip rect in the canvas' space: this rect's corners in world space.</summary>
-		public Rect canvasRect
-		{
-			get
-			{
-				Vector3[] corners = new Vector3[4];
-				rectTransform.GetWorldCorners(corners);
-				return Rect.MinMaxRect(corners[0].x + m_Padding.x, corners[0].y + m_Padding.y, corners[2].x - m_Padding.z, corners[2].y - m_Padding.w);
-			}
 		}
 	}
 
@@ -69,10 +47,7 @@ namespace UnityEngine.UI
 		[SerializeField] private ScreenMatchMode m_ScreenMatchMode = ScreenMatchMode.MatchWidthOrHeight;
 		[SerializeField] private float m_MatchWidthOrHeight;
 
-		public ScaleMode uiScaleMode { get { return m_UiScaleMode; } set { m_UiScaleMode = value; apply(); } }
-		public float scaleFactor { get { return m_ScaleFactor; } set { m_ScaleFactor = Mathf.Max(0.01f, value); apply(); } }
 		public Vector2 referenceResolution { get { return m_ReferenceResolution; } set { m_ReferenceResolution = value; apply(); } }
-		public ScreenMatchMode screenMatchMode { get { return m_ScreenMatchMode; } set { m_ScreenMatchMode = value; apply(); } }
 		public float matchWidthOrHeight { get { return m_MatchWidthOrHeight; } set { m_MatchWidthOrHeight = value; apply(); } }
 
 		private void apply()
@@ -152,7 +127,6 @@ namespace UnityEngine.UI
 
 		/// <summary>The text of the item template the open list copies per option.</summary>
 		public Text itemText { get { return m_ItemText; } set { m_ItemText = value; } }
-		public Image captionImage { get { return m_CaptionImage; } set { m_CaptionImage = value; RefreshShownValue(); } }
 
 		public List<OptionData> options
 		{
@@ -169,11 +143,6 @@ namespace UnityEngine.UI
 		{
 			get { return m_Value; }
 			set { Set(value, true); }
-		}
-
-		public void SetValueWithoutNotify(int input)
-		{
-			Set(input, false);
 		}
 
 		private void Set(int input, bool sendCallback)
@@ -193,25 +162,6 @@ namespace UnityEngine.UI
 				m_CaptionImage.sprite = data.image;
 				m_CaptionImage.enabled = data.image != null;
 			}
-		}
-
-		public void AddOptions(List<string> options)
-		{
-			foreach (string o in options) m_Options.Add(new OptionData(o));
-			RefreshShownValue();
-		}
-
-		public void AddOptions(List<OptionData> options)
-		{
-			m_Options.AddRange(options);
-			RefreshShownValue();
-		}
-
-		public void ClearOptions()
-		{
-			m_Options.Clear();
-			m_Value = 0;
-			RefreshShownValue();
 		}
 
 		public virtual void OnPointerClick(PointerEventData eventData)

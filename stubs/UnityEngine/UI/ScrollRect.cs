@@ -7,13 +7,6 @@ namespace UnityEngine.UI
 {
 	public class ScrollRect : UIBehaviour, IBeginDragHandler, IDragHandler, IEndDragHandler, IScrollHandler
 	{
-		public enum MovementType
-		{
-			Unrestricted = 0,
-			Elastic = 1,
-			Clamped = 2
-		}
-
 		[Serializable]
 		public class ScrollRectEvent : UnityEvent<Vector2>
 		{
@@ -22,7 +15,6 @@ namespace UnityEngine.UI
 		[SerializeField] private RectTransform m_Content;
 		[SerializeField] private bool m_Horizontal = true;
 		[SerializeField] private bool m_Vertical = true;
-		[SerializeField] private MovementType m_MovementType = MovementType.Elastic;
 		[SerializeField] private bool m_Inertia = true;
 		[SerializeField] private float m_ScrollSensitivity = 1f;
 		[SerializeField] private RectTransform m_Viewport;
@@ -41,30 +33,6 @@ namespace UnityEngine.UI
 			set { m_Horizontal = value; }
 		}
 
-		public bool vertical
-		{
-			get { return m_Vertical; }
-			set { m_Vertical = value; }
-		}
-
-		public MovementType movementType
-		{
-			get { return m_MovementType; }
-			set { m_MovementType = value; }
-		}
-
-		public bool inertia
-		{
-			get { return m_Inertia; }
-			set { m_Inertia = value; }
-		}
-
-		public float scrollSensitivity
-		{
-			get { return m_ScrollSensitivity; }
-			set { m_ScrollSensitivity = value; }
-		}
-
 		public RectTransform viewport
 		{
 			get { return m_Viewport; }
@@ -75,12 +43,6 @@ namespace UnityEngine.UI
 		{
 			get { return m_OnValueChanged; }
 			set { m_OnValueChanged = value; }
-		}
-
-		public Vector2 velocity
-		{
-			get { return m_Velocity; }
-			set { m_Velocity = value; }
 		}
 
 		public void StopMovement()

@@ -8,23 +8,8 @@ namespace UnityEngine.UI
 {
 	public class Selectable : UIBehaviour, IPointerDownHandler, IPointerUpHandler, IPointerEnterHandler, IPointerExitHandler
 	{
-		public enum Transition
-		{
-			None = 0,
-			ColorTint = 1,
-			SpriteSwap = 2,
-			Animation = 3
-		}
-
-		[SerializeField] private Transition m_Transition = Transition.ColorTint;
 		[SerializeField] private bool m_Interactable = true;
 		[SerializeField] private Graphic m_TargetGraphic;
-
-		public Transition transition
-		{
-			get { return m_Transition; }
-			set { m_Transition = value; }
-		}
 
 		public bool interactable
 		{
@@ -135,19 +120,11 @@ namespace UnityEngine.UI
 	/// <summary>isOn keeps the state; a change fires onValueChanged and informs the group; a click flips it.</summary>
 	public class Toggle : Selectable, IPointerClickHandler, ISubmitHandler
 	{
-		public enum ToggleTransition
-		{
-			None = 0,
-			Fade = 1
-		}
-
 		[Serializable]
 		public class ToggleEvent : UnityEvent<bool>
 		{
 		}
 
-		public ToggleTransition toggleTransition = ToggleTransition.Fade;
-		public Graphic graphic;
 		[SerializeField] private ToggleGroup m_Group;
 		public ToggleEvent onValueChanged = new ToggleEvent();
 		[SerializeField] private bool m_IsOn;
@@ -261,11 +238,6 @@ namespace UnityEngine.UI
 			return m_Toggles.Exists(t => t.isOn);
 		}
 
-		public IEnumerable<Toggle> ActiveToggles()
-		{
-			return m_Toggles.FindAll(t => t.isOn);
-		}
-
 		public void SetAllTogglesOff(bool sendCallback = true)
 		{
 			bool old = m_AllowSwitchOff;
@@ -318,12 +290,6 @@ namespace UnityEngine.UI
 			set { m_HandleRect = value; UpdateVisuals(); }
 		}
 
-		public Direction direction
-		{
-			get { return m_Direction; }
-			set { m_Direction = value; UpdateVisuals(); }
-		}
-
 		public float minValue
 		{
 			get { return m_MinValue; }
@@ -334,12 +300,6 @@ namespace UnityEngine.UI
 		{
 			get { return m_MaxValue; }
 			set { m_MaxValue = value; Set(m_Value, true); }
-		}
-
-		public bool wholeNumbers
-		{
-			get { return m_WholeNumbers; }
-			set { m_WholeNumbers = value; Set(m_Value, true); }
 		}
 
 		public virtual float value
@@ -362,11 +322,6 @@ namespace UnityEngine.UI
 		{
 			get { return m_OnValueChanged; }
 			set { m_OnValueChanged = value; }
-		}
-
-		public virtual void SetValueWithoutNotify(float input)
-		{
-			Set(input, false);
 		}
 
 		private float ClampValue(float input)

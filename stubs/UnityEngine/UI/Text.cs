@@ -18,23 +18,9 @@ namespace UnityEngine
 		LowerRight = 8
 	}
 
-	public enum FontStyle
-	{
-		Normal = 0,
-		Bold = 1,
-		Italic = 2,
-		BoldAndItalic = 3
-	}
-
 	public enum HorizontalWrapMode
 	{
 		Wrap = 0,
-		Overflow = 1
-	}
-
-	public enum VerticalWrapMode
-	{
-		Truncate = 0,
 		Overflow = 1
 	}
 
@@ -43,13 +29,6 @@ namespace UnityEngine
 		public Font()
 		{
 		}
-
-		public Font(string name)
-		{
-			this.name = name;
-		}
-
-		public int fontSize { get; set; }
 	}
 }
 
@@ -60,13 +39,10 @@ namespace UnityEngine.UI
 		[SerializeField] protected string m_Text = "";
 		[SerializeField] private Font m_Font;
 		[SerializeField] private int m_FontSize = 14;
-		[SerializeField] private FontStyle m_FontStyle = FontStyle.Normal;
 		[SerializeField] private TextAnchor m_Alignment = TextAnchor.UpperLeft;
 		[SerializeField] private bool m_RichText = true;
 		[SerializeField] private float m_LineSpacing = 1f;
 		[SerializeField] private HorizontalWrapMode m_HorizontalOverflow = HorizontalWrapMode.Wrap;
-		[SerializeField] private VerticalWrapMode m_VerticalOverflow = VerticalWrapMode.Truncate;
-		[SerializeField] private bool m_BestFit;
 
 		private static readonly Regex s_Tags = new Regex("<\\/?(b|i|size(=[^>]*)?|color(=[^>]*)?|material(=[^>]*)?|quad[^>]*)>", RegexOptions.IgnoreCase);
 
@@ -94,22 +70,10 @@ namespace UnityEngine.UI
 			set { m_FontSize = value; }
 		}
 
-		public FontStyle fontStyle
-		{
-			get { return m_FontStyle; }
-			set { m_FontStyle = value; }
-		}
-
 		public TextAnchor alignment
 		{
 			get { return m_Alignment; }
 			set { m_Alignment = value; }
-		}
-
-		public bool supportRichText
-		{
-			get { return m_RichText; }
-			set { m_RichText = value; }
 		}
 
 		public float lineSpacing
@@ -122,18 +86,6 @@ namespace UnityEngine.UI
 		{
 			get { return m_HorizontalOverflow; }
 			set { m_HorizontalOverflow = value; }
-		}
-
-		public VerticalWrapMode verticalOverflow
-		{
-			get { return m_VerticalOverflow; }
-			set { m_VerticalOverflow = value; }
-		}
-
-		public bool resizeTextForBestFit
-		{
-			get { return m_BestFit; }
-			set { m_BestFit = value; }
 		}
 
 		private string visibleText
