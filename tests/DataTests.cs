@@ -51,7 +51,7 @@ public class DataTests
 			BytesReadStream r=new BytesReadStream(write(a,full));
 			BaseData back=full ? r.readDataFullNotNull() : r.readDataSimpleNotNull();
 			Assert.True(a.dataEquals(back),full ? "full" : "simple");
-			Assert.Equal(0,r.bytesAvailable());
+			Assert.Equal(r.length(),r.getPosition());
 		}
 
 		AnnounceData copy=new AnnounceData();

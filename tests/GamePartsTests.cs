@@ -35,7 +35,7 @@ public class GamePartsTests
 
 			BytesReadStream r=new BytesReadStream(w.getByteArray());
 			HPlayerListData back=(HPlayerListData)(full ? r.readDataFullNotNull() : r.readDataSimpleNotNull());
-			Assert.Equal(0,r.bytesAvailable());
+			Assert.Equal(r.length(),r.getPosition());
 			Assert.True(a.dataEquals(back),full ? "full" : "simple");
 			Assert.Equal(3,back.hrole.changeNameTimes);
 			Assert.Equal(77,back.multiCore.currFuncId);
@@ -98,7 +98,7 @@ public class GamePartsTests
 			BytesReadStream r=new BytesReadStream(w.getByteArray());
 			BaseResponse response=(BaseResponse)BytesControl.createResponse(r.readInt());
 			response.readFromStream(r);
-			Assert.Equal(0,r.bytesAvailable());
+			Assert.Equal(r.length(),r.getPosition());
 			response.run();
 		}
 		finally

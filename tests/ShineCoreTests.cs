@@ -63,7 +63,6 @@ public class ShineCoreTests
 		d.acceptTasks.addValue(-3,4);
 		tasks[-3]=4;
 		d.completeSets.add(0);
-		d.acceptSpecialTaskList.removeRange(10,290);
 		d.receivedStageRewardTask.put(0,new IntSet());
 		d.receivedStageRewardTask.get(0).addAll(0,-1);
 		d.receivedStageRewardTask.put(-1,new IntSet());
@@ -85,10 +84,10 @@ public class ShineCoreTests
 			{
 				Assert.Equal(tasks.OrderBy(p=>p.Key),ints(x.acceptTasks).OrderBy(p=>p.Key));
 				Assert.Equal(limits.OrderBy(p=>p.Key),longs(x.itemLimitTimeDic).OrderBy(p=>p.Key));
-				Assert.Equal(tasks.Keys.Where(k=>k!=-3).Append(0).OrderBy(k=>k),x.completeSets.getSortedKeyList().toArray());
+				Assert.Equal(tasks.Keys.Where(k=>k!=-3).Append(0).OrderBy(k=>k),x.completeSets.toArray().OrderBy(k=>k));
 				Assert.True(x.completeSets.contains(0) && !x.completeSets.contains(3) && !x.completeSets.contains(-3));
 				Assert.Equal(d.acceptSpecialTaskList.toArray(),x.acceptSpecialTaskList.toArray());
-				Assert.Equal(new[]{-1,0},x.receivedStageRewardTask.get(0).getSortedKeyList().toArray());
+				Assert.Equal(new[]{-1,0},x.receivedStageRewardTask.get(0).toArray().OrderBy(k=>k));
 				Assert.True(x.receivedStageRewardTask.get(-1).isEmpty());
 				Assert.True(d.dataEquals(x));
 			}
@@ -131,9 +130,9 @@ public class ShineCoreTests
 		int[] sizes={1,1,2,2,3,4,5};
 		for(int i=0;i<lens.Length;++i)
 		{
-			int before=w.length();
+			int before=w.getByteArray().Length;
 			w.writeLen(lens[i]);
-			Assert.Equal(sizes[i],w.length()-before);
+			Assert.Equal(sizes[i],w.getByteArray().Length-before);
 		}
 
 		string text="Grüße ♠♥ 牌 🃏";
@@ -185,7 +184,7 @@ public class ShineCoreTests
 		Assert.Equal("",noneBack.platform);
 		Assert.True(((AnnounceData)r.readDataSimpleNotNull()).annLanMaps.isEmpty());
 		Assert.Equal(99,r.readInt());
-		Assert.Equal(0,r.bytesAvailable());
+		Assert.Equal(r.length(),r.getPosition());
 
 		//a length with too many continuation bytes, a string longer than what is left, a negative length
 		Assert.Throws<FormatException>(()=>new BytesReadStream(new byte[]{0x80,0x80,0x80,0x80,0x80,0x01}).readLen());
@@ -298,19 +297,6 @@ public class ShineCoreTests
 	public void PoolsHandBackWhatWasReturnedAndReleaseWhatExpires()
 	{
 		Boot.start();
-		DataPool pool=new DataPool(1);
-		ActivityBoxKeyMergeData a=new ActivityBoxKeyMergeData();
-		a.initDefault();
-		a.source.key=9;
-		ActivityBoxKeyMergeData b=new ActivityBoxKeyMergeData();
-		pool.releaseData(a);
-		pool.releaseData(b);
-		Assert.Null(a.source);
-		Assert.Same(a,pool.createData(ActivityBoxKeyMergeData.dataID));
-		BaseData made=pool.createData(ActivityBoxKeyMergeData.dataID);
-		Assert.IsType<ActivityBoxKeyMergeData>(made);
-		Assert.NotSame(b,made);
-
 		int created=0;
 		List<object> released=new List<object>();
 		ObjectPool<object> objects=new ObjectPool<object>(()=>{++created;return new object();});

@@ -38,15 +38,4 @@ public class GameSetup
 			GameC.main.start();
 		});
 	}
-
-	/// <summary>
-	/// 应用暂停/恢复(宿主调用)
-	/// </summary>
-	public static void applicationPause(bool pauseStatus)
-	{
-		if(GameC.main!=null)
-		{
-			GameC.main.applicationPause(pauseStatus);
-		}
-	}
 }

@@ -154,62 +154,9 @@ public class LocalSaveControl
 		setString(key,value.ToString());
 	}
 
-	/// <summary>
-	/// 取长整数(无值为0)
-	/// </summary>
-	public long getLong(string key)
-	{
-		long re;
-		long.TryParse(getString(key),out re);
-		return re;
-	}
-
-	/// <summary>
-	/// 设置长整数
-	/// </summary>
-	public void setLong(string key,long value)
-	{
-		setString(key,value.ToString());
-	}
-
-	public bool hasString(int key)
-	{
-		return hasString(key.ToString());
-	}
-
-	public string getString(int key)
-	{
-		return getString(key.ToString());
-	}
-
-	public void setString(int key,string value)
-	{
-		setString(key.ToString(),value);
-	}
-
-	public void removeString(int key)
-	{
-		removeString(key.ToString());
-	}
-
-	public bool getBool(int key)
-	{
-		return getBool(key.ToString());
-	}
-
-	public void setBool(int key,bool value)
-	{
-		setBool(key.ToString(),value);
-	}
-
 	public int getInt(int key)
 	{
 		return getInt(key.ToString());
-	}
-
-	public void setInt(int key,int value)
-	{
-		setInt(key.ToString(),value);
 	}
 
 	/// <summary>

@@ -54,64 +54,6 @@ public class ClientGMControl
 	}
 
 	/// <summary>
-	/// 执行一行指令,返回是否找到指令
-	/// </summary>
-	public bool execute(string line)
-	{
-		if(string.IsNullOrWhiteSpace(line))
-			return false;
-
-		string[] arr=line.Trim().Split(new char[] {' ','\t'},StringSplitOptions.RemoveEmptyEntries);
-
-		GMCommand cmd;
-
-		if(!_commands.TryGetValue(arr[0],out cmd))
-		{
-			Ctrl.warnLog("找不到GM指令:",arr[0]);
-			return false;
-		}
-
-		string[] strs=new string[arr.Length-1];
-		int[] ints=new int[arr.Length-1];
-
-		for(int i=1;i<arr.Length;++i)
-		{
-			strs[i-1]=arr[i];
-			int.TryParse(arr[i],out ints[i-1]);
-		}
-
-		try
-		{
-			cmd.func(ints,strs);
-		}
-		catch(Exception e)
-		{
-			Ctrl.errorLog("GM指令出错:",arr[0],e.ToString());
-		}
-
-		return true;
-	}
-
-	/// <summary>
-	/// 指令说明(每行:名字组 说明)
-	/// </summary>
-	public string getDescribe()
-	{
-		StringBuilder sb=new StringBuilder();
-
-		for(int i=0;i<_list.Count;++i)
-		{
-			GMCommand cmd=_list[i];
-			sb.Append(string.Join("/",cmd.names));
-			sb.Append(' ');
-			sb.Append(cmd.describe);
-			sb.Append('\n');
-		}
-
-		return sb.ToString();
-	}
-
-	/// <summary>
 	/// GM指令
 	/// </summary>
 	private class GMCommand

@@ -28,14 +28,6 @@ public class GAIConfigControl
 	}
 
 	/// <summary>
-	/// 远程配置数据
-	/// </summary>
-	public AIConfigData getData()
-	{
-		return _data;
-	}
-
-	/// <summary>
 	/// 取一组远程配置(没有或已过期为null)
 	/// </summary>
 	public SList<object> getAIConfig(string key)

@@ -74,14 +74,6 @@ public class GAudioControl:AudioControl
 	}
 
 	/// <summary>
-	/// 当前音乐ID
-	/// </summary>
-	public int getMusicID()
-	{
-		return _musicID;
-	}
-
-	/// <summary>
 	/// 播放声音(isMusic:作为背景音乐循环播放,替换当前音乐)
 	/// </summary>
 	public void playSoundByID(int id,bool isMusic=false)

@@ -38,12 +38,4 @@ public class GUIControl
 			},timeOut);
 		}
 	}
-
-	/// <summary>
-	/// 是否可触摸
-	/// </summary>
-	public static bool isTouchEnabled()
-	{
-		return UIControl.isTouchEnabled();
-	}
 }

@@ -13,19 +13,9 @@ public class GuideControl
 	private bool _enabled=false;
 
 	/// <summary>
-	/// 监听序号
-	/// </summary>
-	private int _listenerIndex=0;
-
-	/// <summary>
 	/// 监听组(类型:序号:方法)
 	/// </summary>
 	private Dictionary<int,SortedDictionary<int,Action<object[]>>> _listeners=new Dictionary<int,SortedDictionary<int,Action<object[]>>>();
-
-	/// <summary>
-	/// 序号对应类型
-	/// </summary>
-	private Dictionary<int,int> _indexToType=new Dictionary<int,int>();
 
 	/// <summary>
 	/// 最近一次各类型事件的参数
@@ -47,56 +37,6 @@ public class GuideControl
 	{
 		_enabled=false;
 		_lastArgs.Clear();
-	}
-
-	/// <summary>
-	/// 添加引导事件监听,返回序号
-	/// </summary>
-	public int addTriggerListener(int type,Action<object[]> func)
-	{
-		int index=++_listenerIndex;
-
-		SortedDictionary<int,Action<object[]>> dic;
-
-		if(!_listeners.TryGetValue(type,out dic))
-		{
-			_listeners[type]=dic=new SortedDictionary<int,Action<object[]>>();
-		}
-
-		dic[index]=func;
-		_indexToType[index]=type;
-
-		return index;
-	}
-
-	/// <summary>
-	/// 移除引导事件监听
-	/// </summary>
-	public void removeTriggerListener(int index)
-	{
-		int type;
-
-		if(!_indexToType.TryGetValue(index,out type))
-			return;
-
-		_indexToType.Remove(index);
-
-		SortedDictionary<int,Action<object[]>> dic;
-
-		if(_listeners.TryGetValue(type,out dic))
-		{
-			dic.Remove(index);
-		}
-	}
-
-	/// <summary>
-	/// 某类型事件最近一次的参数(没触发过为null)
-	/// </summary>
-	public object[] getLastTrigger(int type)
-	{
-		object[] re;
-		_lastArgs.TryGetValue(type,out re);
-		return re;
 	}
 
 	/// <summary>

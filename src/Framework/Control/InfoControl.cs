@@ -6,10 +6,6 @@ using ShineEngine;
 public class InfoControl
 {
 	/// <summary>
-	/// 信息文本显示方式:飘字
-	/// </summary>
-	public const int InfoType_Notice=0;
-	/// <summary>
 	/// 信息文本显示方式:提示框
 	/// </summary>
 	public const int InfoType_Alert=1;

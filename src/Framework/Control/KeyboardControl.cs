@@ -53,18 +53,6 @@ public class KeyboardControl
 		}
 	}
 
-	/// <summary>
-	/// 析构
-	/// </summary>
-	public virtual void dispose()
-	{
-		if(_updateIndex!=-1)
-		{
-			TimeDriver.instance.clearUpdate(_updateIndex);
-			_updateIndex=-1;
-		}
-	}
-
 	private void onUpdate()
 	{
 		if(!Input.anyKey && !Input.anyKeyDown)

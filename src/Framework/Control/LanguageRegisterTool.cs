@@ -30,29 +30,6 @@ public class LanguageRegisterTool
 	}
 
 	/// <summary>
-	/// 当前语言
-	/// </summary>
-	public int getLanguage()
-	{
-		return _language;
-	}
-
-	/// <summary>
-	/// 登记文本
-	/// </summary>
-	public void regist(int id,int languageType,string text)
-	{
-		Dictionary<int,string> dic;
-
-		if(!_dic.TryGetValue(id,out dic))
-		{
-			_dic[id]=dic=new Dictionary<int,string>();
-		}
-
-		dic[languageType]=text;
-	}
-
-	/// <summary>
 	/// 当前语言的文本(当前语言没有时取默认语言,都没有为空串)
 	/// </summary>
 	public string getCurLanguage(int id)

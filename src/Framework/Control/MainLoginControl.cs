@@ -69,14 +69,6 @@ public class MainLoginControl
 	}
 
 	/// <summary>
-	/// 当前加载进度步骤
-	/// </summary>
-	public int getLoadProgress()
-	{
-		return _loadProgress;
-	}
-
-	/// <summary>
 	/// 登录加载完毕(进入大厅)
 	/// </summary>
 	public void loginLoadOver()
@@ -92,13 +84,5 @@ public class MainLoginControl
 	protected virtual void onLoginLoadOver()
 	{
 
-	}
-
-	/// <summary>
-	/// 登录加载是否完毕
-	/// </summary>
-	public bool isLoginLoadOver()
-	{
-		return _loginLoadOver;
 	}
 }

@@ -151,11 +151,6 @@ public class PlayerSaveControl
 		}
 	}
 
-	public bool hasInt(string key)
-	{
-		return hasString(key);
-	}
-
 	public int getInt(string key)
 	{
 		int re;
@@ -217,11 +212,6 @@ public class PlayerSaveControl
 		modified();
 	}
 
-	public bool hasString(int key)
-	{
-		return hasString(key.ToString());
-	}
-
 	public string getString(int key)
 	{
 		return getString(key.ToString());
@@ -230,11 +220,6 @@ public class PlayerSaveControl
 	public void setString(int key,string value)
 	{
 		setString(key.ToString(),value);
-	}
-
-	public void removeString(int key)
-	{
-		removeString(key.ToString());
 	}
 
 	/// <summary>

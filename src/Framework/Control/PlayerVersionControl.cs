@@ -33,22 +33,6 @@ public class PlayerVersionControl
 	}
 
 	/// <summary>
-	/// 最新版本(没有升级方法为0)
-	/// </summary>
-	public int getCurrentVersion()
-	{
-		int re=0;
-
-		_funcs.forEach((k,v)=>
-		{
-			if(k>re)
-				re=k;
-		});
-
-		return re;
-	}
-
-	/// <summary>
 	/// 检查并升级角色数据
 	/// </summary>
 	public void checkVersion(Player player)

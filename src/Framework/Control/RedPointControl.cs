@@ -86,15 +86,6 @@ public class RedPointControl
 	}
 
 	/// <summary>
-	/// 清空(换号时)
-	/// </summary>
-	public void clear()
-	{
-		_counts.clear();
-		_counted.clear();
-	}
-
-	/// <summary>
 	/// 计算一种红点的数量(未知类型为0个)
 	/// </summary>
 	protected virtual int toCountOne(int type)

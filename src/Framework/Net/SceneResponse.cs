@@ -5,8 +5,4 @@ using ShineEngine;
 /// </summary>
 public abstract class SceneResponse:BaseResponse
 {
-	/// <summary>
-	/// 自己
-	/// </summary>
-	public Player me=>GameC.player;
 }

@@ -183,14 +183,6 @@ public class UILogicBase
 		_hideOverType=type;
 	}
 
-	/// <summary>
-	/// 隐藏完毕方式
-	/// </summary>
-	public HideOverType getHideOverType()
-	{
-		return _hideOverType;
-	}
-
 	//--子逻辑--//
 
 	/// <summary>
@@ -891,18 +883,6 @@ public class UILogicBase
 	{
 		_fixedUpdates.remove(index);
 		TimeDriver.instance.clearFixedUpdate(index);
-	}
-
-	/// <summary>
-	/// 下一帧调用(显示中才执行)
-	/// </summary>
-	protected void callLater(Action func)
-	{
-		TimeDriver.instance.callLater(()=>
-		{
-			if(_isShow)
-				func();
-		});
 	}
 
 	/// <summary>

@@ -54,14 +54,6 @@ namespace ShineEngine
 		}
 
 		/// <summary>
-		/// 获取缓冲
-		/// </summary>
-		public byte[] getBuf()
-		{
-			return _buf;
-		}
-
-		/// <summary>
 		/// 当前位置(相对起始)
 		/// </summary>
 		public int getPosition()
@@ -70,27 +62,11 @@ namespace ShineEngine
 		}
 
 		/// <summary>
-		/// 设置当前位置(相对起始)
-		/// </summary>
-		public void setPosition(int pos)
-		{
-			_position=_off+pos;
-		}
-
-		/// <summary>
 		/// 总长度
 		/// </summary>
 		public int length()
 		{
 			return _end-_off;
-		}
-
-		/// <summary>
-		/// 剩余可读字节数
-		/// </summary>
-		public int bytesAvailable()
-		{
-			return _end-_position;
 		}
 
 		/// <summary>
@@ -205,18 +181,6 @@ namespace ShineEngine
 
 			need(len);
 			string re=Encoding.UTF8.GetString(_buf,_position,len);
-			_position+=len;
-			return re;
-		}
-
-		/// <summary>
-		/// 读字节数组
-		/// </summary>
-		public byte[] readByteArr(int len)
-		{
-			need(len);
-			byte[] re=new byte[len];
-			Buffer.BlockCopy(_buf,_position,re,0,len);
 			_position+=len;
 			return re;
 		}

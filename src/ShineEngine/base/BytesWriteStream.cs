@@ -34,53 +34,6 @@ namespace ShineEngine
 		}
 
 		/// <summary>
-		/// 获取缓冲(长度可能大于已写长度)
-		/// </summary>
-		public byte[] getBuf()
-		{
-			return _buf;
-		}
-
-		/// <summary>
-		/// 已写长度
-		/// </summary>
-		public int length()
-		{
-			return _length;
-		}
-
-		/// <summary>
-		/// 当前位置
-		/// </summary>
-		public int getPosition()
-		{
-			return _position;
-		}
-
-		/// <summary>
-		/// 设置当前位置
-		/// </summary>
-		public void setPosition(int pos)
-		{
-			if(pos<0 || pos>_length)
-			{
-				Ctrl.throwError("位置越界:",pos,"长度:",_length);
-				return;
-			}
-
-			_position=pos;
-		}
-
-		/// <summary>
-		/// 清空
-		/// </summary>
-		public void clear()
-		{
-			_position=0;
-			_length=0;
-		}
-
-		/// <summary>
 		/// 获取已写字节(副本)
 		/// </summary>
 		public byte[] getByteArray()

@@ -32,26 +32,5 @@ namespace ShineEngine
 		{
 			return list;
 		}
-
-		/// <summary>
-		/// 通过数据ID创建数据(不在本构造器范围内返回null)
-		/// </summary>
-		public BaseData getDataByID(int dataID)
-		{
-			if(list==null)
-				return null;
-
-			int index=dataID-offSet;
-
-			if(index<0 || index>=list.Length)
-				return null;
-
-			Func<BaseData> func=list[index];
-
-			if(func==null)
-				return null;
-
-			return func();
-		}
 	}
 }

@@ -26,32 +26,6 @@ namespace ShineEngine
 		}
 
 		/// <summary>
-		/// 取一个数据(池中有则复用,否则按数据ID新建)
-		/// </summary>
-		public BaseData createData(int dataID)
-		{
-			SList<BaseData> list=_dic.get(dataID);
-
-			if(list!=null && !list.isEmpty())
-			{
-				return list.pop();
-			}
-
-			return BytesControl.createData(dataID);
-		}
-
-		/// <summary>
-		/// 回收一个数据(清空字段并放回池中)
-		/// </summary>
-		public void releaseData(BaseData data)
-		{
-			if(data==null)
-				return;
-
-			data.release(this);
-		}
-
-		/// <summary>
 		/// 放回池中(字段已清空,由BaseData.release调用)
 		/// </summary>
 		public void back(BaseData data)
@@ -72,14 +46,6 @@ namespace ShineEngine
 				return;
 
 			list.add(data);
-		}
-
-		/// <summary>
-		/// 清空
-		/// </summary>
-		public void clear()
-		{
-			_dic.clear();
 		}
 	}
 }

@@ -252,38 +252,12 @@ namespace ShineEngine
 		}
 
 		/// <summary>
-		/// 取值(没有返回defaultValue)
-		/// </summary>
-		public bool getOrDefault(int key,bool defaultValue=default(bool))
-		{
-			int index=indexOf(key);
-			return index>=0 ? _values[index] : defaultValue;
-		}
-
-		/// <summary>
 		/// 按键取值(没有为默认值)/放入
 		/// </summary>
 		public bool this[int key]
 		{
 			get {return get(key);}
 			set {put(key,value);}
-		}
-
-		/// <summary>
-		/// 尝试取值
-		/// </summary>
-		public bool tryGetValue(int key,out bool value)
-		{
-			int index=indexOf(key);
-
-			if(index>=0)
-			{
-				value=_values[index];
-				return true;
-			}
-
-			value=default(bool);
-			return false;
 		}
 
 		/// <summary>
@@ -310,27 +284,6 @@ namespace ShineEngine
 		}
 
 		/// <summary>
-		/// 放入另一个表的所有项
-		/// </summary>
-		public void putAll(IntBooleanMap map)
-		{
-			if(map==null || map.isEmpty())
-				return;
-
-			ensureCapacity(_size+map.size());
-			int[] keys=map._set;
-			bool[] values=map._values;
-
-			for(int i=keys.Length-1;i>=0;--i)
-			{
-				if(keys[i]!=map._freeValue)
-				{
-					put(keys[i],values[i]);
-				}
-			}
-		}
-
-		/// <summary>
 		/// 清空
 		/// </summary>
 		public override void clear()
@@ -352,189 +305,6 @@ namespace ShineEngine
 			{
 				rehash(countCapacity(capacity));
 			}
-		}
-
-		/// <summary>
-		/// 遍历(遍历中不可增删)
-		/// </summary>
-		public void forEach(Action<int,bool> func)
-		{
-			if(_size==0)
-				return;
-
-			int[] keys=_set;
-			bool[] values=_values;
-
-			for(int i=keys.Length-1;i>=0;--i)
-			{
-				if(keys[i]!=_freeValue)
-				{
-					func(keys[i],values[i]);
-				}
-			}
-		}
-
-		/// <summary>
-		/// 遍历快照(遍历中可增删)
-		/// </summary>
-		public void forEachS(Action<int,bool> func)
-		{
-			if(_size==0)
-				return;
-
-			int[] keys=new int[_size];
-			bool[] values=new bool[_size];
-			int n=snapshot(keys,values);
-
-			for(int i=0;i<n;++i)
-			{
-				func(keys[i],values[i]);
-			}
-		}
-
-		/// <summary>
-		/// 遍历值(遍历中不可增删)
-		/// </summary>
-		public void forEachValue(Action<bool> func)
-		{
-			if(_size==0)
-				return;
-
-			int[] keys=_set;
-			bool[] values=_values;
-
-			for(int i=keys.Length-1;i>=0;--i)
-			{
-				if(keys[i]!=_freeValue)
-				{
-					func(values[i]);
-				}
-			}
-		}
-
-		/// <summary>
-		/// 遍历值快照(遍历中可增删)
-		/// </summary>
-		public void forEachValueS(Action<bool> func)
-		{
-			if(_size==0)
-				return;
-
-			int[] keys=new int[_size];
-			bool[] values=new bool[_size];
-			int n=snapshot(keys,values);
-
-			for(int i=0;i<n;++i)
-			{
-				func(values[i]);
-			}
-		}
-
-		/// <summary>
-		/// 把所有项按槽位倒序复制出来,返回个数
-		/// </summary>
-		private int snapshot(int[] outKeys,bool[] outValues)
-		{
-			int[] keys=_set;
-			bool[] values=_values;
-			int n=0;
-
-			for(int i=keys.Length-1;i>=0;--i)
-			{
-				if(keys[i]!=_freeValue)
-				{
-					outKeys[n]=keys[i];
-					outValues[n]=values[i];
-					++n;
-				}
-			}
-
-			return n;
-		}
-
-		/// <summary>
-		/// 升序排好的键列表
-		/// </summary>
-		public IntList getSortedKeyList()
-		{
-			IntList re=new IntList(_size);
-			int[] keys=_set;
-
-			for(int i=keys.Length-1;i>=0;--i)
-			{
-				if(keys[i]!=_freeValue)
-				{
-					re.add(keys[i]);
-				}
-			}
-
-			re.sort();
-			return re;
-		}
-
-		/// <summary>
-		/// 转系统Dictionary
-		/// </summary>
-		public Dictionary<int,bool> toNatureMap()
-		{
-			Dictionary<int,bool> re=new Dictionary<int,bool>(_size);
-			int[] keys=_set;
-
-			for(int i=keys.Length-1;i>=0;--i)
-			{
-				if(keys[i]!=_freeValue)
-				{
-					re[keys[i]]=_values[i];
-				}
-			}
-
-			return re;
-		}
-
-		/// <summary>
-		/// 克隆(浅,值不复制)
-		/// </summary>
-		public IntBooleanMap clone()
-		{
-			IntBooleanMap re=new IntBooleanMap();
-			re._size=_size;
-			re._maxSize=_maxSize;
-			re._set=(int[])_set.Clone();
-			re._values=(bool[])_values.Clone();
-			re._freeValue=_freeValue;
-			return re;
-		}
-
-		/// <summary>
-		/// 键值项
-		/// </summary>
-		public struct Entry
-		{
-			public int key;
-			public bool value;
-		}
-
-		/// <summary>
-		/// 键值项集合(快照)
-		/// </summary>
-		public Entry[] entrySet()
-		{
-			Entry[] re=new Entry[_size];
-			int[] keys=_set;
-			bool[] values=_values;
-			int n=0;
-
-			for(int i=keys.Length-1;i>=0;--i)
-			{
-				if(keys[i]!=_freeValue)
-				{
-					re[n].key=keys[i];
-					re[n].value=values[i];
-					++n;
-				}
-			}
-
-			return re;
 		}
 	}
 }

@@ -323,27 +323,6 @@ namespace ShineEngine
 		}
 
 		/// <summary>
-		/// 放入另一个表的所有项
-		/// </summary>
-		public void putAll(IntIntMap map)
-		{
-			if(map==null || map.isEmpty())
-				return;
-
-			ensureCapacity(_size+map.size());
-			int[] keys=map._set;
-			int[] values=map._values;
-
-			for(int i=keys.Length-1;i>=0;--i)
-			{
-				if(keys[i]!=map._freeValue)
-				{
-					put(keys[i],values[i]);
-				}
-			}
-		}
-
-		/// <summary>
 		/// 清空
 		/// </summary>
 		public override void clear()
@@ -406,44 +385,6 @@ namespace ShineEngine
 		}
 
 		/// <summary>
-		/// 遍历值(遍历中不可增删)
-		/// </summary>
-		public void forEachValue(Action<int> func)
-		{
-			if(_size==0)
-				return;
-
-			int[] keys=_set;
-			int[] values=_values;
-
-			for(int i=keys.Length-1;i>=0;--i)
-			{
-				if(keys[i]!=_freeValue)
-				{
-					func(values[i]);
-				}
-			}
-		}
-
-		/// <summary>
-		/// 遍历值快照(遍历中可增删)
-		/// </summary>
-		public void forEachValueS(Action<int> func)
-		{
-			if(_size==0)
-				return;
-
-			int[] keys=new int[_size];
-			int[] values=new int[_size];
-			int n=snapshot(keys,values);
-
-			for(int i=0;i<n;++i)
-			{
-				func(values[i]);
-			}
-		}
-
-		/// <summary>
 		/// 把所有项按槽位倒序复制出来,返回个数
 		/// </summary>
 		private int snapshot(int[] outKeys,int[] outValues)
@@ -463,45 +404,6 @@ namespace ShineEngine
 			}
 
 			return n;
-		}
-
-		/// <summary>
-		/// 升序排好的键列表
-		/// </summary>
-		public IntList getSortedKeyList()
-		{
-			IntList re=new IntList(_size);
-			int[] keys=_set;
-
-			for(int i=keys.Length-1;i>=0;--i)
-			{
-				if(keys[i]!=_freeValue)
-				{
-					re.add(keys[i]);
-				}
-			}
-
-			re.sort();
-			return re;
-		}
-
-		/// <summary>
-		/// 转系统Dictionary
-		/// </summary>
-		public Dictionary<int,int> toNatureMap()
-		{
-			Dictionary<int,int> re=new Dictionary<int,int>(_size);
-			int[] keys=_set;
-
-			for(int i=keys.Length-1;i>=0;--i)
-			{
-				if(keys[i]!=_freeValue)
-				{
-					re[keys[i]]=_values[i];
-				}
-			}
-
-			return re;
 		}
 
 		/// <summary>

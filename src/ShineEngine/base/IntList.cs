@@ -76,14 +76,6 @@ namespace ShineEngine
 		}
 
 		/// <summary>
-		/// 只把个数置0(不清元素引用)
-		/// </summary>
-		public void justClearSize()
-		{
-			_size=0;
-		}
-
-		/// <summary>
 		/// 确保能放下capacity个元素
 		/// </summary>
 		public override void ensureCapacity(int capacity)
@@ -148,20 +140,6 @@ namespace ShineEngine
 		}
 
 		/// <summary>
-		/// 加入另一组的所有元素
-		/// </summary>
-		public void addAll(IntList list)
-		{
-			if(list==null || list._size==0)
-				return;
-
-			int n=list._size;
-			ensureCapacity(_size+n);
-			Array.Copy(list._values,0,_values,_size,n);
-			_size+=n;
-		}
-
-		/// <summary>
 		/// 加入一组元素
 		/// </summary>
 		public void addAll(IEnumerable<int> list)
@@ -210,14 +188,6 @@ namespace ShineEngine
 		}
 
 		/// <summary>
-		/// 插入到开头
-		/// </summary>
-		public void unshift(int value)
-		{
-			insert(0,value);
-		}
-
-		/// <summary>
 		/// 移除index处元素并返回
 		/// </summary>
 		public int remove(int index)
@@ -245,35 +215,6 @@ namespace ShineEngine
 
 			remove(index);
 			return true;
-		}
-
-		/// <summary>
-		/// 移除[from,end)区间的元素
-		/// </summary>
-		public void removeRange(int from,int end)
-		{
-			if(from<0 || end>_size || from>end)
-			{
-				throw new ArgumentOutOfRangeException("from","区间越界:"+from+"-"+end+",个数:"+_size);
-			}
-
-			int n=end-from;
-
-			if(n==0)
-				return;
-
-			Array.Copy(_values,end,_values,from,_size-end);
-			Array.Clear(_values,_size-n,n);
-			_size-=n;
-		}
-
-		/// <summary>
-		/// 截到length个(多的去掉)
-		/// </summary>
-		public void cutToLength(int length)
-		{
-			if(length<_size)
-				removeRange(length,_size);
 		}
 
 		/// <summary>
@@ -317,19 +258,6 @@ namespace ShineEngine
 		}
 
 		/// <summary>
-		/// 移除并返回最后一个
-		/// </summary>
-		public int pop()
-		{
-			if(_size==0)
-				return default(int);
-
-			int re=_values[--_size];
-			_values[_size]=default(int);
-			return re;
-		}
-
-		/// <summary>
 		/// 移除并返回第一个
 		/// </summary>
 		public int shift()
@@ -341,93 +269,11 @@ namespace ShineEngine
 		}
 
 		/// <summary>
-		/// 最后一个(空时为默认值)
-		/// </summary>
-		public int getLast()
-		{
-			return _size==0 ? default(int) : _values[_size-1];
-		}
-
-		/// <summary>
 		/// 排序(升序)
 		/// </summary>
 		public void sort()
 		{
 			Array.Sort(_values,0,_size);
-		}
-
-		/// <summary>
-		/// 排序(稳定)
-		/// </summary>
-		public void sort(Comparison<int> compare)
-		{
-			if(_size<2)
-				return;
-
-			//插入排序保持相等元素的原顺序,元素多时用归并
-			int[] values=_values;
-			int[] temp=new int[_size];
-			mergeSort(values,temp,0,_size,compare);
-		}
-
-		/// <summary>
-		/// 归并排序[from,end)
-		/// </summary>
-		private static void mergeSort(int[] values,int[] temp,int from,int end,Comparison<int> compare)
-		{
-			if(end-from<=8)
-			{
-				for(int i=from+1;i<end;++i)
-				{
-					int v=values[i];
-					int j=i-1;
-
-					while(j>=from && compare(values[j],v)>0)
-					{
-						values[j+1]=values[j];
-						--j;
-					}
-
-					values[j+1]=v;
-				}
-
-				return;
-			}
-
-			int mid=(from+end)>>1;
-			mergeSort(values,temp,from,mid,compare);
-			mergeSort(values,temp,mid,end,compare);
-
-			int a=from;
-			int b=mid;
-			int k=from;
-
-			while(a<mid && b<end)
-			{
-				if(compare(values[b],values[a])<0)
-					temp[k++]=values[b++];
-				else
-					temp[k++]=values[a++];
-			}
-
-			while(a<mid)
-				temp[k++]=values[a++];
-
-			while(b<end)
-				temp[k++]=values[b++];
-
-			Array.Copy(temp,from,values,from,end-from);
-		}
-
-		/// <summary>
-		/// 克隆(元素不复制)
-		/// </summary>
-		public IntList clone()
-		{
-			IntList re=new IntList(_values.Length);
-			Array.Copy(_values,0,re._values,0,_size);
-			re._size=_size;
-			return re;
 		}
 
 		/// <summary>
@@ -438,14 +284,6 @@ namespace ShineEngine
 			int[] re=new int[_size];
 			Array.Copy(_values,0,re,0,_size);
 			return re;
-		}
-
-		/// <summary>
-		/// 转数组(同toArray)
-		/// </summary>
-		public int[] getArr()
-		{
-			return toArray();
 		}
 
 		/// <summary>
@@ -479,22 +317,6 @@ namespace ShineEngine
 			int[] values=_values;
 
 			for(int i=0,len=_size;i<len;++i)
-			{
-				func(values[i]);
-			}
-		}
-
-		/// <summary>
-		/// 遍历快照(遍历中可增删)
-		/// </summary>
-		public void forEachS(Action<int> func)
-		{
-			if(_size==0)
-				return;
-
-			int[] values=toArray();
-
-			for(int i=0;i<values.Length;++i)
 			{
 				func(values[i]);
 			}

@@ -270,23 +270,6 @@ namespace ShineEngine
 		}
 
 		/// <summary>
-		/// 尝试取值
-		/// </summary>
-		public bool tryGetValue(int key,out long value)
-		{
-			int index=indexOf(key);
-
-			if(index>=0)
-			{
-				value=_values[index];
-				return true;
-			}
-
-			value=default(long);
-			return false;
-		}
-
-		/// <summary>
 		/// 是否包含键
 		/// </summary>
 		public bool contains(int key)
@@ -320,27 +303,6 @@ namespace ShineEngine
 				index=-index-1;
 
 			return _values[index]+=value;
-		}
-
-		/// <summary>
-		/// 放入另一个表的所有项
-		/// </summary>
-		public void putAll(IntLongMap map)
-		{
-			if(map==null || map.isEmpty())
-				return;
-
-			ensureCapacity(_size+map.size());
-			int[] keys=map._set;
-			long[] values=map._values;
-
-			for(int i=keys.Length-1;i>=0;--i)
-			{
-				if(keys[i]!=map._freeValue)
-				{
-					put(keys[i],values[i]);
-				}
-			}
 		}
 
 		/// <summary>
@@ -388,104 +350,6 @@ namespace ShineEngine
 		}
 
 		/// <summary>
-		/// 遍历快照(遍历中可增删)
-		/// </summary>
-		public void forEachS(Action<int,long> func)
-		{
-			if(_size==0)
-				return;
-
-			int[] keys=new int[_size];
-			long[] values=new long[_size];
-			int n=snapshot(keys,values);
-
-			for(int i=0;i<n;++i)
-			{
-				func(keys[i],values[i]);
-			}
-		}
-
-		/// <summary>
-		/// 遍历值(遍历中不可增删)
-		/// </summary>
-		public void forEachValue(Action<long> func)
-		{
-			if(_size==0)
-				return;
-
-			int[] keys=_set;
-			long[] values=_values;
-
-			for(int i=keys.Length-1;i>=0;--i)
-			{
-				if(keys[i]!=_freeValue)
-				{
-					func(values[i]);
-				}
-			}
-		}
-
-		/// <summary>
-		/// 遍历值快照(遍历中可增删)
-		/// </summary>
-		public void forEachValueS(Action<long> func)
-		{
-			if(_size==0)
-				return;
-
-			int[] keys=new int[_size];
-			long[] values=new long[_size];
-			int n=snapshot(keys,values);
-
-			for(int i=0;i<n;++i)
-			{
-				func(values[i]);
-			}
-		}
-
-		/// <summary>
-		/// 把所有项按槽位倒序复制出来,返回个数
-		/// </summary>
-		private int snapshot(int[] outKeys,long[] outValues)
-		{
-			int[] keys=_set;
-			long[] values=_values;
-			int n=0;
-
-			for(int i=keys.Length-1;i>=0;--i)
-			{
-				if(keys[i]!=_freeValue)
-				{
-					outKeys[n]=keys[i];
-					outValues[n]=values[i];
-					++n;
-				}
-			}
-
-			return n;
-		}
-
-		/// <summary>
-		/// 升序排好的键列表
-		/// </summary>
-		public IntList getSortedKeyList()
-		{
-			IntList re=new IntList(_size);
-			int[] keys=_set;
-
-			for(int i=keys.Length-1;i>=0;--i)
-			{
-				if(keys[i]!=_freeValue)
-				{
-					re.add(keys[i]);
-				}
-			}
-
-			re.sort();
-			return re;
-		}
-
-		/// <summary>
 		/// 转系统Dictionary
 		/// </summary>
 		public Dictionary<int,long> toNatureMap()
@@ -498,52 +362,6 @@ namespace ShineEngine
 				if(keys[i]!=_freeValue)
 				{
 					re[keys[i]]=_values[i];
-				}
-			}
-
-			return re;
-		}
-
-		/// <summary>
-		/// 克隆(浅,值不复制)
-		/// </summary>
-		public IntLongMap clone()
-		{
-			IntLongMap re=new IntLongMap();
-			re._size=_size;
-			re._maxSize=_maxSize;
-			re._set=(int[])_set.Clone();
-			re._values=(long[])_values.Clone();
-			re._freeValue=_freeValue;
-			return re;
-		}
-
-		/// <summary>
-		/// 键值项
-		/// </summary>
-		public struct Entry
-		{
-			public int key;
-			public long value;
-		}
-
-		/// <summary>
-		/// 键值项集合(快照)
-		/// </summary>
-		public Entry[] entrySet()
-		{
-			Entry[] re=new Entry[_size];
-			int[] keys=_set;
-			long[] values=_values;
-			int n=0;
-
-			for(int i=keys.Length-1;i>=0;--i)
-			{
-				if(keys[i]!=_freeValue)
-				{
-					re[n].key=keys[i];
-					re[n].value=values[i];
-					++n;
 				}
 			}
 

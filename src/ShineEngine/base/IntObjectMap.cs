@@ -280,23 +280,6 @@ namespace ShineEngine
 		}
 
 		/// <summary>
-		/// 尝试取值
-		/// </summary>
-		public bool tryGetValue(int key,out V value)
-		{
-			int index=indexOf(key);
-
-			if(index>=0)
-			{
-				value=_values[index];
-				return true;
-			}
-
-			value=default(V);
-			return false;
-		}
-
-		/// <summary>
 		/// 是否包含键
 		/// </summary>
 		public bool contains(int key)
@@ -565,25 +548,6 @@ namespace ShineEngine
 				if(keys[i]!=_freeValue)
 				{
 					re[n++]=_values[i];
-				}
-			}
-
-			return re;
-		}
-
-		/// <summary>
-		/// 转系统Dictionary
-		/// </summary>
-		public Dictionary<int,V> toNatureMap()
-		{
-			Dictionary<int,V> re=new Dictionary<int,V>(_size);
-			int[] keys=_set;
-
-			for(int i=keys.Length-1;i>=0;--i)
-			{
-				if(keys[i]!=_freeValue)
-				{
-					re[keys[i]]=_values[i];
 				}
 			}
 

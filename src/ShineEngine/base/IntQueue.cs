@@ -33,14 +33,6 @@ namespace ShineEngine
 		/// <summary>
 		/// 个数
 		/// </summary>
-		public int size()
-		{
-			return _size;
-		}
-
-		/// <summary>
-		/// 个数
-		/// </summary>
 		public int Count
 		{
 			get {return _size;}
@@ -101,15 +93,6 @@ namespace ShineEngine
 			}
 
 			return _values[(_start+index) % _values.Length];
-		}
-
-		/// <summary>
-		/// 清空
-		/// </summary>
-		public void clear()
-		{
-			_start=0;
-			_size=0;
 		}
 	}
 }

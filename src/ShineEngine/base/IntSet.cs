@@ -349,26 +349,6 @@ namespace ShineEngine
 		}
 
 		/// <summary>
-		/// 升序排好的键列表
-		/// </summary>
-		public IntList getSortedKeyList()
-		{
-			IntList re=new IntList(_size);
-			int[] keys=_set;
-
-			for(int i=keys.Length-1;i>=0;--i)
-			{
-				if(keys[i]!=_freeValue)
-				{
-					re.add(keys[i]);
-				}
-			}
-
-			re.sort();
-			return re;
-		}
-
-		/// <summary>
 		/// 克隆(浅,值不复制)
 		/// </summary>
 		public IntSet clone()

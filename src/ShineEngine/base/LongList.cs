@@ -52,14 +52,6 @@ namespace ShineEngine
 		}
 
 		/// <summary>
-		/// 元素个数
-		/// </summary>
-		public int Count
-		{
-			get {return _size;}
-		}
-
-		/// <summary>
 		/// 是否为空
 		/// </summary>
 		public override bool isEmpty()
@@ -71,14 +63,6 @@ namespace ShineEngine
 		/// 清空
 		/// </summary>
 		public override void clear()
-		{
-			_size=0;
-		}
-
-		/// <summary>
-		/// 只把个数置0(不清元素引用)
-		/// </summary>
-		public void justClearSize()
 		{
 			_size=0;
 		}
@@ -130,12 +114,6 @@ namespace ShineEngine
 			_values[index]=value;
 		}
 
-		public long this[int index]
-		{
-			get {return get(index);}
-			set {set(index,value);}
-		}
-
 		/// <summary>
 		/// 加到末尾
 		/// </summary>
@@ -145,106 +123,6 @@ namespace ShineEngine
 				ensureCapacity(_size+1);
 
 			_values[_size++]=value;
-		}
-
-		/// <summary>
-		/// 加入另一组的所有元素
-		/// </summary>
-		public void addAll(LongList list)
-		{
-			if(list==null || list._size==0)
-				return;
-
-			int n=list._size;
-			ensureCapacity(_size+n);
-			Array.Copy(list._values,0,_values,_size,n);
-			_size+=n;
-		}
-
-		/// <summary>
-		/// 加入一组元素
-		/// </summary>
-		public void addAll(IEnumerable<long> list)
-		{
-			if(list==null)
-				return;
-
-			foreach(long v in list)
-			{
-				add(v);
-			}
-		}
-
-		/// <summary>
-		/// 加入数组的所有元素,返回自身
-		/// </summary>
-		public LongList addArr(long[] arr)
-		{
-			if(arr==null || arr.Length==0)
-				return this;
-
-			ensureCapacity(_size+arr.Length);
-			Array.Copy(arr,0,_values,_size,arr.Length);
-			_size+=arr.Length;
-			return this;
-		}
-
-		/// <summary>
-		/// 插入到index处
-		/// </summary>
-		public void insert(int index,long value)
-		{
-			if(index<0 || index>_size)
-			{
-				throw new ArgumentOutOfRangeException("index","下标越界:"+index+",个数:"+_size);
-			}
-
-			if(_size==_values.Length)
-				ensureCapacity(_size+1);
-
-			if(index<_size)
-				Array.Copy(_values,index,_values,index+1,_size-index);
-
-			_values[index]=value;
-			++_size;
-		}
-
-		/// <summary>
-		/// 插入到开头
-		/// </summary>
-		public void unshift(long value)
-		{
-			insert(0,value);
-		}
-
-		/// <summary>
-		/// 移除index处元素并返回
-		/// </summary>
-		public long remove(int index)
-		{
-			checkIndex(index);
-			long re=_values[index];
-			--_size;
-
-			if(index<_size)
-				Array.Copy(_values,index+1,_values,index,_size-index);
-
-			_values[_size]=default(long);
-			return re;
-		}
-
-		/// <summary>
-		/// 移除第一个等于value的元素(没有返回false)
-		/// </summary>
-		public bool removeObj(long value)
-		{
-			int index=indexOf(value);
-
-			if(index<0)
-				return false;
-
-			remove(index);
-			return true;
 		}
 
 		/// <summary>
@@ -268,55 +146,6 @@ namespace ShineEngine
 		}
 
 		/// <summary>
-		/// 截到length个(多的去掉)
-		/// </summary>
-		public void cutToLength(int length)
-		{
-			if(length<_size)
-				removeRange(length,_size);
-		}
-
-		/// <summary>
-		/// value的下标(没有返回-1)
-		/// </summary>
-		public int indexOf(long value)
-		{
-			long[] values=_values;
-
-			for(int i=0,len=_size;i<len;++i)
-			{
-				if(values[i]==value)
-					return i;
-			}
-
-			return -1;
-		}
-
-		/// <summary>
-		/// value最后出现的下标(没有返回-1)
-		/// </summary>
-		public int lastIndexOf(long value)
-		{
-			long[] values=_values;
-
-			for(int i=_size-1;i>=0;--i)
-			{
-				if(values[i]==value)
-					return i;
-			}
-
-			return -1;
-		}
-
-		/// <summary>
-		/// 是否包含
-		/// </summary>
-		public bool contains(long value)
-		{
-			return indexOf(value)>=0;
-		}
-
-		/// <summary>
 		/// 移除并返回最后一个
 		/// </summary>
 		public long pop()
@@ -327,169 +156,6 @@ namespace ShineEngine
 			long re=_values[--_size];
 			_values[_size]=default(long);
 			return re;
-		}
-
-		/// <summary>
-		/// 移除并返回第一个
-		/// </summary>
-		public long shift()
-		{
-			if(_size==0)
-				return default(long);
-
-			return remove(0);
-		}
-
-		/// <summary>
-		/// 最后一个(空时为默认值)
-		/// </summary>
-		public long getLast()
-		{
-			return _size==0 ? default(long) : _values[_size-1];
-		}
-
-		/// <summary>
-		/// 排序(升序)
-		/// </summary>
-		public void sort()
-		{
-			Array.Sort(_values,0,_size);
-		}
-
-		/// <summary>
-		/// 排序(稳定)
-		/// </summary>
-		public void sort(Comparison<long> compare)
-		{
-			if(_size<2)
-				return;
-
-			//插入排序保持相等元素的原顺序,元素多时用归并
-			long[] values=_values;
-			long[] temp=new long[_size];
-			mergeSort(values,temp,0,_size,compare);
-		}
-
-		/// <summary>
-		/// 归并排序[from,end)
-		/// </summary>
-		private static void mergeSort(long[] values,long[] temp,int from,int end,Comparison<long> compare)
-		{
-			if(end-from<=8)
-			{
-				for(int i=from+1;i<end;++i)
-				{
-					long v=values[i];
-					int j=i-1;
-
-					while(j>=from && compare(values[j],v)>0)
-					{
-						values[j+1]=values[j];
-						--j;
-					}
-
-					values[j+1]=v;
-				}
-
-				return;
-			}
-
-			int mid=(from+end)>>1;
-			mergeSort(values,temp,from,mid,compare);
-			mergeSort(values,temp,mid,end,compare);
-
-			int a=from;
-			int b=mid;
-			int k=from;
-
-			while(a<mid && b<end)
-			{
-				if(compare(values[b],values[a])<0)
-					temp[k++]=values[b++];
-				else
-					temp[k++]=values[a++];
-			}
-
-			while(a<mid)
-				temp[k++]=values[a++];
-
-			while(b<end)
-				temp[k++]=values[b++];
-
-			Array.Copy(temp,from,values,from,end-from);
-		}
-
-		/// <summary>
-		/// 克隆(元素不复制)
-		/// </summary>
-		public LongList clone()
-		{
-			LongList re=new LongList(_values.Length);
-			Array.Copy(_values,0,re._values,0,_size);
-			re._size=_size;
-			return re;
-		}
-
-		/// <summary>
-		/// 转数组(长度为size())
-		/// </summary>
-		public long[] toArray()
-		{
-			long[] re=new long[_size];
-			Array.Copy(_values,0,re,0,_size);
-			return re;
-		}
-
-		/// <summary>
-		/// 转数组(同toArray)
-		/// </summary>
-		public long[] getArr()
-		{
-			return toArray();
-		}
-
-		/// <summary>
-		/// 转系统List
-		/// </summary>
-		public List<long> toNatureList()
-		{
-			List<long> re=new List<long>(_size);
-
-			for(int i=0;i<_size;++i)
-			{
-				re.Add(_values[i]);
-			}
-
-			return re;
-		}
-
-		/// <summary>
-		/// 遍历(遍历中不可增删)
-		/// </summary>
-		public void forEach(Action<long> func)
-		{
-			long[] values=_values;
-
-			for(int i=0,len=_size;i<len;++i)
-			{
-				func(values[i]);
-			}
-		}
-
-		/// <summary>
-		/// 遍历快照(遍历中可增删)
-		/// </summary>
-		public void forEachS(Action<long> func)
-		{
-			if(_size==0)
-				return;
-
-			long[] values=toArray();
-
-			for(int i=0;i<values.Length;++i)
-			{
-				func(values[i]);
-			}
 		}
 
 		/// <summary>

@@ -261,32 +261,6 @@ namespace ShineEngine
 		}
 
 		/// <summary>
-		/// 按键取值(没有为默认值)/放入
-		/// </summary>
-		public V this[long key]
-		{
-			get {return get(key);}
-			set {put(key,value);}
-		}
-
-		/// <summary>
-		/// 尝试取值
-		/// </summary>
-		public bool tryGetValue(long key,out V value)
-		{
-			int index=indexOf(key);
-
-			if(index>=0)
-			{
-				value=_values[index];
-				return true;
-			}
-
-			value=default(V);
-			return false;
-		}
-
-		/// <summary>
 		/// 是否包含键
 		/// </summary>
 		public bool contains(long key)
@@ -390,14 +364,6 @@ namespace ShineEngine
 		}
 
 		/// <summary>
-		/// 遍历值(遍历中不可增删)
-		/// </summary>
-		public void forEach(Action<V> func)
-		{
-			forEachValue(func);
-		}
-
-		/// <summary>
 		/// 遍历快照(遍历中可增删)
 		/// </summary>
 		public void forEachS(Action<long,V> func)
@@ -436,24 +402,6 @@ namespace ShineEngine
 		}
 
 		/// <summary>
-		/// 遍历值快照(遍历中可增删)
-		/// </summary>
-		public void forEachValueS(Action<V> func)
-		{
-			if(_size==0)
-				return;
-
-			long[] keys=new long[_size];
-			V[] values=new V[_size];
-			int n=snapshot(keys,values);
-
-			for(int i=0;i<n;++i)
-			{
-				func(values[i]);
-			}
-		}
-
-		/// <summary>
 		/// 把所有项按槽位倒序复制出来,返回个数
 		/// </summary>
 		private int snapshot(long[] outKeys,V[] outValues)
@@ -476,26 +424,6 @@ namespace ShineEngine
 		}
 
 		/// <summary>
-		/// 升序排好的键列表
-		/// </summary>
-		public LongList getSortedKeyList()
-		{
-			LongList re=new LongList(_size);
-			long[] keys=_set;
-
-			for(int i=keys.Length-1;i>=0;--i)
-			{
-				if(keys[i]!=_freeValue)
-				{
-					re.add(keys[i]);
-				}
-			}
-
-			re.sort();
-			return re;
-		}
-
-		/// <summary>
 		/// 值列表(槽位倒序)
 		/// </summary>
 		public SList<V> getValueList()
@@ -508,118 +436,6 @@ namespace ShineEngine
 				if(keys[i]!=_freeValue)
 				{
 					re.add(_values[i]);
-				}
-			}
-
-			return re;
-		}
-
-		/// <summary>
-		/// 取值(同get)
-		/// </summary>
-		public V getValue(long key)
-		{
-			return get(key);
-		}
-
-		/// <summary>
-		/// 键集合(新建)
-		/// </summary>
-		public LongSet getKeySet()
-		{
-			LongSet re=new LongSet(_size);
-			long[] keys=_set;
-
-			for(int i=keys.Length-1;i>=0;--i)
-			{
-				if(keys[i]!=_freeValue)
-				{
-					re.add(keys[i]);
-				}
-			}
-
-			return re;
-		}
-
-		/// <summary>
-		/// 值数组(长度为size(),槽位倒序)
-		/// </summary>
-		public V[] getValueArr()
-		{
-			V[] re=new V[_size];
-			long[] keys=_set;
-			int n=0;
-
-			for(int i=keys.Length-1;i>=0;--i)
-			{
-				if(keys[i]!=_freeValue)
-				{
-					re[n++]=_values[i];
-				}
-			}
-
-			return re;
-		}
-
-		/// <summary>
-		/// 转系统Dictionary
-		/// </summary>
-		public Dictionary<long,V> toNatureMap()
-		{
-			Dictionary<long,V> re=new Dictionary<long,V>(_size);
-			long[] keys=_set;
-
-			for(int i=keys.Length-1;i>=0;--i)
-			{
-				if(keys[i]!=_freeValue)
-				{
-					re[keys[i]]=_values[i];
-				}
-			}
-
-			return re;
-		}
-
-		/// <summary>
-		/// 克隆(浅,值不复制)
-		/// </summary>
-		public LongObjectMap<V> clone()
-		{
-			LongObjectMap<V> re=new LongObjectMap<V>();
-			re._size=_size;
-			re._maxSize=_maxSize;
-			re._set=(long[])_set.Clone();
-			re._values=(V[])_values.Clone();
-			re._freeValue=_freeValue;
-			return re;
-		}
-
-		/// <summary>
-		/// 键值项
-		/// </summary>
-		public struct Entry
-		{
-			public long key;
-			public V value;
-		}
-
-		/// <summary>
-		/// 键值项集合(快照)
-		/// </summary>
-		public Entry[] entrySet()
-		{
-			Entry[] re=new Entry[_size];
-			long[] keys=_set;
-			V[] values=_values;
-			int n=0;
-
-			for(int i=keys.Length-1;i>=0;--i)
-			{
-				if(keys[i]!=_freeValue)
-				{
-					re[n].key=keys[i];
-					re[n].value=values[i];
-					++n;
 				}
 			}
 

@@ -24,11 +24,6 @@ namespace ShineEngine
 			init(countCapacity(0));
 		}
 
-		public LongSet(int capacity)
-		{
-			init(countCapacity(capacity));
-		}
-
 		/// <summary>
 		/// 按容量建槽位
 		/// </summary>
@@ -179,38 +174,6 @@ namespace ShineEngine
 		}
 
 		/// <summary>
-		/// 清空槽位并把后面同簇的键前移
-		/// </summary>
-		private void removeIndex(int index)
-		{
-			long[] keys=_set;
-			int mask=keys.Length-1;
-			int free=index;
-			int j=index;
-			int ideal;
-
-			while(true)
-			{
-				j=(j+1) & mask;
-
-				if(keys[j]==_freeValue)
-					break;
-
-				ideal=hashIndex(keys[j],mask);
-
-				//ideal不在(free,j]之间,则可移到free
-				if(((j-ideal) & mask)>=((j-free) & mask))
-				{
-					keys[free]=keys[j];
-					free=j;
-				}
-			}
-
-			keys[free]=_freeValue;
-			--_size;
-		}
-
-		/// <summary>
 		/// 添加(已有返回false)
 		/// </summary>
 		public bool add(long key)
@@ -230,36 +193,11 @@ namespace ShineEngine
 		}
 
 		/// <summary>
-		/// 添加一组
-		/// </summary>
-		public void addAll(IEnumerable<long> keys)
-		{
-			foreach(long k in keys)
-			{
-				add(k);
-			}
-		}
-
-		/// <summary>
 		/// 是否包含键
 		/// </summary>
 		public bool contains(long key)
 		{
 			return indexOf(key)>=0;
-		}
-
-		/// <summary>
-		/// 移除键(没有返回false)
-		/// </summary>
-		public bool remove(long key)
-		{
-			int index=indexOf(key);
-
-			if(index<0)
-				return false;
-
-			removeIndex(index);
-			return true;
 		}
 
 		/// <summary>
@@ -282,25 +220,6 @@ namespace ShineEngine
 			if(capacity>_maxSize)
 			{
 				rehash(countCapacity(capacity));
-			}
-		}
-
-		/// <summary>
-		/// 遍历(遍历中不可增删)
-		/// </summary>
-		public void forEach(Action<long> func)
-		{
-			if(_size==0)
-				return;
-
-			long[] keys=_set;
-
-			for(int i=keys.Length-1;i>=0;--i)
-			{
-				if(keys[i]!=_freeValue)
-				{
-					func(keys[i]);
-				}
 			}
 		}
 
@@ -337,39 +256,6 @@ namespace ShineEngine
 				}
 			}
 
-			return re;
-		}
-
-		/// <summary>
-		/// 升序排好的键列表
-		/// </summary>
-		public LongList getSortedKeyList()
-		{
-			LongList re=new LongList(_size);
-			long[] keys=_set;
-
-			for(int i=keys.Length-1;i>=0;--i)
-			{
-				if(keys[i]!=_freeValue)
-				{
-					re.add(keys[i]);
-				}
-			}
-
-			re.sort();
-			return re;
-		}
-
-		/// <summary>
-		/// 克隆(浅,值不复制)
-		/// </summary>
-		public LongSet clone()
-		{
-			LongSet re=new LongSet();
-			re._size=_size;
-			re._maxSize=_maxSize;
-			re._set=(long[])_set.Clone();
-			re._freeValue=_freeValue;
 			return re;
 		}
 

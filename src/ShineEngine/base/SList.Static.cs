@@ -12,13 +12,5 @@ namespace ShineEngine
 		{
 			return arr!=null && arr.Length>0;
 		}
-
-		/// <summary>
-		/// 列表不为null且有元素
-		/// </summary>
-		public static bool isNotEmpty<T>(SList<T> list)
-		{
-			return list!=null && !list.isEmpty();
-		}
 	}
 }

@@ -306,22 +306,6 @@ namespace ShineEngine
 		}
 
 		/// <summary>
-		/// value最后出现的下标(没有返回-1)
-		/// </summary>
-		public int lastIndexOf(T value)
-		{
-			T[] values=_values;
-
-			for(int i=_size-1;i>=0;--i)
-			{
-				if(EqualityComparer<T>.Default.Equals(values[i],value))
-					return i;
-			}
-
-			return -1;
-		}
-
-		/// <summary>
 		/// 是否包含
 		/// </summary>
 		public bool contains(T value)

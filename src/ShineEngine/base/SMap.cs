@@ -282,21 +282,6 @@ namespace ShineEngine
 		}
 
 		/// <summary>
-		/// 取值,没有则用func创建并放入
-		/// </summary>
-		public V computeIfAbsent(K key,Func<K,V> func)
-		{
-			int index=indexOf(key);
-
-			if(index>=0)
-				return _values[index];
-
-			V re=func(key);
-			put(key,re);
-			return re;
-		}
-
-		/// <summary>
 		/// 放入另一个表的所有项
 		/// </summary>
 		public void putAll(SMap<K,V> map)
@@ -365,32 +350,6 @@ namespace ShineEngine
 		/// <summary>
 		/// 遍历值(遍历中不可增删)
 		/// </summary>
-		public void forEach(Action<V> func)
-		{
-			forEachValue(func);
-		}
-
-		/// <summary>
-		/// 遍历快照(遍历中可增删)
-		/// </summary>
-		public void forEachS(Action<K,V> func)
-		{
-			if(_size==0)
-				return;
-
-			K[] keys=new K[_size];
-			V[] values=new V[_size];
-			int n=snapshot(keys,values);
-
-			for(int i=0;i<n;++i)
-			{
-				func(keys[i],values[i]);
-			}
-		}
-
-		/// <summary>
-		/// 遍历值(遍历中不可增删)
-		/// </summary>
 		public void forEachValue(Action<V> func)
 		{
 			if(_size==0)
@@ -406,46 +365,6 @@ namespace ShineEngine
 					func(values[i]);
 				}
 			}
-		}
-
-		/// <summary>
-		/// 遍历值快照(遍历中可增删)
-		/// </summary>
-		public void forEachValueS(Action<V> func)
-		{
-			if(_size==0)
-				return;
-
-			K[] keys=new K[_size];
-			V[] values=new V[_size];
-			int n=snapshot(keys,values);
-
-			for(int i=0;i<n;++i)
-			{
-				func(values[i]);
-			}
-		}
-
-		/// <summary>
-		/// 把所有项按槽位倒序复制出来,返回个数
-		/// </summary>
-		private int snapshot(K[] outKeys,V[] outValues)
-		{
-			K[] keys=_set;
-			V[] values=_values;
-			int n=0;
-
-			for(int i=keys.Length-1;i>=0;--i)
-			{
-				if(_used[i])
-				{
-					outKeys[n]=keys[i];
-					outValues[n]=values[i];
-					++n;
-				}
-			}
-
-			return n;
 		}
 
 		/// <summary>
@@ -468,72 +387,6 @@ namespace ShineEngine
 		}
 
 		/// <summary>
-		/// 取值(同get)
-		/// </summary>
-		public V getValue(K key)
-		{
-			return get(key);
-		}
-
-		/// <summary>
-		/// 键集合(新建)
-		/// </summary>
-		public SSet<K> getKeySet()
-		{
-			SSet<K> re=new SSet<K>(_size);
-			K[] keys=_set;
-
-			for(int i=keys.Length-1;i>=0;--i)
-			{
-				if(_used[i])
-				{
-					re.add(keys[i]);
-				}
-			}
-
-			return re;
-		}
-
-		/// <summary>
-		/// 值数组(长度为size(),槽位倒序)
-		/// </summary>
-		public V[] getValueArr()
-		{
-			V[] re=new V[_size];
-			K[] keys=_set;
-			int n=0;
-
-			for(int i=keys.Length-1;i>=0;--i)
-			{
-				if(_used[i])
-				{
-					re[n++]=_values[i];
-				}
-			}
-
-			return re;
-		}
-
-		/// <summary>
-		/// 转系统Dictionary
-		/// </summary>
-		public Dictionary<K,V> toNatureMap()
-		{
-			Dictionary<K,V> re=new Dictionary<K,V>(_size);
-			K[] keys=_set;
-
-			for(int i=keys.Length-1;i>=0;--i)
-			{
-				if(_used[i])
-				{
-					re[keys[i]]=_values[i];
-				}
-			}
-
-			return re;
-		}
-
-		/// <summary>
 		/// 克隆(浅,值不复制)
 		/// </summary>
 		public SMap<K,V> clone()
@@ -544,38 +397,6 @@ namespace ShineEngine
 			re._set=(K[])_set.Clone();
 			re._values=(V[])_values.Clone();
 			re._used=(bool[])_used.Clone();
-			return re;
-		}
-
-		/// <summary>
-		/// 键值项
-		/// </summary>
-		public struct Entry
-		{
-			public K key;
-			public V value;
-		}
-
-		/// <summary>
-		/// 键值项集合(快照)
-		/// </summary>
-		public Entry[] entrySet()
-		{
-			Entry[] re=new Entry[_size];
-			K[] keys=_set;
-			V[] values=_values;
-			int n=0;
-
-			for(int i=keys.Length-1;i>=0;--i)
-			{
-				if(_used[i])
-				{
-					re[n].key=keys[i];
-					re[n].value=values[i];
-					++n;
-				}
-			}
-
 			return re;
 		}
 

@@ -35,14 +35,6 @@ namespace ShineEngine
 		/// <summary>
 		/// 个数
 		/// </summary>
-		public int size()
-		{
-			return _size;
-		}
-
-		/// <summary>
-		/// 个数
-		/// </summary>
 		public int Count
 		{
 			get {return _size;}
@@ -99,19 +91,6 @@ namespace ShineEngine
 			_start=(_start+1) % _values.Length;
 			--_size;
 			return re;
-		}
-
-		/// <summary>
-		/// 从队头数第index个
-		/// </summary>
-		public T get(int index)
-		{
-			if(index<0 || index>=_size)
-			{
-				throw new ArgumentOutOfRangeException("index","下标越界:"+index+",个数:"+_size);
-			}
-
-			return _values[(_start+index) % _values.Length];
 		}
 
 		/// <summary>

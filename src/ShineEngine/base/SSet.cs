@@ -25,11 +25,6 @@ namespace ShineEngine
 			init(countCapacity(0));
 		}
 
-		public SSet(int capacity)
-		{
-			init(countCapacity(capacity));
-		}
-
 		/// <summary>
 		/// 按容量建槽位
 		/// </summary>
@@ -72,14 +67,6 @@ namespace ShineEngine
 			}
 
 			return -1;
-		}
-
-		/// <summary>
-		/// 键槽位数组
-		/// </summary>
-		public K[] getKeys()
-		{
-			return _set;
 		}
 
 		/// <summary>
@@ -203,17 +190,6 @@ namespace ShineEngine
 		}
 
 		/// <summary>
-		/// 添加一组
-		/// </summary>
-		public void addAll(IEnumerable<K> keys)
-		{
-			foreach(K k in keys)
-			{
-				add(k);
-			}
-		}
-
-		/// <summary>
 		/// 是否包含键
 		/// </summary>
 		public bool contains(K key)
@@ -279,22 +255,6 @@ namespace ShineEngine
 		}
 
 		/// <summary>
-		/// 遍历快照(遍历中可增删)
-		/// </summary>
-		public void forEachS(Action<K> func)
-		{
-			if(_size==0)
-				return;
-
-			K[] keys=toArray();
-
-			for(int i=0;i<keys.Length;++i)
-			{
-				func(keys[i]);
-			}
-		}
-
-		/// <summary>
 		/// 转成数组(槽位倒序)
 		/// </summary>
 		public K[] toArray()
@@ -331,19 +291,6 @@ namespace ShineEngine
 			}
 
 			return StringBuilderPool.releaseStr(sb);
-		}
-
-		/// <summary>
-		/// 克隆(浅,值不复制)
-		/// </summary>
-		public SSet<K> clone()
-		{
-			SSet<K> re=new SSet<K>();
-			re._size=_size;
-			re._maxSize=_maxSize;
-			re._set=(K[])_set.Clone();
-			re._used=(bool[])_used.Clone();
-			return re;
 		}
 
 		/// <summary>

@@ -28,11 +28,6 @@ namespace ShineEngine
 			init(countCapacity(0));
 		}
 
-		public StringIntMap(int capacity)
-		{
-			init(countCapacity(capacity));
-		}
-
 		/// <summary>
 		/// 按容量建槽位
 		/// </summary>
@@ -76,22 +71,6 @@ namespace ShineEngine
 			}
 
 			return -1;
-		}
-
-		/// <summary>
-		/// 键槽位数组
-		/// </summary>
-		public string[] getKeys()
-		{
-			return _set;
-		}
-
-		/// <summary>
-		/// 值槽位数组(与getKeys()同下标)
-		/// </summary>
-		public int[] getValues()
-		{
-			return _values;
 		}
 
 		/// <summary>
@@ -224,49 +203,6 @@ namespace ShineEngine
 		}
 
 		/// <summary>
-		/// 取值(没有返回defaultValue)
-		/// </summary>
-		public int getOrDefault(string key,int defaultValue=default(int))
-		{
-			int index=indexOf(key);
-			return index>=0 ? _values[index] : defaultValue;
-		}
-
-		/// <summary>
-		/// 按键取值(没有为默认值)/放入
-		/// </summary>
-		public int this[string key]
-		{
-			get {return get(key);}
-			set {put(key,value);}
-		}
-
-		/// <summary>
-		/// 尝试取值
-		/// </summary>
-		public bool tryGetValue(string key,out int value)
-		{
-			int index=indexOf(key);
-
-			if(index>=0)
-			{
-				value=_values[index];
-				return true;
-			}
-
-			value=default(int);
-			return false;
-		}
-
-		/// <summary>
-		/// 是否包含键
-		/// </summary>
-		public bool contains(string key)
-		{
-			return indexOf(key)>=0;
-		}
-
-		/// <summary>
 		/// 移除键,返回原值(没有返回默认值)
 		/// </summary>
 		public int remove(string key)
@@ -279,40 +215,6 @@ namespace ShineEngine
 			int re=_values[index];
 			removeIndex(index);
 			return re;
-		}
-
-		/// <summary>
-		/// 值加上value(没有按0算),返回新值
-		/// </summary>
-		public int addValue(string key,int value)
-		{
-			int index=insertIndex(key);
-
-			if(index<0)
-				index=-index-1;
-
-			return _values[index]+=value;
-		}
-
-		/// <summary>
-		/// 放入另一个表的所有项
-		/// </summary>
-		public void putAll(StringIntMap map)
-		{
-			if(map==null || map.isEmpty())
-				return;
-
-			ensureCapacity(_size+map.size());
-			string[] keys=map._set;
-			int[] values=map._values;
-
-			for(int i=keys.Length-1;i>=0;--i)
-			{
-				if(map._used[i])
-				{
-					put(keys[i],values[i]);
-				}
-			}
 		}
 
 		/// <summary>
@@ -341,26 +243,6 @@ namespace ShineEngine
 		}
 
 		/// <summary>
-		/// 遍历(遍历中不可增删)
-		/// </summary>
-		public void forEach(Action<string,int> func)
-		{
-			if(_size==0)
-				return;
-
-			string[] keys=_set;
-			int[] values=_values;
-
-			for(int i=keys.Length-1;i>=0;--i)
-			{
-				if(_used[i])
-				{
-					func(keys[i],values[i]);
-				}
-			}
-		}
-
-		/// <summary>
 		/// 遍历快照(遍历中可增删)
 		/// </summary>
 		public void forEachS(Action<string,int> func)
@@ -375,44 +257,6 @@ namespace ShineEngine
 			for(int i=0;i<n;++i)
 			{
 				func(keys[i],values[i]);
-			}
-		}
-
-		/// <summary>
-		/// 遍历值(遍历中不可增删)
-		/// </summary>
-		public void forEachValue(Action<int> func)
-		{
-			if(_size==0)
-				return;
-
-			string[] keys=_set;
-			int[] values=_values;
-
-			for(int i=keys.Length-1;i>=0;--i)
-			{
-				if(_used[i])
-				{
-					func(values[i]);
-				}
-			}
-		}
-
-		/// <summary>
-		/// 遍历值快照(遍历中可增删)
-		/// </summary>
-		public void forEachValueS(Action<int> func)
-		{
-			if(_size==0)
-				return;
-
-			string[] keys=new string[_size];
-			int[] values=new int[_size];
-			int n=snapshot(keys,values);
-
-			for(int i=0;i<n;++i)
-			{
-				func(values[i]);
 			}
 		}
 
@@ -436,71 +280,6 @@ namespace ShineEngine
 			}
 
 			return n;
-		}
-
-		/// <summary>
-		/// 转系统Dictionary
-		/// </summary>
-		public Dictionary<string,int> toNatureMap()
-		{
-			Dictionary<string,int> re=new Dictionary<string,int>(_size);
-			string[] keys=_set;
-
-			for(int i=keys.Length-1;i>=0;--i)
-			{
-				if(_used[i])
-				{
-					re[keys[i]]=_values[i];
-				}
-			}
-
-			return re;
-		}
-
-		/// <summary>
-		/// 克隆(浅,值不复制)
-		/// </summary>
-		public StringIntMap clone()
-		{
-			StringIntMap re=new StringIntMap();
-			re._size=_size;
-			re._maxSize=_maxSize;
-			re._set=(string[])_set.Clone();
-			re._values=(int[])_values.Clone();
-			re._used=(bool[])_used.Clone();
-			return re;
-		}
-
-		/// <summary>
-		/// 键值项
-		/// </summary>
-		public struct Entry
-		{
-			public string key;
-			public int value;
-		}
-
-		/// <summary>
-		/// 键值项集合(快照)
-		/// </summary>
-		public Entry[] entrySet()
-		{
-			Entry[] re=new Entry[_size];
-			string[] keys=_set;
-			int[] values=_values;
-			int n=0;
-
-			for(int i=keys.Length-1;i>=0;--i)
-			{
-				if(_used[i])
-				{
-					re[n].key=keys[i];
-					re[n].value=values[i];
-					++n;
-				}
-			}
-
-			return re;
 		}
 	}
 }

@@ -48,14 +48,6 @@ namespace ShineEngine
 		}
 
 		/// <summary>
-		/// 原始文本
-		/// </summary>
-		public string getStr()
-		{
-			return _str;
-		}
-
-		/// <summary>
 		/// 是否为空(没有任何时刻)
 		/// </summary>
 		public bool isEmpty()

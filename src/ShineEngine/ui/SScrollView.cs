@@ -158,14 +158,6 @@ namespace ShineEngine
 		}
 
 		/// <summary>
-		/// 格子数
-		/// </summary>
-		public int gridSize
-		{
-			get {return gridList.Length;}
-		}
-
-		/// <summary>
 		/// 滚动位置
 		/// </summary>
 		public float getScrollPosion
@@ -288,16 +280,6 @@ namespace ShineEngine
 		}
 
 		/// <summary>
-		/// 设置数据列表
-		/// </summary>
-		public void setDataList<T>(IList<T> list)
-		{
-			_dataCount=list.Count;
-			_getData=i=>list[i];
-			onDataChanged();
-		}
-
-		/// <summary>
 		/// 清空数据
 		/// </summary>
 		public void clearDataCache()
@@ -395,14 +377,6 @@ namespace ShineEngine
 		}
 
 		/// <summary>
-		/// 刷新格子数据(同refreshGridData)
-		/// </summary>
-		public void refreshGridDatas()
-		{
-			refreshGridData();
-		}
-
-		/// <summary>
 		/// 回到初始位置并刷新全部格子
 		/// </summary>
 		public void resetGridData()
@@ -418,14 +392,6 @@ namespace ShineEngine
 		{
 			KillBackTween();
 			setScrollPosion(0f);
-		}
-
-		/// <summary>
-		/// 获取格子
-		/// </summary>
-		public RectTransform getGrid(int index)
-		{
-			return gridList[index];
 		}
 
 		/// <summary>

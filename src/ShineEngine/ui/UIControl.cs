@@ -109,14 +109,6 @@ namespace ShineEngine
 			getUITouchMask().SetActive(!_touchDisableKeys.isEmpty());
 		}
 
-		/// <summary>
-		/// 是否可触摸
-		/// </summary>
-		public static bool isTouchEnabled()
-		{
-			return _touchDisableKeys.isEmpty();
-		}
-
 		private static void makeRoot()
 		{
 			if(_uiRoot!=null)

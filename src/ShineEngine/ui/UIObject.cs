@@ -153,14 +153,6 @@ namespace ShineEngine
 		}
 
 		/// <summary>
-		/// 获取父对象
-		/// </summary>
-		public UIObject getParent()
-		{
-			return _parent;
-		}
-
-		/// <summary>
 		/// 父对象
 		/// </summary>
 		public UIObject parent
@@ -206,14 +198,6 @@ namespace ShineEngine
 		public void setActive(bool value)
 		{
 			_gameObject.SetActive(value);
-		}
-
-		/// <summary>
-		/// 按名字找子变换
-		/// </summary>
-		public Transform Find(string path)
-		{
-			return _transform.Find(path);
 		}
 
 		/// <summary>

@@ -101,28 +101,9 @@ namespace ShineEngine
 		}
 
 		/// <summary>
-		/// 格子的数据,grid为本容器的格子(否则null)
-		/// </summary>
-		public object getGridDataByGrid(UIObject grid)
-		{
-			if(_gridIndexMap.contains(grid))
-				return getGridData(_gridIndexMap.get(grid));
-
-			return null;
-		}
-
-		/// <summary>
 		/// 设置数据列表(逐个格子触发数据设置)
 		/// </summary>
 		public void setDataList<T0>(SList<T0> dataList)
-		{
-			_scrollView.setDataList(dataList);
-		}
-
-		/// <summary>
-		/// 设置数据列表(逐个格子触发数据设置)
-		/// </summary>
-		public void setDataList<T0>(IList<T0> dataList)
 		{
 			_scrollView.setDataList(dataList);
 		}
@@ -200,35 +181,11 @@ namespace ShineEngine
 		}
 
 		/// <summary>
-		/// 设置检查格子接收touch方法
-		/// </summary>
-		public void setCheckGridTouchAction(Func<int,PointerEventData,bool> action)
-		{
-			_scrollView.setCheckGridTouchAction(action);
-		}
-
-		/// <summary>
-		/// 设置格子按下回调
-		/// </summary>
-		public void setGridTouchDownAction(Action<int> action)
-		{
-			_scrollView.setGridTouchDownAction(action);
-		}
-
-		/// <summary>
 		/// 设置格子抬起(点击)回调
 		/// </summary>
 		public void setGridTouchUpAction(Action<int> action)
 		{
 			_scrollView.setGridTouchUpAction(action);
-		}
-
-		/// <summary>
-		/// 设置格子取消回调
-		/// </summary>
-		public void setGridTouchCancleAction(Action<int> action)
-		{
-			_scrollView.setGridTouchCancelAction(action);
 		}
 
 		/// <summary>

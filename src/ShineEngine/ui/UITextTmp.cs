@@ -26,14 +26,6 @@ namespace ShineEngine
 		}
 
 		/// <summary>
-		/// 文本组件
-		/// </summary>
-		public TextMeshProUGUI text
-		{
-			get {return _text;}
-		}
-
-		/// <summary>
 		/// 设置文字
 		/// </summary>
 		public void setString(string str)

@@ -1,9 +1,0 @@
-namespace ShineEngine
-{
-	/// <summary>
-	/// UI进度节点
-	/// </summary>
-	public class UIProgress:UIObject
-	{
-	}
-}
