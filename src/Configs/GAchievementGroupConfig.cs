@@ -57,14 +57,6 @@ public class GAchievementGroupConfig:BaseConfig
 	private static IntObjectMap<GAchievementGroupConfig> _dic=new IntObjectMap<GAchievementGroupConfig>();
 
 	/// <summary>
-	/// 获取
-	/// </summary>
-	public static GAchievementGroupConfig getG(int id)
-	{
-		return _dic.get(id);
-	}
-
-	/// <summary>
 	/// 设置字典
 	/// </summary>
 	public static void setGDic(IntObjectMap<GAchievementGroupConfig> dic)

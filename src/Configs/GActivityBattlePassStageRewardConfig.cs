@@ -52,14 +52,6 @@ public class GActivityBattlePassStageRewardConfig:BaseConfig
 	private static IntObjectMap<GActivityBattlePassStageRewardConfig> _dic=new IntObjectMap<GActivityBattlePassStageRewardConfig>();
 
 	/// <summary>
-	/// 获取
-	/// </summary>
-	public static GActivityBattlePassStageRewardConfig getG(int id)
-	{
-		return _dic.get(id);
-	}
-
-	/// <summary>
 	/// 设置字典
 	/// </summary>
 	public static void setGDic(IntObjectMap<GActivityBattlePassStageRewardConfig> dic)

@@ -72,14 +72,6 @@ public class GActivityBoxDropScriptConfig:BaseConfig
 	private static IntObjectMap<GActivityBoxDropScriptConfig> _dic=new IntObjectMap<GActivityBoxDropScriptConfig>();
 
 	/// <summary>
-	/// 获取
-	/// </summary>
-	public static GActivityBoxDropScriptConfig getG(int id)
-	{
-		return _dic.get(id);
-	}
-
-	/// <summary>
 	/// 设置字典
 	/// </summary>
 	public static void setGDic(IntObjectMap<GActivityBoxDropScriptConfig> dic)

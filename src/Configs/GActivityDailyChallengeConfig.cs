@@ -57,14 +57,6 @@ public class GActivityDailyChallengeConfig:BaseConfig
 	private static IntObjectMap<GActivityDailyChallengeConfig> _dic=new IntObjectMap<GActivityDailyChallengeConfig>();
 
 	/// <summary>
-	/// 获取
-	/// </summary>
-	public static GActivityDailyChallengeConfig getG(int id)
-	{
-		return _dic.get(id);
-	}
-
-	/// <summary>
 	/// 设置字典
 	/// </summary>
 	public static void setGDic(IntObjectMap<GActivityDailyChallengeConfig> dic)

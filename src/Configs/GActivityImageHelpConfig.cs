@@ -57,14 +57,6 @@ public class GActivityImageHelpConfig:BaseConfig
 	private static IntObjectMap<GActivityImageHelpConfig> _dic=new IntObjectMap<GActivityImageHelpConfig>();
 
 	/// <summary>
-	/// 获取
-	/// </summary>
-	public static GActivityImageHelpConfig getG(int id)
-	{
-		return _dic.get(id);
-	}
-
-	/// <summary>
 	/// 设置字典
 	/// </summary>
 	public static void setGDic(IntObjectMap<GActivityImageHelpConfig> dic)

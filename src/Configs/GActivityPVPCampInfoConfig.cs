@@ -32,14 +32,6 @@ public class GActivityPVPCampInfoConfig:BaseConfig
 	private static IntObjectMap<GActivityPVPCampInfoConfig> _dic=new IntObjectMap<GActivityPVPCampInfoConfig>();
 
 	/// <summary>
-	/// 获取
-	/// </summary>
-	public static GActivityPVPCampInfoConfig getG(int id)
-	{
-		return _dic.get(id);
-	}
-
-	/// <summary>
 	/// 设置字典
 	/// </summary>
 	public static void setGDic(IntObjectMap<GActivityPVPCampInfoConfig> dic)

@@ -22,14 +22,6 @@ public class GActivityRadarExchangeConfig:BaseConfig
 	private static IntObjectMap<GActivityRadarExchangeConfig> _dic=new IntObjectMap<GActivityRadarExchangeConfig>();
 
 	/// <summary>
-	/// 获取
-	/// </summary>
-	public static GActivityRadarExchangeConfig getG(int id)
-	{
-		return _dic.get(id);
-	}
-
-	/// <summary>
 	/// 设置字典
 	/// </summary>
 	public static void setGDic(IntObjectMap<GActivityRadarExchangeConfig> dic)

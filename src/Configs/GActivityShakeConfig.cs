@@ -32,14 +32,6 @@ public class GActivityShakeConfig:BaseConfig
 	private static IntObjectMap<GActivityShakeConfig> _dic=new IntObjectMap<GActivityShakeConfig>();
 
 	/// <summary>
-	/// 获取
-	/// </summary>
-	public static GActivityShakeConfig getG(int id)
-	{
-		return _dic.get(id);
-	}
-
-	/// <summary>
 	/// 设置字典
 	/// </summary>
 	public static void setGDic(IntObjectMap<GActivityShakeConfig> dic)

@@ -52,14 +52,6 @@ public class GActivityShopConfig:BaseConfig
 	private static IntObjectMap<GActivityShopConfig> _dic=new IntObjectMap<GActivityShopConfig>();
 
 	/// <summary>
-	/// 获取
-	/// </summary>
-	public static GActivityShopConfig getG(int id)
-	{
-		return _dic.get(id);
-	}
-
-	/// <summary>
 	/// 设置字典
 	/// </summary>
 	public static void setGDic(IntObjectMap<GActivityShopConfig> dic)

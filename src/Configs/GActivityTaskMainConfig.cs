@@ -17,14 +17,6 @@ public class GActivityTaskMainConfig:BaseConfig
 	private static IntObjectMap<GActivityTaskMainConfig> _dic=new IntObjectMap<GActivityTaskMainConfig>();
 
 	/// <summary>
-	/// 获取
-	/// </summary>
-	public static GActivityTaskMainConfig getG(int id)
-	{
-		return _dic.get(id);
-	}
-
-	/// <summary>
 	/// 设置字典
 	/// </summary>
 	public static void setGDic(IntObjectMap<GActivityTaskMainConfig> dic)

@@ -30,14 +30,6 @@ public class GAudioConfig:BaseConfig
 	}
 
 	/// <summary>
-	/// 获取
-	/// </summary>
-	public static GAudioConfig getG(string id)
-	{
-		return _dic.get(id);
-	}
-
-	/// <summary>
 	/// 按名取声音ID(表中没有为-1)
 	/// </summary>
 	public static int getSoundID(string id)
@@ -71,14 +63,6 @@ public class GAudioConfig:BaseConfig
 		{
 			_dic.remove(keys[i]);
 		}
-	}
-
-	/// <summary>
-	/// 获取字典
-	/// </summary>
-	public static SMap<string,GAudioConfig> getGDic()
-	{
-		return _dic;
 	}
 
 	/// <summary>

@@ -62,14 +62,6 @@ public class GBattlePassNewStageRewardConfig:BaseConfig
 	private static IntObjectMap<GBattlePassNewStageRewardConfig> _dic=new IntObjectMap<GBattlePassNewStageRewardConfig>();
 
 	/// <summary>
-	/// 获取
-	/// </summary>
-	public static GBattlePassNewStageRewardConfig getG(int id)
-	{
-		return _dic.get(id);
-	}
-
-	/// <summary>
 	/// 设置字典
 	/// </summary>
 	public static void setGDic(IntObjectMap<GBattlePassNewStageRewardConfig> dic)

@@ -97,14 +97,6 @@ public class GBattlePassProStageRewardConfig:BaseConfig
 	private static IntObjectMap<GBattlePassProStageRewardConfig> _dic=new IntObjectMap<GBattlePassProStageRewardConfig>();
 
 	/// <summary>
-	/// 获取
-	/// </summary>
-	public static GBattlePassProStageRewardConfig getG(int id)
-	{
-		return _dic.get(id);
-	}
-
-	/// <summary>
 	/// 设置字典
 	/// </summary>
 	public static void setGDic(IntObjectMap<GBattlePassProStageRewardConfig> dic)

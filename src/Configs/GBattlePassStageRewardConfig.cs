@@ -37,14 +37,6 @@ public class GBattlePassStageRewardConfig:BaseConfig
 	private static IntObjectMap<GBattlePassStageRewardConfig> _dic=new IntObjectMap<GBattlePassStageRewardConfig>();
 
 	/// <summary>
-	/// 获取
-	/// </summary>
-	public static GBattlePassStageRewardConfig getG(int id)
-	{
-		return _dic.get(id);
-	}
-
-	/// <summary>
 	/// 设置字典
 	/// </summary>
 	public static void setGDic(IntObjectMap<GBattlePassStageRewardConfig> dic)

@@ -37,14 +37,6 @@ public class GBingoGoldConfig:BaseConfig
 	private static IntObjectMap<GBingoGoldConfig> _dic=new IntObjectMap<GBingoGoldConfig>();
 
 	/// <summary>
-	/// 获取
-	/// </summary>
-	public static GBingoGoldConfig getG(int id)
-	{
-		return _dic.get(id);
-	}
-
-	/// <summary>
 	/// 设置字典
 	/// </summary>
 	public static void setGDic(IntObjectMap<GBingoGoldConfig> dic)

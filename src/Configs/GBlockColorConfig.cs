@@ -27,14 +27,6 @@ public class GBlockColorConfig:BaseConfig
 	private static IntObjectMap<GBlockColorConfig> _dic=new IntObjectMap<GBlockColorConfig>();
 
 	/// <summary>
-	/// 获取
-	/// </summary>
-	public static GBlockColorConfig getG(int id)
-	{
-		return _dic.get(id);
-	}
-
-	/// <summary>
 	/// 设置字典
 	/// </summary>
 	public static void setGDic(IntObjectMap<GBlockColorConfig> dic)

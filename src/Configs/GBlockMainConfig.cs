@@ -37,14 +37,6 @@ public class GBlockMainConfig:BaseConfig
 	private static IntObjectMap<GBlockMainConfig> _dic=new IntObjectMap<GBlockMainConfig>();
 
 	/// <summary>
-	/// 获取
-	/// </summary>
-	public static GBlockMainConfig getG(int id)
-	{
-		return _dic.get(id);
-	}
-
-	/// <summary>
 	/// 设置字典
 	/// </summary>
 	public static void setGDic(IntObjectMap<GBlockMainConfig> dic)

@@ -72,14 +72,6 @@ public class GBoxCollectDropScriptConfig:BaseConfig
 	private static IntObjectMap<GBoxCollectDropScriptConfig> _dic=new IntObjectMap<GBoxCollectDropScriptConfig>();
 
 	/// <summary>
-	/// 获取
-	/// </summary>
-	public static GBoxCollectDropScriptConfig getG(int id)
-	{
-		return _dic.get(id);
-	}
-
-	/// <summary>
 	/// 设置字典
 	/// </summary>
 	public static void setGDic(IntObjectMap<GBoxCollectDropScriptConfig> dic)

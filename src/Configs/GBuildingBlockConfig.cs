@@ -22,14 +22,6 @@ public class GBuildingBlockConfig:BaseConfig
 	private static IntObjectMap<GBuildingBlockConfig> _dic=new IntObjectMap<GBuildingBlockConfig>();
 
 	/// <summary>
-	/// 获取
-	/// </summary>
-	public static GBuildingBlockConfig getG(int id)
-	{
-		return _dic.get(id);
-	}
-
-	/// <summary>
 	/// 设置字典
 	/// </summary>
 	public static void setGDic(IntObjectMap<GBuildingBlockConfig> dic)

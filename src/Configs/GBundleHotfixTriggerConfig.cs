@@ -27,14 +27,6 @@ public class GBundleHotfixTriggerConfig:BaseConfig
 	private static IntObjectMap<GBundleHotfixTriggerConfig> _dic=new IntObjectMap<GBundleHotfixTriggerConfig>();
 
 	/// <summary>
-	/// 获取
-	/// </summary>
-	public static GBundleHotfixTriggerConfig getG(int id)
-	{
-		return _dic.get(id);
-	}
-
-	/// <summary>
 	/// 设置字典
 	/// </summary>
 	public static void setGDic(IntObjectMap<GBundleHotfixTriggerConfig> dic)

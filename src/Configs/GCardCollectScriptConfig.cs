@@ -72,14 +72,6 @@ public class GCardCollectScriptConfig:BaseConfig
 	private static IntObjectMap<GCardCollectScriptConfig> _dic=new IntObjectMap<GCardCollectScriptConfig>();
 
 	/// <summary>
-	/// 获取
-	/// </summary>
-	public static GCardCollectScriptConfig getG(int id)
-	{
-		return _dic.get(id);
-	}
-
-	/// <summary>
 	/// 设置字典
 	/// </summary>
 	public static void setGDic(IntObjectMap<GCardCollectScriptConfig> dic)

@@ -37,14 +37,6 @@ public class GCommunityActivationConfig:BaseConfig
 	private static IntObjectMap<GCommunityActivationConfig> _dic=new IntObjectMap<GCommunityActivationConfig>();
 
 	/// <summary>
-	/// 获取
-	/// </summary>
-	public static GCommunityActivationConfig getG(int id)
-	{
-		return _dic.get(id);
-	}
-
-	/// <summary>
 	/// 设置字典
 	/// </summary>
 	public static void setGDic(IntObjectMap<GCommunityActivationConfig> dic)

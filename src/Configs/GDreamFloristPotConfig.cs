@@ -27,14 +27,6 @@ public class GDreamFloristPotConfig:BaseConfig
 	private static IntObjectMap<GDreamFloristPotConfig> _dic=new IntObjectMap<GDreamFloristPotConfig>();
 
 	/// <summary>
-	/// 获取
-	/// </summary>
-	public static GDreamFloristPotConfig getG(int id)
-	{
-		return _dic.get(id);
-	}
-
-	/// <summary>
 	/// 设置字典
 	/// </summary>
 	public static void setGDic(IntObjectMap<GDreamFloristPotConfig> dic)

@@ -37,14 +37,6 @@ public class GFunctionBuildingLevelGuideConfig:BaseConfig
 	private static IntObjectMap<GFunctionBuildingLevelGuideConfig> _dic=new IntObjectMap<GFunctionBuildingLevelGuideConfig>();
 
 	/// <summary>
-	/// 获取
-	/// </summary>
-	public static GFunctionBuildingLevelGuideConfig getG(int id)
-	{
-		return _dic.get(id);
-	}
-
-	/// <summary>
 	/// 设置字典
 	/// </summary>
 	public static void setGDic(IntObjectMap<GFunctionBuildingLevelGuideConfig> dic)

@@ -82,14 +82,6 @@ public class GGameBigTicketScriptConfig:BaseConfig
 	private static IntObjectMap<GGameBigTicketScriptConfig> _dic=new IntObjectMap<GGameBigTicketScriptConfig>();
 
 	/// <summary>
-	/// 获取
-	/// </summary>
-	public static GGameBigTicketScriptConfig getG(int id)
-	{
-		return _dic.get(id);
-	}
-
-	/// <summary>
 	/// 设置字典
 	/// </summary>
 	public static void setGDic(IntObjectMap<GGameBigTicketScriptConfig> dic)

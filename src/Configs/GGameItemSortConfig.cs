@@ -27,14 +27,6 @@ public class GGameItemSortConfig:BaseConfig
 	private static IntObjectMap<GGameItemSortConfig> _dic=new IntObjectMap<GGameItemSortConfig>();
 
 	/// <summary>
-	/// 获取
-	/// </summary>
-	public static GGameItemSortConfig getG(int id)
-	{
-		return _dic.get(id);
-	}
-
-	/// <summary>
 	/// 设置字典
 	/// </summary>
 	public static void setGDic(IntObjectMap<GGameItemSortConfig> dic)

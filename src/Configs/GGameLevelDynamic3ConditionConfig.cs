@@ -141,14 +141,6 @@ public class GGameLevelDynamic3ConditionConfig:BaseConfig
 	}
 
 	/// <summary>
-	/// 获取字典
-	/// </summary>
-	public static LongObjectMap<GGameLevelDynamic3ConditionConfig> getGDic()
-	{
-		return _dic;
-	}
-
-	/// <summary>
 	/// 读完全部配置后(构造查询用的索引)
 	/// </summary>
 	public static void afterReadConfigAll()

@@ -116,14 +116,6 @@ public class GGameLevelStreakConfig:BaseConfig
 	}
 
 	/// <summary>
-	/// 获取字典
-	/// </summary>
-	public static LongObjectMap<GGameLevelStreakConfig> getGDic()
-	{
-		return _dic;
-	}
-
-	/// <summary>
 	/// 读完全部配置后(构造查询用的索引)
 	/// </summary>
 	public static void afterReadConfigAll()

@@ -67,14 +67,6 @@ public class GGameNightmareScriptConfig:BaseConfig
 	private static IntObjectMap<GGameNightmareScriptConfig> _dic=new IntObjectMap<GGameNightmareScriptConfig>();
 
 	/// <summary>
-	/// 获取
-	/// </summary>
-	public static GGameNightmareScriptConfig getG(int id)
-	{
-		return _dic.get(id);
-	}
-
-	/// <summary>
 	/// 设置字典
 	/// </summary>
 	public static void setGDic(IntObjectMap<GGameNightmareScriptConfig> dic)

@@ -101,14 +101,6 @@ public class GGamePersonalRankConfig:BaseConfig
 	}
 
 	/// <summary>
-	/// 获取字典
-	/// </summary>
-	public static LongObjectMap<GGamePersonalRankConfig> getGDic()
-	{
-		return _dic;
-	}
-
-	/// <summary>
 	/// 读完全部配置后(构造查询用的索引)
 	/// </summary>
 	public static void afterReadConfigAll()

@@ -27,14 +27,6 @@ public class GLevelFailedRateConfig:BaseConfig
 	private static IntObjectMap<GLevelFailedRateConfig> _dic=new IntObjectMap<GLevelFailedRateConfig>();
 
 	/// <summary>
-	/// 获取
-	/// </summary>
-	public static GLevelFailedRateConfig getG(int id)
-	{
-		return _dic.get(id);
-	}
-
-	/// <summary>
 	/// 设置字典
 	/// </summary>
 	public static void setGDic(IntObjectMap<GLevelFailedRateConfig> dic)

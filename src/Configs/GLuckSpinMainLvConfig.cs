@@ -32,14 +32,6 @@ public class GLuckSpinMainLvConfig:BaseConfig
 	private static IntObjectMap<GLuckSpinMainLvConfig> _dic=new IntObjectMap<GLuckSpinMainLvConfig>();
 
 	/// <summary>
-	/// 获取
-	/// </summary>
-	public static GLuckSpinMainLvConfig getG(int id)
-	{
-		return _dic.get(id);
-	}
-
-	/// <summary>
 	/// 设置字典
 	/// </summary>
 	public static void setGDic(IntObjectMap<GLuckSpinMainLvConfig> dic)

@@ -42,14 +42,6 @@ public class GLuckSpinMainStarConfig:BaseConfig
 	private static IntObjectMap<GLuckSpinMainStarConfig> _dic=new IntObjectMap<GLuckSpinMainStarConfig>();
 
 	/// <summary>
-	/// 获取
-	/// </summary>
-	public static GLuckSpinMainStarConfig getG(int id)
-	{
-		return _dic.get(id);
-	}
-
-	/// <summary>
 	/// 设置字典
 	/// </summary>
 	public static void setGDic(IntObjectMap<GLuckSpinMainStarConfig> dic)

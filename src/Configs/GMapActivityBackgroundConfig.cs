@@ -42,14 +42,6 @@ public class GMapActivityBackgroundConfig:BaseConfig
 	private static IntObjectMap<GMapActivityBackgroundConfig> _dic=new IntObjectMap<GMapActivityBackgroundConfig>();
 
 	/// <summary>
-	/// 获取
-	/// </summary>
-	public static GMapActivityBackgroundConfig getG(int id)
-	{
-		return _dic.get(id);
-	}
-
-	/// <summary>
 	/// 设置字典
 	/// </summary>
 	public static void setGDic(IntObjectMap<GMapActivityBackgroundConfig> dic)

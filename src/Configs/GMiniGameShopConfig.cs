@@ -57,14 +57,6 @@ public class GMiniGameShopConfig:BaseConfig
 	private static IntObjectMap<GMiniGameShopConfig> _dic=new IntObjectMap<GMiniGameShopConfig>();
 
 	/// <summary>
-	/// 获取
-	/// </summary>
-	public static GMiniGameShopConfig getG(int id)
-	{
-		return _dic.get(id);
-	}
-
-	/// <summary>
 	/// 设置字典
 	/// </summary>
 	public static void setGDic(IntObjectMap<GMiniGameShopConfig> dic)

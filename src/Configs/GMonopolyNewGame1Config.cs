@@ -47,14 +47,6 @@ public class GMonopolyNewGame1Config:BaseConfig
 	private static IntObjectMap<GMonopolyNewGame1Config> _dic=new IntObjectMap<GMonopolyNewGame1Config>();
 
 	/// <summary>
-	/// 获取
-	/// </summary>
-	public static GMonopolyNewGame1Config getG(int id)
-	{
-		return _dic.get(id);
-	}
-
-	/// <summary>
 	/// 设置字典
 	/// </summary>
 	public static void setGDic(IntObjectMap<GMonopolyNewGame1Config> dic)

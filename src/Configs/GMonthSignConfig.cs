@@ -32,14 +32,6 @@ public class GMonthSignConfig:BaseConfig
 	private static IntObjectMap<GMonthSignConfig> _dic=new IntObjectMap<GMonthSignConfig>();
 
 	/// <summary>
-	/// 获取
-	/// </summary>
-	public static GMonthSignConfig getG(int id)
-	{
-		return _dic.get(id);
-	}
-
-	/// <summary>
 	/// 设置字典
 	/// </summary>
 	public static void setGDic(IntObjectMap<GMonthSignConfig> dic)

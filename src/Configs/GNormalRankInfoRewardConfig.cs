@@ -42,14 +42,6 @@ public class GNormalRankInfoRewardConfig:BaseConfig
 	private static LongObjectMap<GNormalRankInfoRewardConfig> _dic=new LongObjectMap<GNormalRankInfoRewardConfig>();
 
 	/// <summary>
-	/// 获取
-	/// </summary>
-	public static GNormalRankInfoRewardConfig getG(int functionID,int id)
-	{
-		return _dic.get((long)functionID<<32 | (uint)id);
-	}
-
-	/// <summary>
 	/// 设置字典
 	/// </summary>
 	public static void setGDic(LongObjectMap<GNormalRankInfoRewardConfig> dic)

@@ -27,14 +27,6 @@ public class GOperationsActivity1DynamicCoinConfig:BaseConfig
 	private static IntObjectMap<GOperationsActivity1DynamicCoinConfig> _dic=new IntObjectMap<GOperationsActivity1DynamicCoinConfig>();
 
 	/// <summary>
-	/// 获取
-	/// </summary>
-	public static GOperationsActivity1DynamicCoinConfig getG(int id)
-	{
-		return _dic.get(id);
-	}
-
-	/// <summary>
 	/// 设置字典
 	/// </summary>
 	public static void setGDic(IntObjectMap<GOperationsActivity1DynamicCoinConfig> dic)

@@ -42,14 +42,6 @@ public class GPigFlyShopConfig:BaseConfig
 	private static IntObjectMap<GPigFlyShopConfig> _dic=new IntObjectMap<GPigFlyShopConfig>();
 
 	/// <summary>
-	/// 获取
-	/// </summary>
-	public static GPigFlyShopConfig getG(int id)
-	{
-		return _dic.get(id);
-	}
-
-	/// <summary>
 	/// 设置字典
 	/// </summary>
 	public static void setGDic(IntObjectMap<GPigFlyShopConfig> dic)

@@ -42,14 +42,6 @@ public class GProsperityWayConfig:BaseConfig
 	private static IntObjectMap<GProsperityWayConfig> _dic=new IntObjectMap<GProsperityWayConfig>();
 
 	/// <summary>
-	/// 获取
-	/// </summary>
-	public static GProsperityWayConfig getG(int id)
-	{
-		return _dic.get(id);
-	}
-
-	/// <summary>
 	/// 设置字典
 	/// </summary>
 	public static void setGDic(IntObjectMap<GProsperityWayConfig> dic)

@@ -22,14 +22,6 @@ public class GPvpCollectExchangeDishesConfig:BaseConfig
 	private static IntObjectMap<GPvpCollectExchangeDishesConfig> _dic=new IntObjectMap<GPvpCollectExchangeDishesConfig>();
 
 	/// <summary>
-	/// 获取
-	/// </summary>
-	public static GPvpCollectExchangeDishesConfig getG(int id)
-	{
-		return _dic.get(id);
-	}
-
-	/// <summary>
 	/// 设置字典
 	/// </summary>
 	public static void setGDic(IntObjectMap<GPvpCollectExchangeDishesConfig> dic)

@@ -32,14 +32,6 @@ public class GSmallAmountPackMainConfig:BaseConfig
 	private static IntObjectMap<GSmallAmountPackMainConfig> _dic=new IntObjectMap<GSmallAmountPackMainConfig>();
 
 	/// <summary>
-	/// 获取
-	/// </summary>
-	public static GSmallAmountPackMainConfig getG(int id)
-	{
-		return _dic.get(id);
-	}
-
-	/// <summary>
 	/// 设置字典
 	/// </summary>
 	public static void setGDic(IntObjectMap<GSmallAmountPackMainConfig> dic)

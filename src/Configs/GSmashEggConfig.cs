@@ -27,14 +27,6 @@ public class GSmashEggConfig:BaseConfig
 	private static IntObjectMap<GSmashEggConfig> _dic=new IntObjectMap<GSmashEggConfig>();
 
 	/// <summary>
-	/// 获取
-	/// </summary>
-	public static GSmashEggConfig getG(int id)
-	{
-		return _dic.get(id);
-	}
-
-	/// <summary>
 	/// 设置字典
 	/// </summary>
 	public static void setGDic(IntObjectMap<GSmashEggConfig> dic)

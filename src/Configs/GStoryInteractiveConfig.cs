@@ -47,14 +47,6 @@ public class GStoryInteractiveConfig:BaseConfig
 	private static IntObjectMap<GStoryInteractiveConfig> _dic=new IntObjectMap<GStoryInteractiveConfig>();
 
 	/// <summary>
-	/// 获取
-	/// </summary>
-	public static GStoryInteractiveConfig getG(int id)
-	{
-		return _dic.get(id);
-	}
-
-	/// <summary>
 	/// 设置字典
 	/// </summary>
 	public static void setGDic(IntObjectMap<GStoryInteractiveConfig> dic)

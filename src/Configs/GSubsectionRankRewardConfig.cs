@@ -47,14 +47,6 @@ public class GSubsectionRankRewardConfig:BaseConfig
 	private static LongObjectMap<GSubsectionRankRewardConfig> _dic=new LongObjectMap<GSubsectionRankRewardConfig>();
 
 	/// <summary>
-	/// 获取
-	/// </summary>
-	public static GSubsectionRankRewardConfig getG(int functionID,int id)
-	{
-		return _dic.get((long)functionID<<32 | (uint)id);
-	}
-
-	/// <summary>
 	/// 设置字典
 	/// </summary>
 	public static void setGDic(LongObjectMap<GSubsectionRankRewardConfig> dic)

@@ -12,14 +12,6 @@ public class GTextConfig:TextConfig
 	private static SMap<string,GTextConfig> _dic=new SMap<string,GTextConfig>();
 
 	/// <summary>
-	/// 获取
-	/// </summary>
-	public static GTextConfig getG(string key)
-	{
-		return _dic.get(key);
-	}
-
-	/// <summary>
 	/// 设置字典
 	/// </summary>
 	public static void setGDic(SMap<string,GTextConfig> dic)

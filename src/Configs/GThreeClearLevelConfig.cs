@@ -38,14 +38,6 @@ public class GThreeClearLevelConfig:BaseConfig
 	private static IntObjectMap<GThreeClearLevelConfig> _dic=new IntObjectMap<GThreeClearLevelConfig>();
 
 	/// <summary>
-	/// 获取
-	/// </summary>
-	public static GThreeClearLevelConfig getG(int id)
-	{
-		return _dic.get(id);
-	}
-
-	/// <summary>
 	/// 设置字典
 	/// </summary>
 	public static void setGDic(IntObjectMap<GThreeClearLevelConfig> dic)

@@ -12,17 +12,6 @@ public class GUILogicConfig:UILogicConfig
 	private static GUILogicConfig[] _dic=new GUILogicConfig[0];
 
 	/// <summary>
-	/// 获取
-	/// </summary>
-	public static GUILogicConfig getG(int id)
-	{
-		if(id<0 || id>=_dic.Length)
-			return null;
-
-		return _dic[id];
-	}
-
-	/// <summary>
 	/// 设置字典
 	/// </summary>
 	public static void setGDic(GUILogicConfig[] dic)

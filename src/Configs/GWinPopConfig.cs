@@ -42,14 +42,6 @@ public class GWinPopConfig:BaseConfig
 	private static IntObjectMap<GWinPopConfig> _dic=new IntObjectMap<GWinPopConfig>();
 
 	/// <summary>
-	/// 获取
-	/// </summary>
-	public static GWinPopConfig getG(int id)
-	{
-		return _dic.get(id);
-	}
-
-	/// <summary>
 	/// 设置字典
 	/// </summary>
 	public static void setGDic(IntObjectMap<GWinPopConfig> dic)

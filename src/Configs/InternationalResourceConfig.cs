@@ -22,14 +22,6 @@ public class InternationalResourceConfig:BaseConfig
 	private static SMap<string,InternationalResourceConfig> _dic=new SMap<string,InternationalResourceConfig>();
 
 	/// <summary>
-	/// 获取
-	/// </summary>
-	public static InternationalResourceConfig get(string key)
-	{
-		return _dic.get(key);
-	}
-
-	/// <summary>
 	/// 设置字典
 	/// </summary>
 	public static void setDic(SMap<string,InternationalResourceConfig> dic)

@@ -72,14 +72,6 @@ public class LanguageConfig:BaseConfig
 	private static SMap<string,LanguageConfig> _dic=new SMap<string,LanguageConfig>();
 
 	/// <summary>
-	/// 获取
-	/// </summary>
-	public static LanguageConfig get(string key)
-	{
-		return _dic.get(key);
-	}
-
-	/// <summary>
 	/// 设置字典
 	/// </summary>
 	public static void setDic(SMap<string,LanguageConfig> dic)

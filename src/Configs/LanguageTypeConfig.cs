@@ -17,14 +17,6 @@ public class LanguageTypeConfig:BaseConfig
 	private static IntObjectMap<LanguageTypeConfig> _dic=new IntObjectMap<LanguageTypeConfig>();
 
 	/// <summary>
-	/// 获取
-	/// </summary>
-	public static LanguageTypeConfig get(int id)
-	{
-		return _dic.get(id);
-	}
-
-	/// <summary>
 	/// 设置字典
 	/// </summary>
 	public static void setDic(IntObjectMap<LanguageTypeConfig> dic)

@@ -27,14 +27,6 @@ public class SubsectionRankConfig:BaseConfig
 	private static IntObjectMap<SubsectionRankConfig> _dic=new IntObjectMap<SubsectionRankConfig>();
 
 	/// <summary>
-	/// 获取
-	/// </summary>
-	public static SubsectionRankConfig get(int id)
-	{
-		return _dic.get(id);
-	}
-
-	/// <summary>
 	/// 设置字典
 	/// </summary>
 	public static void setDic(IntObjectMap<SubsectionRankConfig> dic)

@@ -72,14 +72,6 @@ public class TextConfig:BaseConfig
 	private static SMap<string,TextConfig> _dic=new SMap<string,TextConfig>();
 
 	/// <summary>
-	/// 获取
-	/// </summary>
-	public static TextConfig get(string key)
-	{
-		return _dic.get(key);
-	}
-
-	/// <summary>
 	/// 设置字典
 	/// </summary>
 	public static void setDic(SMap<string,TextConfig> dic)
