@@ -25,14 +25,6 @@ public class ActivityPart:PlayerBasePart
 		_d=(ActivityPartData)data;
 	}
 
-	/// <summary>
-	/// 获取数据
-	/// </summary>
-	public ActivityPartData getPartData()
-	{
-		return _d;
-	}
-
 	protected override BaseData createPartData()
 	{
 		return new ActivityPartData();

@@ -39,14 +39,6 @@ public class FuncPart:PlayerBasePart
 		}
 	}
 
-	/// <summary>
-	/// 获取数据
-	/// </summary>
-	public FuncPartData getPartData()
-	{
-		return _d;
-	}
-
 	protected override BaseData createPartData()
 	{
 		return new FuncPartData();

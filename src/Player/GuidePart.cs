@@ -15,14 +15,6 @@ public class GuidePart:PlayerBasePart
 		_d=(GuidePartData)data;
 	}
 
-	/// <summary>
-	/// 获取数据
-	/// </summary>
-	public GuidePartData getPartData()
-	{
-		return _d;
-	}
-
 	protected override BaseData createPartData()
 	{
 		return new GuidePartData();

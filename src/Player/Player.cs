@@ -217,14 +217,6 @@ public abstract class Player:SBaseEventRegister<object>
 	}
 
 	/// <summary>
-	/// 功能关闭
-	/// </summary>
-	public virtual void onFunctionClose(int id)
-	{
-		forEachPart(v=>v.onFunctionClose(id));
-	}
-
-	/// <summary>
 	/// 活动开启
 	/// </summary>
 	public virtual void onActivityOpen(int id,bool atTime)

@@ -18,9 +18,6 @@ namespace SubsectionRank
 		/// <summary>Stops what the list runs when the screen closes.</summary>
 		void OnExit();
 
-		/// <summary>Updates the list when the rank's time is up, or not.</summary>
-		void UpdateState(bool isTimesUp);
-
 		/// <summary>Sets what is done to show each row.</summary>
 		void SetShowItemCallback(Action<int, SubsectionRankUtil.RankShowData> showItemCallback);
 

@@ -42,25 +42,6 @@ namespace TaskCoroutine
 			TaskManager.run(this);
 		}
 
-		/// <summary>Stops the task; it finishes at once, marked as stopped.</summary>
-		public void Stop()
-		{
-			_stopped = true;
-			Running = false;
-		}
-
-		/// <summary>Pauses the task.</summary>
-		public void Pause()
-		{
-			Paused = true;
-		}
-
-		/// <summary>Goes on with a paused task.</summary>
-		public void Unpause()
-		{
-			Paused = false;
-		}
-
 		/// <summary>The coroutine the manager runs: steps the routine while not paused, then tells the end.</summary>
 		internal IEnumerator body()
 		{

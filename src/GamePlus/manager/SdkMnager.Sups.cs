@@ -31,24 +31,6 @@ namespace GamePlus.manager
 			/// <summary>Whether the game forbade ads (the login screen does).</summary>
 			public static bool adsForbidden { get; private set; }
 
-			/// <summary>The placements an ad was asked for, in order.</summary>
-			public static IReadOnlyList<int> shownPlacements
-			{
-				get { return _shown; }
-			}
-
-			/// <summary>The ad entrances shown to the player, in order.</summary>
-			public static IReadOnlyList<int> entrances
-			{
-				get { return _entrances; }
-			}
-
-			/// <summary>The rewards got for ads (item id and number), in order.</summary>
-			public static IReadOnlyList<KeyValuePair<int, int>> rewards
-			{
-				get { return _rewards; }
-			}
-
 			/// <summary>
 			/// Shows an ad of a placement; result is told whether the ad was watched to the end,
 			/// then onClose runs. With no ad network, the ad is not watched.
@@ -332,12 +314,6 @@ namespace GamePlus.manager
 			/// <summary>Whether the store answered that it can sell.</summary>
 			public static bool isAvailable { get; private set; }
 
-			/// <summary>Registers the display name of a product.</summary>
-			public static void SetProductName(string productId, string name)
-			{
-				_productNames[productId] = name;
-			}
-
 			/// <summary>The display name of a product (its id when none is registered).</summary>
 			public static string GetProductName(string productId)
 			{
@@ -420,24 +396,6 @@ namespace GamePlus.manager
 
 			/// <summary>Whether the automatic events are on.</summary>
 			public static bool autoTrack { get; private set; }
-
-			/// <summary>The events sent, with copies of their properties, oldest first.</summary>
-			public static IReadOnlyList<KeyValuePair<string, Dictionary<string, object>>> events
-			{
-				get { return _events; }
-			}
-
-			/// <summary>The user properties set.</summary>
-			public static IReadOnlyDictionary<string, object> userProperties
-			{
-				get { return _userProperties; }
-			}
-
-			/// <summary>The super properties set (sent with every event).</summary>
-			public static IReadOnlyDictionary<string, object> superProperties
-			{
-				get { return _superProperties; }
-			}
 
 			/// <summary>Sends an event with its properties; the super properties go with it where the event has no value of its own.</summary>
 			public static void LogCustomEvent(string eventName, Dictionary<string, object> properties)
@@ -542,18 +500,6 @@ namespace GamePlus.manager
 
 			/// <summary>The campaign the attribution reported for the install ("" until it reports one; nothing reports here).</summary>
 			public static string conversionCampaign { get; private set; } = "";
-
-			/// <summary>Takes the attribution's report of the install's campaign.</summary>
-			public static void OnConversionData(string campaign)
-			{
-				conversionCampaign = campaign ?? "";
-			}
-
-			/// <summary>The purchases reported, as "goodId|tester|trial|remark".</summary>
-			public static IReadOnlyList<string> purchases
-			{
-				get { return _purchases; }
-			}
 
 			/// <summary>Sets up the attribution info used by test builds.</summary>
 			public static void InitTestAppflyerInfo()

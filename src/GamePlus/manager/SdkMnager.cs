@@ -42,24 +42,6 @@ namespace GamePlus.manager
 			}
 		}
 
-		/// <summary>The last event names sent, oldest first, as the crash reports carry them.</summary>
-		public IEnumerable<string> crashEvents
-		{
-			get { return _crashEvents; }
-		}
-
-		/// <summary>The questionnaire links opened, in order.</summary>
-		public IReadOnlyList<string> questionnaireLinks
-		{
-			get { return _questionnaireLinks; }
-		}
-
-		/// <summary>The feedback files handed in for upload (name and bytes), in order.</summary>
-		public IReadOnlyList<KeyValuePair<string, byte[]>> feedbackFiles
-		{
-			get { return _feedbackFiles; }
-		}
-
 		/// <summary>
 		/// Keeps an event name in the crash breadcrumbs (the last ones only).
 		/// </summary>

@@ -21,13 +21,6 @@ namespace GamePlus.support
 		/// <summary>Whether the player is signed in to Facebook.</summary>
 		public static bool IsLoggedIn { get; private set; }
 
-		/// <summary>Marks the player signed in and raises FbLoginHandler.</summary>
-		internal static void raiseLogin(IResult result)
-		{
-			IsLoggedIn = true;
-			FbLoginHandler?.Invoke(result);
-		}
-
 		/// <summary>Raises OnFbLoginFail.</summary>
 		internal static void raiseLoginFail(string reason)
 		{

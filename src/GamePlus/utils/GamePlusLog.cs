@@ -150,12 +150,6 @@ namespace GamePlus.utils
 			return Utils?.GetInGameStatus(isInnerProp);
 		}
 
-		/// <summary>The use counts of the props in the level, as event fields (null while no helper is attached).</summary>
-		public Dictionary<string, string> GetInGamePropStatus()
-		{
-			return Utils?.GetInGamePropStatus();
-		}
-
 		/// <summary>The drops of the level, in the form the logs carry them (null while no helper is attached).</summary>
 		public string GetGameLevelDropLog()
 		{

@@ -173,8 +173,6 @@ public class GameEventType
 	
 	public const int FruitSlotRefreshNum=498;
 	
-	public const int FruitSlotsRollCompleted=10084;
-	
 	public const int FruitSlotsTimesReceiveSuccess=10085;
 	
 	public const int Funclose=10086;

@@ -35,20 +35,4 @@ public class VibrationControl
 		_lastType=type;
 		_playCount++;
 	}
-
-	/// <summary>
-	/// The type of the last vibration played (-1 before any)
-	/// </summary>
-	public static int getLastType()
-	{
-		return _lastType;
-	}
-
-	/// <summary>
-	/// How many vibrations were played
-	/// </summary>
-	public static int getPlayCount()
-	{
-		return _playCount;
-	}
 }

@@ -19,12 +19,6 @@ namespace PeltaLor.Analysis
 			GamePlus.Analysis.EventTracker.Instance().LogEvent(eventName);
 		}
 
-		/// <summary>Sends the event, with the common fields but without the player's level.</summary>
-		public void LogEventWithoutLevelId(string eventName)
-		{
-			GamePlus.Analysis.EventTracker.Instance().LogEventWithoutLevelId(eventName);
-		}
-
 		/// <summary>Sends the event to the data platform.</summary>
 		public void LogEventThinkData(string eventName)
 		{

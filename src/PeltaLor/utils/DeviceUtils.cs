@@ -5,12 +5,6 @@ namespace PeltaLor.utils
 	/// </summary>
 	public static class DeviceUtils
 	{
-		/// <summary>The id of this device.</summary>
-		public static string GetUuid()
-		{
-			return GamePlus.utils.DeviceUtils.GetUuid();
-		}
-
 		/// <summary>Keeps a value on the device under a key.</summary>
 		public static void saveData(string key, string value)
 		{

@@ -29,12 +29,4 @@ namespace Tripeaks.Utils
 			return target;
 		}
 	}
-
-	/// <summary>
-	/// The non-generic name of the list wrapper, which a using alias of the code names; the
-	/// wrapping itself is Serialization&lt;T&gt;.
-	/// </summary>
-	public static class Serialization
-	{
-	}
 }

@@ -20,12 +20,6 @@ namespace Assets.GamePlus.utils
 		/// <summary>How many times the system's notification settings were asked to open.</summary>
 		public static int notificationSettingsOpened { get; private set; }
 
-		/// <summary>The push tags bound, in order.</summary>
-		public static IReadOnlyList<string> pushTags
-		{
-			get { return _pushTags; }
-		}
-
 		/// <summary>Copies a text to the clipboard.</summary>
 		public static void CopyText(string text)
 		{

@@ -21,11 +21,6 @@ public class DonutPart:PlayerBasePart
 		_d=(DonutPartData)data;
 	}
 	
-	public DonutPartData getHPartData()
-	{
-		return _d;
-	}
-	
 	protected override BaseData createPartData()
 	{
 		return new DonutPartData();
