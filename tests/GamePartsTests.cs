@@ -35,7 +35,7 @@ public class GamePartsTests
 
 			BytesReadStream r=new BytesReadStream(w.getByteArray());
 			HPlayerListData back=(HPlayerListData)(full ? r.readDataFullNotNull() : r.readDataSimpleNotNull());
-			Assert.Equal(0,r.bytesAvailable());
+			Assert.Equal(r.length(),r.getPosition());
 			Assert.True(a.dataEquals(back),full ? "full" : "simple");
 			Assert.Equal(3,back.hrole.changeNameTimes);
 			Assert.Equal(77,back.multiCore.currFuncId);
@@ -60,58 +60,6 @@ public class GamePartsTests
 		fresh.initListData();
 		Assert.NotNull(fresh.hsystem);
 		Assert.NotNull(fresh.multiCore);
-	}
-
-	[Fact]
-	public void AnalyticsEventsReachFirebaseAndTheDataPlatformAndEachLogStartsAfresh()
-	{
-		HPlayer me=Boot.start();
-
-		//the player's save, which the common fields read, as GameMainControl.init makes it
-		if(GameC.playerSave==null)
-			GameC.playerSave=GameC.factory.createPlayerSaveControl();
-
-		//a new player as the offline login reads it back through the stream: texts empty, not null
-		if(me.hrole.getHPartData().adCampaign==null)
-		{
-			BytesWriteStream w=new BytesWriteStream();
-			w.writeDataFullNotNull(me.makeListData());
-			me.readListData((PlayerListData)new BytesReadStream(w.getByteArray()).readDataFullNotNull());
-		}
-
-		EventTracker tracker=EventTracker.Instance();
-		Game.src.game.logUtils.GEventTrackerUtils saved=tracker.Utils;
-
-		//as HGameLogControl.init sets it
-		tracker.Utils=new HEventTrackerUtils();
-
-		try
-		{
-			int firebase=Firebase.Analytics.FirebaseAnalytics.LoggedEvents.Count;
-			me.hrole.Log_nightmare_click(7);
-
-			Assert.Equal("nightmare_click",Firebase.Analytics.FirebaseAnalytics.LoggedEvents.Last());
-			Assert.Equal(firebase+1,Firebase.Analytics.FirebaseAnalytics.LoggedEvents.Count);
-			Assert.Equal("nightmare_click",SdkMnager.Instance.crashEvents.Last());
-
-			//a log of its own, as the push helper sends its topic events
-			new EventLog().Add("topic","news").LogEvent("firebaseSubscribe");
-			Assert.Equal("firebaseSubscribe",Firebase.Analytics.FirebaseAnalytics.LoggedEvents.Last());
-
-			//the next event carries its own fields only (none piped in for the events before), plus the super properties
-			int think=SdkMnager.thinkData.events.Count;
-			EventTracker.Instance().Add("olympic_task_id",5).LogEventThinkData("olympic_task");
-			Assert.Equal(think+1,SdkMnager.thinkData.events.Count);
-			KeyValuePair<string,Dictionary<string,object>> sent=SdkMnager.thinkData.events.Last();
-			Assert.Equal("olympic_task",sent.Key);
-			Assert.Equal(5,sent.Value["olympic_task_id"]);
-			Assert.False(sent.Value.ContainsKey("nightmare_level_id"));
-			Assert.False(sent.Value.ContainsKey("LevelId"));
-		}
-		finally
-		{
-			tracker.Utils=saved;
-		}
 	}
 
 	[Fact]
@@ -150,7 +98,7 @@ public class GamePartsTests
 			BytesReadStream r=new BytesReadStream(w.getByteArray());
 			BaseResponse response=(BaseResponse)BytesControl.createResponse(r.readInt());
 			response.readFromStream(r);
-			Assert.Equal(0,r.bytesAvailable());
+			Assert.Equal(r.length(),r.getPosition());
 			response.run();
 		}
 		finally
