@@ -29,5 +29,27 @@ namespace ShineEngine
 		{
 			_rects.Clear();
 		}
+
+		/// <summary>
+		/// 射线点在穿透区域内时无效(穿过)
+		/// </summary>
+		public bool IsRaycastLocationValid(Vector2 screenPoint,Camera eventCamera)
+		{
+			if(_rects.Count==0)
+				return true;
+
+			Vector2 local;
+
+			if(!RectTransformUtility.ScreenPointToLocalPointInRectangle((RectTransform)transform,screenPoint,eventCamera,out local))
+				return true;
+
+			for(int i=0;i<_rects.Count;++i)
+			{
+				if(_rects[i].Contains(local))
+					return false;
+			}
+
+			return true;
+		}
 	}
 }

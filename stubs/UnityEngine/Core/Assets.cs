@@ -80,6 +80,8 @@ namespace UnityEngine
 			m_Pixels[y * m_Width + x] = color;
 		}
 
+		public Color[] GetPixels() { return (Color[])m_Pixels.Clone(); }
+
 		public void SetPixels(Color[] colors)
 		{
 			Array.Copy(colors, m_Pixels, Math.Min(colors.Length, m_Pixels.Length));

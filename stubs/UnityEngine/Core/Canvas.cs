@@ -42,6 +42,8 @@ namespace UnityEngine
 			}
 		}
 
+		public float planeDistance { get; set; } = 100f;
+
 		/// <summary>Pixels per unit that UI content takes as its reference (100 unless set).</summary>
 		public float referencePixelsPerUnit { get; set; } = 100f;
 
@@ -109,6 +111,7 @@ namespace UnityEngine
 	/// <summary>A component that decides whether a screen point on it may receive pointer events.</summary>
 	public interface ICanvasRaycastFilter
 	{
+		bool IsRaycastLocationValid(Vector2 sp, Camera eventCamera);
 	}
 
 	/// <summary>Group alpha and interaction flags (Selectable.IsInteractable reads interactable up the hierarchy).</summary>
