@@ -51,22 +51,28 @@ public class Jobs19MoreTests
 	}
 
 	/// <summary>
-	/// Job 2, the small amount offer: the server's pack list of function 577 (its data read from bytes) puts the
-	/// offer's event good last in the shop; its activity button opens the offer (function 577 by UI row 371), whose
-	/// pack, once the server checks its buy, ends unpaid at the store.
+	/// Job 2, the shop's event goods: the server's pack lists of function 577 and of the seven-day gift's seven days
+	/// (68601-68607, read from bytes) put their event goods last in the shop; the first one's activity button opens the
+	/// small amount offer (function 577 by UI row 371) with its pack's price, the second one's the seven-day gift
+	/// (function 68601 by UI row 397), which shows the days' goods (a buy's unpaid end is PurchaseTests').
 	/// </summary>
 	[Fact]
-	public void TheShopsEventGoodOpensTheSmallAmountOfferAndItsBuyEndsUnpaid()
+	public void TheShopsEventGoodsOpenTheSmallAmountOfferAndTheSevenDayGift()
 	{
-		string[] re=run(JobsShopRun.toHall+"!online\n!resp 15335 i:577 n:1 i:57701 b:0\n"+JobsShopRun.entries+"click Node_gold_Button_gold\nwait 60\nlook shop\n"
-			+"click sScroll/g4/activity_Button\nwait 60\nscreens\nlook smallAmountMain\nclick rewards/g0/button_buy\nwait 10\n!resp 15334 i:57701\nwait 30\nlook alert2\n",null,"JobsShopRun");
+		string packs="";
+
+		for(int day=68601;day<=68607;++day)
+			packs+="!resp 15335 i:"+day+" n:1 i:"+day+" b:0\n";
+
+		string[] re=run(JobsShopRun.toHall+"!online\n!resp 15335 i:577 n:1 i:57701 b:0\n"+packs+JobsShopRun.entries+"click Node_gold_Button_gold\nwait 60\n"
+			+"click sScroll/g4/activity_Button\nwait 60\nscreens\nlook smallAmountMain\nclick smallAmountMainUI(Clone)/Button_close\nwait 30\n"
+			+"click sScroll/g5/activity_Button\nwait 60\nscreens\nlook sevenDayGift\n",null,"JobsShopRun");
 
 		Assert.Equal("",re[1]);
 		Assert.Matches("tapped UIRoot/shopUI\\(Clone\\)/sScroll/g4/activity_Button\nscreens: .* smallAmountMain",re[0]);
 		Assert.Contains("smallAmountMainUI(Clone)/rewards/g0/button_txt text=\"2.99\"",re[0]);
-		Assert.Contains("alert2UI(Clone)/Text_word1 text=\"PurchasingUnavailable\"",re[0]);
-		//nothing granted: the coins are as the hall left them
-		Assert.Equal(re[2],re[3]);
+		Assert.Matches("tapped UIRoot/shopUI\\(Clone\\)/sScroll/g5/activity_Button\nscreens: .* sevenDayGift",re[0]);
+		Assert.Contains("sevenDayGiftUI(Clone)/bigRewardItem/Text_count text=\"3000\"",re[0]);
 	}
 }
 

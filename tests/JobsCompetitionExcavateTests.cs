@@ -22,26 +22,24 @@ public class JobsCompetitionExcavateTests
 	}
 
 	/// <summary>
-	/// The star competitions (63003 adds stars, 63004 costs them), each joined by the server's answer (15379) and its
-	/// score made full (10) by the server's star answer (15569): back in the hall after a won level, the game's pop
-	/// opens its window, whose track (the stops start, point_1..5, end: 5 points, 2 of the 10 score each) walks the
-	/// player's marker to its end; there the box of the player's rank (1) moves to the middle and opens, and the
-	/// reward is asked of the server (offline it ends there).
+	/// The star competition 63003 (it adds stars; 63004, which costs them, opens by the same pop a window that adds
+	/// nothing to the same HNewEmigratedCompetitionUI), joined by the server's answer (15379) and its score made full
+	/// (10) by the server's star answer (15569): back in the hall after a won level, the game's pop opens its window,
+	/// whose track (the stops start, point_1..5, end: 5 points, 2 of the 10 score each) walks the player's marker to its
+	/// end; there the box of the player's rank (1) moves to the middle and opens, and the reward is asked of the server
+	/// (offline it ends there).
 	/// </summary>
 	[Fact]
 	public void AFullStarCompetitionOpensItsWindowInTheHall()
 	{
-		foreach(string[] c in new[]{new[]{"63003","newEmigratedCompetitionStarAdd"},new[]{"63004","newEmigratedCompetitionStarCost"}})
-		{
-			string[] re=JobsBoardGamesTests.start(folder(),"wait 10\nclick bottom_Button\nwait 1400\nonline\nanswer 15379 i:"+c[0]+" l:"+DateTimeOffset.UtcNow.ToUnixTimeMilliseconds()
-				+" i:1 i:1 n:1 O:EmigratedCompetitionMemberData;type=1;trackId=1;rank=1 i:0\nanswer 15569 i:"+c[0]+" i:10\n"+won+"wait 100\nmarker "+c[1]+"\nlook "+c[1]+"\n","PartQRun");
+		string[] re=JobsBoardGamesTests.start(folder(),"wait 10\nclick bottom_Button\nwait 1400\nonline\nanswer 15379 i:63003 l:"+DateTimeOffset.UtcNow.ToUnixTimeMilliseconds()
+			+" i:1 i:1 n:1 O:EmigratedCompetitionMemberData;type=1;trackId=1;rank=1 i:0\nanswer 15569 i:63003 i:10\n"+won+"wait 100\nmarker newEmigratedCompetitionStarAdd\nlook newEmigratedCompetitionStarAdd\n","PartQRun");
 
-			Assert.Equal("screens: gameOuter trophyTips buildSpeak sceneTips "+c[1]+" commonColumn",Regex.Match(re[0],"screens: .*").Value);
-			Assert.Contains("marker at end",re[0]);
-			Assert.Contains(c[1]+"UI(Clone)/maskRoot/Button_gift1 [tap, off]",re[0]);
-			Assert.Contains(c[1]+"UI(Clone)/Text_score text=\"My Score 10\"",re[0]);
-			Assert.Equal("",re[1]);
-		}
+		Assert.Equal("screens: gameOuter trophyTips buildSpeak sceneTips newEmigratedCompetitionStarAdd commonColumn",Regex.Match(re[0],"screens: .*").Value);
+		Assert.Contains("marker at end",re[0]);
+		Assert.Contains("newEmigratedCompetitionStarAddUI(Clone)/maskRoot/Button_gift1 [tap, off]",re[0]);
+		Assert.Contains("newEmigratedCompetitionStarAddUI(Clone)/Text_score text=\"My Score 10\"",re[0]);
+		Assert.Equal("",re[1]);
 	}
 
 	/// <summary>

@@ -40,15 +40,16 @@ public class JobsHallLevelsTests
 	}
 
 	/// <summary>
-	/// Job 1: level 1 won from the hall pays 500 coins and a star; level 2 then opens from the hall, its stock is drawn,
-	/// two desk cards in a row complete a streak and win it; both levels' coins and stars show in the hall's column and
-	/// are there after a second start.
+	/// Job 1: level 1 won from the hall pays 500 coins and a star (first the three, not next to the king in the hand, and
+	/// the stock, which level 1 keeps while a desk card goes onto the hand card, are tapped in vain); level 2 then opens
+	/// from the hall, its stock is drawn, two desk cards in a row complete a streak and win it; both levels' coins and
+	/// stars show in the hall's column and are there after a second start.
 	/// </summary>
 	[Fact]
 	public void MainLevelsArePlayedFromTheHallAndTheirWinsShowInTheColumn()
 	{
 		string dir=folder();
-		string output=start(dir,toHall+level1+"look commonColumn\nlook gameOuter\n"
+		string output=start(dir,toHall+level1.Replace("wait 300\nclick Desktop/2","wait 300\nclick Desktop/3\nclick Spare/5\nclick Desktop/2")+"look commonColumn\nlook gameOuter\n"
 			+"click Level_root_Button_play\nwait 30\nclick root_Button_play\nwait 300\nlook cardScene\n"
 			+"click Spare/4\nwait 30\nlook cardScene\nclick Desktop/2\nwait 30\nlook gameInner\nclick Desktop/1\nwait 300\nscreens\n"
 			+"click Button_receive\nwait 300\nscreens\nlook commonColumn\n");

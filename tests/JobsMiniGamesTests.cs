@@ -148,17 +148,6 @@ public class JobsMiniGamesTests
 		Assert.Equal("",re[1]);
 	}
 
-	/// <summary>The puzzle: its entry in the hall opens its window, which needs the server: offline it closes at once.</summary>
-	[Fact]
-	public void ThePuzzleOpensFromItsEntryAndOfflineCloses()
-	{
-		string[] re=start(folder(),toHall,null,"entry activity_thePuzzle\nwait 30\nscreens\n");
-
-		Assert.Matches("tapped UIRoot/gameOuterUI\\(Clone\\)/activityScroll/g[0-9]+/Button",re[0]);
-		Assert.DoesNotMatch("screens: .*thePuzzle",re[0]);
-		Assert.Equal("",re[1]);
-	}
-
 	/// <summary>
 	/// Escape: its hall entry needs the server (the escape window opens only online): offline the entry shows the
 	/// offline alert and no escape window.

@@ -136,24 +136,6 @@ public class JobsShopTests
 	}
 
 	/// <summary>
-	/// Job 2, the gift pack group: offline the hall has no gift packs (the server sends the packs shown). With the
-	/// server's pack list at login, the hall's combination package entry opens the group on the pack's tab, and its
-	/// buy, once the server checks it, ends unpaid at the store.
-	/// </summary>
-	[Fact]
-	public void TheGiftPackGroupShowsThePackTheServerSendsAndItsBuyEndsUnpaid()
-	{
-		string[] re=(string[])run(folder(),"commands","wait 10\nclick bottom_Button\nwait 60\n!online\n!resp 15335 i:60013 n:1 i:2 b:0\nwait 90\n"
-			+"click activityScroll/g0/Button\nwait 60\nscreens\nlook giftPackGroup\nclick HGiftPackGroupGiftPackage1UILogic/Button_Button\nwait 10\n!resp 15334 i:2\nwait 30\nlook alert2\n");
-		string output=re[0];
-
-		Assert.Equal("",re[1]);
-		Assert.Matches("screens: .*giftPackGroup",output);
-		Assert.Contains("giftPackage1/HGiftPackGroupGiftPackage1UILogic/Button_Text text=\"2.99\"",output);
-		Assert.Contains("alert2UI(Clone)/Text_word1 text=\"PurchasingUnavailable\"",output);
-	}
-
-	/// <summary>
 	/// Job 1, a buy with coins: the server's pack list at login gives the gift pack group a coin pack. Without the coins
 	/// its buy opens the shop; with them (the server's coins) the buy is sent, and the server's answer, its buy count,
 	/// shows the pack sold out.

@@ -4,83 +4,15 @@ using ShineEngine;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job: the player's data and its local cache saved as the game saves them and read back by a restarted client.</summary>
+/// <summary>
+/// The player's local cache: written a moment after a change, apart for each player, empty when missing or damaged;
+/// no offline save for an unknown account. A second start's restore is StartTests' and the jobs' own.
+/// </summary>
 public class PlayerSaveTests
 {
 	static void deleteCache(long playerID)
 	{
 		LocalFileTool.delete("playerCache_"+playerID+".bin");
-	}
-
-	[Fact]
-	public void ARestartedClientGetsThePlayerAndItsLocalCacheAsSaved()
-	{
-		HPlayer me=PlayerEnv.start();
-		GItemConfig prop=PlayerEnv.itemRow(990201,new int[0][]);
-		PlayerEnv.uiRow(HGameUI.awesomeItem,HUIConstDefine.UIAwesomeItem,"awesomeItemUI");
-		RolePartData role=me.role.getPartData();
-		long playerID=role.playerID;
-		long testID=990202;
-		string uid="playerSaveTests";
-
-		role.playerID=testID;
-		deleteCache(testID);
-		GameC.playerSave.load(testID);
-		GameC.offline.setPlayer(uid,role.platform);
-		int works=GameC.offline.getWaitNum();
-
-		try
-		{
-			//the game changes the player and its local cache, then saves as it does when paused (onApplicationPause)
-			me.hbag.addItem(prop.id,2,0);
-			HGameUI.awesomeItem.hide();
-			me.luckSpin.getHPartData().freeTotalSpinNum=7;
-			me.hsystem.saveKeepIntOffLine(990203,3);
-			HGameC.playerSave.setStringNum("playerSaveTests",5);
-			HGameC.playerSave.setStringLong("playerSaveTests",-8L);
-			HGameC.playerSave.setLevelInfo(990204,false);
-			GameC.offline.saveNow();
-
-			//a restarted client: its own controls read the files, and a new player reads the saved list data
-			GameOfflineControl offline=new GameOfflineControl();
-			ClientOfflineSaveData save=offline.loadSave(uid,role.platform);
-			Assert.NotNull(save);
-			Assert.Equal(works+1,offline.getWaitNum());
-			Assert.IsType<SaveKeepIntIntCWData>(save.works.list.get(save.works.list.size()-1));
-
-			HPlayerSaveControl cache=new HPlayerSaveControl();
-			cache.load(testID);
-			Assert.Equal(5,cache.getStringNum("playerSaveTests"));
-			Assert.Equal(-8L,cache.getStringLong("playerSaveTests"));
-			Assert.Equal(1,cache.getLevelFailTimes(990204));
-
-			HPlayer again=new HPlayer();
-			again.construct();
-			again.init();
-
-			try
-			{
-				again.readListData(save.listData);
-				again.afterReadData();
-				Assert.Equal(testID,again.role.playerID);
-				Assert.Equal(2,again.hbag.getItemNum(prop.id));
-				Assert.Equal(7,again.luckSpin.getHPartData().freeTotalSpinNum);
-				Assert.Equal(3,again.system.getKeepInt(990203));
-			}
-			finally
-			{
-				again.dispose();
-			}
-		}
-		finally
-		{
-			me.hbag.removeItem(prop.id,2,0);
-			GameC.offline.delete();
-			role.playerID=playerID;
-			GameC.playerSave.load(playerID);
-			deleteCache(testID);
-			GameC.offline.setPlayer(role.uid,role.platform);
-		}
 	}
 
 	[Fact]

@@ -34,49 +34,21 @@ public class StartTests
 		return Path.Combine(Path.GetTempPath(),"StartTests-"+Guid.NewGuid().ToString("N"));
 	}
 
+	/// <summary>
+	/// Play on the login screen logs in offline and reaches the hall with no error logged; a second start with the same
+	/// save folder restores the same player, and so does a second login.
+	/// </summary>
 	[Fact]
-	public void PlayOnTheLoginScreenLogsInOfflineAndReachesTheHall()
-	{
-		string[] re=start(folder(),false);
-
-		Assert.Equal("hall",re[0]);
-		Assert.Equal("",re[4]);
-		Assert.NotEmpty(re[1]);
-		Assert.NotEmpty(re[2]);
-	}
-
-	/// <summary>The level scene is made as the game enters scene GAME: level 1 is won by clicks on its cards.</summary>
-	[Fact]
-	public void ALevelEnteredFromTheHallIsPlayedByClicksOnItsCards()
-	{
-		string saved=Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH");
-		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",folder());
-
-		try
-		{
-			Assembly self=new JobsBoardGamesTests.StartContext().LoadFromAssemblyPath(typeof(StartTests).Assembly.Location);
-			//the ace covers the two; ace, two and three go onto the king in the hand
-			string output=(string)self.GetType("StartRun").GetMethod("commands").Invoke(null,new object[]{
-				"wait 10\nclick bottom_Button\nwait 150\nclick Level_root_Button_play\nwait 30\nclick root_Button_play\nwait 300\nlook cardScene\n"
-				+"click Desktop/2\nwait 30\nclick Desktop/1\nwait 30\nclick Desktop/3\nwait 300\nscreens\n"});
-
-			Assert.Contains("cardScene/Card/CardRoot(Clone)/Desktop/1 [tap]",output);
-			Assert.Contains("tapped cardScene/Card/CardRoot(Clone)/Desktop/3",output);
-			Assert.Matches("screens: .*endGame",output);
-		}
-		finally
-		{
-			Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",saved);
-		}
-	}
-
-	[Fact]
-	public void ASecondStartRestoresThePlayerSavedByTheFirstAndSoDoesASecondLogin()
+	public void PlayOnTheLoginScreenReachesTheHallAndASecondStartRestoresThePlayerAndSoDoesASecondLogin()
 	{
 		string dir=folder();
 		string[] first=start(dir,false);
 		string[] second=start(dir,true);
 
+		Assert.Equal("hall",first[0]);
+		Assert.Equal("",first[4]);
+		Assert.NotEmpty(first[1]);
+		Assert.NotEmpty(first[2]);
 		Assert.Equal("hall",second[0]);
 		Assert.Equal("",second[4]);
 		//uid, name (a new player gets a random one), player id
@@ -126,14 +98,6 @@ public static class StartRun
 		}
 
 		return re.ToArray();
-	}
-
-	/// <summary>The start with the commands given; returns what it printed.</summary>
-	public static string commands(string input)
-	{
-		StringWriter output=new StringWriter();
-		Start.run(new StringReader(input),output,Time.frameCount+1,true);
-		return output.ToString();
 	}
 
 	static string[] player()
