@@ -20,7 +20,7 @@ public class HPersonalAdventureTwiceRewardUI:HGameUIBase
     protected override UIModel createModel() {return _model = new UIModel_personalAdventureTwiceRewardUI();}
 
 	public HPlayer hme=HGameC.player;
-	private int rewardSource = LteFbControl.LteFunctionId;
+    private int rewardSource = LteFbControl.LteFunctionId;
 
     protected override void registLogics()
     {

@@ -77,7 +77,7 @@ public class MoveHCardScene : CardSceneBase
 		_desktopTrans.DOLocalMoveX(CardResource.MOVE_HORIZENTAL_X_DELTA, 0.8f);
 		//控制棋牌相关的不能点击和拖动
 		yield return wait08;
-        allclickEnable(true, true);
+		allclickEnable(true, true);
 		fadeBorderCard();
 	}
 

@@ -1,9 +1,9 @@
 namespace BuildingBehaviorTrigger
 {
-	/// <summary>
-	/// What a building does when a trigger fires, as set on the trigger in the scene.
-	/// </summary>
-	public enum BuildingBehaviorType
-	{
-	}
+    /// <summary>
+    /// What a building does when a trigger fires, as set on the trigger in the scene.
+    /// </summary>
+    public enum BuildingBehaviorType
+    {
+    }
 }

@@ -1,11 +1,11 @@
 namespace BuildingBehaviorTrigger
 {
-	/// <summary>
-	/// Actions a building role can be told to play.
-	/// </summary>
-	public enum RoleAction
-	{
-		eAnimControl,
-		eColliderRange
-	}
+    /// <summary>
+    /// Actions a building role can be told to play.
+    /// </summary>
+    public enum RoleAction
+    {
+        eAnimControl,
+        eColliderRange
+    }
 }

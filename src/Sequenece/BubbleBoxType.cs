@@ -1,13 +1,13 @@
 namespace Sequenece
 {
-	/// <summary>
-	/// Kinds of dialogue bubble.
-	/// </summary>
-	public enum BubbleBoxType
-	{
-		Default,
-		Hide,
-		Keep,
-		Show
-	}
+    /// <summary>
+    /// Kinds of dialogue bubble.
+    /// </summary>
+    public enum BubbleBoxType
+    {
+        Default,
+        Hide,
+        Keep,
+        Show
+    }
 }

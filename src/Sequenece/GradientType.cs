@@ -1,11 +1,11 @@
 namespace Sequenece
 {
-	/// <summary>
-	/// Kinds of colour gradient.
-	/// </summary>
-	public enum GradientType
-	{
-		Hide,
-		Show
-	}
+    /// <summary>
+    /// Kinds of colour gradient.
+    /// </summary>
+    public enum GradientType
+    {
+        Hide,
+        Show
+    }
 }

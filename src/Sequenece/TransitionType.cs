@@ -1,11 +1,11 @@
 namespace Sequenece
 {
-	/// <summary>
-	/// Kinds of screen transition.
-	/// </summary>
-	public enum TransitionType
-	{
-		Cross,
-		DayNight
-	}
+    /// <summary>
+    /// Kinds of screen transition.
+    /// </summary>
+    public enum TransitionType
+    {
+        Cross,
+        DayNight
+    }
 }

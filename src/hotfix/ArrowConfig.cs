@@ -1,10 +1,10 @@
 namespace hotfix
 {
-	/// <summary>
-	/// Config ids of the arrow card.
-	/// </summary>
-	public static class ArrowConfig
-	{
-		public const int activityInvite = 1;
-	}
+    /// <summary>
+    /// Config ids of the arrow card.
+    /// </summary>
+    public static class ArrowConfig
+    {
+        public const int activityInvite = 1;
+    }
 }

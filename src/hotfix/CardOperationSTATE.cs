@@ -1,11 +1,11 @@
 namespace hotfix
 {
-	/// <summary>
-	/// States of a card operation.
-	/// </summary>
-	public enum CardOperationSTATE
-	{
-		AddConnect,
-		TimeUp
-	}
+    /// <summary>
+    /// States of a card operation.
+    /// </summary>
+    public enum CardOperationSTATE
+    {
+        AddConnect,
+        TimeUp
+    }
 }

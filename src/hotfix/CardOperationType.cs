@@ -1,10 +1,10 @@
 namespace hotfix
 {
-	/// <summary>
-	/// Kinds of card operation.
-	/// </summary>
-	public enum CardOperationType
-	{
-		AddConnect
-	}
+    /// <summary>
+    /// Kinds of card operation.
+    /// </summary>
+    public enum CardOperationType
+    {
+        AddConnect
+    }
 }

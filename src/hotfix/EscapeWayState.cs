@@ -1,12 +1,12 @@
 namespace hotfix
 {
-	/// <summary>
-	/// States of an escape way.
-	/// </summary>
-	public enum EscapeWayState
-	{
-		CurIndexOrOther,
-		Finish,
-		Next
-	}
+    /// <summary>
+    /// States of an escape way.
+    /// </summary>
+    public enum EscapeWayState
+    {
+        CurIndexOrOther,
+        Finish,
+        Next
+    }
 }

@@ -1,11 +1,11 @@
 namespace hotfix
 {
-	/// <summary>
-	/// Actions of a black hole barrier of the maze.
-	/// </summary>
-	public enum ExcavateMazeBarrierBlackHoleActionType
-	{
-		Add,
-		Remove
-	}
+    /// <summary>
+    /// Actions of a black hole barrier of the maze.
+    /// </summary>
+    public enum ExcavateMazeBarrierBlackHoleActionType
+    {
+        Add,
+        Remove
+    }
 }

@@ -1,14 +1,14 @@
 namespace hotfix
 {
-	/// <summary>
-	/// Guides of the maze.
-	/// </summary>
-	public enum ExcavateMazeGuideType
-	{
-		None,
-		Door,
-		Key,
-		showReward,
-		Treasure
-	}
+    /// <summary>
+    /// Guides of the maze.
+    /// </summary>
+    public enum ExcavateMazeGuideType
+    {
+        None,
+        Door,
+        Key,
+        showReward,
+        Treasure
+    }
 }

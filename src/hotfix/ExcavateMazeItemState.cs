@@ -1,18 +1,18 @@
 namespace hotfix
 {
-	/// <summary>
-	/// States of a maze cell.
-	/// </summary>
-	public enum ExcavateMazeItemState
-	{
-		Barrier,
-		Box,
-		BoxReceived,
-		Door,
-		ItemNoReceived,
-		Key,
-		Normal,
-		OFFING,
-		Received
-	}
+    /// <summary>
+    /// States of a maze cell.
+    /// </summary>
+    public enum ExcavateMazeItemState
+    {
+        Barrier,
+        Box,
+        BoxReceived,
+        Door,
+        ItemNoReceived,
+        Key,
+        Normal,
+        OFFING,
+        Received
+    }
 }

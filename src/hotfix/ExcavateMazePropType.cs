@@ -1,12 +1,12 @@
 namespace hotfix
 {
-	/// <summary>
-	/// Props of the maze.
-	/// </summary>
-	public enum ExcavateMazePropType
-	{
-		Column,
-		Row,
-		Three
-	}
+    /// <summary>
+    /// Props of the maze.
+    /// </summary>
+    public enum ExcavateMazePropType
+    {
+        Column,
+        Row,
+        Three
+    }
 }

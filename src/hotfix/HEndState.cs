@@ -1,10 +1,10 @@
 namespace hotfix
 {
-	/// <summary>
-	/// How a side game ended.
-	/// </summary>
-	public enum HEndState
-	{
-		None
-	}
+    /// <summary>
+    /// How a side game ended.
+    /// </summary>
+    public enum HEndState
+    {
+        None
+    }
 }

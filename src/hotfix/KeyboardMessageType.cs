@@ -1,10 +1,10 @@
 namespace hotfix
 {
-	/// <summary>
-	/// Keyboard message ids.
-	/// </summary>
-	public static class KeyboardMessageType
-	{
-		public const int KeyDown = 1;
-	}
+    /// <summary>
+    /// Keyboard message ids.
+    /// </summary>
+    public static class KeyboardMessageType
+    {
+        public const int KeyDown = 1;
+    }
 }

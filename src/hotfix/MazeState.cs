@@ -1,14 +1,14 @@
 namespace hotfix
 {
-	/// <summary>
-	/// States of the maze game's input.
-	/// </summary>
-	public enum MazeState
-	{
-		Nor,
-		Excavate,
-		UseProp,
-		UsePropAction,
-		BarrierAction
-	}
+    /// <summary>
+    /// States of the maze game's input.
+    /// </summary>
+    public enum MazeState
+    {
+        Nor,
+        Excavate,
+        UseProp,
+        UsePropAction,
+        BarrierAction
+    }
 }

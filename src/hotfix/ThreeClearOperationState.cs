@@ -1,13 +1,13 @@
 namespace hotfix
 {
-	/// <summary>
-	/// States of a three-clear operation.
-	/// </summary>
-	public enum ThreeClearOperationState
-	{
-		Eliminate,
-		Hint,
-		Select,
-		Shuffle
-	}
+    /// <summary>
+    /// States of a three-clear operation.
+    /// </summary>
+    public enum ThreeClearOperationState
+    {
+        Eliminate,
+        Hint,
+        Select,
+        Shuffle
+    }
 }

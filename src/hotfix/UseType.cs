@@ -1,10 +1,10 @@
 namespace hotfix
 {
-	/// <summary>
-	/// Use kinds.
-	/// </summary>
-	public enum UseType
-	{
-		B_Detection
-	}
+    /// <summary>
+    /// Use kinds.
+    /// </summary>
+    public enum UseType
+    {
+        B_Detection
+    }
 }
