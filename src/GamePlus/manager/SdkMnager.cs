@@ -128,7 +128,7 @@ namespace GamePlus.manager
 				client.Dispose();
 				if (callback != null)
 				{
-					TimeDriver.instance.callLater(() => callback(error, valid));
+					ThreadControl.addMainFunc(() => callback(error, valid));
 				}
 			});
 		}
