@@ -303,7 +303,7 @@ public class DiaryDailyTaskPart : PlayerBasePart
 
 	public void refreshZoneOffTime(int zoneOffTime)
 	{
-		if (_d.zoneOffTime != zoneOffTime)
+		if (_d.zoneOffTime != zoneOffTime || zoneOffTime == 0)
 		{
 			_d.zoneOffTime = zoneOffTime;
 			long num = TimeUtils.hourToMillisecond(12);

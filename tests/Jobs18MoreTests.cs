@@ -103,7 +103,7 @@ public class Jobs18MoreTests
 	public void TheLimitedTimeTownListsThePersonalAdventuresRoom()
 	{
 		string dir=Path.Combine(Path.GetTempPath(),"Jobs18MoreTests-"+Guid.NewGuid().ToString("N"));
-		string output=play(dir,toHall+"wait 1500\nclick Button_lte\nwait 200\nlook gameOuter\nclick Scroll_left/g0/Button\nwait 300\nlook sceneTips\n");
+		string output=play(dir,toHall+"wait 1500\nclick notifyUI(Clone)/Button_close\nclick Button_lte\nwait 200\nlook gameOuter\nclick Scroll_left/g0/Button\nwait 300\nlook sceneTips\n");
 
 		Assert.Contains("gameOuterLte(Clone)/Scroll_left/g0/Text_lteLv text=\"Lv 2\"",output);
 		Assert.Contains("lteItem(Clone)/bg/lockBoard/LteTipsLockBoard(Clone)/Text_lock text=\"Lte_unlockWay\"",output);

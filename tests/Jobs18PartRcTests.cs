@@ -14,7 +14,7 @@ public class Jobs18PartRcTests
 	public void TheBanquetEntryOnlineEntersTheRoom()
 	{
 		string dir=Path.Combine(Path.GetTempPath(),"Jobs18PartRcTests-"+Guid.NewGuid().ToString("N"));
-		string[] re=JobsBoardGamesTests.start(dir,JobsShopRun.toHall+JobsShopRun.entries+"wait 100\nonline\nentry activity_dinnerParty\nwait 300\nscreens\nlook banquet\nclick tasks/btnTask(Clone)/Button\nwait 30\nlook banquet\nclick banquetUI(Clone)/btnTaskOk_Free\nwait 300\nscreens\nlook banquet\n");
+		string[] re=JobsBoardGamesTests.start(dir,JobsShopRun.toHall+JobsShopRun.entries+"wait 100\nclick notifyUI(Clone)/Button_close\nonline\nentry activity_dinnerParty\nwait 300\nscreens\nlook banquet\nclick tasks/btnTask(Clone)/Button\nwait 30\nlook banquet\nclick banquetUI(Clone)/btnTaskOk_Free\nwait 300\nscreens\nlook banquet\n");
 		Assert.Contains("screens: gameOuter trophyTips buildSpeak sceneTips banquet commonColumn\nUIRoot/banquetUI(Clone):",re[0]);
 		Assert.Contains("banquetUI(Clone)/commonResourceColumn/Root/commonResourceColumnItem2(Clone)/Text_num text=\"10\"",re[0]);
 		Assert.Contains("banquetUI(Clone)/txtTaskCurrency_Free text=\"1/1\"\n  UIRoot/banquetUI(Clone)/txtTaskTitle_Free text=\"banquetTask67701\"",re[0]);

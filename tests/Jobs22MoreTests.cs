@@ -25,7 +25,7 @@ public class Jobs22MoreTests
 	[Fact]
 	public void FruitSlotsOpenFromTheTownAndTheServersDrawReachesTheWheel()
 	{
-		string[] re=start("wait 10\nclick bottom_Button\nwait 1650\nclick Button_lte\nwait 200\nclick Node_fruitSlots/Button\nwait 60\n"
+		string[] re=start("wait 10\nclick bottom_Button\nwait 1650\nclick notifyUI(Clone)/Button_close\nclick Button_lte\nwait 200\nclick Node_fruitSlots/Button\nwait 60\n"
 			+"look fruitSlots\nclick middle_Button_start\nwait 30\nscreens\nonline\ncurrency 10 5\nclick middle_Button_start\nwait 30\n"
 			+"answer 15332 i:262 n:1 i:8 i:1 i:0 O:FruitSlotOneData\nwait 300\n");
 

@@ -6,15 +6,15 @@ using Xunit;
 public class JobsAddCardPortalTests
 {
 	/// <summary>
-	/// Job 5: online, the server's ad layer (1, the portal's unlock layer) makes the first login's hall pop the portal;
-	/// its confirm opens it and goes to the level screen, whose activity list shows the portal's ten cards and its time;
-	/// on a second start, online, the level screen still shows them.
+	/// Job 5: online, the server's ad layer (1, the portal's unlock layer) makes the first login's hall pop the portal
+	/// (after the notices and the monthly sign-in); its confirm opens it and goes to the level screen, whose activity
+	/// list shows the portal's ten cards and its time; on a second start, online, the level screen still shows them.
 	/// </summary>
 	[Fact]
 	public void TheServersAdLayerPopsThePortalWhoseCardsShowOnTheLevelScreen()
 	{
 		string dir=Path.Combine(Path.GetTempPath(),"JobsAddCardPortalTests-"+Guid.NewGuid().ToString("N"));
-		string[] re=JobsBoardGamesTests.start(dir,"wait 10\nclick bottom_Button\nwait 50\nonline\nanswer 15479 i:1\nwait 2000\nscreens\nlook activityAddCardNumPortal\n"
+		string[] re=JobsBoardGamesTests.start(dir,"wait 10\nclick bottom_Button\nwait 60\nonline\nanswer 15479 i:1\nwait 1600\nclick notifyUI(Clone)/Button_close\nwait 200\nclick signInUI(Clone)/Button_close\nwait 30\nscreens\nlook activityAddCardNumPortal\n"
 			+"click Button_confirm\nwait 30\nscreens\nlook enterLevel\n");
 		Assert.Contains("screens: gameOuter trophyTips buildSpeak sceneTips activityAddCardNumPortal commonColumn",re[0]);
 		Assert.Contains("activityAddCardNumPortalUI(Clone)/Button_confirm [tap] text=\"AddCardNumPortal_confirm\"",re[0]);

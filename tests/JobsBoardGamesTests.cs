@@ -55,16 +55,17 @@ public class JobsBoardGamesTests
 
 	/// <summary>
 	/// Match three (the multi-core game): the level screen from the hall turns to it, its board is played by taps on
-	/// its tiles, three alike are cleared and the level won; the end screen's receive goes back to the hall with the
-	/// level's star; a second start opens the level screen in the same game at its next level.
+	/// its tiles (as a player taps, more than the game's 300 ms of real time apart), three alike are cleared and the
+	/// level won; the end screen's receive goes back to the hall with the level's star; a second start opens the level
+	/// screen in the same game at its next level.
 	/// </summary>
 	[Fact]
 	public void MatchThreeIsPlayedFromTheLevelScreenByTapsAndItsWinIsKept()
 	{
 		string dir=folder();
 		const string play="click Level_root_Button_play\nwait 30\nclick Button_multiCore\nwait 60\nclick EnterLevelMultiCore/Button_play\nwait 200\n";
-		string[] re=start(dir,toHall+play+"look threeClearMain\nclick layer1(Clone)/1/Button_item\nwait 30\nclick layer1(Clone)/2/Button_item\nwait 30\n"
-			+"look threeClearMain\nclick layer1(Clone)/3/Button_item\nwait 300\nscreens\nclick Button_receive\nwait 300\nscreens\nlook commonColumn\n");
+		string[] re=start(dir,toHall+"wait 150\nclick notifyUI(Clone)/Button_close\n"+play+"look threeClearMain\nclick layer1(Clone)/1/Button_item\nwait 30\nsleep 300\nclick layer1(Clone)/2/Button_item\nwait 30\n"
+			+"look threeClearMain\nsleep 300\nclick layer1(Clone)/3/Button_item\nwait 300\nscreens\nclick Button_receive\nwait 300\nscreens\nlook commonColumn\n","HallTipsRun");
 		string[] looks=re[0].Split("UIRoot/threeClearMainUI(Clone):\n");
 
 		Assert.Contains("layer1(Clone)/3/Image_item image=threeClear_item_1",looks[1]);

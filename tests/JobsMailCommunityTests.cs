@@ -106,7 +106,7 @@ public class JobsMailCommunityTests
 
 	/// <summary>
 	/// Job 4, the daily things: the hall's clover button opens the clover lucky spin, whose spin offline shows the
-	/// net-break screen; with the server's day start at login, the day's first login pops (after the shipped activities'
+	/// net-break screen; with the day started offline at login, the day's first login pops (after the shipped activities'
 	/// hall entries have played) the notices' permission screen and then the monthly sign-in, which signs in at once; the server's sign-in answer keeps the day signed, and the
 	/// notices are asked once (neither pops on the next hall entry).
 	/// </summary>
@@ -118,7 +118,7 @@ public class JobsMailCommunityTests
 		Assert.Matches("tapped UIRoot/luckSpinCloverUI\\(Clone\\)/costBtnSpin\nscreens: .*error.*luckSpinClover",output);
 		Assert.DoesNotContain("errors:",output);
 
-		string online=run(folder(),"script","wait 10\nclick bottom_Button\nwait 60\n!online\n!zoneDaily\nwait 1600\nscreens\nlook notify\n"
+		string online=run(folder(),"script","wait 10\nclick bottom_Button\nwait 60\n!online\nwait 1600\nscreens\nlook notify\n"
 			+"click notifyUI(Clone)/Button_close\nwait 30\nscreens\nlook signIn\n!signIn\nwait 160\nclick signInUI(Clone)/Button_close\nwait 10\nscreens\n"
 			+"!hallPops\nwait 30\nscreens\n");
 		Assert.Matches("screens: .*notify",online);
@@ -137,7 +137,7 @@ public class JobsMailCommunityTests
 	[Fact]
 	public void AReturningPlayersDataFromTheServerPopsTheWelcomeBackLetterWithItsReward()
 	{
-		string output=run(folder(),"script","wait 10\nclick bottom_Button\nwait 60\n!online\n!zoneDaily\n!returning\nwait 1600\nclick notifyUI(Clone)/Button_close\nwait 200\n"
+		string output=run(folder(),"script","wait 10\nclick bottom_Button\nwait 60\n!online\n!returning\nwait 1600\nclick notifyUI(Clone)/Button_close\nwait 200\n"
 			+"click signInUI(Clone)/Button_close\nwait 30\nscreens\nlook welcomBack\n");
 
 		Assert.Matches("screens: .*welcomBack",output);
@@ -295,17 +295,6 @@ public static class JobsMailCommunityRun
 		w.writeInt(InitClientResponse.dataID);
 		int pos=w.startWriteObj();
 		w.writeBoolean(false);
-		w.endWriteObj(pos);
-		answer(w);
-	}
-
-	/// <summary>The server's day start (ZoneDailyResponse) at login: the day's resets, the day's first login counted.</summary>
-	static void zoneDaily(string args)
-	{
-		ShineEngine.BytesWriteStream w=new ShineEngine.BytesWriteStream();
-		w.writeInt(ZoneDailyResponse.dataID);
-		int pos=w.startWriteObj();
-		w.writeLong(ShineEngine.TimeUtils.getNextDailyTime(HGameC.player.getTimeMillis(),0));
 		w.endWriteObj(pos);
 		answer(w);
 	}

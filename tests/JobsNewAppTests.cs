@@ -15,14 +15,14 @@ public class JobsNewAppTests
 	[Fact]
 	public void TheServersAppVersionsPopTheNewAppScreens()
 	{
-		string[] re=JobsBoardGamesTests.start(folder(),"wait 10\nclick bottom_Button\nwait 150\nscreens\nwait 1650\nscreens\n","NewAppRun");
+		string[] re=JobsBoardGamesTests.start(folder(),"wait 10\nclick bottom_Button\nwait 150\nscreens\nwait 1650\nclick notifyUI(Clone)/Button_close\nwait 10\nscreens\n","NewAppRun");
 		Assert.Contains("screens: gameOuter trophyTips buildSpeak sceneTips commonColumn\n",re[0]);
 		Assert.DoesNotContain("newApp",re[0]);
 		Assert.Equal("",re[1]);
 
-		re=JobsBoardGamesTests.start(folder(),"version 1 2 http://store/new\nwait 10\nclick bottom_Button\nwait 150\nscreens\nwait 1500\nscreens\nlook newApp\n"
+		re=JobsBoardGamesTests.start(folder(),"version 1 2 http://store/new\nwait 10\nclick bottom_Button\nwait 150\nscreens\nwait 1500\nclick notifyUI(Clone)/Button_close\nwait 10\nscreens\nlook newApp\n"
 			+"click Button_reconnect\nwait 10\nscreens\nclick bg_Button_close\nwait 10\nscreens\nlook newAppTips\nclick toStore\nurls\n","NewAppRun");
-		Assert.Contains("screens: gameOuter trophyTips buildSpeak sceneTips newAppTips commonColumn\nscreens: gameOuter trophyTips buildSpeak sceneTips newAppTips newApp commonColumn\n",re[0]);
+		Assert.Contains("screens: gameOuter trophyTips buildSpeak sceneTips newAppTips commonColumn\ntapped UIRoot/notifyUI(Clone)/Button_close\nscreens: gameOuter trophyTips buildSpeak sceneTips newAppTips newApp commonColumn\n",re[0]);
 		Assert.Contains("newAppUI(Clone)/Button_reconnect [tap] text=\"DownLoad\"",re[0]);
 		Assert.Contains("tapped UIRoot/newAppUI(Clone)/Button_reconnect\nscreens: gameOuter trophyTips buildSpeak sceneTips newAppTips newApp commonColumn\n"
 			+"tapped UIRoot/newAppUI(Clone)/bg_Button_close\nscreens: gameOuter trophyTips buildSpeak sceneTips newAppTips commonColumn\n",re[0]);

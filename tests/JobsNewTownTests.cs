@@ -14,7 +14,7 @@ public class JobsNewTownTests
 	public void TheHallsNewTownButtonOpensTheTownAndItsRoomsRewardIsKept()
 	{
 		string f=Path.Combine(Path.GetTempPath(),"JobsNewTownTests-"+Guid.NewGuid().ToString("N"));
-		string[] re=JobsBoardGamesTests.start(f,"wait 10\nclick bottom_Button\nwait 1650\nclick Button_newTown\nwait 300\nscreens\nclick Button_reconnect\nwait 5\n"
+		string[] re=JobsBoardGamesTests.start(f,"wait 10\nclick bottom_Button\nwait 1650\nclick notifyUI(Clone)/Button_close\nclick Button_newTown\nwait 300\nscreens\nclick Button_reconnect\nwait 5\n"
 			+"click gameOuterNewTown(Clone)/Button_help\nwait 30\nlook activityImageHelp6\nclick activityImageHelp6UI(Clone)/Image\nwait 30\n"
 			+"look sceneTips\nonline\nclick newTownItem(Clone)/Button_reward\nanswer 15687 i:946 i:1 i:0\nwait 60\nlook sceneTips\n"
 			+"click gameOuterNewTown(Clone)/Button_close\nwait 300\nscreens\nlook sceneTips\n");

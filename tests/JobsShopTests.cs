@@ -186,15 +186,15 @@ public class JobsShopTests
 
 	/// <summary>
 	/// Job 2, the limited gift: the special shop's activity names its limited gift, whose pack the server sends. The
-	/// special shop's window closed in the hall a second time offers the limited gift, whose buy, once the server
-	/// checks it, ends unpaid at the store.
+	/// special shop's window closed in the hall a second time offers the limited gift (after the first login's notices
+	/// and monthly sign-in), whose buy, once the server checks it, ends unpaid at the store.
 	/// </summary>
 	[Fact]
 	public void TheLimitedGiftFollowsTheSpecialShopsSecondVisitAndItsBuyEndsUnpaid()
 	{
 		string[] re=(string[])run(folder(),"commands","wait 10\nclick bottom_Button\nwait 60\n!online\n!resp 15335 i:8101 n:1 i:8101 b:0\n"
 			+"!resp 15335 i:8102 n:1 i:8102 b:0\n"+JobsShopRun.entries+"entry activity_speciallyShop\nwait 60\nclick speciallyShopUI(Clone)/Button_close\nwait 60\nscreens\n"
-			+"entry activity_speciallyShop\nwait 60\nclick speciallyShopUI(Clone)/Button_close\nwait 90\nscreens\nlook limitGift\n"
+			+"entry activity_speciallyShop\nwait 60\nclick speciallyShopUI(Clone)/Button_close\nwait 90\nclick notifyUI(Clone)/Button_close\nwait 200\nclick signInUI(Clone)/Button_close\nwait 30\nscreens\nlook limitGift\n"
 			+"click limitGiftUI(Clone)/Button_buy\nwait 10\n!resp 15334 i:8102\nwait 30\nlook alert2\n");
 		string output=re[0];
 

@@ -14,7 +14,7 @@ public class JobsTownBuild2Tests
 	public void TheFunctionBuildingsShowTheBuildingsGuide()
 	{
 		string dir=Path.Combine(Path.GetTempPath(),"JobsTownBuild2Tests-"+Guid.NewGuid().ToString("N"));
-		string[] re=JobsBoardGamesTests.start(dir,"wait 10\nclick bottom_Button\nwait 1650\nclick Button_lte\nwait 200\n"
+		string[] re=JobsBoardGamesTests.start(dir,"wait 10\nclick bottom_Button\nwait 1650\nclick notifyUI(Clone)/Button_close\nclick Button_lte\nwait 200\n"
 			+"click Node_funcBuildingLevelUp/Button\nwait 60\nlook buildClass\nclick Button_details\nwait 60\nscreens\nlook functionBuildingGuide\n"
 			+"click functionBuildingGuideUI(Clone)/Button_close\nwait 30\nscreens\n");
 		Assert.Contains("buildClassUI(Clone)/sScrollView_building/g0/Text_name text=\"lte_functionBuilding3\"",re[0]);

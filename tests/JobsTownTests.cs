@@ -141,7 +141,7 @@ public class JobsTownTests
 	public void TheLteButtonEntersTheLimitedTimeTownAndItsCloseLeavesIt()
 	{
 		//the newly opened activities slide into the hall one at a time first (a scene switch action each); the LTE waits for them
-		string output=play(folder(),toHall+"wait 1500\nclick Button_lte\nwait 200\nlook gameOuter\nclick Node_lteDetail/Button\nwait 30\nscreens\nlook lteBuildReward\nclick lteBuildRewardUI(Clone)/Button_close\nwait 30\nclick gameOuterLte(Clone)/Button_close\nwait 200\nlook gameOuter\n");
+		string output=play(folder(),toHall+"wait 1500\nclick notifyUI(Clone)/Button_close\nclick Button_lte\nwait 200\nlook gameOuter\nclick Node_lteDetail/Button\nwait 30\nscreens\nlook lteBuildReward\nclick lteBuildRewardUI(Clone)/Button_close\nwait 30\nclick gameOuterLte(Clone)/Button_close\nwait 200\nlook gameOuter\n");
 		Assert.Contains("gameOuterUI(Clone)/lte/gameOuterLte(Clone)/Node_lteDetail/Button [tap]",output);
 		Assert.Matches("screens: .*lteBuildReward",output);
 		Assert.Contains("lteBuildRewardUI(Clone)/Text_profitTips text=\"LTE_new_desc_3\"",output);
