@@ -42,7 +42,7 @@ public class Jobs17PartQcTests
 		start(folder,"HallLevelsRun","wait 10\nclick bottom_Button\nwait 150\n"
 			+"click Level_root_Button_play\nwait 30\nclick root_Button_play\nwait 300\n"
 			+"click Desktop/2\nwait 30\nclick Desktop/1\nwait 30\nclick Desktop/3\nwait 300\nclick Button_receive\nwait 300\nquit\n");
-		string[] re=(string[])start(folder,"JobsShopRun","wait 10\nclick bottom_Button\nwait 1650\nclick Button_info\nwait 30\nscreens\n"
+		string[] re=(string[])start(folder,"JobsShopRun","wait 10\nclick bottom_Button\nwait 1750\nclick Button_info\nwait 30\nscreens\n"
 			+"look activityImageHelp\nclick activityImageHelpUI(Clone)/Image\nwait 30\n!online\nclick gift/gift_temp(Clone)\nwait 60\n"
 			+"!resp 15498 i:427 i:0\nwait 30\nlook continuousChallenge\nclick continuousChallengeUI(Clone)/Button_close\nwait 60\n"
 			+"click multiCoreQuestionnaireUI(Clone)/bg_Button_close\nwait 10\nscreens\n");

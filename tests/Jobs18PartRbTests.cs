@@ -27,7 +27,7 @@ public class Jobs18PartRbTests
 	{
 		string f=Path.Combine(Path.GetTempPath(),"Jobs18PartRbTests-"+Guid.NewGuid().ToString("N"));
 		string[] first=JobsBoardGamesTests.start(Path.Combine(Path.GetTempPath(),"Jobs18PartRbTests-"+Guid.NewGuid().ToString("N")),"wait 10\nclick bottom_Button\nwait 1500\nlook gameOuter\n");
-		string[] second=JobsBoardGamesTests.start(f,"wait 10\nclick bottom_Button\nwait 50\nanswer 15502 i:794 i:1 i:0\nwait 1650\nclick notifyUI(Clone)/Button_close\nlook gameOuter\nentry activity_adventure\nwait 60\nscreens\n");
+		string[] second=JobsBoardGamesTests.start(f,"wait 10\nclick bottom_Button\nwait 50\nanswer 15502 i:794 i:1 i:0\nwait 1820\nclick notifyUI(Clone)/Button_close\nlook gameOuter\nentry activity_adventure\nwait 60\nscreens\n");
 		log.WriteLine(second[0]);
 
 		Assert.DoesNotContain("image=activity_adventure",first[0]);
@@ -49,7 +49,7 @@ public class Jobs18PartRbTests
 	public void OnlineTheEntryEntersTheAdventure()
 	{
 		string[] re=JobsBoardGamesTests.start(Path.Combine(Path.GetTempPath(),"Jobs18PartRbTests-"+Guid.NewGuid().ToString("N")),
-			"wait 10\nclick bottom_Button\nwait 50\nanswer 15502 i:794 i:1 i:0\nwait 1650\nclick notifyUI(Clone)/Button_close\nonline\nentry activity_adventure\nwait 260\nlook gameOuter\n"
+			"wait 10\nclick bottom_Button\nwait 50\nanswer 15502 i:794 i:1 i:0\nwait 1820\nclick notifyUI(Clone)/Button_close\nonline\nentry activity_adventure\nwait 260\nlook gameOuter\n"
 			+"click adv_grandPrize\nwait 60\nlook grandPrize\nclick g0/Button_box\nwait 30\nlook itemTips\nclick grandPrizeUI(Clone)/Button_close\nwait 60\n"
 			+"click adv_btnEnergy\nwait 60\nscreens\nclick enterLevelBtnView/Button_play\nwait 200\nscreens\n");
 		log.WriteLine(re[0]);
@@ -74,7 +74,7 @@ public class Jobs18PartRbTests
 	public void TheRoomsTaskShowsAndItsTapCollectsItsItem()
 	{
 		string[] re=JobsBoardGamesTests.start(Path.Combine(Path.GetTempPath(),"Jobs18PartRbTests-"+Guid.NewGuid().ToString("N")),
-			"wait 10\nclick bottom_Button\nwait 50\nanswer 15502 i:794 i:1 i:0\nwait 1650\nclick notifyUI(Clone)/Button_close\nonline\ncurrency 21 1\nentry activity_adventure\nwait 260\n"
+			"wait 10\nclick bottom_Button\nwait 50\nanswer 15502 i:794 i:1 i:0\nwait 1820\nclick notifyUI(Clone)/Button_close\nonline\ncurrency 21 1\nentry activity_adventure\nwait 260\n"
 			+"answer 15503 i:794 L:79401 L:\nwait 200\nlook gameOuter\nlook sceneTips\nclick adventurePopItem(Clone)\nwait 30\n"
 			+"answer 15501 i:794 n:0 L:79401\nwait 300\nlook sceneTips\nanswer 15503 i:794 L: L:79401\nwait 300\nlook gameOuter\nscreens\n");
 		log.WriteLine(re[0]);

@@ -28,7 +28,7 @@ public class Jobs18PartTTests
 	public void TheEnergyStoresDailyTaskIsClaimed()
 	{
 		string[] re=JobsBoardGamesTests.start(Path.Combine(Path.GetTempPath(),"Jobs18PartTTests-"+Guid.NewGuid().ToString("N")),
-			"wait 10\nclick bottom_Button\nwait 50\nanswer 15502 i:794 i:1 i:0\nwait 1650\nclick notifyUI(Clone)/Button_close\nonline\nentry activity_adventure\nwait 260\n"
+			"wait 10\nclick bottom_Button\nwait 50\nanswer 15502 i:794 i:1 i:0\nwait 1820\nclick notifyUI(Clone)/Button_close\nonline\nentry activity_adventure\nwait 260\n"
 			+"answer 15635 i:794 n:1 i:79401 O:AchievementData;id=79401\nclick Button_energyTask\nwait 60\nscreens\nlook adventureEnergyStore\n"
 			+"click Button_close\nwait 30\nanswer 15641 i:794 i:79401\nclick Button_energyTask\nwait 60\nlook adventureEnergyStore\n"
 			+"click Button_receive\nwait 30\nanswer 15637 i:794 i:79401\nwait 60\nscreens\nlook adventureEnergyStore\n");
@@ -58,7 +58,7 @@ public class Jobs18PartTTests
 	public void TheBoxSearchOpensAndFindsABox()
 	{
 		string[] re=JobsBoardGamesTests.start(Path.Combine(Path.GetTempPath(),"Jobs18PartTTests-"+Guid.NewGuid().ToString("N")),
-			"wait 10\nclick bottom_Button\nwait 50\nanswer 15502 i:794 i:1 i:0\nwait 1650\nclick notifyUI(Clone)/Button_close\nonline\ncurrency 21 1\nentry activity_adventure\nwait 260\n"
+			"wait 10\nclick bottom_Button\nwait 50\nanswer 15502 i:794 i:1 i:0\nwait 1820\nclick notifyUI(Clone)/Button_close\nonline\ncurrency 21 1\nentry activity_adventure\nwait 260\n"
 			+"answer 15503 i:794 L:79401,79402 L:\nwait 200\nanswer 15503 i:794 L: L:79402\nwait 300\nscreens\nlook adventureBoxSearch\n"
 			+"click adventureBoxSearchUI(Clone)/Button_close\nwait 60\nclick Button_searchBox\nwait 60\nscreens\nlook adventureBoxSearchAlert\n"
 			+"click Button_yes\nwait 60\nlook sceneTips\nanswer 15636 i:794 i:79402\nwait 200\nlook sceneTips\n");

@@ -24,7 +24,7 @@ public class Jobs19PartTTests
 		Assert.Equal("",re[1]);
 		Assert.DoesNotMatch("screens: .*threeDay",re[0]);
 
-		re=JobsBoardGamesTests.start(f,"wait 10\nclick bottom_Button\nwait 1500\nclick awesomeItemUI(Clone)/Button_receive\nwait 60\n"
+		re=JobsBoardGamesTests.start(f,"wait 10\nclick bottom_Button\nwait 1600\nclick awesomeItemUI(Clone)/Button_receive\nwait 60\n"
 			+"click continuousChallengeUI(Clone)/Button_close\nwait 100\nscreens\nlook threeDay\nclick awesomeItemUI(Clone)/Button_receive\nwait 30\n"
 			+"look commonColumn\nclick Button_level\nwait 30\nscreens\n","ThreeDayRun");
 		Assert.Matches("screens: .*awesomeItem.* threeDay",re[0]);

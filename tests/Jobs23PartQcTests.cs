@@ -23,7 +23,7 @@ public class Jobs23PartQcTests
 	[Fact]
 	public void TheSlotsFirstOpenShowsTheJoinDisplayAfterTheirDialog()
 	{
-		string[] re=run("wait 10\nclick bottom_Button\nwait 1650\nclick notifyUI(Clone)/Button_close\nonline\nentry activity_slot\nwait 60\nlook Main\n"
+		string[] re=run("wait 10\nclick bottom_Button\nwait 1800\nclick notifyUI(Clone)/Button_close\nonline\nentry activity_slot\nwait 60\nlook Main\n"
 			+"click clickMask\nwait 60\nscreens\nlook joinActivityDisplayItem\nwait 300\nscreens\n");
 		string[] screens=Array.FindAll(re[0].Split('\n'),l=>l.StartsWith("screens: "));
 

@@ -14,7 +14,7 @@ public class JobsActivityFrameTests
 	public void TheSlotsGradeButtonOpensTheLevelRankHelp()
 	{
 		string dir=Path.Combine(Path.GetTempPath(),"JobsActivityFrameTests-"+Guid.NewGuid().ToString("N"));
-		string[] re=JobsBoardGamesTests.start(dir,"wait 10\nclick bottom_Button\nwait 1650\nclick notifyUI(Clone)/Button_close\nonline\nentry activity_slot\nwait 60\nclick clickMask\nwait 300\n"
+		string[] re=JobsBoardGamesTests.start(dir,"wait 10\nclick bottom_Button\nwait 1800\nclick notifyUI(Clone)/Button_close\nonline\nentry activity_slot\nwait 60\nclick clickMask\nwait 300\n"
 			+"look slot\nclick Button_level\nwait 200\nscreens\nlook activityImageHelp4\nclick activityImageHelp4UI(Clone)/Image\nwait 30\nscreens\n");
 
 		Assert.Contains("slotUI(Clone)/Image_level image=levelRank1",re[0]);

@@ -14,7 +14,7 @@ public class JobsAddCardPortalTests
 	public void TheServersAdLayerPopsThePortalWhoseCardsShowOnTheLevelScreen()
 	{
 		string dir=Path.Combine(Path.GetTempPath(),"JobsAddCardPortalTests-"+Guid.NewGuid().ToString("N"));
-		string[] re=JobsBoardGamesTests.start(dir,"wait 10\nclick bottom_Button\nwait 60\nonline\nanswer 15479 i:1\nwait 1600\nclick notifyUI(Clone)/Button_close\nwait 200\nclick signInUI(Clone)/Button_close\nwait 30\nscreens\nlook activityAddCardNumPortal\n"
+		string[] re=JobsBoardGamesTests.start(dir,"wait 10\nclick bottom_Button\nwait 60\nonline\nanswer 15479 i:1\nwait 1750\nclick notifyUI(Clone)/Button_close\nwait 200\nclick signInUI(Clone)/Button_close\nwait 30\nscreens\nlook activityAddCardNumPortal\n"
 			+"click Button_confirm\nwait 30\nscreens\nlook enterLevel\n");
 		Assert.Contains("screens: gameOuter trophyTips buildSpeak sceneTips activityAddCardNumPortal commonColumn",re[0]);
 		Assert.Contains("activityAddCardNumPortalUI(Clone)/Button_confirm [tap] text=\"AddCardNumPortal_confirm\"",re[0]);

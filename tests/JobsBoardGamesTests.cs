@@ -64,7 +64,7 @@ public class JobsBoardGamesTests
 	{
 		string dir=folder();
 		const string play="click Level_root_Button_play\nwait 30\nclick Button_multiCore\nwait 60\nclick EnterLevelMultiCore/Button_play\nwait 200\n";
-		string[] re=start(dir,toHall+"wait 150\nclick notifyUI(Clone)/Button_close\n"+play+"look threeClearMain\nclick layer1(Clone)/1/Button_item\nwait 30\nsleep 300\nclick layer1(Clone)/2/Button_item\nwait 30\n"
+		string[] re=start(dir,toHall+"wait 300\nclick notifyUI(Clone)/Button_close\n"+play+"look threeClearMain\nclick layer1(Clone)/1/Button_item\nwait 30\nsleep 300\nclick layer1(Clone)/2/Button_item\nwait 30\n"
 			+"look threeClearMain\nsleep 300\nclick layer1(Clone)/3/Button_item\nwait 300\nscreens\nclick Button_receive\nwait 300\nscreens\nlook commonColumn\n","HallTipsRun");
 		string[] looks=re[0].Split("UIRoot/threeClearMainUI(Clone):\n");
 

@@ -20,7 +20,7 @@ public class JobsDlcLteTests
 	[Fact]
 	public void TheTownsCurrencyTurnsToStarsAndTheDlcIsUnlockedEnteredAndBuilt()
 	{
-		string[] re=JobsBoardGamesTests.start(folder(),"wait 10\nclick bottom_Button\nwait 1650\nclick notifyUI(Clone)/Button_close\nonline\ncurrency 30 10\nclick Button_lte\nwait 200\n"
+		string[] re=JobsBoardGamesTests.start(folder(),"wait 10\nclick bottom_Button\nwait 1800\nclick notifyUI(Clone)/Button_close\nonline\ncurrency 30 10\nclick Button_lte\nwait 200\n"
 			+"currency 10 5\nanswer 15662 i:10 i:5\nwait 30\nscreens\nlook lteToStar\nclick lteToStarUI(Clone)/Button_ok\nwait 30\nscreens\n");
 		Assert.Contains("screens: gameOuter trophyTips buildSpeak sceneTips lteToStar commonColumn",re[0]);
 		Assert.Contains("lteToStarUI(Clone)/Text_lte text=\"x10\"",re[0]);

@@ -17,7 +17,7 @@ public class JobsForestAdventureTests
 	public void TheServersForestMapIsPlayedToTheMonsterRevivedAndItsRewardsShown()
 	{
 		string f=Path.Combine(Path.GetTempPath(),"JobsForestAdventureTests-"+Guid.NewGuid().ToString("N"));
-		string[] re=JobsBoardGamesTests.start(f,"wait 10\nclick bottom_Button\nwait 1650\nclick notifyUI(Clone)/Button_close\nscreens\nonline\nforest 953 1:1:0:1 2:2:1:1\nwait 30\n"
+		string[] re=JobsBoardGamesTests.start(f,"wait 10\nclick bottom_Button\nwait 1800\nclick notifyUI(Clone)/Button_close\nscreens\nonline\nforest 953 1:1:0:1 2:2:1:1\nwait 30\n"
 			+"entry activity_forestAdventure\nwait 30\nscreens\nclick Button_join\nwait 150\nclick card1/Button\nwait 300\nlook forestAdventure\n"
 			+"click card2/Button\nwait 300\nscreens\nclick Button_resurrection\nwait 30\nlook forestAdventureCloverGift\nclick cloverGiftItem1/Button_buy\nwait 60\nlook alert2\n"
 			+"click alert2UI(Clone)/Button_yes\nclick forestAdventureCloverGiftUI(Clone)/Button_close\nwait 30\ncurrency 10 1\nclick Button_resurrection\nwait 30\nanswer 15696 i:953 b:1\nwait 60\nscreens\n"

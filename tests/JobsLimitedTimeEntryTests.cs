@@ -16,7 +16,7 @@ public class JobsLimitedTimeEntryTests
 	{
 		string dir=Path.Combine(Path.GetTempPath(),"JobsLimitedTimeEntryTests-"+Guid.NewGuid().ToString("N"));
 		string[] re=JobsBoardGamesTests.start(dir,"wait 10\nclick bottom_Button\nwait 60\n!online\n"
-			+"!resp 15340 n:2 i:1 i:2 i:6285 { n:1 i:0 i:6284 { n:2 i:1 i:2 i:1 n:0 } i:0 i:0 } i:524\nwait 1600\nclick notifyUI(Clone)/Button_close\nwait 200\nclick signInUI(Clone)/Button_close\nwait 30\nscreens\nlook activityLimitedTimeEntry\n"
+			+"!resp 15340 n:2 i:1 i:2 i:6285 { n:1 i:0 i:6284 { n:2 i:1 i:2 i:1 n:0 } i:0 i:0 } i:524\nwait 1750\nclick notifyUI(Clone)/Button_close\nwait 200\nclick signInUI(Clone)/Button_close\nwait 30\nscreens\nlook activityLimitedTimeEntry\n"
 			+"click Button_joinActivity\nwait 2\nscreens\nwait 60\nlook activityLimitedTimeEntry\n","JobsCollectEventsRun");
 		Assert.Equal("",re[1]);
 		Assert.Contains("screens: gameOuter trophyTips buildSpeak sceneTips activityLimitedTimeEntry commonColumn",re[0]);

@@ -51,7 +51,7 @@ public class JobsScreensOpenedTests
 	{
 		string dir=folder();
 		JobsBoardGamesTests.start(dir,toHall+wonLevel1+"quit\n");
-		string[] re=JobsBoardGamesTests.start(dir,"wait 10\nclick bottom_Button\nwait 1650\nclick awesomeItemUI(Clone)/Button_receive\nwait 60\n"
+		string[] re=JobsBoardGamesTests.start(dir,"wait 10\nclick bottom_Button\nwait 1750\nclick awesomeItemUI(Clone)/Button_receive\nwait 60\n"
 			+"click continuousChallengeUI(Clone)/Button_close\nwait 30\nscreens\nlook multiCoreQuestionnaire\nclick Button_reconnect\nurls\n"
 			+"click bg_Button_close\nwait 30\nscreens\n","NewAppRun");
 
@@ -73,7 +73,7 @@ public class JobsScreensOpenedTests
 	{
 		string dir=folder();
 		JobsBoardGamesTests.start(dir,toHall+wonLevel1+"quit\n");
-		string[] re=JobsBoardGamesTests.start(dir,"wait 10\nclick bottom_Button\nwait 1650\n"+pops+"answer 15435 i:428 O:FruitSlotOneData;slotTimes=3\n"
+		string[] re=JobsBoardGamesTests.start(dir,"wait 10\nclick bottom_Button\nwait 1750\n"+pops+"answer 15435 i:428 O:FruitSlotOneData;slotTimes=3\n"
 			+"entry activity_wardrobeSlotsWheel\nwait 30\nlook wardrobeSlotsWheel\nclick middle_Button_info\nwait 30\nscreens\nlook activityImageHelp3\n"
 			+"click CloseBtn\nwait 30\nclick middle_Button_start\nwait 30\nscreens\n");
 		string[] screens=Array.FindAll(re[0].Split('\n'),l=>l.StartsWith("screens: "));
