@@ -21,8 +21,6 @@ namespace GamePlus.manager
 		private const int CrashEventMax = 30;
 
 		private readonly Queue<string> _crashEvents = new Queue<string>();
-		private readonly List<string> _questionnaireLinks = new List<string>();
-		private readonly List<KeyValuePair<string, byte[]>> _feedbackFiles = new List<KeyValuePair<string, byte[]>>();
 
 		/// <summary>
 		/// Address of the game's Facebook page, which OnFbPageClick opens; set from the game's settings.
@@ -166,17 +164,15 @@ namespace GamePlus.manager
 		/// </summary>
 		public void OnQnrLinkClick(int questionnaireId, string url)
 		{
-			_questionnaireLinks.Add(url);
 			Application.OpenURL(url);
 		}
 
 		/// <summary>
-		/// Uploads a file of a feedback mail. No upload server is known to this build, so the file
-		/// is kept in feedbackFiles; the callback, if any, is told the upload did not happen.
+		/// Uploads a file of a feedback mail. No upload server is known to this build, so the
+		/// callback, if any, is told the upload did not happen.
 		/// </summary>
 		public void UploadFileFeedback(Action<bool> callback, byte[] data, string fileName)
 		{
-			_feedbackFiles.Add(new KeyValuePair<string, byte[]>(fileName, data));
 			callback?.Invoke(false);
 		}
 	}
