@@ -173,7 +173,7 @@ public class GMiniGameMainConfig:BaseConfig
 		if(config==null || useType<1 || useType>config.gameItems.Length)
 			return 0;
 
-		return config.gameItems[useType-1].key;
+		return config.gameItems[useType-1].value;
 	}
 
 	/// <summary>
