@@ -13,7 +13,7 @@ public class Jobs17MoreTests
 	const string toLevel2="wait 10\nclick bottom_Button\nwait 150\n"
 		+"click Level_root_Button_play\nwait 30\nclick root_Button_play\nwait 300\n"
 		+"click Desktop/2\nwait 30\nclick Desktop/1\nwait 30\nclick Desktop/3\nwait 300\nclick Button_receive\nwait 300\n"
-		+"click Level_root_Button_play\nwait 30\nclick root_Button_play\nwait 300\n";
+		+"sleep 1000\nclick Level_root_Button_play\nwait 30\nclick root_Button_play\nwait 300\n";
 
 	/// <summary>The start fed input in a fresh context with its saves in folder; returns what it printed.</summary>
 	static string start(string folder,string input)
@@ -129,11 +129,11 @@ public class Jobs17MoreTests
 	public void TheNightmareOpenedByALevelWonAfterALossIsPlayedAndWon()
 	{
 		string dir=folder();
-		string play="click Level_root_Button_play\nwait 30\nclick root_Button_play\nwait 300\n";
+		string play="sleep 1000\nclick Level_root_Button_play\nwait 30\nclick root_Button_play\nwait 300\n";
 		string output=start(dir,toLevel2+"click Spare/4\nwait 30\nclick Spare/5\nwait 60\nclick BottomAll_EndGame_Button\nwait 300\n"
 			+"click endGameUI(Clone)/Button_Close\nwait 300\nclick enterLevelUI(Clone)/Button_close\nwait 300\n"+play
 			+"click Spare/4\nwait 30\nclick Desktop/2\nwait 30\nclick Desktop/1\nwait 300\nclick Button_receive\nwait 300\n"
-			+"click Level_root_Button_play\nwait 30\nscreens\nlook nightmareEnterLevel\nclick Button_play\nwait 300\nlook cardScene\n"
+			+"sleep 1000\nclick Level_root_Button_play\nwait 30\nscreens\nlook nightmareEnterLevel\nclick Button_play\nwait 300\nlook cardScene\n"
 			+"click Desktop/2\nwait 30\nclick Desktop/1\nwait 30\nclick Desktop/3\nwait 300\nscreens\nclick Button_receive\nwait 300\nscreens\n");
 
 		Assert.Contains("没有匹配的噩梦",output);
@@ -178,12 +178,12 @@ public class Jobs17MoreTests
 	[Fact]
 	public void TheSheepNightmareOpensItsScreenAndItsEndScreen()
 	{
-		string play="click Level_root_Button_play\nwait 30\nclick root_Button_play\nwait 300\n";
+		string play="sleep 1000\nclick Level_root_Button_play\nwait 30\nclick root_Button_play\nwait 300\n";
 		string lose="click Spare/4\nwait 30\nclick Spare/5\nwait 60\nclick BottomAll_EndGame_Button\nwait 300\n"
 			+"click endGameUI(Clone)/Button_Close\nwait 300\nclick enterLevelUI(Clone)/Button_close\nwait 300\n";
 		string output=start(folder(),toLevel2+lose+play+lose+play
 			+"click Spare/4\nwait 30\nclick Desktop/2\nwait 30\nclick Desktop/1\nwait 300\nclick Button_receive\nwait 300\n"
-			+"click Level_root_Button_play\nwait 30\nclick Button_play\nwait 300\nscreens\nclick nightmareSheepUI(Clone)/Button_close\nwait 100\n"
+			+"sleep 1000\nclick Level_root_Button_play\nwait 30\nclick Button_play\nwait 300\nscreens\nclick nightmareSheepUI(Clone)/Button_close\nwait 100\n"
 			+"screens\nclick nightmareEndGameUI(Clone)/Button_Close\nwait 300\nscreens\n");
 
 		Assert.Contains("levelID:1002",output);

@@ -18,14 +18,14 @@ public class Jobs17PartQbTests
 	[Fact]
 	public void TheNormalVideoNightmareDealsItsLevel()
 	{
-		string play="click Level_root_Button_play\nwait 30\nclick root_Button_play\nwait 300\n";
+		string play="sleep 1000\nclick Level_root_Button_play\nwait 30\nclick root_Button_play\nwait 300\n";
 		string lose="click Spare/4\nwait 30\nclick Spare/5\nwait 60\nclick BottomAll_EndGame_Button\nwait 300\n"
 			+"click endGameUI(Clone)/Button_Close\nwait 300\nclick enterLevelUI(Clone)/Button_close\nwait 300\n";
 		string input="wait 10\nclick bottom_Button\nwait 150\n"+play
 			+"click Desktop/2\nwait 30\nclick Desktop/1\nwait 30\nclick Desktop/3\nwait 300\nclick Button_receive\nwait 300\n"
 			+play+lose+play+lose+play+lose+play
 			+"click Spare/4\nwait 30\nclick Desktop/2\nwait 30\nclick Desktop/1\nwait 300\nclick Button_receive\nwait 300\n"
-			+"click Level_root_Button_play\nwait 30\nclick Button_play\nwait 300\nscreens\nlook nightmareNormalVideo\nlook cardScene\n"
+			+"sleep 1000\nclick Level_root_Button_play\nwait 30\nclick Button_play\nwait 300\nscreens\nlook nightmareNormalVideo\nlook cardScene\n"
 			+"click Desktop/2\nwait 30\nclick Desktop/1\nwait 30\nclick Desktop/3\nwait 100\nlook cardScene\nquit\n";
 		string saved=Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH");
 		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",Path.Combine(Path.GetTempPath(),"Jobs17PartQbTests-"+Guid.NewGuid().ToString("N")));

@@ -66,11 +66,13 @@ public class Jobs18MoreTests
 		string dir=Path.Combine(Path.GetTempPath(),"Jobs18MoreTests-"+Guid.NewGuid().ToString("N"));
 		play(dir,toHall+wonLevel1);
 
-		string toScore=toHall+"click bottomGroup_Node_favor/Button\nwait 30\nclick g0/kuang\nwait 30\nclick scrollview/g0/bg\nwait 30\nclick scrollview/g0/bg\nwait 60\n";
+		string toDialog=toHall+"click bottomGroup_Node_favor/Button\nwait 30\nclick g0/kuang\nwait 30\nclick scrollview/g0/bg\nwait 30\nclick scrollview/g0/bg\nwait 60\n";
+		//the dialog's button takes a tap 300 ms of real time after the last
+		string toScore="";
 
 		for(int i=0;i<6;++i)
 		{
-			toScore+="click npcStoryDialogUI(Clone)/btn\nwait 60\n";
+			toScore+="pause 300\nclick npcStoryDialogUI(Clone)/btn\nwait 60\n";
 		}
 
 		toScore+="wait 100\nlook npcStoryDialog\n";
@@ -84,7 +86,7 @@ public class Jobs18MoreTests
 		w.writeBoolean(false);
 		w.endWriteObj(pos);
 
-		string output=play(dir,toScore,w.getByteArray(),"click btn_Next\nwait 60\nscreens\nlook npcStoryPackage\nclick Button_buy\nwait 60\nscreens\nlook npcStoryDialog\n");
+		string output=play(dir,toDialog,w.getByteArray(),toScore+"click btn_Next\nwait 60\nscreens\nlook npcStoryPackage\nclick Button_buy\nwait 60\nscreens\nlook npcStoryDialog\n");
 		Assert.Contains("npcStoryScore/star_num text=\"x1\"",output);
 		Assert.Contains("answered FuncRefreshOperationsActivity1IDsResponse",output);
 		Assert.Contains("npcStoryPackageUI(Clone)/Text_starNum text=\"x5\"",output);

@@ -19,8 +19,8 @@ public class JobsForestAdventureTests
 		string f=Path.Combine(Path.GetTempPath(),"JobsForestAdventureTests-"+Guid.NewGuid().ToString("N"));
 		string[] re=JobsBoardGamesTests.start(f,"wait 10\nclick bottom_Button\nwait 1800\nclick notifyUI(Clone)/Button_close\nscreens\nonline\nforest 953 1:1:0:1 2:2:1:1\nwait 30\n"
 			+"entry activity_forestAdventure\nwait 30\nscreens\nclick Button_join\nwait 150\nclick card1/Button\nwait 300\nlook forestAdventure\n"
-			+"click card2/Button\nwait 300\nscreens\nclick Button_resurrection\nwait 30\nlook forestAdventureCloverGift\nclick cloverGiftItem1/Button_buy\nwait 60\nlook alert2\n"
-			+"click alert2UI(Clone)/Button_yes\nclick forestAdventureCloverGiftUI(Clone)/Button_close\nwait 30\ncurrency 10 1\nclick Button_resurrection\nwait 30\nanswer 15696 i:953 b:1\nwait 60\nscreens\n"
+			+"sleep 500\nclick card2/Button\nwait 300\nscreens\nclick Button_resurrection\nwait 30\nlook forestAdventureCloverGift\nclick cloverGiftItem1/Button_buy\nwait 60\nlook alert2\n"
+			+"click alert2UI(Clone)/Button_yes\nclick forestAdventureCloverGiftUI(Clone)/Button_close\nwait 30\ncurrency 10 1\nsleep 500\nclick Button_resurrection\nwait 30\nanswer 15696 i:953 b:1\nwait 60\nscreens\n"
 			+"click card3/Button\nwait 300\nanswer 15698 i:953 b:1\nwait 120\nlook forestAdventureAwesome\nclick Button_Mask\nwait 300\nscreens\n","ForestRun");
 		Assert.Contains("screens: gameOuter trophyTips buildSpeak sceneTips commonColumn\nanswer ForestAdventureRefreshDataResponse",re[0]);
 		Assert.Matches("activityScroll/g[0-9]+/Button\nscreens: gameOuter trophyTips buildSpeak sceneTips forestAdventure commonColumn\n",re[0]);
@@ -42,12 +42,19 @@ public static class ForestRun
 	/// <summary>
 	/// BoardGamesRun.commands(script) and beside its lines "forest FUNC LEVEL:CONFIG:MONSTER:REWARD .." (the server's
 	/// forest data for function FUNC, not joined today, with these levels; a monster level has one clover gift, good
-	/// 9531 of 5 clover), read as ForestAdventureRefreshDataResponse from bytes and run.
+	/// 9531 of 5 clover), read as ForestAdventureRefreshDataResponse from bytes and run, and "sleep N" (N milliseconds
+	/// of real time pass, as a player waits between taps; the start runs its frames without waiting).
 	/// </summary>
 	public static string[] commands(string script)
 	{
 		BoardGamesRun.own=(line,output)=>
 		{
+			if(line.StartsWith("sleep "))
+			{
+				System.Threading.Thread.Sleep(int.Parse(line.Substring(6)));
+				return true;
+			}
+
 			if(!line.StartsWith("forest "))
 				return false;
 

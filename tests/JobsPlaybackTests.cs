@@ -11,14 +11,14 @@ public class JobsPlaybackTests
 	/// tab shows the card playback row, which opens the search; the server's list holds the level's record, which,
 	/// chosen, is played back in the level to its end. The record keeps the real time between taps and the playback waits it
 	/// out in frames: the taps on the cards are a second apart, as 30 frames are on a device, so each card's turn has ended
-	/// when the next tap is played back.
+	/// when the next tap is played back, and the end screen's receive comes two seconds after the win, when it is shown.
 	/// </summary>
 	[Fact]
 	public void ALevelWonIsWatchedBackFromTheSettingsTab()
 	{
 		string[] re=JobsBoardGamesTests.start(Path.Combine(Path.GetTempPath(),"JobsPlaybackTests-"+Guid.NewGuid().ToString("N")),
 			"wait 10\nclick bottom_Button\nwait 150\nclick Level_root_Button_play\nwait 30\nclick root_Button_play\nwait 300\nclick Desktop/2\nwait 30\nsleep 1000\n"
-			+"click Desktop/1\nwait 30\nsleep 1000\nclick Desktop/3\nwait 300\nclick endGameUI(Clone)/Button_receive\nwait 300\n"
+			+"click Desktop/1\nwait 30\nsleep 1000\nclick Desktop/3\nwait 300\nsleep 2000\nclick endGameUI(Clone)/Button_receive\nwait 300\n"
 			+"answer 15399 i:2\nclick Button_open\nwait 30\nclick tabRoot/tab3\nwait 10\nlook functionGroup\nclick cardPlayback_btn\nwait 30\nscreens\n"
 			+"type InputField 1\nclick Button_search\nrecords\nwait 10\nlook cardOuterPlayback\nclick g0/Button\nrecord\nwait 120\nscreens\nlook cardInnerPlayback\nwait 300\nscreens\n","PlaybackRun");
 

@@ -238,7 +238,7 @@ public class JobsShopTests
 /// The start fed the player's commands; loaded by JobsShopTests into a context of its own. Besides the player's
 /// commands, a line may stand for the server, as a connected game gets it: "!online" (the connection is up),
 /// "!resp ID i:1 l:2 b:1 n:3 s:text" (a message of that id, its fields written as the game reads them: int, long,
-/// bool, length, string), "!add ITEM NUM WAY" (items the server adds to the bag), "!paid GOOD" (the server confirms a paid order), "entry ICON" (the player taps the hall's activity entry with that icon), "!periodic FUNC CONFIG" (the server's new cycle gift).
+/// bool, length, string), "!add ITEM NUM WAY" (items the server adds to the bag), "!paid GOOD" (the server confirms a paid order), "entry ICON" (the player taps the hall's activity entry with that icon), "!periodic FUNC CONFIG" (the server's new cycle gift), "sleep N" (N milliseconds of real time pass, as a player waits between taps).
 /// </summary>
 public static class JobsShopRun
 {
@@ -278,6 +278,8 @@ public static class JobsShopRun
 				string[] args=line.Substring(10).Split(' ');
 				periodicGift(int.Parse(args[0]),int.Parse(args[1]));
 			}
+			else if(line.StartsWith("sleep "))
+				System.Threading.Thread.Sleep(int.Parse(line.Substring(6)));
 			else if(line.StartsWith("!paid "))
 				paid(int.Parse(line.Substring(6)));
 			else if(line.StartsWith("entry "))
