@@ -65,7 +65,7 @@ public class JobsBoardGamesTests
 		string dir=folder();
 		const string play="click Level_root_Button_play\nwait 30\nclick Button_multiCore\nwait 60\nclick EnterLevelMultiCore/Button_play\nwait 200\n";
 		string[] re=start(dir,toHall+"wait 300\nclick notifyUI(Clone)/Button_close\n"+play+"look threeClearMain\nclick layer1(Clone)/1/Button_item\nwait 30\nsleep 300\nclick layer1(Clone)/2/Button_item\nwait 30\n"
-			+"look threeClearMain\nsleep 300\nclick layer1(Clone)/3/Button_item\nwait 300\nscreens\nclick Button_receive\nwait 300\nscreens\nlook commonColumn\n","HallTipsRun");
+			+"look threeClearMain\nsleep 300\nclick layer1(Clone)/3/Button_item\nwait 300\nscreens\nclick Button_receive\nwait 300\nscreens\nlook commonColumn\n");
 		string[] looks=re[0].Split("UIRoot/threeClearMainUI(Clone):\n");
 
 		Assert.Contains("layer1(Clone)/3/Image_item image=threeClear_item_1",looks[1]);
@@ -255,7 +255,7 @@ public static class BoardGamesRun
 	/// entry that shows the icon), "online" (the player online, as when the server is reached), "currency ID N" (N
 	/// of the currency given, as a grant of the server) and "answer ID VALUES" (the server's answer with message id
 	/// ID: its fields written in order, i:int, b:bool (0/1), l:long, s:string, L:list of ints (comma separated),
-	/// D:ITEM,NUM an item data object, n:N a length, O:CLASS;FIELD=VALUE;.. a data object (an int array's or int set's values split by |), G:N1,N2,.. a bingo card of these numbers, read and run as BaseServer.onReceive runs it). Returns what it printed and
+	/// D:ITEM,NUM an item data object, n:N a length, O:CLASS;FIELD=VALUE;.. a data object (an int array's or int set's values split by |), G:N1,N2,.. a bingo card of these numbers, read and run as BaseServer.onReceive runs it) and "sleep N" (N milliseconds of real time pass, as a player waits between taps; the start runs its frames without waiting). Returns what it printed and
 	/// the errors logged.
 	/// </summary>
 	public static string[] commands(string script)
@@ -282,6 +282,8 @@ public static class BoardGamesRun
 				GameC.player.role.addCurrency(int.Parse(line.Split(' ')[1]),long.Parse(line.Split(' ')[2]),0);
 			else if(line.StartsWith("answer "))
 				answer(output,line.Substring(7).Split(' '));
+			else if(line.StartsWith("sleep "))
+				System.Threading.Thread.Sleep(int.Parse(line.Substring(6)));
 			else
 				Start.command(line);
 		}

@@ -42,19 +42,12 @@ public static class ForestRun
 	/// <summary>
 	/// BoardGamesRun.commands(script) and beside its lines "forest FUNC LEVEL:CONFIG:MONSTER:REWARD .." (the server's
 	/// forest data for function FUNC, not joined today, with these levels; a monster level has one clover gift, good
-	/// 9531 of 5 clover), read as ForestAdventureRefreshDataResponse from bytes and run, and "sleep N" (N milliseconds
-	/// of real time pass, as a player waits between taps; the start runs its frames without waiting).
+	/// 9531 of 5 clover), read as ForestAdventureRefreshDataResponse from bytes and run.
 	/// </summary>
 	public static string[] commands(string script)
 	{
 		BoardGamesRun.own=(line,output)=>
 		{
-			if(line.StartsWith("sleep "))
-			{
-				System.Threading.Thread.Sleep(int.Parse(line.Substring(6)));
-				return true;
-			}
-
 			if(!line.StartsWith("forest "))
 				return false;
 

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Threading;
 using Xunit;
 
 /// <summary>Issue 17 job 6, the hall's common parts: their tips and popups, each run from the start in a save folder of its own.</summary>
@@ -20,7 +19,7 @@ public class JobsHallTipsTests
 		string[] re=JobsBoardGamesTests.start(dir,hall+"click Level_root_Button_play\nwait 30\nsleep 700\nclick Button_bet\nwait 5\n"
 			+"click root_Button_play\nwait 300\nclick Desktop/2\nwait 30\nclick Desktop/1\nwait 30\nclick Desktop/3\nwait 200\n"
 			+"click starGuarantee/btnMask\nwait 10\nlook gameInner\nclick starGuarantee/btnMask\nwait 100\nscreens\n"
-			+"click endGameUI(Clone)/Button_receive\nwait 300\nlook commonColumn\n","HallTipsRun");
+			+"click endGameUI(Clone)/Button_receive\nwait 300\nlook commonColumn\n");
 		Assert.Contains("starGuarantee/txtStar text=\"x2\"",re[0]);
 		Assert.Contains("starGuarantee/txtContinue text=\"Click_to_continue(5s)\"",re[0]);
 		Assert.Matches("tapped .*starGuarantee/btnMask\nscreens: gameInner .*endGame",re[0]);
@@ -48,23 +47,5 @@ public class JobsHallTipsTests
 		Assert.Contains("commonItemTipsUI(Clone)/Text_title text=\"Picnic_endGameTip\"",re[0]);
 		Assert.Matches("tapped .*closeBtn\nscreens: gameInner awesomeItem trophyTips buildSpeak sceneTips endGame commonColumn",re[0]);
 		Assert.Equal("",re[1]);
-	}
-}
-
-/// <summary>BoardGamesRun.commands(script) and beside its lines "sleep N": N milliseconds of real time pass, as a player waits between taps (the start runs its frames without waiting).</summary>
-public static class HallTipsRun
-{
-	public static string[] commands(string script)
-	{
-		BoardGamesRun.own=(line,output)=>
-		{
-			if(!line.StartsWith("sleep "))
-				return false;
-
-			Thread.Sleep(int.Parse(line.Substring(6)));
-			return true;
-		};
-
-		return BoardGamesRun.commands(script);
 	}
 }

@@ -38,8 +38,7 @@ public static class PlaybackRun
 {
 	/// <summary>
 	/// BoardGamesRun.commands(script) and beside its lines "records" (the server's record list: the record the last
-	/// level played sent, as the game wrote it), "record" (the server's answer with that record itself) and "sleep N" (N
-	/// milliseconds of real time pass, as a player waits between taps; the start runs its frames without waiting).
+	/// level played sent, as the game wrote it) and "record" (the server's answer with that record itself).
 	/// </summary>
 	public static string[] commands(string script)
 	{
@@ -47,8 +46,6 @@ public static class PlaybackRun
 		{
 			if(line=="records")
 				answer(output,ReGetCardRecordListResponse.dataID,true);
-			else if(line.StartsWith("sleep "))
-				System.Threading.Thread.Sleep(int.Parse(line.Substring(6)));
 			else if(line=="record")
 				answer(output,ReGetCardRecordInfoResponse.dataID,false);
 			else
