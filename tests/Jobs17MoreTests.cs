@@ -158,7 +158,7 @@ public class Jobs17MoreTests
 	public void ALostLevelRetriedFromItsLevelScreenIsPlayedAgain()
 	{
 		string output=start(folder(),toLevel2+"click Spare/4\nwait 30\nclick Spare/5\nwait 60\nclick BottomAll_EndGame_Button\nwait 300\n"
-			+"click endGameUI(Clone)/Button_Close\nwait 300\nclick enterLevelUI(Clone)/root_Button_play\nwait 300\nscreens\n"
+			+"click endGameUI(Clone)/Button_Close\nwait 300\nsleep 750\nclick enterLevelUI(Clone)/root_Button_play\nwait 300\nscreens\n"
 			+"click Spare/4\nwait 30\nclick Desktop/2\nwait 30\nclick Desktop/1\nwait 300\nclick Button_receive\nwait 300\nlook commonColumn\n");
 		string retry=output.Substring(output.LastIndexOf("tapped UIRoot/enterLevelUI(Clone)/root_Button_play"));
 

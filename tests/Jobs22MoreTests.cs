@@ -45,7 +45,7 @@ public class Jobs22MoreTests
 	public void PicnicOpensFromTheEnterScreensKiteItem()
 	{
 		string[] re=start("wait 10\nclick bottom_Button\nwait 150\nonline\nclick Level_root_Button_play\nwait 60\nlook enterLevel\nscreens\nclick activityInfoItem(Clone)/btn\nwait 30\nscreens\nlook picnic\nclick Button_collect\nwait 30\nclick enterLevelUI(Clone)/root_Button_play\nwait 300\n"
-			+"click Desktop/2\nwait 30\nclick Desktop/1\nwait 30\nclick Desktop/3\nwait 30\nwait 300\nscreens\nclick Button_receive\nwait 300\nscreens\nclick Level_root_Button_play\nwait 300\nlook enterLevel\nclick activityInfoItem(Clone)/btn\nwait 30\nscreens\nlook picnic\n");
+			+"click Desktop/2\nwait 30\nclick Desktop/1\nwait 30\nclick Desktop/3\nwait 30\nwait 300\nscreens\nclick Button_receive\nwait 300\nscreens\nsleep 1000\nclick Level_root_Button_play\nwait 300\nlook enterLevel\nclick activityInfoItem(Clone)/btn\nwait 30\nscreens\nlook picnic\n");
 
 		Assert.Contains("activityInfoItem(Clone)/activityInfoItemKiteCommon/Slider_progress [tap]",re[0]);
 		Assert.Matches("screens: enterLevel .*picnic",re[0]);

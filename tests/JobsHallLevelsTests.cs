@@ -50,7 +50,7 @@ public class JobsHallLevelsTests
 	{
 		string dir=folder();
 		string output=start(dir,toHall+level1.Replace("wait 300\nclick Desktop/2","wait 300\nclick Desktop/3\nclick Spare/5\nclick Desktop/2")+"look commonColumn\nlook gameOuter\n"
-			+"click Level_root_Button_play\nwait 30\nclick root_Button_play\nwait 300\nlook cardScene\n"
+			+"sleep 1000\nclick Level_root_Button_play\nwait 30\nclick root_Button_play\nwait 300\nlook cardScene\n"
 			+"click Spare/4\nwait 30\nlook cardScene\nclick Desktop/2\nwait 30\nlook gameInner\nclick Desktop/1\nwait 300\nscreens\n"
 			+"click Button_receive\nwait 300\nscreens\nlook commonColumn\n");
 
@@ -104,7 +104,7 @@ public class JobsHallLevelsTests
 	[Fact]
 	public void APreLevelPropBoughtOnTheLevelScreenIsSpentAndWorksInTheLevel()
 	{
-		string output=start(folder(),toHall+level1+"click Level_root_Button_play\nwait 30\nlook enterLevel\n"
+		string output=start(folder(),toHall+level1+"sleep 1000\nclick Level_root_Button_play\nwait 30\nlook enterLevel\n"
 			+"click enterTaskBranchLevelItem0/enterLevelItem\nwait 30\nlook buyPresetProp\nclick one_buy_btn\nwait 30\nscreens\n"
 			+"click root_Button_play\nwait 300\nlook cardScene\nlook commonColumn\n");
 
@@ -129,7 +129,7 @@ public class JobsHallLevelsTests
 	{
 		string dir=folder();
 		string output=start(dir,toHall+level1
-			+"click Level_root_Button_play\nwait 30\nclick root_Button_play\nwait 300\nclick Spare/4\nwait 30\nclick Spare/5\nwait 60\n"
+			+"sleep 1000\nclick Level_root_Button_play\nwait 30\nclick root_Button_play\nwait 300\nclick Spare/4\nwait 30\nclick Spare/5\nwait 60\n"
 			+"click BottomAll_EndGame_Button\nwait 300\nscreens\nlook endGame\nclick endGameUI(Clone)/Button_Close\nwait 300\nscreens\n"
 			+"click enterLevelUI(Clone)/Button_close\nwait 300\nscreens\nlook commonColumn\nlook gameOuter\n");
 		string fail=output.Substring(output.LastIndexOf("UIRoot/endGameUI(Clone):"));
@@ -156,7 +156,7 @@ public class JobsHallLevelsTests
 	public void TheInLevelSettingsSwitchSoundAndQuitAndALevelLeftIsFoundToRestore()
 	{
 		string dir=folder();
-		string toLevel2=toHall+level1+"click Level_root_Button_play\nwait 30\nclick root_Button_play\nwait 300\n";
+		string toLevel2=toHall+level1+"sleep 1000\nclick Level_root_Button_play\nwait 30\nclick root_Button_play\nwait 300\n";
 		string output=start(dir,toLevel2+"click ButtonSet\nwait 30\nscreens\nclick game_music_Button_sound\nwait 10\nclick game_sound_Button_sound\nwait 10\nswitches\n"
 			+"click setInnerUI(Clone)/Button_help\nwait 30\nscreens\nclick gameHelpUI(Clone)/Button_close\nwait 30\nclick setInnerUI(Clone)/Button_end\nwait 60\nscreens\nlook endGame\n");
 
@@ -186,8 +186,8 @@ public class JobsHallLevelsTests
 		string output=start(folder(),toHall+"click Node_star_Image\nwait 90\nscreens\nlook starDetail\nclick starDetailUI(Clone)/Image\nwait 30\nscreens\n"
 			+"click Level_root_Button_play\nwait 30\nclick root_Button_play\nwait 2\nscreens\nwait 300\n"
 			+"click Desktop/2\nwait 30\nclick Desktop/1\nwait 30\nclick Desktop/3\nwait 300\nclick Button_receive\nwait 300\n"
-			+"click Level_root_Button_play\nwait 30\nclick root_Button_play\nwait 300\nclick Spare/4\nwait 30\nclick Desktop/2\nwait 30\nclick Desktop/1\nwait 300\n"
-			+"click Button_receive\nwait 400\nclick Level_root_Button_play\nwait 10\nlook UIRoot\n");
+			+"sleep 1000\nclick Level_root_Button_play\nwait 30\nclick root_Button_play\nwait 300\nclick Spare/4\nwait 30\nclick Desktop/2\nwait 30\nclick Desktop/1\nwait 300\n"
+			+"click Button_receive\nwait 400\nsleep 1000\nclick Level_root_Button_play\nwait 10\nlook UIRoot\n");
 
 		Assert.Matches("screens: gameOuter trophyTips starDetail",output);
 		Assert.Contains("starDetailUI(Clone)/Image_info_1 text=\"StarDetail_desc1\"",output);

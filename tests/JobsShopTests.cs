@@ -46,7 +46,7 @@ public class JobsShopTests
 	{
 		string[] re=(string[])run(folder(),"commands",JobsShopRun.toHall+"click Node_gold_Button_gold\nwait 60\nscreens\nlook shop\n"
 			+"click sScroll/g0/gold_gold1/Button\nwait 10\nscreens\n!online\nclick sScroll/g0/gold_gold1/Button\nwait 30\nlook alert2\n"
-			+"click alert2UI(Clone)/Button_yes\nwait 10\nclick shopUI(Clone)/Button_close\nwait 30\n"+level1+"click Level_root_Button_play\nwait 30\nclick root_Button_play\nwait 300\n"
+			+"click alert2UI(Clone)/Button_yes\nwait 10\nclick shopUI(Clone)/Button_close\nwait 30\n"+level1+"sleep 1000\nclick Level_root_Button_play\nwait 30\nclick root_Button_play\nwait 300\n"
 			+"click Spare/4\nwait 30\nclick Spare/5\nwait 60\n"+moreCards(10)+moreCards(15)+moreCards(20)+moreCards(25)+moreCards(30)
 			+"click BottomAll_MoreCards_root_btn\nwait 120\nscreens\nlook shop\nclick sScroll/g0/gold_gold1/Button\nwait 30\nlook alert2\n");
 		string output=re[0];
