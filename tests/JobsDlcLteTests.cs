@@ -29,7 +29,7 @@ public class JobsDlcLteTests
 		Assert.Equal("",re[1]);
 
 		re=JobsBoardGamesTests.start(folder(),"wait 10\nclick bottom_Button\nwait 150\nonline\ncurrency 10 1\nclick bottomGroup_Node_dlc/Button\nwait 30\n"
-			+"click btn_buy\nwait 10\nanswer 15450 i:1\nwait 30\nscreens\nlook dlcNewarea\nclick dlcNewareaUI(Clone)/btn\nwait 200\n"
+			+"sleep 500\nclick btn_buy\nwait 10\nanswer 15450 i:1\nwait 30\nscreens\nlook dlcNewarea\nclick dlcNewareaUI(Clone)/btn\nwait 200\n"
 			+"click bottomGroup_Node_dlc/Button\nwait 200\nclick dlc_btnHeart\nwait 30\nlook dlcBuyTicket\nclick twoBtn_Button_yes\nwait 30\n"
 			+"look alert2\nclick alert2UI(Clone)/Button_yes\nwait 30\nclick Node_quickTask\nwait 60\nclick Button_ok\nwait 100\nlook dlcBuySkin\n"
 			+"click bottom_item/1\nwait 30\nclick bottom_Button_check\nwait 200\nscreens\n");

@@ -128,7 +128,7 @@ public class JobsTownTests
 	[Fact]
 	public void TheDlcButtonShowsTheCheckPointAndItsPurchaseNeedsTheServer()
 	{
-		string output=play(folder(),toHall,null,"wait 30\nlook dlcCheckPoint\nclick dlc_building_check_1/btn\nwait 10\nlook dlcCheckPoint\nclick btn_buy\nwait 10\nscreens\n","dlcButton");
+		string output=play(folder(),toHall,null,"wait 30\nlook dlcCheckPoint\nclick dlc_building_check_1/btn\nwait 10\nlook dlcCheckPoint\npause 500\nclick btn_buy\nwait 10\nscreens\n","dlcButton");
 		Assert.Contains("dlcCheckPointUI(Clone)/buildImage image=dlc_1_skin1_big",output);
 		Assert.Contains("dlcCheckPointUI(Clone)/buildImage image=dlc_1_skin2_big",output);
 		Assert.Contains("dlcCheckPointUI(Clone)/Text_unlock_num text=\"x1\"",output);
