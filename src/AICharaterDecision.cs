@@ -78,6 +78,10 @@ public class AICharaterDecision : AIDecisionBase
 
         // Example: 3 room behaviors and 2 item behaviors give Range(0, 5), which excludes 5.
         // Indices 0 to 2 pick room behaviors and 3 to 4 pick item behaviors.
+        if (behaviorIds.Length + randomBehaviorArray.Count == 0)
+        {
+            return -1;
+        }
         int randomIndex = Random.Range(0, behaviorIds.Length + randomBehaviorArray.Count);
         if (randomIndex < behaviorIds.Length)
         {
