@@ -75,7 +75,8 @@ public class AIInteractiveSystem : Singleton<AIInteractiveSystem>
     public void StartInteractiveAI(int mainNpcID, int interactiveId)
     {
         GNPCBehaviorInteractiveConfig interactiveConfig = GNPCBehaviorInteractiveConfig.getG(interactiveId);
-        int[] npcIds = new int[interactiveConfig.npcIds.Length];
+        int[] npcIds = new int[interactiveConfig.npcIds.Length + 1];
+        npcIds[interactiveConfig.npcIds.Length] = mainNpcID;
         Singleton<CharaterControl>.Instance.GetNpcEntityById(mainNpcID).AIStatus = CharaterAIStatus.Stop;
         for (int index = 0; index < interactiveConfig.npcIds.Length; index++)
         {
