@@ -96,7 +96,7 @@ public class ActivityAdTicketManager
 			_button.setActive(HGameC.playerUtil.AdAvalible(_adPlacementType));
 		}
 
-		var canShow = HGameC.playerUtil.AdAvalible(_adPlacementType);
+		var canShow = HGameC.playerUtil.IsGmType() || (!maxPlay && time >= adCool && HGameC.playerUtil.AdAvalible(_adPlacementType));
 		_button.setActive(canShow);
 		if (canShow)
 		{
