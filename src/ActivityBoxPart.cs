@@ -456,6 +456,10 @@ public class ActivityBoxPart : PlayerBasePart
 				SList<string> list = new SList<string>();
 				int rewardId = this.GetBoxReward(funcId, box);
 				RewardConfig rewardConfig = RewardConfig.get(rewardId);
+				foreach (DIntData item in rewardConfig.items)
+				{
+					list.add(string.Format("{0}:{1}", item.key, item.value));
+				}
 				GamePlus.utils.GamePlusLog.Instance.LogReward(rewardConfig.getShowItems(), "treasure_reward", 0);
 				string rewards = string.Join(",", list);
 				GamePlus.Analysis.EventTracker.Instance().Add("treasure_rewards", rewards).Add("treasure_type", box).LogEvent("treasure_get");
