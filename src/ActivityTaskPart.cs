@@ -307,9 +307,12 @@ public class ActivityTaskPart:PlayerBasePart
 		ActivityTaskData data = GetCurDataByFunID();
 		// Requires saved data for the current function and a ladder from InitData that contains
 		// this config's level.
-		GActivityTaskSubItemConfig config = GActivityTaskSubItemConfig.getG(data.currParentId, data.currSubId);
-		UpdateActivityTaskLocalData(config);
-		curData = taskDataMap.get(config.level);
+		if (data.currSubId > 0)
+		{
+			GActivityTaskSubItemConfig config = GActivityTaskSubItemConfig.getG(data.currParentId, data.currSubId);
+			UpdateActivityTaskLocalData(config);
+			curData = taskDataMap.get(config.level);
+		}
 		curData.num = data.currTask.num;
 		curData.startTime = data.startTime;
 		if (data.currSubId <= 0)
@@ -546,7 +549,7 @@ public class ActivityTaskPart:PlayerBasePart
 	public void SendReceivedRewardCW(int functionId)
 	{
 		var work = new ActivityTaskReceivedRewardCWData();
-		work.funcId = 0;
+		work.funcId = functionId;
 		GameC.offline.addOfflineWork(work);
 	}
 
