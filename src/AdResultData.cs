@@ -298,7 +298,7 @@ public class AdResultData:BaseData
 		//randomRewards
 		if(mData.randomRewards!=null)
 		{
-			if(randomRewards!=null)
+			if(randomRewards!=null && randomRewards!=mData.randomRewards)
 			{
 				randomRewards.clear();
 				randomRewards.ensureCapacity(mData.randomRewards.size());
