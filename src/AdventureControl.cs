@@ -1,6 +1,7 @@
 using ShineEngine;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Linq.Expressions;
 using DG.Tweening;
@@ -89,7 +90,11 @@ public class AdventureControl : Singleton<AdventureControl>
         if (IsInAdventure) return;
         CurrentAdventureMainConfig = GAdventureMainConfig.getG(advMainId);
         if(CurrentAdventureMainConfig == null) return;
-        if(CurrentData == null) return;
+        if(CurrentData == null)
+        {
+            CurrentAdventureMainConfig = null;
+            return;
+        }
         
         HGameC.player.hscene.clearSwitchActions();
         // Outer buildings animate out first, so entry waits moveItemDuration.
@@ -275,6 +280,7 @@ public class AdventureControl : Singleton<AdventureControl>
         _render.material.SetVector("_UVRect", uv);
         _render.material.SetVector("_UVScale", new Vector4(x, y, 0, 0));
         _cloudRect = _render.sprite.rect; // 就是个1024方的图
+        if (_cloudAlphaTexture != null) UnityEngine.Object.Destroy(_cloudAlphaTexture);
         _cloudAlphaTexture = new Texture2D((int) _cloudRect.width, (int) _cloudRect.height, TextureFormat.ARGB32,
             false);
         for (var i = 0; i <= (int) _cloudRect.width; ++i)
@@ -1331,7 +1337,7 @@ public class AdventureControl : Singleton<AdventureControl>
     /// <summary>
     /// Restores saved NPC positions and yaw into the template behaviour configs. The key is
     /// prefix_adventureId_npcId and the value is x,y,z,yaw. Values are written and parsed with the
-    /// current culture. A bad entry is logged and skipped.
+    /// invariant culture. A bad entry is logged and skipped.
     /// </summary>
     private void PlayAutoSaveInitData()
     {
@@ -1352,8 +1358,10 @@ public class AdventureControl : Singleton<AdventureControl>
                 if(datas.Length < 4) continue;
                 try
                 {
-                    var v = new Vector3(float.Parse(datas[0]), float.Parse(datas[1]), float.Parse(datas[2]));
-                    var rot = float.Parse(datas[3]);
+                    var v = new Vector3(float.Parse(datas[0], CultureInfo.InvariantCulture),
+                        float.Parse(datas[1], CultureInfo.InvariantCulture),
+                        float.Parse(datas[2], CultureInfo.InvariantCulture));
+                    var rot = float.Parse(datas[3], CultureInfo.InvariantCulture);
                     npcPosRotateConfig.position = new float[] {v.x, v.y, v.z};
                     npcPosRotateConfig.rotate = new float[] {0, rot, 0};
                     // The animation is cleared, so restored NPCs keep no clear-time animation.
@@ -1390,7 +1398,7 @@ public class AdventureControl : Singleton<AdventureControl>
 
                     var p = npcPosRotateConfig.position;
                     var r = npcPosRotateConfig.rotate;
-                    var v = string.Format("{0},{1},{2},{3}", p[0], p[1], p[2], r[1]);
+                    var v = string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3}", p[0], p[1], p[2], r[1]);
                     
                     HGameC.player.system.saveKeepString(string.Format("{0}_{1}_{2}", ConstData.ADVENTURE_NPC_BEHAVIOR_POS_ROTATE, CurrentAdventureId, npcId), v);
                 }
