@@ -722,6 +722,7 @@ public class AdventureItemEntity : BuildItemEntity
         // With no sprite parts the callback fires immediately.
         if (num == 0)
         {
+            eff.setActive(false);
             callback?.Invoke();
         }
     }
@@ -766,6 +767,7 @@ public class AdventureItemEntity : BuildItemEntity
 
         if (num == 0)
         {
+            eff.setActive(false);
             callback?.Invoke();
         }
     }
