@@ -505,6 +505,10 @@ public class AdventurePart:PlayerBasePart
 		}
 
 		var oneData = _d.funcDataMap.get(funcId);
+		if (oneData == null)
+		{
+			return false;
+		}
 
 		var mainConfig = GAdventureMainConfig.getG(funcId);
 		// The badge shows as soon as one uncollected item has every prerequisite collected and its
@@ -861,9 +865,9 @@ public class AdventurePart:PlayerBasePart
 				var mainConfig = GAdventureMainConfig.getG(funcId);
 				if (mainConfig.hallInitDataId == null)
 				{
-					// This return ends the whole pass, so functions after this one are not
+					// This function is skipped, and the functions after it are still
 					// refreshed.
-					return;
+					continue;
 				}
 				foreach (int tmpDataId in mainConfig.hallInitDataId)
 				{
