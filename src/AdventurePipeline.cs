@@ -224,6 +224,8 @@ public class AdventurePipeline
                 // Any exception from a step or its test drops the whole queue and ends the room
                 // loop.
                 Reset();
+                Singleton<AdventureControl>.Instance.AdventurePopItemShow();
+                HGameUI.gameOuter.HideAdventureUiMask();
                 return true;
             }
         }
