@@ -350,7 +350,7 @@ public class AdvertisePart : PlayerBasePart
         // This uses AD_TYPE_7's count for both 7 and 18. The first play gives rate[0], and each
         // later play adds rate[1]. For example, rates {100, 50} on the third play give 100 + 50 ×
         // 2 = 200.
-        int num = GetAdPlayTimes(AdPlacementId.AD_TYPE_7) - 1;
+        int num = Math.Max(0, GetAdPlayTimes(AdPlacementId.AD_TYPE_7) - 1);
         int reward = GGlobal.ranVideoRewardVideoRate[0] + GGlobal.ranVideoRewardVideoRate[1] * num;
         SList<ItemData> content = new SList<ItemData>(1);
         ItemData itemData = new ItemData();
