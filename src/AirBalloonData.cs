@@ -668,7 +668,7 @@ public class AirBalloonData:BaseData
 						// Sizes already match, so comparing each key here against the other map
 						// covers every entry.
 						int v1=dic.get(k);
-						if(v!=v1)
+						if(v!=v1 || !dic.contains(k))
 						{
 							return false;
 						}
