@@ -402,6 +402,10 @@ public class AirBalloonPart:PlayerBasePart
 				// The streak counts every win, including the one that finished a stage.
 				data.winningStreakNum++;
 				var taskIndex = data.winningTaskIndex;
+				if (taskIndex < 0)
+				{
+					return;
+				}
 				// winningTaskIndex selects both the needed win count and the reward from parallel
 				// pools.
 				var needWinningNum = mainConfig.winningNumPools[taskIndex];
