@@ -988,7 +988,7 @@ public class BattlePassNewSeasonPart:PlayerBasePart
 	{
 		int lastStage = GetStageIdByStarNum(functionId,lastStarNum);
 		int stage = GetStageIdByStarNum(functionId,totalStarNum);
-		GBattlePassStageRewardConfig.getGDic().forEachValue(config =>
+		GBattlePassNewStageRewardConfig.getGDic().forEachValue(config =>
 		{
 			// Logs each stage crossed since the last total, reported as stageId - 1. Going from 5
 			// stars (stage 1) to 35 stars (stage 3) logs 1 and 2.
