@@ -1219,8 +1219,8 @@ public class BattlePassProPart : PlayerBasePart
         }
 
         long maxStarNum = 0;
-        // getArr may be longer than the list, so this loop runs over its full Length, not size().
-        for (int i = 0; i < stageConfigList.getArr().Length; i++)
+        // getArr may be longer than the list, so this loop runs over size(), not its full Length.
+        for (int i = 0; i < stageConfigList.size(); i++)
         {
             var stageConfig = stageConfigList.getArr()[i];
             maxStarNum += stageConfig.starMaxNum;
