@@ -249,7 +249,7 @@ public class BeatBossData:BaseData
 				{
 					if((k=k1[i1])!=mv)
 					{
-						if(v1[i1]!=mData.totalDamages.get(k))
+						if(!mData.totalDamages.contains(k) || v1[i1]!=mData.totalDamages.get(k))
 							return false;
 					}
 				}
