@@ -268,7 +268,7 @@ public class BeatBossPart:PlayerBasePart
                         result.Rewards.add(cfg.rewardId);
                     }
                     Ctrl.log("打boss活动,打掉了一层血", curlv, cfg.bloodLv, cfg.rewardId);
-                    LogBeatBossHpReward(newCurlv,config.rewardId);
+                    LogBeatBossHpReward(cfg.bloodLv,cfg.rewardId);
                 }
             }
             result.State = BeatBossResultState.DropLayer;
