@@ -468,7 +468,7 @@ public class BingoPart:PlayerBasePart
             GBingoMainConfig cfg = GBingoMainConfig.getG(funcId);
             int currStage = GetCurrentStage(funcId);
             int consume = GBingoMainConfig.getStageCost(funcId, currStage);
-            if (hme.hrole.hasCurrency(cfg.scoreCurrency, consume))
+            if (consume >= 0 && hme.hrole.hasCurrency(cfg.scoreCurrency, consume))
             {
                 return true;
             }
