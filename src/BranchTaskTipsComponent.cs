@@ -27,6 +27,7 @@ public class BranchTaskTipsComponent : SceneTipsComponent
     {
         base.Destory();
         m_dic.Clear();
+        _ids.Clear();
     }
 
     public override void RefreshComponent()
@@ -84,6 +85,7 @@ public class BranchTaskTipsComponent : SceneTipsComponent
             m_dic[npcChapterId].SetActive(false);
             RemoveCurrentData(m_dic[npcChapterId]);
             m_dic.Remove(npcChapterId);
+            _ids.Remove(npcChapterId);
         }
     }
 
@@ -104,6 +106,7 @@ public class BranchTaskTipsComponent : SceneTipsComponent
                 RemoveCurrentData(m_dic[_ids[i]]);
                 m_dic.Remove(_ids[i]);
             }
+            _ids.RemoveAt(i);
         }
     }
 }
