@@ -15,6 +15,8 @@ public class BuildAnimControl : Singleton<BuildAnimControl>
     private Dictionary<int, Queue<IBuildAnim>> buildAnimPool = new Dictionary<int, Queue<IBuildAnim>>(BuildAnimConst.BuildItemExhibition - 1);
     //key : 动画索引 val:实例化的动画对象
     private Dictionary<int, IBuildAnim> currentAnim= new Dictionary<int, IBuildAnim>();
+    //下一个动画索引
+    private int nextAnimIndex = 0;
     //获取实例 先从对象池中getted 对象池中没有就创建
     private IBuildAnim GetBuildAnim(int animType)
     {
@@ -72,6 +74,17 @@ public class BuildAnimControl : Singleton<BuildAnimControl>
         // afterwards.
         buildAnimPool.Clear();
         currentAnim.Clear();
+        nextAnimIndex = 0;
+    }
+
+    //移除已释放实例的索引
+    private void RemoveAnimIndex(int index, IBuildAnim buildAnim)
+    {
+        IBuildAnim current;
+        if (currentAnim.TryGetValue(index, out current) && current == buildAnim)
+        {
+            currentAnim.Remove(index);
+        }
     }
 
     /// <summary>
@@ -96,8 +109,8 @@ public class BuildAnimControl : Singleton<BuildAnimControl>
         }
         buildAnim.Init(entity.gameObject, animPath,animName);
         // The index equals the number of animations started so far, e.g. the third gets 2. Entries
-        // are removed only by Clear, so indices stay unique until then.
-        int index = currentAnim.Count;
+        // are removed when an auto-destroyed instance is released or by Clear; indices stay unique until Clear.
+        int index = nextAnimIndex++;
         currentAnim.Add(index, buildAnim);
         // The strategy plays only after the entity's own clear animation has finished.
         entity.PlayClearAnim(
@@ -107,6 +120,7 @@ public class BuildAnimControl : Singleton<BuildAnimControl>
                     if (autoDestroy)
                     {
                         //销毁动画实例
+                        RemoveAnimIndex(index, buildAnim);
                         ReleaseBuildAnim(buildAnim);
                     }
                 });
@@ -139,7 +153,7 @@ public class BuildAnimControl : Singleton<BuildAnimControl>
             return -1;
         }
         buildAnim.Init(obj, animPath, animName);
-        int index = currentAnim.Count;
+        int index = nextAnimIndex++;
         currentAnim.Add(index, buildAnim);
         // The caller's callback runs before the instance is cleared and returned to the pool.
         buildAnim.Play(() => {
@@ -150,6 +164,7 @@ public class BuildAnimControl : Singleton<BuildAnimControl>
             //销毁动画实例
             if (autoDestroy)
             {
+                RemoveAnimIndex(index, buildAnim);
                 ReleaseBuildAnim(buildAnim);
             }
         });
