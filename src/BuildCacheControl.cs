@@ -60,10 +60,10 @@ public class BuildCacheControl : Singleton<BuildCacheControl>
 
     void LoadMaterial()
     {
-        // Only keys already present in cacheMaterial are loaded.
-        foreach (var kv in cacheMaterial)
+        // Loads each highlight material key into cacheMaterial.
+        foreach (var key in new[] { HEIGH_MATERIAL, HEIGH_DEFAULT_MATERIAL })
         {
-            LoadMaterial(kv.Key);
+            LoadMaterial(key);
         }
     }
     void LoadMaterial(string key)
