@@ -45,6 +45,12 @@ public class BuildClickAnimStrategy : IBuildAnim
     public void Interrpt(bool needComplete = true)
     {
         ClearAction();
+        if (needComplete)
+        {
+            if (obj != null)
+                obj.transform.localScale = originScale;
+            Complete();
+        }
     }
 
     void ClearAction()
