@@ -79,6 +79,7 @@ public class BuildEffectEntity : BuildEntityBase
             if (transform == null)
             {
                 Clear();
+                return;
             }
 
             if (timesection >= m_effectConfig.effectKeepTime)
@@ -109,6 +110,7 @@ public class BuildEffectEntity : BuildEntityBase
             if (transform == null)
             {
                 Clear();
+                return;
             }
 
             if (timesection >= m_effectConfig.hideTime)
