@@ -46,7 +46,7 @@ public class BuildItemAssetManager : Singleton<BuildItemAssetManager>
                 }
 
                 // An empty batch reports completion right away.
-                if (m_fastQueue.Count == fastCount)
+                if (m_fastQueue.Count == 0)
                 {
                     Singleton<BuildNewControl>.Instance.BuildLoadComplete();
                 }
@@ -136,7 +136,7 @@ public class BuildItemAssetManager : Singleton<BuildItemAssetManager>
     void StartInstantiateObj(int buildId, UnityEngine.Object obj)
     {
         BuildItemEntity buildItemEntity = Singleton<BuildNewControl>.Instance.GetBuildEntityById(buildId);
-        if (obj == null && buildItemEntity == null)
+        if (obj == null || !loaderDic.ContainsKey(buildId))
         {
             return;
         }
