@@ -60,7 +60,7 @@ public class BuildItemChangeProxy : Singleton<BuildItemChangeProxy>
             {
                 var entity = kv.Value;
                 // 避免销毁被替换过来的新地产
-                if (entity != null && roomEntity != null && entity.itemID != m_origin_ItemId || entity.buildingItemConfig != null)
+                if (entity != null && roomEntity != null && entity.itemID != m_origin_ItemId && entity.buildingItemConfig != null)
                 {
                     // 移除引用关系
                     roomEntity.RemoveItemEntity(entity.buildingItemConfig.id);
@@ -70,12 +70,14 @@ public class BuildItemChangeProxy : Singleton<BuildItemChangeProxy>
         }
         m_groupId = groupId;
         m_roomId = roomId;
+        currentSelectItemId = -1;
         // roomId must already be a key of RoomEntityDic; the null check below only covers a
         // registered room whose data has not arrived.
         roomEntity = Singleton<BuildNewControl>.Instance.RoomEntityDic[m_roomId];
         if (roomEntity == null)
         {
             // 界面加载过早，这里的服务器数据还没加载
+            m_groupId = -1;
             return;
         }
         // 保存场景设置区域列表
@@ -788,23 +790,25 @@ public class BuildItemChangeProxy : Singleton<BuildItemChangeProxy>
         }
         directbuildItemEntity.ExcuteBuildAction();
         
+        var changedEntity = directbuildItemEntity;
         TimeDriver.instance.setTimeOut(() =>
         {
             if (needHide)
             {
-                directbuildItemEntity.Visible = true;
+                changedEntity.Visible = true;
             }
             if (isNewBuild)
             {
                 // A null GameObject means the asset is still loading, so the create animation
                 // moves to BuildItemLoadComplete.
-                if (directbuildItemEntity.gameObject == null)
+                if (changedEntity.gameObject == null)
                 {
-                    directbuildItemEntity.assetLoadComplete += BuildItemLoadComplete;
+                    directbuildItemEntity = changedEntity;
+                    changedEntity.assetLoadComplete += BuildItemLoadComplete;
                 }
                 else
                 {
-                    Singleton<BuildAnimControl>.Instance.Play(directbuildItemEntity.gameObject,directbuildItemEntity.buildingItemConfig.createAnimId);
+                    Singleton<BuildAnimControl>.Instance.Play(changedEntity.gameObject,changedEntity.buildingItemConfig.createAnimId);
                 }
             }
             
