@@ -86,6 +86,7 @@ public class BuildItemExhibitionGroup : MonoBehaviour
                 }
                 timesection = 0;
                 m_currentIndex = 0;
+                m_isStarted = false;
                 exhibitionType = BuildItemExhibitionType.IsDelay;
                 return;
             }
@@ -102,6 +103,7 @@ public class BuildItemExhibitionGroup : MonoBehaviour
     }
     float timesection = 0;
     int m_currentIndex = 0;//现在播放到的节点
+    bool m_isStarted = false;
 
     // Update is called once per frame
     void Update()
@@ -110,19 +112,21 @@ public class BuildItemExhibitionGroup : MonoBehaviour
         {
             return;
         }
-        timesection += Time.deltaTime * Time.timeScale;
+        timesection += Time.deltaTime;
         if (exhibitionType == BuildItemExhibitionType.IsDelay && timesection >= delayTime)
         {
             exhibitionType = BuildItemExhibitionType.Playing;
             timesection = 0;
         }
         // While the current node's IsPlay returns false, no node is started or advanced.
-        if (exhibitionType == BuildItemExhibitionType.Playing && m_currentIndex < nodes.Length && nodes[m_currentIndex].IsPlay(Time.deltaTime * Time.timeScale))
+        if (exhibitionType == BuildItemExhibitionType.Playing && m_currentIndex < nodes.Length && nodes[m_currentIndex].IsPlay(Time.deltaTime))
         {
-            // timesection is exactly 0 only right after the delay ends, so this starts the first
-            // node. Later nodes are started below.
-            if (timesection == 0)
+            // The first node is started the first time it is ready to play. Later nodes are
+            // started below.
+            if (!m_isStarted)
             {
+                m_isStarted = true;
+                timesection = 0;
                 nodes[m_currentIndex].Play();
             }
             // Each node gets m_intervalTime before the next one starts, whether or not its own
