@@ -52,7 +52,7 @@ public class BuildItemExhibitionTileNode : BuildItemExhibitionBaseNode
         }
         // Ignores the time argument and keeps its own clock. Progress runs from 0 to 1 over
         // costTime seconds.
-        timesection += Time.deltaTime * Time.timeScale * speed;
+        timesection += Time.deltaTime * speed;
         if (timesection <= 1)
         {
             Vector2 curSize = Vector2.Lerp(startTile, endTile, timesection);
