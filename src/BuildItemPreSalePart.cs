@@ -421,12 +421,14 @@ public class BuildItemPreSalePart : PlayerBasePart
     /// </summary>
     public void OnBuyScore(int functionID, int curScore)
     {
-        _d.funcDataMap.get(functionID).curScore = curScore;
+        BuildItemPreSaleFunOneData scoreData = _d.funcDataMap.get(functionID);
+        int boughtScore = curScore - scoreData.curScore;
+        scoreData.curScore = curScore;
         hme.dispatch(GameEventType.BUILD_PRE_SALE_BUY_SCORE_SUC, functionID);
 
         GActivityBuildingItemPreSaleConfig config = GActivityBuildingItemPreSaleConfig.getG(functionID);
         //记录预售活动-confirm购ticket（对应确认按键）
-        ((EventLog)EventTracker.Instance()).Add(JsonConst.CLOVER_COST, curScore * config.buyScoreRate)
+        ((EventLog)EventTracker.Instance()).Add(JsonConst.CLOVER_COST, boughtScore * config.buyScoreRate)
             .Add(JsonConst.SCORE_GET, curScore)
             .LogEvent(EventLogType.PRESALE_SHOP_SCORE);
     }
