@@ -46,6 +46,8 @@ public class BuildLoadManager : Singleton<BuildLoadManager>
         if (string.IsNullOrEmpty(path))
             return;
         var bundle = AssetBundle.LoadFromFile(path);
+        if (bundle == null)
+            return;
         
         bundleCacheDic.Add(bundleName,bundle);
     }
@@ -175,12 +177,13 @@ public class BuildLoadManager : Singleton<BuildLoadManager>
         if (!assetCacheDic.ContainsKey(assetName))
             return;
         var bd = assetCacheDic[assetName];
-        // Counts references taken by GetObject. At zero the data is destroyed, but its entry stays
-        // in assetCacheDic.
+        // Counts references taken by GetObject. At zero the data is destroyed and its entry is
+        // removed from assetCacheDic.
         bd.depencyCount--;
         if (bd.depencyCount <= 0)
         {
             bd.Destory();
+            assetCacheDic.Remove(assetName);
         }
     }
 
@@ -280,7 +283,7 @@ public class BuildLoadManager : Singleton<BuildLoadManager>
         {
             //加入缓存
             var bd = new BuildLoad.BuildAssetCacheData(ld.assetName, request.asset, ld.assetType);
-            assetCacheDic.Add(ld.assetName, bd);
+            assetCacheDic[ld.assetName] = bd;
         }
 
         m_loadingAsync.Remove(op);
