@@ -468,7 +468,7 @@ public class BuildNewControl:Singleton<BuildNewControl>
                         if (groupConfig.buildingItemIDs == null || groupConfig.buildingItemIDs.Length == 0)
                         {
                             Ctrl.errorLog(string.Format("GBuildingItemGroupConfig 的 buildingItemIDs为空, id是{0}", groupConfig.id));
-                            return;
+                            continue;
                         }
 
                         // The group's first item is force-loaded hidden. The callback then
