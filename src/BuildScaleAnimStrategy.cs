@@ -47,6 +47,8 @@ public class BuildScaleAnimStrategy : IBuildAnim
     public void Interrpt(bool needComplete = true)
     {
         ClearAction();
+        if (needComplete)
+            Complete();
     }
 
     void ClearAction()
