@@ -62,8 +62,8 @@ namespace BuildingBehaviorTrigger
         {
             if (isAll)
             {
-                Roles = new RolesInfo[_npcNames.Count];
                 var npcIdList = Singleton<CharaterControl>.Instance.npcDic.ToList();
+                Roles = new RolesInfo[npcIdList.Count];
                 for (int i = 0; i < npcIdList.Count; i++)
                 {
                     Roles[i] = new RolesInfo();
