@@ -59,6 +59,7 @@ public class BuildingDayNightControl : Singleton<BuildingDayNightControl>
 		Singleton<CameraMoveControl>.Instance.dayNightPost.enabled = true;
 		timesection = 0f;
 		m_currentState = 1;
+		ClearTick();
 		tickIndex = ShineEngine.TimeDriver.instance.setUpdate(Update);
 	}
 
@@ -87,6 +88,7 @@ public class BuildingDayNightControl : Singleton<BuildingDayNightControl>
 		callback = cb;
 		timesection = 1f;
 		m_currentState = 2;
+		ClearTick();
 		tickIndex = ShineEngine.TimeDriver.instance.setUpdate(Update);
 	}
 
@@ -107,8 +109,9 @@ public class BuildingDayNightControl : Singleton<BuildingDayNightControl>
 	{
 		m_currentState = 0;
 		ClearTick();
-		callback?.Invoke();
+		Action cb = callback;
 		callback = null;
+		cb?.Invoke();
 	}
 
 	private void TickStartNight()
