@@ -144,6 +144,7 @@ public class BuildingEventSystem : Singleton<BuildingEventSystem>
 
         m_longBuildingEvent.EndLongClick(m_longClickObj);
         m_longClickObj = null;
+        m_longBuildingEvent = null;
     }
 
     private IDragEvent m_dragEvent;
