@@ -110,6 +110,12 @@ public class BuildingLevelUpComponent : SceneTipsComponent
 
         LoadControl.loadOne(GGlobal.fly_effect, delegate
         {
+            if (!m_dic.ContainsKey(groupId))
+            {
+                callback?.Invoke();
+                LoadControl.unloadOne(GGlobal.fly_effect);
+                return;
+            }
             GameObject flyObj = LoadControl.getAsset(GGlobal.fly_effect);
             // Parented to the bubble's parent with local values kept, so copying localPosition
             // starts the effect on the bubble.
@@ -123,7 +129,7 @@ public class BuildingLevelUpComponent : SceneTipsComponent
             // The arc midpoint is the halfway point raised 300 units. For example, start (0, 0, 0)
             // and end (400, 200, 0) give (200, 400, 0).
             pathPoints[1] = (pathPoints[0] + pathPoints[2]) / 2 + Vector3.up * 300;
-            flyObj.transform.DOLocalPath(pathPoints, 0.8f, PathType.Linear, PathMode.Full3D, 10).OnComplete(delegate
+            flyObj.transform.DOLocalPath(pathPoints, 0.8f, PathType.CatmullRom, PathMode.Full3D, 10).OnComplete(delegate
             {
                 // The effect is destroyed before the callback runs, and its asset is released
                 // after it.
