@@ -379,7 +379,7 @@ public class BuildingPart:PlayerBasePart
 
 		// Garbage-removal actions are queued ahead of the completion animation so the clearing
 		// plays first.
-		for (int i = 0; i < gg.completeActions.Length; i++)
+		for (int i = taskIndex - 1; i >= 0 && i < taskIndex && i < gg.completeActions.Length; i++)
 		{
 			for (int j = 0; j < gg.completeActions[i].Length; j++)
 			{
@@ -420,7 +420,7 @@ public class BuildingPart:PlayerBasePart
             HGameC.redPoint.refreshOne(RedPointConstType.BuildConstructNewBuild);
 		}
 
-		for (int i = 0; i < gg.completeActions.Length; i++)
+		for (int i = taskIndex - 1; i >= 0 && i < taskIndex && i < gg.completeActions.Length; i++)
 		{
 			for (int j = 0; j < gg.completeActions[i].Length; j++)
 			{
@@ -1393,8 +1393,8 @@ public class BuildingPart:PlayerBasePart
 			return;
 		}
 
-		initBuilding(config.roomId).buildingGroupMap.put(config.itemIndex, id);
 		OnRefreshBuildingItemSKin(config.roomId, config.itemIndex, id, groupLater, true);
+		initBuilding(config.roomId).buildingGroupMap.put(config.itemIndex, id);
 		unlockBuildingItem(id, fromItem, limitTime);
 	}
 
@@ -1443,7 +1443,7 @@ public class BuildingPart:PlayerBasePart
 				hme.hrole.addCurrency(CurrencyType.prosperity, config.prosperity, 231);
 			}
 
-			me.quest.taskEvent(125, new[] {_d.unlockItemSets.size()});
+			me.quest.taskEvent(125, new[] {_d.unlockItemSets.size() + 1});
 			EventTracker.Instance().Add("prosperity_way", 1)
 				.Add("prosperity_delta", config.prosperity)
 				.LogEvent("prosperity_add_prosperity");
@@ -2856,8 +2856,9 @@ public class BuildingPart:PlayerBasePart
 		// removes itself.
 		if (Singleton<BuildingTaskActionController>.Instance.isInTask)
 		{
+			if (!IsProsperityLvUp)
+				ListenIndex = hme.addListener(GameEventType.closeRefreshLonging, UnLockRoomAfterTask);
 			IsProsperityLvUp = true;
-			ListenIndex = hme.addListener(GameEventType.closeRefreshLonging, UnLockRoomAfterTask);
 		}
 		else
 		{
@@ -3170,6 +3171,10 @@ public class BuildingPart:PlayerBasePart
 			// Covers the case where neither animation runs and both flags are already set.
 			CheckCurrencyFlyEnd();
 			_curRewardId = -1;
+		}
+		else
+		{
+			_completeTaskStep.completeStep((int) HClassUtils.CompleteTaskStepType.FlyCurrency);
 		}
 	}
 
