@@ -41,8 +41,9 @@ public class BuildingRoomNightColorAction : BuildingTaskAction
         BuildingDayNightControl.Instance.StartNight(()=>
         {
             HGameUI.wordShow.show(1, content, keepTime);
-            TimeDriver.instance.setTimeOut(()=>
+            timeIndex = TimeDriver.instance.setTimeOut(()=>
             {
+                timeIndex = -1;
                 BuildingDayNightControl.Instance.EndNight(() =>
                 {
                     BuildingDayNightControl.Instance.Clear();
@@ -68,6 +69,11 @@ public class BuildingRoomNightColorAction : BuildingTaskAction
     public override void OnDestory()
     {
         // Clears the day/night state when the action is torn down.
+        if (timeIndex != -1)
+        {
+            TimeDriver.instance.clearTimeOut(timeIndex);
+            timeIndex = -1;
+        }
         BuildingDayNightControl.Instance.Clear();
     }
 
