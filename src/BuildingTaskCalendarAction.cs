@@ -42,7 +42,8 @@ public class BuildingTaskCalendarAction : BuildingTaskAction
         // this chain does not complete the action.
         Singleton<BuildingDayNightControl>.Instance.StartNight(()=>{
             HGameUI.storyCalendar.show(this.day_f,this.day_b,this.keepTime);
-            TimeDriver.instance.setTimeOut(() => {
+            timeIndex = TimeDriver.instance.setTimeOut(() => {
+                timeIndex = -1;
                 Singleton<BuildingDayNightControl>.Instance.EndNight(()=>{
                     HGameUI.storyCalendar.hide();
                     Singleton<BuildingDayNightControl>.Instance.Clear(); //全关
@@ -61,6 +62,12 @@ public class BuildingTaskCalendarAction : BuildingTaskAction
     }
     public override void OnDestory()
     {
+        if(timeIndex!=-1)
+        {
+            TimeDriver.instance.clearTimeOut(timeIndex);
+            timeIndex = -1;
+            HGameUI.storyCalendar.hide();
+        }
         // Clears the day-night state on teardown, whether or not the timed chain reached its own
         // Clear.
         Singleton<BuildingDayNightControl>.Instance.Clear();
