@@ -52,7 +52,10 @@ public class BuildingTaskNpcBehaviorAction:BuildingTaskAction
                     {
                         entity = Singleton<CharaterControl>.Instance.GetNpcEntityById(npcId, true);
                         // An npc created here has its AI set to Stop before it is subscribed.
-                        entity.AIStatus = CharaterAIStatus.Stop;
+                        if(entity != null)
+                        {
+                            entity.AIStatus = CharaterAIStatus.Stop;
+                        }
                     }else{
                         entity =  Singleton<CharaterControl>.Instance.GetNpcEntityById(npcId, true);
                     }
