@@ -126,6 +126,10 @@ public class BuildingTaskNpcSkinAction : BuildingTaskAction
             {
                 GWardrobeItemConfig gWardrobeItemConfig = GWardrobeItemConfig.GetGToB(characterConfig.defaultSkin[i], HGameC.player.hrole.IsUseNewRole());
                 // Each default skin id is mapped through GetGToB for the current role before use.
+                if (gWardrobeItemConfig == null)
+                {
+                    continue;
+                }
                 int _outFit_ = gWardrobeItemConfig.id;
                 if (realEquipMap != null && realEquipMap.contains(characterConfig.id))
                 {
