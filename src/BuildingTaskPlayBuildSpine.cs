@@ -26,7 +26,7 @@ public class BuildingTaskPlayBuildSpine : BuildingTaskAction
                 isVisible = actionConfig.actionParams[0][1]==1;
                 spineAnim = actionConfig.actionParamString;
             }
-            if(this.actionConfig.actionParams_1.Length>0)
+            if(this.actionConfig.actionParams_1.Length>1)
             {
                 isLoop = actionConfig.actionParams_1[1]==1;
             }
