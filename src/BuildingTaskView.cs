@@ -111,8 +111,8 @@ public class BuildingTaskView
 
 	private void OnClickTaskOK()
 	{
-		// Set before the star check, so it also stays set when stars are short and the star detail
-		// window opens; only Enter clears it.
+		// Set before the star check; cleared again when stars are short and the star detail
+		// window opens, and by Enter.
 		if (!_bIsInTask)
 		{
 			_bIsInTask = true;
@@ -133,6 +133,7 @@ public class BuildingTaskView
 				else
 				{
 					HGameUI.starDetail.Open(false, 1, GTextEnum.Star_detail_tips);
+					_bIsInTask = false;
 				}
 			}
 			else
@@ -148,6 +149,7 @@ public class BuildingTaskView
 				else
 				{
 					HGameUI.starDetail.Open(false, 1, GTextEnum.Star_detail_tips);
+					_bIsInTask = false;
 				}
 			}
 		}
