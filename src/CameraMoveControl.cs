@@ -287,7 +287,7 @@ public class CameraMoveControl : Singleton<CameraMoveControl>
         if (Singleton<GameStateMachine>.Instance.CurrentState == GGameState.AdventrueAction)
         {
             GBuildingSubMapMainConfig subMapConf = GBuildingSubMapMainConfig.getG(GGlobal.subMapId);
-            if (subMapConf.cameraPos.Length >= 2)
+            if (subMapConf.cameraPos.Length >= 3)
             {
                 SetPosition(subMapConf.cameraPos[0], subMapConf.cameraPos[2]);
                 return;
