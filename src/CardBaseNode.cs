@@ -322,14 +322,16 @@ public class CardBaseNode : BaseNode
 			_mouseInitStep = _scene.getGMapLevelConfig().mouseInitStep;
 			_mouseLastStep = _mouseInitStep;
 			// The returned index is kept for removeListener in dispose. It stays -1 for non-mouse
-			// cards. Only events whose key matches this card update _mouseInitStep; the running
-			// count _mouseLastStep is left alone.
+			// cards. Only events whose key matches this card update _mouseInitStep, the running
+			// count _mouseLastStep and its display.
 			mouseIndex = HGameC.player.addListener(510, (obj) =>
 			{
 				var param = obj as DIntData;
 				if (param == null) return;
 				if (nodeData.instanceID != param.key) return;
 				_mouseInitStep = param.value;
+				_mouseLastStep = param.value;
+				if (_mouseText != null) _mouseText.text = "" + param.value;
 			});
 		}
 	}
@@ -2577,10 +2579,10 @@ public class CardBaseNode : BaseNode
 			_extraMoveSeq.OnComplete(() =>
 			{
 				// The index is looked up again because the spare list may have shifted during the
-				// extra move. Only a positive index replaces the target; otherwise the target
+				// extra move. Only a non-negative index replaces the target; otherwise the target
 				// computed above stands.
 				index = _scene.GetSpareIndexByInstanceId(instanceID);
-				if (index > 0)
+				if (index >= 0)
 				{
 					var _offset = new Vector3(CardResource.SUB_CARD_SPACE_F * index, 0); 
 					_spareEndPos = CardResource.SPARE_NODE_CENTER_VECTOR3 - _offset;
@@ -2785,10 +2787,10 @@ public class CardBaseNode : BaseNode
 
 		stopAllTweener();
 
-		// The difference is in milliseconds and is clamped straight to a tween duration in
-		// seconds. Any value above 0.5 becomes 0.5 and a negative value becomes 0.1. For example,
-		// 120 elapsed gives 0.5.
-		float spareMoveTime = DateControl.getTimeMillis() - _spareMoveLastTime;
+		// The difference in milliseconds is converted to a tween duration in seconds. Any value
+		// above 0.5 becomes 0.5 and a negative value becomes 0.1. For example, 120 ms elapsed
+		// gives 0.12.
+		float spareMoveTime = (DateControl.getTimeMillis() - _spareMoveLastTime) / 1000f;
 		if (spareMoveTime > 0.5f)
 		{
 			spareMoveTime = 0.5f;
