@@ -122,7 +122,7 @@ public class CardBaseNodeShadow {
         } else {
             // Without shadows only the scale bounce is applied.
             moveDeskHandSequence.Insert(0, _cardBaseNode.transform.DOScale(midScale, ty1).SetEase(Ease.Linear));
-            moveDeskHandSequence.Insert(ty1, _cardBaseNode.transform.DOScale(endScale, ty1).SetEase(Ease.Linear));
+            moveDeskHandSequence.Insert(ty1, _cardBaseNode.transform.DOScale(endScale, ty2).SetEase(Ease.Linear));
         }
     }
 
