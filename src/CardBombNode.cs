@@ -93,6 +93,9 @@ public class CardBombNode: CardNumNode {
     public override void turnBackToFront(Action inMedAction = null, Action completeAction = null) {
         base.turnBackToFront(inMedAction, completeAction);
 
+        if(BombOver || _normalNum)
+            return;
+
         if (!_cardPropData.propGameObj.activeSelf) {
             _cardPropData.propGameObj.SetActive(true);
         }
