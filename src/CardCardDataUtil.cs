@@ -354,8 +354,8 @@ public class CardCardDataUtil
                 HGameC.playerSave.setBool(ConstData.RAN_VIDEO_REWARD_TRIGGER_BEFORE, true);
             }
 
-            // The comparison is inclusive, so a rate of 0 can still fire when the draw is 0.
-            if (MathUtils.randomInt(100) <= rate)
+            // The comparison is exclusive, so a rate of 0 never fires.
+            if (MathUtils.randomInt(100) < rate)
             {
                 HGameC.playerSave.setBool(ConstData.RAN_VIDEO_REWARD_PRE_TRIGGER, true);
                 print("小猪预触发");
