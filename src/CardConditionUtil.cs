@@ -292,7 +292,7 @@ public class CardConditionUtil : Singleton<CardConditionUtil>
     private int ranNightmareId(int[] levels)
     {
         string ids = HGameC.playerSave.getString(ConstData.NIGHTMARE_IDS);
-        string[] idsArray = ids.Split('_');
+        string[] idsArray = ids.Split(new[] { '_' }, StringSplitOptions.RemoveEmptyEntries);
         if (idsArray.Length == 0 || idsArray.Length >= levels.Length)
         {
             int i = MathUtils.randomInt(levels.Length);
