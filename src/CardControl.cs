@@ -586,7 +586,11 @@ public class CardControl
         // and only when a guide config exists. The 2000 ms delay runs before the video loads.
         if (_config.useType == 1 && localPlayedLevelGuid < _config.level && spineGuideConfig != null)
         {
-            TimeDriver.instance.setTimeOut(() => initGuideAnim(spineGuideConfig), 2000);
+            _initCardSceneTimeKey = TimeDriver.instance.setTimeOut(() =>
+            {
+                _initCardSceneTimeKey = -1;
+                initGuideAnim(spineGuideConfig);
+            }, 2000);
         }
         else
         {
@@ -815,6 +819,8 @@ public class CardControl
 		if (video == null)
 		{
 			Debug.Log("没有加载到视频");
+			clearPlayer();
+			initScene();
 			return;
 		}
 
@@ -840,6 +846,7 @@ public class CardControl
 		videoPlayer.loopPointReached += source =>
 		{
 			IsNotSkipGuid = false;
+			HGameC.playerSave.setString("game_spine_guide_level", _config.level.ToString());
 			clearPlayer();
 			initScene();
 		};
@@ -870,7 +877,13 @@ public class CardControl
 		if (videoPlayer != null)
 		{
 			videoPlayer.Stop();
+			RenderTexture videoTexture = videoPlayer.targetTexture;
 			videoPlayer.targetTexture = null;
+			if (videoTexture != null)
+			{
+				videoTexture.Release();
+				Object.Destroy(videoTexture);
+			}
 			videoPlayer.clip = null;
 			videoPlayer.gameObject.SetActive(false);
 			videoPlayer = null;
@@ -1096,6 +1109,10 @@ public class CardControl
 		roleSkinBack = GRoleSkinConfig.getG((int)RoleSkinType.Back, skinId);
 
 		string numNick = "Card_Back_1";
+		if (roleSkinBack != null)
+		{
+			numNick = roleSkinBack.name;
+		}
 
 		IntSet intSet = new IntSet();
 
