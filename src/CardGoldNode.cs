@@ -61,9 +61,9 @@ public class CardGoldNode : CardNumNode
 
         // Scaled at elimination, so the popup and the award both use the scaled value, e.g. 20
         // gold at rate 2 shows "x40".
-        _gold = (int)_gold * HGameC.player.hrole.getHPartData().enterRate;
+        int gold = (int)_gold * HGameC.player.hrole.getHPartData().enterRate;
 
-        HGameUI.gameInner.onAddGold(goldPos, _gold, "coinCard");
+        HGameUI.gameInner.onAddGold(goldPos, gold, "coinCard");
 
         // The effect sits 100 units below the card at 1.5x scale. It is destroyed and its asset
         // unloaded 1400 ms after loading.
@@ -73,7 +73,7 @@ public class CardGoldNode : CardNumNode
             _effectStarEliminate.transform.SetParent(_scene.desktopTrans);
             _effectStarEliminate.transform.localPosition = goldPos + new Vector3(0, -100);
             _effectStarEliminate.transform.localScale = Vector3.one * 1.5f;
-            _effectStarEliminate.transform.Find("star/Text_num").GetComponent<Text>().text = "x" + _gold;
+            _effectStarEliminate.transform.Find("star/Text_num").GetComponent<Text>().text = "x" + gold;
             SpineUtils.SetLayer(_effectStarEliminate.transform, 200);
 
             TimeDriver.instance.setTimeOut(() =>
