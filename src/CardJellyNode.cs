@@ -74,11 +74,12 @@ public class CardJellyNode : CardNumNode
             return;
         }
 
-        // canRemove is checked before a layer is taken. changeOneLayer runs whether or not the
-        // card was removed.
+        // canRemove is checked before a layer is taken. changeOneLayer runs only when the card
+        // was not removed.
         if(canRemove())
         {
             base.doEliminateOnce();
+            return;
         }
 
         changeOneLayer();
