@@ -385,7 +385,15 @@ public class CardLockerBook : CardLockerCloud
                 //如果被撤销的牌本身值大于第一张未点亮的牌，则第一张需要重新被锁上
                 if (index >= tOriginIndex)
                 {
-                    suitList.insert(index, allList.get(index));
+                    int tPos = 0;
+                    for (int j = 0; j < index; j++)
+                    {
+                        if (!lightList.contains(j))
+                        {
+                            tPos++;
+                        }
+                    }
+                    suitList.insert(tPos, allList.get(index));
                 }
                 else
                 {
@@ -456,7 +464,7 @@ public class CardLockerBook : CardLockerCloud
                 int tIndex = tNodeData.LockerNode.LightList[i];
                 posTrans.GetChild(tIndex).Find("bookdot").GetComponent<SkeletonGraphic>().AnimationState.SetAnimation(0, "xiaoshi", false);
                 lightList.add(tIndex);
-                suitList.remove(tIndex);
+                suitList.removeObj(allList[tIndex]);
             }
             //如果已经完成
             if (tNodeData.LockerNode.CheckIsComplete())
