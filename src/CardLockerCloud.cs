@@ -467,7 +467,7 @@ public class CardLockerCloud
             {
                 int tIndex = tNodeData.LockerNode.LightList[i];
                 lightList.add(tIndex);
-                suitList.remove(tIndex);
+                suitList.removeObj(allList[tIndex]);
             }
             refreshLock();
         }
@@ -525,9 +525,17 @@ public class CardLockerCloud
             lockerTag = -1;
         }
 
+        if (itemList != null)
+        {
+            for (int i = 0; i < itemList.Count; i++)
+            {
+                itemList[i].dispose();
+            }
+        }
+
         if (lockerObj != null)
         {
-            lockerObj = LoadControl.getAsset(CardResource.DOOR_LOCKER_PREFABS_PATH_S);
+            LoadControl.unloadOne(CardResource.DOOR_LOCKER_PREFABS_PATH_S);
             Object.Destroy(lockerObj);
             lockerObj = null;
         }
