@@ -135,7 +135,7 @@ public class CardMatchNode : CardBaseNode
         //先判断当前是否对应1、2组
         if (from is CardMatchNode switchNode)
         {
-            if (switchNode.orderGroup == this.orderGroup)
+            if (switchNode.getMatchGroup() == this.getMatchGroup())
             {
                 return true;
             }
