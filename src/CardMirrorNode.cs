@@ -363,6 +363,6 @@ public class CardMirrorNode : CardBaseNode
         {
             return;
         }
-        base.recordRestoreInfo(save);
+        base.recordRestoreInfo(save, isEliminate);
     }
 }
