@@ -278,9 +278,8 @@ public partial class CardNumConnectNode : CardNumNode
         clearHandles();
         // The handles are cleared first. A partner still on the desk goes through the black hole
         // too.
-        if (!isConnectCardInDesk())
-            return;
-        _scene.blackHoleRandomEliminate(connectCard);
+        if (isConnectCardInDesk())
+            _scene.blackHoleRandomEliminate(connectCard);
         SetRawObjActive(false);
         _moveState = MoveState.EndMove;
     }
@@ -591,6 +590,7 @@ public partial class CardNumConnectNode : CardNumNode
             {
                 playLeftRightShake2Anim();
                 connectCard.playLeftRightShake2Anim();
+                callback?.Invoke();
             });
         }
     }
