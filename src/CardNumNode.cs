@@ -323,7 +323,16 @@ public class CardNumNode:CardBaseNode
 
 		disoiseCrimp();
 
+		stopSuitChange();
+
+		if (_bowAndArrowSkeleton != null) {
+			LoadControl.unloadOne(CardResource.CARD_SKELETONGRAPHIC_PATH_S);
+			MonoBehaviour.Destroy(_bowAndArrowSkeleton.gameObject);
+		}
 		_bowAndArrowSkeleton = null;
+		if (_mirrorHideRoot != null) {
+			MonoBehaviour.Destroy(_mirrorHideRoot);
+		}
 		_mirrorHideRoot = null;
 		HGameC.player.removeListener(511, listenIndex);
 	}
