@@ -108,7 +108,7 @@ public class CardNumSpiderNode : CardNumNode
 
 	public override void restoreTurnBackToFront(Action inMedAction = null, Action completeAction = null)
 	{
-		base.restoreTurnBackToFront();
+		base.restoreTurnBackToFront(inMedAction, completeAction);
 		// Runs the median step directly, so a restored flip still triggers the spider turn.
 		turnBackToFrontMedian();
 		NodeBuffData buffData = getBuffData(_baseNodeData.buffID);
