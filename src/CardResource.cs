@@ -264,7 +264,7 @@ public static class CardResource
     public readonly static Vector2 UP_MIDDLE_PIVOT_VECTOR3 = new Vector2(1f, 1f);
     public readonly static Vector2 UP_MIDDLE_PIVOT_VECTOR4 = new Vector2(0f, 1f);
     public readonly static Vector2 LEFT_MIDDLE_PIVOT_VECTOR2 = new Vector2(0f, 0.5f);
-    public readonly static Vector2 RIGHT_MIDDLE_PIVOT_VECTOR2 = new Vector2(1f, 1f);
+    public readonly static Vector2 RIGHT_MIDDLE_PIVOT_VECTOR2 = new Vector2(1f, 0.5f);
     public readonly static Vector2 DOWN_MIDDLE_PIVOT_VECTOR2 = new Vector2(0.5f, 0f);
     public readonly static Vector2 CENTER_PIVOT_VECTOR2 = new Vector2(0.5f, 0.5f);
 
