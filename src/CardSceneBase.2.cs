@@ -245,6 +245,11 @@ public partial class CardSceneBase
                 break;
             case NodeType.COLLECT:
                 CardBaseNode lastNode = getTopHandNode();
+                if (lastNode == null)
+                {
+                    return false;
+                }
+
                 if (initiative && !node.matchClear(lastNode) && !HGameC.playerUtil.IsGmType())
                 {
                     clickNotMatchCard(node, lastNode);
