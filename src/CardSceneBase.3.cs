@@ -670,6 +670,14 @@ public partial class CardSceneBase
                     jokerNode.changeColor(MathUtils.randomInt(2) == 0 ? 1 : 2);
                 }
             }
+            else
+            {
+                if (HGameC.cardRecord.IsPlayBack)
+                {
+                    HGameC.cardRecord.ColorOrWildPropQueue.Dequeue();
+                }
+                jokerNode.changeColor(param);
+            }
 
             jokerNode.transform.DOScale(1, 0.5f).OnComplete(() =>
             {
@@ -700,7 +708,7 @@ public partial class CardSceneBase
         // Existing spare cards shift out before the chest card is created at index 0.
         for (int i = 0; i < _spareList.length(); i++)
         {
-            _nodeMap.get(_spareList.get(i)).moveFarAwayFromMain(i);
+            _nodeMap.get(_spareList.get(i)).moveFarAwayFromMain(i + 1);
         }
 
         CardBaseNode rewardNode = genNewSpareNode(streakRewardType, 0);
@@ -787,7 +795,7 @@ public partial class CardSceneBase
         if (_cardBombPart.isBombing)
         {
             _cardBombPart.setBombOver(AddRewardCard1);
-            yield return null;
+            yield break;
         }
 
         if (rewardSpareCards == null || rewardSpareCards.Length == 0)
