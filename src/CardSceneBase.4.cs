@@ -721,6 +721,7 @@ public partial class CardSceneBase
 		{
 			CardNodeData cardNodeData = spareNodeList[0].clone();
 			cardNodeData.initNumBig = -1;
+			cardNodeData.initNum = -1;
 			int animIndex = GetSpareStartAnimIndex();
 			_cardSceneData.genSpareNodeStartAnimPath2(ref cardNodeData, animIndex);
 			cardNodeData.type = ((isAddWild && l == speToZeroCardShowId) ? NodeType.JOKER : NodeType.Number);
