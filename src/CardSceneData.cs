@@ -36,6 +36,7 @@ public class CardSceneData
 
 
 	private SList<int> arraySpareCounts;
+	private int _cardCount;
 	
 	public void init(NodeInfoCollection data, GMapLevelConfig config, IndexMaker indexMaker)
 	{
@@ -126,6 +127,7 @@ public class CardSceneData
 			// nodes.
 			cardCount -= 2;//去掉加牌的两张牌
 		}
+		_cardCount = cardCount;
 		// Index i in InfoArray maps to a fresh instance ID. Every later lookup by layout index
 		// goes through _indexToInstanceID.
 		for (int i = 0; i < cardCount; ++i)
@@ -261,10 +263,10 @@ public class CardSceneData
 			_chestInfo = _data.chestArray[0];
 		}
 		
-		int nodeCount = _data.InfoArray.Length;
+		int nodeCount = _cardCount;
 		if (_data.trapArray != null)
 		{
-			// Traps are looked up starting at InfoArray.Length, which must equal the start index
+			// Traps are looked up starting at the card count, which must equal the start index
 			// used when their IDs were made in initInstanceID.
 			for (int i = nodeCount; i < _data.trapArray.Length+nodeCount; ++i)
 			{
@@ -1019,6 +1021,7 @@ public class CardSceneData
 		    var ranIndex = ranAll[numIndex][n];
 		    Ctrl.localLog("关卡数字目标位置:" + ranIndex);
 		    CardNodeData cardNodeData = (CardNodeData)_nodeDataMap.get(ranIndex);//取出节点
+		    int oldInitNum = cardNodeData.initNum;
 		    if (numTaskConfig.args[0] == 121)
 		    {
 			    int itemIndex = numTaskConfig.args[1 + numIndex];
@@ -1067,9 +1070,17 @@ public class CardSceneData
 			    // so later targets never share its chain.
 			    removeBottomNodes(cardNodeData, ref ranList2);
 			    removeUpperNodes(cardNodeData, ref ranList2);
+			    while (ranAll.size() > numIndex + 1)
+			    {
+				    ranAll.remove(ranAll.size() - 1);
+			    }
 			    ranAll.add(ranList2);
 
 			    isPlaced = randomOneTargetCard(numIndex + 1, targetNum, ranList);//一次只随机一个节点，如果找到了，就停止
+			    if (!isPlaced)
+			    {
+				    cardNodeData.initNum = oldInitNum;
+			    }
 
 		    }
 		    else
