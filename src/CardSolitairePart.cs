@@ -388,7 +388,7 @@ public class CardSolitairePart:PlayerBasePart
 		scoreToShow = (int)GGameUtils.ChinaRound(_lastPoints * HGameC.player.cardSolitaire.GetRealRate());
 
 		var needRate = GGlobal.cardSolitaireScoreChangeFlag;
-		// GetScoreGold defaults the bet to 1 when no row matches the ad layer and level.
+		// GetScoreGold defaults the bet to 0 when no row matches the ad layer and level.
 		var goldNum = needRate ? GetScoreGold(_lastPoints) : 0;
 
 		if (scoreToShow > 0)
@@ -472,7 +472,7 @@ public class CardSolitairePart:PlayerBasePart
 	{
 		int isTriggerAd = hme.advertise.getAdLayerType(CardSolitaireFuncId,AdvertiseType.gemAdGame);
 		int levelLevel = hme.hrole.getHPartData().levelLevel;
-		int num = 1;
+		int num = 0;
 		for (int i = 0; i < GGlobal.cardSolitairePointsTransfer.Length; i++)
 		{
 			var arr = GGlobal.cardSolitairePointsTransfer[i];
