@@ -60,7 +60,7 @@ public class CenterAlignComponent : MonoBehaviour
 		{
 			return;
 		}
-		this._textArray = GetComponentsInChildren<Text>();
+		this._textArray = GetComponentsInChildren<Text>(true);
 		foreach (Text text in this._textArray)
 		{
 
