@@ -594,8 +594,16 @@ public class CharaterControl : Singleton<CharaterControl>
 			HGameC.player.removeListener(PlayerChangeType.activity,_timeIndex2);
 			_timeIndex2 = -1;
 		}
-        // Live and cached entities are destroyed. Loading ones are only dropped from the
-        // dictionary.
+        // Live, cached and loading entities are destroyed. A loading entity that is also live is
+        // destroyed only once.
+        foreach (var pair in loadingNpcArray)
+        {
+            CharaterEntity live;
+            if (!m_npcs.TryGetValue(pair.Key, out live) || live != pair.Value)
+            {
+                pair.Value.OnDestory();
+            }
+        }
         foreach (var pair in m_npcs)
         {
             pair.Value.OnDestory();
@@ -626,6 +634,10 @@ public class CharaterControl : Singleton<CharaterControl>
                 m_npcs.Add(pair.Key, pair.Value);
                 this.checkTmpSkin();
             }
+            else if (m_npcs[pair.Key] != pair.Value)
+            {
+                pair.Value.OnDestory();
+            }
         }
         loadingNpcArray.Clear();
 
@@ -643,7 +655,7 @@ public class CharaterControl : Singleton<CharaterControl>
         {
             // Cache time is scaled by Time.timeScale, so at timeScale 0 nothing expires. At 60 fps
             // and timeScale 1, heroKeepTime 10 lasts about 600 frames.
-            pair.Value.keepTime -= Time.deltaTime * Time.timeScale;
+            pair.Value.keepTime -= Time.deltaTime;
             if (pair.Value.keepTime <= 0)
             {
                 waitingForRemoveNpcs.add(pair.Key);
