@@ -103,6 +103,8 @@ public class CharaterEntity : CharaterEntityNew, IBuildingEvent
         }
 
         ClearLoopBuildSpeak();
+        tweener?.Kill();
+        headTweener?.Kill();
 
         base.OnDestory();
     }
@@ -180,7 +182,7 @@ public class CharaterEntity : CharaterEntityNew, IBuildingEvent
 
         transform.position = targetPosition;
         transform.eulerAngles = rotation;
-        agent.Warp(m_targetPos);
+        agent.Warp(targetPosition);
     }
 
     /// <summary>
@@ -414,7 +416,21 @@ public class CharaterEntity : CharaterEntityNew, IBuildingEvent
         Renderer[] renderer = transform.GetComponentsInChildren<Renderer>(true);
         if (!needFade)
         {
+            if (tweener != null)
+            {
+                tweener.Kill();
+                SetEntityAlpha(renderer, Shader.PropertyToID("_Alpha"), 1);
+            }
+            if (!visible)
+            {
+                HGameUI.buildSpeak.Interrput(m_charaterConfig.id);
+                ClearLoopBuildSpeak();
+            }
             m_gameobject.SetActive(visible);
+            if (visible && m_aiStatus == CharaterAIStatus.Stop)
+            {
+                SetLoopBuildSpeak();
+            }
             return;
         }
         float startAlpha = visible ? 0 : 1;
