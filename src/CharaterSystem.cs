@@ -40,6 +40,7 @@ public class CharaterSystem : Singleton<CharaterSystem>
             {
                 CharaterEntityNew charaterEntity = CharaterFactoryNew.CreateCharater(npcId);
                 charaterEntity.assetLoadComplete = callback;
+                loadingNpcArray.Add(npcId, charaterEntity);
                 charaterEntity.LoadAsset();
                 return charaterEntity;
             }
