@@ -135,9 +135,10 @@ public class ChildCenterComponent1 : MonoBehaviour
 		float length = text.preferredWidth * text.transform.localScale.x;
 		// A wrapping text is capped at its rect width. With scale 1, preferred 300 and rect 200
 		// give 200.
-		if (text.horizontalOverflow == HorizontalWrapMode.Wrap && length > text.rectTransform.sizeDelta.x)
+		float width = text.rectTransform.sizeDelta.x * text.transform.localScale.x;
+		if (text.horizontalOverflow == HorizontalWrapMode.Wrap && length > width)
 		{
-			return text.rectTransform.sizeDelta.x;
+			return width;
 		}
 		return length;
 	}
