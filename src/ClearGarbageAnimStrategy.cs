@@ -13,6 +13,8 @@ public class ClearGarbageAnimStrategy : IBuildAnim
         //避免为空时没有回调
         if (obj == null)
         {
+            allRenders = null;
+            this.obj = null;
             Complete();
             return;
         }
@@ -28,6 +30,11 @@ public class ClearGarbageAnimStrategy : IBuildAnim
     public void Play(Action callback = null)
     {
         this.callback = callback;
+        if (allRenders == null)
+        {
+            Complete();
+            return;
+        }
         float alpha = 1f;
         // Fades every SpriteRenderer found at Init from alpha 1 to 0 over 0.4 s; alpha is not
         // restored afterwards, so the object stays invisible.
@@ -59,6 +66,8 @@ public class ClearGarbageAnimStrategy : IBuildAnim
             tweener.Kill();
         }
         obj = null;
+        allRenders = null;
+        callback = null;
     }
 
 }
