@@ -329,7 +329,7 @@ public class CommunityControl : Singleton<CommunityControl>
         {
             if(list[i] != null && list[i].instanceID == msgData.instanceID)
             {
-                CommunityMessagePlayerItemData playerMsg = (CommunityMessagePlayerItemData)msgData;
+                CommunityMessagePlayerItemData playerMsg = msgData as CommunityMessagePlayerItemData;
                 if(playerMsg == null)
                 {
                     break;
