@@ -187,9 +187,9 @@ public class CompleteDlcBuildTaskCWData:ClientOfflineWorkData
 		base.toRelease(pool);
 		
 		dlcId=0;
-		// args is set to 0, not -1. A reused pooled instance therefore starts with args 0, while a
-		// newly constructed one starts with -1.
-		args=0;
+		// args is set to -1, so a reused pooled instance starts with the same args as a newly
+		// constructed one.
+		args=-1;
 		
 	}
 }
