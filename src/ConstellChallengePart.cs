@@ -526,7 +526,7 @@ public class constellChallengePart : PlayerBasePart
 		int levelId = 0;
 		
 		// Returns 0 for the current or a later constellation and for one without data. Otherwise
-		// returns the first day from 1 to the total with no entry or not passed, or 0 when all are
+		// returns the first day from 0 to the total minus one with no entry or not passed, or 0 when all are
 		// passed.
 		int curChallengeId = GetChallengeId();
 		if (challengeId >= curChallengeId)
@@ -541,7 +541,7 @@ public class constellChallengePart : PlayerBasePart
 		
 		ConstellChallengeData data = _d.challengeDOMap.get(challengeId);
 		int days = GetTotalDays(challengeId);
-		for (int i = 1; i <= days; i++)
+		for (int i = 0; i < days; i++)
 		{
 			if (data.lvDOMap.contains(i))
 			{
