@@ -134,7 +134,10 @@ public class CreateCommunityRequest:HGameRequest
 		base.toRelease(pool);
 		// The badge is released into the same pool, so the request takes ownership of the object
 		// passed to create.
-		communityBadge.release(pool);
+		if(communityBadge!=null)
+		{
+			communityBadge.release(pool);
+		}
 		communityBadge=null;
 		isOpen=false;
 		name="";
