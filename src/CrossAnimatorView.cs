@@ -30,6 +30,7 @@ public class CrossAnimatorView : PostEffectViewBase
         maxRadius = Mathf.Max(Screen.width, Screen.height) / 2f;
         speed = (float)maxRadius / 0.5f;
         tempRadius = maxRadius;
+        protectTime = 0f;
         postEffect = go.GetComponent<CrossAnimtorPostEffect>();
         if (postEffect == null)
         {
@@ -113,6 +114,8 @@ public class CrossAnimatorView : PostEffectViewBase
 
             if (protectTime >= timeOut)
             {
+                TimeDriver.instance.clearUpdate(timeIndex);
+                timeIndex = -1;
                 CloseEffect();
             }
         }
