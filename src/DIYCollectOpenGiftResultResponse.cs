@@ -225,7 +225,7 @@ public class DIYCollectOpenGiftResultResponse:HGameResponse
 		try
 		{
 			var cfg = GDiyCollectionBoxConfig.getG(boxId);
-			if(cfg.consumables.key == 10)
+			if(success && cfg.consumables.key == 10)
 			{
 				// This check reads data.freeBoxMap before it is replaced below, so it sees counts
 				// from before this open. For example, with freeNum 2, a stored key of 1 is free
