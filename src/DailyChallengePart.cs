@@ -241,8 +241,8 @@ public class DailyChallengePart : PlayerBasePart
 	/// 初始化关卡数据
 	public void initDailyChallengeLevelLevel(int winTimes, IntList curLevelList)
 	{
-		// Always restarts the chain at its first level.
-		_d.dailyChallengeDO.winTimes = 0;
+		// Restores the chain at the given win count.
+		_d.dailyChallengeDO.winTimes = winTimes;
 		_d.dailyChallengeDO.curLevelList = curLevelList;
 	}
 
