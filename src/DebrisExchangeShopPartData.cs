@@ -597,7 +597,7 @@ public class DebrisExchangeShopPartData:BaseData
 									{
 										int v2=values2[i2];
 										
-										if(v2!=data2Map2.get(k2))
+										if(v2!=data2Map2.get(k2) || !data2Map2.contains(k2))
 											return false;
 									}
 								}
@@ -643,7 +643,7 @@ public class DebrisExchangeShopPartData:BaseData
 					{
 						long v=values[i];
 						
-						if(v!=data2Map.get(k))
+						if(v!=data2Map.get(k) || !data2Map.contains(k))
 							return false;
 					}
 				}
