@@ -405,8 +405,8 @@ public class DecorateControl : Singleton<DecorateControl>
 				{
 					initDecorateItems();
 					HGameC.player.dispatch(646);
-					decorating = false;
 				}
+				decorating = false;
 			});
 		}
 		else
@@ -1622,21 +1622,21 @@ public class DecorateControl : Singleton<DecorateControl>
 		var upLimit = border[2] + cameraLongOffset;
 		var downLimit = border[3] - cameraLongOffset;
 
-		if (targetPosition.x < leftLimit)
+		if (adjacent.x < leftLimit)
 		{
-			targetPosition.x = leftLimit;
+			adjacent.x = leftLimit;
 		}
-		else if (targetPosition.x > rightLimit)
+		else if (adjacent.x > rightLimit)
 		{
-			targetPosition.x = rightLimit;
+			adjacent.x = rightLimit;
 		}
-		if (targetPosition.z < upLimit)
+		if (adjacent.z < upLimit)
 		{
-			targetPosition.z = upLimit;
+			adjacent.z = upLimit;
 		}
-		else if (targetPosition.z > downLimit)
+		else if (adjacent.z > downLimit)
 		{
-			targetPosition.z = downLimit;
+			adjacent.z = downLimit;
 		}
 
 		CameraMoveControl.Instance.MoveToTargetPosition(adjacent, callback);
