@@ -652,7 +652,8 @@ public class DecorateItemEntity: BuildEntityBase, IDragEvent, IBuildingEvent
       {
           effectControl?.Clear();
           this.NpcEntity = null;
-          Singleton<DecorateControl>.Instance.RemoveDecorateItemByNpcId(decorateItemConfig.npcId, this);
+          if (decorateItemConfig != null)
+              Singleton<DecorateControl>.Instance.RemoveDecorateItemByNpcId(decorateItemConfig.npcId, this);
           this.Destroy();
           if (selectStateObj != null)
           {
