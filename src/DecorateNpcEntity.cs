@@ -47,6 +47,11 @@ public class DecorateNpcEntity : CharaterEntity
        
         if(!needFade)
         {
+            if (tweener != null)
+            {
+                tweener.Kill();
+                SetEntityAlpha(renderer, Shader.PropertyToID("_Alpha"), visible ? 1 : 0);
+            }
             m_gameobject.SetActive(visible);
             return;
         }
