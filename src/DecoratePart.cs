@@ -143,7 +143,8 @@ public class DecoratePart:PlayerBasePart
             instanceIds.add(instanceId);
         }
 
-        if (decorateAll(blockId, instanceIds, posDos, isPreview))
+        bool ret = decorateAll(blockId, instanceIds, posDos, isPreview);
+        if (ret)
         {
             DecorateAllItemCWData data = new DecorateAllItemCWData();
             data.blockId = blockId;
@@ -157,7 +158,7 @@ public class DecoratePart:PlayerBasePart
                 Singleton<DecorateControl>.Instance.RemoveRedPointByList(posDos);
             }
         }
-        callBack?.Invoke(true, instanceIds);
+        callBack?.Invoke(ret, instanceIds);
     }
 
     /// <summary>
