@@ -100,6 +100,7 @@ public class DecorateSpine : IDecorateInteractive
     public void Clear()
     {
         spine = null;
+        IsPlaying = false;
         TimeDriver.instance.clearTimeOut(timerId);
     }
 }
