@@ -22,6 +22,7 @@ public class DecorateTipsComponent: SceneTipsComponent
     {
         base.Destory();
         _dataMap.Clear();
+        _idList.Clear();
     }
 
     public override void RefreshComponent()
@@ -66,10 +67,16 @@ public class DecorateTipsComponent: SceneTipsComponent
         }
         // Removal waits for the unlock animation when one plays. A missing id still runs the
         // callback, so callers counting completions stay correct.
-        _dataMap[id].PlayHideSpine(id, () =>
+        var data = _dataMap[id];
+        data.PlayHideSpine(id, () =>
         {
-            _dataMap[id].SetActive(false);
-            RemoveCurrentData(_dataMap[id]);
+            if (!_dataMap.ContainsKey(id) || _dataMap[id] != data)
+            {
+                cb?.Invoke();
+                return;
+            }
+            data.SetActive(false);
+            RemoveCurrentData(data);
             _dataMap.Remove(id);
             _idList.Remove(id);
             cb?.Invoke();
@@ -117,6 +124,9 @@ public class DecorateTipsComponent: SceneTipsComponent
             _tipObj.SetActive(false);
             return;
         }
-        _tipObj.SetActive(isShow);
+        foreach (var item in _dataMap.Values)
+        {
+            item.transform.gameObject.SetActive(isShow);
+        }
     }
 }
