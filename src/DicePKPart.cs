@@ -139,7 +139,8 @@ public class DicePKPart : PlayerBasePart
 
 	public void OnLevelEndResponse(int functionId, int robotLevelId, bool isWin)
 	{
-		DicePkLevelEndRequest.create(functionId, robotLevelId, isWin).send();
+		DicePKData dicePKData = GetDicePKData(functionId);
+		dicePKData.robotLevelConfigId = 0;
 	}
 
 	public void ClearGuide()
