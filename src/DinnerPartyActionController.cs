@@ -88,7 +88,7 @@ public class DinnerPartyActionController : Singleton<DinnerPartyActionController
     }
 
     private readonly Dictionary<int, TaskActionGroup> _currentTaskGroup = new Dictionary<int, TaskActionGroup>();
-    private int _curTaskIndex;
+    private int _curTaskIndex = -1;
     public bool IsInTaskAction => _currentTaskGroup.Count > 0;
     public int ActionId;
     public bool IsInTask;
