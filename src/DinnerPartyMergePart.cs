@@ -112,7 +112,7 @@ public class DinnerPartyMergePart:PlayerBasePart
 
 	public override void onFunctionClose(int id)
 	{
-		Application.Quit();
+		closeFunc(id);
 	}
 
 	/// <summary>
