@@ -120,7 +120,10 @@ public class DinnerPartyMergeRoomControl:Singleton<DinnerPartyMergeRoomControl>
             return;
         
         if (CurrentData == null)
+        {
+            DinnerPartyMergeMainConfig = null;
             return;
+        }
 
         //先收起界面
         if (HGameC.scene.isSceneID(SceneType.Game) && HGameUI.gameOuter.NeedMoveOuter())
@@ -225,7 +228,10 @@ public class DinnerPartyMergeRoomControl:Singleton<DinnerPartyMergeRoomControl>
     {
         // The config is checked again because Destroy may have cleared it during the delay.
         if (DinnerPartyMergeMainConfig == null)
+        {
+            IsQuitting = false;
             return;
+        }
         
         HGameUI.sceneTips.ClearSceneTips();
         Singleton<CameraMoveControl>.Instance.cameraMove.ActiveBounce(true);
@@ -260,7 +266,11 @@ public class DinnerPartyMergeRoomControl:Singleton<DinnerPartyMergeRoomControl>
                 HGameUI.dinnerPartyMerge.hide();
                 
                 if (DinnerPartyMergeMainConfig == null)
+                {
+                    IsQuitting = false;
+                    HGameUI.loadScene.hideLoad();
                     return;
+                }
                 
                 SwitchRoomControl.QuitRoom(RoomId, () =>
                 {
@@ -376,6 +386,10 @@ public class DinnerPartyMergeRoomControl:Singleton<DinnerPartyMergeRoomControl>
                 buildItemEntity.Destroy();
                 callback?.Invoke();
             });
+        }
+        else
+        {
+            callback?.Invoke();
         }
     }
     
@@ -504,7 +518,10 @@ public class DinnerPartyMergeRoomControl:Singleton<DinnerPartyMergeRoomControl>
     private void ShowBuildEffect(BuildItemEntity buildItemEntity, Action callback)
     {
         if(string.IsNullOrEmpty(DinnerPartyMergeMainConfig.buildEffect))
+        {
+            callback?.Invoke();
             return;
+        }
             
         if(buildItemEntity == null)
             return;
