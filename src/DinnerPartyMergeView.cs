@@ -1550,6 +1550,7 @@ public class DinnerPartyMergeView
         var data = GetGridData(target.key, target.value);
         if (data == null)
         {
+            cb?.Invoke();
             return;
         }
 
@@ -1563,17 +1564,20 @@ public class DinnerPartyMergeView
             CheckBagJewelCount();
             if (config == null)
             {
+                cb?.Invoke();
                 return;
             }
 
             var rc = GCurrencyConfig.getG(Config.currencyId);
             if (rc == null)
             {
+                cb?.Invoke();
                 return;
             }
 
             if (config.conversionCurrencyNum <= 0)
             {
+                cb?.Invoke();
                 return;
             }
 
@@ -2413,9 +2417,10 @@ public class DinnerPartyMergeView
     private void CheckOrnament(Action cb = null)
     {
         // While the score flight for a completed task is running, further calls return at once and
-        // do not invoke their callback.
+        // only invoke their callback.
         if (checkOrnament)
         {
+            cb?.Invoke();
             return;
         }
         checkOrnament = true;
@@ -2435,6 +2440,7 @@ public class DinnerPartyMergeView
 
         if (_currentMergeTaskConfig == null)
         {
+            checkOrnament = false;
             cb?.Invoke();
             return;
         }
@@ -2469,7 +2475,7 @@ public class DinnerPartyMergeView
                 {
                     ConversionAll(() =>
                     {
-                        ShowFinalReward();
+                        ShowFinalReward(cb);
                     });
                 });
             });
@@ -3061,6 +3067,11 @@ public class DinnerPartyMergeView
     private void FlyScore(GameObject flyObj, Vector3 fromPos, Vector3 toPos, int num, Action cb = null)
     {
         if (num > 10) num = 10; // 只会飞10个碎片球
+        if (num <= 0)
+        {
+            cb?.Invoke();
+            return;
+        }
 
         for (var i = 0; i < num; i++)
         {
