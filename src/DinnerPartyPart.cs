@@ -62,7 +62,6 @@ public class DinnerPartyPart : PlayerBasePart
 
     public override void onFunctionClose(int id)
     {
-        UnityEngine.Application.Quit();
     }
 
     /// <summary>
@@ -607,7 +606,7 @@ public class DinnerPartyPart : PlayerBasePart
             return true;
         }
         this.hme.warnLog("晚宴活动,化妆了一个部位错误", funcId, itemId);
-        return true;
+        return false;
     }
 
     /// <summary>
