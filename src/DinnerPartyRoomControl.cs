@@ -92,7 +92,10 @@ public class DinnerPartyRoomControl : Singleton<DinnerPartyRoomControl>
             return;
         
         if (CurrentData == null)
+        {
+            DinnerPartyMainConfig = null;
             return;
+        }
         
         // If the outer game UI needs it, the camera is moved first to collapse that UI.
         if (HGameC.scene.isSceneID(SceneType.Game) && HGameUI.gameOuter.NeedMoveOuter())
@@ -307,6 +310,10 @@ public class DinnerPartyRoomControl : Singleton<DinnerPartyRoomControl>
                 callback?.Invoke();
             });
         }
+        else
+        {
+            callback?.Invoke();
+        }
     }
     
     //重新加载当前建筑面板建筑
@@ -438,16 +445,24 @@ public class DinnerPartyRoomControl : Singleton<DinnerPartyRoomControl>
     private void ShowBuildEffect(BuildItemEntity buildItemEntity, Action callback)
     {
         if(string.IsNullOrEmpty(DinnerPartyMainConfig.buildEffect))
+        {
+            callback?.Invoke();
             return;
+        }
             
         if(buildItemEntity == null)
+        {
+            callback?.Invoke();
             return;
+        }
 
         SList<GameObject> effList = new SList<GameObject>();
+        bool expired = false;
         LoadControl.loadOne(DinnerPartyMainConfig.buildEffect, () =>
         {
             try
             {
+                if (!expired)
                 foreach (SpriteRenderer uiImage in buildItemEntity.transform.GetComponentsInChildren<SpriteRenderer>())
                 {
                     Vector2 size = uiImage.size;
@@ -495,6 +510,7 @@ public class DinnerPartyRoomControl : Singleton<DinnerPartyRoomControl>
         // destroyed along with their parent compare equal to null and are skipped.
         TimeDriver.instance.setTimeOut(() =>
         {
+            expired = true;
             callback?.Invoke();
             foreach (GameObject eff in effList)
             {
