@@ -38,6 +38,7 @@ public class DinnerPartyTipsData : SceneTipsData
         }
         else
         {
+            _red.setActive(false);
             GDinnerPartyMergeTaskConfig mergeFoodConfig = _taskConfig as GDinnerPartyMergeTaskConfig;
             if (mergeFoodConfig != null)
             {
