@@ -307,8 +307,6 @@ public class DlcControl : Singleton<DlcControl>
             return;
         }
 
-        // The flag is cleared only when the new-area view finishes hiding.
-        _isUnlocking = true;
         HGameUI.dlcCheckPoint.hide();
         isGameOuterShowDlcView = false;
         // While a building task runs, the unlock waits for event 558.
@@ -338,6 +336,8 @@ public class DlcControl : Singleton<DlcControl>
         else
         {
             HGameC.playerSave.setBool("DlcUnLockOpen", true);
+            // The flag is cleared only when the new-area view finishes hiding.
+            _isUnlocking = true;
             HGameUI.dlcNewarea.Open2(false, dlcId);
             HGameUI.dlcNewarea.setHideOverCall(() =>
             {
@@ -458,7 +458,7 @@ public class DlcControl : Singleton<DlcControl>
                     if (charaterEntity==null)
                     {
                         Debug.LogError("当前所任务挂接的人物没有在场景中 ，任务id：" + config.id+" 人物ID:"+npcId);
-                        return;
+                        continue;
                     }
                     CharaterBuildTaskComponent taskCompoennt = charaterEntity.GetTopComponent<CharaterBuildTaskComponent>();
                     if (taskCompoennt?.DlcConfig==null)
