@@ -142,7 +142,10 @@ public class DlcIconComponent : SceneTipsComponent
 
         dlcIconDic[roomId].PlayNormalUnLockEffect(() =>
         {
-            dlcIconDic[roomId].SetActive(false);
+            if (dlcIconDic.ContainsKey(roomId))
+            {
+                dlcIconDic[roomId].SetActive(false);
+            }
         });
     }
 
