@@ -591,6 +591,10 @@ public class DlcPart:PlayerBasePart
         if (dlcData.acceptTasks.length() > 0)
         {
             me.debugLog("领取dlc完成奖励失败,任务没有全部完成");
+            if (result != null)
+            {
+                result(false);
+            }
             return;
         }
 
@@ -1451,6 +1455,10 @@ public class DlcPart:PlayerBasePart
                     {
                         Singleton<DlcControl>.Instance.ShowCurtainEnter(bdConfig.buildId);
                     });
+                }
+                else
+                {
+                    Singleton<DlcControl>.Instance.ShowCurtainEnter(bdConfig.buildId);
                 }
             });
         }
