@@ -118,7 +118,7 @@ public class DlcSceneRoomEntity : RoomEntity
     public void RefreshBuildItem(int buildId, int type)
     {
         var dlcSceneItemId = Singleton<DlcControl>.Instance.GetDlcSceneItemByDlcItemId(buildId);
-        if (dlcSceneItemId<0)
+        if (dlcSceneItemId<=0)
         {
             return;
         }
