@@ -220,14 +220,14 @@ public abstract class DoTweenBase : MonoBehaviour
     {
         Play();
         // Jumps to time seconds into the tweener and keeps playing from there.
-        m_tweener.Goto(time, true);
+        m_IntervalSequence.Goto(intervalTime + (delayTime > 0 ? delayTime : 0) + time, true);
     }
 
     public void Complete()
     {
         // Completing jumps the value to its end and fires onComplete. The sequence is then killed.
-        if(m_tweener != null && m_tweener.IsActive())
-            m_tweener.Complete();
+        if(m_IntervalSequence != null && m_IntervalSequence.IsActive())
+            m_IntervalSequence.Complete();
         // 杀死动画
         if (m_IntervalSequence != null)
             m_IntervalSequence.Kill();
