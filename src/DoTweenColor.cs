@@ -14,7 +14,7 @@ public class DoTweenColor : DoTweenBase
 
     protected override void Init()
     {
-        // m_grahpic is set only here, so the capture menu items depend on Awake having run.
+        // m_grahpic is set only here; the capture menu items look up the Graphic themselves when it is unset.
         m_grahpic = transform.GetComponent<Graphic>();
     }
 
@@ -44,12 +44,12 @@ public class DoTweenColor : DoTweenBase
     [ContextMenu("设置 '当前值' 到 '初始值'")]
     public override void SetCurrentValueToStart()
     {
-        startColor = m_grahpic.color;
+        startColor = (m_grahpic != null ? m_grahpic : GetComponent<Graphic>()).color;
     }
 
     [ContextMenu("设置 '当前值' 到 '结束值'")]
     public override void SetCurrentValueToEnd()
     {
-        endColor = m_grahpic.color;
+        endColor = (m_grahpic != null ? m_grahpic : GetComponent<Graphic>()).color;
     }
 }
