@@ -595,6 +595,7 @@ public partial class DreamFloristPart : PlayerBasePart
         HGameC.player.system.saveKeepInt(859002, 0);
         HGameC.player.system.saveKeepInt(859003, 0);
         HGameC.player.system.saveKeepInt(859004, 0);
+        HGameC.player.system.saveKeepInt(859005, 0);
         HGameC.player.system.saveKeepInt(859006, 0);
     }
 
@@ -778,6 +779,10 @@ public partial class DreamFloristPart : PlayerBasePart
     void ClearOrderCacheData(int functionId)
     {
         Ctrl.localLog(string.Format("梦想花店{0}清除缓存数据", functionId.ToString()));
+        if (_orderCacheDatas != null)
+        {
+            _orderCacheDatas.Remove(functionId);
+        }
         HGameC.playerSave.setString(DreamFloristUtil.GetOrderCacheDefine(functionId), "");
     }
 
