@@ -400,7 +400,7 @@ public class EatChickenPart : PlayerBasePart
                 data.curScore += curNeedScore > scoreRate ? scoreRate : curNeedScore;
                 // This stamp breaks ties in championship ranking and gives the player's finish
                 // time in analytics.
-                if ((data.curScore >= danGradingConfig.scoreLimit || data.enterLevelNum >= danGradingConfig.enterLevelLimit))
+                if ((data.curScore >= danGradingConfig.scoreLimit || (danGradingConfig.enterLevelLimit > 0 && data.enterLevelNum >= danGradingConfig.enterLevelLimit)))
                 {
                     EatChickenMemberData memberData = getPlayerMemberData(data.memberList);
                     if (memberData != null)
@@ -515,7 +515,7 @@ public class EatChickenPart : PlayerBasePart
                     return true;
                 }
 
-                if (eatChickenData.enterLevelNum >= config.enterLevelLimit)
+                if (config.enterLevelLimit > 0 && eatChickenData.enterLevelNum >= config.enterLevelLimit)
                 {
                     return true;
                 }
