@@ -78,6 +78,11 @@ public class EggCointTipsData : SceneTipsData
             {
                 LoadControl.loadOne(GGlobal.coin_spine, () =>
                 {
+                    if (index >= 4)
+                    {
+                        LoadControl.unloadOne(GGlobal.coin_spine);
+                        return;
+                    }
                     var obj = LoadControl.getAsset(GGlobal.coin_spine) as GameObject;
                     InitGameObject(obj);
                     flyObj[index] = obj;
