@@ -325,7 +325,7 @@ public class EmigratedCompetitionPart : PlayerBasePart
             int starToScoreRate = groupConfig.starToScoreRate;
 
             int addStarScore = addStarNum / starToScoreRate;
-            data.curScore = curScore;
+            data.curScore += addStarNum;
             
             long nowTime = DateControl.getTimeMillis();
             if (data.curScore >= groupConfig.maxScore)
@@ -395,9 +395,9 @@ public class EmigratedCompetitionPart : PlayerBasePart
         }
         GEmigratedCompetitionMainConfig config = GEmigratedCompetitionMainConfig.getG(functionId);
 
-        // Types 2 and 3 hide the tips once the reward is claimed at full score or the time limit
+        // Types 1 to 3 hide the tips once the reward is claimed at full score or the time limit
         // runs out. The other types hide them once the new completion rule is met.
-        if (config.type == 2 || config.type == 2
+        if (config.type == 1 || config.type == 2
         || config.type == 3)
         {
             if (this.CheckIsReceiveReward(functionId) && this.CheckIsMaxScore(functionId))

@@ -46,6 +46,32 @@ public class Jobs21PartQbTests
 		Assert.Equal("10",re[2]);
 		Assert.Equal("",re[1]);
 	}
+
+	/// <summary>The server's clover exchange past the group's maximum score (100) leaves the score at the maximum.</summary>
+	[Fact]
+	public void TheCloverExchangeStopsAtTheMaximumScore()
+	{
+		string folder=Path.Combine(Path.GetTempPath(),"Jobs21PartQbTests-"+Guid.NewGuid().ToString("N"));
+		string saved=Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH");
+		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",folder);
+		string[] re;
+
+		try
+		{
+			Assembly self=new JobsBoardGamesTests.StartContext().LoadFromAssemblyPath(typeof(Jobs21PartQbTests).Assembly.Location);
+			re=(string[])self.GetType("PartQbRun").GetMethod("commands").Invoke(null,new object[]{JobsShopRun.toHall+JobsShopRun.entries
+				+"!online\nentry activity_emigratedCompetition\nwait 60\n"
+				+"!resp "+ReReceiveEmigratedCompetitionJoinActivityResponse.dataID+" i:63001 l:"+DateTimeOffset.UtcNow.ToUnixTimeMilliseconds()+" i:1 i:1 n:1 i:"+EmigratedCompetitionMemberData.dataID+" i:36 i:1 i:1 i:1 i:0 i:0 l:0 i:0 i:0 i:0\n"
+				+"wait 30\n!resp "+RefreshEmigratedCompetitionStarScoreResponse.dataID+" i:63001 i:150\nwait 10\n"});
+		}
+		finally
+		{
+			Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",saved);
+		}
+
+		Assert.Equal("100",re[2]);
+		Assert.Equal("",re[1]);
+	}
 }
 
 /// <summary>JobsShopRun's start, then the player's score in the old competition; loaded by Jobs21PartQbTests.</summary>
