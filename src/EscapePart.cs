@@ -182,9 +182,9 @@ public class EscapePart:PlayerBasePart
         }
 
         long now = hme.getTimeMillis();
-        // A failed run reports open before any time check, so the failure screen can still be
-        // shown.
-        if (IsFail(funcId))
+        // Outside the join check, a failed run reports open before any time check, so the failure
+        // screen can still be shown.
+        if (!isCheckJoin && IsFail(funcId))
         {
             return true;
         }
