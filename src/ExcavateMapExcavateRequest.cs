@@ -117,8 +117,11 @@ public class ExcavateMapExcavateRequest:HGameRequest
 		funcId=0;
 		// Released to the pool before the reference is dropped, since the object cannot be reached
 		// after nulling.
-		position.release(pool);
-		position=null;
+		if(position!=null)
+		{
+			position.release(pool);
+			position=null;
+		}
 	}
 
 	/// <summary>
