@@ -265,7 +265,7 @@ public class BuildItemNode_Spine : BuildItemNodeBase
 		// The red channel is divided out and handed to the shader as brightness. For example,
 		// (0.5, 0.4, 0.3) becomes (1, 0.8, 0.6).
 		float brightness = color.r;
-		Color tempCurColor =  new Color(color.r / brightness,color.g / brightness,color.b / brightness, color.a);
+		Color tempCurColor = brightness != 0f ? new Color(color.r / brightness,color.g / brightness,color.b / brightness, color.a) : color;
 		
 			
 		m_skeletonAnimation.skeleton.SetColor(tempCurColor);
