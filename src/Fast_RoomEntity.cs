@@ -151,7 +151,10 @@ public class Fast_RoomEntity: RoomEntity
 				    GBuildingItemGroupConfig groupConfig = GBuildingItemGroupConfig.getG(RoomId,groupId);
 				    if (groupConfig.oldBuildItem > 0)
 				    {
-					    garbageIDArray.Add(groupConfig.oldBuildItem);
+					    if (!GBuildingItemConfig.getG(groupConfig.oldBuildItem).needHide)
+					    {
+						    garbageIDArray.Add(groupConfig.oldBuildItem);
+					    }
 				    }
 			    }
 		    }
