@@ -194,7 +194,6 @@ public class FriendMomentsPart:PlayerBasePart
         }
         else
         {
-            _d.completeMomentIDList.add(id);
             onAddFriendMomentPlayerID(id);
         }
     }
