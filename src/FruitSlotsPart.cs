@@ -180,7 +180,7 @@ public class FruitSlotsPart : PlayerBasePart
                     }
                 }
             });
-            if (hme.hactivity.checkCanJoinActivity(38, false))
+            if (hme.hactivity.checkCanJoinActivity(38, false) && _d.functionDataMap.contains(95))
             {
                 doRefreshFun(levelConfig.difficultyType, 95);
             }
