@@ -117,7 +117,7 @@ public class FunEventGroupPart:PlayerBasePart
                             {
                                 me.send(RefreshFunEventGroupRequest.create());
                             }
-                            else
+                            else if (!list[i].closeFunctionIDs.contains(config.functionArgs[0]))
                             {
                                 // 没有网络直接调用关闭的流程
                                 onCloseFunEventGroupItem(config.groupIndex,config.id,config.functionArgs[0]);
