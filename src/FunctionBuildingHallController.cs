@@ -119,8 +119,11 @@ public class FunctionBuildingHallController : Singleton<FunctionBuildingHallCont
             if (lastID > 0)
             {
                 BuildItemEntity lastEntity = Singleton<BuildNewControl>.Instance.GetBuildEntityById(lastID);
-                lastEntity.roomEntity.RemoveItemEntity(lastEntity.itemID);
-                lastEntity.Destroy();
+                if (lastEntity != null)
+                {
+                    lastEntity.roomEntity.RemoveItemEntity(lastEntity.itemID);
+                    lastEntity.Destroy();
+                }
             }
         }
         else
@@ -198,9 +201,12 @@ public class FunctionBuildingHallController : Singleton<FunctionBuildingHallCont
                         GUIControl.setTouchEnabled(true);
                         Singleton<BuildingInputSystem>.Instance.ForbidInput(false);
                         HGameUI.gameOuter.SetWaitStage(false); 
-                        // The deferred path always shows the claim tip. The already-loaded path
-                        // below shows it only when IsCanReward is true.
-                        HGameUI.sceneTips.SetBuildingLevelUpVisible(currentItemEntity.buildingItemConfig.itemIndex, true);
+                        // Like the already-loaded path below, the claim tip is shown only when
+                        // IsCanReward is true.
+                        if (HGameC.player.functionBuildingLevelUP.IsCanReward(currentItemEntity.buildingItemConfig.itemIndex))
+                        {
+                            HGameUI.sceneTips.SetBuildingLevelUpVisible(currentItemEntity.buildingItemConfig.itemIndex, true);
+                        }
                     });
                 });
             };
@@ -445,9 +451,6 @@ public class FunctionBuildingHallController : Singleton<FunctionBuildingHallCont
         sequence.Append(obj.transform.DOLocalMove(end, 0.5f)).OnComplete(() =>
         {  
             GGameC.touch.SetBuildingAndUITouchEnable(true);
-            HGameUI.commonColumn.AddDynamicGold();
-            HGameUI.commonColumn.PlayGoldScaleAnim();
-            HGameUI.commonColumn.PlayGoldEffect();
             obj.SetActive(false);
             GameObject.Destroy(obj);
         });
