@@ -273,7 +273,7 @@ public class GGameSubsectionRankOneData:BaseData
 					{
 						int playerRankMap_v=playerRankMap_valueArr[playerRankMap_i];
 						int playerRankMap_v1=playerRankMap_table1.get(playerRankMap_k);
-						if(playerRankMap_v!=playerRankMap_v1)
+						if(playerRankMap_v!=playerRankMap_v1 || !playerRankMap_table1.contains(playerRankMap_k))
 							return false;
 					}
 				}

@@ -217,6 +217,14 @@ namespace ShineEngine
 		}
 
 		/// <summary>
+		/// 是否包含键
+		/// </summary>
+		public bool contains(long key)
+		{
+			return indexOf(key)>=0;
+		}
+
+		/// <summary>
 		/// 取值(没有返回defaultValue)
 		/// </summary>
 		public int getOrDefault(long key,int defaultValue=default(int))
