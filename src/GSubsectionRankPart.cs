@@ -166,11 +166,11 @@ public class GSubsectionRankPart:PlayerBasePart
 		//获取旧排名
 		int oldRank = HGameC.playerSave.getInt(functionId * 1000 + NewRankSaveFlag);
 		int rank = tool.getRankData().rank;
-		// A larger rank number gives a positive delta, rank - oldRank.
-		if (rank > oldRank)
+		// A smaller rank number than a saved one gives a positive delta, oldRank - rank.
+		if (oldRank > 0 && rank > 0 && rank < oldRank)
 		{
 			hme.subsectionRank.deltaRankMap.clear();
-			hme.subsectionRank.deltaRankMap.put(functionId, rank - oldRank);
+			hme.subsectionRank.deltaRankMap.put(functionId, oldRank - rank);
 		}
 		HGameC.playerSave.setInt(functionId * 1000 + OldRankSaveFlag,oldRank);
 		HGameC.playerSave.setInt(functionId * 1000 + NewRankSaveFlag,rank);

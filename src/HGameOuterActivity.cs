@@ -797,12 +797,12 @@ public class HGameOuterActivity
 
                 if (hme.subsectionRank.isOnlySubSectionActivityAndWinning(activityClass.afId))
                 {
-                    // Plays once per positive rank change. The number tweens from rank minus delta
-                    // up to rank over 0.5 s. Example: rank 5 with delta 3 counts 2 to 5. Resetting
-                    // the delta to 0 when the scale ends stops it replaying on the next rebind.
+                    // Plays once per rank improvement. The number tweens from rank plus delta (the
+                    // old rank) down to rank over 0.5 s. Example: rank 2 with delta 3 counts 5 to 2.
+                    // Resetting the delta to 0 when the scale ends stops it replaying on the next rebind.
                     if (ndelta != 0 && ndelta > 0)
                     {
-                        int current = rank - ndelta;
+                        int current = rank + ndelta;
                         DOTween.To(() => current, val => { element.Text_rank.setText(string.Format("{0}", val)); },
                             rank, 0.5f);
                         var seq = DOTween.Sequence();
