@@ -251,7 +251,7 @@ public class EnterLevelBetShowTool
 		SetPercent(mat, _bet2LockState && bet >= 2 ? 1 : 0);
 
 		Material mat3 = _enterLevelBet.bet_x3_over.image.material;
-		SetPercent(mat3, _bet2LockState && bet >= 3 ? 1 : 0);
+		SetPercent(mat3, _bet3LockState && bet >= 3 ? 1 : 0);
 
 		Material mat4 = _enterLevelBet.bet_x4_over.image.material;
 		SetPercent(mat4, bet >= 4 ? 1 : 0);
