@@ -328,7 +328,7 @@ namespace src.game.view.tool
 
         protected override void refreshOverDateTime(long lastTime)
         {
-            _model.Text_time.setString(TimeUtil.ConvertLongToDateTime(lastTime).ToString("hh:mm:ss"));
+            _model.Text_time.setString(TimeUtil.ConvertLongToDateTime(lastTime).ToString("HH:mm:ss"));
         }
 
         protected override void refreshIcon(string smallIcon, string bigIcon)
@@ -543,11 +543,11 @@ namespace src.game.view.tool
 
         private void ClearChangeAnim()
         {
-            // Killing the transform's tweens without completing them stops the first scale tween's
-            // callback. So the icon swap and the reset of _needChangeAnim are skipped when the
-            // slot is refreshed mid-animation.
-            _model.transform.DOKill();
-            _changeAnimSequence?.Kill();
+            // The transform's tweens and the sequence are completed when killed, so the icon swap,
+            // the reset of _needChangeAnim and the final scale still apply when the slot is
+            // refreshed mid-animation.
+            _model.transform.DOKill(true);
+            _changeAnimSequence?.Kill(true);
             _changeAnimSequence = null;
         }
 
