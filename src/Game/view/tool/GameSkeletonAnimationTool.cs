@@ -31,8 +31,12 @@ namespace src.game.view.tool
 
 		public void Dispose()
 		{
-			// Releases the asset for the last id passed to ShowNpc(int).
-			LoadControl.unloadOne(GGameNPCConfig.getG(this._gameNpcId).path);
+			// Releases the asset for the last path loaded by ShowNpc.
+			if (string.IsNullOrEmpty(this._resPath))
+			{
+				return;
+			}
+			LoadControl.unloadOne(this._resPath);
 		}
 
 		public void ShowNpc(int gameNpcId, string idle = "", Action callback = null)
@@ -71,12 +75,6 @@ namespace src.game.view.tool
 
 		private void OnNpcSpineOver()
 		{
-			// With no idle name, the loaded asset is never assigned and the show callback never
-			// runs.
-			if (string.IsNullOrEmpty(this._idle))
-			{
-				return;
-			}
 			SkeletonDataAsset skeletonDataAsset = (SkeletonDataAsset)LoadControl.getResource(this._resPath);
 			this._showSpine.skeletonDataAsset = skeletonDataAsset;
 			// The overwrite flag rebuilds the skeleton so the newly assigned data asset takes
@@ -86,12 +84,15 @@ namespace src.game.view.tool
 			{
 				return;
 			}
-			if (this._showSpine.AnimationState.Data.SkeletonData.FindAnimation(this._idle) == null)
+			if (!string.IsNullOrEmpty(this._idle))
 			{
-				Ctrl.errorLog("缺少spine动画," + this._idle);
-				return;
+				if (this._showSpine.AnimationState.Data.SkeletonData.FindAnimation(this._idle) == null)
+				{
+					Ctrl.errorLog("缺少spine动画," + this._idle);
+					return;
+				}
+				this._showSpine.AnimationState.SetAnimation(0, this._idle, true);
 			}
-			this._showSpine.AnimationState.SetAnimation(0, this._idle, true);
 			Action showHandle = this._showHandle;
 			if (showHandle == null)
 			{
@@ -104,10 +105,10 @@ namespace src.game.view.tool
 		{
 			if (string.IsNullOrEmpty(spineAnimName))
 			{
-				// An empty name invokes the handler stored by an earlier call. The callback passed
+				// An empty name invokes the callback passed here. The callback passed
 				// here is not stored.
 				Ctrl.errorLog("缺少spine动画," + spineAnimName);
-				Action playAniHandler = this._playAniHandler;
+				Action playAniHandler = callback;
 				if (playAniHandler == null)
 				{
 					return;
@@ -135,6 +136,7 @@ namespace src.game.view.tool
 					this._idle = idle;
 					// The handler removes itself on the first Complete. A looping animation
 					// therefore hands back to idle after its first cycle when an idle name is set.
+					this._showSpine.AnimationState.Complete -= this.NpcSpinePlayAniComplete;
 					this._showSpine.AnimationState.Complete += this.NpcSpinePlayAniComplete;
 					return;
 				}
