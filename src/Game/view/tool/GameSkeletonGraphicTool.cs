@@ -33,6 +33,12 @@ namespace src.game.view.tool
 				this._playCache.callback = null;
 				this._playCache = null;
 			}
+			if (this._showSpine != null && this._showSpine.AnimationState != null)
+			{
+				this._showSpine.AnimationState.Complete -= this.NpcSpinePlayAniComplete;
+			}
+			this._playAniHandler = null;
+			this.ClearNpcShowTweener();
 		}
 
 		public void SetActive(bool active)
@@ -135,9 +141,9 @@ namespace src.game.view.tool
 			this._isLoadComplete = true;
 			if (this._playCache != null)
 			{
-				// A cached play takes precedence over the idle animation. The replay recomputes
-				// isContinue as !isLoop instead of using the cached value.
-				this.NpcSpinePlayAni(this._playCache.spineAnimName, this._playCache.isLoop, this._playCache.callback);
+				// A cached play takes precedence over the idle animation. The replay uses the cached
+				// isContinue value.
+				this.PlaySpineAni(this._playCache.spineAnimName, this._playCache.isLoop, this._playCache.isContinue, this._playCache.callback);
 				this._playCache = null;
 				Action showHandle = this._showHandle;
 				if (showHandle == null)
@@ -215,7 +221,7 @@ namespace src.game.view.tool
 			if (string.IsNullOrEmpty(spineAnimName))
 			{
 				Ctrl.errorLog("缺少spine动画," + spineAnimName);
-				Action playAniHandler = this._playAniHandler;
+				Action playAniHandler = callback;
 				if (playAniHandler == null)
 				{
 					return;
@@ -241,6 +247,7 @@ namespace src.game.view.tool
 				else
 				{
 					this._showSpine.AnimationState.SetAnimation(0, spineAnimName, isLoop);
+					this._showSpine.AnimationState.Complete -= this.NpcSpinePlayAniComplete;
 					this._showSpine.AnimationState.Complete += this.NpcSpinePlayAniComplete;
 					return;
 				}
