@@ -225,7 +225,7 @@ public class ItemCommonShowTool : ItemShowTool
             var minute = 0;
             // The per-item time × count, in minutes. For example, 1800 × 2 / 60 shows "60m". It is
             // never switched to hours.
-            minute = itemConfig.getTreasureHuntDoubleBuffTime() * num / 60;
+            minute = itemConfig.getTreasureHuntDoubleBuffTime() * num * numCoefficient / 60;
             _model.downText.setText(minute.ToString() + "m");
         }
     }
