@@ -137,7 +137,7 @@ public class ItemShowTool
 			}
 		}
 
-		if (_overDataLastTime == 0 && _buffLastTime == 0)
+		if (_overDataLastTime <= 0 && _buffLastTime <= 0)
 		{
 			TimeDriver.instance.clearInterval(_timeIndex);
 			this._timeIndex = -1;
