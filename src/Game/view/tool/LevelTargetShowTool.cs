@@ -80,7 +80,7 @@ namespace src.game.view.tool
             for (int i = 0; i < taskIds.Length; i++)
             {
                 GTaskConfig taskConfig = GTaskConfig.getG(taskIds[i]);
-                if (taskConfig.args[0] == TypeGetGold || taskConfig.args[0] == TypeGetScore)
+                if (taskConfig != null && (taskConfig.args[0] == TypeGetGold || taskConfig.args[0] == TypeGetScore))
                 {
                     if (i == 1)
                     {
@@ -415,6 +415,10 @@ namespace src.game.view.tool
             for (int i = 0; i < taskIds.Length; i++)
             {
                 GTaskConfig taskConfig = GTaskConfig.getG(taskIds[i]);
+                if (taskConfig == null)
+                {
+                    continue;
+                }
                 switch (taskConfig.args[0])
                 {
 
