@@ -203,7 +203,10 @@ namespace src.game.view.tool
                     //当背包物品更新时 更新能量数量
                     if(itemId == 0 || itemId == columnData.id)
                     {
-                        RefreshEnergy(columnData);
+                        if (_energyIntervalTimeKey <= 0)
+                            RefreshEnergyColumn(columnData.functionId);
+                        else
+                            RefreshEnergy(columnData);
                     }
                 }
             }
