@@ -126,6 +126,7 @@ namespace src.game.view.tool
         {
             // Fallback: DelaySetOver runs after 30000 timer units, so held-back entries catch up
             // even if no animation completes.
+            ClearDelayTimeOut();
             _delayRefreshTimeIndex = TimeDriver.instance.setTimeOut(() =>
             {
                 DelaySetOver();
@@ -830,7 +831,7 @@ namespace src.game.view.tool
 
         protected override void refreshOverDateTime(long lastTime)
         {
-            _freeTime.setString(Tripeaks.Framework.Utility.TimeUtil.ConvertLongToDateTime(lastTime).ToString("hh:mm:ss"));
+            _freeTime.setString(Tripeaks.Framework.Utility.TimeUtil.ConvertLongToDateTime(lastTime).ToString("HH:mm:ss"));
         }
     }
 }
