@@ -96,6 +96,7 @@ namespace src.game.view.tool
         {
             // Cleared first so that a repeated Init does not append duplicates.
             _dropItemDatas.Clear();
+            _count = _items.Count;
             InitTreasureHunt();
             InitDropItemConfigs();
             InitDropItem();
@@ -193,7 +194,7 @@ namespace src.game.view.tool
             gMap.forEachValue(value => { configs.Add(value); });
 
             // Highest priority first.
-            configs.Sort((a, b) => a.priority < b.priority ? 1 : -1);
+            configs.Sort((a, b) => b.priority.CompareTo(a.priority));
             for (int i = 0; i < configs.Count; i++)
             {
                 GLevelDropItemConfig config = configs[i];
@@ -241,9 +242,9 @@ namespace src.game.view.tool
 
             if (_count > dataCount)
             {
-                // Once lowered, _count is never raised again. The loops below index
+                // Init restores _count to the slot count first. The loops below index
                 // _dropItemDatas[i] up to _count, so they rely on it never exceeding the data
-                // count. A later Init shows at most this many items.
+                // count.
                 _count = dataCount;
             }
         }
@@ -375,7 +376,7 @@ namespace src.game.view.tool
             List<GLevelDropItemConfig> configs = new List<GLevelDropItemConfig>();
             gMap.forEachValue(value => { configs.Add(value); });
 
-            configs.Sort((a, b) => a.priority < b.priority ? 1 : -1);
+            configs.Sort((a, b) => b.priority.CompareTo(a.priority));
 
             List<EnterLevelDropItemData> list = new List<EnterLevelDropItemData>();
             for (int i = 0; i < configs.Count; i++)
