@@ -354,7 +354,11 @@ public class GameBigTicketControl:Singleton<GameBigTicketControl>
     /// </summary>
     private bool IsRewardContainsActivityBoxKey(DIntData[] rewards)
     {
-        return rewards != null && rewards.Any(item => IsActivityBoxKey(item.key));
+        return rewards != null && rewards.Any(item =>
+        {
+            SList<ItemData> showItems = RewardConfig.get(item.value).getShowItems();
+            return showItems.Count > 0 && IsActivityBoxKey(showItems.get(0).id);
+        });
     }
 
     /// <summary>
