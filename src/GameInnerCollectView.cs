@@ -373,7 +373,7 @@ public class GameInnerCollectView
 		gDic.forEachValue(value => configs.Add(value));
 		// The comparer returns 1 when a has lower priority, giving descending priority order,
 		// which is also the order of the tips rows.
-		configs.Sort((a, b) => a.priority < b.priority ? 1 : -1);
+		configs.Sort((a, b) => a.priority != b.priority ? b.priority.CompareTo(a.priority) : a.id.CompareTo(b.id));
 
 		for (var i = 0; i < configs.Count; i++)
 		{
