@@ -30,7 +30,7 @@ public class GameInnerNightmare
 	private int        maxScore;//能量条满值
 	
 	private StarCount          _starCount;                         //Image star 显示数量
-	private int                _starTag;
+	private int                _starTag = -1;
 	
 	private int countDownTime;                                      //倒计时时间，单位毫秒
     private Stack<int>         scoreStack;                          //撤销操作记录
@@ -74,7 +74,7 @@ public class GameInnerNightmare
 		//数据初始化
 		score = 0;
 		_starCount = StarCount.ONE;
-		_starTag = -1;
+		clearStarTag();
 		countDownTime = 0;
 		// A new stack on each show, so undo cannot reach totals from an earlier run.
 		scoreStack = new Stack<int>(); //撤销操作记录
@@ -358,6 +358,7 @@ public class GameInnerNightmare
 			{
 				// Finishes the running tween so two tweens never write the fill position at once.
 				progressTweener.Complete();
+				curPosX = _model.progress_fill.transform.localPosition.x;
 			}
 			//移动滑条
 			progressTweener = DOTween.To(() => curPosX, x =>
@@ -445,6 +446,7 @@ public class GameInnerNightmare
 		    return;
 	    }
 	    _model.tips.setActive(true);
+	    canTipsClick = false;
 	    // Five 1000 ms ticks, so the tip hides by itself after about 5 s.
 	    streakTipTick = 5;
 	    streakTipWaitTag = TimeDriver.instance.setInterval(time =>
@@ -464,7 +466,9 @@ public class GameInnerNightmare
 	    if (streakTipWaitTag > 0)
 	    {
 		    TimeDriver.instance.clearInterval(streakTipWaitTag);
+		    streakTipWaitTag = 0;
 	    }
+	    canTipsClick = true;
     }
 
     /// 触摸消息回调
@@ -484,6 +488,7 @@ public class GameInnerNightmare
 		// Stops the countdown. With the config cleared, FlyToProgressBar and ContinueClick do
 		// nothing afterwards.
 		clearStarTag();
+		clearStreakTipTickTag();
 		nightmareConfig = null;
 		hme.removeListener(_onTouchIndex);
 	}
