@@ -120,7 +120,7 @@ public class GameInnerRewardLogic
             }
             else
             {
-                while (currentSBCount > streakCount)
+                while (currentSBCount >= streakCount)
                 {
                     currentSBCount -= streakCount;
                     ++currentSBPointer;
@@ -690,6 +690,10 @@ public class GameInnerRewardLogic
         // partial group is added too. Example with targets of 3: R,R,B,NONE,B,R gives [R,R,B] tier
         // 0, [NONE] tier 1, [B,R] tier 1.
         int pointer = 0;
+        if (sbConfigList.Count == 0)
+        {
+            return;
+        }
         var contain = GetStreakCount(sbConfigList[pointer]);
         var suitList = new List<CardSuit>(10);
         for (int i = 0; i < this.streakList.Count; i++)
