@@ -673,7 +673,7 @@ public class GameTargetPart
             HGameUI.nightmareEndGame.show(false);
         }
         // Use type 20 shows only the nightmare end screen.
-        if (_config.useType == 20)
+        else if (_config.useType == 20)
         {
             HGameUI.nightmareEndGame.show(false);
             return;
