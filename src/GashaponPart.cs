@@ -94,7 +94,7 @@ public class GashaponPart:PlayerBasePart
 				}
 			});
 
-			if (hme.hactivity.checkCanJoinActivity(GActivityType.Gashapon, false))
+			if (_d.funcDataMap.contains(GGlobal.FunctionID_GashaponActivity) && hme.hactivity.checkCanJoinActivity(GActivityType.Gashapon, false))
 			{
 				doRefreshFun(levelConfig.difficultyType, GGlobal.FunctionID_GashaponActivity);
 			}
