@@ -207,9 +207,14 @@ public class GoldenFlowerPart:PlayerBasePart
 			return;
 		}
 
-		// Every comparison logs the stored base coin, whichever side started it. Expects an entry
+		// A comparison logs the stored base coin only when the local player started it. Expects an entry
 		// for the function to exist.
 		var data = _d.funcDataMap.get(functionId);
+
+		if (!data.playerList.get(playerIndex).isPlayer)
+		{
+			return;
+		}
 
 		GamePlusLog.Instance.GpLogGoldSpend("gold_buy_prop", data.baseCoin,
 			"goldenFlower_show", "goldenFlower_show");
