@@ -253,6 +253,11 @@ public class GolfPart:PlayerBasePart
 		// An existing local entry takes precedence over the server-sent data.
 		if (!_d.functionDataMap.contains(funcId))
 		{
+			if (data.taskDatas == null)
+			{
+				data.taskDatas = new IntObjectMap<TaskData>();
+			}
+			_d.functionDataMap.put(funcId, data);
 			AcceptTask(funcId, data);
 		}
 	}
@@ -560,6 +565,11 @@ public class GolfPart:PlayerBasePart
 	public void getLoopReward(int rewardIndex, int funcId)
 	{
 		var info = _d.statusData.get(funcId);
+		if (info == null)
+		{
+			hme.warnLog("高尔夫活动领取循环奖励,数据不存在",funcId,rewardIndex);
+			return;
+		}
 		
 		// Valid indices run from 0 to the loop table length minus 1.
 		if (rewardIndex < 0 || rewardIndex >= loopConfig(funcId).Length)
