@@ -9,6 +9,7 @@ public class HAboutUsUI : HGameUIBase
     public HPlayer hme = HGameC.player;
 
     private Tween scrollTween = null;
+    private UnityEngine.Events.UnityAction aboutDirtyCallback = null;
 	
 	protected override UIModel createModel(){
 		return this._model = new UIModel_aboutUsUI();
@@ -61,12 +62,14 @@ public class HAboutUsUI : HGameUIBase
         _model.about_panel.transform.localPosition = new Vector3(0, 0, 0);
         // On each text change the panel height becomes the content height plus 500, so 3000 gives
         // 3500.
-        _model.about_content.text.RegisterDirtyVerticesCallback(() => {
+        _model.about_content.text.UnregisterDirtyVerticesCallback(aboutDirtyCallback);
+        aboutDirtyCallback = () => {
             TimeDriver.instance.callLater(() => {
                 var x = _model.about_panel.transform.sizeDelta.x;
                 _model.about_panel.transform.sizeDelta = new Vector2(x, _model.about_content.transform.sizeDelta.y + 500);
             });          
-        });
+        };
+        _model.about_content.text.RegisterDirtyVerticesCallback(aboutDirtyCallback);
     }
 
     private void SetPhoto(int type)
