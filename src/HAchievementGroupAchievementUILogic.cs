@@ -285,7 +285,7 @@ public class HAchievementGroupAchievementUILogic:HGameUILogicBase
 	{
 		// Groups with a completed but unclaimed achievement come first, higher index first. Next
 		// come groups whose highest claimed index is 0 or 1, ahead of groups with nothing claimed.
-		// Groups whose highest claimed index is 2 go last. Remaining ties are ordered by id.
+		// Groups whose highest claimed index is 2 or higher go last. Remaining ties are ordered by id.
 		_list.sort((x, y) =>
 		{
 			AchiData xIndexInfo = GetSortInfo(x.achievementIDs, x.id);
@@ -342,20 +342,20 @@ public class HAchievementGroupAchievementUILogic:HGameUILogicBase
 			}
 			//完成的比未完成的优先
 			
-			if (xIndexInfo.finish == 2 || yIndexInfo.finish == 2)
+			if (xIndexInfo.finish >= 2 || yIndexInfo.finish >= 2)
 			{
-				if (xIndexInfo.finish == 2 && yIndexInfo.finish != 2)
+				if (xIndexInfo.finish >= 2 && yIndexInfo.finish < 2)
 				{
 					return 1;
 				}
-				if (xIndexInfo.finish != 2 && yIndexInfo.finish == 2)
+				if (xIndexInfo.finish < 2 && yIndexInfo.finish >= 2)
 				{
 					return -1;
 				}
 			 
 				if (xIndexInfo.finish == yIndexInfo.finish)
 				{
-					return yIndexInfo.finish - xIndexInfo.finish;
+					return x.id - y.id;
 				}
 			}
 			
