@@ -153,6 +153,7 @@ public class HAchievementGroupMemoryUILogic : HGameUILogicBase
         {
             _model.sScrollView.setActive(true);
             _model.detail.setActive(false);
+            _model.Dropdown.setActive(true);
             return false;
         }
 
@@ -486,6 +487,7 @@ public class HAchievementGroupMemoryUILogic : HGameUILogicBase
                 PlayVideoByUrl( floder2);
                 Ctrl.localLog("视频下载成功");
             }
+            www.Dispose();
         }
     }
 
@@ -509,17 +511,23 @@ public class HAchievementGroupMemoryUILogic : HGameUILogicBase
             player.SetTargetAudioSource(0,player.GetComponent<AudioSource>());
         }
 
-        player.prepareCompleted += (VideoPlayer source) =>
-        {
-            // Background music pauses once the video is prepared; playerOver resumes it.
-            if (MainC.audio.musicSwitch) ((AudioControl) GMainC.audio).pauseMusic(true);
-        };
+        player.prepareCompleted -= onVideoPrepared;
+        player.prepareCompleted += onVideoPrepared;
         player.gameObject.SetActive(true);
         player.Play();
-        player.loopPointReached += (VideoPlayer source) =>
-        {
-            playerOver();
-        };
+        player.loopPointReached -= onVideoEnd;
+        player.loopPointReached += onVideoEnd;
+    }
+
+    private void onVideoPrepared(VideoPlayer source)
+    {
+        // Background music pauses once the video is prepared; playerOver resumes it.
+        if (MainC.audio.musicSwitch) ((AudioControl) GMainC.audio).pauseMusic(true);
+    }
+
+    private void onVideoEnd(VideoPlayer source)
+    {
+        playerOver();
     }
     private string getCDNResourcePath(string url)
     {
@@ -560,16 +568,12 @@ public class HAchievementGroupMemoryUILogic : HGameUILogicBase
             player.SetTargetAudioSource(0,player.GetComponent<AudioSource>());
         }
 
-        player.prepareCompleted += (VideoPlayer source) =>
-        {
-            if (MainC.audio.musicSwitch) ((AudioControl) GMainC.audio).pauseMusic(true);
-        };
+        player.prepareCompleted -= onVideoPrepared;
+        player.prepareCompleted += onVideoPrepared;
         player.gameObject.SetActive(true);
         player.Play();
-        player.loopPointReached += (VideoPlayer source) =>
-        {
-            playerOver();
-        };
+        player.loopPointReached -= onVideoEnd;
+        player.loopPointReached += onVideoEnd;
     }
 
     /// <summary>
@@ -581,6 +585,11 @@ public class HAchievementGroupMemoryUILogic : HGameUILogicBase
         if (player != null)
         {
             player.Stop();
+            if (player.targetTexture != null)
+            {
+                player.targetTexture.Release();
+                UnityEngine.Object.Destroy(player.targetTexture);
+            }
             player.targetTexture = null;
             player.clip = null;
             player.gameObject.SetActive(false);
