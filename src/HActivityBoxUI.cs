@@ -433,6 +433,7 @@ public class HActivityBoxUI : HGameUIBase
         if (string.IsNullOrEmpty(icon))
         {
             callback?.Invoke();
+            return;
         }
 
         for (var i = 0; i < num; i++)
@@ -642,6 +643,11 @@ public class HActivityBoxUI : HGameUIBase
                 element.node_time2.Text_time.setString(s);
                 // Ticks every 1000 ms. Once entTime is reached it clears itself and redraws this
                 // slot with isAnim true, so the lock intro plays.
+                if (_boxIntervalIndexList[index] > 0)
+                {
+                    clearInterval(_boxIntervalIndexList[index]);
+                }
+
                 _boxIntervalIndexList[index] = setInterval(t =>
                 {
                     if (hme.getTimeMillis() >= data.Data.entTime)
