@@ -270,7 +270,7 @@ public class HActivityGiftShowUI : HGameUIBase
         // the next one.
         if (!_clickTimePassData.isOver()) return;
         _clickTimePassData.reStart();
-        if (_operationsActivity1Config == null) return;
+        if (_operationsActivity1Config == null || _activity1Tool == null) return;
         // No callback is passed; closing and buy logging happen only in
         // OnRefreshOperationActivity.
         _activity1Tool.buyOnce(_operationsActivity1Config.id, null);
