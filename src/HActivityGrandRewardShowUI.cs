@@ -107,6 +107,7 @@ public class HActivityGrandRewardShowUI : HGameUIBase
         // Reset before the empty-path return so a rejected call leaves no earlier reward id
         // behind.
         _rewardId = -1;
+        _functionId = 0;
 
         if (string.IsNullOrEmpty(texturePath))
         {
@@ -120,6 +121,9 @@ public class HActivityGrandRewardShowUI : HGameUIBase
     public void RewardShow(string texturePath, int rewardId)
     {
         _rewardId = -1;
+        _functionId = 0;
+        _rewardPos = Vector2.zero;
+        _rewardScale = 1.2f;
 
         if (string.IsNullOrEmpty(texturePath))
         {
