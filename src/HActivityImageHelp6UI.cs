@@ -79,7 +79,7 @@ public class HActivityImageHelp6UI:HGameUIBase
 		RectTransform parent = _model.items.transform;
 		// Unlike the three-step screen, this one fills from the first entries: item1 to item4 take
 		// entries 0 to 3.
-		for (int i = 0; i < 4; i++)
+		for (int i = 0; i < 4 && i < _imageList.Count(); i++)
 		{
 			Transform item = parent.Find("item"+(i+1));
 
