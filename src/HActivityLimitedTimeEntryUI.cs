@@ -246,8 +246,8 @@ public class HActivityLimitedTimeEntryUI : HGameUIBase
 			{
 				_giftPos.Add(iconPos);
 				_giftIcon.Add(config.defaultIcon);
+				_rewardIds.Add(config.rewardID);
 			}
-			_rewardIds.Add(config.rewardID);
 			
 		}
 		else
@@ -470,7 +470,7 @@ public class HActivityLimitedTimeEntryUI : HGameUIBase
 				ClearTime();
 
 				Close();
-
+				return;
 			}
 			m_timeIndex = setInterval(time =>
 			{
@@ -621,7 +621,7 @@ public class HActivityLimitedTimeEntryUI : HGameUIBase
 		if (rewards.Count > 0)
 		{
 			string animName = "";
-			if (rewards[0] == configs.length() && functionID == HFunctionEnum.LIMIT_TIME_ACTIVITY)
+			if (rewards[0] == configs[configs.length() - 1].id && functionID == HFunctionEnum.LIMIT_TIME_ACTIVITY)
 			{
 				foreach (var config in configs)
 				{
@@ -877,7 +877,7 @@ public class HActivityLimitedTimeEntryUI : HGameUIBase
 
 	{
 		
-		_giftIcon?.Clear();
+		_giftPos?.Clear();
 		_giftIcon?.Clear();
 		_rewardIds?.Clear();
 
