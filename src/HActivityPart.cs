@@ -466,7 +466,9 @@ public class HActivityPart:ActivityPart
 				}
 			}
 		}
+		SList<int> swapList = checkNoticeActivity;
 		checkNoticeActivity = tmpCheckNoticeActivityList;
+		tmpCheckNoticeActivityList = swapList;
 	}
 
 	/// <summary>
@@ -1754,7 +1756,7 @@ public class HActivityPart:ActivityPart
 				GameC.offline.addOfflineWork(oneCW);
 				
 				onOpenDynamicActivity(funcID, data);
-				time = data.endTime;
+				time = data.endTime - DateControl.getTimeMillis();
 			}
 
 			return time;
