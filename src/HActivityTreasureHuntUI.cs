@@ -272,6 +272,7 @@ public class HActivityTreasureHuntUI:HGameUIBase
 
         _model.firstAnim.setActive(false);
         _model.front.setActive(true);
+        _model.bg_first.transform.localScale = Vector3.zero;
         // 刷新主界面入口红点
         hme.treasureHunt2.RefreshRedPoint(functionId);
         // Only activity hunts need a join and a first-open mark here. Mainline hunts already did
