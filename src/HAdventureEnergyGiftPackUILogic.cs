@@ -188,6 +188,10 @@ public class HAdventureEnergyGiftPackUILogic : HGameUILogicBase
                     var hasPlayTimes = hme.advertise.getHPartData().adPlayTimes.get(config.adPlacement);
                     element.Text_limit.setString($"{limits - hasPlayTimes}/{limits}");
                 }
+                else
+                {
+                    element.Text_limit.setString(string.Empty);
+                }
                 element.Btn_ad.setActive(true);
                 element.Btn_buy.setActive(false);
                 element.Btn_ad.click = () =>
@@ -198,6 +202,7 @@ public class HAdventureEnergyGiftPackUILogic : HGameUILogicBase
                     {
                         GamePlus.manager.SdkMnager.AdsSup.ShowAd(config.adPlacement, (result) =>
                         {
+                            RefreshList();
                             HGameUI.gameOuter.RefreshEnergyPackRedPoint();
                         });
                     }
