@@ -99,7 +99,7 @@ public class HAdventureEnergyTaskUILogic : GameUILogicBase
         _dataList.clear();
         var adventureID = Singleton<AdventureControl>.Instance.CurrentAdventureId;
         var tasks = hme.adventure.getHPartData().runningDatas.get(adventureID);
-        var completeList = hme.adventure.getHPartData().funcDataMap[adventureID].completeDailyTaskIDMap;
+        var completeList = hme.adventure.getHPartData().funcDataMap.get(adventureID)?.completeDailyTaskIDMap;
         //完成任务
         if (completeList != null)
         {
