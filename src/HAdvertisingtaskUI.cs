@@ -464,6 +464,7 @@ public class HAdvertisingtaskUI : HGameUIBase
 		{
 			Ctrl.log("小猪广告,没有可看的广告");
 			HGameUI.getTips().showText(GTextEnum.Klondike_buy_no_ad);
+			return;
 		}
 
 		isWatchBtnAvalible = false;
@@ -571,6 +572,7 @@ public class HAdvertisingtaskUI : HGameUIBase
 		    return;
 	    }
 
+	    _clickTimePassData.reStart();
 	    // The privilege is checked again on each press. When it is gone, the buttons are rebuilt,
 	    // the pass promo is refreshed and an expiry alert is shown.
 	    var prerogative = PrerogativeGiftControl.Instance.GetPrerogative(PrerogativeGiftType.FreeAd);
@@ -633,6 +635,7 @@ public class HAdvertisingtaskUI : HGameUIBase
         sequence.Join(topCanvas.DOFade(1, 0.3f));
         sequence.Join(_model.bottom.transform.DOLocalMoveY(0, 0.3f));
         sequence.Join(bottomCanvas.DOFade(1, 0.3f));
+        step = hme.advertise.AdTaskProcess();
         int num = _model.rewards.gridSize;
         sequence.AppendInterval(delayTime/1000f * (num - step));
         sequence.OnComplete(()=>
