@@ -47,10 +47,7 @@ public class HAlert2UI: HGameUIBase
 		base.init();
 		_model.Button_yes.click = () =>
 		{
-			if (_yesCallback != null)
-			{
-				_yesCallback();
-			}
+			Action yesCallback = _yesCallback;
 
 			// With needClose false the dialog stays open and keeps the callback, so the button can
 			// fire again.
@@ -59,45 +56,56 @@ public class HAlert2UI: HGameUIBase
 				_yesCallback = null;
 				Close();
 			}
+
+			if (yesCallback != null)
+			{
+				yesCallback();
+			}
 		};
 		_model.twoBtn_Button_yes.click = () =>
         {
-            if (_yesCallback != null)
-            {
-                _yesCallback();
-            }
+            Action yesCallback = _yesCallback;
 
             if (_needClose)
 			{
 				_yesCallback = null;
                 Close();
 			}
+
+            if (yesCallback != null)
+            {
+                yesCallback();
+            }
         };
 		_model.twoBtn_Button_no.click = () =>
         {
-            if (_noCallback != null)
-            {
-                _noCallback();
-            }
+            Action noCallback = _noCallback;
 
             if (_needClose)
 			{
 				_noCallback = null;
                 Close();
 			}
+
+            if (noCallback != null)
+            {
+                noCallback();
+            }
         };
         _model.Button_yes_ex.click = () =>
         {
-            if (_yesCallback != null)
-            {
-                _yesCallback();
-            }
+            Action yesCallback = _yesCallback;
 
             if (_needClose)
 			{
 				_yesCallback = null;
                 Close();
 			}
+
+            if (yesCallback != null)
+            {
+                yesCallback();
+            }
         };
 	}
 
@@ -114,6 +122,7 @@ public class HAlert2UI: HGameUIBase
 	{
 		alertType = 0;
 		isFacebook = false;
+		_escCallback = null;
 		hide();
 	}
 
@@ -199,6 +208,8 @@ public class HAlert2UI: HGameUIBase
 			rectContent.sizeDelta = new Vector2(898, realHeight);
 			_model.Text_word.transform.sizeDelta = new Vector2(800, _model.Text_word.text.preferredHeight);
 			_model.Slider.transform.Find("Background").GetComponent<Image>().raycastTarget = true;
+			_model.Slider.onValueChanged.RemoveAllListeners();
+			rectScroll.onValueChanged.RemoveAllListeners();
 			
 			_model.Slider.onValueChanged.AddListener(arg0 =>
 			{
@@ -225,6 +236,8 @@ public class HAlert2UI: HGameUIBase
 		// When esc hiding is off, the dialog stays open and the esc callback is not run.
 		if (!_canEscHide) return true;
 		base.escHide();
+		alertType = 0;
+		isFacebook = false;
         if (_escCallback != null)
         {
             _escCallback();
