@@ -93,7 +93,8 @@ public class BuildSpineAnimStrategy : IBuildAnim
     public void Interrpt(bool needComplete = true)
     {
         ClearAction();
-
+        if (needComplete)
+            Complete();
     }
 
     private void ClearAction()
