@@ -64,7 +64,7 @@ public class BuildEffectEntity : BuildEntityBase
         }
 
         // Counts in milliseconds: at timeScale 1, a 0.016 s frame adds 16.
-        timesection += Time.deltaTime * Time.timeScale * 1000;
+        timesection += Time.deltaTime * 1000;
         if (m_currentStatus == Status.Delay && timesection >= m_effectConfig.effectDelayTime)
         {
             m_currentStatus = Status.Play;

@@ -125,7 +125,7 @@ public class BuildingDayNightControl : Singleton<BuildingDayNightControl>
 		}
 		// With speed 1 and timeScale 1, a full fade takes about one second, roughly 60 frames at
 		// 60 fps.
-		timesection += Time.deltaTime * Time.timeScale * speed;
+		timesection += Time.deltaTime * speed;
 		if (timesection >= 1f)
 		{
 			timesection = 1f;
@@ -147,7 +147,7 @@ public class BuildingDayNightControl : Singleton<BuildingDayNightControl>
 		{
 			return;
 		}
-		timesection -= Time.deltaTime * Time.timeScale * speed;
+		timesection -= Time.deltaTime * speed;
 		if (timesection <= 0f)
 		{
 			timesection = 0f;

@@ -135,7 +135,7 @@ public class BuildingTaskDayNightAction : BuildingTaskAction
             // shows the text.
             if(stage==0)
             {
-                tempRadius = tempRadius - Time.deltaTime * Time.timeScale * speed;
+                tempRadius = tempRadius - Time.deltaTime * speed;
                 if(this.tempRadius<=-100)
                 {
                     this.postEffect.radius = -100;
@@ -143,7 +143,7 @@ public class BuildingTaskDayNightAction : BuildingTaskAction
                     return;
                 }
             }else{
-                tempRadius = tempRadius + Time.deltaTime * Time.timeScale * speed;
+                tempRadius = tempRadius + Time.deltaTime * speed;
                 // Stage 1 ends once the radius is back at maxRadius. Teardown runs before
                 // OnComplete.
                 if(this.tempRadius>=maxRadius)
@@ -158,7 +158,7 @@ public class BuildingTaskDayNightAction : BuildingTaskAction
 
         // Until the effect reports ready, scaled time accumulates. After timeOut (5 s) the action
         // completes without running the transition.
-        this.protectTime += Time.deltaTime * Time.timeScale;
+        this.protectTime += Time.deltaTime;
         if (this.protectTime >= this.timeOut)
         {
             this.OnComplete();

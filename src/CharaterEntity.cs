@@ -582,7 +582,7 @@ public class CharaterEntity : CharaterEntityNew, IBuildingEvent
         Quaternion endRotate = Quaternion.Euler(Vector3.down * 180);
         rotateTimeIndex = TimeDriver.instance.setUpdate(() =>
         {
-            rotateTime += Time.deltaTime * Time.timeScale;
+            rotateTime += Time.deltaTime;
             if (rotateTime >= 400 / 1000f)
             {
                 TimeDriver.instance.clearUpdate(rotateTimeIndex);

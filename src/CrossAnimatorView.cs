@@ -86,7 +86,7 @@ public class CrossAnimatorView : PostEffectViewBase
         {
             if (stage == 0)
             {
-                tempRadius -= Time.deltaTime * Time.timeScale * speed;
+                tempRadius -= Time.deltaTime * speed;
                 // Stage 0 ends only once the radius reaches -100.
                 if (tempRadius <= -100f)
                 {
@@ -97,7 +97,7 @@ public class CrossAnimatorView : PostEffectViewBase
             }
             else
             {
-                tempRadius += Time.deltaTime * Time.timeScale * speed;
+                tempRadius += Time.deltaTime * speed;
                 if (tempRadius >= maxRadius)
                 {
                     OnSecondStage();
@@ -110,7 +110,7 @@ public class CrossAnimatorView : PostEffectViewBase
         else
         {
             // While the component is not prepared, time is counted. After timeOut (5) it closes.
-            protectTime += Time.deltaTime * Time.timeScale;
+            protectTime += Time.deltaTime;
 
             if (protectTime >= timeOut)
             {

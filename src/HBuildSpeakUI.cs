@@ -347,7 +347,7 @@ public class HBuildSpeakUI : HGameUIBase
         {
             if (keyValuePair.Value.currentTickTime > 0)
             {
-                keyValuePair.Value.currentTickTime -= Time.deltaTime*Time.timeScale;
+                keyValuePair.Value.currentTickTime -= Time.deltaTime;
                 if (keyValuePair.Value.currentTickTime <= 0)
                 {
                     GBuildingSpeakConfig config = m_defaultSpeakConfig;

@@ -19,9 +19,9 @@ public class NpcAnimHideState : NpcAnimStateBase
 
 	public override bool IsStateComplete()
 	{
-		// Adds deltaTime*timeScale*1000 each frame; at 0.02 s and scale 1 that is 20, so a
+		// Adds deltaTime*1000 each frame (deltaTime is already scaled); at 0.02 s that is 20, so a
 		// keepTime of 1000 ends after 50 frames.
-		timesection += Time.deltaTime*Time.timeScale*1000;
+		timesection += Time.deltaTime*1000;
 		if (timesection >= m_behaviorConfig.keepTime) {
 			return true;
 		}

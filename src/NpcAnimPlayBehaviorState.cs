@@ -48,7 +48,7 @@ public class NpcAnimPlayBehaviorState : NpcAnimStateBase
 
 	public override bool IsStateComplete()
 	{
-        m_behaviorRecordTime += Time.deltaTime * Time.timeScale * 1000;
+        m_behaviorRecordTime += Time.deltaTime * 1000;
         if (m_behaviorRecordTime >= m_animRecordTime) {
 			return true;
 		}

@@ -226,7 +226,7 @@ public class NpcAnimWalkState : NpcAnimStateBase
     //切换動畫時等待0.5秒，防止抖動
     private void CrossWalk()
     {
-        timesection += Time.deltaTime * Time.timeScale;
+        timesection += Time.deltaTime;
         if (timesection >= 0.5f) {
             timesection = 0f;
             statusEnum = WalkStatusEnum.Walk;

@@ -277,7 +277,7 @@ public class NpcAnimationEntity
             }
             VARIABLE.Value.Tick((int) ms);
         }
-        currentTime += Time.deltaTime * Time.timeScale;
+        currentTime += Time.deltaTime;
         if (currentTime >= animConfig.animTime + keepTime / 1000f)
         {
             foreach (var item in m_nodeEntityDic)

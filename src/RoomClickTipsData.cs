@@ -21,7 +21,7 @@ public class RoomClickTipsData : SceneTipsData
 	public override bool Tick()
 	{
 		base.Tick();
-		time += Time.deltaTime * Time.timeScale;
+		time += Time.deltaTime;
 		// Timeline: fade in over 0.5 s, hold, fade out from 2.5 s, and report done at 3 s so the
 		// pool takes it back.
 		if (time >= 2.5f && isHide == false)

@@ -80,7 +80,7 @@ public class TextTipsGameObject
 
         textTipsTran.localPosition = uiPos;
 
-        time += Time.deltaTime * Time.timeScale;  //  2 + 0.5
+        time += Time.deltaTime;  //  2 + 0.5
 
         // isHide starts the fade only once. The fade starts at 2.5 s and lasts 0.5 s, so it ends
         // by the 3 s cutoff.

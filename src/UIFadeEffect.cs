@@ -69,7 +69,7 @@ public class UIFadeEffect : MonoBehaviour
         {
             // timesection grows by speed per scaled second. With costTime 1 it grows 1.1 per
             // second and reaches 1 after about 0.91 s.
-            timesection += Time.deltaTime * Time.timeScale * speed;
+            timesection += Time.deltaTime * speed;
             if (timesection >= costTime)
             {
                 enabled = false;
@@ -80,7 +80,7 @@ public class UIFadeEffect : MonoBehaviour
         }
         else
         {
-            timesection += Time.deltaTime * Time.timeScale * speed;
+            timesection += Time.deltaTime * speed;
             if (timesection >= costTime)
             { 
                 enabled = false;
