@@ -118,7 +118,7 @@ public class HeroSkinEntity
 			for(int i= 0; i < charaterConfig.defaultSkin.Length; i++)
 			{
 				var skin = GWardrobeItemConfig.GetGToB(charaterConfig.defaultSkin[i], HGameC.player.hrole.IsUseNewRole());
-				if(skin.type == config.type)
+				if(skin != null && skin.type == config.type)
 				{
 					skinId = skin.id;
 					config = GWardrobeItemConfig.GetGToB(skinId, HGameC.player.hrole.IsUseNewRole());
@@ -245,7 +245,7 @@ public class HeroSkinEntity
 		int index = 0;
 		for (int i = 0; i < _defaultSkins.Length; i++)
 		{
-			if(GWardrobeItemConfig.GetGToB(charaterConfig.defaultSkin[i], HGameC.player.hrole.IsUseNewRole()).type == type)
+			if(GWardrobeItemConfig.GetGToB(charaterConfig.defaultSkin[i], HGameC.player.hrole.IsUseNewRole())?.type == type)
 			{
 				index = i;
 				break;
