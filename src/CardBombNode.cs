@@ -226,7 +226,7 @@ public class CardBombNode: CardNumNode {
             cardNodeData.BombValue = _bombValue;
             
             // The base call does not save, so the memento is saved once, after the spare changes.
-            base.recordRestoreInfo(false);
+            base.recordRestoreInfo(false, isEliminate);
             
             HGameC.cardRestore.SaveMemento();
         } else {
@@ -236,7 +236,7 @@ public class CardBombNode: CardNumNode {
             cardNodeData.NormalNum = IsNormalNum;
             cardNodeData.BombValue = _bombValue;
             
-            base.recordRestoreInfo(save);
+            base.recordRestoreInfo(save, isEliminate);
         }
     }
 }
