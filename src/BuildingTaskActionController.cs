@@ -104,7 +104,7 @@ public class BuildingTaskActionController : Singleton<BuildingTaskActionControll
     }
 
     private Dictionary<int, BuildingTaskActionGroup> currentTaskGroup = new Dictionary<int, BuildingTaskActionGroup>();
-    private int curTaskIndex;
+    private int curTaskIndex = -1;
     public int buildActionId;
     public bool isInTask;
     /// <summary>
