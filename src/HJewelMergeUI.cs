@@ -1151,17 +1151,17 @@ public class HJewelMergeUI : HGameUIBase
     /// </summary>
     private void Conversion(IntIntData target, Action cb = null) {
         JewelData data = GetGridData(target.key, target.value);
-        if (data == null) return;
+        if (data == null) { cb?.Invoke(); return; }
         GJewelMergeJewelConfig itemConfig = data.Config;
         RecycleJewel(data);
         _tableJewel[data.X][data.Y] = null;
         CheckAutoMerge();
         CheckBagJewelCount();
-        if (itemConfig == null) return;
+        if (itemConfig == null) { cb?.Invoke(); return; }
 
         GCurrencyConfig currencyConfig = GCurrencyConfig.getG(Config.currencyId);
-        if (currencyConfig == null) return;
-        if (itemConfig.conversionCurrencyNum <= 0) return;
+        if (currencyConfig == null) { cb?.Invoke(); return; }
+        if (itemConfig.conversionCurrencyNum <= 0) { cb?.Invoke(); return; }
         
         SList <ItemData> sList = new SList<ItemData>();
         sList.add(hme.hbag.createItem(currencyConfig.bindItemID, itemConfig.conversionCurrencyNum));
