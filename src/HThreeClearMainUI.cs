@@ -717,7 +717,7 @@ public class HThreeClearMainUI : HGameUIBase
         configs.Sort(delegate (GLevelDropItemConfig a, GLevelDropItemConfig b)
         {
             // Puts higher priority first.
-            return a.priority < b.priority ? 1 : -1;
+            return b.priority.CompareTo(a.priority);
         });
         for (int i = 0; i < configs.Count; i++)
         {
