@@ -975,7 +975,7 @@ public class DlcPart:PlayerBasePart
         }
 
         // 执行状态完成的事件
-        for (int i = 0; i < taskConfig.completeActions.Length; i++)
+        for (int i = taskIndex - 1; i >= 0 && i < taskIndex && i < taskConfig.completeActions.Length; i++)
         {
             var action = taskConfig.completeActions[i];
             for (int j = 0; j < action.Length; j++)
