@@ -146,6 +146,12 @@ public class HDlcUI:HGameUIBase
 								}
 							});
 						}
+						else
+						{
+							Singleton<DlcControl>.Instance.ShowCurtainEnter(
+								GDlcBuildingConfig.getG(m_currentDlcId).buildId);
+							hide();
+						}
 					});
 				}
 				else
