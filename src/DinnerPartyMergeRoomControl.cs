@@ -524,13 +524,18 @@ public class DinnerPartyMergeRoomControl:Singleton<DinnerPartyMergeRoomControl>
         }
             
         if(buildItemEntity == null)
+        {
+            callback?.Invoke();
             return;
+        }
 
         SList<GameObject> effList = new SList<GameObject>();
+        bool expired = false;
         LoadControl.loadOne(DinnerPartyMergeMainConfig.buildEffect, () =>
         {
             try
             {
+                if (!expired)
                 foreach (SpriteRenderer uiImage in buildItemEntity.transform.GetComponentsInChildren<SpriteRenderer>())
                 {
                     Vector2 size = uiImage.size;
@@ -575,6 +580,7 @@ public class DinnerPartyMergeRoomControl:Singleton<DinnerPartyMergeRoomControl>
         // read as null and are skipped.
         TimeDriver.instance.setTimeOut(() =>
         {
+            expired = true;
             callback?.Invoke();
             foreach (GameObject eff in effList)
             {
