@@ -193,6 +193,10 @@ public class HActivityShopUI:HGameUIBase
 					// Remaining over daily total. For example, 5 daily with 2 played shows "3/5".
 					element.Text_limit.setString($"{dailyPlayTime - currentPlayTime}/{dailyPlayTime}");
 				}
+				else
+				{
+					element.Text_limit.setString(string.Empty);
+				}
 
 				//添加点击看广告和冷却时间的控制
 				element.Btn_ad.setActive(true);
