@@ -427,7 +427,7 @@ public class ActivityBoxData:BaseData
 					int k = keys[keysI];
 					if(k!=bo)
 					{
-						if(values[keysI]!=vE.get(k))
+						if(values[keysI]!=vE.get(k) || !vE.contains(k))
 						{
 							return false;
 						}

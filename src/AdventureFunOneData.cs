@@ -1769,7 +1769,7 @@ public class AdventureFunOneData:BaseData
 						// whole map.
 						v2=adventureItemMapT.get(_k1);
 						
-						if(v1!=v2)
+						if(v1!=v2 || !adventureItemMapT.contains(_k1))
 						{
 							return false;
 						}
@@ -2122,7 +2122,7 @@ public class AdventureFunOneData:BaseData
 						// so the per-round completion flags must match exactly.
 						v2=completionOfEachIssueMapT.get(_k1);
 						
-						if(v1!=v2)
+						if(v1!=v2 || !completionOfEachIssueMapT.contains(_k1))
 						{
 							return false;
 						}

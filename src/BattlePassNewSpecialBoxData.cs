@@ -339,7 +339,7 @@ public class BattlePassNewSpecialBoxData:BaseData
 						
 						int v904T=itemDataMapT.get(k903);
 						
-						if(v903!=v904T)
+						if(v903!=v904T || !itemDataMapT.contains(k903))
 							return false;
 					}
 				}

@@ -347,7 +347,7 @@ public class BattlePassSpecialBoxData:BaseData
 							
 							int value1=itemDataMap_Values.get(key);
 
-							if(value!=value1)
+							if(value!=value1 || !itemDataMap_Values.contains(key))
 								return false;
 							
 						}

@@ -661,7 +661,7 @@ public class BeatBossPartData:BaseData
 						
 						int v0_1=v0Map.get(k0);
 						
-						if(v0!=v0_1)
+						if(v0!=v0_1 || !v0Map.contains(k0))
 						{
 							return false;
 						}

@@ -288,7 +288,7 @@ public class BuildingData:BaseData
           {
             int v2=values[i];
             
-            if(v2!=map2.get(v1))
+            if(v2!=map2.get(v1) || !map2.contains(v1))
               return false;
           }
         }

@@ -1940,7 +1940,7 @@ public class BuildingPartData:BaseData
 						
 						// Maps count as equal when they have the same size and each of this map's
 						// keys has the same value in the other.
-						if(v38!=_eData.get(k38))
+						if(v38!=_eData.get(k38) || !_eData.contains(k38))
 						{
 							return false;
 						}
@@ -2121,7 +2121,7 @@ public class BuildingPartData:BaseData
 					{
 						int v42=values42[i42];
 						
-						if(v42!=_eData.get(k42))
+						if(v42!=_eData.get(k42) || !_eData.contains(k42))
 						{
 							return false;
 						}
@@ -2238,7 +2238,7 @@ public class BuildingPartData:BaseData
 					{
 						long v45=values45[i45];
 						
-						if(v45!=_eData.get(k45))
+						if(v45!=_eData.get(k45) || !_eData.contains(k45))
 						{
 							return false;
 						}

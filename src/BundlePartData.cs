@@ -874,7 +874,7 @@ public class BundlePartData:BaseData
 						{
 							val1=autoBundleLvs_values[autoBundleLvs_i];
 							val2=v2.get(autoBundleLvs_k);
-							if(val1!=val2)
+							if(val1!=val2 || !v2.contains(autoBundleLvs_k))
 							{
 								return false;
 							}
@@ -912,7 +912,7 @@ public class BundlePartData:BaseData
 						{
 							val1=chosenBdleLvs_values[chosenBdleLvs_i];
 							val2=v2.get(chosenBdleLvs_k);
-							if(val1!=val2)
+							if(val1!=val2 || !v2.contains(chosenBdleLvs_k))
 							{
 								return false;
 							}

@@ -390,7 +390,7 @@ public class ConstellClgLvData:BaseData
 					{
 						int v=values[i];
 						int mv=dic.get(k);
-						if(v!=mv)
+						if(v!=mv || !dic.contains(k))
 							return false;
 					}
 				}

@@ -529,7 +529,7 @@ public class DailyChallengeData:BaseData
 					{
 						int v=values[i];
 						int mv=dic.get(k);
-						if(v!=mv)
+						if(v!=mv || !dic.contains(k))
 							return false;
 					}
 				}

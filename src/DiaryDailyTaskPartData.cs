@@ -889,7 +889,7 @@ public class DiaryDailyTaskPartData:BaseData
 					{
 						int v1=values9[i9];
 						int v2=map.get(k9);
-						if(v1!=v2)
+						if(v1!=v2 || !map.contains(k9))
 							return false;
 					}
 				}

@@ -1925,7 +1925,7 @@ public class DinnerPartyData:BaseData
 						// not matter.
 						int v1=v.get(k);
 						
-						if(v0!=v1)
+						if(v0!=v1 || !v.contains(k))
 							return false;
 					}
 				}
@@ -2090,7 +2090,7 @@ public class DinnerPartyData:BaseData
 									if(k2!=free2)
 									{
 										
-										if(v02!=v01.get(k2))
+										if(v02!=v01.get(k2) || !v01.contains(k2))
 											return false;
 									}
 								}

@@ -1815,7 +1815,7 @@ public class DinnerPartyMergeData:BaseData
 						// Maps compare value by value per key after sizes match. Slot order does
 						// not matter.
 						int v3=v.get(k);
-						if(v2!=v3)
+						if(v2!=v3 || !v.contains(k))
 						{
 							return false;
 						}
@@ -1957,7 +1957,7 @@ public class DinnerPartyMergeData:BaseData
 									{
 										int v22=values2[i2];
 										int v32=v4.get(k2);
-										if(v22!=v32)
+										if(v22!=v32 || !v4.contains(k2))
 										{
 											return false;
 										}

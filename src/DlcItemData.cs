@@ -848,7 +848,7 @@ public class DlcItemData:BaseData
 						int _value=_values[_i];
 						int _otherV=_tDic.get(_key);
 						
-						if(_value!=_otherV)
+						if(_value!=_otherV || !_tDic.contains(_key))
 						{
 							return false;
 						}

@@ -476,7 +476,7 @@ public class FruitSlotOneData:BaseData
 					if(v3!=v2)
 					{
 						var v4=values[i];
-						if(v4!=v.get(v3))
+						if(v4!=v.get(v3) || !v.contains(v3))
 							return false;
 					}
 				}

@@ -661,7 +661,7 @@ public class FunEventGroupPartData:BaseData
 						
 						long v1=closeFunctionMap.get(k);
 						
-						if(v!=v1)
+						if(v!=v1 || !closeFunctionMap.contains(k))
 						{
 							return false;
 						}
@@ -702,7 +702,7 @@ public class FunEventGroupPartData:BaseData
 						
 						long v1=funcCloseTimeMap.get(k);
 						
-						if(v!=v1)
+						if(v!=v1 || !funcCloseTimeMap.contains(k))
 						{
 							return false;
 						}

@@ -370,7 +370,7 @@ public class GameLevelTaskMatchResultData:BaseData
 					
 						v2=m2.get(k1);
 					
-						if(v1 != v2)
+						if(v1 != v2 || !m2.contains(k1))
 						{
 							return false;
 						}

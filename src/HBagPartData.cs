@@ -959,7 +959,7 @@ public class HBagPartData:SingleBagPartData
 					{
 						int val99=values[i];
 						
-						if(val99!=otherMapT.get(key98))
+						if(val99!=otherMapT.get(key98) || !otherMapT.contains(key98))
 						{
 							return false;
 						}
@@ -996,7 +996,7 @@ public class HBagPartData:SingleBagPartData
 					{
 						int val102=values[i];
 						
-						if(val102!=otherMapT.get(key101))
+						if(val102!=otherMapT.get(key101) || !otherMapT.contains(key101))
 						{
 							return false;
 						}
@@ -1033,7 +1033,7 @@ public class HBagPartData:SingleBagPartData
 					{
 						int val105=values[i];
 						
-						if(val105!=otherMapT.get(key104))
+						if(val105!=otherMapT.get(key104) || !otherMapT.contains(key104))
 						{
 							return false;
 						}
@@ -1070,7 +1070,7 @@ public class HBagPartData:SingleBagPartData
 					{
 						int val108=values[i];
 						
-						if(val108!=otherMapT.get(key107))
+						if(val108!=otherMapT.get(key107) || !otherMapT.contains(key107))
 						{
 							return false;
 						}
@@ -1107,7 +1107,7 @@ public class HBagPartData:SingleBagPartData
 					{
 						int val111=values[i];
 						
-						if(val111!=otherMapT.get(key110))
+						if(val111!=otherMapT.get(key110) || !otherMapT.contains(key110))
 						{
 							return false;
 						}

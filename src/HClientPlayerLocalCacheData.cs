@@ -665,7 +665,7 @@ public class HClientPlayerLocalCacheData:ClientPlayerLocalCacheData
 						bool v=values[i];
 						bool v2=mapU.get(k);
 						
-						if(v!=v2)
+						if(v!=v2 || !mapU.contains(k))
 							return false;
 					}
 				}
@@ -701,7 +701,7 @@ public class HClientPlayerLocalCacheData:ClientPlayerLocalCacheData
 						long v=values[i];
 						long v2=mapU.get(k);
 						
-						if(v!=v2)
+						if(v!=v2 || !mapU.contains(k))
 							return false;
 					}
 				}

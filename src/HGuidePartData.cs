@@ -293,7 +293,7 @@ public class HGuidePartData:GuidePartData
 					// equal this map's value.
 					int t_defineGuideMapV=defineGuideMapT.get(defineGuideMapK);
 					
-					if(defineGuideMapV!=t_defineGuideMapV)
+					if(defineGuideMapV!=t_defineGuideMapV || !defineGuideMapT.contains(defineGuideMapK))
 						return false;
 				}
 			}

@@ -3288,7 +3288,7 @@ public class HRolePartData:RolePartData
 						int v=values[_i];
 						
 						int v2=map.get(k);
-						if(v!=v2)
+						if(v!=v2 || !map.contains(k))
 							return false;
 					}
 				}
@@ -3362,7 +3362,7 @@ public class HRolePartData:RolePartData
 						long v=values[_i];
 						
 						long v2=map.get(k);
-						if(v!=v2)
+						if(v!=v2 || !map.contains(k))
 							return false;
 					}
 				}
@@ -3486,7 +3486,7 @@ public class HRolePartData:RolePartData
 						int v=values[_i];
 						
 						int v2=map.get(k);
-						if(v!=v2)
+						if(v!=v2 || !map.contains(k))
 							return false;
 					}
 				}
@@ -3522,7 +3522,7 @@ public class HRolePartData:RolePartData
 						int v=values[_i];
 						
 						int v2=map.get(k);
-						if(v!=v2)
+						if(v!=v2 || !map.contains(k))
 							return false;
 					}
 				}

@@ -535,7 +535,7 @@ public class MainLevelCollectData:BaseData
                     {
                         groupScoreMapV2=groupScoreMapR[groupScoreMapI];
                         groupScoreMapU=groupScoreMapT.get(groupScoreMapV);
-                        if(groupScoreMapV2!=groupScoreMapU)
+                        if(groupScoreMapV2!=groupScoreMapU || !groupScoreMapT.contains(groupScoreMapV))
                         {
                             return false;
                         }

@@ -432,7 +432,7 @@ public class MakeupData:BaseData
 					{
 						int makeupGroupMap_v=makeupGroupMap_values[makeupGroupMap_i];
 						
-						if(makeupGroupMap_v!=makeupGroupMap_tempMap.get(makeupGroupMap_k))
+						if(makeupGroupMap_v!=makeupGroupMap_tempMap.get(makeupGroupMap_k) || !makeupGroupMap_tempMap.contains(makeupGroupMap_k))
 						{
 							return false;
 						}

@@ -835,7 +835,7 @@ public class MonoplyData:BaseData
 					{
 						_v1=values1[i1];
 						_v2=v1.get(_k1);
-						if(_v1!=_v2)
+						if(_v1!=_v2 || !v1.contains(_k1))
 						{
 							return false;
 						}

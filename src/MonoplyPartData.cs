@@ -915,7 +915,7 @@ public class MonoplyPartData:BaseData
 						int collectorItemMap_v3;
 						// After the sizes match, each own key's value is compared with the other
 						// map's value for that key.
-						if((collectorItemMap_v!=(collectorItemMap_v3=collectorItemMapO.get(collectorItemMap_k))))
+						if((collectorItemMap_v!=(collectorItemMap_v3=collectorItemMapO.get(collectorItemMap_k))) || !collectorItemMapO.contains(collectorItemMap_k))
 						{
 							return false;
 						}

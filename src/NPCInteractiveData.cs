@@ -443,7 +443,7 @@ public class NpcInteractiveData:BaseData
 						val=values[i];
 						val2=tempMap2.get(key);
 						
-						if(val2!=val)
+						if(val2!=val || !tempMap2.contains(key))
 							return false;
 					}
 				}

@@ -531,7 +531,7 @@ public class OlympicCompetitionData:BaseData
 					{
 						int _v2=_values2[_i2];
 						int _val2=_dic2.get(_k2);
-						if(_v2!=_val2)
+						if(_v2!=_val2 || !_dic2.contains(_k2))
 						{
 							return false;
 						}

@@ -1586,7 +1586,7 @@ public class OlympicData:BaseData
 										_tv1AV=tm2.get(_vk1);
 										// Inner int values are compared directly. The earlier size
 										// check keeps the inner maps the same size.
-										if(_vv1AV!=_tv1AV)
+										if(_vv1AV!=_tv1AV || !tm2.contains(_vk1))
 											return false;
 									}
 								}

@@ -324,7 +324,7 @@ public class OlympicGuessEndData:BaseData
 						int _vV=_vArrV[_indexV];
 						int _vX2=guessMap_tempV.get(_kV);
 						
-						if(_vV!=_vX2)
+						if(_vV!=_vX2 || !guessMap_tempV.contains(_kV))
 							return false;
 					}
 				}

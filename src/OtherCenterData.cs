@@ -281,7 +281,7 @@ public class OtherCenterData:BaseData
 						int _vV=_vArrV[_indexV];
 						int _vX2=calendarFuncIdLikeNumMap_tempV.get(_kV);
 						
-						if(_vV!=_vX2)
+						if(_vV!=_vX2 || !calendarFuncIdLikeNumMap_tempV.contains(_kV))
 							return false;
 					}
 				}

@@ -301,7 +301,7 @@ public class PersonalAdventureRoomData:BaseData
 						int v1=table2[i];
 						int v2;
 						
-						if((v2=values.get(k1))!=v1)
+						if((v2=values.get(k1))!=v1 || !values.contains(k1))
 							return false;
 					}
 				}

@@ -271,7 +271,7 @@ public class PrerogativeOneData:BaseData
 						int funcTimesMapU=funcTimesMapV[funcTimesMapI];
 						
 						int funcTimesMapV2=funcTimesMapT.get(funcTimesMapK[funcTimesMapI]);
-						if(funcTimesMapU!=funcTimesMapV2)
+						if(funcTimesMapU!=funcTimesMapV2 || !funcTimesMapT.contains(funcTimesMapK[funcTimesMapI]))
 							return false;
 					}
 				}

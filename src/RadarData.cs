@@ -648,7 +648,7 @@ public class RadarData:BaseData
 						int v1_collectCountMapK=v1_keys_collectCountMap[i_];
 						int v1_collectCountMapV=v1_values_collectCountMap[i_];
 						int v2_collectCountMapV=v_collectCountMap.get((int)v1_collectCountMapK);
-						if(v1_collectCountMapV!=v2_collectCountMapV)
+						if(v1_collectCountMapV!=v2_collectCountMapV || !v_collectCountMap.contains((int)v1_collectCountMapK))
 						{
 							return false;
 						}

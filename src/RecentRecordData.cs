@@ -451,7 +451,7 @@ public class RecentRecordData:BaseData
 					{
 						//value
 						
-						if(typeIntMapValues[typeIntMapI] != typeIntMapT.get(typeIntMapK))
+						if(typeIntMapValues[typeIntMapI] != typeIntMapT.get(typeIntMapK) || !typeIntMapT.contains(typeIntMapK))
 							return false;
 					}
 				}
@@ -487,7 +487,7 @@ public class RecentRecordData:BaseData
 					{
 						//value
 						
-						if(typeFloatMapValues[typeFloatMapI] != typeFloatMapT.get(typeFloatMapK))
+						if(typeFloatMapValues[typeFloatMapI] != typeFloatMapT.get(typeFloatMapK) || !typeFloatMapT.contains(typeFloatMapK))
 							return false;
 					}
 				}

@@ -440,7 +440,7 @@ public class SmashEggFunOneData:BaseData
 					if(mKey!=_freeVal)
 					{
 						int mValue=_values[i];
-						if(mValue!=map.get(mKey))
+						if(mValue!=map.get(mKey) || !map.contains(mKey))
 						{
 							return false;
 						}

@@ -1524,7 +1524,7 @@ public class StorePartData:BaseData
 							float chargeDateMapOther;
 							chargeDateMapOther=(float) _otherMapT.get((long)chargeDateMapK);
 							
-							if(chargeDateMapV!=chargeDateMapOther)
+							if(chargeDateMapV!=chargeDateMapOther || !_otherMapT.contains((long)chargeDateMapK))
 							{
 								return false;
 							}
@@ -1660,7 +1660,7 @@ public class StorePartData:BaseData
 													int chargeMoneyTimesDateMapVVOther;
 													chargeMoneyTimesDateMapVVOther=(int) chargeMoneyTimesDateMapVOther.get((int)chargeMoneyTimesDateMapVK);
 													
-													if(chargeMoneyTimesDateMapVV!=chargeMoneyTimesDateMapVVOther)
+													if(chargeMoneyTimesDateMapVV!=chargeMoneyTimesDateMapVVOther || !chargeMoneyTimesDateMapVOther.contains((int)chargeMoneyTimesDateMapVK))
 													{
 														return false;
 													}

@@ -609,7 +609,7 @@ public class WardrobePartData:BaseData
 										v11V=values1[i1];
 										v2=v11.get(k1);
 										
-										if(v11V!=v2)
+										if(v11V!=v2 || !v11.contains(k1))
 											return false;
 									}
 								}

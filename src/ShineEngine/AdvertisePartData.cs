@@ -744,7 +744,7 @@ namespace ShineEngine
 						if((v2=keyV[i])!=freeVal)
 						{
 							v3=values[i];
-							if(v3!=adCoolDownList_ins.get(v2))
+							if(v3!=adCoolDownList_ins.get(v2) || !adCoolDownList_ins.contains(v2))
 								return false;
 						}
 					}
@@ -777,7 +777,7 @@ namespace ShineEngine
 						if((v4=keyV[i])!=freeVal)
 						{
 							v5=values[i];
-							if(v5!=adPlayTimes_ins.get(v4))
+							if(v5!=adPlayTimes_ins.get(v4) || !adPlayTimes_ins.contains(v4))
 								return false;
 						}
 					}
@@ -859,7 +859,7 @@ namespace ShineEngine
 						if((v6=keyV[i])!=freeVal)
 						{
 							v7=values[i];
-							if(v7!=funcAdLayerCacheMap_ins.get(v6))
+							if(v7!=funcAdLayerCacheMap_ins.get(v6) || !funcAdLayerCacheMap_ins.contains(v6))
 								return false;
 						}
 					}
