@@ -84,8 +84,8 @@ public class BuffActivityPart:PlayerBasePart
 			var list = hme.buffActivity.getHPartData().buffMap.get(cfgItem.type);
 			if(list != null && list.Count > 0)
 			{
-				// The first entry still active is used, else the first entry. Without one, endTime stays 0 and the result is
-				// negative.
+				// The first entry still active is used, else the first entry. Without one, endTime
+				// stays 0 and the result is negative.
 				endTime = list[0].endTime;
 				var nowTime = DateControl.getTimeMillis();
 				for(int i = 0; i < list.Count; i++)

@@ -19,8 +19,7 @@ public class BuildEffectController : Singleton<BuildEffectController>
     public long PlayBuildEffect(int effectId, Transform parent)
     {
         // The id starts from the current UTC tick count in 100 ns units and is raised until no
-        // running effect holds it. Callers keep it to remove the
-        // effect.
+        // running effect holds it. Callers keep it to remove the effect.
         long entityId = System.DateTime.UtcNow.Ticks;
         while (buildEffects.contains(entityId))
             entityId++;

@@ -526,8 +526,8 @@ public class constellChallengePart : PlayerBasePart
 		int levelId = 0;
 		
 		// Returns 0 for the current or a later constellation and for one without data. Otherwise
-		// returns the first day from 0 to the total minus one with no entry or not passed, or 0 when all are
-		// passed.
+		// returns the first day from 0 to the total minus one with no entry or not passed, or 0
+		// when all are passed.
 		int curChallengeId = GetChallengeId();
 		if (challengeId >= curChallengeId)
 		{

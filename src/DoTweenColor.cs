@@ -14,7 +14,8 @@ public class DoTweenColor : DoTweenBase
 
     protected override void Init()
     {
-        // m_grahpic is set only here; the capture menu items look up the Graphic themselves when it is unset.
+        // m_grahpic is set only here; the capture menu items look up the Graphic themselves while
+        // it is unset.
         m_grahpic = transform.GetComponent<Graphic>();
     }
 

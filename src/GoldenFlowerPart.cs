@@ -207,8 +207,8 @@ public class GoldenFlowerPart:PlayerBasePart
 			return;
 		}
 
-		// A comparison logs the stored base coin only when the local player started it. Expects an entry
-		// for the function to exist.
+		// A comparison logs the stored base coin only when the local player started it. Expects an
+		// entry for the function to exist.
 		var data = _d.funcDataMap.get(functionId);
 
 		if (!data.playerList.get(playerIndex).isPlayer)

@@ -799,7 +799,8 @@ public class HGameOuterActivity
                 {
                     // Plays once per rank improvement. The number tweens from rank plus delta (the
                     // old rank) down to rank over 0.5 s. Example: rank 2 with delta 3 counts 5 to 2.
-                    // Resetting the delta to 0 when the scale ends stops it replaying on the next rebind.
+                    // Resetting the delta to 0 when the scale ends stops it replaying on the next
+                    // rebind.
                     if (ndelta != 0 && ndelta > 0)
                     {
                         int current = rank + ndelta;

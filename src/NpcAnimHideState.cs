@@ -19,8 +19,8 @@ public class NpcAnimHideState : NpcAnimStateBase
 
 	public override bool IsStateComplete()
 	{
-		// Adds deltaTime*1000 each frame (deltaTime is already scaled); at 0.02 s that is 20, so a
-		// keepTime of 1000 ends after 50 frames.
+		// Adds deltaTime*1000 each frame (deltaTime is already scaled); at 0.02 s that is 20, so
+		// a keepTime of 1000 ends after 50 frames.
 		timesection += Time.deltaTime*1000;
 		if (timesection >= m_behaviorConfig.keepTime) {
 			return true;

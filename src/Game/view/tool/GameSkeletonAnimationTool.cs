@@ -105,8 +105,7 @@ namespace src.game.view.tool
 		{
 			if (string.IsNullOrEmpty(spineAnimName))
 			{
-				// An empty name invokes the callback passed here. The callback passed
-				// here is not stored.
+				// An empty name invokes the callback passed here, which is not stored.
 				Ctrl.errorLog("缺少spine动画," + spineAnimName);
 				Action playAniHandler = callback;
 				if (playAniHandler == null)
