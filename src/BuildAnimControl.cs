@@ -109,7 +109,8 @@ public class BuildAnimControl : Singleton<BuildAnimControl>
         }
         buildAnim.Init(entity.gameObject, animPath,animName);
         // The index equals the number of animations started so far, e.g. the third gets 2. Entries
-        // are removed when an auto-destroyed instance is released or by Clear; indices stay unique until Clear.
+        // are removed when an auto-destroyed instance is released or by Clear; indices stay
+        // unique until Clear.
         int index = nextAnimIndex++;
         currentAnim.Add(index, buildAnim);
         // The strategy plays only after the entity's own clear animation has finished.

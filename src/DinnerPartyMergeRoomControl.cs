@@ -536,32 +536,34 @@ public class DinnerPartyMergeRoomControl:Singleton<DinnerPartyMergeRoomControl>
             try
             {
                 if (!expired)
-                foreach (SpriteRenderer uiImage in buildItemEntity.transform.GetComponentsInChildren<SpriteRenderer>())
                 {
-                    Vector2 size = uiImage.size;
-                    
-                    // Renderers without a sprite, or smaller than 0.1 on a side, get no effect.
-                    if(uiImage.sprite == null || size.x < 0.1f || size.y < 0.1f)
-                        continue;
-
-                    GameObject eff = GameObject.Instantiate(LoadControl.getResource(DinnerPartyMergeMainConfig.buildEffect) as GameObject);
-                    effList.add(eff);
-
-                    var tran = eff.transform;
-                    tran.SetParent(uiImage.transform);
-                    tran.localPosition = Vector3.zero;
-                    tran.localScale = Vector3.one;
-                    tran.rotation = Quaternion.identity;
-                    
-                    foreach (ParticleSystem particleSystem in eff.GetComponentsInChildren<ParticleSystem>())
+                    foreach (SpriteRenderer uiImage in buildItemEntity.transform.GetComponentsInChildren<SpriteRenderer>())
                     {
-                        if (particleSystem.shape.enabled)
+                        Vector2 size = uiImage.size;
+                    
+                        // Renderers without a sprite, or smaller than 0.1 on a side, get no effect.
+                        if(uiImage.sprite == null || size.x < 0.1f || size.y < 0.1f)
+                            continue;
+
+                        GameObject eff = GameObject.Instantiate(LoadControl.getResource(DinnerPartyMergeMainConfig.buildEffect) as GameObject);
+                        effList.add(eff);
+
+                        var tran = eff.transform;
+                        tran.SetParent(uiImage.transform);
+                        tran.localPosition = Vector3.zero;
+                        tran.localScale = Vector3.one;
+                        tran.rotation = Quaternion.identity;
+                    
+                        foreach (ParticleSystem particleSystem in eff.GetComponentsInChildren<ParticleSystem>())
                         {
-                            var shape = particleSystem.shape;
-                            // The shape is the sprite size divided by buildEffectScale. For
-                            // example, 4 x 2 with a scale of 2 gives 2 x 1.
-                            shape.scale = new Vector3(size.x / DinnerPartyMergeMainConfig.buildEffectScale,
-                                size.y / DinnerPartyMergeMainConfig.buildEffectScale);
+                            if (particleSystem.shape.enabled)
+                            {
+                                var shape = particleSystem.shape;
+                                // The shape is the sprite size divided by buildEffectScale. For
+                                // example, 4 x 2 with a scale of 2 gives 2 x 1.
+                                shape.scale = new Vector3(size.x / DinnerPartyMergeMainConfig.buildEffectScale,
+                                    size.y / DinnerPartyMergeMainConfig.buildEffectScale);
+                            }
                         }
                     }
                 }

@@ -463,35 +463,37 @@ public class DinnerPartyRoomControl : Singleton<DinnerPartyRoomControl>
             try
             {
                 if (!expired)
-                foreach (SpriteRenderer uiImage in buildItemEntity.transform.GetComponentsInChildren<SpriteRenderer>())
                 {
-                    Vector2 size = uiImage.size;
-                    
-                    // Renderers with no sprite, or under 0.1 units on either side, get no effect.
-                    if(uiImage.sprite == null || size.x < 0.1f || size.y < 0.1f)
-                        continue;
-
-                    GameObject eff = GameObject.Instantiate(LoadControl.getResource(DinnerPartyMainConfig.buildEffect) as GameObject);
-                    effList.add(eff);
-                    
-                    var tran = eff.transform;
-                    tran.SetParent(uiImage.transform);
-                    tran.localPosition = Vector3.zero;
-                    tran.localScale = Vector3.one;
-                    // The world rotation is reset, so the effect stays unrotated whatever the
-                    // parent's rotation is.
-                    tran.rotation = Quaternion.identity;
-                    
-                    foreach (ParticleSystem particleSystem in eff.GetComponentsInChildren<ParticleSystem>())
+                    foreach (SpriteRenderer uiImage in buildItemEntity.transform.GetComponentsInChildren<SpriteRenderer>())
                     {
-                        if (particleSystem.shape.enabled)
+                        Vector2 size = uiImage.size;
+                    
+                        // Renderers with no sprite, or under 0.1 units on either side, get no effect.
+                        if(uiImage.sprite == null || size.x < 0.1f || size.y < 0.1f)
+                            continue;
+
+                        GameObject eff = GameObject.Instantiate(LoadControl.getResource(DinnerPartyMainConfig.buildEffect) as GameObject);
+                        effList.add(eff);
+                    
+                        var tran = eff.transform;
+                        tran.SetParent(uiImage.transform);
+                        tran.localPosition = Vector3.zero;
+                        tran.localScale = Vector3.one;
+                        // The world rotation is reset, so the effect stays unrotated whatever the
+                        // parent's rotation is.
+                        tran.rotation = Quaternion.identity;
+                    
+                        foreach (ParticleSystem particleSystem in eff.GetComponentsInChildren<ParticleSystem>())
                         {
-                            var shape = particleSystem.shape;
-                            // The emitter shape is the sprite size divided by buildEffectScale.
-                            // For example, a 3 x 1.5 sprite with a scale of 1.5 gives a 2 x 1
-                            // shape. buildEffectScale must not be 0.
-                            shape.scale = new Vector3(size.x / DinnerPartyMainConfig.buildEffectScale,
-                                size.y / DinnerPartyMainConfig.buildEffectScale);
+                            if (particleSystem.shape.enabled)
+                            {
+                                var shape = particleSystem.shape;
+                                // The emitter shape is the sprite size divided by buildEffectScale.
+                                // For example, a 3 x 1.5 sprite with a scale of 1.5 gives a 2 x 1
+                                // shape. buildEffectScale must not be 0.
+                                shape.scale = new Vector3(size.x / DinnerPartyMainConfig.buildEffectScale,
+                                    size.y / DinnerPartyMainConfig.buildEffectScale);
+                            }
                         }
                     }
                 }

@@ -285,7 +285,8 @@ public class HAchievementGroupAchievementUILogic:HGameUILogicBase
 	{
 		// Groups with a completed but unclaimed achievement come first, higher index first. Next
 		// come groups whose highest claimed index is 0 or 1, ahead of groups with nothing claimed.
-		// Groups whose highest claimed index is 2 or higher go last. Remaining ties are ordered by id.
+		// Groups whose highest claimed index is 2 or higher go last. Remaining ties are ordered
+		// by id.
 		_list.sort((x, y) =>
 		{
 			AchiData xIndexInfo = GetSortInfo(x.achievementIDs, x.id);
