@@ -70,6 +70,8 @@ public partial class HAlertCoverUI : HGameUIBase
         _message = message;
         _title = title;
         _icon = icon;
+        _okCallback = null;
+        _noCallback = null;
         this.alertType = isPortrait ? 1 : 2;
         this.Open(isSub);
     }
@@ -81,6 +83,8 @@ public partial class HAlertCoverUI : HGameUIBase
         // roleSkinConfig is dereferenced and must not be null.
         _icon = roleSkinConfig.iconPath;
         _cardSkinConfig = roleSkinConfig;
+        _okCallback = null;
+        _noCallback = null;
         
         this.alertType = 6;
         if (isSub)
