@@ -78,8 +78,8 @@ public class HAnnouncementUI : HGameUIBase
         HGameC.playerUtil.RefDailyInfo(ConstData.OpenAnnounceNum);
         // Sorts the passed list in place, highest priority first.
         this.announceDoList.sort((x, y) => y.priority - x.priority);
-        _model.sScrollView.setDataList(announceDoList);
         curIndex = 0;
+        _model.sScrollView.setDataList(announceDoList);
         
         
         // Each page is 1920 wide, so page n sits at n * 1920.
@@ -122,6 +122,8 @@ public class HAnnouncementUI : HGameUIBase
         rectText.sizeDelta = new Vector2(790, text.preferredHeight);
 
         Slider slider = grid.transform.Find("scroll/Slider").GetComponent<Slider>();
+        slider.onValueChanged.RemoveAllListeners();
+        grid.transform.Find("scroll").GetComponent<ScrollRect>().onValueChanged.RemoveAllListeners();
         if (realHeight < contentHeight)
         {
             rectContent.sizeDelta = new Vector2(810, contentHeight);
