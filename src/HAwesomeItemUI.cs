@@ -172,6 +172,8 @@ public class HAwesomeItemUI:HGameUIBase
 		funcBuildings.Clear();
 		isEscape = false;
 		escapeGoldNum = 0;
+		closeAction = null;
+		transformationList = null;
 		
 		//title
 		SetTitle(0);
@@ -684,7 +686,7 @@ public class HAwesomeItemUI:HGameUIBase
 					itemIndex++;
 				}else if (i >= 5 && itemIndex < length)
 				{
-					refreshItemTool(_itemTools[i], showItems[itemIndex], i, transformationList?.Count > itemIndex ? transformationList[itemIndex]: null);
+					refreshItemTool(_itemTools[i], showItems[itemIndex], itemIndex, transformationList?.Count > itemIndex ? transformationList[itemIndex]: null);
 					itemIndex++;
 				}
 				else
@@ -762,6 +764,7 @@ public class HAwesomeItemUI:HGameUIBase
 		if (tool.isActionType(125))
 		{
 			funcBuildings.Add(itemData.id);
+			buildingId = itemData.config.useActions[0][1];
 			flayObj = tool.getModel().itemCommon2.prop.gameObject.transform;
 		}
 
