@@ -58,6 +58,7 @@ public class HAwesomeSkinUI : HGameUIBase
             if (skinId == 0)
             {
                 hide();
+                return;
             }
 
 
@@ -131,6 +132,7 @@ public class HAwesomeSkinUI : HGameUIBase
                     _model.card_Text.setActive(true);
                     _model.card_Image_card.setActive(true);
                     _model.card_BlackCard.setActive(true);
+                    _model.card_ImageLock.setActive(true);
                     _model.jianglilingqu.setActive(false);
                     _model.texiao.setActive(false);
                     _model.Text_num.setActive(false);
@@ -158,6 +160,8 @@ public class HAwesomeSkinUI : HGameUIBase
         }
         else
         {
+            skinId = 0;
+            canClick = true;
             OnClose();
         }
     }
