@@ -311,6 +311,10 @@ public class HBagGroupTokenUILogic : HGameUILogicBase
                     {
                         return 1;
                     }
+                    if (_itemDisableTime[dataB.index] > 0 && _itemDisableTime[dataA.index] < 0)
+                    {
+                        return 1;
+                    }
 
                     return 0;
                 }   
