@@ -277,7 +277,7 @@ public class HBagPart:SingleBagPart
 	    {
 		    ItemData itemData=list.get(i);
 		    GItemConfig config=GItemConfig.getG(itemData.id);
-		    if(config.useActions != null && config.useActions.Length > 0)
+		    if(config.useActions != null && config.useActions.Length > 0 && config.useActions[0].Length > 0)
 		    {
 			    int[] singleAction = config.useActions[0];
 			    int ctype = singleAction[0];
@@ -1375,11 +1375,11 @@ public class HBagPart:SingleBagPart
 	    {
 		    itemList.sort((dataA, dataB) =>
 		    {
-			    if (dataA.disableTime > 0 && (dataA.disableTime < dataB.disableTime || dataB.disableTime < 0))
+			    if (dataA.disableTime > 0 && (dataA.disableTime < dataB.disableTime || dataB.disableTime <= 0))
 			    {
 				    return -1;
 			    }
-			    if (dataB.disableTime > 0 && (dataB.disableTime < dataA.disableTime || dataA.disableTime < 0))
+			    if (dataB.disableTime > 0 && (dataB.disableTime < dataA.disableTime || dataA.disableTime <= 0))
 			    {
 				    return 1;
 			    }
