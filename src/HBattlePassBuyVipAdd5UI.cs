@@ -69,7 +69,7 @@ public class HBattlePassBuyVipAdd5UI : HGameUIBase
 	protected override void dispose()
 	{
 		base.dispose();
-		_vipVipOPTool.dispose();
+		_vipVipOPTool?.dispose();
 		_vipVipOPTool = null;
 		_vipOPConfig = null;
 
