@@ -306,13 +306,12 @@ public class HBattlePassProShopUI:HGameUIBase
 		}
 		//加牌功能
 		bool hasAddCard=false;
-		// A pack id can match more than one branch; the first match decides which tier's add-card
-		// flag applies.
-		if(packId==_mainConfig.vip1PackId || packId==_mainConfig.vip1to3PackId)
+		// Upgrade packs to royal take the royal tier's add-card flag.
+		if(packId==_mainConfig.vip1PackId)
 		{
 			//金pass
 			hasAddCard=_mainConfig.vip1HasAddCard;
-		}else if(packId==_mainConfig.vip2PackId || packId==_mainConfig.vip2to3PackId)
+		}else if(packId==_mainConfig.vip2PackId)
 		{
 			//钻pass
 			hasAddCard=_mainConfig.vip2HasAddCard;
