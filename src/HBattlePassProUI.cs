@@ -170,7 +170,7 @@ public class HBattlePassProUI : HGameUIBase
 			_progressAnimSeq.Kill(true);
 		_progressAnimSeq = null;
 		if (_specialAnimSeq != null && _specialAnimSeq.IsPlaying())
-			_specialAnimSeq.Kill(false);
+			_specialAnimSeq.Kill(true);
 		_specialAnimSeq = null;
 	}
 
