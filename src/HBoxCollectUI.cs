@@ -215,7 +215,7 @@ public class HBoxCollectUI : HGameUIBase
         bool redFlag = false;
         // The red dot shows if any reached milestone is still unclaimed. The loop stops at the
         // first one found.
-        for (int i = 0; i < _boxCollectMainConfig.globalReward.Length; i++)
+        for (int i = 0; _boxCollectData != null && _boxCollectMainConfig != null && i < _boxCollectMainConfig.globalReward.Length; i++)
         {
             var value = _boxCollectMainConfig.globalReward[i].key;
             redFlag = !_boxCollectData.gotGlobalRewardSet.contains(value) &&
@@ -241,6 +241,11 @@ public class HBoxCollectUI : HGameUIBase
 
     private void RefreshGlobalProgress()
     {
+        if (_boxCollectData == null || _boxCollectMainConfig == null)
+        {
+            return;
+        }
+
         float progress = 0;
         // The bar covers only the two milestones in view, so each is worth 0.5. A passed milestone
         // sets progress to 0.5 instead of adding to it. With keys 100, 300, 600 and a count of
