@@ -87,6 +87,12 @@ public class HBuyPresetPropUI : HGameUIBase
                 adConfig = HGameC.playerUtil.GetAdPlacementData(adId);
                 available = HGameC.playerUtil.AdAvalible(adId, false);
             }
+            else
+            {
+                adId = 0;
+                adConfig = null;
+                available = false;
+            }
 
             // Opened without the preset-prop click flag, the panel hides when the placement
             // reports IsOneLoop (asked only then: offline no placement is there to ask).
