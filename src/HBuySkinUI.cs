@@ -361,9 +361,19 @@ public class HBuySkinUI : HGameUIBase
                                         // The break leaves only the inner loop, so a match in a
                                         // later related group overrides an earlier one. j is the
                                         // position inside that related group's own
-                                        // buildingItemIDs, and it is used as an index into
-                                        // _itemConfigList as it stands.
-                                        selectIndex = j;
+                                        // buildingItemIDs; the main group's item at that position
+                                        // is looked up in _itemConfigList.
+                                        if (j < config.buildingItemIDs.Length)
+                                        {
+                                            for (int k = 0; k < this._itemConfigList.length(); k++)
+                                            {
+                                                if (this._itemConfigList[k].id == config.buildingItemIDs[j])
+                                                {
+                                                    selectIndex = k;
+                                                    break;
+                                                }
+                                            }
+                                        }
                                         break;
                                     }
                                 }
@@ -996,9 +1006,6 @@ public class HBuySkinUI : HGameUIBase
 
     private void onClickOKVideo()
     {
-        // Cleared so a later close does not run the callback once the ad path has been taken.
-        closeBack = null;
-        
         if(!hme.hsystem.checkOnline(true))
             return;
         if (!HGameC.playerUtil.AdAvalible(6))
@@ -1006,6 +1013,8 @@ public class HBuySkinUI : HGameUIBase
             HGameUI.getTips().showText(GTextEnum.Ad_play_fail);
             return;
         }
+        // Cleared so a later close does not run the callback once the ad path has been taken.
+        closeBack = null;
         // A false result does nothing, and the screen stays open.
         SdkMnager.AdsSup.ShowAd(6, (result) =>
         {
