@@ -112,9 +112,14 @@ public class HCardOuterPlaybackUI : HGameUIBase
         }
         else
         {
-            // Non-numeric text throws FormatException and values outside int range throw
-            // OverflowException, so in those cases nothing is sent or cached.
-            _playerId = System.Convert.ToInt32(cacheData);
+            // Text that is not a valid 64-bit number shows a tip, and nothing is sent or cached.
+            long parsedId;
+            if (!long.TryParse(cacheData, out parsedId))
+            {
+                HGameUI.getTips().showText("请输入玩家Id",new Vector3(),1200);
+                return;
+            }
+            _playerId = parsedId;
         }
 
         // Stored only after parsing succeeds; onEnter puts it back into the input field.
