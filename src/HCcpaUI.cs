@@ -86,6 +86,8 @@ public class HCcpaUI : HGameUIBase
         {
             _model.firstConfirm.setActive(true);
             _model.secontConfirm.setActive(false);
+            _model.swich_cube.transform.DOKill();
+            SetSwiTch();
             return true;
         }
         
