@@ -364,7 +364,7 @@ public class HChartsUI : HGameUIBase
 		_model.Text_join2.setString(RankConfig.joinDes2);
 		_model.img_score.load(RankConfig.desIcon);
 		_model.img_smallScore.load(RankConfig.desIcon);
-		_model.Text_score.setString(string.Format(GTextEnum.SubsectionRank_score, RankSelfScore));
+		_model.Text_score.setString(string.Format(GTextEnum.SubsectionRank_score, RankSelfData != null ? RankSelfScore : 0));
 		_model.Button_play.transform.localScale =Vector3.one;
 
 		if (hme.hfunc.hasJoinFuncByAcId(RankConfig.bindActivityID)) // 已经参加
@@ -1259,6 +1259,7 @@ public class HChartsUI : HGameUIBase
 		if (_isActivityEnd) return;
 		
 		ClearScoreReward();
+		ClearJoinActive();
 
 		int totalScore;
 		float slider = 0f; // 进度条长度
@@ -1377,8 +1378,7 @@ public class HChartsUI : HGameUIBase
 					break;
 				}
 			}
-			// These lists feed the join-activity display. onEnter clears them before the first
-			// build.
+			// These lists feed the join-activity display. They are cleared before each build.
 			_giftPos.Add(element.Button_right.transform.position);
 			_giftIcon.Add(GGlobal.subsectionRankRewardClose);
 			_rewardIds.Add(rewardId);
