@@ -422,10 +422,12 @@ public class HCheckConfigControl
 			if(v.needDynamicCoin && rewardId > (-1))
 			{
 				RewardConfig rewardCfg = RewardConfig.get(rewardId);
+				if(rewardCfg == null)
+					Ctrl.errorLog("检测operationsActivity1出错rewardId不存在", v.id, v.productId, rewardId);
 				// With needDynamicCoin set, the reward must not grant 500 or more of the item
 				// bound to currency 1.
 				int coinId = CurrencyConfig.get(1).bindItemID;
-				for(int i = 0; i < rewardCfg.items.Length; i++)
+				for(int i = 0; rewardCfg != null && i < rewardCfg.items.Length; i++)
 				{
 					if(rewardCfg.items[i].key == coinId &&
 					   rewardCfg.items[i].value >= 500)
@@ -759,10 +761,11 @@ public class HCheckConfigControl
 				{
 					if (rootTaskStack.Count > 0)
 					{
-						// With three prerequisites, two branch points are popped and only the
-						// second one popped serves as the walk's stop.
-						rootTaskStack.Pop();
+						// With three prerequisites, up to two branch points are popped and only the
+						// last one popped serves as the walk's stop.
 						int rootTaskB = rootTaskStack.Pop();
+						if (rootTaskStack.Count > 0)
+							rootTaskB = rootTaskStack.Pop();
 						for(int j = 0; j < taskConfig.preTaskIDs.Length; j++)
 						{
 							int taskId = taskConfig.preTaskIDs[j];
@@ -1348,6 +1351,11 @@ public class HCheckConfigControl
 					for (int i = 0; i < v.relationIDs.Length; i++)
 					{
 						GBuildingItemGroupConfig relationGroupConfig = GBuildingItemGroupConfig.getG(v.buildingID, v.relationIDs[i]);
+						if (relationGroupConfig == null)
+						{
+							Ctrl.errorLog("检测buildingItemGroup表关联id不存在", v.id, v.relationIDs[i]);
+							continue;
+						}
 						// Each item is compared with the item at the same index in every related
 						// group. Indexes past a related group's length are skipped.
 						if (itemIndex < relationGroupConfig.buildingItemIDs.Length)
