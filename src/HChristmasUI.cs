@@ -305,7 +305,8 @@ public class HChristmasUI : HGameUIBase
     void OnBuySuccess(object obj)
     {
         GOperationsActivity1Config gOA = GOperationsActivity1Config.getG(ShowIdList[0]);
-        FbEventLog.Instance.log_view_content(gOA.productId);
+        if (gOA.shopCurrencyType != 2)
+            FbEventLog.Instance.log_view_content(gOA.productId);
 
         // Rebuilds the timer, price area and days, because a purchase switches the end time to the
         // post-purchase rule and unlocks the day rewards.
