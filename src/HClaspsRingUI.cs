@@ -77,6 +77,7 @@ public class HClaspsRingUI : HMiniGameUIBase
         }
 
         _subGameUIData = (SubGameUIData) _showArgs[0];
+        _nightmareId = _subGameUIData.Id;
 
         _model.Text_title.setString(GTextEnum.Gamenightmare_solveRings_tips01);
 
@@ -643,7 +644,7 @@ public class HClaspsRingUI : HMiniGameUIBase
             {
                 return true;
             }
-            else if (childAngle < 360 - angle2 && childAngle > 360 - angle2 - offset)
+            else if (childAngle < 360 + angle2 && childAngle > 360 + angle2 - offset)
             {
                 return true;
             }
