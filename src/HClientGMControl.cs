@@ -46,7 +46,7 @@ public class HClientGMControl:GClientGMControl
 	{
 		// Sub-command 0 needs three more ints (type, id, page). Shorter input is logged and
 		// ignored, and other sub-commands do nothing.
-		if (ints[0]==0)
+		if (ints.Length==0 || ints[0]==0)
 		{
 			if (ints.Length<4)
 			{
