@@ -1218,6 +1218,11 @@ public class HCommonColumnUI : HGameUIBase
 		if (_effectStarDic.ContainsKey(starEffectPath))
 		{
 			_effectStar = _effectStarDic[starEffectPath];
+			if (_effectStar.Count == 0)
+			{
+				hme.dispatch(435, null);
+				return;
+			}
 			FillCloneStar();
 			FlyStar(InEndPos);
 		}
