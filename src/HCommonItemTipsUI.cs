@@ -297,6 +297,7 @@ public class HCommonItemTipsUI : HGameUIBase
         // Starts at zero scale and grows to full size over 0.3 seconds.
         _model.commonItemView.transform.localScale = V3Utils.zero;
         _model.commonItemView.transform.localRotation=Quaternion.Euler(0,0,_isDown?180:0);
+        _model.commonItemView.transform.localPosition += _model.commonItemView.transform.localRotation * new Vector3(offset, 0, 0);
         _model.commonItemView.transform.DOScale(V3Utils.one,0.3f);
     }
     
