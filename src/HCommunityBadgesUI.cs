@@ -248,6 +248,10 @@ public class HCommunityBadgesUI : HGameUIBase
 		}
 		else
 		{
+			if(communityBadgeData==null)
+			{
+				communityBadgeData = new CommunityBadgeData();
+			}
 			_frameStep = 1;
 			_iconStep = 1;
 			_bgStep = 1;
