@@ -67,7 +67,7 @@ public class HCommunityChatUILogic:HGameUILogicBase
 		public void SetWillDelete()
 		{
 			isWillDelete = true;
-			deleteTime = DateControl.getTimeMillis();
+			deleteTime = UnityEngine.Time.realtimeSinceStartup * 1000f;
 		}
 		public void SetDelete()
 		{
@@ -214,7 +214,7 @@ public class HCommunityChatUILogic:HGameUILogicBase
 					// duration 0.5 s the total is 0.7 s: at 0.3 s a rebound cell resumes the fade
 					// from 0.3 s, but from 0.6 s on it snaps to the start pose and finishes the
 					// delete. The 0.1 s margin avoids replaying a fade that has almost ended.
-					float playedTime = (DateControl.getTimeMillis() - messageItem.deleteTime) * 0.001f;
+					float playedTime = (UnityEngine.Time.realtimeSinceStartup * 1000f - messageItem.deleteTime) * 0.001f;
 					if (playedTime + 0.1f < totalTime)
 					{
 						PlayCellDelete(playedTime);
@@ -230,7 +230,7 @@ public class HCommunityChatUILogic:HGameUILogicBase
 					CloseAll();
 					return;
 				}
-				RushHead(item.leftHelpHead, item.leftHelpHeadImage_bg, item.leftHelpHeadImage_head);
+				RushHead(item.leftHelpHead, item.leftHelpHeadImage_head, item.leftHelpHeadImage_bg);
 				item.head.setActive(false);
 				item.helpLeft.setActive(true);
 				RushMainReq(item.helpLeftImage_icon, item.helpLeftItem_name);
@@ -275,9 +275,9 @@ public class HCommunityChatUILogic:HGameUILogicBase
 
 			CommunityMessagePLayerData data = (CommunityMessagePLayerData)messageItem.GetMessage();
 			HRoleShowData roleShowData = (HRoleShowData)data.roleSocial.showData;
-			if (roleShowData.portraitID == -1) roleShowData.portraitID = 1;
 			if (roleShowData != null)
 			{
+				if (roleShowData.portraitID == -1) roleShowData.portraitID = 1;
 				(icon.imageLoader.transform as RectTransform).sizeDelta = Vector2.one * initHeadIconHeight;
 				HGameC.playerUtil.SetHeadImg(icon.imageLoader, roleShowData, new Vector2(125, 125));
 				bg.load(GRoleSkinConfig.getG(2, roleShowData.frameID).iconPath);
