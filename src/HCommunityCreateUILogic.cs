@@ -164,7 +164,7 @@ public class HCommunityCreateUILogic : HGameUILogicBase
         }
         _model.InputField_Name.inputField.characterLimit = _config.nameCharLimit + num - text.Length;
         // Punctuation, other numbers, symbols, marks and separators (including spaces) are
-        // refused. Only the last character is removed.
+        // refused. Every such character is removed.
         Regex pattern = new Regex("[\\p{P},\\p{No},\\p{S},\\p{M},\\p{Z}]");
         if (pattern.IsMatch(text))
         {
@@ -174,7 +174,7 @@ public class HCommunityCreateUILogic : HGameUILogicBase
 	        }
 	        else
 	        {
-		        _model.InputField_Name.inputField.text =  text.Substring(0, text.Length - 1);
+		        _model.InputField_Name.inputField.text =  pattern.Replace(text, "");
 	        }
         }
         else
