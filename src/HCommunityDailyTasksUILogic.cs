@@ -393,6 +393,11 @@ public class HCommunityDailyTasksUILogic:HGameUILogicBase
 
     private void OnClickLevelReward()
     {
+        if (_communityData == null || _communityConfig == null)
+        {
+            return;
+        }
+
         DIntData exp = _communityConfig.levelUpExpReward[_communityData.level - 1];
         if (exp != null)
         {
