@@ -98,6 +98,10 @@ public class HCommunityGiftUI : HGameUIBase
         // rewardID and itemData, and the later steps read them.
         InitOpData();
         RefreshRMBData();
+        if (itemData == null)
+        {
+            return;
+        }
         BuyTimes();
         RushItemList();
         RushPlayerList();
@@ -128,19 +132,21 @@ public class HCommunityGiftUI : HGameUIBase
         UIModel_communityGiftUI temp = _model;
         //有可能是奖品 也有可能是RMB
         rewardID = -1;
+        itemData = null;
         // rewardID stays -1 for any other currency type, so the check below hides the popup.
-        if (opConfig.shopCurrencyType == (int) OperationsActivityShopTypeEnum.DiamondPacks)
+        if (opConfig != null && opConfig.shopCurrencyType == (int) OperationsActivityShopTypeEnum.DiamondPacks)
         {
             GCoinShopConfig tempConfig = GCoinShopConfig.getG(opConfig.productId);
             rewardID = tempConfig.rewardID;
             temp.Text_buy.setString(tempConfig.costCurrency[1].ToString());
         }
-        else if (opConfig.shopCurrencyType == (int) OperationsActivityShopTypeEnum.RMB)
+        else if (opConfig != null && opConfig.shopCurrencyType == (int) OperationsActivityShopTypeEnum.RMB)
         {
             GRmbShopConfig tempConfig = GRmbShopConfig.getG(opConfig.productId);
             rewardID = tempConfig.rewardID;
-            temp.Text_buy.setString(tempConfig.iosPrice.ToString());
-            temp.Text_buy.setString(tempConfig.androidPrice.ToString());
+            temp.Text_buy.setString(Application.platform == RuntimePlatform.IPhonePlayer
+                ? tempConfig.iosPrice.ToString()
+                : tempConfig.androidPrice.ToString());
         }
 
         // The popup closes when the reward entry is missing or has no items to show.
@@ -326,8 +332,8 @@ public class HCommunityGiftUI : HGameUIBase
             EventTracker.Instance()
                 .Add("community_id", communityPartData.communityID)
                 .Add("package_id", rewardID)
-                .Add("community_member_count",communityData.memberDataList.Count)
-                .Add("community_active_value",communityData.todayActivation)
+                .Add("community_member_count",communityData != null ? communityData.memberDataList.Count : -1)
+                .Add("community_active_value",communityData != null ? communityData.todayActivation : -1)
                 .LogEvent("community_pack_buy");
         }
         else
