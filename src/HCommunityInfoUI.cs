@@ -408,7 +408,7 @@ public class HCommunityInfoUI:HGameUIBase
 		_model.Text_placeholder.setString(GTextEnum.Community_input_des);
 		_model.communtiy_type.Text_title.setString(GTextEnum.Community_type);
 		_model.communtiy_level.Text_title.setString(GTextEnum.Community_level);
-		_model.communtiy_level.Text_context.setString(GTextEnum.Community_level);
+		_model.communtiy_level.Text_context.setString(_joinLevel.ToString());
 	}
 
 	private void RushCommunityLevel()
