@@ -84,8 +84,8 @@ public class HCommunityPreviewUILogic:HGameUILogicBase
         }
         _model.InputField.inputField.characterLimit = _config.searchCharLimit + charNum - text.Length;
 
-        // Only letters and digits are accepted. Input that fails the pattern loses its last
-        // character, so one pass removes one character.
+        // Only letters and digits are accepted. Input that fails the pattern has every character
+        // that is not a letter or digit removed in one pass.
         Regex regex = new Regex("^[a-zA-Z0-9]+$");
         if (regex.IsMatch(text))
         {
@@ -97,7 +97,7 @@ public class HCommunityPreviewUILogic:HGameUILogicBase
         }
         else
         {
-            _model.InputField.inputField.text =text.Substring(0,text.Length-1);
+            _model.InputField.inputField.text =Regex.Replace(text,"[^a-zA-Z0-9]","");
         }
 
         // _isActive mirrors whether the clean button is shown, so setActive is called only when
@@ -188,12 +188,12 @@ public class HCommunityPreviewUILogic:HGameUILogicBase
 
     private void OnClickToggle(bool isOn)
     {
-        if(!hme.hsystem.checkOnline(true))
-			return;
-
         // The filter is stored so later reloads from the clean button, and the logs, use the same
         // choice.
         _useFilter=isOn;
+
+        if(!hme.hsystem.checkOnline(true))
+			return;
 
         GetCommunityListRequest.create(_useFilter).send();
     }
