@@ -124,7 +124,7 @@ public class HCommuntiyInfoUILogic:HGameUILogicBase
 				element.Text_level_val_other.setString(_level.ToString());
 				var gConfig=GCommunityConfig.getG(1);
 				element.Text_name_other.setString(gConfig.npcName);
-				element.Image_border_other.load(gConfig.headPath);
+				element.Image_head_other.load(gConfig.headPath);
 				element.Text_index_other.setString("");
 			}else
 			{
@@ -163,7 +163,8 @@ public class HCommuntiyInfoUILogic:HGameUILogicBase
 			if(showData.isBindFb&&showData.portraitID==0)
 			{
 				showDataScaleSize=new UnityEngine.Vector2(75,75);
-				element.Image_head.load(GRoleSkinConfig.getG(1,0).iconPath);
+				if(showData.playerID==hme.hrole.playerID) element.Image_head.load(GRoleSkinConfig.getG(1,0).iconPath);
+				else element.Image_head_other.load(GRoleSkinConfig.getG(1,0).iconPath);
 			}
 			if(showData.playerID==hme.hrole.playerID)
 			{
