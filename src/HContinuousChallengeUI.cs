@@ -241,7 +241,7 @@ public class HContinuousChallengeUI:HGameUIBase
 			this._model.level_cur_Button_collect.setTextString(GTextEnum.Go);
 		}
 		
-		_model.level_cur_Button_collect.setActive(!_oneData.canReceiveTaskReward);
+		_model.level_cur_Button_collect.setActive(true);
 
 		int deltaProcess = hme.lastWin.getAddProcess();
 		// The bar starts at the width before this session's gain and grows to the current width.
@@ -394,7 +394,7 @@ public class HContinuousChallengeUI:HGameUIBase
 
 			if (!canJoin)
 			{
-				imageLoader.gameObject.SetActive(true);
+				imageLoader.gameObject.SetActive(false);
 			}
 
 			// Each gift sits at its score threshold on the shared progress bar.
@@ -564,7 +564,9 @@ public class HContinuousChallengeUI:HGameUIBase
 			initCur();
 			_model.level_cur.transform.DOScale(new Vector3(1, 1, 1), .5f).OnComplete(() =>
 			{
-				refreshView();
+				initPre();
+				initNext();
+				initPoints();
 			});
 		});
 	}
