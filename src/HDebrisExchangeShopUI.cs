@@ -141,6 +141,9 @@ public class HDebrisExchangeShopUI : HGameUIBase
     void RefreshList()
     {
         _dataList.clear();
+        _unlockConditions = "";
+        _fragNotEnough = "";
+        _shopUnlock = "";
         // Rows are sorted by id so the list order is stable. Rows for other functions are skipped.
         foreach (GDebrisExchangeShopConfig config in GDebrisExchangeShopConfig.getGDic().OrderBy(c => c.id))
         {
