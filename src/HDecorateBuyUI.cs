@@ -47,6 +47,7 @@ public class HDecorateBuyUI : HGameUIBase
     protected override void onEnter()
     {
         base.onEnter();
+        npcConfigs.clear();
 
         // Callers pass the skin type then the reward value, both ints. Only the first is
         // type-checked, and index 1 must exist.
