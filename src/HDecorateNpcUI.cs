@@ -67,7 +67,7 @@ public class HDecorateNpcUI : HGameUIBase
 
     /// <summary>
     /// Shows and removes the head of the queue, and each Next press advances one entry. An empty
-    /// queue closes the screen. A missing NPC config closes it without removing that entry.
+    /// queue closes the screen. A missing NPC config removes that entry and closes the screen.
     /// </summary>
     private void ShowNpc()
     {
@@ -82,6 +82,7 @@ public class HDecorateNpcUI : HGameUIBase
         if (npcConfig == null)
         {
             Ctrl.localLogError("表 NPCCharater 配置未找到 id: " + config.npcId + "  表 GDecorateItemConfig 配置id: " + config.id);
+            npcConfigs.remove(0);
             hide();
             return;
         }
