@@ -176,6 +176,7 @@ public class HDegradedGiftPackUI : HGameUIBase
                 GameObject.Destroy(_itemCommon4s[i].gameObject);
         }
         _itemCommon4s.Clear();
+        ClearYunTweener();
         PlaySoundByID(1);
     }
 
