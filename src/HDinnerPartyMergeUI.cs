@@ -803,9 +803,13 @@ public class HDinnerPartyMergeUI : HGameUIBase
     private void SetCameraRender()
     {
         _modelCamera = _modelCameraRoom.transform.Find("Camera").GetComponent<Camera>();
+        if (_renderTexture != null)
+        {
+            RenderTexture.ReleaseTemporary(_renderTexture);
+        }
         Rect rect = _model.hero.transform.rect;
-        // The texture matches the hero RawImage size in pixels. It comes from GetTemporary and is
-        // released in dispose.
+        // The texture matches the hero RawImage size in pixels. It comes from GetTemporary; an
+        // earlier one is released above, and the last one in dispose.
         _renderTexture = RenderTexture.GetTemporary((int) rect.width, (int) rect.height, 1, RenderTextureFormat.ARGB32, RenderTextureReadWrite.Default);
         _modelCamera.targetTexture = _renderTexture;
         _model.hero.rawImage.texture = _renderTexture;
@@ -1416,22 +1420,24 @@ public class HDinnerPartyMergeUI : HGameUIBase
         if (config.args.Length > index)
         {
             int buildingId = config.args[index];
-            // The callback goes to only one of the two building calls, so it runs once. Placement
-            // gets it when there is one, removal gets it only when nothing was placed, and the
-            // direct call below runs only when neither applies.
+            // The callback goes to only one building call, so it runs once. Placement gets it
+            // when there is one, otherwise the first removal does, and the direct call below
+            // runs only when neither applies.
             DinnerPartyMergeRoomControl.Instance.LoadBuildItem(buildingId, !isBuildTask ? callback : null);
             isBuildTask = true;
         }
         // 完成隐藏建筑
         if (config.completeActions.Length > index)
         {
-            int[] data = config.completeActions[0][index];
-            // An action entry of the form [5, buildingId] removes that building when the task is
-            // completed.
-            if (data[0] == 5)
+            foreach (int[] data in config.completeActions[index])
             {
-                DinnerPartyMergeRoomControl.Instance.RemoveBuildItem(data[1], !isBuildTask ? callback : null);
-                isBuildTask = true;
+                // An action entry of the form [5, buildingId] removes that building when the
+                // task is completed.
+                if (data[0] == 5)
+                {
+                    DinnerPartyMergeRoomControl.Instance.RemoveBuildItem(data[1], !isBuildTask ? callback : null);
+                    isBuildTask = true;
+                }
             }
         }
         if (!isBuildTask && callback != null)
@@ -1746,7 +1752,15 @@ public class HDinnerPartyMergeUI : HGameUIBase
     {
         if (_videoPlayer != null)
         {
+            RenderTexture videoTex = _videoPlayer.targetTexture;
             _videoPlayer.Stop();
+            _videoPlayer.targetTexture = null;
+            _model.video.setActive(false);
+            if (videoTex != null)
+            {
+                videoTex.Release();
+                UnityEngine.Object.Destroy(videoTex);
+            }
             _videoPlayer = null;
         }
 
