@@ -45,6 +45,7 @@ public class HDiyCollectionPreviewUI:HGameUIBase
 		{
 			_firstEnter=true;
 			_model.scrollView.setDataList(_itemConfigs);
+			_firstEnter=false;
 
 			if(_moveIndex!=-1)
 			{
@@ -90,6 +91,8 @@ public class HDiyCollectionPreviewUI:HGameUIBase
 			// Grids are reused, so the highlight is recomputed from the stored index rather than
 			// kept on the element.
 			element.Image_select.setActive(_selectIndex==index);
+			if(_selectIndex==index)
+				_lastSelectElement=element;
 		}
 	}
 
