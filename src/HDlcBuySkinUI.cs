@@ -292,15 +292,18 @@ public class HDlcBuySkinUI:HGameUIBase
 					{
 						if(this._isSelectSpecial == - 1)
 						{
-							return;
+							index=0;
 						}
-						GBuildingItemGroupConfig groupConfig=GBuildingItemGroupConfig.getG(_buildingID,_itemGroupId);
-						for(int i=0; i<groupConfig.buildingItemIDs.Length && i<_itemConfigList.length(); i++)
+						else
 						{
-							if(_isSelectSpecial==_itemConfigList[i].id)
+							GBuildingItemGroupConfig groupConfig=GBuildingItemGroupConfig.getG(_buildingID,_itemGroupId);
+							for(int i=0; i<groupConfig.buildingItemIDs.Length && i<_itemConfigList.length(); i++)
 							{
-								index=i;
-								break;
+								if(_isSelectSpecial==_itemConfigList[i].id)
+								{
+									index=i;
+									break;
+								}
 							}
 						}
 					}
