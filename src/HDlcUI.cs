@@ -125,13 +125,14 @@ public class HDlcUI:HGameUIBase
 						.Add("dlc_id",m_currentDlcId)
 						.Add("dlc_taskId",data.taskId).Add("dlc_levelId",data.lvId)
 						.LogEvent("dlc_scene_in");
-					hme.dlc.claimReward(m_currentDlcId,result =>
+					// Copied before the request, since onExit resets m_currentDlcId to -1.
+					var claimDlcId = m_currentDlcId;
+					hme.dlc.claimReward(claimDlcId,result =>
 					{
 						if (result)
 						{
-							// Copied before hide(), since onExit resets m_currentDlcId to -1.
-							var curItemIndex = m_currentDlcId;
-							SList<ItemData> itemDatas= RewardConfig.get(GDlcBuildingConfig.getG(m_currentDlcId).reward).getShowItems();
+							var curItemIndex = claimDlcId;
+							SList<ItemData> itemDatas= RewardConfig.get(GDlcBuildingConfig.getG(curItemIndex).reward).getShowItems();
 							hide();
 							HGameUI.awesomeItem.show(itemDatas);
 							HGameUI.awesomeItem.setHideOverCall(()=>
@@ -149,7 +150,7 @@ public class HDlcUI:HGameUIBase
 						else
 						{
 							Singleton<DlcControl>.Instance.ShowCurtainEnter(
-								GDlcBuildingConfig.getG(m_currentDlcId).buildId);
+								GDlcBuildingConfig.getG(claimDlcId).buildId);
 							hide();
 						}
 					});
@@ -239,6 +240,7 @@ public class HDlcUI:HGameUIBase
 
 		int dataIndex=_model.sScrollView.getGridDataIndex(itemIndex);
 		m_currentDlcId = gDlcBuildings[dataIndex].id;
+		GetActivityState(m_currentDlcId);
 		RefreshButtonState();
 	}
 
