@@ -362,6 +362,12 @@ public class HEmailGmUI:HGameUIBase
 		{
 			picData.data = null;
 			picData.isPicAdd = false;
+			var sprite = picData.element.ImageShow.image.sprite;
+			if (sprite != null)
+			{
+				UnityEngine.Object.Destroy(sprite.texture);
+				UnityEngine.Object.Destroy(sprite);
+			}
 			picData.element.ImageShow.image.sprite = null;
 		}
 		picData.element.ButtonPlus.setActive(true);
@@ -476,6 +482,7 @@ public class HEmailGmUI:HGameUIBase
 					}
 					targetTexture.Apply();
 					data.data = targetTexture.EncodeToJPG();
+					UnityEngine.Object.Destroy(targetTexture);
 					data.element.ButtonPlus.setActive(false);
 					data.element.ImageShow.setActive(true);
 					data.isPicAdd = true;
@@ -488,7 +495,7 @@ public class HEmailGmUI:HGameUIBase
 				Console.WriteLine(e);
 				throw;
 			}
-		}, "选择图片", "image/png");
+		}, "选择图片", "image/*");
 	}
 
 	/// <summary>
