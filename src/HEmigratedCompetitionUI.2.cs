@@ -92,7 +92,8 @@ public class HEmigratedCompetitionUI : HGameUIBase
 
 		if (string.IsNullOrEmpty(resStr))
 		{
-			BaseGameUtils.getUIModelResources(_resourceList, _mainConfig.useUI, _config.packageName, _config.makeType, false, true);
+			if (_mainConfig != null)
+				BaseGameUtils.getUIModelResources(_resourceList, _mainConfig.useUI, _config.packageName, _config.makeType, false, true);
 		}
         else
         {
