@@ -172,7 +172,7 @@ public class HEndGamePigSavingPotUI : HGameUIBase
 			gobj.transform.localScale = goldScale;
 			gobj.SetActive(true);
 			
-			var centerOffset = center + new Vector3(UnityEngine.Random.Range(-1, 1), UnityEngine.Random.Range(-1.5f, 1.5f));
+			var centerOffset = center + new Vector3(UnityEngine.Random.Range(-1f, 1f), UnityEngine.Random.Range(-1.5f, 1.5f));
 			var movePath = CardUtility.CalculateQuadraticParameter(start, end, centerOffset);
 			_sequence.AppendInterval(FlyCoinInterval);
 			_sequence.AppendCallback(() =>
@@ -214,7 +214,7 @@ public class HEndGamePigSavingPotUI : HGameUIBase
 			case State.GoldRatio:
 				_tween.Kill(false);
 				clearTimeOut(_timeoutIndex);
-				_model.Text_ratio.setActive(false);
+				_model.ratio.setActive(false);
 				_model.Effect_ratio.setActive(false);
 				_model.downText.setString($"x{_goldNum}");
 				ShowGoldFly();
