@@ -2727,7 +2727,7 @@ public class HEndGameUI : HGameUIBase
 	/// </summary>
 	private void CheckSpareEnd()
     {
-		if (_isSpareEnd && _waitHandMoveEnd)
+		if (_isSpareEnd && _waitHandMoveEnd && _beforeBoardShowStep != null)
 		{
 			_beforeBoardShowStep.completeStep(2);
 		}
