@@ -1081,7 +1081,7 @@ public class HEnterLevelUI:HGameUIBase
 	{
 		// The index wraps at the end of the list, so icons cycle in config order. With an empty
 		// list every loop only logs.
-		if (randomPresetIndex == availableAdItems.Count)
+		if (randomPresetIndex >= availableAdItems.Count)
 		{
 			randomPresetIndex = 0;
 		}
