@@ -61,6 +61,8 @@ public class HEscapeRewardUI : HGameUIBase
         rewardNum = _gotRewardData.rewardNum;
         _fucntionId = (int)_showArgs[2];
         isShowBosFinish = false;
+        isClose = false;
+        goldNum = 0;
         if (state == 1)
         {
             InitBox();
@@ -193,7 +195,7 @@ public class HEscapeRewardUI : HGameUIBase
     private void ShowGoldView()
     {
         // The gold view is parked at x -200 and slides back to the position stored in init.
-        // goldNum is set only by GetAllRewardItem and is not reset on entry.
+        // goldNum is reset on entry and set by GetAllRewardItem.
         _model.escapeGoldView.transform.anchoredPosition = new Vector2(-200, goldPos.y);
         _goldView.Refresh(goldNum, false);
     }
