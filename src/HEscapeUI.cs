@@ -261,6 +261,8 @@ public class HEscapeUI : HGameUIBase
 	}
 	private void OpenJoinView()
 	{
+		state = EscapeState.Join;
+		HGameUI.commonColumn.ChangeToDataById((int)ModuleType.activity);
 		_model.mainView.setActive(false);
 		_joinView?.SetData(_functionId, _activityId);
 		_joinView?.OpenJoinView();
