@@ -148,7 +148,7 @@ public class HExcavateMapUI:HGameUIBase
 					randRewardItemList[i].box.skeleton.AnimationState.SetAnimation(0, levelConfig.openIcon[0], false);
 				}
 
-				randRewardItemList[i].text.text = i.ToString();
+				randRewardItemList[i].text.text = round.ToString();
 				randRewardItemList[i].index = round;
 			}
 			else
