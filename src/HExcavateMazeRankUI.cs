@@ -230,6 +230,7 @@ public class HExcavateMazeRankUI : HGameUIBase
             }
         }
 
+        isLoadingRanking = false;
         _dataList.clear();
 
         PlayerSubsectionRankTool tool = hme.func.getSubsectionRankTool(_functionId);
@@ -348,7 +349,7 @@ public class HExcavateMazeRankUI : HGameUIBase
 
         if (IsActivityEnd)
         {
-            _posBottom += _gridHeight;
+            _posBottom = _posArr[0].y + 100 + _gridHeight;
             SetProgressChangeAction(0);
         }
         else
@@ -531,6 +532,7 @@ public class HExcavateMazeRankUI : HGameUIBase
         // per page and rankingIndex 1, 20 entries are needed; at 17 no new page is requested.
         if (pageData != null && pageData.Count < pageShowTool.getEachPageShowMax() * (rankingIndex + 1))
         {
+            isLoadingRanking = false;
             return;
         }
 
