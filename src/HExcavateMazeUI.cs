@@ -479,7 +479,7 @@ public class HExcavateMazeUI : HGameUIBase
     {
         isStageUp = false;
         var rewardToolId = GExcavateMazeMainConfig.GetScoreSectionTool(HGameC.player.hrole.getNewAbnTestType()).needScoreDic.get(functionId);
-        var maxIndex = rewardToolId[rewardToolId.Count - 1];
+        var maxIndex = rewardToolId.Count - 1;
         var currentIndex = HGameC.player.excavateMaze.GetCurRewardIndex(functionId);
         var currentRound = HGameC.player.excavateMaze.GetCurRewardRound(functionId);
 
@@ -488,7 +488,7 @@ public class HExcavateMazeUI : HGameUIBase
         var beforeIndex = HGameC.player.excavateMaze.beforeRewardIndex == -1 ? currentIndex : HGameC.player.excavateMaze.beforeRewardIndex;
         var beforeRounds = HGameC.player.excavateMaze.beforeRounds == - 1 ? currentRound : HGameC.player.excavateMaze.beforeRounds;
 
-        // Both indices are capped at the value held in the last entry of the section list before
+        // Both indices are capped at the last position of the section list before
         // they index energyProgressReward.
         var index = currentIndex > maxIndex ? maxIndex : currentIndex;
         var beforeTempIndex = beforeIndex > maxIndex ? maxIndex : beforeIndex;
