@@ -168,7 +168,7 @@ public partial class HExcavateRewardUI : HGameUIBase
 		}
 		else
 		{
-			_model.dollarEffect.setActive(true);
+			_model.dollarEffect.setActive(false);
 		}
 		_model.dollarShowNum.setString(GetDollarStr(usd));
 		_model.dollarText.setString(GTextEnum.Activity_treasuredig_desc12);
