@@ -88,7 +88,7 @@ public class HExchangeShopUI : HGameUIBase {
             var count = _exchangeStages.Count - 1;
             // Fraction of the row index over the last row index, negated. With 5 rows and index 2
             // this gives -2/4 = -0.5.
-            var value = -_canBuyIndex * 1.0f / count;
+            var value = count > 0 ? -_canBuyIndex * 1.0f / count : 0f;
             _model.sScroll.setScrollProgress(value, false);
         }
 
