@@ -669,7 +669,7 @@ public class HFishUI:HGameUIBase
 
 	/// <summary>
 	/// This is a weighted pick over fishShowRat, and the result is a 1-based rarity. Example:
-	/// weights 60, 30, 10 and a roll of 70: 60 is below 70, leaving 10; 30 is at least 10, so
+	/// weights 60, 30, 10 and a roll of 70: 60 is not above 70, leaving 10; 30 is above 10, so
 	/// rarity 2.
 	/// </summary>
 	public int GetFishID(GFishingRateConfig config, Dictionary<int, List<int>> fish)
@@ -683,7 +683,7 @@ public class HFishUI:HGameUIBase
 		int index = 0;
         for (int i = 0; i < config.fishShowRat.Length; i++)
         {
-			if(config.fishShowRat[i] >= ratCount)
+			if(config.fishShowRat[i] > ratCount)
             {
 				index=i+1;
 				break;
@@ -1273,10 +1273,10 @@ public class HFishUI:HGameUIBase
 		}
 		resTween.onComplete = () =>
 		{
-			// The chain pauses when a non-final stage fills up. The claim request follows from
-			// RushSlider, and OnRewardBack resumes it with PlaySpine(newShowIndex) once the reward
-			// popup closes.
-			if (currStageSouce >= currStageAllSouce && currStage != maxStage)
+			// The chain pauses when a stage fills up, unless it is the final stage already
+			// claimed. The claim request follows from RushSlider, and OnRewardBack resumes it with
+			// PlaySpine(newShowIndex) once the reward popup closes.
+			if (currStageSouce >= currStageAllSouce && (currStage != maxStage || !partData.stageRewards.contains(currStage)))
 			{
 				return;
 			}
