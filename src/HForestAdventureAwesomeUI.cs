@@ -72,8 +72,8 @@ public class HForestAdventureAwesomeUI : HGameUIBase
 	private void RefreshUI(int finalRewardId)
 	{
 		_canClose = false;
-		// Both flags start true, meaning nothing is left to fly. They turn false when the grand
-		// prize is shown or when a non-gold cell is rendered.
+		// Both flags start true, meaning nothing is left to fly. They turn false when a grand
+		// prize of that kind is shown or when a non-gold cell is rendered.
 		goldFlyEnd = true;
 		propFlyEnd = true;
 		propTrans.clear();
@@ -98,15 +98,18 @@ public class HForestAdventureAwesomeUI : HGameUIBase
 			if (itemConfig.isTargetCurrency(SharedConst.CURRENCY_TYPE_GOLD))
 			{
 				_model.Text_grandPrizeNum.setString("x" + GGameUtils.FormatCoinShow(reward.items[0].value));
+				goldFlyEnd = false;
 			}
 			else
 			{
 				_model.Text_grandPrizeNum.setString("x" + reward.items[0].value);
+				propFlyEnd = false;
+				propTrans.add(_model.grandPrizeRoot.transform);
+				propConfigs.add(itemConfig);
 			}
 
 			// The normal y is kept only with a grand prize. Without one, the list sits at y 0.
 			scrollY = _scrollRewardNormalPos.y;
-			goldFlyEnd = false;
 		}
 		
 		_model.scrollReward.setDataList(_rewardItems);
@@ -179,8 +182,8 @@ public class HForestAdventureAwesomeUI : HGameUIBase
 		_model.Text_tap.setActive(false);;
 		_model.firstItemRoot.setActive(false);
 		_model.scrollReward.setActive(false);
-		// A pending grand prize flies from 50 units below its root. The list's coin cell is used
-		// only when no grand prize is pending.
+		// A pending gold grand prize flies from 50 units below its root. The list's coin cell is
+		// used only when no gold grand prize is pending.
 		if (!goldFlyEnd)
 		{
 			FlyGold(_model.firstItemRoot.transform.localPosition + new Vector3(0, -50));
@@ -188,7 +191,7 @@ public class HForestAdventureAwesomeUI : HGameUIBase
 		else if (_rewardCoin != null)
 		{
 			goldFlyEnd = false;
-			FlyGold(_rewardCoin.transform.localPosition);
+			FlyGold(HGameUI.gameOuter.getSModel().transform.InverseTransformPoint(_rewardCoin.position));
 		}
 		if (!propFlyEnd)
 		{
