@@ -304,8 +304,8 @@ public class HFruitSlotsUI:HGameUIBase
                 refreshPos();
                 break;
             case 10:
-	            // Currency 10 is shown only for shop type 4, while currency 19 is written
-	            // regardless of type.
+	            // Currency 10 is shown only for shop type 4, and currency 19 only for the
+	            // other types.
 	            if (_infoConfig.shopCurrencyType == 4)
 	            {
 		            _model.Node_score_Text.setString(hme.role.getCurrency(10).ToString());
@@ -313,7 +313,10 @@ public class HFruitSlotsUI:HGameUIBase
 	            }
 	            break;
             case 19:
-                _model.Node_score_Text.setString(hme.role.getCurrency(19).ToString());
+                if (_infoConfig.shopCurrencyType != 4)
+                {
+                    _model.Node_score_Text.setString(hme.role.getCurrency(19).ToString());
+                }
                 break;
         }
     }
