@@ -223,6 +223,7 @@ public class HFruitSlotsWheelUILogic : HGameUILogicBase
 	}
 
 	float gridHalfHeight = 92F;
+	private UnityEngine.Events.UnityAction _detailTextCallback;
 	/// <summary> (void) </summary>
 	private void onDetailClick(GItemConfig itemConfig, Vector3 elementPos)
 	{
@@ -321,8 +322,12 @@ public class HFruitSlotsWheelUILogic : HGameUILogicBase
 			_model.detail_cloth.setActive(false);
 			// Clearing the text before registering the callback means the next setString triggers
 			// it. The background then sizes to the new text height plus 44.
+			if (_detailTextCallback != null)
+			{
+				_model.detail_group_Image_Text.text.UnregisterDirtyVerticesCallback(_detailTextCallback);
+			}
 			_model.detail_group_Image_Text.setString("");
-			_model.detail_group_Image_Text.text.RegisterDirtyVerticesCallback(() =>
+			_detailTextCallback = () =>
 			{
 				var sizeDeltaY = _model.detail_group_Image_Text.transform.sizeDelta.y;
 				_model.detail_group_Image.transform.sizeDelta = new Vector2(_model.detail_group_Image.transform.sizeDelta.x, sizeDeltaY + 44); 
@@ -334,7 +339,8 @@ public class HFruitSlotsWheelUILogic : HGameUILogicBase
 				{
 					_model.detail_prop.transform.localPosition = new Vector3(elementPos.x, (elementPos.y - gridHalfHeight - (sizeDeltaY / 2)) - 20);
 				}
-			});
+			};
+			_model.detail_group_Image_Text.text.RegisterDirtyVerticesCallback(_detailTextCallback);
 			if (!isShowItemDetail && isSkinAlbum)
 			{
 				_model.detail_group_Image_Text.setString(itemConfig.explain);
@@ -440,7 +446,8 @@ public class HFruitSlotsWheelUILogic : HGameUILogicBase
 		
 					break;
 				case 3:
-					if (hme.fruitSlots.getFruitSlotOneData(config.functionID).slotAmount < slotCost)
+					var slotOneData = hme.fruitSlots.getFruitSlotOneData(config.functionID);
+					if (slotOneData == null || slotOneData.slotAmount < slotCost)
 					{
 						HGameUI.getTips().showText(GTextEnum.Fruit_not_enough_gold, Vector3.zero, 1200);
 						return;
