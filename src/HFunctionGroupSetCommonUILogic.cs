@@ -127,6 +127,10 @@ public class HFunctionGroupSetCommonUILogic : HGameUILogicBase
         });
         //监听点击事件
         evt.callback.AddListener((data) => { OnDropDownClick((PointerEventData)data); });
+        var trigger = _model.language.dropdown.gameObject.GetComponent<EventTrigger>();
+        if (trigger == null)
+            trigger = _model.language.dropdown.gameObject.AddComponent<EventTrigger>();
+        trigger.triggers.Add(evt);
         dropDownClick(defaultIndex);
 
         // Account deletion is offered only on iOS and in the editor.
@@ -300,7 +304,6 @@ public class HFunctionGroupSetCommonUILogic : HGameUILogicBase
     //音乐
     private void MusicRush()
     {
-        GMainC.audio.playSoundByID(AudioEnum.UI_Click,true);
         // Exactly one of the on and off buttons is visible.
         _model.music_off_btn.gameObject.SetActive(!MainC.audio.musicSwitch);
         _model.music_on_btn.gameObject.SetActive(MainC.audio.musicSwitch);
