@@ -122,6 +122,8 @@ public class HFunctionGroupTaskInMapUI:HGameUIBase
                 //填充奖品
                 int firstStage = 0;
                 int lastStage = 0;
+                _stage0RewardId = 0;
+                _lastStageRewardId = 0;
                 // Each entry's key marks a reward point and its value is the reward id. With one
                 // entry it becomes the last reward and the first marker stays hidden; with more,
                 // only the first two are used.
