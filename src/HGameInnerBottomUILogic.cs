@@ -1022,6 +1022,8 @@ public class HGameInnerBottomUILogic : HGameUILogicBase
 				_model.GiftPackMoreCards.Image_dropItem.setActive(false);
 			}
 			
+			_scene.RemoveGiftPackCountDown(OnGiftPackCountDown);
+			_scene.GiftPackCountDownEndHandler -= OnGiftPackCountDownEnd;
 			_scene.RegisterGiftPackCountDown(OnGiftPackCountDown);
 			_scene.GiftPackCountDownEndHandler += OnGiftPackCountDownEnd;
 				
@@ -1036,7 +1038,7 @@ public class HGameInnerBottomUILogic : HGameUILogicBase
 			float curRotateZ = 0f;
 			Vector3 curRotate = Vector3.zero;
 			// The tween turns the bar 0 to 360 degrees each second and restarts forever (-1
-			// loops). It runs until it is killed here or in onExit.
+			// loops). It runs until it is killed here, when the pack countdown ends, or in onExit.
 			_gpTweener = DG.Tweening.DOTween.To(() => curRotateZ, (x) =>
 				{
 					curRotateZ = x;
@@ -1062,7 +1064,11 @@ public class HGameInnerBottomUILogic : HGameUILogicBase
 
 	private void OnGiftPackCountDownEnd()
 	{
-		moreCardGPAnim(false);
+		SetMoreCardGPActive(false);
+		if (_gpTweener != null && _gpTweener.IsPlaying())
+		{
+			_gpTweener.Kill();
+		}
 	}
 
 	private void SetMoreCardCloverActive(bool InActive)
