@@ -461,7 +461,7 @@ public class HGameInnerPresetProp
         itemGroup.gameObject.SetActive(false);
         // Slots go back to their start positions and are reactivated so the next show starts from
         // the layout; the group itself stays hidden.
-        for (int i = 0; i < prePropList.Count; i++)
+        for (int i = 0; i < startPoints.Count; i++)
         {
             itemGroup.GetChild(i).localPosition = startPoints[i];
             itemGroup.GetChild(i).gameObject.SetActive(true);
