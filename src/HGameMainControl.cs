@@ -371,6 +371,7 @@ public class HGameMainControl : GameMainControl
         if (_isNewCreate)
         {
             HGameC.playerUtil.ThinkDataUserSetOnNewCreate();
+            _isNewCreate = false;
         }
         SdkMnager.thinkData.LogLoginEvent("login_end");
         SdkMnager.thinkData.Login(HGameC.playerUtil.GetGameShowId());
