@@ -2415,12 +2415,12 @@ public class HGameOuterActivity
                         }
                         else
                         {
-                            removeOneLeftBtn(i);
+                            removeOneLeftBtn(_leftGroupList.indexOf(ac));
                             continue;
                         }
                     }
 
-                    if (checkCantSeeActivity(ac.afId, i))
+                    if (checkCantSeeActivity(ac.afId, _leftGroupList.indexOf(ac)))
                     {
                         continue;
                     }
@@ -2436,7 +2436,7 @@ public class HGameOuterActivity
                     // window by themselves when time runs out.
                     if (mainId == 225) // 基建皮肤活动
                     {
-                        removeOneLeftBtn(i);
+                        removeOneLeftBtn(_leftGroupList.indexOf(ac));
                         // 自动打开商店界面
                         GameUIBase ui = HGameC.ui.getUIByID(UIConfig.functionIDToUIIDdic.get(ac.afId));
                         Tripeaks.Utils.WinManager.Instance.OpenWin(ui, false, -1, ac.afId);
@@ -2451,7 +2451,7 @@ public class HGameOuterActivity
                             case 57:
                             case 60:
                             case 484:
-                                removeOneLeftBtn(i);
+                                removeOneLeftBtn(_leftGroupList.indexOf(ac));
                                 continue;
                             // These ids do not change their own icon. They trigger a full group
                             // refresh, which decides again whether they stay.
@@ -2479,7 +2479,7 @@ public class HGameOuterActivity
                                 else if (hme.subsectionRank.isSubsectionActivity(ac.afId) ||
                                          ac.afId == treasureHuntActivityId)
                                 {
-                                    removeOneLeftBtn(i);
+                                    removeOneLeftBtn(_leftGroupList.indexOf(ac));
                                 }
                                 else
                                 {
@@ -2496,7 +2496,7 @@ public class HGameOuterActivity
 
                     if (!ac.isActivity && mainId == 457)
                     {
-                        removeOneLeftBtn(i);
+                        removeOneLeftBtn(_leftGroupList.indexOf(ac));
                     }
                     else
                     {
@@ -2521,11 +2521,11 @@ public class HGameOuterActivity
             {
                 if (ac.afId == 411)
                 {
-                    removeOneLeftBtn(i);
+                    removeOneLeftBtn(_leftGroupList.indexOf(ac));
                 }
                 else
                 {
-                    checkCantSeeActivity(ac.afId, i);
+                    checkCantSeeActivity(ac.afId, _leftGroupList.indexOf(ac));
                 }
             }
         }
@@ -2724,9 +2724,9 @@ public class HGameOuterActivity
             UIElement_activityItemRight item = _model.activityScrollRight.getGrid(i);
             if (data == null)
                 continue;
-            // Entries without a countdown show the function's name, which is reloaded for the new
-            // language.
-            if (data.countDownTime <= 0)
+            // Function entries without a countdown show the function's name, which is reloaded for
+            // the new language.
+            if (data.countDownTime <= 0 && !data.isActivity)
             {
                 item.activityItem.Text_countDown.setString(FunctionConfig.get(data.afId).showName);
             }
@@ -2743,7 +2743,7 @@ public class HGameOuterActivity
         RefreshNewTownTime();
         if (_rightGroupList.length() == 0)
             return;
-        for (int i = 0; i < _model.activityScrollRight.scrollView.gridList.Length; i++)
+        for (int i = _model.activityScrollRight.scrollView.gridList.Length - 1; i >= 0; i--)
         {
             ActivityClass data = (ActivityClass)_model.activityScrollRight.getGridData(i);
             UIElement_activityItemRight item = _model.activityScrollRight.getGrid(i);
@@ -2757,7 +2757,7 @@ public class HGameOuterActivity
 
                     if (data.countDownTime <= 0)
                     {
-                        removeOneRightBtn(i);
+                        removeOneRightBtn(_rightGroupList.indexOf(data));
                     }
                     else if ((int)(data.countDownTime / TimeUtils.dayTime) < 2)
                     {
