@@ -794,7 +794,7 @@ public partial class HGameOuterUI : HGameUIBase {
             // through this path.
             if ((Singleton<DlcControl>.Instance.isInDlc && !config.isInDlc) || Singleton<AdventureControl>.Instance.IsInAdventure)
             {
-                if (!m_cacheFunction.contains(funId))
+                if (!m_cacheFunction.contains(itemData.id))
                 {
                     m_cacheFunction.add(itemData.id);
                     return;
@@ -976,7 +976,7 @@ public partial class HGameOuterUI : HGameUIBase {
                  v=new Vector3(0,0,0);
                 break;
             case FunctionConfig.FUNCTION_QUICK_TASK:
-                v = _model.Node_quickTask.transform.position;
+                v = _model.activity_effect.transform.parent.InverseTransformPoint(_model.Node_quickTask.transform.position);
                 break;
             default:
                 // Any function without its own entry flies to a point offset (150, 130) from the
