@@ -435,6 +435,7 @@ public partial class HGameOuterUI : HGameUIBase
 	}
 
 	public void QuitNewTownScene() {
+		HGameUI.commonColumn.ChangeToDataById(3);
 		_model.Node_drawers.setActive(true);
 		gameOuterActivity?.setLeftScrollActive(true);
 		gameOuterActivity?.setRightScrollActive(true);
