@@ -37,6 +37,8 @@ public partial class HGameOuterUI:HGameUIBase
 		}
 	}
 
+	private Action _pendingClearCallback;
+
 	/// <summary>
 	/// 播放点击物品移除动画。
 	/// </summary>
@@ -94,12 +96,26 @@ public partial class HGameOuterUI:HGameUIBase
 			// previous one.
 			var parent = GetBuildingRootEffectTrans();
 			var spineObj = UnityEngine.Object.Instantiate(_model.Spine_clearBuildingAnim.gameObject, parent);
+			Action finish = null;
+			finish = () =>
+			{
+				if (_pendingClearCallback != finish)
+					return;
+				_pendingClearCallback = null;
+				callback?.Invoke();
+			};
+			_pendingClearCallback = finish;
 			var spineTrans = spineObj.transform;
 			var skeleton = spineTrans.GetComponent<Spine.Unity.SkeletonAnimation>();
 			if (skeleton != null)
 			{
 				LoadControl.loadOne(animConfig.animPath, () =>
 				{
+					if (spineObj == null)
+					{
+						finish();
+						return;
+					}
 					var skeletonDataAsset = LoadControl.getResource(animConfig.animPath) as Spine.Unity.SkeletonDataAsset;
 					if (skeletonDataAsset != null)
 					{
@@ -111,18 +127,18 @@ public partial class HGameOuterUI:HGameUIBase
 						skeleton.state.SetAnimation(0, animConfig.animName, false).Complete += _ =>
 						{
 							spineObj.SetActive(false);
-							callback?.Invoke();
+							finish();
 						};
 					}
 					else
 					{
-						callback?.Invoke();
+						finish();
 					}
 				});
 			}
 			else
 			{
-				callback?.Invoke();
+				finish();
 			}
 			position = entity.Anchor.position + position;
 			// This lifts the effect by EffectHeight and pulls it back by EffectHeight·√3, a 30°
@@ -237,6 +253,7 @@ public partial class HGameOuterUI:HGameUIBase
 		var effectTrans = root.transform.Find(EffectTransformName);
 		if (effectTrans != null)
 		{
+			_pendingClearCallback?.Invoke();
 			Framework.Tools.Utility.ClearChild(effectTrans);
 			return effectTrans;
 		}
