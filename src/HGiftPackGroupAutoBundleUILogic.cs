@@ -256,7 +256,9 @@ public class HGiftPackGroupAutoBundleUILogic : HGameUILogicBase
         root.Find("border_gold").gameObject.SetActive(!data.isRealCoin);
         UnityEngine.UI.Text timeText = root.Find("time_root/timeText").GetComponent<UnityEngine.UI.Text>();
         // Counts down to the bundle's endTime.
-        new CowntDown().SetTimeIntervel(timeText, data.endTime);
+        CowntDown cowntDown = new CowntDown();
+        cowntDown.SetTimeIntervel(timeText, data.endTime);
+        cowntDowns.Add(cowntDown);
         Transform buttonRoot = root.Find("button/Button");
         UnityEngine.UI.Button button = buttonRoot.GetComponent<UnityEngine.UI.Button>();
         // Pages are reused across openings, so old listeners are removed first; otherwise one
@@ -344,6 +346,7 @@ public class HGiftPackGroupAutoBundleUILogic : HGameUILogicBase
         {
             item.dispose();
         }
+        cowntDowns.Clear();
     }
 
     protected override void onResize()
