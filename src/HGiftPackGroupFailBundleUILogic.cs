@@ -84,6 +84,11 @@ public class HGiftPackGroupFailBundleUILogic : HGameUILogicBase
     protected override void hideOver()
     {
         base.hideOver();
+        if (this._TerverIndex != -1)
+        {
+            this.clearInterval(this._TerverIndex);
+            this._TerverIndex = -1;
+        }
         if (this._timeIndex != -1)
         {
             this.clearInterval(this._timeIndex);
@@ -127,6 +132,7 @@ public class HGiftPackGroupFailBundleUILogic : HGameUILogicBase
         if (_TerverIndex > 0)
         {
             this.clearInterval(_TerverIndex);
+            _TerverIndex = -1;
         }
     }
 
