@@ -130,7 +130,7 @@ public class HGiftPackGroupGiftPackage2UILogic : HGameUILogicBase
                 if (lastOpenTime != startTime)
                 {
                     ((EventLog)EventTracker.Instance())
-                        .Add("functionid", 57)
+                        .Add("functionid", m_functionType)
                         .Add("secondary_ID", g.id)
                         .Add("activity_scope", activityScope)
                         .Add("ItemId", itemIds)
@@ -511,6 +511,18 @@ public class HGiftPackGroupGiftPackage2UILogic : HGameUILogicBase
     {
         var elementData = activity1Configs[dataIndex];
         var element = _model.sScroll.getGrid(index);
+        var staleKeys = new List<int>();
+        foreach (var pair in packageIndex)
+        {
+            if (pair.Value == element)
+                staleKeys.Add(pair.Key);
+        }
+
+        for (var k = 0; k < staleKeys.Count; k++)
+        {
+            packageIndex.Remove(staleKeys[k]);
+        }
+
         SetGiftElement(element, elementData);
     }
 
@@ -533,9 +545,11 @@ public class HGiftPackGroupGiftPackage2UILogic : HGameUILogicBase
             element.Button_rmb.setActive(true);
             var rmbShopConfig = GRmbShopConfig.getG(elementData.productId);
             rewardID = rmbShopConfig.rewardID;
-            element.Button_Text.setString(rmbShopConfig.iosPrice.ToString());
             FbEventLog.Instance.log_view_content(elementData.productId);
-            element.Button_Text.setString(rmbShopConfig.androidPrice.ToString());
+            if (Application.platform == RuntimePlatform.IPhonePlayer)
+                element.Button_Text.setString(rmbShopConfig.iosPrice.ToString());
+            else
+                element.Button_Text.setString(rmbShopConfig.androidPrice.ToString());
         }
 
         SetRewardItemUI(element, rewardID, elementData);
