@@ -130,7 +130,7 @@ public class HGiftPackGroupGiftPackage3UILogic:HGameUILogicBase
 			{
 				if (g.functionID == m_functionType)
 				{
-					EventTracker.Instance().Add("activity_scope", this.activityScope).Add("functionid", 58).Add("secondary_ID", g.id).LogEvent("enter_function");
+					EventTracker.Instance().Add("activity_scope", this.activityScope).Add("functionid", this.m_functionType).Add("secondary_ID", g.id).LogEvent("enter_function");
 					// The stored value is the activity's next start time. recommend_payment is
 					// logged only when that value differs from the one saved last time, so it
 					// fires once per activity period rather than on every open.
@@ -299,8 +299,8 @@ public class HGiftPackGroupGiftPackage3UILogic:HGameUILogicBase
 				this._model.Image_green.gameObject.SetActive(true);
 				// Yellow takes green's y. With one package, yellow is centred at x 0 and green is
 				// hidden.
-				this._model.Image_yeller.transform.localPosition = new Vector3(-233f, this._model.Image_green.transform.localPosition.y, 0f);
-				this._model.Image_green.transform.localPosition = new Vector3(233f, this._model.Image_green.transform.localPosition.y, 0f);
+				this._model.Image_yeller.transform.localPosition = new Vector3(-265f, this._model.Image_green.transform.localPosition.y, 0f);
+				this._model.Image_green.transform.localPosition = new Vector3(265f, this._model.Image_green.transform.localPosition.y, 0f);
 			}
 			else
 			{
@@ -532,8 +532,10 @@ public class HGiftPackGroupGiftPackage3UILogic:HGameUILogicBase
 				itemUI.Text_item_num.setText("");
 			}
 
-			itemUI.Button_Text.setString(shopConfig.iosPrice.ToString());
-			itemUI.Button_Text.setString(shopConfig.androidPrice.ToString());
+			if (Application.platform == RuntimePlatform.IPhonePlayer)
+				itemUI.Button_Text.setString(shopConfig.iosPrice.ToString());
+			else
+				itemUI.Button_Text.setString(shopConfig.androidPrice.ToString());
 		}
 		
 		OperationsActivity1ChildToolData dataId = hme.hfunc.getOperationsActivity1Tool(m_functionType).GetActivityInfoById(elementData.id);
