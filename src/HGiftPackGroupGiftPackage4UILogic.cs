@@ -259,6 +259,7 @@ public class HGiftPackGroupGiftPackage4UILogic:HGameUILogicBase
 				ClearTime();
 				_model.Text_time.setString("--");
 				me.dispatch(PlayerEvent.ACTIVITY_END, null);
+				return;
 			}
 			var time2 = TimeUtils.getDayOrTimeStringByMillis2(_currentTime);
 			_model.Text_time.setString(time2);
