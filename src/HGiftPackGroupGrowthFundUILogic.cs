@@ -177,12 +177,13 @@ public class HGiftPackGroupGrowthFundUILogic:HGameUILogicBase
 	void OnReceiveOver(int gridIndex)
 	{
 		GGrowthFoundConfig config = ((GGrowthFoundConfig)_model.sScroll.getGridData(gridIndex));
+		int dataIndex = datas.indexOf(config);
 		string error;
 		if (!hme.store.GrowthLvValid(config.id))
 		{
 			error = GTextEnum.Growth_lack_lv_tips;
 			HGameUI.getTips().showText(error, Vector3.zero, 1200);
-			EventLog(config.rewardId, gridIndex, false);
+			EventLog(config.rewardId, dataIndex, false);
 			return;
 		}
 
@@ -190,7 +191,7 @@ public class HGiftPackGroupGrowthFundUILogic:HGameUILogicBase
 		{
 			error = GTextEnum.Growth_finished_tips;
 			HGameUI.getTips().showText(error, Vector3.zero, 1200);
-			EventLog(config.rewardId, gridIndex, false);
+			EventLog(config.rewardId, dataIndex, false);
 			return;
 		}
 
@@ -206,7 +207,7 @@ public class HGiftPackGroupGrowthFundUILogic:HGameUILogicBase
 			{
 				hme.dispatch(GameEventType.GameEvent.reGetGrowthGift);
 			}
-			EventLog(config.rewardId, gridIndex, true);
+			EventLog(config.rewardId, dataIndex, true);
 		}
 	}
 
