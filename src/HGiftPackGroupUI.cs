@@ -192,12 +192,12 @@ public class HGiftPackGroupUI : HGameUIBase
             return;
         }
 
-        // The height comes from the number of function IDs before sortTime filters them. For
-        // example, 4 IDs with a 120-unit cell height give a content height of 480.
-        float GroupTotalHeight = functionIDs.Count * (_model.label_left.transform.GetComponent<GridLayoutGroup>().cellSize.y);
+        sortTime(functionIDs);
+        // The height comes from the number of entries left after sortTime filters them. For
+        // example, 4 entries with a 120-unit cell height give a content height of 480.
+        float GroupTotalHeight = giftPackDataList.Count * (_model.label_left.transform.GetComponent<GridLayoutGroup>().cellSize.y);
 
         _model.scroll_Content.transform.sizeDelta = new Vector2(_model.scroll_Content.transform.sizeDelta.x, GroupTotalHeight);
-        sortTime(functionIDs);
 
         // sortTime can drop entries: a welcome-back entry with no reward ID, an interval activity
         // with no positive countdown, or a missing activity config. So the list can be empty here
