@@ -131,7 +131,7 @@ public class HGrandPrizeUI : HGameUIBase {
             var right = rightNeed - leftNeed;
             _model.Text_slider.setString(string.Format("{0}/{1}", left, right));
             _model.Text_stage.setString(string.Format(GTextEnum.Adventure_stageNum, _currentLevel + 1, data.Length));
-            _model.barMask.transform.sizeDelta = new Vector2(SliderLength * left / right, _model.barMask.transform.sizeDelta.y);
+            _model.barMask.transform.sizeDelta = new Vector2(MathUtils.clamp(SliderLength * left / right, 0f, SliderLength), _model.barMask.transform.sizeDelta.y);
         }
 
         _dataList = new SList<ItemData>();
@@ -179,6 +179,7 @@ public class HGrandPrizeUI : HGameUIBase {
                 itemData.num = reward.num;
                 showTools.itemData(itemData);
                 var itemConfig = GItemConfig.getG(reward.id);
+                element.itemCommon2.prop.click = () => { };
                 if (itemConfig != null && !string.IsNullOrEmpty(itemConfig.explain)) {
                     element.itemCommon2.prop.click = () => { HGameC.tutorial.ShowItemInfo(itemConfig.explain); };
                 }
