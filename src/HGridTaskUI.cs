@@ -1074,7 +1074,7 @@ public class HGridTaskUI : HGameUIBase
         }
         RefreshCurrentPosition();
 
-        var gridItem = _model.scrollView_taskList.getGrid(dayTaskIndex);
+        var gridItem = _model.scrollView_taskList.getGrid(dataIndex);
         gridItem.Button_go.setActive(false);
         gridItem.Image_finish.setActive(true);
         gridItem.Image_done.setActive(true);
