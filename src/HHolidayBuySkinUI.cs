@@ -260,7 +260,7 @@ public class HHolidayBuySkinUI:HGameUIBase
 		item.Image_item.load(singleConfig.icon);
 		item.Image_bg.setActive(true);
 		item.Image_bgS.setActive(false);
-		item.Image_selected.setActive(_selectIndex==dataIndex);
+		item.Image_selected.setActive(lastItemConfig!=null && lastItemConfig.id==singleConfig.id);
 		item.prosperity.setActive(false);
 		string suitType = GBuildingItemSkinConfig.getG(singleConfig.skinType).suitPath;
 		if(string.IsNullOrEmpty(suitType))
@@ -335,7 +335,7 @@ public class HHolidayBuySkinUI:HGameUIBase
 		if(lastConfig!=null)
 		{
 			_model.bottom_Scroll_skins.getGrid(_selectIndex).Image_selected.setActive(false);
-			Singleton<BuildNewControl>.Instance.OnEndChangeBuildItem(_buildingData.buildID,lastConfig.itemIndex,-1);
+			Singleton<BuildNewControl>.Instance.OnEndChangeBuildItem(_buildingData!=null?_buildingData.buildID:buildingID,lastConfig.itemIndex,-1);
 		}
 		_selectIndex=gridIndex;
 		// _buildingData is null when buildingID has no entry in buildingMap; buildingID is used
@@ -389,7 +389,7 @@ public class HHolidayBuySkinUI:HGameUIBase
 		{
 			return;
 		}
-		int groupId=_buildingData.buildingGroupMap.get(currentItemConfig.itemIndex);
+		int groupId=_buildingData!=null?_buildingData.buildingGroupMap.get(currentItemConfig.itemIndex):0;
 		// In whole-set mode onEnter already applied every skin, so only single selection is
 		// applied here.
 		if(!buyAll)
