@@ -731,8 +731,8 @@ public class HJewelMergeUI : HGameUIBase
                 // BlockDistance is compared with a squared world distance, so a cell counts as hit
                 // within a radius of 1 world unit.
                 if (subtraction.x * subtraction.x + subtraction.y * subtraction.y < BlockDistance) {
-                    int x = i / _height;
-                    int y = i % _height;
+                    int x = i / _width;
+                    int y = i % _width;
                     JewelData otherData = _tableJewel[x][y];
                     if (otherData != null && !otherData.IsWeb
                         && otherData != data && otherData.Config.itemId == data.Config.itemId) {
@@ -769,8 +769,8 @@ public class HJewelMergeUI : HGameUIBase
             Vector3 subtraction = data.Element.transform.position - trans.position;
             if (subtraction.x * subtraction.x + subtraction.y * subtraction.y < BlockDistance) {
                 isMerge = true;
-                int x = i / _height;
-                int y = i % _height;
+                int x = i / _width;
+                int y = i % _width;
                 if (data.X != x || data.Y != y) {
                     JewelData otherData = _tableJewel[x][y];
                     if (otherData == null || otherData.Config.itemId != data.Config.itemId) continue;
@@ -804,8 +804,8 @@ public class HJewelMergeUI : HGameUIBase
                 Transform trans = _jewelPosTrans[i];
                 Vector3 subtraction = data.Element.transform.position - trans.position;
                 if (subtraction.x * subtraction.x + subtraction.y * subtraction.y < BlockDistance) {
-                    int x = i / _height;
-                    int y = i % _height;
+                    int x = i / _width;
+                    int y = i % _width;
                     IntIntData fromXY = new IntIntData {
                         key = data.X,
                         value = data.Y,
