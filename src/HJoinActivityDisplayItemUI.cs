@@ -62,6 +62,7 @@ public class HJoinActivityDisplayItemUI : HGameUIBase
     protected override void onExit()
     {
 	    base.onExit();
+	    _sequence?.Kill();
 	    if(_rewardItemViews!=null){
 		    
 		    for (int i = 0; i < _rewardItemViews.Count; i++)
