@@ -277,7 +277,10 @@ public class HKlondikeAwesomeUI : HGameUIBase
                 {
                     if (items[i].id == item.id)
                     {
-                        PlayItemAnim(passIconDatas[i], battlePassShops[i]);
+                        if (i < passIconDatas.Count && i < battlePassShops.Count)
+                        {
+                            PlayItemAnim(passIconDatas[i], battlePassShops[i]);
+                        }
                         flag = true;
                         break;
                     }
@@ -376,7 +379,7 @@ public class HKlondikeAwesomeUI : HGameUIBase
                                 }
                                 HGameUI.commonColumn.PlayGoldScaleAnim();
                                 nowCount += 1;
-                                obj.gameObject.SetActive(false);
+                                GameObject.Destroy(obj);
                                 // OnClose runs once, when the ninth coin lands. The last coin
                                 // still finishes its path after the popup hides.
                                 if (nowCount == maxCount - 1)
