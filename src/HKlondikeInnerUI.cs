@@ -163,12 +163,12 @@ public class HKlondikeInnerUI : HGameUIBase
 				null, KlondikeUtil.SCORE_WASTE_TO_TABLEAU, KlondikeUtil.SCORE_TABLEAU_TO_FOUNDATION);
 			_manager.Init();
 		}
-		// The rolling start value is set from the raw score.
-		_showScore = _manager.Score;
 		// 分数
 		_extraScore = 0;
 		var rate = HGameC.player.cardSolitaire.GetRealRate();
 		var score = (int)GGameUtils.ChinaRound(_manager.Score * rate);
+		// The rolling start value is the scaled score shown.
+		_showScore = score;
 		_model.Text_score.setString($"{score}");
 		_model.info.setActive(false);
 		_model.quit.setActive(false);
@@ -473,7 +473,7 @@ public class HKlondikeInnerUI : HGameUIBase
 		{
 			return;
 		}
-		var endScore = _manager.Score;
+		var endScore = (int)GGameUtils.ChinaRound((_manager.Score + _extraScore) * HGameC.player.cardSolitaire.GetRealRate());
 		// The score roll waits for the flying score icons, capped at FLY_SCORE_MAX_COUNT. For a
 		// gain of 3 with an interval of 0.1 and a fly time of 0.5, the delay is (3*0.1+0.5)*1000 =
 		// 800 ms. Losses and zero changes wait only 1 ms.
