@@ -816,7 +816,7 @@ public class HKlondikeUI : HGameUIBase
         // player is online. An unreached box only previews its rewards.
         gift.Button.click = () =>
         {
-            if (currentScore >= score)
+            if (hme.cardSolitaire.getHPartData().accPoints >= score)
             {
                 if (hme.cardSolitaire.IsGetPointReward(index))
                 {
@@ -904,6 +904,8 @@ public class HKlondikeUI : HGameUIBase
                     {
                         spine.gameObject.SetActive(false);
                         mask.SetActive(false);
+                        GameObject.Destroy(temp);
+                        GameObject.Destroy(mask);
                         HGameUI.awesomeItem.show(RewardConfig.get(reward).getShowItems());
                         LoadGroupScore();
                     };
