@@ -28,6 +28,7 @@ public class HLifeChipUI:HGameUIBase
 	private readonly List<ShowChipItem> _showList = new List<ShowChipItem>();
 	private Spine.TrackEntry _bookSpineTrackEntry = null;
 	private bool _isSkip;
+	private bool _timeOver;
 
 	private GCardCollectMainConfig mainConfig => GCardCollectMainConfig.getG(_functionId);
 
@@ -132,6 +133,7 @@ public class HLifeChipUI:HGameUIBase
 		var endTime = activityConfig.endTimeT.getNextTime() - curTime;
 		if (endTime <= 0)
 		{
+			_timeOver = true;
 			hide();
 			return;
 		}
@@ -148,7 +150,13 @@ public class HLifeChipUI:HGameUIBase
 		}
 
 		_isSkip = false;
+		_timeOver = false;
 		InitTime();
+		if (_timeOver)
+		{
+			hme.cardCollect.receivedCardCollectFinalReward(_functionId);
+			return;
+		}
 		// Items must exist before ShowListToInit resets their tweens; the grid stays hidden until
 		// the book spine finishes.
 		InitItemList();
