@@ -110,7 +110,7 @@ public class HLimitGiftUI : HGameUIBase
 	public bool CheckOpen(int id)
 	{
 		var config = GActivityConfig.getG(id);
-		if (config == null || config.limitGift?.Length == 0)
+		if (config == null || config.limitGift == null || config.limitGift.Length == 0)
 		{
 			return false;
 		}
@@ -207,8 +207,10 @@ public class HLimitGiftUI : HGameUIBase
 		{
 			var rmbShopConfig = GRmbShopConfig.getG(elementData.productId);
 			rewardID = rmbShopConfig.rewardID;
-			mCUG.Text_buy.setString(rmbShopConfig.iosPrice.ToString());
-			mCUG.Text_buy.setString(rmbShopConfig.androidPrice.ToString());
+			if (Application.platform == RuntimePlatform.IPhonePlayer)
+				mCUG.Text_buy.setString(rmbShopConfig.iosPrice.ToString());
+			else
+				mCUG.Text_buy.setString(rmbShopConfig.androidPrice.ToString());
 		}
 		
 		if (RewardConfig.get(rewardID) == null)
