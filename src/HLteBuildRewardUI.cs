@@ -119,6 +119,7 @@ public class HLteBuildRewardUI : HGameUIBase
             return;
         }
 
+        item.setActive(true);
         OnRoomListDisplay(item, dat);
     }
 
@@ -221,6 +222,7 @@ public class HLteBuildRewardUI : HGameUIBase
         // The centre card is untinted. The neighbours below get 0.5 grey and their mask so they
         // read as inactive.
         FindChildAndImageComeToBlack(item.transform, new Color(1, 1, 1, 1f));
+        item.mask.setActive(false);
         itemRect.GetComponent<RectTransform>().anchoredPosition = normalPos;
         //小图
         var nextIndex = (i + 1) % count;
@@ -363,9 +365,6 @@ public class HLteBuildRewardUI : HGameUIBase
         {
             return;
         }
-
-        // Refreshing the label also restarts the harvest room's countdown from the current time.
-        roomData.cdStartTime = ((Player)hme).getTimeMillis();
 
         var mul = hme.building.harvestCoinFactor();
         var percent = hme.building.getHarvestCoinActivityPercent(); // 建设光环：领取系数活动加成
