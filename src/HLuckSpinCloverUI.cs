@@ -1264,6 +1264,7 @@ public class HLuckSpinCloverUI : HGameUIBase
     {
         HGameUI.curtainBg.hideCurtain();
         this._animator.Play("luckSpinCloverUI_close");
+        this._animator.Update(0f);
         var bb = this._animator.GetCurrentAnimatorStateInfo(0).length * 1000;
         // The close clip's length in ms is scaled by 0.8 before hiding. A 1 s clip hides the
         // screen after 800 ms.
@@ -1298,7 +1299,7 @@ public class HLuckSpinCloverUI : HGameUIBase
             {
                 _hasSuperRewardChange = false;
                 var data = GLuckSpinConfig.getG(_functionID);
-                if (data.prizeIndex >= -1 && isPayType)
+                if (data.prizeIndex > -1 && isPayType)
                 {
                     _resultData = data.rewardItems[data.prizeIndex];
                 }
@@ -1312,7 +1313,7 @@ public class HLuckSpinCloverUI : HGameUIBase
         {
             _hasSuperRewardChange = false;
             var data = GLuckSpinConfig.getG(_functionID);
-            if (data.prizeIndex >= -1 && isPayType)
+            if (data.prizeIndex > -1 && isPayType)
             {
                 _resultData = data.rewardItems[data.prizeIndex];
             }
