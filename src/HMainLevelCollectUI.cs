@@ -152,7 +152,7 @@ public class HMainLevelCollectUI:HGameUIBase
 		var costNum=MainConfig.costNum;
 		if(currency>=costNum)
 		{
-			// This stays false until Reset. If everything is complete, Reset never sets it back,
+			// This stays false until Reset. If everything is complete, the cook button is hidden,
 			// so cooking stays blocked.
 			_canClickCook=false;
 			Part.make(funcID);
@@ -670,6 +670,7 @@ public class HMainLevelCollectUI:HGameUIBase
 			_model.Button_cook.setActive(false);
 			//告知所有入口刷新
 			hme.dispatch(757,ActivityId);
+			_canClickCook=true;
 		}
 		else
 		{
