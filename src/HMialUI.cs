@@ -160,9 +160,9 @@ public class HMialUI : HGameUIBase
 
     private void onScrollItemPosChange(float position)
     {
-        // Arrows appear only with more than five rewards: only arrow2 at the start, only arrow1 at
+        // Arrows appear only with more than four rewards: only arrow2 at the start, only arrow1 at
         // the end, and both in between.
-        if (selectedMailData != null && selectedMailData.itemList.Count > 5)
+        if (selectedMailData != null && selectedMailData.itemList != null && selectedMailData.itemList.Count > 4)
         {
             if (position <= 0)
             {
@@ -776,6 +776,7 @@ public class HMialUI : HGameUIBase
     private string GetItemJson(MailData mailData)
     {
         var rewardDic = new Dictionary<string, string>();
+        if (mailData.itemList != null)
         foreach (var item in mailData.itemList)
         {
             // Dictionary.Add throws if one mail lists the same item id twice.
@@ -827,8 +828,8 @@ public class HMialUI : HGameUIBase
         {
             if (mailDataList[itemIndex].itemList != null && mailDataList[itemIndex].itemList.Count > 0)
             {
-                _model.right_Button_receive.setActive(false);
-                _model.right_Button_delete.setActive(true);
+                _model.right_Button_receive.setActive(!mailDataList[itemIndex].rewarded);
+                _model.right_Button_delete.setActive(mailDataList[itemIndex].rewarded);
 
                 // Once the mail is claimed, the details and list are redrawn so the rewards are
                 // masked and the gift marker goes away.
