@@ -580,7 +580,7 @@ public class HMiniGameJoinUI : HGameUIBase
                 {
                     start = _mainConfig.levelMax - maxItems + 2;
                     last = _mainConfig.levelMax + 1;
-                    backNodeIndex = _backNodeLevel - start + 2;
+                    backNodeIndex = _backNodeLevel - start + 1;
                     realLevelPointIndex = _curLevel - (_mainConfig.levelMax + 1 - maxItems);
                     // The marker is capped at maxItems - 1, so it never sits on the last point of
                     // the pinned window.
