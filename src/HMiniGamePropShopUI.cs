@@ -228,7 +228,7 @@ public class HMiniGamePropShopUI : HGameUIBase
         });
 
         int index = 0;
-        _tempShopConfigs = GMiniGameShopConfig.GetPackItemDic(_functionId).get(useType);
+        _tempShopConfigs = GMiniGameShopConfig.GetPackItemDic(_functionId).get(useType) ?? new SList<GMiniGameShopConfig>();
 
         // 4 is the jump source used when the function has no main config.
         int jumpShopSource = 4;
