@@ -450,6 +450,7 @@ public class HMiniGameRankUI : HGameUIBase
             }
         }
 
+        isLoadingRanking = false;
         _dataList.clear();
 
         var tool = hme.func.getSubsectionRankTool(_functionID);
@@ -559,7 +560,7 @@ public class HMiniGameRankUI : HGameUIBase
         {
             // While the activity is over, the lowest allowed self-row position is raised by one
             // row height.
-            _posBottom += _gridHeight;
+            _posBottom = _posArr[0].y + 100F + _gridHeight;
             SetProgressChangeAction(0);
         }
         else
