@@ -105,6 +105,7 @@ public class HMiniGameVictoryUI : HGameUIBase
 	{
 		_model.setActive(true);
 		_model.Text_tap.setString(GTextEnum.Click_to_close);
+		_model.Text_level.setActive(true);
 		_model.Text_level.setText(GTextEnum.ThreeClear_level + " " + level.ToString());
 		ClearTimeKey();
 		_model.awesomeitemSimple.transform.parent.gameObject.SetActive(false);
@@ -176,6 +177,11 @@ public class HMiniGameVictoryUI : HGameUIBase
 		_timeKey = TimeDriver.instance.setTimeOut(() =>
 		{
 			_model.awesomeitemSimple.transform.parent.gameObject.SetActive(true);
+			for (var i = 0; i < _victoryViewItems.Count; i++)
+			{
+				_victoryViewItems[i].setActive(false);
+			}
+
 			ShowRewardItems(rewardItems);
 		}, 300);
 		GMainC.audio.playSoundByID(366, true);
