@@ -166,6 +166,7 @@ public class HMiniKlondikeInnerUI : HGameUIBase
         _manager?.StopAuto();
 
         _manager?.Dispose();
+        _manager = null;
 
         Input.multiTouchEnabled = true;
 
