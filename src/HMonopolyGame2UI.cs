@@ -245,8 +245,13 @@ public class HMonopolyGame2UI : HGameUIBase
         
         private bool IsEnd()
         {
-            // The round ends when no fruit is left in play, or when every remaining fruit is at or
-            // below yMin.
+            // Once leftTime has run out, the round ends when no fruit is left in play, or when
+            // every remaining fruit is at or below yMin.
+            if (leftTime > 0)
+            {
+                return false;
+            }
+
             if (usingFruit.Count == 0)
             {
                 return true;
@@ -332,7 +337,7 @@ public class HMonopolyGame2UI : HGameUIBase
 
             for (int i = 0; i < ratAll.Count; i++)
             {
-                if (ratAll[i]>=result)
+                if (ratAll[i]>result)
                 {
                     fruitID = i + 1;
                     break;
@@ -462,6 +467,10 @@ public class HMonopolyGame2UI : HGameUIBase
         {
             float xMove = pos.x - lastPos.x;
             lastPos = pos;
+            if (!isCanDrag)
+            {
+                return;
+            }
 						
             hookPos = _model.accept.transform.localPosition;
             // The basket moves 90% of the finger's x delta, so a 10-unit drag moves it 9. It is
