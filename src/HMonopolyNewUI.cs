@@ -448,6 +448,10 @@ public class HMonopolyNewUI : HGameUIBase
             // shown again as the player leaves.
             _richManDataList[_lastPos].Element.setActive(true);
         }
+        else
+        {
+            SetTouchMask(true);
+        }
     }
 
     /** 加载地图 */
@@ -1148,6 +1152,7 @@ public class HMonopolyNewUI : HGameUIBase
         if (diceModelObj != null)
         {
             diceAnim = null;
+            RenderTexture.ReleaseTemporary(renderTexture);
             renderTexture = null;
             diceCamera = null;
             diceObj = null;
@@ -1158,7 +1163,7 @@ public class HMonopolyNewUI : HGameUIBase
 
     /// <summary>
     /// The argument says whether input is allowed. False activates touchMask and blocks clicks
-    /// during a throw; true hides it. RunEnd is what unblocks.
+    /// during a throw; true hides it. RunEnd, or a refused throw, is what unblocks.
     /// </summary>
     void SetTouchMask(bool show)
     {
