@@ -307,6 +307,7 @@ public class HMonopolyRankUI : HGameUIBase
 				return;
 			}
 		}
+		isLoadingRanking = false;
 		_dataList.clear();
 
 		var ranData = hme.func.getSubsectionRankTool(_rankingID);
@@ -393,7 +394,7 @@ public class HMonopolyRankUI : HGameUIBase
 		_selfPosY = (_selfIndex - 1) * (-_gridHeight - _gridVerticalSpace);
 		if (IsActivityEnd) {
 			// After the event ends, the lower clamp is raised by one row height.
-			_posBottom += _gridHeight;
+			_posBottom = _posArr[0].y + 100 + _gridHeight;
 			SetProgressChangeAction(0);
 		} else {
 			SetProgressChangeAction(0);
