@@ -348,7 +348,7 @@ public class HMonopolyUI : HGameUIBase
 	{
 		for (var i = 0; i < _model.rank_self.scoreAnctor.transform.childCount; i++)
 		{
-			Destroy(_model.rank_self.scoreAnctor.transform.GetChild(i));
+			Destroy(_model.rank_self.scoreAnctor.transform.GetChild(i).gameObject);
 		}
 		for (var i = 0; i < _model.player.transform.childCount; i++)
 		{
@@ -1009,11 +1009,13 @@ public class HMonopolyUI : HGameUIBase
 		monopolyData.copy(hme.monoply.getHPartData());
 		if(monopolyData.cubeList == null || monopolyData.cubeList.Count <= 0)
 		{
+			SetTouchMask(true);
 			return;
 		}
 
 		if (isActivityTimesUp)
 		{
+			SetTouchMask(true);
 			return;
 		}
 
@@ -3597,6 +3599,10 @@ public class HMonopolyUI : HGameUIBase
 		{
 			diceAnim = null;
 
+			if (renderTexture != null)
+			{
+				RenderTexture.ReleaseTemporary(renderTexture);
+			}
 			renderTexture = null;
 
 			diceCamera = null;
