@@ -364,6 +364,7 @@ public class HMoveItem
     #region 初始化外部位置
     public void initStateOuter()
     {
+        if (target == null) return;
         target.anchoredPosition =outerPos;
     }
     #endregion
