@@ -850,7 +850,7 @@ public class HNewEmigratedCompetitionUI : HGameUIBase
             SetScreenClickActive(false);
             PlayBoxAni(rank, () =>
             {
-                SetScreenClickActive(false);
+                SetScreenClickActive(true);
                 OpenRewardView();
                 hme.emigratedCompetition.LogNewEmiComp_Reward(_functionId, _curLv);
             });
