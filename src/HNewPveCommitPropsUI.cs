@@ -1288,7 +1288,7 @@ public class HNewPveCommitPropsUI : HGameUIBase
             _trackViewList[i].SetTrackId(_functionId, i + 1, _harConfig);
         }
 
-        for (int i = 0; i < _trackViewList.Count; i++)
+        for (int i = 0; i < data.memberList.Count; i++)
         {
             var memberData = data.memberList[i];
             var view = _trackViewList[i];
@@ -1353,6 +1353,7 @@ public class HNewPveCommitPropsUI : HGameUIBase
         for (int i = 0; i < _flyItemViewItems.Count; i++)
         {
             var item = _flyItemViewItems[i];
+            item.RectTransform.localPosition = start;
             item.SetIconInfo(iconPath);
             duration += interval;
 
