@@ -123,16 +123,15 @@ public class HNightmareChooseUI:HGameUIBase
 			_model.background.load(_nightmareConfig.faceBackground);
 
 			var makeupConfig = GMakeupMainConfig.getG(_nightmareConfig.npcId);
-			if (makeupConfig == null) {
-				return;
+			if (makeupConfig != null) {
+				_skinList.clear();
+				foreach (int id in makeupConfig.itemGroups) {
+					_skinList.add(id);
+				}
+				LoadModelCameraRoom(() => {
+					LoadBody();
+				});
 			}
-			_skinList.clear();
-			foreach (int id in makeupConfig.itemGroups) {
-				_skinList.add(id);
-			}
-			LoadModelCameraRoom(() => {
-				LoadBody();
-			});
 		}
 		
 		_videoPlayTool = new VideoPlayTool(_model.videoComponent);
@@ -141,6 +140,7 @@ public class HNightmareChooseUI:HGameUIBase
 		// Retries are counted per entry into the screen.
 		_againTime = 0;
 		
+		_resourceColumnShowTool?.Dispose();
 		_resourceColumnShowTool = new ResourceColumnShowTool(_model.commonResourceColumn.gameObject);
 		_resourceColumnShowTool.AddResourceByCurrencyType(1);
 		// The resource bar is shown only when a paid retry is offered.
@@ -215,8 +215,12 @@ public class HNightmareChooseUI:HGameUIBase
 			_modelCamera = _modelCameraRoom.transform.Find("Camera").GetComponent<Camera>();
 			
 			Rect rect = _model.hero.transform.rect;
-			// Sized from the hero image rect. Fractional sizes are truncated. The texture is
-			// released in dispose.
+			// Sized from the hero image rect. Fractional sizes are truncated. An earlier texture
+			// is released first, and the last one in dispose.
+			if (_renderTexture != null)
+			{
+				RenderTexture.ReleaseTemporary(_renderTexture);
+			}
 			_renderTexture = RenderTexture.GetTemporary((int) rect.width, (int) rect.height, 1, RenderTextureFormat.ARGB32, RenderTextureReadWrite.Default);
 			_modelCamera.targetTexture = _renderTexture;
 			
@@ -430,7 +434,7 @@ public class HNightmareChooseUI:HGameUIBase
 			_npcPrevType = 1;
 			
 			SetCamera(CameraSize2, 0f, CameraY2);
-			_model.background.load(_nightmareConfig.faceBackground);
+			_model.background.load(_nightmareConfig.bodyBackground);
 			
 			if (_nightmareConfig.faceMakeup.Length != 0 || _nightmareConfig.faceWardrobe.Length != 0)
 			{
