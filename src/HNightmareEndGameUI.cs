@@ -147,10 +147,19 @@ public class HNightmareEndGameUI : HGameUIBase
         // Sequences are killed so that their callbacks do not touch this UI after it has closed.
         _result = false;
         _mapLevelConfig = null;
-        _baseRewardDataList.clear();
+        _baseRewardDataList?.clear();
         _baseRewardDataList = null;
-        _rewardDataList.clear();
+        _rewardDataList?.clear();
         _rewardDataList = null;
+
+        clearTimeOut(_curAnimationTimeOutIndex);
+        clearTimeOut(_rewardRootTimeOutIndex);
+        for (int i = 0; i < _step2TimeOutIndex.Count; i++)
+        {
+            clearTimeOut(_step2TimeOutIndex[i]);
+        }
+        _step2TimeOutIndex.Clear();
+        _model.Image_mask.image.DOKill();
 
         _animationStepType = AnimationStepType.None;
         if (_stepTool != null)
