@@ -132,10 +132,13 @@ public class HNightmareEnterLevelUI : HGameUIBase
         hme.hrole.preEnterLevel(-1);
         HGameC.player.dispatch(EArgEnter.OnNightmareSkip, HGameC.player.hrole.getCurLevelLevel2());
         //埋点 2022-11-01
-        EventTracker.Instance().Add("nightmare_level_id", nightmareConfig.levelId)
-            .Add("nightmare_level_action", 1)
-            .Add("nightmare_level_type", nightmareConfig.nightmareType)
-            .LogEvent("nightmare_action");
+        if(nightmareConfig != null)
+        {
+            EventTracker.Instance().Add("nightmare_level_id", nightmareConfig.levelId)
+                .Add("nightmare_level_action", 1)
+                .Add("nightmare_level_type", nightmareConfig.nightmareType)
+                .LogEvent("nightmare_action");
+        }
     }
 
     private void onCloseClick()
@@ -163,6 +166,10 @@ public class HNightmareEnterLevelUI : HGameUIBase
 
     private void onRewardClick()
     {
+        if(nightmareConfig == null)
+        {
+            return;
+        }
         SList<ItemData> list = hme.hrole.getNightmareRewardById(nightmareConfig.id);
         if(list != null)
         {
