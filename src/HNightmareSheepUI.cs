@@ -88,6 +88,7 @@ public class HNightmareSheepUI : HGameInnerUIBase
     this.setTimeOut((Action) (() => this.PlaySheepAni()), 1000);
     this.InitGoal();
     this._isGamePartComplete = false;
+    this._timeKey = 0;
   }
 
   protected override void onExit()
