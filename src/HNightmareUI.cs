@@ -17,6 +17,7 @@ public class HNightmareUI:HGameUIBase
 	private UIModel_nightmareUI _model;
 	private GGameNightmareConfig _nightmareConfig;
 	private VideoPlayer _videoPlayer;
+	private UnityEngine.RenderTexture _renderTex;
 	private bool _isPause=false;//暂停状态
 	private bool _isCompleted=false;//完成状态
 
@@ -128,7 +129,10 @@ public class HNightmareUI:HGameUIBase
 			realHeight = (int)(realWidth / designRatio);
 		_model.videotex.transform.sizeDelta = new UnityEngine.Vector2(realWidth, realHeight);
 
+		if(_renderTex != null)
+			UnityEngine.Object.Destroy(_renderTex);
 		UnityEngine.RenderTexture renderTex = new UnityEngine.RenderTexture(realWidth, realHeight, 0, UnityEngine.RenderTextureFormat.ARGB32);
+		_renderTex = renderTex;
 		_videoPlayer.targetTexture = renderTex;
 		videoImage.texture = renderTex;
 
@@ -156,10 +160,8 @@ public class HNightmareUI:HGameUIBase
 
 		// The cutscene only reaches its end after GameComplete resumes it, so the reward flow
 		// starts from here.
-		_videoPlayer.loopPointReached += (source) =>
-		{
-			PlayerOver();
-		};
+		_videoPlayer.loopPointReached -= OnVideoLoopPointReached;
+		_videoPlayer.loopPointReached += OnVideoLoopPointReached;
 
 		if(_videoUpdateIndex>0)
 		{
@@ -183,6 +185,11 @@ public class HNightmareUI:HGameUIBase
 				StartGame();
 			}
 		});
+	}
+
+	private void OnVideoLoopPointReached(VideoPlayer source)
+	{
+		PlayerOver();
 	}
 
 	private void PlayerOver()
@@ -467,6 +474,8 @@ public class HNightmareUI:HGameUIBase
 				newTrans.DOMove((_model.progress_point.transform.position), 0.2f).OnComplete(() =>
 				{
 					UnityEngine.Object.Destroy(newTrans.gameObject);
+					UnityEngine.Object.Destroy(e1.transform.gameObject);
+					UnityEngine.Object.Destroy(e2.transform.gameObject);
 					// This runs before _restCard is decremented, because RefreshProgress takes the
 					// old and new remaining counts.
 					RefreshProgress(_restCard, _restCard - 2);
