@@ -38,7 +38,7 @@ public class HNotifyUI : HGameUIBase
 		_model.Text_word.setString(GTextEnum.Open_notify_tips);
 		this.registPlayerEventListener(EventType.OnApplicationPause, onApplicationPause);
 		_model.twoBtn_Button_yes.setTextString(GTextEnum.Ok);
-		_model.Button_close.click = this.Close;
+		_model.Button_close.click = this.Cancle;
 	}
 
 	private void Close()
@@ -77,6 +77,7 @@ public class HNotifyUI : HGameUIBase
 		GMainC.audio.playSoundByID(UIAudioItemId._common_02);
 		if (pasueFromNotify)
 		{
+			this.hide();
 			return;
 		}
 
