@@ -198,13 +198,14 @@ public class HNoviceUI:HGameUIBase
 	private void OnClickSkip()
 	{
 		//根据下一个节点是不是卡点，如果是卡点，则回退
-		int dialogIndex = 0;
+		if (isWaitSelect) return;
+		int dialogIndex = _dialogIndex;
 		for(int i=0;i<10;i++)
 		{
 			dialogIndex+=1;
-			dialogConfig = GDialogConfig.getG(_dialogID,dialogIndex);
-			if (dialogConfig == null) break;
-			if (dialogConfig.isCloseStop)
+			GDialogConfig stopConfig = GDialogConfig.getG(_dialogID,dialogIndex);
+			if (stopConfig == null) break;
+			if (stopConfig.isCloseStop)
 			{
 				return;
 			}
@@ -270,7 +271,7 @@ public class HNoviceUI:HGameUIBase
 					return;
 				}
 				_animators[id].obj.SetActive(false);
-				timeId.RemoveAt(0);
+				timeId.Remove(id);
 				if (timeId.Count == 0)
 				{
 					for (int j = 0; j < _animators.Count;j++)
@@ -287,7 +288,8 @@ public class HNoviceUI:HGameUIBase
 
 		
 		float time = 0;
-		timeId.Add(setFrame((x) =>
+		int frameId = -1;
+		frameId = setFrame((x) =>
 		{
 			time+=Time.deltaTime;
 			// time holds elapsed seconds and is also the curve parameter. After 0.6 it is also
@@ -323,8 +325,8 @@ public class HNoviceUI:HGameUIBase
 					return;
 				}
 				_animators[id].obj.SetActive(false);
-				clearFrame(timeId[0]);
-				timeId.RemoveAt(0);
+				clearFrame(frameId);
+				timeId.Remove(frameId);
 				// Plays once per tip that reaches the button.
 				HGameUI.gameOuter.PlayOpenAnim(Tripeaks.Utils.bean.DayliFlyType.Group);
 				if (timeId.Count == 0)
@@ -339,7 +341,8 @@ public class HNoviceUI:HGameUIBase
 					CloseTips();
 				}
 			}
-		}));
+		});
+		timeId.Add(frameId);
 	}
 	
 	public void Close()
@@ -630,6 +633,10 @@ public class HNoviceUI:HGameUIBase
 		
 		List<int> leftR = new List<int>();
 		List<int> rightR = new List<int>();
+		leftNpcList.Clear();
+		rightNpcList.Clear();
+		dConfigLeftList.Clear();
+		dConfigRightList.Clear();
 		// Scans every node from the current one to the end. It collects, per side, each distinct
 		// npc once, in the order met. Static-image npcs (path set) and spine npcs are kept in
 		// separate lists.
@@ -731,13 +738,13 @@ public class HNoviceUI:HGameUIBase
 				{
 					if (!string.IsNullOrEmpty(dConfigLeftList[1].path))
 					{
-						npcAnimLeft.image1.load(dConfigLeftList[1].path);
-						npcAnimLeft.image1.GetComponent<Image>().SetNativeSize();
+						npcAnimLeft.image2.load(dConfigLeftList[1].path);
+						npcAnimLeft.image2.GetComponent<Image>().SetNativeSize();
 					}
 					else if (!string.IsNullOrEmpty(GGameNPCConfig.getG(leftNpcList[1]).path))
 					{
-						npcAnimLeft.LoadComplete(npcAnimLeft.skel1,LoadControl.getResource(GGameNPCConfig.getG(leftNpcList[1]).path) as SkeletonDataAsset,leftNpcList[1]);
-						npcAnimLeft.skel1.transform.localRotation = Quaternion.Euler(0,GetRotition(leftNpcList[1],dConfigLeftList[1].rotation,true),0);
+						npcAnimLeft.LoadComplete(npcAnimLeft.skel2,LoadControl.getResource(GGameNPCConfig.getG(leftNpcList[1]).path) as SkeletonDataAsset,leftNpcList[1]);
+						npcAnimLeft.skel2.transform.localRotation = Quaternion.Euler(0,GetRotition(leftNpcList[1],dConfigLeftList[1].rotation,true),0);
 						npcAnimLeft.SetTransActive(true);
 					}
 				}
@@ -760,13 +767,13 @@ public class HNoviceUI:HGameUIBase
 
 					if (!string.IsNullOrEmpty(dConfigRightList[1].path))
 					{
-						npcAnimRight.image1.load(dConfigRightList[1].path);
-						npcAnimRight.image1.GetComponent<Image>().SetNativeSize();
+						npcAnimRight.image2.load(dConfigRightList[1].path);
+						npcAnimRight.image2.GetComponent<Image>().SetNativeSize();
 					}
 					else if (!string.IsNullOrEmpty(GGameNPCConfig.getG(rightNpcList[1]).path))
 					{
-						npcAnimRight.LoadComplete(npcAnimRight.skel1,LoadControl.getResource(GGameNPCConfig.getG(rightNpcList[1]).path) as SkeletonDataAsset,rightNpcList[1]);
-						npcAnimRight.skel1.transform.localRotation = Quaternion.Euler(0,GetRotition(rightNpcList[1],dConfigRightList[1].rotation,false),0);
+						npcAnimRight.LoadComplete(npcAnimRight.skel2,LoadControl.getResource(GGameNPCConfig.getG(rightNpcList[1]).path) as SkeletonDataAsset,rightNpcList[1]);
+						npcAnimRight.skel2.transform.localRotation = Quaternion.Euler(0,GetRotition(rightNpcList[1],dConfigRightList[1].rotation,false),0);
 						npcAnimRight.SetTransActive(true);
 					}
 				}
@@ -1326,7 +1333,7 @@ public class HNoviceUI:HGameUIBase
 					
 					
 					obj.SetActive(true);
-					_animators.Add(new TipsObj(){type = tipConfig.tipsType[index],obj = root,isTaskTips = true});
+					_animators.Add(new TipsObj(){type = tipConfig.tipsType[index],obj = root,isTaskTips = tipConfig.tipsType[index] == (int)TipsType.Task});
 
 					if (tipConfig.tipsType.Length - 1 == index)
 					{
@@ -1416,6 +1423,7 @@ public class HNoviceUI:HGameUIBase
 		}
 		
 		// Same pairing for color spans, held in color_indexArray.
+		str1 = text.Trim();
 		while ((begin = str1.IndexOf(color_prefix, StringComparison.Ordinal)) >= 0)
 		{
 			str1 = str1.Substring(begin);
@@ -1438,9 +1446,9 @@ public class HNoviceUI:HGameUIBase
 			{
 				i = color_indexArray[1] + color_endfix.Length;
 				int tempEnd = color_indexArray[1] - (color_indexArray[0] + 18);
-				var char1 = text[tempEnd];
 				if(tempEnd > 0)
 				{
+					var char1 = text[tempEnd];
 					for (int j = color_indexArray[0] + 18; j <= color_indexArray[1]; j++)
 					{
 						var char2 = text[j];
