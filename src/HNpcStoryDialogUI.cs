@@ -227,6 +227,7 @@ public class HNpcStoryDialogUI : HGameUIBase
         _model.bottom_border.transform.anchoredPosition = m_BorderPos;
 
 
+        m_isComplete = false;
         if (hme.npcBranch.getHPartData().npcs.contains(m_npcId))
         {
             m_isComplete = hme.npcBranch.getHPartData().npcs.get(m_npcId).chapters.contains(m_chapterId);
@@ -367,6 +368,11 @@ public class HNpcStoryDialogUI : HGameUIBase
         m_isAutoPlay = false;
         ClearTick();
         ClearAutoPlay();
+        if (borderOpenIndex > 0)
+        {
+            TimeDriver.instance.clearTimeOut(borderOpenIndex);
+        }
+        borderOpenIndex = -1;
 
         m_isNarrator = true;
         _model.option.setActive(false);
@@ -615,8 +621,9 @@ public class HNpcStoryDialogUI : HGameUIBase
                     m_texAnim.SetBool("isClose", m_isBorderClose);
                     _model.bottom_border_Button_skip.gameObject.SetActive(isCompleteShowSkip);
                     _model.bottom_border_Text_blue.setString(string.Empty);
-                    TimeDriver.instance.setTimeOut(() =>
+                    borderOpenIndex = TimeDriver.instance.setTimeOut(() =>
                     {
+                        borderOpenIndex = -1;
                         PlayDialog(dialogConfig);
                     }, 400);
 
@@ -1225,6 +1232,7 @@ public class HNpcStoryDialogUI : HGameUIBase
     }
 
     int autoPlayIndex = -1;
+    int borderOpenIndex = -1;
     void TryAutoPlay()
     {
         if (!canNext || !m_isAutoPlay)
