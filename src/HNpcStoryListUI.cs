@@ -79,6 +79,11 @@ public class HNpcStoryListUI : HGameUIBase
     protected override void onExit()
     {
         base.onExit();
+        if (_openSequence != null)
+        {
+            ClearListTweener();
+            SetScreenClickActive(true);
+        }
     }
 
     private void InitOpenAni()
@@ -115,8 +120,6 @@ public class HNpcStoryListUI : HGameUIBase
             _model.Arrow_Left.transform.parent.gameObject.SetActive(true);
         });
         _openSequence.OnKill(() => { _openSequence = null; });
-
-        SetScreenClickActive(true);
     }
     
     private void SetScreenClickActive(bool active)
