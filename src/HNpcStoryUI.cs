@@ -189,6 +189,11 @@ public class HNpcStoryUI : HGameUIBase
 	    }
 	    m_heartGiftArray.Clear();
 	    m_totalFavor = 0;
+	    for (var i = 0; i < m_chapterList.Count; i++)
+	    {
+		    if (timerIdMap.contains(m_chapterList[i]))
+			    clearInterval(timerIdMap[m_chapterList[i]]);
+	    }
 	    
 	    //关闭UI时关闭Npc和Chapter音效
 	    GMainC.audio.StopCharacterVoice();
@@ -211,8 +216,8 @@ public class HNpcStoryUI : HGameUIBase
 	    }
 	    
 	    // Favor at or above the full sum (600 in the example) leaves returnIndex at -1. The result
-	    // is then clamped to the last tier, but hasFull stays false; it is only set when the loop
-	    // stops on the last tier.
+	    // is then clamped to the last tier, and hasFull is set as when the loop stops on the last
+	    // tier.
 	    if (returnIndex >= 0)
 	    {
 		    if (returnIndex == plotConfig.favorExp.Length - 1)
@@ -224,6 +229,7 @@ public class HNpcStoryUI : HGameUIBase
 	    }
 	    else
 	    {
+		    hasFull = true;
 		    return plotConfig.favorExp.Length - 1;
 	    }
     }
@@ -496,8 +502,16 @@ public class HNpcStoryUI : HGameUIBase
 		    // Ticks every 1000 ms. When the countdown reaches zero it stops its own interval
 		    // through timerIdMap, refreshes the red point and rebuilds the screen so the chapter
 		    // leaves the countdown state.
-		    int timerId = setInterval(m =>
+		    int timerId = 0;
+		    if (timerIdMap.contains(chapterConfig.id))
+			    clearInterval(timerIdMap[chapterConfig.id]);
+		    timerId = setInterval(m =>
 		    {
+			    if (_model.scrollview.getGridDataIndex(itemIndex) != dataIndex)
+			    {
+				    clearInterval(timerId);
+				    return;
+			    }
 			    diffTime = chapterConfig.startTimeT.getNextTime() - DateControl.getCurrentTimeMillis();
 			    if (diffTime > 0)
 			    {
@@ -517,7 +531,8 @@ public class HNpcStoryUI : HGameUIBase
 			    }
 		    }, 1000);
 		    
-		    // One timer id is kept per chapter id; a later binding overwrites the stored id.
+		    // One timer id is kept per chapter id; a later binding stops and replaces the stored
+		    // id.
 		    if (timerIdMap.contains(chapterConfig.id))
 			    timerIdMap[chapterConfig.id] = timerId;
 		    else
