@@ -85,7 +85,7 @@ public class HPersonalAdventureMaskUI: HGameUIBase
 
         if (!isShow)
         {
-            yield return null;
+            yield break;
         }
 
         float destHeight = 0;
@@ -112,10 +112,12 @@ public class HPersonalAdventureMaskUI: HGameUIBase
         int edgeY = (int)(Screen.height - destHeight) / 2;
 
         texture = new Texture2D((int)destWidth, (int)destHeight, TextureFormat.RGB24, true);
-        texture.ReadPixels(new Rect(edgeX, edgeY, (int)destWidth + edgeX, destHeight + edgeY), 0, 0, false);
+        texture.ReadPixels(new Rect(edgeX, edgeY, (int)destWidth, destHeight), 0, 0, false);
         texture.Apply();
 
-        Sprite.Create(texture, new Rect(0, 0, texture.width, texture.height), Vector2.zero);
+        Sprite sprite = Sprite.Create(texture, new Rect(0, 0, texture.width, texture.height), Vector2.zero);
+        UnityEngine.Object.Destroy(sprite);
+        UnityEngine.Object.Destroy(texture);
         
         if (_maskCallback != null)
         {
