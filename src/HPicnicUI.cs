@@ -211,10 +211,10 @@ public class HPicnicUI:HGameUIBase
     {
         Color temColor = go.GetComponent<Image>().color;
         temColor.a = fromValue;
-        Tween tween = DOTween.ToAlpha(() => temColor, x => temColor = x, toValue, duration);
+        Tween tween = DOTween.ToAlpha(() => temColor, x => temColor = x, toValue, duration).SetTarget(go);
 
-        // The tween keeps running while the screen is hidden. The isShow check only stops it from
-        // writing the color.
+        // The tween is killed in onExit. The isShow check only stops it from writing the color
+        // while the screen is hidden.
         tween.onUpdate = () =>
         {
             if (!isShow)
@@ -239,6 +239,9 @@ public class HPicnicUI:HGameUIBase
         }
         // Resetting to -1 tells the next onEnter that no interval is active.
         m_timeIndex = -1;
+        DOTween.Kill(_model.link1_Image1.gameObject);
+        DOTween.Kill(_model.link2_Image2.gameObject);
+        DOTween.Kill(_model.link3_Image3.gameObject);
     }
 
     protected override void onResize()

@@ -23,6 +23,17 @@ namespace DG.Tweening
 			return t;
 		}
 
+		/// <summary>Sets the object the tween works on, so that DOTween.Kill(target) finds it.</summary>
+		public static T SetTarget<T>(this T t, object target) where T : Tween
+		{
+			if (t == null || !t.active || t.creationLocked)
+			{
+				return t;
+			}
+			t.target = target;
+			return t;
+		}
+
 		/// <summary>Sets the loops (-1 for endless), keeping the loop type.</summary>
 		public static T SetLoops<T>(this T t, int loops) where T : Tween
 		{
