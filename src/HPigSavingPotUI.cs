@@ -169,7 +169,8 @@ public class HPigSavingPotUI:HGameUIBase
 		{
 			return;
 		}
-		// Blocks touches while the break animation and reward popup play.
+		// Blocks touches while the break animation plays; its completion turns them back on
+		// before the reward popup shows.
 		GUIControl.setTouchEnabled(false, 30000);
 		
 		// Cleared so the next pot's fill animation starts from zero.
@@ -189,6 +190,7 @@ public class HPigSavingPotUI:HGameUIBase
 		// Pots with a multiplier above 1 play their own break animation.
 		SpineState.SetAnimation(0, config!=null && config.savingPotRatio>1 ? "suilie_1" : "suilie_2", false).Complete += (_)=>
 		{
+			GUIControl.setTouchEnabled(true, 0);
 			HGameUI.awesomeItem.addHideOverCall(() =>
 			{
 				
@@ -229,7 +231,7 @@ public class HPigSavingPotUI:HGameUIBase
 			DOTween.To(()=> (long)prev, (long gold) =>
 			{
 				var sizeDelta = _model.Image_goldSlider.transform.sizeDelta;
-				_model.Mask_goldSlider.transform.sizeDelta=new Vector2((float)gold / (float)max * sizeDelta.x,sizeDelta.x);
+				_model.Mask_goldSlider.transform.sizeDelta=new Vector2((float)gold / (float)max * sizeDelta.x,sizeDelta.y);
 				_model.Text_save.setText($"{gold}");
 			}, next, 0.5f);
 		
@@ -264,7 +266,7 @@ public class HPigSavingPotUI:HGameUIBase
 		
 		var pigConfig = Config;
 		var sizeDelta = _model.Image_goldSlider.transform.sizeDelta;
-		_model.Mask_goldSlider.transform.sizeDelta=new Vector2((float)prev / (float)max * sizeDelta.x,sizeDelta.x);
+		_model.Mask_goldSlider.transform.sizeDelta=new Vector2((float)prev / (float)max * sizeDelta.x,sizeDelta.y);
 		
 		_model.Text_goldMax.setText($"{max}");
 		_model.Text_save.setText($"{prev}");
