@@ -58,6 +58,7 @@ public class HPiggyBankUI:HGameUIBase
 
     private void RushUi() 
     {
+        _model.transform.Find("animator").gameObject.SetActive(true);
         // piggyBankCoinAdd holds the coins added since the bank was last shown. For example, with
         // AccCoin 5,000 and an add of 300, the label starts at 4,700 and counts to 5,000 over one
         // second.
