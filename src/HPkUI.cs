@@ -83,11 +83,11 @@ public class HPkUI:HGameUIBase
         _model.nv.setActive(false);
         _model.nan.setActive(false);
         this.isWillToClose = false;
-        InitTime();
         // Robot score must be set up before the stage setup and analytics below read it.
         this.hme.pk.InitRobotScore();
         _functionId = FunctionId.pk;
         _activityId = GActivityConfig.getIDByFunctionID(_functionId);
+        InitTime();
         pkData = this.hme.pk.getHPartData().funcMap[_functionId];
         this.levelConfig = GPkLevelConfig.getG(_functionId, pkData.level);
         if (pkData.joinTime == 0)
@@ -662,13 +662,15 @@ public class HPkUI:HGameUIBase
     //消息解析
     private void OnClickClose()
     {
-        // In the reward stage, closing claims first. The screen hides after 1.5 s unless the reply
-        // arrives, and the reply then hides it after the reward display.
+        // In the reward stage, closing claims first; offline it only hides. The screen hides
+        // after 1.5 s unless the reply arrives, and the reply then hides it after the reward
+        // display.
         if (currStage == Stage.Reward)
         {//奖励阶段不直接关闭了
             if (!HGameC.player.hsystem.checkOnline())
             {
                 base.hide();
+                return;
             }
             if (this.closeID < 0)
             {
@@ -699,7 +701,7 @@ public class HPkUI:HGameUIBase
         _clickTimePassData.reStart();
 
         // Not enough currency opens the shop instead of joining.
-        if (!HGameC.player.hrole.hasCurrency((int)levelConfig.cost.key, levelConfig.cost.value))
+        if (levelConfig.cost != null && !HGameC.player.hrole.hasCurrency((int)levelConfig.cost.key, levelConfig.cost.value))
         {
             HGameUI.shop.Open();
             return;
