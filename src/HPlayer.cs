@@ -1157,9 +1157,10 @@ public class HPlayer : GPlayer
 		if(checkLogValid(logType))
 		{
 			// The config is looked up again here because checkLogValid returns only a bool.
-			// sLogType from the config selects the output channel passed to Ctrl.toLog.
+			// sLogType from the config selects the output channel passed to Ctrl.toLog. A logType
+			// with no config, let through by cancleLogValid, is written as a plain log (1).
 			GClientLogInfoConfig config=GClientLogInfoConfig.getG(logType);
-			Ctrl.toLog(str,config.sLogType);
+			Ctrl.toLog(str,config!=null ? config.sLogType : 1);
 		}
 	}
 
@@ -1174,7 +1175,7 @@ public class HPlayer : GPlayer
 			// All arguments are joined into one string by StringUtils.objectsToString. The joining
 			// happens only after the filter passes, so filtered calls skip the string building but
 			// still allocate the params array.
-			Ctrl.toLog(StringUtils.objectsToString(objs),config.sLogType);
+			Ctrl.toLog(StringUtils.objectsToString(objs),config!=null ? config.sLogType : 1);
 		}
 	}
 
