@@ -1059,7 +1059,7 @@ public class HProsperityUI : HGameUIBase
             rankingIndex = 0;
         }
         
-        loadingPage = 0;
+        loadingPage = rankingIndex;
         for (int i = 0; i <= rankingIndex; i++)
         {
             toolRank.setCurrentPage(i);
