@@ -355,6 +355,8 @@ public class HPvpMultipleRankUI : HGameUIBase
         // Clearing these flags makes the first visit to each tab request its first page again.
         _isRequestPersonal = false;
         _isRequestOrganization = false;
+        bool isFb = "facebook".Equals(me.role.getPartData().platform);
+        curPlayerSize = isFb ? avatarFbSize : avatarSize;
         if (HGameC.playerSave.getStringNum(PvpMultipleViewStateKey) == 0)
         {
             OnButtonOrganizationClick();
@@ -363,9 +365,6 @@ public class HPvpMultipleRankUI : HGameUIBase
         {
             OnButtonPersonClick();
         }
-
-        bool isFb = "facebook".Equals(me.role.getPartData().platform);
-        curPlayerSize = isFb ? avatarFbSize : avatarSize;
     }
 
     private void InitTime()
@@ -628,8 +627,8 @@ public class HPvpMultipleRankUI : HGameUIBase
         {
             RankRewardItem item = _rankRewardItems[i];
             // A RankMax of -1 means the tier has no upper end. Other tiers are half-open,
-            // [RankMin, RankMax). Every tier containing the rank is lit. A rank of 0 lights no
-            // tier whose RankMin is 1 or more.
+            // [RankMin, RankMax), except the last, which includes RankMax. Every tier containing
+            // the rank is lit. A rank of 0 lights no tier whose RankMin is 1 or more.
             if (item.RankMax == -1)
             {
                 if (rank >= item.RankMin)
@@ -639,7 +638,7 @@ public class HPvpMultipleRankUI : HGameUIBase
             }
             else
             {
-                if (rank >= item.RankMin && rank < item.RankMax)
+                if (rank >= item.RankMin && (rank < item.RankMax || (item.IsEnd && rank <= item.RankMax)))
                 {
                     item.SetEffectActive(true);
                 }
@@ -1589,6 +1588,7 @@ public class HPvpMultipleRankUI : HGameUIBase
         private GameObject _effect;
         public int RankMin;
         public int RankMax;
+        public bool IsEnd;
 
         public RankRewardItem(Transform root, int index)
         {
@@ -1611,12 +1611,13 @@ public class HPvpMultipleRankUI : HGameUIBase
         {
             RankMin = rankMin;
             RankMax = rankMax;
+            IsEnd = isEnd;
             _image.gameObject.SetActive(false);
             _text.gameObject.SetActive(false);
             // The last tier's rankMax is treated as inclusive, so it is raised by 1 before
             // formatting. Example: the last tier (11, 50) displays "11~50". A middle tier (4, 11)
             // displays "4~10".
-            if (isEnd && rankMin != rankMax)
+            if (isEnd && rankMin != rankMax && rankMax != -1)
             {
                 rankMax += 1;
             }
