@@ -695,7 +695,7 @@ public class HQuestPart:QuestPart
 							clearTimeOrStreak=clearOrStreakGTList.remove(clearOrStreakGTList.length()-1) -s;
 						}
 					}
-					else
+					else if(cacheTaskID!=179)
 					{
 						num-=s;
 					}
@@ -837,7 +837,7 @@ public class HQuestPart:QuestPart
 								}
 								else if(id==94)
 								{
-									for(int k=2;k<operationData.args.Length;++k)
+									for(int k=j+2;k<j+2+aj && k<operationData.args.Length;++k)
 									{
 										if(operationData.args[k]==taskArgs[1])
 										{

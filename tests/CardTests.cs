@@ -244,4 +244,24 @@ public class CardTests
 		Assert.InRange(Shuffle.GetCardNum(),0,51);
 		Assert.Equal(1,Shuffle.getHead());
 	}
+
+	/// <summary>
+	/// A level's moves counted for a task of type 179 (cards cleared), as the level's end (HRolePart) and the level
+	/// tester count them: two clears, then the last one undone, count one.
+	/// </summary>
+	[Fact]
+	public void AnUndoneClearIsTakenOnceFromTheClearsCounted()
+	{
+		HPlayer me=Boot.start();
+
+		SList<GameLevelOperationData> moves=new SList<GameLevelOperationData>();
+		foreach(int type in new[]{6,6,1})
+		{
+			GameLevelOperationData move=new GameLevelOperationData();
+			move.type=type;
+			moves.add(move);
+		}
+
+		Assert.Equal(1,me.hquest.checkGameLevelTask(new[]{179},moves).key);
+	}
 }
