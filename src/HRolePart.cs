@@ -1548,8 +1548,6 @@ public class HRolePart : RolePart
 							// the remaining multiples. For example, bet 3 with one usable ticket
 							// charges coins for 2. This path does not apply the bet-level activity
 							// discount.
-							EnterLevelUseTicker = costTicket;
-							hme.hbag.removeTicket(costTicket);
 							var needCoins = enterRate - costTicket;
 
 							//继续消耗金币，如果能消耗成功，关卡里面就会打印相关日志
@@ -1564,6 +1562,8 @@ public class HRolePart : RolePart
 								return false;
 							}
 
+							EnterLevelUseTicker = costTicket;
+							hme.hbag.removeTicket(costTicket);
 							//关卡道具权益buff
 							EnterLevelUseCoin = costCoin;
 							me.role.costCurrency((int) CurrencyType.Gold, costCoin, AddFiveActionType.LevelGame);
@@ -1809,8 +1809,6 @@ public class HRolePart : RolePart
 						}
 						else
 						{
-							EnterLevelUseTicker = costTicket;
-							hme.hbag.removeTicket(costTicket);
 							var needCoins = enterRate - costTicket;
 
 							//继续消耗金币，如果能消耗成功，关卡里面就会打印相关日志
@@ -1825,6 +1823,8 @@ public class HRolePart : RolePart
 								return false;
 							}
 
+							EnterLevelUseTicker = costTicket;
+							hme.hbag.removeTicket(costTicket);
 							//关卡道具权益buff
 							me.role.costCurrency((int) CurrencyType.Gold, costCoin, AddFiveActionType.LevelGame);
 							costBuffDiscount((int) DiscountType.Coin);
@@ -5098,7 +5098,13 @@ public class HRolePart : RolePart
 	/// </summary>
 	public void CheckAcPackStatus()
 	{
-		List<string> ids = ((List<object>) Json.Deserialize(HGameC.playerSave.getString("gift_pack_activity")))
+		var savedIds = Json.Deserialize(HGameC.playerSave.getString("gift_pack_activity")) as List<object>;
+		if (savedIds == null)
+		{
+			return;
+		}
+
+		List<string> ids = savedIds
 			.ConvertAll(input => (string) input);
 		foreach (var id in ids)
 		{
