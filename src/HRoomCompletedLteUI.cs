@@ -19,6 +19,8 @@ public class HRoomCompletedLteUI : HGameUIBase
     /// </summary>
     private float _maskAlpha;
 
+    private Texture2D _roomTexture;
+
     private const int ItemBuildInterval = 250;
 
     protected override UIModel createModel()
@@ -34,6 +36,11 @@ public class HRoomCompletedLteUI : HGameUIBase
 
     protected override void dispose()
     {
+        if (_roomTexture != null)
+        {
+            Object.Destroy(_roomTexture);
+            _roomTexture = null;
+        }
         base.dispose();
     }
 
@@ -105,6 +112,11 @@ public class HRoomCompletedLteUI : HGameUIBase
             camera.targetTexture = null;
             RenderTexture.active = null;
             Object.DestroyImmediate(renderTexture);
+            if (_roomTexture != null)
+            {
+                Object.Destroy(_roomTexture);
+            }
+            _roomTexture = texture;
             _model.RawImage.rawImage.texture = texture;
         }
     }
