@@ -175,6 +175,7 @@ public class HRoomCompletedUI : HGameUIBase
 
     private List<Transform> oldList = new List<Transform>(4);
     private List<int> saveIndex = new List<int>();
+    private List<Texture2D> oldTextures = new List<Texture2D>();
     private string textureSaveIndexKey = "textureSaveIndex";
     private string textureSaveName = "comTex{0}.png";
 
@@ -206,6 +207,9 @@ public class HRoomCompletedUI : HGameUIBase
     void LoadBgImage()
     {
         _model.old.setActive(true);
+        for (int i = 0; i < oldTextures.Count; i++)
+            Object.Destroy(oldTextures[i]);
+        oldTextures.Clear();
         for (int i = 0; i < oldList.Count; i++)
         {
             if (i < saveIndex.Count)
@@ -220,6 +224,7 @@ public class HRoomCompletedUI : HGameUIBase
                 // LoadImage resizes the texture to the decoded image, so the initial size only
                 // matters if decoding fails.
                 Texture2D t2d = new Texture2D(Screen.width, Screen.height);
+                oldTextures.Add(t2d);
                 t2d.LoadImage(imageData);
 
                 var rawImage = tran.Find("RawImage");
@@ -348,13 +353,13 @@ public class HRoomCompletedUI : HGameUIBase
     void SaveAll()
     {
         string str = "";
-        // The current room goes at the end, and the list is written in its present order, with no
+        // The current room goes at the front, and the list is written back to front, with no
         // limit on length and no removal of duplicates. Only the first oldList.Count entries are
         // ever shown.
-        saveIndex.Add(_roomId);
-        for (int i = 0; i < saveIndex.Count; i++)
+        saveIndex.Insert(0, _roomId);
+        for (int i = saveIndex.Count - 1; i >= 0; i--)
         {
-            if (i != 0)
+            if (i != saveIndex.Count - 1)
                 str += "|";
 
             str += saveIndex[i].ToString();
