@@ -594,7 +594,7 @@ public class HSceneTipsUI : HGameUIBase
 
     public void HideAllBranchTaskPopItem()
     {
-        if (tipsDic.ContainsKey(typeof(TaskTipsComponent)))
+        if (tipsDic.ContainsKey(typeof(BranchTaskTipsComponent)))
         {
             var component = GetTipsComponentOrAdd<BranchTaskTipsComponent>();
             component.HideAllPopItems();
