@@ -182,6 +182,10 @@ public class HShopUI : HGameUIBase
             for (int i = 0; i < firstPros.Length; i++)
             {
                 var data = firstPros[i];
+                if (data == null)
+                {
+                    continue;
+                }
                 if (hme.store.IsDouble(data._product.productId, data._product.id))
                 {
                     return true;
@@ -1181,6 +1185,7 @@ public class HShopUI : HGameUIBase
             {
                 ShowDoubleTimeAnim();
             }
+            GUIControl.setTouchEnabled(true, 30000);
         }, (int)(showDoubleAnimTime * 1000));
     }
 
@@ -1347,7 +1352,7 @@ public class HShopUI : HGameUIBase
                 element.gift_Button.getText().gameObject.SetActive(!isSale);
                 element.sale_price.setActive(isSale);
 
-                var price = (isBundle || showAd) ? bundleRmbPackage.iosPrice : productData._product.originPrice;
+                var price = isBundle ? bundleRmbPackage.iosPrice : productData._product.originPrice;
                 element.gift_Button.setTextString(price.ToString());
 
                 // Struck-through price. With price 4.99 and discount 0.5: 4.99 / 0.5 = 9.98, which
@@ -1918,6 +1923,10 @@ public class HShopUI : HGameUIBase
             if (i < shopStoreConfigs.length() - 1 && isOnlyCoin((GRmbShopStoreConfig)shopStoreConfigs[i]) && isOnlyCoin((GRmbShopStoreConfig)shopStoreConfigs[i + 1]))
             {
                 showPros.add(new ProductClass((GRmbShopStoreConfig)shopStoreConfigs[i], (GRmbShopStoreConfig)shopStoreConfigs[++i]));
+                if (i < firstCount)
+                {
+                    firstPros[i] = new ProductClass((GRmbShopStoreConfig)shopStoreConfigs[i], null);
+                }
             }
             else
             {
@@ -2212,7 +2221,7 @@ public class HShopUI : HGameUIBase
         // there.
         for (var i = topList.Count - 1; i >= 0; i--) {
             for (var j = firstNormalCount - 1; j >= 0; j--) {
-                if (topList[i].priority <= firstPros[j]._product.priority) {
+                if (firstPros[j] != null && topList[i].priority <= firstPros[j]._product.priority) {
                     firstPros[j]._product = topList[i];
                     break;
                 }
