@@ -1387,8 +1387,8 @@ public class HSlotUI:HGameUIBase
 					_giftIcon.Add(GGlobal.cardSolitaireGroupRewardClose);
 					if (!hasJoin)
 					{
-						element.Button.setActive(true);
-						element.Image_board.setActive(true);
+						element.Button.setActive(false);
+						element.Image_board.setActive(false);
 					}
 					else
 					{
