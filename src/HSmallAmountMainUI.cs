@@ -297,9 +297,9 @@ public class HSmallAmountMainUI : HGameUIBase
 			PlayAni();
 			// 是否有更多礼包 
 			int buyIndex=hme.operationsActivity1.CheckSmallAmountGiftPack(efq);
-			if(rewards.length()>buyIndex&&buyIndex>=0)
+			if(rewardConfigs.length()>buyIndex&&buyIndex>=0)
 			{
-				GSmallAmountPackMainConfig rewardinfo=rewards[buyIndex];
+				GSmallAmountPackMainConfig rewardinfo=rewardConfigs[buyIndex];
 				var activity1Tool=hme.hfunc.getOperationsActivity1Tool(rewardinfo.id);
 				OperationsActivity1ToolData activityData=activity1Tool.GetActivityData();
 				if(activityData==null)
