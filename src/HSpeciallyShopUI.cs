@@ -295,8 +295,7 @@ public class HSpeciallyShopUI : HGameUIBase
 		RefreshData();
 		intervalTime();
 		// On first open, every shown op config id is logged once with entry type 1. A pack without
-		// activity data ends the loop early, and then neither log is sent although first open is
-		// already marked.
+		// activity data is skipped, and both logs are still sent.
 		if(hme.hactivity.CheckIsFirstOpen(activityId))
 		{
 			hme.hactivity.SetIsFirstOpen(activityId);
@@ -308,7 +307,7 @@ public class HSpeciallyShopUI : HGameUIBase
 				OperationsActivity1ToolData activityData=activity1Tool.GetActivityData();
 				if(activityData==null)
 				{
-					return;
+					continue;
 				}
 				foreach(var opconfigId in activityData.showIDList)
 				{
