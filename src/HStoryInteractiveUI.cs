@@ -109,6 +109,7 @@ public class HStoryInteractiveUI : HGameUIBase
 			_spine.AnimationState.SetAnimation(0, stepData.PlayName, false).Complete += t =>
 			{
 				_isPlaying = false;
+				var nextStep = GetNextStep();
 				if (IsEnd())
 				{
 					_model.Button.transform.anchoredPosition = Vector2.zero;
@@ -116,8 +117,8 @@ public class HStoryInteractiveUI : HGameUIBase
 				}
 				else
 				{
-					// Advances _step and moves the tap area to the next step.
-					ShowHand(GetNextStep());
+					// Moves the tap area to the next step.
+					ShowHand(nextStep);
 				}
 			};
 		}
