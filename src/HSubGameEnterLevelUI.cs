@@ -205,6 +205,7 @@ public class HSubGameEnterLevelUI:HGameUIBase
 		if (Singleton<GameStateMachine>.Instance.PreState ==(int) GameState.MainGame)
 		{
 			_model.Button_close.setActive(false);
+			_itemDatas = null;
 		}
 		else
 		{
@@ -339,7 +340,7 @@ public class HSubGameEnterLevelUI:HGameUIBase
 	{
 		var curShowLevelConfig = GSubGameLevelConfig.getG(_functionId, _curShowLevel);
 		var levelCacheConfig = GSubGameLevelConfig.getG(_functionId, _levelCache);
-		if (levelCacheConfig.chapter == 1 && curShowLevelConfig.chapter > 1)
+		if (curShowLevelConfig != null && levelCacheConfig.chapter == 1 && curShowLevelConfig.chapter > 1)
 			return true;
 		return false;
 	}
@@ -592,7 +593,7 @@ public class HSubGameEnterLevelUI:HGameUIBase
 	{
 		SetScreenClickActive(false);
 		//当之前重新选择流水线时
-		var pointItemView = _pointItems[_isEndTest ? _curLevelPointIndex - 1 : (_curLevelPointIndex - 1) - 1];
+		var pointItemView = _pointItems[_isEndTest ? _curLevelPointIndex - 1 : Math.Max((_curLevelPointIndex - 1) - 1, 0)];
 		pointItemView.SetCollectItemActive(true);
 		RectTransform sourceObj = pointItemView.GetCollectItem();
 		ClearCollectTweener();
@@ -1221,7 +1222,7 @@ public class HSubGameEnterLevelUI:HGameUIBase
 		element.libao.setActive(false);
 
 		element.eff.setActive(canReward);
-		if (canReward)
+		if (canReward && animator != null)
 		{
 			animator.enabled = true;
 		}
