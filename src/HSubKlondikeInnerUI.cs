@@ -1043,6 +1043,10 @@ public class HSubKlondikeInnerUI : HMiniGameUIBase
 						}, index*500+1000);
 					}
 				}
+				if (!_waitingCallbackCount.contains(cb))
+				{
+					cb();
+				}
 			},1000);
 		}, -1);
 	}
