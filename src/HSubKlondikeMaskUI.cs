@@ -9,6 +9,8 @@ public class HSubKlondikeMaskUI: HGameUIBase
 	public HPlayer hme = HGameC.player;
 	private UIModel_subKlondikeMaskUI _model;
 	private System.Action _maskCallback;
+	private Texture2D _saveTexture;
+	private Sprite _bgSprite;
 
 	protected override UIModel createModel()
 	{
@@ -29,6 +31,10 @@ public class HSubKlondikeMaskUI: HGameUIBase
 	{
 		base.dispose();
 		_maskCallback = null;
+		if (_bgSprite != null) UnityEngine.Object.Destroy(_bgSprite);
+		if (_saveTexture != null) UnityEngine.Object.Destroy(_saveTexture);
+		_bgSprite = null;
+		_saveTexture = null;
 	}
 
 	/// <summary>
@@ -78,7 +84,7 @@ public class HSubKlondikeMaskUI: HGameUIBase
 		yield return new WaitForEndOfFrame();
 		if (!isShow)
 		{
-			yield return null;
+			yield break;
 		}
 
 		float height;
@@ -100,10 +106,14 @@ public class HSubKlondikeMaskUI: HGameUIBase
 		// Offsets centre the crop on the screen.
 		int left = (int)(Screen.width - width) / 2;
 		int bottom = (int)(Screen.height - height) / 2;
+		if (_bgSprite != null) UnityEngine.Object.Destroy(_bgSprite);
+		if (_saveTexture != null) UnityEngine.Object.Destroy(_saveTexture);
 		saveTexture = new Texture2D((int)width, (int)height, TextureFormat.RGB24, true);
-		saveTexture.ReadPixels(new Rect(left, bottom, (int)width + left, height + bottom), 0, 0, false);
+		saveTexture.ReadPixels(new Rect(left, bottom, (int)width, height), 0, 0, false);
 		saveTexture.Apply();
 		Sprite bgSprite = Sprite.Create(saveTexture, new Rect(0, 0, saveTexture.width, saveTexture.height), Vector2.zero);
+		_saveTexture = saveTexture;
+		_bgSprite = bgSprite;
 		_maskCallback?.Invoke();
 	}
 
