@@ -65,8 +65,8 @@ public class HTaskBranchUnlockUI : HGameUIBase
             _model.accept.setActive(false);
             _model.complete.setActive(true);
             var config = GBuildingBranchTaskConfig.getG(taskId, 0);
-            // This branch does not set _rewardID, so it relies on the value left by an earlier
-            // accept view of this instance.
+            // This branch sets _rewardID from the task config, as the accept view does.
+            _rewardID = config.acceptRewardID;
             var item = ItemConfig.get(RewardConfig.get(_rewardID).items[0].key);
             var itemIndex = item.useActions[0][1];
             var targetItem = GBuildingItemConfig.getG(itemIndex);
