@@ -503,9 +503,9 @@ public class HThePuzzleInnerUI : HGameUIBase
 
 		DisposeJigsawManagerAndList();
 		_pictureId -= 1;
-		// Pictures reached by moving left are always shown as finished, without starting the
-		// jigsaw manager.
-		isEnteredFinishedPic = true;
+		// The previous picture is shown as finished only if it is already complete. Otherwise Init
+		// starts a playable board for it.
+		isEnteredFinishedPic = CheckItemFinish(_pictureId);
         RefreshUI();
 		
 		copyDebrisRoot.GetComponent<RectTransform>().DOAnchorPosX(2000, moveLeftRightTime);
@@ -874,7 +874,7 @@ public class HThePuzzleInnerUI : HGameUIBase
 						skeletonGraphic.gameObject.SetActive(false);
 						mask.SetActive(false);
 						// The box and the mask are destroyed only after the reward popup hides.
-						// The finished state is refreshed here only when no next picture exists.
+						// The gift icons are refreshed here only when no next picture exists.
 						HGameUI.awesomeItem.setHideOverCall(()=>
 						{
 							if (CheckRightBtn())
@@ -883,9 +883,9 @@ public class HThePuzzleInnerUI : HGameUIBase
 							}
 							else
 							{
-                                isEnteredFinishedPic = CheckItemFinish(_pictureId);	
-								_model.giftImg.setActive(!isEnteredFinishedPic);
-								_model.giftFinishImg.setActive(isEnteredFinishedPic);
+                                bool isPicFinished = CheckItemFinish(_pictureId);	
+								_model.giftImg.setActive(!isPicFinished);
+								_model.giftFinishImg.setActive(isPicFinished);
 							}
                             _model.finishMask.setActive(false);
 							GameObject.Destroy(go);
@@ -1127,9 +1127,9 @@ public class HThePuzzleInnerUI : HGameUIBase
 
 	public void RefreshList()
 	{
+		float position = uiPuzzleSScrollView.scrollView.getScrollPosion;
 		uiPuzzleSScrollView.setDataList<JigsawPieceItem>(pieceItemsList);
 		// Resetting the data would move the scroll, so the previous position is restored.
-		float position = uiPuzzleSScrollView.scrollView.getScrollPosion;
 		uiPuzzleSScrollView.scrollView.setScrollPosion(position);
 	}
 
@@ -1529,6 +1529,8 @@ public class HThePuzzleInnerUI : HGameUIBase
 					{
 						skeletonGraphic.gameObject.SetActive(false);
 						mask.SetActive(false);
+						GameObject.Destroy(go);
+						GameObject.Destroy(mask);
 						HGameUI.awesomeItem.show(new object[] {RewardConfig.get(rewardId).getShowItems()});
 					};
 				});
@@ -1552,6 +1554,8 @@ public class HThePuzzleInnerUI : HGameUIBase
 					{
 						skeletonGraphic.gameObject.SetActive(false);
 						mask.SetActive(false);
+						GameObject.Destroy(go);
+						GameObject.Destroy(mask);
 						HGameUI.awesomeItem.show(new object[] {RewardConfig.get(rewardId).getShowItems()});
 					};
 				});
