@@ -182,9 +182,12 @@ public class HThreeDayUI : HGameUIBase
 			transList[2].rat = 0.7f;
 		}
 
-		Vector3 pos = transList[1].trans.localPosition;
-		pos.x = threePos;
-		transList[1].trans.localPosition = pos;
+		if (transList.Count == 3)
+		{
+			Vector3 pos = transList[1].trans.localPosition;
+			pos.x = threePos;
+			transList[1].trans.localPosition = pos;
+		}
 		
 		// transList needs at least stageRewards.Length entries, or this indexing throws.
 		for (int i = 0; i < stageRewards.Length; i++)
@@ -194,7 +197,7 @@ public class HThreeDayUI : HGameUIBase
 		spineName.Clear();
 		spineName.Add(spineName1);
 		spineName.Add(spineName2);
-		if (stageRewards.Length == 3)
+		if (stageRewards.Length != 3)
 		{
 			spineName.Add(spineName3);
 		}
@@ -308,7 +311,7 @@ public class HThreeDayUI : HGameUIBase
 			}
 		}
 
-		_model.addicon.setActive(currRewardItem.Count > 1);
+		_model.addicon.setActive(reward.length() > 1);
 		
 		float posx = transList[index].trans.localPosition.x;
 		Vector3 p = _model.dir.transform.localPosition;
@@ -331,6 +334,8 @@ public class HThreeDayUI : HGameUIBase
 		{
 			_model.joinRoot.setActive(true);
 			_model.nojoinRoot.setActive(false);
+			_model.joinBg.setActive(true);
+			_model.nojoinBg.setActive(false);
 			isFirstOpen = false;
 			SetFirstData();
 			RushEnterUI();
