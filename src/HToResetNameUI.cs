@@ -133,7 +133,7 @@ public class HToResetNameUI : HGameUIBase
         {
 
             var oldName = hme.role.name;
-            var name = _model.InputField.inputField.text;
+            var name = StringUtils.trimAll(_model.InputField.inputField.text);
             if (string.IsNullOrEmpty(name))
             {
                 return;
