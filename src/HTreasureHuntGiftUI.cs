@@ -131,10 +131,11 @@ public class HTreasureHuntGiftUI : HGameUIBase
 	public void SetConfig()
 	{
 		_normalOPTool = hme.hfunc.getOperationsActivity1Tool(_packFuncId);
-		// Without a tool, the price and reward stay unset and _normalOPConfig stays unassigned, so
+		// Without a tool, the price and reward stay unset and _normalOPConfig is cleared, so
 		// buy presses do nothing.
 		if (_normalOPTool == null)
 		{
+			_normalOPConfig = null;
 			return;
 		}
 
