@@ -100,6 +100,11 @@ public class HTrophyTipsUI : HGameUIBase
 	{
 		int level = HGameC.player.hrole.getNormalLeveLevel();
 		bool isPass = level >= GGlobal.achievementUnlock;
+		if (sequence != null && sequence.IsActive())
+		{
+			return;
+		}
+
 		if (!WinManager.Instance.HaveFloatWindow() && blackList.Count == 0 && !HGameC.tutorial.IsShowTutotialMask() && isPass)
 		{
 			StartShow();
@@ -152,6 +157,11 @@ public class HTrophyTipsUI : HGameUIBase
 
 	protected override void onExit()
 	{
+		if (sequence != null)
+		{
+			sequence.Kill();
+		}
+
 		base.onExit();
 	}
 
