@@ -237,8 +237,8 @@ public class HUserPortraitUI : HGameUIBase
         var isSelected = data.id == hme.hrole.getHPartData().selectRoleSkinMap[RoleSkinType.Head];
         cell.use.setActive(isSelected);
        
-        // Every bind clears the highlight. Only OnPortraitSelected turns it back on.
-        cell.Image_yellow.setActive(false);
+        // Every bind shows the highlight only on the currently selected grid index.
+        cell.Image_yellow.setActive(index == portraitSelectedIndex);
         cell.root_img.setActive(false);
         var uid = hme.hrole.getHPartData().uid ;
         var roleSkinID = data.id ;
@@ -295,6 +295,7 @@ public class HUserPortraitUI : HGameUIBase
         if (data.unlockCondition.Length==0)  {
             return;
         }
+        cell.root_img.setActive(true);
         switch (data.unlockCondition[0])
         {
             case 1:              //货币解锁
@@ -372,9 +373,9 @@ public class HUserPortraitUI : HGameUIBase
         var roleSkinConfig = (GRoleSkinConfig)_model.Scroll_portrait.getGridData(gridIndex);
         var cur = hme.hrole.getHPartData().selectRoleSkinMap[RoleSkinType.Head];
         var ownedMap = portraitListMap;
-        // Owned, or with an empty unlockCondition: equips only if not already equipped. The change
-        // is queued as offline work and also applied locally at once.
-        if (ownedMap != null && ownedMap.contains(roleSkinConfig.id) || roleSkinConfig.unlockCondition.Length == 0)
+        // Owned, or with a null or empty unlockCondition: equips only if not already equipped.
+        // The change is queued as offline work and also applied locally at once.
+        if (ownedMap != null && ownedMap.contains(roleSkinConfig.id) || roleSkinConfig.unlockCondition == null || roleSkinConfig.unlockCondition.Length == 0)
         {
             if (roleSkinConfig.id != cur)
             {
@@ -426,7 +427,10 @@ public class HUserPortraitUI : HGameUIBase
                             EventTracker.Instance().Add("ItemId", roleSkinConfig.name).LogEvent(eventName);
 
                             hme.hrole.UnlockSkinAndChange(roleSkinConfig.type, roleSkinConfig.id);
-                            GamePlusLog.Instance.GpLogGoldSpend(GpLogEventName.Cash_user.GOLD_BUY_PROP,cost, roleSkinConfig.id.ToString(),"userPortrait");
+                            if (currencyType == CurrencyType.Gold)
+                            {
+                                GamePlusLog.Instance.GpLogGoldSpend(GpLogEventName.Cash_user.GOLD_BUY_PROP,cost, roleSkinConfig.id.ToString(),"userPortrait");
+                            }
                         }
                         else
                         {
@@ -499,6 +503,9 @@ public class HUserPortraitUI : HGameUIBase
     /// </summary>
     private void selectRoleSkinCallback(object typeObj)
     {
+        // The rebuild re-sorts the list, so the selected grid index no longer names the same
+        // portrait.
+        portraitSelectedIndex = -1;
         InitPortraitData();
     }
 
