@@ -163,6 +163,7 @@ public class HWardrobeRecommendUI:HGameUIBase
     protected override void onExit()
     {
         base.onExit();
+        isActive = false;
         passData.setOver();
     }
 
