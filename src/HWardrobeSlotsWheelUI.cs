@@ -645,12 +645,12 @@ public class HWardrobeSlotsWheelUI : HGameUIBase
         foreach (var intData in resultList)
         {
             GFruitSlotsRewardConfig slotsRewardConfig = GFruitSlotsRewardConfig.getG(_fruitSlotsInfoConfig.functionID, intData.key);
-            // Value 1 with repeatToStar set gives the reward built from key/value. A value above 1
+            // Value 1 with repeatToStar set gives the repeatToStar conversion. A value above 1
             // is used as an item id with count 1, and that entry is then zeroed in the same list
             // passed to awesomeItem.show. Anything else gives the configured reward.
             if (intData.value == 1 && slotsRewardConfig.repeatToStar.value > 0)
             {
-                rewards.add(BaseC.logic.createItem(slotsRewardConfig.reward.key, slotsRewardConfig.reward.value));
+                rewards.add(BaseC.logic.createItem(slotsRewardConfig.repeatToStar.key, slotsRewardConfig.repeatToStar.value));
             }
             else if(intData.value > 1)
             {//多次随机
