@@ -793,7 +793,7 @@ public class HWardrobeUI : HGameUIBase
 		SetWardrobeItemSelectState(wardrobeItem, isSelect); //设置是否显示勾选特效
 		if (isSelect)
 		{
-			_selectWardrobeItem.get(m_currentHeroId).put(m_currentKindId, cellData.itemConfig.id);
+			_selectWardrobeItem.get(m_currentHeroId).put(cellData.itemConfig.type, cellData.itemConfig.id);
 		}
 		if (isSelect && cellData.IsReset)
 		{
@@ -975,7 +975,7 @@ public class HWardrobeUI : HGameUIBase
 			SetWardrobeItemSelectState(mainSelectUIElement, false);
 		}
 
-		// mainSelectCellIndex is -1 when the old choice is not laid out in scro_skinItem. The list
+		// mainSelectCellIndex is -1 when the old choice is not in the current list. The list
 		// cleanup below then does not run.
 		if (mainSelectCellIndex >= 0)
 		{
@@ -1234,29 +1234,28 @@ public class HWardrobeUI : HGameUIBase
 	private int GetCurrentMainSelectIndex(int itemId)
 	{
 		var itemIndex = -1;
-		_model.scro_skinItem.gridForEach((element) =>
+		for (int dataIndex = 0; dataIndex < wardRobeScrollData.Count; dataIndex++)
 		{
-			var dataIndex = _model.scro_skinItem.getGridDataIndexByGrid(element);
-			if (dataIndex < 0)
-			{
-				return;
-			}
-
 			var itemData = wardRobeScrollData.get(dataIndex);
 			if (!itemData.isNull && itemData.itemConfig.id == itemId)
 			{
 				itemIndex = dataIndex;
 			}
-		});
+		}
 		return itemIndex;
 	}
 
 	private UIElement_wardrobeItem GetCurrentMainSelectUIElement(int itemId)
 	{
 		UIElement_wardrobeItem uiElement = null;
-		_model.scro_skinItem.gridForEach((element) =>
+		UISScrollView<UIElement_wardrobeItem> scroll = _model.scro_skinItem;
+		if (_model.scro_skinItem_theme.transform.gameObject.activeSelf)
 		{
-			var dataIndex = _model.scro_skinItem.getGridDataIndexByGrid(element);
+			scroll = _model.scro_skinItem_theme;
+		}
+		scroll.gridForEach((element) =>
+		{
+			var dataIndex = scroll.getGridDataIndexByGrid(element);
 			if (dataIndex < 0)
 			{
 				return;
@@ -1325,6 +1324,10 @@ public class HWardrobeUI : HGameUIBase
 		{
 			var cell = keyValue.Value;
 			var itemIndex = _model.scro_skinItem.getGridDataIndexByGrid(cell.element);
+			if (itemIndex < 0)
+			{
+				itemIndex = _model.scro_skinItem_theme.getGridDataIndexByGrid(cell.element);
+			}
 			if (itemIndex < 0 || itemIndex >= wardRobeScrollData.Count)
 			{
 				continue;
@@ -1387,7 +1390,7 @@ public class HWardrobeUI : HGameUIBase
 		_model.goldImgTips.load(CurrencyConfig.get(type).icon);
 		_model.prosperityImgTips.load(GGlobal.prosperityIcon);
 		_model.batchBugScrollView.setDataList(batchBuyIds);
-		if (wardRobeScrollData.Count > 5)
+		if (batchBuyIds.Count > 5)
 		{
 			_model.batchBugScrollView.scrollView.resetGridData();
 		}
