@@ -39,6 +39,7 @@ public class HWordTipsUI:HGameUIBase
     protected override void onEnter()
     {
         base.onEnter();
+        _hideTimePassData.reStart();
         RefreshWordView();
     }
 
