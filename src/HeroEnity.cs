@@ -35,7 +35,7 @@ public class HeroEnity : CharaterEntity
 
     public HeroEnity(int npcId, Vector3 startPos, Vector3 rotate) : base(npcId, startPos, rotate)
     {
-        
+        this.skinEntity = new HeroSkinEntity(m_charaterConfig.id, this);
     }
     public HeroEnity(int npcId) : base(npcId)
     {
