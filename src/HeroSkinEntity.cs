@@ -160,8 +160,10 @@ public class HeroSkinEntity
 		
 		m_pajamasSkinId = -1;
 		var index = getSkinTypeIndex(config.type);
-		// Returns early when the type has no slot or the same piece is already worn.
-		if(currentSKinIds.Length <= index || currentSKinIds[index] == skinId )
+		// Returns early when the type has no slot (no default skin of that type) or the same piece
+		// is already worn.
+		if(currentSKinIds.Length <= index || currentSKinIds[index] == skinId
+			|| GWardrobeItemConfig.GetGToB(_defaultSkins[index], HGameC.player.hrole.IsUseNewRole())?.type != config.type)
 		{
 			return;
 		}
@@ -364,7 +366,10 @@ public class HeroSkinEntity
 				if(meshRenderer != null)
 				{
 					// The slot index is captured per call, so loads may finish in any order.
-					collectMesh[collectionIndex] = meshRenderer;
+					if (currentSKinIds[collectionIndex] == skinId)
+					{
+						collectMesh[collectionIndex] = meshRenderer;
+					}
 					// The cache is keyed by the resolved config id. Only the first renderer for an
 					// id is kept.
 					if (!cacheSkinned.ContainsKey(skinConfig.id))
@@ -617,7 +622,7 @@ public class HeroSkinEntity
 			{
 				renderer[i].sharedMaterial.SetFloat(alphaID, endAlpha);
 			}
-			if(visible == false || gameObject != null)
+			if(visible == false && gameObject != null)
 			{
 				gameObject.SetActive(visible);
 			}
