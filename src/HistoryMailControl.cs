@@ -27,6 +27,7 @@ public class HistoryMailControl : Singleton<HistoryMailControl>
     /// </summary>
     string historyMailJsonName = "historyMail";//存储邮件的key 后面拼接游戏名
     List<HistoryMailData> mailDataList = new List<HistoryMailData>(); //整个邮件列表
+    string loadedMailKey = null; //当前邮件列表对应的key
 
     /// <summary>
     /// 获得历史邮件信息
@@ -36,6 +37,7 @@ public class HistoryMailControl : Singleton<HistoryMailControl>
     {
         // The list is reloaded from PlayerPrefs only while it is empty; a null result keeps the
         // current list.
+        CheckMailKey();
         if(mailDataList.Count == 0)
         {
             List<HistoryMailData> mailDataArray = JsonConvert.DeserializeObject<List<HistoryMailData>>(PlayerPrefs.GetString(historyMailJsonName + HGameC.playerUtil.GetGameShowId()));
@@ -96,6 +98,19 @@ public class HistoryMailControl : Singleton<HistoryMailControl>
         return -x.sendTimeStamp.CompareTo(y.sendTimeStamp);
     }
 
+    /// <summary>
+    /// 游戏切换时清空列表以便重新读取
+    /// </summary>
+    void CheckMailKey()
+    {
+        string mailKey = historyMailJsonName + HGameC.playerUtil.GetGameShowId();
+        if (loadedMailKey != mailKey)
+        {
+            mailDataList = new List<HistoryMailData>();
+            loadedMailKey = mailKey;
+        }
+    }
+
 
     /// <summary>
     /// 邮件数据保存本地
@@ -104,6 +119,7 @@ public class HistoryMailControl : Singleton<HistoryMailControl>
     public void SaveMailToLocalCache(HistoryMailData mailData)
     {
         //本服务器没有邮件数据使用则重新从缓存读取
+        CheckMailKey();
         if (mailDataList.Count == 0)
         {
             List<HistoryMailData> mailDataArray = JsonConvert.DeserializeObject<List<HistoryMailData>>(PlayerPrefs.GetString(historyMailJsonName + HGameC.playerUtil.GetGameShowId()));
