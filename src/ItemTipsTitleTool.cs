@@ -19,6 +19,7 @@ public class ItemTipsTitleTool
 	private System.Action _hideAction;
 	/// 初始化位置
 	private Vector3 _itemInitPos;
+	private Vector3 _imageBgInitPos;
 
 	///子项
 	private SList<ItemCommonShowTool> _itemCommonShowTools =
@@ -34,6 +35,8 @@ public class ItemTipsTitleTool
 	{
 		_model      = model;
 		_hideAction = hideAction;
+		_itemInitPos = _model.item.transform.localPosition;
+		_imageBgInitPos = _model.Image_bg.transform.localPosition;
 		_model.bg.click = OnClickClose;
 		_itemCommonShowTools.clear();
 		// Starts hidden until show is called.
@@ -178,6 +181,8 @@ public class ItemTipsTitleTool
 				}
 			}
 		}
+		_model.Image_bg.transform.localPosition = _imageBgInitPos + new Vector3(mh, 0, 0);
+		_model.item.transform.localPosition = _itemInitPos + new Vector3(mh, 0, 0);
 		_model.Image_bg.transform.localRotation = Quaternion.Euler(0, 0, isDown ? 180 : 0);
 		_model.transform.localScale = Vector3.zero;
 		// When isDown the whole panel is rotated 180 degrees so it opens downward from the target,
