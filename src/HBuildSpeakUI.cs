@@ -343,7 +343,7 @@ public class HBuildSpeakUI : HGameUIBase
     void OnUpdate()//放入update中计算
     {
         waitForRemove.clear();
-        foreach (KeyValuePair<int, HeroInformation> keyValuePair in m_currentGameObject)
+        foreach (KeyValuePair<int, HeroInformation> keyValuePair in new List<KeyValuePair<int, HeroInformation>>(m_currentGameObject))
         {
             if (keyValuePair.Value.currentTickTime > 0)
             {
