@@ -268,7 +268,19 @@ public class HDlcBuySkinUI:HGameUIBase
 									{
 										if (relationConfig.buildingItemIDs[i] == _isSelectSpecial)
 										{
-											index = i;
+											// i is the position inside the related group; the main group's
+											// item at that position is looked up in _itemConfigList.
+											if (i < groupConfig.buildingItemIDs.Length)
+											{
+												for (int k = 0; k < _itemConfigList.length(); k++)
+												{
+													if (_itemConfigList[k].id == groupConfig.buildingItemIDs[i])
+													{
+														index = k;
+														break;
+													}
+												}
+											}
 											break;
 										}
 									}
