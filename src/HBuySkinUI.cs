@@ -395,10 +395,6 @@ public class HBuySkinUI : HGameUIBase
                 }
                 else
                 {
-                    // With no group entry and no preselected id, the method returns here, so
-                    // button offsets, background width, tips tracking and the initial onItemClick
-                    // are not applied on this path.
-                    if (this._isSelectSpecial == -1) return;
                     GBuildingItemGroupConfig config = GBuildingItemGroupConfig.getG(_buildingID, _itemGroupId);
                     for (int i = 0; i < config.buildingItemIDs.Length; i++)
                     {
