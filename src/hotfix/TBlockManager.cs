@@ -883,7 +883,7 @@ namespace hotfix
         /** 百分比算 */
         private int GetItemByPrecent(List<int> stone_type_per)
         {
-            // Weighted pick: roll in [0, all) and return the first index whose running sum reaches
+            // Weighted pick: roll in [0, all) and return the first index whose running sum exceeds
             // the roll. Example: weights {50, 30, 20} give all = 100; roll 40 returns 0, roll 65
             // returns 1, roll 90 returns 2. An empty list returns 0.
             int all = 0;
@@ -896,7 +896,7 @@ namespace hotfix
             for (int i = 0; i < stone_type_per.Count; i++)
             {
                 temp = temp + stone_type_per[i];
-                if (temp >= res)
+                if (temp > res)
                 {
                     return i;
                 }
