@@ -250,6 +250,7 @@ public class HChristmasUI : HGameUIBase
                 ClearTime();
                 _model.Text_time.setString("--");
                 HGameUI.alert2.showAlert1(string.Empty, GTextEnum.Activity_end, GTextEnum.Ok, hide, null, "", false);
+                return;
             }
 
             string left = TimeUtils.getDayOrTimeStringByMillis2(_currentTime, false, true);
