@@ -259,7 +259,8 @@ public class FashionSurpriseBoxView
 				break;
 			// 老虎机币
 			case 3:
-				if (_hme.fruitSlots.getFruitSlotOneData(_infoConfig.functionID).slotAmount < needNum)
+				var slotOneData = _hme.fruitSlots.getFruitSlotOneData(_infoConfig.functionID);
+				if (slotOneData == null || slotOneData.slotAmount < needNum)
 				{
 					HGameUI.getTips().showText(GTextEnum.Fruit_not_enough_gold);
 					return;
