@@ -1463,9 +1463,9 @@ public class HNoviceUI:HGameUIBase
 			{
 				i = size_indexArray[1] + size_endfix.Length;
 				int tempEnd = size_indexArray[1] - (size_indexArray[0] + 9);
-				var char1 = text[tempEnd];
 				if(tempEnd > 0)
 				{
+					var char1 = text[tempEnd];
 					for (int j = size_indexArray[0] + 9; j <= size_indexArray[1]; j++)
 					{
 						var char2 = text[j];
