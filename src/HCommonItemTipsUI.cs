@@ -64,6 +64,7 @@ public class HCommonItemTipsUI : HGameUIBase
     protected override void onEnter()
     {
         base.onEnter();
+        _hideTimePassData.reStart();
         
         _model.transform.localScale = V3Utils.one;
         _model.transform.localPosition = V3Utils.zero;
@@ -348,7 +349,7 @@ public class HCommonItemTipsUI : HGameUIBase
     private TimePassData _hideTimePassData = TimePassData.createForOver(350);
     private void OnClickClose()
     {
-        // Ignored until the timer created with 350 runs out.
+        // Ignored for 350 ms after each show, since onEnter restarts the timer.
         if (!_hideTimePassData.isOver())
         {
             return;

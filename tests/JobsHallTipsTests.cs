@@ -42,7 +42,7 @@ public class JobsHallTipsTests
 		string dir=Path.Combine(Path.GetTempPath(),"JobsHallTipsTests-"+Guid.NewGuid().ToString("N"));
 		string[] re=JobsBoardGamesTests.start(dir,"wait 10\nclick bottom_Button\nwait 150\nonline\nclick Level_root_Button_play\nwait 30\nclick root_Button_play\nwait 300\n"
 			+"click Desktop/2\nwait 30\nclick Desktop/1\nwait 30\nclick Desktop/3\nwait 300\nclick endGameUI(Clone)/activityInfoListView/Content/activityInfoItem(Clone)/btn\nwait 30\n"
-			+"screens\nlook commonItemTips\nclick commonItemTipsUI(Clone)/closeBtn\nwait 30\nscreens\n");
+			+"screens\nlook commonItemTips\nsleep 400\nclick commonItemTipsUI(Clone)/closeBtn\nwait 30\nscreens\n");
 		Assert.Contains("screens: gameInner awesomeItem trophyTips buildSpeak sceneTips endGame commonItemTips commonColumn",re[0]);
 		Assert.Contains("commonItemTipsUI(Clone)/Text_title text=\"Picnic_endGameTip\"",re[0]);
 		Assert.Matches("tapped .*closeBtn\nscreens: gameInner awesomeItem trophyTips buildSpeak sceneTips endGame commonColumn",re[0]);
