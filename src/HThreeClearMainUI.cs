@@ -593,6 +593,8 @@ public class HThreeClearMainUI : HGameUIBase
 
         _collectTips = new List<UIElement_itemCollectList>();
 
+        itemIdTreasureFromCount = -1;
+        activiytTaskFromCount = -1;
         int itemCount = _openFunctionId.Count;
         //开启了无尽宝箱再加1个
         if (HGameC.player.treasureHunt2.isTreasureActive(345))
