@@ -248,6 +248,8 @@ public class HThePuzzleUI:HGameUIBase
 					{
 						skty.gameObject.SetActive(false);
 						mask.SetActive(false);
+						GameObject.Destroy(monoBeh);
+						GameObject.Destroy(mask);
 						// Hides gold and puzzle coin while the reward popup is shown. The
 						// final-reward branch keeps the callbacks set in OnClickReward instead.
 						HGameUI.awesomeItem.setShowOverCall(() =>
@@ -284,6 +286,8 @@ public class HThePuzzleUI:HGameUIBase
 					{
 						skty.gameObject.SetActive(false);
 						mask.SetActive(false);
+						GameObject.Destroy(monoBeh);
+						GameObject.Destroy(mask);
 
 						HGameUI.awesomeItem.show(RewardConfig.get(rewardId).getShowItems());
 					});
