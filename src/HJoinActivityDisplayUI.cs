@@ -17,6 +17,7 @@ public class HJoinActivityDisplayUI: HGameUIBase
     UIModel_joinActivityDisplayUI _model;
     Action _giftShowAction;
     Action _hideAction;
+    Sequence _sequence;
     protected override UIModel createModel()
     {
 	    return _model =new UIModel_joinActivityDisplayUI();
@@ -59,6 +60,7 @@ public class HJoinActivityDisplayUI: HGameUIBase
     protected override void onExit()
     {
 	    base.onExit();
+	    _sequence?.Kill();
 	    // Destroys the icon objects made in RefreshUI and empties the list for the next show.
 	    ClearGiftLoaders();
     }
@@ -86,7 +88,7 @@ public class HJoinActivityDisplayUI: HGameUIBase
             _imageLoaders.Add(loader);
         }
 
-        var sequence = DOTween.Sequence();
+        var sequence = _sequence = DOTween.Sequence();
         sequence.Append(DOTween.To(() => { return 0f; }, x => { _model.Image_Bg.setAlpha(x); }, _maskAlpha, 0.3f));
         // Icons pop to scale 2 at 0.2s intervals, and the flight starts 0.3s after the last pop
         // begins. With 3 icons, pops start at 0.3, 0.5 and 0.7, and the flight starts at 1.2, just
