@@ -668,7 +668,9 @@ public class HMonopolyUI : HGameUIBase
         SetTouchMask(false);
         VibrationControl.play(VibrationType.LIGHT_IMPACT);
         isDouble = IsHaveDouble();
-        hme.monoply.ThrowDice(bet, false, isDouble);
+        if (!hme.monoply.ThrowDice(bet, false, isDouble)) {
+            SetTouchMask(true);
+        }
     }
 
 	private void OnRefreshCurrency(object args)
@@ -3044,6 +3046,10 @@ public class HMonopolyUI : HGameUIBase
 				if (hme.monoply.ThrowDice(this.bet, true))
 				{
 					isAuto = true;
+				}
+				else
+				{
+					SetTouchMask(true);
 				}
 			}, null);
 		
