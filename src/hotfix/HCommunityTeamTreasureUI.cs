@@ -212,6 +212,7 @@ public class HCommunityTeamTreasureUI : HGameUIBase
                 return;
             }
         }
+        isLoadingRanking = false;
         _dataList.clear();
         PlayerSubsectionRankTool subsectionRankTool = ((Player)hme).func.getSubsectionRankTool(_activityId);
         var rankingList = subsectionRankTool.getPageShowTool().getList();

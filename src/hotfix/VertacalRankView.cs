@@ -230,6 +230,7 @@ namespace hotfix
                     return;
                 }
 
+            isLoadingRanking = false;
             // The list is rebuilt from the start. Index is the list position plus one, and the
             // reward is looked up by that position.
             _dataList.clear();

@@ -285,6 +285,7 @@ namespace hotfix
 				}
 			}
 
+			isLoadingRanking = false;
 			// Cleared before the tool lookup, so a missing tool leaves no stale rows.
 			_dataList.clear();
 			PlayerSubsectionRankTool rank = hme.func.getSubsectionRankTool(_functionId);
