@@ -894,7 +894,7 @@ public class HCommunityTeamTreasureUI : HGameUIBase
         }
         gift.Button.click = () =>
         {
-            if (currentScore >= score)
+            if (((Player)hme).role.getCurrency(CurrencyType.KlondikeGroupScore) >= score)
             {
                 if (hme.community.IsGetPointReward(index))
                 {
@@ -974,6 +974,8 @@ public class HCommunityTeamTreasureUI : HGameUIBase
                 {
                     cs.gameObject.SetActive(false);
                     mask.SetActive(false);
+                    GameObject.Destroy(spineAnim);
+                    GameObject.Destroy(mask);
                     HGameUI.awesomeItem.show(RewardConfig.get(reward).getShowItems());
                     // This redraws the gifts so the claimed one switches to the open icon.
                     LoadGroupScore();
