@@ -328,8 +328,6 @@ public class LteRewardTipsData : SceneTipsData
                     return;
 
                 var cdTime = _hme.building.HarvestCoolDown() - _hme.getTimeMillis();
-                // Writes the current time into the room data on every refresh.
-                roomData.cdStartTime = _hme.getTimeMillis();
                 var pro = _hme.building.harvestCoinFactor(false);
                 var activityPercent = _hme.building.getHarvestCoinActivityPercent();
                 // Rounded up. E.g. 250 coins × factor 1.5 × activity 1.1 = 412.5, shown as 413.
@@ -345,7 +343,7 @@ public class LteRewardTipsData : SceneTipsData
                 }
                 else
                 {
-                    _countDown = new RoomCountDownData {RewardCd = cdTime, CdStartTime = roomData.cdStartTime};
+                    _countDown = new RoomCountDownData {RewardCd = cdTime, CdStartTime = _hme.getTimeMillis()};
                     _txtTime.setString(TimeUtils.getDayOrTimeStringByMillis2(cdTime, false, true));
                     if (tween != null)
                     {
