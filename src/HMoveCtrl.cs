@@ -372,6 +372,7 @@ public class HMoveItem
     #region 移动到目标位置
     protected void playMove(Vector3 endPos, Action callback = null)
     {
+        if (target == null) { callback?.Invoke(); return; }
         //移动期间关闭点击
         enableClick(false);
         // Duration is configured in milliseconds. For example, 500 gives 0.5 s. Clicks are
@@ -453,6 +454,7 @@ public class HMoveItem
     #region state 方法公用
     public void moveOuter(Action callback = null)
     {
+        if (target == null) { callback?.Invoke(); return; }
         var endPos = new Vector3(outerPos.x, target.anchoredPosition.y, 0);
         // One axis per move: horizontal if x still differs from the outer x, otherwise vertical to
         // the outer y.
