@@ -84,7 +84,12 @@ public class HRoomCompletedLteUI : HGameUIBase
         if (screenAspect >= aspect) //截图上下截断
         {
             var bounds = new Rect(0, 0, realWidth, realWidth / aspect);
-            Texture roomTexture = BuildUtils.GetScreenShotTexture(false, bounds);
+            Texture2D roomTexture = BuildUtils.GetScreenShotTexture(false, bounds);
+            if (_roomTexture != null)
+            {
+                Object.Destroy(_roomTexture);
+            }
+            _roomTexture = roomTexture;
             _model.RawImage.rawImage.texture = roomTexture;
         }
         else //截图左右截断
