@@ -176,6 +176,7 @@ public class HRoomCompletedUI : HGameUIBase
     private List<Transform> oldList = new List<Transform>(4);
     private List<int> saveIndex = new List<int>();
     private List<Texture2D> oldTextures = new List<Texture2D>();
+    private Texture2D _mainTexture;
     private string textureSaveIndexKey = "textureSaveIndex";
     private string textureSaveName = "comTex{0}.png";
 
@@ -184,8 +185,10 @@ public class HRoomCompletedUI : HGameUIBase
         switch (_roomCompletedPlayType)
         {
             case RoomCompletedPlayType.CompletedMainTask:
-                Texture texture = BuildUtils.GetScreenShotTexture();
-                _model.RawImage.image.texture = texture;
+                if (_mainTexture != null)
+                    Object.Destroy(_mainTexture);
+                _mainTexture = BuildUtils.GetScreenShotTexture();
+                _model.RawImage.image.texture = _mainTexture;
                 _model.main.transform.sizeDelta = new Vector2(Screen.width, Screen.height);
                 SetRootActive(true);
                 PlayMainAnimation();
