@@ -1386,6 +1386,7 @@ public class HNewPveCommitPropsUI : HGameUIBase
         for (int i = 0; i < _flyLikabilityViewItems.Count; i++)
         {
             var item = _flyLikabilityViewItems[i];
+            item.RectTransform.localPosition = start;
             item.SetIconInfo("");
             duration += interval;
             item.PlayMoveAni(end, FLY_SCORE_TIME, i * interval, () => {PlaySoundByID(310);}, null);
