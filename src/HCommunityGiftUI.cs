@@ -144,9 +144,7 @@ public class HCommunityGiftUI : HGameUIBase
         {
             GRmbShopConfig tempConfig = GRmbShopConfig.getG(opConfig.productId);
             rewardID = tempConfig.rewardID;
-            temp.Text_buy.setString(Application.platform == RuntimePlatform.IPhonePlayer
-                ? tempConfig.iosPrice.ToString()
-                : tempConfig.androidPrice.ToString());
+            temp.Text_buy.setString(Tripeaks.Utils.OsUtil.Price(tempConfig.id).ToString());
         }
 
         // The popup closes when the reward entry is missing or has no items to show.

@@ -546,10 +546,7 @@ public class HGiftPackGroupGiftPackage2UILogic : HGameUILogicBase
             var rmbShopConfig = GRmbShopConfig.getG(elementData.productId);
             rewardID = rmbShopConfig.rewardID;
             FbEventLog.Instance.log_view_content(elementData.productId);
-            if (Application.platform == RuntimePlatform.IPhonePlayer)
-                element.Button_Text.setString(rmbShopConfig.iosPrice.ToString());
-            else
-                element.Button_Text.setString(rmbShopConfig.androidPrice.ToString());
+            element.Button_Text.setString(Tripeaks.Utils.OsUtil.Price(rmbShopConfig.id).ToString());
         }
 
         SetRewardItemUI(element, rewardID, elementData);

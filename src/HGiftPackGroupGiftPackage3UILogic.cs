@@ -532,10 +532,7 @@ public class HGiftPackGroupGiftPackage3UILogic:HGameUILogicBase
 				itemUI.Text_item_num.setText("");
 			}
 
-			if (Application.platform == RuntimePlatform.IPhonePlayer)
-				itemUI.Button_Text.setString(shopConfig.iosPrice.ToString());
-			else
-				itemUI.Button_Text.setString(shopConfig.androidPrice.ToString());
+			itemUI.Button_Text.setString(Tripeaks.Utils.OsUtil.Price(shopConfig.id).ToString());
 		}
 		
 		OperationsActivity1ChildToolData dataId = hme.hfunc.getOperationsActivity1Tool(m_functionType).GetActivityInfoById(elementData.id);

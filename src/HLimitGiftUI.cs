@@ -207,10 +207,7 @@ public class HLimitGiftUI : HGameUIBase
 		{
 			var rmbShopConfig = GRmbShopConfig.getG(elementData.productId);
 			rewardID = rmbShopConfig.rewardID;
-			if (Application.platform == RuntimePlatform.IPhonePlayer)
-				mCUG.Text_buy.setString(rmbShopConfig.iosPrice.ToString());
-			else
-				mCUG.Text_buy.setString(rmbShopConfig.androidPrice.ToString());
+			mCUG.Text_buy.setString(OsUtil.Price(rmbShopConfig.id).ToString());
 		}
 		
 		if (RewardConfig.get(rewardID) == null)
