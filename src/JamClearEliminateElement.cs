@@ -314,7 +314,7 @@ public class JamClearEliminateElement
             var nowTowards = GetDirection(nowPos, nextPos);
             var nextWorldPos = JamClearActivityManager.Instance.levelManager.GetGridPos(nextPos.x, nextPos.y);
             var moveVector3 = new Vector3(nextWorldPos.x, nextWorldPos.y, 0);
-            animTransform.localEulerAngles = new Vector3(0,0,0);
+            animTransform.localEulerAngles = new Vector3(0, nowTowards == JamClearActivityManager.Direction.Left ? 180 : 0, 0);
                 
             if (this.nowTowards == JamClearActivityManager.Direction.None || this.nowTowards != nowTowards)
             {
