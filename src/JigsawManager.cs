@@ -170,7 +170,7 @@ public class JigsawManager : Singleton<JigsawManager>
         int totalCount = pictureConfig.size* pictureConfig.size;
         LoadControl.loadSet(_loadResourceSet, () =>
         {
-            for (int i= pictureConfig.startId; i <= totalCount; i++)
+            for (int i= pictureConfig.startId; i < pictureConfig.startId + totalCount; i++)
             {
                 JigsawPiece jigsawPiece = new JigsawPiece(_functionID, pictureId, i, isReplay);
                 jigsawPiece.SetTransformParent(rectTransform);
@@ -227,12 +227,12 @@ public class JigsawManager : Singleton<JigsawManager>
                 item.Dispose();
             }
         }
-        for (int r = 0; r < finishRoot.transform.childCount; r++)
+        for (int r = finishRoot.transform.childCount - 1; r >= 0; r--)
         {
             GameObject.DestroyImmediate(finishRoot.transform.GetChild(r).gameObject);
         }
 
-        for (int r = 0; r < startRoot.transform.childCount; r++)
+        for (int r = startRoot.transform.childCount - 1; r >= 0; r--)
         {
             GameObject.DestroyImmediate(startRoot.transform.GetChild(r).gameObject);
         }
