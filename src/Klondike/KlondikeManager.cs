@@ -403,6 +403,11 @@ namespace Klondike
 		public void UpdateUiModel(UIModel model)
 		{
 			_adapter.UpdateUiModel(model);
+			if (_canOperateTimeOut > 0)
+			{
+				TimeDriver.instance.clearTimeOut(_canOperateTimeOut);
+				_canOperateTimeOut = -1;
+			}
 			// Input stays blocked until Init or Resume deals again.
 			SetWaitingState();
 		}
@@ -1559,8 +1564,8 @@ namespace Klondike
 			
 			GMainC.audio.playSoundByID(destination.Type == KlondikeCardType.Foundation ? 28 : 35, true);
 			// Other cards' indices shifted, so every card is moved back into place after the
-			// flight. When the move exposed the last hidden card, relocation is skipped and
-			// OnAllFront runs after the callback.
+			// flight. When the move exposed the last hidden card, OnAllFront runs after the
+			// callback.
 			MoveCard(card, destination, KlondikeUtil.MAGIC_MOVE_CARD_TIME, () =>
 			{
 				if (!isAllFront)
@@ -1569,12 +1574,15 @@ namespace Klondike
 				}
 				else
 				{
-					if (callback != null)
+					RelocateAllCards(() =>
 					{
-						callback();
-					}
+						if (callback != null)
+						{
+							callback();
+						}
 
-					OnAllFront();
+						OnAllFront();
+					});
 				}
 			});
 		}
@@ -1980,7 +1988,7 @@ namespace Klondike
 			// them all.
 			foreach (var card in _wasteCards)
 			{
-				if (GetMovableDestination(card, out var position))
+				if (GetMovableDestination(card, out var position) || CanMoveToFoundation(card, out position))
 				{
 					return true;
 				}
@@ -2009,7 +2017,7 @@ namespace Klondike
 		public void AutoPlay()
 		{
 			// Calling again while running stops it. Each tick waits while an animation runs, and
-			// the timer ends once no move, draw or recycle is left.
+			// the timer ends once nothing is left or a full pass through the stock finds no move.
 			if (_autoCompleteInterval > 0)
 			{
 				TimeDriver.instance.clearInterval(_autoCompleteInterval);
@@ -2021,6 +2029,7 @@ namespace Klondike
 				return;
 			}
 			
+			int idleSteps = 0;
 			_autoCompleteInterval = TimeDriver.instance.setInterval((d) =>
 			{
 				if (!CanOperate)
@@ -2037,6 +2046,7 @@ namespace Klondike
 
 				if (FindMovableCard(out KlondikeCardPosition source, out KlondikeCardPosition destination))
 				{
+					idleSteps = 0;
 					MoveCardPosition(source, destination, () =>
 					{
 						if (CheckFinish())
@@ -2046,12 +2056,20 @@ namespace Klondike
 						}
 					});
 				}
+				else if (idleSteps > _stockCards.Count + _wasteCards.Count)
+				{
+					Debug.LogWarning("没有可移动的牌");
+					TimeDriver.instance.clearInterval(_autoCompleteInterval);
+					_autoCompleteInterval = -1;
+				}
 				else if (_stockCards.Count > 0)
 				{
+					idleSteps++;
 					DrawCard();
 				}
 				else if (_wasteCards.Count > 0)
 				{
+					idleSteps++;
 					RecycleCards();
 				}
 				else
@@ -3554,6 +3572,10 @@ namespace Klondike
 							continue;
 						}
 						if (Suit == LoadCardSuit.Black && data.Suit is not (LoadCardSuit.Spade or LoadCardSuit.Club))
+						{
+							continue;
+						}
+						if ((Suit is LoadCardSuit.Heart or LoadCardSuit.Diamond or LoadCardSuit.Spade or LoadCardSuit.Club) && data.Suit != Suit)
 						{
 							continue;
 						}
