@@ -178,11 +178,14 @@ public class HGiftPackGroupGiftBagUILogic : HGameUILogicBase
             Ctrl.debugLog($"区域解锁礼包 {config.id}");
         }
 
-        // Only the first shown config is used. An empty list leaves the current activity
-        // unchanged.
+        // Only the first shown config is used. An empty list clears the current activity.
         if (showConfigList.Count > 0)
         {
             m_currentActivity = showConfigList[0];
+        }
+        else
+        {
+            m_currentActivity = null;
         }
 
         InitUI();
@@ -237,7 +240,6 @@ public class HGiftPackGroupGiftBagUILogic : HGameUILogicBase
 
             _model.Image_icon.setActive(false);
             _model.Image_rmb.setActive(true);
-            FbEventLog.Instance.log_view_content(m_currentActivity.productId);
 
             // The button shows the platform price field of the shop config.
             if (OsUtil.IsIos())
@@ -389,6 +391,10 @@ public class HGiftPackGroupGiftPackage1UILogic : HGameUILogicBase
         if (showConfigList.Count > 0)
         {
             m_currentActivity = showConfigList[0];
+        }
+        else
+        {
+            m_currentActivity = null;
         }
 
         if (m_currentActivity == null)
@@ -720,7 +726,6 @@ public class HGiftPackGroupGiftPackage1UILogic : HGameUILogicBase
 
             _model.Button_Image_icon.setActive(false);
             _model.Button_Image_rmb.setActive(true);
-            FbEventLog.Instance.log_view_content(m_currentActivity.productId);
             FbEventLog.Instance.log_view_content(m_currentActivity.productId);
             if (OsUtil.IsIos())
             {
