@@ -146,34 +146,34 @@ public class LastCardWinnerPart
 
     private bool MatchLastCardWinner(int matchValue, List<int> matchList)
     {
-        // Sorting makes each step take the lowest adjacent value first. The chain never
-        // backtracks, and it succeeds only when every value is used.
+        // Sorting makes each step try the lowest adjacent value first. The chain backtracks
+        // when a step dead-ends, and it succeeds only when every value is used.
         matchList.Sort();
-        bool isFound;
-        do
-        {
-            isFound = false;
-            for (int i = 0; i < matchList.Count; i++)
-            {
-                int value = matchList[i];
-                // King and Ace are joined: from 13 the neighbours are 12 and 1, and from 1 they
-                // are 13 and 2.
-                int minValue = matchValue > 1 ? matchValue - 1 : 13;
-                int maxValue = matchValue >= 13 ? 1 : matchValue + 1;
-                if (value == minValue || value == maxValue)
-                {
-                    matchValue = value;
-                    matchList.RemoveAt(i);
-                    isFound = true;
-                    break;
-                }
-            }
-        }
-        while (isFound);
-
         if (matchList.Count <= 0)
         {
             return true;
+        }
+        for (int i = 0; i < matchList.Count; i++)
+        {
+            int value = matchList[i];
+            if (i > 0 && matchList[i - 1] == value)
+            {
+                continue;
+            }
+            // King and Ace are joined: from 13 the neighbours are 12 and 1, and from 1 they
+            // are 13 and 2.
+            int minValue = matchValue > 1 ? matchValue - 1 : 13;
+            int maxValue = matchValue >= 13 ? 1 : matchValue + 1;
+            if (value == minValue || value == maxValue)
+            {
+                matchList.RemoveAt(i);
+                bool isFound = MatchLastCardWinner(value, matchList);
+                matchList.Insert(i, value);
+                if (isFound)
+                {
+                    return true;
+                }
+            }
         }
         return false;
     }
