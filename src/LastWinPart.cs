@@ -209,7 +209,7 @@ public class LastWinPart : PlayerBasePart
         oneData.taskIndex++;
         oneData.canReceiveTaskReward = false;
 
-        logReward(oneData, -1);
+        logReward(functionID, oneData, -1);
         HGameC.redPoint.refreshOne(55);
         // Stores the reset streak (always 0 here) as the baseline that getAddProcess compares
         // against.
@@ -226,7 +226,7 @@ public class LastWinPart : PlayerBasePart
         if (ReceiveScoreReward(functionID, scoreIndex))
         {
             LastWinReceiveScoreRewardCWData cc = new LastWinReceiveScoreRewardCWData();
-            cc.functionID = 427;
+            cc.functionID = functionID;
             cc.scoreIndex = scoreIndex;
             GameC.offline.addOfflineWork(cc);
         }
@@ -264,7 +264,7 @@ public class LastWinPart : PlayerBasePart
 
         me.bag.addReward(config.scoreRewardID[scoreIndex], 245);
         //Log
-        logReward(oneData, scoreIndex);
+        logReward(functionID, oneData, scoreIndex);
         //广播
         hme.dispatch(554, null);
 
@@ -283,7 +283,7 @@ public class LastWinPart : PlayerBasePart
     /// </summary>
     private void LogScorePhaseFinish(int functionId, int lastScore, int nowScore)
     {
-        GActivityLastWinConfig config = GActivityLastWinConfig.getG(427);
+        GActivityLastWinConfig config = GActivityLastWinConfig.getG(functionId);
         for (int i = 0; i < config.needScore.Length; i++)
         {
             int target = config.needScore[i];
@@ -292,9 +292,9 @@ public class LastWinPart : PlayerBasePart
         }
     }
     
-    private void logReward(LastWinFunOneData oneData, int scoreIndex)
+    private void logReward(int functionID, LastWinFunOneData oneData, int scoreIndex)
     {
-        GActivityLastWinConfig config = GActivityLastWinConfig.getG(427);
+        GActivityLastWinConfig config = GActivityLastWinConfig.getG(functionID);
         // -1 marks a stage reward, which is read at taskIndex-1 because the caller has already
         // advanced the index. Any other value is a score-tier index.
         if(scoreIndex == -1)
