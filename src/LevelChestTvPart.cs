@@ -844,7 +844,7 @@ public class LevelChestTvPart {
         //左边补充一个空位
         distances.add(minPosX-CardResource.NODE_RECT_SIZE_VECTOR2.x);
         //右边补充一个空位
-        distances.add(maxPosX+CardResource.NODE_RECT_SIZE_VECTOR2.y);
+        distances.add(maxPosX+CardResource.NODE_RECT_SIZE_VECTOR2.x);
         
         // The comparator never returns 0, so equal positions are ordered arbitrarily; a zero gap
         // between them does not affect the result.
@@ -916,7 +916,7 @@ public class LevelChestTvPart {
         //左边补充一个空位
         distances.add(minPosX-CardResource.NODE_RECT_SIZE_VECTOR2.x);
         //右边补充一个空位
-        distances.add(maxPosX+CardResource.NODE_RECT_SIZE_VECTOR2.y);
+        distances.add(maxPosX+CardResource.NODE_RECT_SIZE_VECTOR2.x);
         
         distances.sort((A, B) => {
             return (A < B) ? -1 : 1;
@@ -1208,6 +1208,11 @@ public class LevelChestTvPart {
                 balloonLogNum = getBalloonReward();
                 hme.collectExchange.addFunctionCollectData(balloonConfig.id, balloonLogNum);
                 hme.collectExchange.addIgnoreDoubleNum(balloonConfig.id, balloonLogNum);
+                //添加钥匙
+                if (balloonConfig.id == 921)
+                {
+                    HGameC.player.activityBox.LevelDropKeyFromMap[4] += balloonLogNum;
+                }
                 
                 try
                 {
@@ -1216,14 +1221,10 @@ public class LevelChestTvPart {
                     _curBalloonAnim.Complete += (track1) => {
                         flyBalloonReward();
                     };
-                    //添加钥匙
-                    if (balloonConfig.id == 921)
-                    {
-                        HGameC.player.activityBox.LevelDropKeyFromMap[4] += balloonLogNum;
-                    }
                 }
-                catch (Exception)
+                catch (Exception e)
                 {
+                    Debug.LogException(e);
                     flyBalloonReward();
                 }
                 //禁止回退
