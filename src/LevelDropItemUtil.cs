@@ -12,9 +12,9 @@ public static class LevelDropItemUtil
 		if (HGameC.player.multiCore.GetCurrFuncId() > 0)
 		{
 			var levelDropCfg = GLevelDropItemConfig.getG(functionId);
-			itemRandomRange = levelDropCfg.itemRandomRange2;
-			itemLimit = levelDropCfg.itemLimit2;
-			betItemProb = levelDropCfg.betItemProb2;
+			itemRandomRange = levelDropCfg?.itemRandomRange2;
+			itemLimit = levelDropCfg?.itemLimit2;
+			betItemProb = levelDropCfg?.betItemProb2;
 			return;
 		}
 		var dropId = GetGameLevelDropId(functionId);
