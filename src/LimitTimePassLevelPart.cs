@@ -220,7 +220,7 @@ public class LimitTimePassLevelPart : PlayerBasePart
             return status;
         }
 
-        if (_d.passNum >= lvConfig.needLevel)
+        if (dayData.passNum >= lvConfig.needLevel)
         {
             status = dayData.receiveIDs.Contains(id) ? 2 : 1;
         }
