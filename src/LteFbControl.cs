@@ -642,6 +642,10 @@ public class LteFbControl : Singleton<LteFbControl>
 
         itemData.Level = GetRoomLevel(roomId);
         // Only locked rooms (-2) are hidden from sale.
+        if (itemData.Entity == null)
+        {
+            return;
+        }
         itemData.Entity.ShowForSale(itemData.Level >= -1);
 
         if (roomId == _hme.personalAdventure.GetHarvestCoinRoomId())
@@ -859,8 +863,8 @@ public class LteFbControl : Singleton<LteFbControl>
             if (group.functionId > 0)
             {
                 bool canShow = group.type == 0
-                    ? ((Player)_hme).func.isFunctionOpen(LteFunctionId)
-                    : _hme.hactivity.checkCanJoinActivityForG(LteFunctionId);
+                    ? ((Player)_hme).func.isFunctionOpen(group.functionId)
+                    : _hme.hactivity.checkCanJoinActivityForG(group.functionId);
                 if (canShow)
                 {
                     if (lc.type != 1)
@@ -1228,6 +1232,8 @@ public class LteFbControl : Singleton<LteFbControl>
             // does not place the entity again.
             item.BuildId = buildId;
         }
+
+        TimeDriver.instance.setTimeOut(() => { SwitchRoomStatusByOrder(rest); }, 2000);
     }
 
     /// <summary>
@@ -1704,7 +1710,14 @@ public class LteFbControl : Singleton<LteFbControl>
         if (_waitDropRewards > 0)
         {
             _waitDropRewards--;
-            _waitDropEntity.ShowReward(rewards);
+            if (_waitDropEntity != null)
+            {
+                _waitDropEntity.ShowReward(rewards);
+            }
+            else
+            {
+                HGameUI.awesomeItem.show(rewards, false, 257);
+            }
         }
         else
         {
@@ -1717,7 +1730,14 @@ public class LteFbControl : Singleton<LteFbControl>
         if (_waitDropRewards > 0)
         {
             _waitDropRewards--;
-            _waitDropEntity.ShowReward(rewards);
+            if (_waitDropEntity != null)
+            {
+                _waitDropEntity.ShowReward(rewards);
+            }
+            else
+            {
+                HGameUI.awesomeItem.show(rewards, false, 221);
+            }
         }
         else
         {
