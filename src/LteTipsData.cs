@@ -208,12 +208,11 @@ public class LteTipsData : SceneTipsData
 				return;
 			}
 		}
-		_level = itemData.Level;
-
-		if (isInited)
+		if (isInited && _level == itemData.Level)
 		{
 			return;
 		}
+		_level = itemData.Level;
 		ShowComplete(false);
 		ShowBuilding(false);
 		ShowLockedBoard(false);
@@ -353,6 +352,7 @@ public class LteTipsData : SceneTipsData
 		ShowProsperity(true, () =>
 		{
 			// Reset so each pop-up starts from the same point even if a previous tween moved it.
+			_prosperityAlign.transform.DOKill();
 			_prosperityAlign.transform.localPosition = Vector3.zero;
 			_prosperityText.setString(string.Format("+{0}", delta));
 			_prosperityAlign.transform.DOLocalMoveY(100, 1.5f).OnComplete(()=>
@@ -451,6 +451,10 @@ public class LteTipsData : SceneTipsData
 			this.ShowResident(Singleton<LteResidentSysControl>.Instance.GetLteResidentAnima(resident.id)
 				|| curResidentLevel > 0, () =>
 			{
+				if (!_prefabLoadedMap[_resident])
+				{
+					return;
+				}
 				_residentImageHead.load(resident.icon);
 				_residentEffectUnlock.setActive(false);
 				_residentEffectLevelUp.setActive(false);
