@@ -426,6 +426,11 @@ public class LuckSpinPart : PlayerBasePart
 			return;
 		}
 		
+		if (starConfig == null)
+		{
+			return;
+		}
+		
 		IntList spinIds = new IntList();
 		spinIds.addArr(starConfig.spinFuncId);
 		HGameUI.luckSpinClover.Open2(false, spinIds);
