@@ -12,6 +12,7 @@ public class LutPostBase : MonoBehaviour
         // well.
         if (mat == null)
         {
+            Graphics.Blit(source, destination);
             return;
         }
         mat.SetTexture("_LutTex", lutTex);
