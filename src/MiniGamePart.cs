@@ -510,7 +510,7 @@ public class MiniGamePart : PlayerBasePart
 
 		// A red point shows only when the nearest passed node's reward is unclaimed and actually
 		// gives something.
-		if (CheckIsGotNodeReward(functionId, currLevel) == false && giftConfig.nodeReward > 0)
+		if (CheckIsGotNodeReward(functionId, currLevel) == false && giftConfig != null && giftConfig.nodeReward > 0)
 		{
 			hasRedPoint = true;
 		}
