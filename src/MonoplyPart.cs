@@ -121,6 +121,7 @@ public class MonoplyPart:PlayerBasePart {
 		_d.currTaskId = 1;
 		// 收集活动
 		_d.collectorItemMap.clear();
+		collectorAllFinish = false;
 	}
 
 	public bool isDataEmpty()
@@ -415,7 +416,7 @@ public class MonoplyPart:PlayerBasePart {
                     }
                     else
                     {
-                        map.put(itemDatas[j].id,itemDatas[j]);
+                        map.put(itemDatas[j].id,itemDatas[j].clone() as ItemData);
                     }
                 }
                 
@@ -875,6 +876,10 @@ public class MonoplyPart:PlayerBasePart {
                 {
                     closeAction?.Invoke();
                 });
+            }
+            else
+            {
+                closeAction?.Invoke();
             }
         }
         else
