@@ -132,7 +132,10 @@ public class MonthSignPart:PlayerBasePart
 		else
 		{
 			GMonthSignConfig mscfg = hme.monthSign.getGmonthSignConfig();
-			RewardIdsTodayEveryDay = string.Format("{0}", mscfg.rewardIDs[monthSign.rewardStartIndex + day1 - 1]);
+			if(mscfg != null)
+			{
+				RewardIdsTodayEveryDay = string.Format("{0}", mscfg.rewardIDs[monthSign.rewardStartIndex + day1 - 1]);
+			}
 		}
 
 		GamePlus.Analysis.EventTracker.Instance()
