@@ -131,6 +131,7 @@ public class MostEliminate : BaseEliminate
                     if (flag)
                     {
                         bestIndex = i;
+                        upCount = -1;//有逃课牌的牌不再被翻牌数替换
                     }
                     else
                     {
