@@ -637,7 +637,16 @@ public class MultiCoreEnterLevel
 	{
 		_model.wordMultiplier.gameObject.SetActive(false);
 		_multiplierBubbleStatus = MultiplierBubbleStatus.FirstShowWait;
+		if (_multiplierBubbleFirstShowTimeKey != -1)
+		{
+			TimeDriver.instance.clearTimeOut(_multiplierBubbleFirstShowTimeKey);
+		}
 		_multiplierBubbleFirstShowTimeKey = -1;
+		if (_multiplierBubbleShowTimeKey != -1)
+		{
+			TimeDriver.instance.clearTimeOut(_multiplierBubbleShowTimeKey);
+			_multiplierBubbleShowTimeKey = -1;
+		}
 		
 		//text
 		var start = new TimeExpression(GGlobal.enterLevelMultiplierBubbleStartTime);
@@ -702,7 +711,7 @@ public class MultiCoreEnterLevel
 		_multiplierBubbleStatus = MultiplierBubbleStatus.Hide;
 		_multiplierBubbleShowTimeKey = -1;
 		_model.wordMultiplier.gameObject.SetActive(false);
-		TimeDriver.instance.setTimeOut(OnMultiplierBubbleTipsShow, GGlobal.enterLevelMultiplierBubbleHideCd * 1000);
+		_multiplierBubbleFirstShowTimeKey = TimeDriver.instance.setTimeOut(OnMultiplierBubbleTipsShow, GGlobal.enterLevelMultiplierBubbleHideCd * 1000);
 	}
 	
 	private void OnMultiplierBubbleTipsAwake()
@@ -746,7 +755,7 @@ public class MultiCoreEnterLevel
 					_multiplierBubbleShowTimeKey = -1;
 					
 					_model.wordMultiplier.gameObject.SetActive(false);
-					TimeDriver.instance.setTimeOut(OnMultiplierBubbleTipsShow, GGlobal.enterLevelMultiplierBubbleHideCd * 1000);
+					_multiplierBubbleFirstShowTimeKey = TimeDriver.instance.setTimeOut(OnMultiplierBubbleTipsShow, GGlobal.enterLevelMultiplierBubbleHideCd * 1000);
 				}
 				break;
 			case MultiplierBubbleStatus.Hide:
