@@ -272,9 +272,6 @@ public class MultiCorePart : PlayerBasePart
             }
             else //有扫荡券 但扫荡券数 < 入场倍率
             {
-                EnterLevelUseTicker = remaind;
-                hme.hbag.removeTicket(remaind);
-
                 var diff = enterRate - remaind;
                 decimal discount = hme.hrole.getDiscount(GameDiscountType.MultiCoreEnterCoin); //任务消耗折扣
                 var needCoin = levelConfig.enterCostCoin;
@@ -286,6 +283,8 @@ public class MultiCorePart : PlayerBasePart
                     return false;
                 }
 
+                EnterLevelUseTicker = remaind;
+                hme.hbag.removeTicket(remaind);
                 hme.hrole.costCurrency(GCurrencyType.Gold, needCoin, GuideGameSubType.MultiCoreLevelConsume);
                 hme.hrole.costBuffDiscount(GGlobal.BuffDiscountLevel);
                 multiCoreEnterType = 4;
@@ -468,7 +467,7 @@ public class MultiCorePart : PlayerBasePart
         {
             if (!hme.hrole.getHPartData().itemBuffCache.contains(GGlobal.itemDoubleClover) &&
                 hme.hrole.isCurrencyBuffActive(GCurrencyType.Clover)
-                    ) hme.hrole.cutCurrencyBuff(GCurrencyType.size, 1);
+                    ) hme.hrole.cutCurrencyBuff(GCurrencyType.Clover, 1);
         }
 
         // levelResultList keeps the last 30 entries. Only wins add to it, each recording the
