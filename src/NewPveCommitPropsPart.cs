@@ -246,6 +246,7 @@ public class NewPveCommitPropsPart : PlayerBasePart
         // Example: need 30 and 35 committed caches PropNum 30.
         newBeforeData.PropNum = data.curCommitedPropsNum <= hardConfig.commitPropsNum ? 
             data.curCommitedPropsNum : hardConfig.commitPropsNum;
+        SaveBeforeCacheData(functionId);
         me.dispatch(660, null);
         logNewPveJoin(data.curTurn);
         int curPropNum = hme.bag.getItemNum(npcConfig.commitPropsId);
