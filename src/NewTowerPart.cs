@@ -104,6 +104,7 @@ public class NewTowerPart:PlayerBasePart
         // Cleared first so a win that grants no tower reward never leaves the previous level's
         // reward ID behind.
         lastWinRewardID = -1;
+        lastWinIndex = -1;
         int id = getActiveActivityID();
         // getActiveActivityID can return the cached ID of an activity that has since ended, so
         // joinability is checked again here.
@@ -170,7 +171,7 @@ public class NewTowerPart:PlayerBasePart
                 // On a win the step has already advanced, so the saved index of the won level is
                 // used instead.
                 int ind = isWin ? lastWinIndex : oneData.newTowerIndex;
-                if(ind < ntConfig.activityBp.Length) {
+                if(ind >= 0 && ind < ntConfig.activityBp.Length) {
                     return ntConfig.activityBp[ind];
                 }
             }
