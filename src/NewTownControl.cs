@@ -629,6 +629,7 @@ public class NewTownControl : Singleton<NewTownControl>
         }
         // The new BuildId is stored even when SetBuildItem did not return a NewTownItemEntity.
         roomItemData.BuildId = newBuildId;
+        roomItemData.IsUnlocked = true;
     }
 
     private void OnUnlockRoomRefreshTips(RoomItemData roomItemData)
