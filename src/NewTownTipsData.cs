@@ -330,6 +330,7 @@ public class NewTownTipsData : SceneTipsData
 			RefreshData();
 			return;
 		}
+		_isLotteryResult = false;
 		var time = 0.5f;
 		_element.Anchor_coinLottery.transform.DOScale(0, time).SetEase(Ease.InQuint).OnComplete(() =>
 		{
