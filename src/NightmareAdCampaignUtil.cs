@@ -268,6 +268,10 @@ public class NightmareAdCampaignUtil
 
             CheckFirstContinuousLevel(_adCampaignInfo.KeyWorldType);
         }
+        else if (_adCampaignInfo.Status == 0)
+        {
+            CheckFirstContinuousLevel(hme.hrole.getCampaignKeyWorldType());
+        }
         else
         {
             CheckAfterTriggerLevel(true);
