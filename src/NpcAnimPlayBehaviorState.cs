@@ -34,7 +34,7 @@ public class NpcAnimPlayBehaviorState : NpcAnimStateBase
 
         // Duration is the clip length in ms plus keepTime, less 10; a 1.5 s clip with keepTime
         // 2000 gives 3490.
-        m_animRecordTime = (animInfo.animTime * 1000 + m_behaviorConfig.keepTime) - 10f; ;
+        m_animRecordTime = (animInfo.animTime * 1000 + keepTime) - 10f; ;
         if (m_behaviorConfig.soundId > 0) {
             GMainC.audio.playSoundByID(m_behaviorConfig.soundId, true);
         }
