@@ -80,8 +80,8 @@ public class NpcDialogUI
     public void SetNpcPosition()
     {
         //角色位置
-        spine.transform.localPosition = new Vector3(spine.transform.position.x, npcConfig.posY, spine.transform.position.z);
-        image.transform.localPosition = new Vector3(spine.transform.position.x, npcConfig.posY, spine.transform.position.z);
+        spine.transform.localPosition = new Vector3(spine.transform.localPosition.x, npcConfig.posY, spine.transform.localPosition.z);
+        image.transform.localPosition = new Vector3(image.transform.localPosition.x, npcConfig.posY, image.transform.localPosition.z);
     }
 
     public void LoadNpc(int layer, Action callback)
@@ -156,7 +156,7 @@ public class NpcDialogUI
             tweener.Kill();
         }
 
-        if (spine.skeletonGraphic == null || spine.skeletonGraphic.Skeleton == null)
+        if (hasSpine && (spine.skeletonGraphic == null || spine.skeletonGraphic.Skeleton == null))
         {
             return;
         }
