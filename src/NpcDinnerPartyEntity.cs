@@ -216,7 +216,7 @@ public class NpcDinnerPartyEntity : BuildEntityBase, IBuildingEvent
         // Earlier tweens are killed so rotations do not stack.
         StopRotateLerp();
 		// Turns 360 × delta degrees every 2 seconds and loops until StopRotateLerp.
-		transform.DOLocalRotate(transform.eulerAngles + Vector3.up * 360 * delta, 2, RotateMode.LocalAxisAdd).SetEase(Ease.Linear).SetLoops(-1);
+		transform.DOLocalRotate(Vector3.up * 360 * delta, 2, RotateMode.LocalAxisAdd).SetEase(Ease.Linear).SetLoops(-1);
 	}
 
 	public void StopRotateLerp()
@@ -254,7 +254,7 @@ public class NpcDinnerPartyEntity : BuildEntityBase, IBuildingEvent
 	{
 		this.RemoveComponent<NavMeshAgent>(newObj);
 		this.RemoveComponent<CharacterController>(newObj);
-		m_animation = EngineCore.GameObjectUtil.GetOrAddComponent<ModelAnimator>(m_gameobject);
+		m_animation = EngineCore.GameObjectUtil.GetOrAddComponent<ModelAnimator>(newObj);
 
 		GGameUtils.SetLayer(newObj, LayerMask.NameToLayer("Hero"), false);
 
