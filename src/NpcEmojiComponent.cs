@@ -20,6 +20,7 @@ public class NpcEmojiComponent
 
     public void OnDestory()
     {
+        ClearTimeOut();
     }
 
     public void OnEnter()
