@@ -83,6 +83,11 @@ public class NpcNodeEntity : BuildEntityBase
         {
             InitNodeEntity();
         }
+        else if (m_gameobject != null)
+        {
+            this.charaterEntity.assetLoadComplete -= HeroLoadComplete;
+            this.charaterEntity.assetLoadComplete += HeroLoadComplete;
+        }
     }
 
     private void InitNodeEntity()
@@ -153,7 +158,7 @@ public class NpcNodeEntity : BuildEntityBase
     {
         // Only a playing or paused clip is touched. recordTime lets a resume continue from the
         // stored clip time.
-        if (!string.IsNullOrEmpty(m_itemAnimConfig.animName) && animation != null && m_currentStatus > Status.HasReady)
+        if (!string.IsNullOrEmpty(m_itemAnimConfig.animName) && animation != null && (m_currentStatus == Status.Play || m_currentStatus == Status.Pause))
         {
             if (isPlay)
             {
@@ -168,8 +173,9 @@ public class NpcNodeEntity : BuildEntityBase
                 m_currentStatus = Status.Pause;
             }
         }
-        // Runs in every case, so a pause also fades the model out.
-        SetVisible(isPlay);
+        // A pause always fades the model out; a resume fades it in only while playing.
+        if (!isPlay || m_currentStatus == Status.Play)
+            SetVisible(isPlay);
     }
 
     //设置模型 的透明  淡入或淡出
@@ -180,9 +186,13 @@ public class NpcNodeEntity : BuildEntityBase
             return;
         }
         // An unchanged state returns here, so a running fade is not restarted, and a callback
-        // passed in that case is never called.
+        // passed in that case is called at once with the current state.
         if (this.visible == visible)
         {
+            if (callback != null)
+            {
+                callback(visible);
+            }
             return;
         }
         this.visible = visible;
@@ -225,7 +235,7 @@ public class NpcNodeEntity : BuildEntityBase
                 {
                     renderer[i].sharedMaterial.SetFloat(alphaID, endAlpha);
                 }
-                if (!visible || m_gameobject != null)
+                if (m_gameobject != null)
                 {
                     m_gameobject.SetActive(visible);
                 }
@@ -274,6 +284,10 @@ public class NpcNodeEntity : BuildEntityBase
     //删除
     public override void Destroy()
     {
+        if (charaterEntity != null)
+        {
+            charaterEntity.assetLoadComplete -= HeroLoadComplete;
+        }
         base.Destroy();
         if(effectId > 0)
         {
