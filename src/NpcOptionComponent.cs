@@ -378,7 +378,7 @@ public class NpcOptionComponent
             // saved as soon as this call returns, before the result arrives.
             HGameC.player.npcBranch.ChooseOption(m_optionConfig.npcId, m_optionConfig.id, i, (bool result) =>
             {
-                if (result)
+                if (result && m_currentOptionId != -1)
                 {
                     if (isClothing[i])
                     {
@@ -399,13 +399,13 @@ public class NpcOptionComponent
                                 // select callback.
                                 if (type1 == 6 || type2 == 6)
                                 {
-                                    Ctrl.errorLog($"套装和其他单件匹配， {0}, {1}", m_optionConfig.wardrobeIds[j], m_optionConfig.wardrobeIds[k]);
+                                    Ctrl.errorLog($"套装和其他单件匹配， {m_optionConfig.wardrobeIds[j]}, {m_optionConfig.wardrobeIds[k]}");
                                     return;
                                 }
 
                                 if (type1 == type2)
                                 {
-                                    Ctrl.errorLog($"类型重复， {0}, {1}", m_optionConfig.wardrobeIds[j], m_optionConfig.wardrobeIds[k]);
+                                    Ctrl.errorLog($"类型重复， {m_optionConfig.wardrobeIds[j]}, {m_optionConfig.wardrobeIds[k]}");
                                     return;
                                 }
                             }
@@ -418,7 +418,7 @@ public class NpcOptionComponent
 
                     DateControl.getTimeMillis();
                     // transforDialogId is indexed in parallel with the answers.
-                    TransforDialogId = m_optionConfig.transforDialogId[currentIndex];
+                    TransforDialogId = m_optionConfig.transforDialogId[i];
                     NeedOption = true;
                     optionBuilder.Append("," + true.ToString());
                     LogOption(optionBuilder, goldBefore, cloverBefore);
@@ -575,6 +575,10 @@ public class NpcOptionComponent
                 Camera camera = skinModelObj.transform.Find("Camera").GetComponent<Camera>();
 
                 // A 512x800 temporary texture that DestroyNPC releases.
+                if (renderTexture != null)
+                {
+                    RenderTexture.ReleaseTemporary(renderTexture);
+                }
                 renderTexture = RenderTexture.GetTemporary(512, 800, 1, RenderTextureFormat.ARGB32, RenderTextureReadWrite.Default);
                 camera.targetTexture = renderTexture;
                 camera.orthographicSize = 1.5f;
