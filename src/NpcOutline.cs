@@ -134,11 +134,10 @@ public class NpcOutline : MonoBehaviour {
             if (renderer == null) {
                 continue;
             }
-            var materials = renderer.materials.ToList();
+            var materials = renderer.sharedMaterials.ToList();
             
-            // Matches by prefix because reading renderer.materials returns instanced copies whose
-            // names gain suffixes. The loop stops above index 0, so the first material is never
-            // removed.
+            // Matches by prefix because the outline materials' names carry an instance suffix.
+            // The loop stops above index 0, so the first material is never removed.
             for (int i = materials.Count - 1;i > 0;i--) {
                 if (materials[i].name.StartsWithFast("Outline")) {
                     materials.RemoveAt(i);
@@ -154,7 +153,7 @@ public class NpcOutline : MonoBehaviour {
                 continue;
             }
 
-            var materials = renderer.materials.ToList();
+            var materials = renderer.sharedMaterials.ToList();
             for (int i = materials.Count - 1; i > 0; i--)
             {
                 if (materials[i].name.StartsWithFast("Outline"))
@@ -177,6 +176,10 @@ public class NpcOutline : MonoBehaviour {
             return;
         }
         LoadSmoothNormals();
+        // A disabled component gets no outline here. OnEnable attaches it later.
+        if (!this.enabled) {
+            return;
+        }
         foreach (var renderer in renderers)
         {
             if (renderer.name == "shadow") {
