@@ -8,6 +8,7 @@ using System.Collections.Generic;
 public class NpcSkinManager : Singleton<NpcSkinManager>
 {
     private System.Action _combineCallback;
+    private readonly HashSet<Mesh> _combinedMeshes = new HashSet<Mesh>();
 
     public void SetCombineCallback(System.Action cb)
     {
@@ -61,8 +62,8 @@ public class NpcSkinManager : Singleton<NpcSkinManager>
             for (int boneIndex = 0; boneIndex < skinnedMesh.bones.Length; boneIndex++)
             {
                 bool isSearch = false;
-                // The first transform with a matching name wins. A bone with no match adds nothing
-                // to the list.
+                // The first transform with a matching name wins. A bone with no match binds to the
+                // model root, so bone indices stay in line.
                 for (int b = 0; b < bonesArrays.Length; b++)
                 {
                     if (skinnedMesh.bones[boneIndex].name.Equals(bonesArrays[b].name))
@@ -72,6 +73,8 @@ public class NpcSkinManager : Singleton<NpcSkinManager>
                         break;
                     }
                 }
+                if (!isSearch)
+                    bonesList.Add(thisTransform);
             }
         }
 
@@ -79,9 +82,15 @@ public class NpcSkinManager : Singleton<NpcSkinManager>
         // DestroyImmediate removes the old renderer now, because a GameObject holds only one
         // renderer and AddComponent would not add a second.
         if (temp != null)
+        {
+            Mesh oldMesh = temp.sharedMesh;
             Object.DestroyImmediate(temp);
+            if (oldMesh != null && _combinedMeshes.Remove(oldMesh))
+                Object.Destroy(oldMesh);
+        }
         SkinnedMeshRenderer skinnedMeshRenderer = skinobject.AddComponent<SkinnedMeshRenderer>();
         skinnedMeshRenderer.sharedMesh = new Mesh();
+        _combinedMeshes.Add(skinnedMeshRenderer.sharedMesh);
         // When isCombine is true, all submeshes merge into one. Passing false for useMatrices
         // takes vertices as they are, without transforms.
         skinnedMeshRenderer.sharedMesh.CombineMeshes(myCombileInstances.ToArray(), isCombine, false);
