@@ -230,7 +230,7 @@ public class NpcWardRobeEntity : BuildEntityBase, IBuildingEvent
         {
             return;
         }
-        float time = Math.Abs(transform.rotation.y - rotation.y) / 500.0f;
+        float time = Math.Abs(Mathf.DeltaAngle(transform.eulerAngles.y, rotation.y)) / 500.0f;
         transform.DORotate(rotation, time);
     }
 
