@@ -360,7 +360,7 @@ public class OlympicPart: PlayerBasePart
 		var cost = num * G.coefficient;
 		if (num > 0)
 		{
-			me.role.addCurrency(G.currency, cost,ReCurrencyType.OlympicDailyLevelCost);
+			me.role.addCurrency(G.currency, cost,ReCurrencyType.OlympicDailyLevelReward);
 		}
 	}
 
