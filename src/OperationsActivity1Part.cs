@@ -784,7 +784,13 @@ public class OperationsActivity1Part:PlayerBasePart
 						Ctrl.localLogError("没有分层数据 funcId：" + funcId);
 						break;
 					}
-					int showId = tool.GetActivityData().showIDList[0];
+					OperationsActivity1ToolData toolData = tool.GetActivityData();
+					if (toolData == null || toolData.showIDList.Count <= 0)
+					{
+						isOpen = false;
+						break;
+					}
+					int showId = toolData.showIDList[0];
 					if (!tool.CheckCanBuy(showId))
 					{
 						isOpen = false;
