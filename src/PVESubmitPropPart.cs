@@ -170,7 +170,7 @@ public class PVESubmitPropPart : PlayerBasePart
 		if ((onekeySubmit && bagItemNum > config.commitItem.value))
 		{
 			//有超过x个道具一键提交
-			submitNum = UnityEngine.Mathf.FloorToInt(bagItemNum / config.commitItem.value);
+			submitNum = UnityEngine.Mathf.FloorToInt(bagItemNum / config.commitItem.value) * config.commitItem.value;
 		}
 		else
 		{
