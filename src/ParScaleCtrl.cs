@@ -35,8 +35,19 @@ public class ParScaleCtrl : MonoBehaviour
             LoadControl.loadOne("shader2/Particle-Add-Scale.shader", () =>
             {
                 Shader s = LoadControl.getResource("shader2/Particle-Add-Scale.shader") as Shader;
-                mat.shader = s;
+                if (mat != null)
+                {
+                    mat.shader = s;
+                }
             });
+        }
+    }
+
+    void OnDestroy()
+    {
+        if (mat != null)
+        {
+            Destroy(mat);
         }
     }
 
