@@ -199,8 +199,13 @@ public class PeriodicGiftPart : PlayerBasePart
 			return;
 		}
 		giftData.funcId = funcId;
+		GPeriodicGiftMainConfig config = GPeriodicGiftMainConfig.getG(funcId);
+		if (config == null)
+		{
+			return;
+		}
 		curGift = giftData;
-		curGiftConfig = GPeriodicGiftMainConfig.getG(funcId);
+		curGiftConfig = config;
 	}
 	
 	public override void onSecond(int delay)
