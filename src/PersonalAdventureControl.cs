@@ -205,7 +205,7 @@ public class PersonalAdventureControl : Singleton<PersonalAdventureControl>
     /// <summary>
     /// Rebuilds the load list for every furniture in the room, then starts each load. The callback
     /// runs once, after the last asset completes. If no furniture qualifies, nothing loads and the
-    /// callback is not invoked.
+    /// callback is invoked at once.
     /// </summary>
     private void LoadAllBuildItem(bool playAnim, int spineBuildId = 0, Action callback = null)
     {
@@ -313,6 +313,11 @@ public class PersonalAdventureControl : Singleton<PersonalAdventureControl>
         for (int i = 0; i < _loadBuildItemDatas.Count; i++)
         {
             LoadBuildItem(_loadBuildItemDatas[i], spineBuildId, callback);
+        }
+
+        if (_loadBuildItemDatas.Count == 0)
+        {
+            callback?.Invoke();
         }
     }
 
@@ -512,20 +517,20 @@ public class PersonalAdventureControl : Singleton<PersonalAdventureControl>
             // Unloaded after the copies are instantiated. The copies stay in the scene until the
             // timer below destroys them.
             LoadControl.unloadOne(GGlobal.lteRoomCompletedEffect);
-        });
-        // The timer starts with the load request, not when the load finishes, so completion runs
-        // 1000 after this call.
-        TimeDriver.instance.setTimeOut(() =>
-        {
-            PlayCompleteAction(spineBuildId);
-            foreach (var gameObject in effList)
+            // The timer starts when the load finishes, so completion runs 1000 after the effects
+            // are created.
+            TimeDriver.instance.setTimeOut(() =>
             {
-                if (gameObject != null)
+                PlayCompleteAction(spineBuildId);
+                foreach (var gameObject in effList)
                 {
-                    GameObject.Destroy(gameObject);
+                    if (gameObject != null)
+                    {
+                        GameObject.Destroy(gameObject);
+                    }
                 }
-            }
-        }, 1000);
+            }, 1000);
+        });
     }
 
     /// <summary>
