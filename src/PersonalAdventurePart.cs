@@ -785,12 +785,16 @@ public class PersonalAdventurePart:PlayerBasePart
 				{
 					v.cdStartTime = now;
 				}
+			}
 
-				if (!IsHarvestCoin(k))
+			if (!IsHarvestCoin(k))
+			{
+				// Schedules a red-dot refresh at the room's next ready time; the earliest
+				// time wins.
+				long readyTime = v.cdStartTime + getRoomReward(functionID, k).key * 1000L;
+				if (_minReceiveTime == 0 || readyTime < _minReceiveTime)
 				{
-					// Schedules a red-dot refresh at now plus the room's full cd; the earliest
-					// time wins.
-					SetMinReceiveTime(key);
+					_minReceiveTime = readyTime;
 				}
 			}
 		});
@@ -1039,6 +1043,11 @@ public class PersonalAdventurePart:PlayerBasePart
 			{
 				HGameUI.gameOuter.ShowHarvestCoinFrom();
 			});
+		}
+		else
+		{
+			_isShowAdAndReceiveReward = false;
+			_adAndReceiveItemCache?.clear();
 		}
 
 		_watchResultIn?.Invoke(true);
