@@ -76,7 +76,7 @@ public class PersonalTipsComponent : SceneTipsComponent
 			_dataMap.Add(entity.itemID, data);
 		}
 		data.transform.name = "personalPopItem_" + furnitureId;
-		data.anchorObject = entity.Anchor.gameObject;
+		data.anchorObject = entity.Anchor != null ? entity.Anchor.gameObject : null;
 		data.SetActive(true);
 		data.SetInfo(roomId, furnitureId);
 		if (playAnim)
