@@ -242,7 +242,7 @@ public class PiggyPart : PlayerBasePart
 
 		private bool ClaimAllCoin()
 		{
-			if (_d.endTime > DateControl.getTimeMillis())
+			if (!_d.isOpen || _d.endTime > DateControl.getTimeMillis())
 			{
 				me.debugLog("存钱罐还未结束,不能领取金币");
 				return false;
