@@ -128,9 +128,9 @@ public class PuzzleGamePart : PlayerBasePart
 			//求同分数
 			foreach (int id in piecelist)
 			{
-				// IsNotContainDebris only checks whether the picture is finished, so every listed
-				// piece of an unfinished picture adds its gainScore.
-				if (hme.puzzleGame.IsNotContainDebris(functionId, id, pictureId))
+				// IsNotContainDebris only checks whether the picture is finished, so pieces already
+				// placed or listed twice are skipped here.
+				if (hme.puzzleGame.IsNotContainDebris(functionId, id, pictureId) && !refinedPieceList.Contains(id) && (psdmap == null || !psdmap.contains(id)))
 				{
 					refinedPieceList.Add(id);
 					hme.puzzleGame.AddTotalScore(functionId, GPuzzleGameDebrisConfig.getG(pictureId, id).gainScore);
@@ -359,6 +359,18 @@ public class PuzzleGamePart : PlayerBasePart
 		}
 		return gPictureMaxId;
 	}
+	private int GetFunctionMaxPictureId(int functionID)
+	{
+		int gPictureMaxId = 0;
+		foreach (var item in GPuzzleGamePictureConfig.getGDic())
+		{
+			if (item.id == functionID && gPictureMaxId < item.pictureId)
+			{
+				gPictureMaxId = item.pictureId;
+			}
+		}
+		return gPictureMaxId;
+	}
 	//——————————登录-onDaily发送数据至GameEvent至ActivityControl刷新活动期间红点状态——————————
 	public bool HasRedpoint(int functionID)
 	{
@@ -367,7 +379,7 @@ public class PuzzleGamePart : PlayerBasePart
 		//当前货币数量
 		long coinNum = hme.role.getCurrency(ECurrencyType.ETC_PuzzleGameCoin);
 		//若小于配置最大图片
-		if (finishedMaxPictureId < GetConfigMaxPictureId())
+		if (finishedMaxPictureId < GetFunctionMaxPictureId(functionID))
 		{
 			finishedMaxPictureId++;
 			if (_d.funcDataMap.get(functionID) == null)
@@ -399,10 +411,10 @@ public class PuzzleGamePart : PlayerBasePart
 				// Every piece of that picture is unlocked, so the check moves to the following
 				// picture.
 				finishedMaxPictureId++;
-				if (finishedMaxPictureId < GetConfigMaxPictureId())
+				if (finishedMaxPictureId <= GetFunctionMaxPictureId(functionID))
 				{
 					gPictureIdInfo = GPuzzleGamePictureConfig.getG(functionID, finishedMaxPictureId);
-					return coinNum >= GPuzzleGameDebrisConfig.getG(finishedMaxPictureId, debrisUnlockedMaxId).unlockNeedCurrency;
+					return coinNum >= GPuzzleGameDebrisConfig.getG(finishedMaxPictureId, 1).unlockNeedCurrency;
 				}
 				else return false;
 			}
@@ -454,11 +466,10 @@ public class PuzzleGamePart : PlayerBasePart
 		
 		foreach (var item in allPictures)
 		{
-			// Counting stops at the first config entry with a different id. If the first entry
-			// belongs to another function, both counts are 0 and this returns true.
+			// Config entries of other functions are skipped.
 			if (item.id != functionId)
 			{
-				break;
+				continue;
 			}
 			if (set.contains(item.pictureId))
 			{
