@@ -194,7 +194,7 @@ public class PvpCampPart:PlayerBasePart
 	{
 		// 自已为红方胜利时发
 		int curFunctionType = _d.campType == 1 ? FunctionType.PVPCampRankType1 : FunctionType.PVPCampRankType2;
-		((EventLog)EventTracker.Instance()).Add("score", (score - _d.score)).Add("total_score", score).Add("functionid", FunctionType.PVPCampRankType1).Add("functionid", curFunctionType).LogEvent("PVP_score_submit");
+		((EventLog)EventTracker.Instance()).Add("score", (score - _d.score)).Add("total_score", score).Add("functionid", curFunctionType).LogEvent("PVP_score_submit");
 
 		_d.score = score; 
 
