@@ -286,7 +286,10 @@ public class RoomManager : Singleton<RoomManager>
             {
                 var groupId = roomData.groupArray[i];
                 int itemId = GBuildingItemGroupConfig.getG(roomId, groupId).oldBuildItem;
-                roomEntity1.SetBuildItem(itemId, true);      //加载默认数据   
+                if (itemId > 0)
+                {
+                    roomEntity1.SetBuildItem(itemId, false);      //加载默认数据   
+                }
             }
             for (var i = 0; i < roomData.garbageArray.Count; i++)
             {
