@@ -39,6 +39,7 @@ public class SceneCommonTipsData : SceneTipsData
         if (!string.IsNullOrEmpty(m_prefabPath))
         {
             LoadControl.unloadOne(m_prefabPath);
+            m_prefabPath = string.Empty;
         }
     }
 }
