@@ -95,6 +95,8 @@ public class SceneTipsComponent
 		{
 			data = currentDatas[0];
 			currentDatas.RemoveAt(0);
+			data.Clear();
+			data.Awake();
 		}
 		else
 		{
