@@ -55,7 +55,7 @@ namespace Sequenece
 
                     animationState.time = delta * animationState.length;
                 
-                    animationClip.SampleAnimation(animation.gameObject, delta);
+                    animationClip.SampleAnimation(animation.gameObject, animationState.time);
                 }
             }
         }
