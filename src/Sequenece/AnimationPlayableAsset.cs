@@ -21,6 +21,7 @@ namespace Sequenece
             var playable = ScriptPlayable<AnimationPlayable>.Create(graph);
             var p = playable.GetBehaviour();
             p.animationClipName = animationClipName;
+            p.animation = animation;
             return playable;
         }
         
