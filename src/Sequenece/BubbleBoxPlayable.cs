@@ -23,13 +23,14 @@ namespace Sequenece
 
         public override void OnBehaviourPlay(Playable playable, FrameData info)
         {
-            // In edit mode, Keep and Hide clips look up the dialog and start it from full scale.
-            if (!Application.isPlaying && boxType != BubbleBoxType.Default && boxType != BubbleBoxType.Show)
+            // In edit mode, every clip looks up the dialog; Keep and Hide clips start it from full
+            // scale.
+            if (!Application.isPlaying)
             {
+                dialogObj = GameObject.Find("buildSpeakUI");
+                wordObject = dialogObj.transform.Find("word").gameObject;
                 if(boxType == BubbleBoxType.Keep || boxType == BubbleBoxType.Hide)
                 {
-                    dialogObj = GameObject.Find("buildSpeakUI");
-                    wordObject = dialogObj.transform.Find("word").gameObject;
                     wordObject.transform.localScale = Vector3.one;
                 }
             }
