@@ -23,14 +23,16 @@ namespace Sequenece
             if (Camera.main == null) { return; }
             if (transitionType == TransitionType.DayNight)
             {
-                // DayNight reuses an effect already on the camera, while Cross adds a new
-                // component each time the clip starts.
+                // DayNight reuses an effect already on the camera, while Cross reuses one too
+                // and adds the component only when it is missing.
                 dayNightPostEffect = Camera.main.GetComponent<RoomNightColorPostEffect>();
             }
             else if (transitionType == TransitionType.Cross)
             {
                 //设置特效脚本 
-                crossPostEffect = Camera.main.gameObject.AddComponent<CrossAnimtorPostEffect>();
+                crossPostEffect = Camera.main.GetComponent<CrossAnimtorPostEffect>();
+                if (crossPostEffect == null)
+                    crossPostEffect = Camera.main.gameObject.AddComponent<CrossAnimtorPostEffect>();
                 // Half the longer screen side, so delta 1 gives a radius of 960 on a 1920x1080
                 // screen.
                 maxRadius = Mathf.Max(Screen.width, Screen.height) / 2f;
