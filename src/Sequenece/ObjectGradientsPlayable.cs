@@ -78,22 +78,22 @@ namespace Sequenece
             
                 foreach (var meshRenderer in meshRendererList)
                 {
-                    // Writes to sharedMaterials, so the alpha lands on the material assets and on
-                    // every renderer that shares them.
-                    foreach (var material in meshRenderer.sharedMaterials)
-                    {
-                        material.SetFloat("_Alpha", delta);
-                    }
+                    // Writes through a property block, so the alpha stays on this renderer and the
+                    // material assets are left untouched.
+                    var block = new MaterialPropertyBlock();
+                    meshRenderer.GetPropertyBlock(block);
+                    block.SetFloat("_Alpha", delta);
+                    meshRenderer.SetPropertyBlock(block);
                 }
                 
                 var skinnedMeshRendererList = adapterBase.gameObject.GetComponentsInChildren<SkinnedMeshRenderer>();
                 
                 foreach (var skinnedMeshRenderer in skinnedMeshRendererList)
                 {
-                    foreach (var material in skinnedMeshRenderer.sharedMaterials)
-                    {
-                        material.SetFloat("_Alpha", delta);
-                    }
+                    var block = new MaterialPropertyBlock();
+                    skinnedMeshRenderer.GetPropertyBlock(block);
+                    block.SetFloat("_Alpha", delta);
+                    skinnedMeshRenderer.SetPropertyBlock(block);
                 }
             }
 

@@ -37,6 +37,7 @@ namespace UnityEngine
 	{
 		[SerializeField] private Material[] m_Materials = new Material[0];
 		[NonSerialized] private bool m_Instanced;
+		[NonSerialized] private readonly MaterialPropertyBlock m_Block = new MaterialPropertyBlock();
 
 		public int sortingOrder { get; set; }
 
@@ -90,6 +91,10 @@ namespace UnityEngine
 			}
 		}
 
+		/// <summary>Copies this renderer's own values, laid over its shared materials, into properties.</summary>
+		public void GetPropertyBlock(MaterialPropertyBlock properties) { properties.copyFrom(m_Block); }
+		public void SetPropertyBlock(MaterialPropertyBlock properties) { m_Block.copyFrom(properties); }
+
 		public Material[] materials
 		{
 			get
@@ -102,6 +107,20 @@ namespace UnityEngine
 				sharedMaterials = value;
 				m_Instanced = true;
 			}
+		}
+	}
+
+	/// <summary>Shader values one renderer lays over its shared materials, leaving them unchanged.</summary>
+	public sealed class MaterialPropertyBlock
+	{
+		private readonly Dictionary<string, float> m_Floats = new Dictionary<string, float>();
+
+		public void SetFloat(string name, float value) { m_Floats[name] = value; }
+
+		internal void copyFrom(MaterialPropertyBlock other)
+		{
+			m_Floats.Clear();
+			foreach (var pair in other.m_Floats) m_Floats[pair.Key] = pair.Value;
 		}
 	}
 
