@@ -228,7 +228,7 @@ namespace ShineEngine
 			while(t!=null && t!=transform)
 			{
 				int k = t.GetSiblingIndex();
-				ind = ind<<8 | k;
+				ind = ind | ((long)k << n);
 				n+=8;
 				
 				t = t.parent;
@@ -242,7 +242,7 @@ namespace ShineEngine
 				n = 63;
 			}
 			// Left-aligns the key so chains of different depth compare level by level. For
-			// example, obj sibling 2 under a parent at sibling 1: ind is 513 and n is 16, so it is
+			// example, obj sibling 2 under a parent at sibling 1: ind is 258 and n is 16, so it is
 			// shifted left by 47.
 			ind = ind << (63 - n);
 			
