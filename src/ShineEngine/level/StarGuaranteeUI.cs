@@ -48,6 +48,7 @@ namespace ShineEngine.level
 		{
 			_model = model;
 			_model.btnMask.click = OnBtnMaskClick;
+			_model.btnMaskWhite.click = OnBtnWhiteMaskClick;
 			_starPosition = _model.star.transform.localPosition;
 			_starScale = _model.star.transform.localScale;
 			_pigPosition = _model.pig.transform.localPosition;
@@ -106,7 +107,7 @@ namespace ShineEngine.level
 			FlyPigPrepare();
 			// Kills any earlier chain so only one sequence drives the pig.
 			CheckPigTweener();
-			_pigSequence = DOTween.Sequence();
+			Sequence sequence = (_pigSequence = DOTween.Sequence());
 			// Start just past the left edge. For sizeDate.x = 1080 this is -640, the first leg
 			// ends at -280, and FlyPigAni2 ends at -190.
 			float num = (0f - _sizeDate.x) / 2f - 100f;
@@ -136,7 +137,10 @@ namespace ShineEngine.level
 				});
 			}).OnKill(delegate
 			{
-				_pigSequence = null;
+				if (_pigSequence == sequence)
+				{
+					_pigSequence = null;
+				}
 			});
 		}
 
@@ -146,7 +150,7 @@ namespace ShineEngine.level
 			// releases it.
 			_model.pig.skeleton.freeze = true;
 			CheckPigSpineBone();
-			_pigSequence = DOTween.Sequence();
+			Sequence sequence = (_pigSequence = DOTween.Sequence());
 			float num = (0f - _sizeDate.x) / 2f - 100f;
 			_pigSequence.Join(_model.pig.transform.DOLocalMoveX(num + 450f, 0.5f).SetEase(Ease.Linear));
 			_pigSequence.Join(_model.pig.transform.DOScale(new Vector3(0.8f, 0.8f), 0.25f).SetEase(Ease.Linear));
@@ -161,13 +165,16 @@ namespace ShineEngine.level
 				});
 			}).OnKill(delegate
 			{
-				_pigSequence = null;
+				if (_pigSequence == sequence)
+				{
+					_pigSequence = null;
+				}
 			});
 		}
 
 		private void FlyPigAni3(Action callback)
 		{
-			_pigSequence = DOTween.Sequence();
+			Sequence sequence = (_pigSequence = DOTween.Sequence());
 			float num = 0.8f;
 			_model.pig.skeleton.freeze = true;
 			Vector2 p = new Vector2(_pigPosition.x, _model.pig.transform.localPosition.y);
@@ -198,7 +205,10 @@ namespace ShineEngine.level
 				});
 			}).OnKill(delegate
 			{
-				_pigSequence = null;
+				if (_pigSequence == sequence)
+				{
+					_pigSequence = null;
+				}
 			});
 		}
 
