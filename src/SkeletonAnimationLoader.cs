@@ -52,9 +52,15 @@ public class SkeletonAnimationLoader : MonoBehaviour
         m_loadOver = callBack;
     }
 
+    private void OnDestroy()
+    {
+        if (roomId > 0)
+            Destory();
+    }
+
     private void Destory()
     {
-        // Releases by the full assetName, not the stripped path used for loading.
-        BuildLoadManager.Instance.DestoryObject(assetName);
+        // Releases the load taken in Awake, under the same stripped path.
+        LoadControl.unloadOne(assetName.Replace("Assets/source/", ""));
     }
 }
