@@ -80,7 +80,10 @@ public class StorePurchaseRequest:HGameRequest
 		base.toRelease(pool);
 
 		// Returns the nested charge data to the same pool before dropping the reference.
-		chargeInfo.release(pool);
+		if(chargeInfo!=null)
+		{
+			chargeInfo.release(pool);
+		}
 		chargeInfo=null;
 	}
 
