@@ -60,6 +60,7 @@ public class SubKlondikeRoomControl : Singleton<SubKlondikeRoomControl>
                 EnterRoomAfterLoadResource(cb);
             }))
         {
+            KlondikeConfig = null;
             cb?.Invoke(-1);
         }
 
@@ -87,16 +88,16 @@ public class SubKlondikeRoomControl : Singleton<SubKlondikeRoomControl>
         var roomId  = RoomId;
         SwitchRoomControl.MoveToCameraPath(roomId, null, cameraPos, null, (float size) =>
         {
+            if (IsQuitting || RoomId != roomId)
+            {
+                cb?.Invoke(-1);
+                return;
+            }
             Singleton<BuildNewControl>.Instance.HideLobby2(roomId);
             
             Singleton<CharaterControl>.Instance.RemoveAllCharacter();
             Singleton<CameraMoveControl>.Instance.cameraMove.ActiveBounce(false);
             // 加载建筑物
-            if (IsQuitting)
-            {
-                cb?.Invoke(-1);
-                return;
-            }
             SwitchRoomControl.EnterRoom1(roomId, (RoomEntity room) =>
             {
                 Room = room;
@@ -202,6 +203,11 @@ public class SubKlondikeRoomControl : Singleton<SubKlondikeRoomControl>
         
         GBuildingItemConfig newBuildItemConfig = GBuildingItemConfig.getG(newBuildId);
         GBuildingItemGroupConfig buildItemGroupConfig = GBuildingItemGroupConfig.getG(RoomId, newBuildItemConfig.itemIndex);
+        if (Room == null || buildItemGroupConfig == null)
+        {
+            callback?.Invoke();
+            return;
+        }
         bool hasOldBuildItem = false;
         if (buildItemGroupConfig.oldBuildItem > 0 &&
             Room.ItemEntity.ContainsKey(buildItemGroupConfig.oldBuildItem))
@@ -228,7 +234,7 @@ public class SubKlondikeRoomControl : Singleton<SubKlondikeRoomControl>
     /// With createAnimId &gt; 0 the create animation waits for asset load if the entity is already
     /// initialised, or for Spine load if not, and then plays the effect. Without it a scale
     /// animation plays instead. Handlers are attached before LoadAsset so a completion cannot be
-    /// missed, and each clears assetLoadComplete so it runs once.
+    /// missed, and each clears the event it is attached to so it runs once.
     /// </summary>
     private void LoadNewBuild(int buildItemId, Action callback)
     {
@@ -260,7 +266,7 @@ public class SubKlondikeRoomControl : Singleton<SubKlondikeRoomControl>
                 {
                     Singleton<BuildAnimControl>.Instance.Play(buildItemEntity.gameObject, config.createAnimId, true,
                         () => { ShowBuildEffect(buildItemEntity, callback); });
-                    buildItemEntity.assetLoadComplete = null;
+                    buildItemEntity.spineLoadComplete = null;
                 };
             }
         }
@@ -291,8 +297,8 @@ public class SubKlondikeRoomControl : Singleton<SubKlondikeRoomControl>
     /// One completion effect is spawned per visible sprite (both sides at least 0.1) and per Spine
     /// loader. Sprite effects get their particle shape scaled to sprite size /
     /// lteRoomCompletedScale; for example, size 4x2 with scale 2 gives 2x1. Spine effects use a
-    /// fixed 5. The callback and the cleanup run on a fixed 1000 timer, independent of when the
-    /// asset finishes loading.
+    /// fixed 5. The callback runs on a fixed 1000 timer, independent of when the asset finishes
+    /// loading; the cleanup runs 1000 after the effects are spawned.
     /// </summary>
     private void ShowBuildEffect(BuildItemEntity buildItemEntity, Action callback)
     {
@@ -374,6 +380,14 @@ public class SubKlondikeRoomControl : Singleton<SubKlondikeRoomControl>
             // Instantiated effects are clones, so the template can be released once spawning is
             // done.
             LoadControl.unloadOne(GGlobal.lteRoomCompletedEffect);
+            TimeDriver.instance.setTimeOut(() =>
+            {
+                foreach (var obj in effList)
+                {
+                    if (obj != null)
+                        Object.Destroy(obj);
+                }
+            }, 1000);
             
         }, -1);
         
@@ -381,11 +395,6 @@ public class SubKlondikeRoomControl : Singleton<SubKlondikeRoomControl>
         TimeDriver.instance.setTimeOut(() =>
         {
             callback?.Invoke();
-            foreach (var obj in effList)
-            {
-                if (obj != null)
-                    Object.Destroy(obj);
-            }
         }, 1000);
     }
 
