@@ -53,7 +53,7 @@ public class SubMapControl : Singleton<SubMapControl>
                 {
                     if (config.rooms.Contains(roomId))
                     {
-                        if (!IsInSubMap || MainConfig.id != roomId)
+                        if (!IsInSubMap || MainConfig.id != config.id)
                         {
                             ShowElevatorEnter(callback, config.id);
                             return;
