@@ -624,7 +624,7 @@ public class SubscribePart:PlayerBasePart
             return 0;
         }
 
-        int time = (int) (maxTime - DateControl.getCurrentTimeMillis());
+        int time = (int) Math.Min(maxTime - DateControl.getCurrentTimeMillis(), (long) int.MaxValue);
         
         // Time that is already past is clamped to 0.
         return time< 0 ? 0 : time;
