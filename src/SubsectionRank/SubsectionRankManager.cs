@@ -210,10 +210,19 @@ namespace SubsectionRank
 
             _isWaitingMove = false;
 
-            // If the rank-up scroll has already started, it snapped the view in place, so the
+            // If the rank-up scroll has already started, the view is snapped in place and the
             // slide is skipped.
             if (_isUpScrolling)
             {
+                var upTransform = this._scrollView.transform.transform.parent.transform;
+                upTransform.localPosition = new Vector2(0, upTransform.localPosition.y);
+                if (_pointToRank != null)
+                {
+                    var upPointPos = _pointToRank.transform.localPosition;
+                    _pointToRank.transform.localPosition = new Vector2(0, upPointPos.y);
+                    _pointToRank.text.color = new Color(1, 1, 1, 1);
+                }
+
                 return;
             }
 
@@ -644,7 +653,7 @@ namespace SubsectionRank
             }
             else
             {
-                endPos = (this._selfData.number - this._screenMiddleNum) * this._itemWidth;
+                endPos = (this._selfData.number - this._screenMiddleNum + (this._isLevelRank ? 1 : 0)) * this._itemWidth;
             }
 
             // This is the rank saved on the previous visit, read before the write at the end of
