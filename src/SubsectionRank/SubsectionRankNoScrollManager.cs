@@ -267,7 +267,7 @@ namespace SubsectionRank
                 return;
             // The result is clamped so the entry stays at a view edge once its slot scrolls out of
             // sight.
-            float targetPosition = _selfPosition - position + _selfOffset;
+            float targetPosition = _selfPosition - position + _selfOffset + _selfMiddle;
             if (targetPosition > _selfRight)
                 targetPosition = _selfRight;
             if (targetPosition < _selfLeft)
@@ -419,7 +419,8 @@ namespace SubsectionRank
                 return;
             // Eases the self entry to its final scale over 0.2 seconds, then keeps it following
             // every scroll change.
-            _self.transform.DOScale(Vector3.one * _util.SELF_ITEM_FINAL_SCALE, 0.2f);
+            if (_self != null && _self.transform != null)
+                _self.transform.DOScale(Vector3.one * _util.SELF_ITEM_FINAL_SCALE, 0.2f);
             _scrollView.scrollView.setScrollPosChangeAction(ShowBigSelf);
         }
 
