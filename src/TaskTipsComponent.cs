@@ -148,10 +148,12 @@ public class TaskTipsComponent : SceneTipsComponent
             return;
         }
 
-        // On reuse the anchor becomes the entity root, while the offset stays as first set.
+        // On reuse the anchor is looked up again as on creation, while the offset stays as first
+        // set.
         if (m_dicBuilding.ContainsKey(groupId))
         {
-            m_dicBuilding[groupId].anchorObject = entity.gameObject;
+            Transform anchor = entity.transform.Find("anchor");
+            m_dicBuilding[groupId].anchorObject = null != anchor ? anchor.gameObject : entity.gameObject;
             m_dicBuilding[groupId].SetActive(true);
         }
         else
