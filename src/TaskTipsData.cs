@@ -106,6 +106,11 @@ public class TaskTipsData : SceneTipsData
     private void RefreshCurrency()
     {
         SetBgSpeed();
+        if (!isUnlock)
+        {
+            return;
+        }
+
         int taskProNum;
         if (DlcControl.Instance.isInDlc)
         {
