@@ -116,6 +116,7 @@ public class TowerPart:PlayerBasePart
     public void checkActivityEndDialog()
     {
         if (!_needShowEndDialog) return;
+        _needShowEndDialog = false;
         var config = GActivityConfig.getG(11);
         if (config.endActionID > 0)
         {
