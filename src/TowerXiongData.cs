@@ -31,12 +31,11 @@ public class TowerXiongData : MonoBehaviour
             return;
         }
 
-        // Every stored entry becomes a world-space path point, including the leading start
-        // position.
-        Vector3[] ws = new Vector3[wayPoints.Length];
+        // Every stored entry after the leading start position becomes a world-space path point.
+        Vector3[] ws = new Vector3[wayPoints.Length - 1];
         for (int i = 0; i < ws.Length; i++)
         {
-            ws[i] = transform.parent.TransformPoint(wayPoints[i]);
+            ws[i] = transform.parent.TransformPoint(wayPoints[i + 1]);
         }
         doTweenPath.wps = new List<Vector3>(ws);
     }
