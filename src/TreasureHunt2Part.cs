@@ -102,7 +102,7 @@ public class TreasureHunt2Part : PlayerBasePart
 		TreasureHuntData data = _d.huntData.get(functionId);
 		if (data != null)
 		{
-			AddDeltaNum(functionId, oneData.taskProcess - data.taskProcess);
+			AddDeltaNum(functionId, (oneData.taskProcess - data.taskProcess) * getAdTypeValue(functionId, GActivityTreasureHuntConfig.getG(functionId).pointsBet));
 			if (addRewardLog)
 			{
 				List<int> getRewards = new List<int>();
