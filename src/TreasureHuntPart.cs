@@ -415,7 +415,7 @@ public class TreasureHuntPart : PlayerBasePart
 		// state.
 		if (hme.subscribe.isSubActive(config.vipGoodId))
 		{
-			for (int i = 0; i < x; i++)
+			for (int i = 0; i < (remainder == tempValue ? x + 1 : x) && i < vipRewardId.Length; i++)
 			{
 				if (!vipRewards.contains(i))
 				{
