@@ -13,7 +13,7 @@ namespace TriPeaks
         public AnimPathCollection Clone()
         {
             AnimPathCollection animPathCollection = CreateInstance<AnimPathCollection>();
-            Utility.CloneClassArray(animPathCollection.AnimPathArray);
+            animPathCollection.AnimPathArray = Utility.CloneClassArray(AnimPathArray);
             return animPathCollection;
         }
     }
