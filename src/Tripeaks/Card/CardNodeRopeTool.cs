@@ -68,6 +68,14 @@ namespace TriPeaks.Card
 			if (null != renderTexture)
 			{
 				renderTexture.Release();
+				UnityEngine.Object.Destroy(renderTexture);
+				renderTexture = null;
+			}
+
+			if (_frameKey > 0)
+			{
+				TimeDriver.instance.clearFrame(_frameKey);
+				_frameKey = -1;
 			}
 
 			if (null != rawObj)
