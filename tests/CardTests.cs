@@ -237,6 +237,8 @@ public class CardTests
 
 		Assert.Equal(decks[0],decks[1]);
 		Assert.NotEqual(decks[0],decks[2]);
+		//any order of the deck can be dealt, also one that leaves a card where it was (seed 1 leaves one)
+		Assert.Contains(Enumerable.Range(0,52),j=>decks[2][j]==j);
 		Array.Sort(decks[0]);
 		Assert.Equal(Enumerable.Range(0,52),decks[0]);
 

@@ -73,11 +73,11 @@ namespace TriPeaks.Card
             result = new int[cardCount];
             Array.Copy(primitiveCards, result, cardCount);
 
-            // Unity's integer Random.Range excludes its upper bound, so slot i always swaps with a
-            // strictly lower slot.
+            // Unity's integer Random.Range excludes its upper bound, so slot i swaps with itself
+            // or a lower slot.
             for (int i = cardCount - 1; i > 0; i--)
             {
-                SwapNumber(ref result[i], ref result[UnityEngine.Random.Range(0, i)]);
+                SwapNumber(ref result[i], ref result[UnityEngine.Random.Range(0, i + 1)]);
             }
             printCards();
             // head is reset after logging, so the log pairs the old head with the new order.
@@ -522,6 +522,7 @@ namespace TriPeaks.Card
             bool isBreak = false;
             for (int i = head; i < cardCount; i++)
             {
+                isBreak = false;
                 for (int j = 0; j < notEqualList.Count; j++)
                 {
                     var temMatch =Mathf.Abs(result[i] % 13 + 1 - notEqualList[j]);
@@ -556,6 +557,7 @@ namespace TriPeaks.Card
                 isBreak = false;
                 for (int i = head; i < cardCount; i++)
                 {
+                    isBreak = false;
                     for (int j = 0; j < notEqualList.Count; j++)
                     {
                         var temMatch = Mathf.Abs(result[i] % 13 + 1 - notEqualList[j]);
