@@ -161,7 +161,7 @@ namespace Tripeaks.Utils
                     // already be queued when the stack is empty.
                     winData = sortedWinds.First((x) => { return x.winId == winId; });
                     int index = sortedWinds.IndexOf(winData);
-                    for (int i = 0; i < sortedWinds.Count; i++)
+                    for (int i = sortedWinds.Count - 1; i >= 0; i--)
                     {
                         if (i >= index)
                         {
