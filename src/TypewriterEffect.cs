@@ -27,6 +27,7 @@ public class TypewriterEffect : MonoBehaviour
     public void StartEffect()
     {
         // This fires every 0.03 s, starting immediately.
+        CancelInvoke("Typing");
         this.InvokeRepeating("Typing", 0f, 0.03f);
     }
 
