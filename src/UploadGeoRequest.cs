@@ -72,7 +72,8 @@ public class UploadGeoRequest:HGameRequest
 	protected override void toRelease(DataPool pool)
 	{
 		base.toRelease(pool);
-		this.geoDO.release(pool);
+		if(this.geoDO!=null)
+			this.geoDO.release(pool);
 		this.geoDO=null;
 	}
 	
