@@ -249,6 +249,7 @@ public class WeChatComponent
         }
         // Schedules the next entry after a delay of 2000. It is not scheduled while an option is
         // pending.
+        ClearAutoPlay();
         auotPlayTimeIndex = TimeDriver.instance.setTimeOut(() => 
         {
             auotPlayTimeIndex = -1;
