@@ -76,7 +76,7 @@ public class WinPopNewEmigratedCom : WinPopBase
                         // it finishes showing, per the timing rule above.
                         HGameUI.gameOuter.setShowOverCall(() =>
                         {
-                            GGameC.player.dispatch(PlayerEvent.WIN_CLOSE, HGameUI.emigratedCompetition.id);
+                            GGameC.player.dispatch(PlayerEvent.WIN_CLOSE, HGameUI.newEmigratedCompetition.id);
                         });
                     }
                 },
