@@ -97,13 +97,13 @@ public class WinningStreakRankPart : PlayerBasePart
 
 	private bool isRunning(int functionId)
 	{
-		int activityId = 0;
+		int activityId = GActivityConfig.getIDByFunctionID(functionId);
 		// 地图系列的玩法，使用皇家狂欢节的活动状态判定
 		if (functionId == 541)
 		{
 			activityId = 445;
 		}
-		// Any function other than 541 is checked with activity id 0.
+		// Any function other than 541 is checked with its own activity.
 		return hme.hactivity.checkCanJoinActivityForG(activityId);
 	}
 	
