@@ -108,17 +108,35 @@ public abstract class BuildEntityBase
 
         m_replaceAction = callback;
 
-        newAssetLoader = new BuildingAssetLoader();
-        newAssetLoader.LoadAsset(assetPath, ReplaceLoadComplete);
+        if (newAssetLoader != null)
+        {
+            newAssetLoader.UnLoadAsset();
+        }
+
+        IBuildAsset loader = new BuildingAssetLoader();
+        newAssetLoader = loader;
+        loader.LoadAsset(assetPath, obj =>
+        {
+            if (loader == newAssetLoader)
+            {
+                ReplaceLoadComplete(obj);
+            }
+        });
     }
 
     private void ReplaceLoadComplete(UnityEngine.Object obj)
     {
         // If the current object is gone when the new asset arrives, nothing is swapped:
-        // newAssetLoader stays pending, the old loader stays, and the replace callback does not
+        // the new asset is unloaded, the old loader stays, and the replace callback does not
         // run.
         if (m_gameobject == null)
         {
+            if (newAssetLoader != null)
+            {
+                newAssetLoader.UnLoadAsset();
+                newAssetLoader = null;
+            }
+            m_replaceAction = null;
             return;
         }
 
@@ -317,6 +335,14 @@ public class BuildItemEntity : BuildEntityBase, IBuildingEvent
     private bool cacheVisible = true;
     public void SetCacheVisible(bool visible)
     {
+        if (relationBuildItemEntity != null)
+        {
+            for (int i = 0; i < relationBuildItemEntity.Count; i++)
+            {
+                relationBuildItemEntity[i].SetCacheVisible(visible);
+            }
+        }
+
         if (!visible)
         {
             // Hides do not nest: a second hide before a show caches false, so the later show
@@ -327,14 +353,6 @@ public class BuildItemEntity : BuildEntityBase, IBuildingEvent
         else
         {
             Visible = cacheVisible;
-        }
-
-        if (relationBuildItemEntity != null)
-        {
-            for (int i = 0; i < relationBuildItemEntity.Count; i++)
-            {
-                relationBuildItemEntity[i].SetCacheVisible(visible);
-            }
         }
     }
     public int itemID
@@ -1038,6 +1056,7 @@ public class BuildItemEntity : BuildEntityBase, IBuildingEvent
     }
 
     Sequence _scaleSequence;
+    private Dictionary<Transform, Vector3> _scaleEndDict = new Dictionary<Transform, Vector3>();
     public void PlayScaleAni(Action callback)
     {
         // With no object or no nodes the callback runs synchronously.
@@ -1060,14 +1079,20 @@ public class BuildItemEntity : BuildEntityBase, IBuildingEvent
             {
                 continue;
             }
-            var endScale = itemNode.GetNodeObj.transform.localScale;
+            var nodeTransform = itemNode.GetNodeObj.transform;
+            Vector3 endScale;
+            if (!_scaleEndDict.TryGetValue(nodeTransform, out endScale))
+            {
+                endScale = nodeTransform.localScale;
+                _scaleEndDict[nodeTransform] = endScale;
+            }
             itemNode.GetNodeObj.transform.localScale = Vector3.zero;
             // Each node grows from zero to 1.2× its scale in 0.2 s, then settles back over 0.1 s;
             // for a scale of 1 that is 0 → 1.2 → 1. The settle tween is not part of the sequence,
             // so the callback fires before it ends.
             _scaleSequence.Join(itemNode.GetNodeObj.transform.DOScale(endScale * 1.2f, 0.2f).OnComplete(() =>
             {
-                itemNode.GetNodeObj.transform.DOScale(endScale, 0.1f);
+                nodeTransform.DOScale(endScale, 0.1f).OnComplete(() => _scaleEndDict.Remove(nodeTransform));
             }));
         }
         _scaleSequence.OnComplete(() =>
