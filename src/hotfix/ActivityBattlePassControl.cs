@@ -250,7 +250,7 @@ namespace hotfix
             // The loop item goes last, so walks that reach it stop there.
             if (mainConfig.loopRewardScore > 0)
             {
-                var LoopItemData = GetLoopItemData(funID);
+                var LoopItemData = GetLoopItemData(funID, num);
                 if (LoopItemData != null)
                 {
                     // Example: 10 main stages with 2 cycles done give stageIndex 11 and lv 13.
@@ -274,7 +274,7 @@ namespace hotfix
 
             ActivityBattlePassItemData config = new ActivityBattlePassItemData() { isLoopItem = true };
             var mainMaxCount = GetMaxCount(funcId);
-            var mainCurHaveCount = (int)hme.role.getCurrency(mainConfig.scoreCurrency);
+            var mainCurHaveCount = num != -1 ? num : (int)hme.role.getCurrency(mainConfig.scoreCurrency);
             int loopHaveCount = mainConfig.loopRewardScore;
             var loopCount = GetLoopCount(mainMaxCount, mainCurHaveCount, loopHaveCount);
             config.scoreCurrency = mainConfig.scoreCurrency;
