@@ -77,6 +77,7 @@ namespace hotfix
             _showValue = curStageConfig.value;
             _showNeedValue = curStageConfig.neexValue;
             _model.stageText.setString(_showLv.ToString());
+            _model.text_progress.setString(_showValue + "/" + _showNeedValue);
             // Fraction of the current stage. Example: 50 of 200 gives 0.25.
             _model.slider_groupScore.value = (float)_showValue / _showNeedValue;
         }
