@@ -230,6 +230,7 @@ namespace hotfix
                     //判断显示的当前阶段如果已经是循环奖励，则不播放动画，直接显示
                     if (curStageConfig.isLoopItem)
                     {
+                        curStageConfig = Singleton<ActivityBattlePassControl>.Instance.GetCurIndex(_functionId);
                         InitInfo();
                         cb?.Invoke();
                     }
@@ -237,7 +238,7 @@ namespace hotfix
                     {
                         GUIControl.setTouchEnabled(false, 30000);
                         InitInfo();
-                        PlayAnim();
+                        PlayAnim(cb);
                     }
                     
                 }
@@ -257,12 +258,18 @@ namespace hotfix
         
         private void PlayAnim()
         {
+            PlayAnim(null);
+        }
+
+        private void PlayAnim(Action cb)
+        {
             var list = Singleton<ActivityBattlePassControl>.Instance.GetBattlePassStageRewardConfigs(_functionId);
             PlayLastTopViewAnim(list, curStageConfig, () =>
             {
                 curStageConfig = Singleton<ActivityBattlePassControl>.Instance.GetCurIndex(_functionId);
                 InitInfo();
                 GUIControl.setTouchEnabled(true, 30000);
+                cb?.Invoke();
             });
         }
 
