@@ -89,6 +89,7 @@ namespace hotfix
             //文字变化
             RefreshWinstAddCardNumPortal(endNum);
             _isPlaying = false;
+            cb?.Invoke();
         }
         /// <summary>
         /// When the count dropped, the text shrinks to 0 over 0.5 s, switches to the new number,
