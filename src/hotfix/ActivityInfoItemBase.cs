@@ -186,6 +186,12 @@ namespace hotfix
         }
         protected void clearAllTimeOut()
         {
+            for (int i = 0; i < _pendingFlyIcons.Count; i++)
+            {
+                if (_pendingFlyIcons[i] != null)
+                    GameObject.Destroy(_pendingFlyIcons[i]);
+            }
+            _pendingFlyIcons.Clear();
             if (_timeOutIndexSet.length() > 0)
             {
                 _timeOutIndexSet.forEach((v) =>
@@ -414,11 +420,13 @@ namespace hotfix
                 trans.position = start + RandomPosition(0.5f, 0.5f);
                 trans.localScale = Vector3.one;
                 obj.SetActive(false);
+                _pendingFlyIcons.Add(obj);
 
                 // Going through setTimeOut means clearAllTimeOut cancels flights that have not
                 // started yet.
                 setTimeOut(() =>
                 {
+                    _pendingFlyIcons.Remove(obj);
                     obj.SetActive(true);
 
                     Vector3 t = trans.position;
@@ -446,6 +454,7 @@ namespace hotfix
         float duration = 2f;
         float delay = 0.01f;
         float interval = 0.05f;
+        private List<GameObject> _pendingFlyIcons = new List<GameObject>();
 
         protected Vector3 RandomPosition(float deltaX, float deltaY)
         {
