@@ -47,6 +47,8 @@ namespace hotfix
         {
             AddListener(746, data =>
             {
+                if (config == null || itemLimit == null)
+                    return;
                 RefreshDropItemLimit(GetEnterRate());
             });
         }
