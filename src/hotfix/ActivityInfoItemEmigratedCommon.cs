@@ -154,6 +154,7 @@ namespace hotfix
                 {
                     _model.numText.setString((info.rank).ToString());
                     _isPlaying = false;
+                    cb?.Invoke();
                 });
                 // Saved right after the count starts, so a repeated call finds no change and
                 // finishes at once.
