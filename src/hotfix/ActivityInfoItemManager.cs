@@ -50,10 +50,11 @@ namespace hotfix
                 if (a.priority > b.priority) {
                     return 1;
                 }
-                else
+                else if (a.priority < b.priority)
                 {
                     return -1;    
                 }
+                return 0;
             });
             for (int i = 0; i < sortList.Count; i++)
             {
