@@ -33,6 +33,10 @@ namespace hotfix
         {
             AddListener(746, (data) =>
             {
+                if (config == null || itemLimit == null)
+                {
+                    return;
+                }
                 RefreshDropItemLimit(GetEnterRate());
             });
         }
