@@ -109,7 +109,7 @@ namespace hotfix
                                         }
                                         else
                                         {
-                                                _model.rankDown.setActive(true);
+                                                _model.rankDown.setActive(false);
                                         }
                                         
                                         //初始化进度
