@@ -295,6 +295,8 @@ namespace hotfix
                         //活动已经结束
                         if (!hme.treasureHunt2.isTreasureActive(info.functionId))
                         {
+                                _isPlaying = false;
+                                cb?.Invoke();
                                 return;
                         }
                         // Despite the name, this is the stored pre-level progress, the start of
