@@ -319,8 +319,8 @@ namespace hotfix
             
             _model.winst_Fx.setActive(false);
             _model.winst_score_new.setActive(true);
-            _model.winst_bg_win.setActive(true);
-            _model.winst_bg_fail.setActive(false);
+            _model.winst_bg_win.setActive(isWinist);
+            _model.winst_bg_fail.setActive(!isWinist);
             _model.winst_score_new.setText("");
         
             if (isWinist)
@@ -491,6 +491,7 @@ namespace hotfix
             var time = Singleton<ActivityInfoItemManager>.Instance.GetActivityLastTime(_arg);
             if (time<=0)
             {
+                ClearInterval();
                 this._infoItemBase.OnTimeEnd();
                 return;
             }
@@ -560,6 +561,11 @@ namespace hotfix
         {
             _arg = null;
             clearAllTimeOut();
+            DOTween.Kill(_model.winst_Fx_Guangdian.transform);
+            DOTween.Kill(_model.winst_score_new.transform);
+            DOTween.Kill(_model.winst_score_new.gameObject.transform);
+            DOTween.Kill(_model.winst_score_new.text);
+            _isWinstAnim = false;
             ClearInterval();
             RemoveListener();
             if (_infoItemBase!=null)
