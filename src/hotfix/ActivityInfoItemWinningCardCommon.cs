@@ -96,6 +96,11 @@ namespace hotfix
                     cb?.Invoke();
                 });
             }
+            else if (lastValue < _curValue)
+            {
+                _isPlaying = false;
+                cb?.Invoke();
+            }
             //存储玩家当前进度
             SetStringIntMap(string.Format("winningCard_{0}", info.activityId), _curValue);
         }
