@@ -97,6 +97,7 @@ namespace hotfix
                 {
                     _isRecycle = true;
                     _recycleViewHandle.Invoke(_view);
+                    _view = null;
                 }
 
             }
@@ -148,7 +149,7 @@ namespace hotfix
                     disValue = currY - valueY;
                     currY = valueY;
                     _curSizeData.y = currY;
-                    _view.SetSizeData(_curSizeData);
+                    _view?.SetSizeData(_curSizeData);
                     updateAction?.Invoke(disValue);
                 }, y, dt).onComplete = () =>
                 {
