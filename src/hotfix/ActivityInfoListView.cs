@@ -125,6 +125,8 @@ namespace hotfix
             _isPass = pass;
             _flyStart = start;
             activityInfoItemInfoArgs = Singleton<ActivityInfoItemManager>.Instance.GetDataList(_isEnter, _isPass, start, getComponent);
+            if (tweener != null)
+                tweener.Complete();
             isPlayCloseMoveAnim = false;
 
             isShow = CheckShow();
