@@ -287,7 +287,11 @@ namespace hotfix
             if (_addCardNumPortalItem.curAddCardNum <= 5)
             {
                 //宕中断处理
-                if (_addCardNumPortalItem.endTime<=0) _addCardNumPortalItem.endTime = curTime;
+                if (_addCardNumPortalItem.endTime<=0)
+                {
+                    _addCardNumPortalItem.endTime = curTime;
+                    SaveCardNumPortal();
+                }
                 // An endTime of 0 here means the used-up moment was never recorded. It is taken as
                 // now, so the cooldown runs from this check.
                 if (curTime <= cdTime + _addCardNumPortalItem.endTime)
@@ -492,6 +496,7 @@ namespace hotfix
         /// </summary>
         public void levelResult(bool result, int enterRate)
         {
+            bool hadPortal = hme.hrole.HasAddCardNumPortal;
             if (_hasAddCardNumPortal)
             {
                 _hasAddCardNumPortal = false;
@@ -513,7 +518,7 @@ namespace hotfix
 
 
             //失败时扣减传送门的卡牌数量
-            if (!result)
+            if (!result && hadPortal)
             {
                 
                 var portalConfig = GActivityAddCardNumPortalConfig.getG(_addCardNumPortalItem.functionId);
