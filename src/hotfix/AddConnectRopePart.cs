@@ -120,6 +120,7 @@ namespace hotfix
 			if (_addConnectNodeIds.Count < 2)
 			{
 				int tempId = _addConnectNodeIds[0];
+				_cardNodeRopeTool?.Dispose();
 				_cardNodeRopeTool = new CardNodeRopeTool();
 				_cardNodeRopeTool.InitConnectInfo();
 				_cardNodeRopeTool.InitConnect(true);
@@ -333,7 +334,7 @@ namespace hotfix
 			}
 			TimeDriver.instance.setTimeOut(() =>
 			{
-				OnAddConnectDesktopToHandEnd(_tempLeftConnectId);
+				OnAddConnectDesktopToHandEnd(instanceId);
 			}, 800);
 		}
 
