@@ -195,6 +195,7 @@ namespace hotfix
             else//活动开启中
             {
                 _isActive=true;
+                _isEndState=false;
             }
             
             // Order matters: config and _curStageId must be set before the countdown, red dot and
@@ -399,6 +400,8 @@ namespace hotfix
         {
             // _tempStarProgress is not cleared here; it is expected empty on entry and is cleared
             // in OnComplete.
+            // 0 marks the sequence as playing, so ClearTime leaves it alone until OnComplete.
+            _tweenTimer = 0;
             _tweenDataList.clear();
             //到达终点阶段,按特殊奖池档位缓动
             if (_isEndStage)
