@@ -134,7 +134,8 @@ namespace hotfix
             _model.addStarRoot.transform.DOAnchorPosY(26,1.5f);
             DOTween.To(()=>1,x=>cg.alpha=x,0f,1.5f).OnComplete(() =>
             {
-                _model.addStarRoot.setActive(false);
+                if (_model != null)
+                    _model.addStarRoot.setActive(false);
             });
         }
         /// <summary>
@@ -162,7 +163,7 @@ namespace hotfix
             }
             if (_tweenTimer > 0)
             {
-                TimeDriver.instance.clearInterval(_tweenTimer);
+                TimeDriver.instance.clearTimeOut(_tweenTimer);
                 _tweenTimer = -1;
             }
         }
