@@ -93,7 +93,8 @@ namespace hotfix
 
             CalculateLayer(blood, out layer, out hasLayer, out layerProgress);
             _finalLayer = layer;
-            DOTween.To(()=> tempBlood, (x)=>
+            ClearTweener();
+            _tweener = DOTween.Sequence().Append(DOTween.To(()=> tempBlood, (x)=>
             {
                 tempBlood = x;
 
@@ -102,7 +103,7 @@ namespace hotfix
                 _curBlood = tempBlood;
                 _curLayer = layer;
                 _hasLayer = hasLayer;
-            }, blood, 1)
+            }, blood, 1))
                 .OnComplete(()=>
                 {
                     // Redraws with the exact integer target after the float steps.
