@@ -67,7 +67,7 @@ namespace hotfix
                 // entity returns silently.
                 if (buildItem != null && buildItem.buildingItemConfig == null)
                 {
-                    Ctrl.errorLog("配置的对应物件不存在 :" + config.id);
+                    Ctrl.errorLog("配置的对应物件不存在 :" + config?.id);
                 }
                 return;
             }
