@@ -165,6 +165,7 @@ namespace hotfix
 			// Only owner keys 1 and 2 trigger a bubble; other keys are ignored. An empty list ends
 			// the character task.
 			List<DIntData> list = GetTaskPopData(); //所有的任务气泡
+			if (list != null)
 			foreach (DIntData pair in list)
 			{
 				switch (pair.key)
@@ -179,7 +180,7 @@ namespace hotfix
 				}
 			}
 
-				if (list.Count == 0) {
+				if (list != null && list.Count == 0) {
 					Singleton<CharaterControl>.Instance.EndTask();
 				}
 			
@@ -390,7 +391,10 @@ namespace hotfix
 			{
 				var buildItem = videoItem.Count > 0 ? videoItem[0] : lteItem[0];
 				BuildItemEntity e = Singleton<BuildNewControl>.Instance.GetBuildEntityByGroupAndRoomId(buildItem.buildId, buildItem.itemId);
-				HGameUI.buySkin.Open(false, -1, e.buildingItemConfig.roomId, e.buildingItemConfig.itemIndex, buildItem.buildIndex);
+				if (e != null)
+				{
+					HGameUI.buySkin.Open(false, -1, e.buildingItemConfig.roomId, e.buildingItemConfig.itemIndex, buildItem.buildIndex);
+				}
 			}
 			}
 			}
