@@ -36,11 +36,11 @@ namespace hotfix
 			if (_commandData.args[1] == 1)
 			{
 				Description = "时间炸弹";
-				((CardTimeBombNode) _cardBaseNode).timeUp();
+				((CardTimeBombNode) _cardBaseNode)?.timeUp();
 			}else if (_commandData.args[1] == 2)
 			{
 				Description = "步数炸弹";
-				((CardStepBombNode) _cardBaseNode).stepBomb();
+				((CardStepBombNode) _cardBaseNode)?.stepBomb();
 			}
 			
 			ExecuteTimeOut();
