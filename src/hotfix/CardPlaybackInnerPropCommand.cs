@@ -31,6 +31,7 @@ namespace hotfix
 			GItemConfig config= GItemConfig.getG(propId);
 			if (config == null)
 			{
+				ExecuteTimeOut();
 				return;
 			}
 
