@@ -900,6 +900,11 @@ namespace hotfix
             // Commands are shared instances from the factory. SetCommandData replaces whatever
             // data the previous step left.
             CardInnerCommand command = CardPlaybackCommandFactory.GetCommand((CardRecordCommandType)cardRecordCommandData.commandType);
+            if (command == null)
+            {
+                OnCommandInvokeCallback();
+                return;
+            }
             command.SetCommandData(cardRecordCommandData);
             _commandInvoke.SetCommand(command);
             _commandInvoke.Action();
