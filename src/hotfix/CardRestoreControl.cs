@@ -229,8 +229,8 @@ namespace hotfix
                 return;
             }
             _cardSceneData = cardSceneData;
-            InitCardMemento();
             _isRestoreRecord = true;
+            InitCardMemento();
         }
 
         /// <summary>
@@ -560,11 +560,8 @@ namespace hotfix
                     record.instanceId = instanceId;
                     _memento.cardNodeMap.Add(instanceId, record);
                 }
-                else
-                {
-                    record.cardPosition = (int)CardNodePosition.Spare;
-                    _memento.SpareList.Add(spareList[i]);
-                }
+                record.cardPosition = (int)CardNodePosition.Spare;
+                _memento.SpareList.Add(spareList[i]);
             }
 
             for (int i = 0; i < handList.Count; i++)
