@@ -739,7 +739,7 @@ using hotfix;
             }
             catch (Exception e)
             {
-                Ctrl.errorLog("doCheckHandStatus bug");
+                Ctrl.errorLog("doCheckHandStatus bug: " + e);
             }
         }
 
