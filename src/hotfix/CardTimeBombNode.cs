@@ -76,8 +76,9 @@ namespace hotfix
             {
                 playSpineAnim((int)BombAnim.idle_1, true);
             }
+            bool recordedTimeUp = _alreadyBomb;
             InitTimeValue();
-            if (_alreadyBomb)
+            if (recordedTimeUp)
             {
                 timeUp();
             }
