@@ -519,7 +519,7 @@ namespace Hotfix
             // An entry is refused once the recorded count reaches maxCount. Otherwise the cost
             // must be affordable.
             var lastCount = GetLastCount(config.id);
-            if (lastCount >= config.maxCount)
+            if (config.maxCount >= 0 && lastCount >= config.maxCount)
             {
                 return false;
             }
@@ -1152,7 +1152,7 @@ namespace Hotfix
             if (hme.battlePassNewSeason.IsBPEvent(functionID))
             {
                 itemID = CurrencyConfig
-                    .get(GBattlePassMainConfig.getG(functionID).scoreCurrency).bindItemID;
+                    .get(GBattlePassNewMainConfig.getG(functionID).scoreCurrency).bindItemID;
                 return itemID;
             }
 
