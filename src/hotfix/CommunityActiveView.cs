@@ -75,6 +75,7 @@ namespace hotfix
 
         public void Update(UIElement_communityActiveView element, int activeNum)
         {
+            _element = element;
             _activeNum = activeNum;
             SetData();
         }
