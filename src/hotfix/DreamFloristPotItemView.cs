@@ -273,6 +273,9 @@ namespace hotfix {
             _potData = potData;
             _uiElement.effect_harvest.setActive(true);
             _spine_flower._showSpine.transform.DOScale(Vector3.zero,0.3f).OnComplete(()=>{
+                if (_spine_flower == null) {
+                    return;
+                }
                 _spine_flower.SetActive(false);
                 callback?.Invoke();
             });
