@@ -104,7 +104,7 @@ namespace hotfix
 			// it plays only once per award.
 			if (hme.escape.finalGoldNum!=-1 || hme.escape.boxGoldNum!=-1)
 			{
-				var num = hme.escape.finalGoldNum + hme.escape.boxGoldNum;
+				var num = (hme.escape.finalGoldNum != -1 ? hme.escape.finalGoldNum : 0) + (hme.escape.boxGoldNum != -1 ? hme.escape.boxGoldNum : 0);
 				_escapeGoldView.Refresh(num);
 				_uiElement.escapeGoldView.setActive(true);
 				// Touch stays off until the 600 ms delay and the 0.3 s move finish; the completion
