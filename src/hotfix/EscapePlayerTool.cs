@@ -525,7 +525,7 @@ namespace hotfix
                 // this place in the crowd, scaled per stop.
                 robotList[i].offest = movepos;
 
-                var _tempPos = new Vector3(_pos.x + movepos.x * setScale, _pos.y + movepos.y * setScale , movepos.z + _pos.z * setScale);
+                var _tempPos = new Vector3(_pos.x + movepos.x * setScale, _pos.y + movepos.y * setScale , _pos.z + movepos.z * setScale);
                 robotList[i].element.transform.localPosition = _tempPos;
                 robotList[i].element.transform.localScale = Vector3.one * setScale;
                 // Same reset as for the player, clearing any earlier fall.
@@ -650,9 +650,9 @@ namespace hotfix
             Action _callback = () =>
             {
                 countInteger++;
-                // Robots are animated from the last index down to 1, so Count - 1 completions mean
+                // Robots are animated from the last index down to 0, so Count completions mean
                 // every started robot has finished.
-                if (countInteger >= robotList.Count- 1)
+                if (countInteger >= robotList.Count)
                 {
                     callback?.Invoke();
                 }
@@ -664,7 +664,7 @@ namespace hotfix
             if (robotList.Count > 0)
             {
                 float _delay = 0.05f;
-                for (int i = robotList.Count - 1; i > 0; i--)
+                for (int i = robotList.Count - 1; i >= 0; i--)
                 {
                     robotList[i].PlayersShowAni(_delay, _callback);
                     // The stagger grows 0.05 s per robot until it passes 0.5 s, then 0.03 s, e.g.
