@@ -578,6 +578,7 @@ namespace hotfix
                 else if (spineLevel == 4)
                 {
                     element.boxSpine1Perent.setActive(true);
+                    element.boxSpine2.setActive(true);
                     element.boxSpine3.setActive(true);
                     element.boxSpine.setActive(true);
                     HGameUI.escape.LoadSpine(element.boxSpine, name, "idle", false);
