@@ -260,6 +260,7 @@ namespace hotfix
                 ClearOpenTweener();
                 _openSequence = DOTween.Sequence();
                 _openSequence.Append(element.transform.DOScale(Vector3.zero, 0.5f));
+                var seq = _openSequence;
                 _openSequence.SetDelay(delay).
                     OnComplete(() =>
                     {
@@ -267,7 +268,7 @@ namespace hotfix
                     })
                     .OnKill(() =>
                     {
-                        _openSequence = null;
+                        if (_openSequence == seq) _openSequence = null;
                     });
             }
 
