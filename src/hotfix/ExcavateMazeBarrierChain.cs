@@ -10,12 +10,13 @@ namespace hotfix
         /// <summary> 锁链锁定的物品列表 </summary>
         public SList<ExcavateMazeItemData> lockList;
         /// <summary>
-        /// Unlike the stone copy, layer is not set here. lockList is assigned as it is, not rebuilt
+        /// Like the stone copy, layer is set here. lockList is assigned as it is, not rebuilt
         /// item by item.
         /// </summary>
         public ExcavateMazeBarrierChainData Copy(ExcavateMazeBarrierChainData data)
         {
             var barrier = new ExcavateMazeBarrierChainData();
+            barrier.layer = data.layer;
             barrier.lockList = data.lockList;
             Copy(data, barrier);
             return barrier;
