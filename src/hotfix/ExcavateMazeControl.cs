@@ -1195,6 +1195,7 @@ namespace hotfix
         {
             ClearAllFrame();
             barrierFrame = -1;
+            propFrame = -1;
         }
     }
 }
