@@ -67,7 +67,7 @@ namespace hotfix
         public bool IsCanExcavate(Action cb = null)
         {
             // Each check below that matches overwrites flag, so the order of these blocks decides
-            // the result. For example, the Box check at the end can set flag back to true.
+            // the result. The Box check at the end skips a locked cell, so its flag stays false.
             bool flag = true;
             //门
             if (state == ExcavateMazeItemState.Door)
@@ -145,7 +145,7 @@ namespace hotfix
                 flag = false;
             }
 
-            if (state == ExcavateMazeItemState.Box)
+            if (state == ExcavateMazeItemState.Box && !isLock)
             {
                 // The box cost comes from itemConfig.arg: index 1 is the currency type and index 2
                 // is the amount. The array must have at least three entries.
@@ -301,6 +301,7 @@ namespace hotfix
             {
                 brrierType = serverGridData.barrier.type;
                 barrierId = serverGridData.barrier.id;
+                isCover = barrierId > 0;
                 if (barrierId > 0)
                 {
                     var gConfig = GExcavateMazeBarrierConfig.getG(barrierId);
