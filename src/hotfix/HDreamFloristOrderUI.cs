@@ -418,6 +418,7 @@ namespace hotfix
 					// Only two reward slots exist; GetRewardUIElement returns null from index 2
 					// on.
 					var rItemUI = GetRewardUIElement(uiElement, i);
+					if (rItemUI == null) break;
 					rItemUI.setActive(true);
 					rItemUI.icon.load(itemConfig.icon);
 					rItemUI.text.setText("x" + item.num);
