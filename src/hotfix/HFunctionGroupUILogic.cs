@@ -531,7 +531,7 @@ namespace hotfix
             {
                 var curTask =
                     GBuildingTaskConfig.getG(BuildingTaskUtil.CurBuildingTasks[0].id);
-                if(curTask == null || curTask.buildingID2s == null)
+                if(curTask == null || curTask.buildingID2s == null || curTask.buildingID2s.Length == 0)
                 {
                     return;
                 }
