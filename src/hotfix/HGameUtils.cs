@@ -24,7 +24,7 @@ namespace Hotfix
             }
 
             TrackEntry entry;
-            if (CheckSpineAnim(anim.skeletonDataAsset, name))
+            if (anim.skeletonDataAsset != null && anim.skeletonDataAsset.GetSkeletonData(false).FindAnimation(name) != null)
             {
                 // Track 0 replaces whatever is playing. For a looping animation Spine raises
                 // Complete at the end of every loop, so the callback runs each loop.
@@ -59,7 +59,7 @@ namespace Hotfix
             }
 
             TrackEntry entry;
-            if (CheckSpineAnim(anim.skeletonDataAsset, name))
+            if (anim.skeletonDataAsset != null && anim.skeletonDataAsset.GetSkeletonData(false).FindAnimation(name) != null)
             {
                 entry = anim.state.SetAnimation(0, name, isLoop);
                 if (callBack != null)
