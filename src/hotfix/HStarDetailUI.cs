@@ -153,7 +153,7 @@ namespace hotfix
                 }
             };
             ClearTimeId();
-            setTimeOut(() =>
+            timeId = setTimeOut(() =>
             {
                 _model.Text1.text.DOFade(1, 0.5f);
                 isCanClick = true;
@@ -167,7 +167,7 @@ namespace hotfix
         {
             if (timeId >= 0)
             {
-                clearFixedUpdate(timeId);
+                clearTimeOut(timeId);
                 timeId = -1;
             }
         }
@@ -191,6 +191,10 @@ namespace hotfix
 
         void Close()
         {
+            if (!isCanClick)
+            {
+                return;
+            }
             ClearTimeId();
             hide();
             _model.anim.transform.GetComponent<SkeletonAnimation>().state.ClearTracks();
