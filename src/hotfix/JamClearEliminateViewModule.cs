@@ -336,7 +336,7 @@ namespace Hotfix
             // held.
             for (int i = 0; i < eliminateAreaJamList.Count; i++)
             {
-                eliminateAreaJamList[i].UpdateEliminateAreaIndex(i, GetEliminateAreaByIndex(i), i == insertIndex);
+                eliminateAreaJamList[i].UpdateEliminateAreaIndex(i, GetEliminateAreaByIndex(i), jam != null && i == insertIndex);
             }
 
             if (jam != null && jam.eliminateEntityIdList != null && jam.eliminateEntityIdList.Count > 0)
