@@ -105,6 +105,8 @@ namespace Hotfix
             {
                 this.jamObjPool.Clear();
             }
+
+            this.poolState = PoolState.None;
         }
 
         /// <summary>
