@@ -1171,7 +1171,8 @@ namespace Hotfix
             if (grid.y == 0)
                 return false;
             else if (grid.y == yMax - 1)
-                return true;
+                return gridMap[grid.x][grid.y - 1].element.type == JamClearActivityManager.ElementType.Wall ||
+                       gridMap[grid.x][grid.y - 1].element.type == JamClearActivityManager.ElementType.BoltMiddle;
             else
             {
                 JamClearGrid gridObj = gridMap[grid.x][grid.y - 1];
@@ -1505,7 +1506,7 @@ namespace Hotfix
             OnEventGridChangeToEmpty(tailGrid);
             var tailResult = HasNearbyAisleGrids(tailGrid);
             status = tailResult.Item1; // 过道
-            if (tailGrid.isAisle || headGrid.element.type == JamClearActivityManager.ElementType.Empty && status)
+            if (tailGrid.isAisle || tailGrid.element.type == JamClearActivityManager.ElementType.Empty && status)
             {
                 OnEventGridChangeAisle(tailGrid);
                 AStarFindRoute.OnChangeGrid(tailGrid);
@@ -1723,8 +1724,8 @@ namespace Hotfix
                         if (list[0].x == list[1].x)
                         {
                             direction = list[0].y > list[1].y
-                                ? JamClearActivityManager.Direction.Up
-                                : JamClearActivityManager.Direction.Down;
+                                ? JamClearActivityManager.Direction.Down
+                                : JamClearActivityManager.Direction.Up;
                         }
                         else
                         {
