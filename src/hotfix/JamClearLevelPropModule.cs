@@ -73,7 +73,7 @@ namespace Hotfix
             }
             else
             {
-                return (isCanUse, error2);
+                return (false, error2);
             }
         }
 
