@@ -91,7 +91,7 @@ namespace Hotfix
             // Each pass removes one piece and one cell, so no two pieces share a target.
             while (allJamList.Count > 0)
             {
-                var emptyGridIndex = UnityEngine.Random.Range(0, allEmptyGridList.Count - 1);
+                var emptyGridIndex = UnityEngine.Random.Range(0, allEmptyGridList.Count);
                 var targetGrid = allEmptyGridList[emptyGridIndex];
                 allEmptyGridList.RemoveAt(emptyGridIndex);
                 var jamIndex = 0;
