@@ -27,7 +27,7 @@ namespace Hotfix
         {
             this.jamType = jamType;
             this.clickCallback = clickCallback;
-            if (sateIndex > 0)
+            if (sateIndex >= 0)
                 BindSeat(sateIndex, sateTransform);
         }
 
@@ -45,6 +45,8 @@ namespace Hotfix
             animTransform = null;
             anim = null;
             imageObj = null;
+            if (tween != null)
+                tween.Kill();
             tween = null;
         }
 
@@ -82,6 +84,12 @@ namespace Hotfix
         {
             if (gameObject == null)
                 return null;
+            
+            if (tween != null)
+            {
+                tween.Kill();
+                tween = null;
+            }
             
             animTransform.localPosition = Vector3.zero;
             animTransform.localEulerAngles = Vector3.zero;
