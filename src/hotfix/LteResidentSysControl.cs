@@ -625,7 +625,7 @@ namespace Hotfix
                     if (GLteResidentInfoConfig.getG(_allResidentList[key]._id).roomId == _roomId)
                     {
                         Ctrl.localLog($"小镇居民 居民：{_allResidentList[key]} 解锁");
-                        _allResidentList[key]._state = LteResidentState.Awarded;
+                        _allResidentList[key]._state = LteResidentState.NotGot;
                         break;
                     }
                 }
@@ -686,7 +686,7 @@ namespace Hotfix
                 var localState = HGameC.playerSave.getStringNum(string.Format(residentSpineAnima, "_" + 922 + "_" + _taskId.ToString()));
                 if (taskState == LteResidentTaskState.Normal)
                 {
-                    if (localState != (int)taskState + 1 && localState != 0 && localState == (int)LteResidentTaskState.Awarded)
+                    if (localState != (int)taskState + 1 && localState != 0 && localState == (int)LteResidentTaskState.Awarded + 1)
                     {
                         _qicheBg.AnimationState.SetAnimation(0, "idle_BG", true);
                         _skeletonAnima.AnimationState.SetAnimation(0, "idle_houchegai", false);
