@@ -105,7 +105,7 @@ namespace hotfix
 
         /// <summary>
         /// An avatar whose cached score had already reached maxScore is hidden. The root position
-        /// is captured after ResetWayPoint because the hop in PlayForwardAni returns to that y.
+        /// is captured after ResetWayPoint.
         /// </summary>
         public void SetBeforePosition()
         {
@@ -272,11 +272,11 @@ namespace hotfix
                     _uiElement.effect_jumpEnd.setActive(false);
                     _uiElement.effect_jumpEnd.setActive(true);
                 }));
-                _openSequence.Insert(tweenAdd, _uiElement.root.transform.DOLocalMoveY(_startRootPosition.y + 100, 0.14f).OnComplete(() =>
+                _openSequence.Insert(tweenAdd, _uiElement.root.transform.DOLocalMoveY(100, 0.14f).SetRelative().OnComplete(() =>
                 {
                     GMainC.audio.playSoundByID(348, true);
                 }));
-                _openSequence.Insert(tweenAdd + 0.14f, _uiElement.root.transform.DOLocalMoveY(_startRootPosition.y, 0.15f));
+                _openSequence.Insert(tweenAdd + 0.14f, _uiElement.root.transform.DOLocalMoveY(-100, 0.15f).SetRelative());
 
             }
 
