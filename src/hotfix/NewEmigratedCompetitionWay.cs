@@ -140,7 +140,7 @@ namespace hotfix
 
             // Picks the first point whose cumulative threshold reaches the score. With 12 per
             // node, a score of 13 matches i = 1 (threshold 24), the second point.
-            int tIndex = 0;
+            int tIndex = _pointItems.Count - 1;
             for (int i = 0; i < _pointItems.Count; i++)
             {
                 if ((i + 1) * _nodeScore >= score)
