@@ -34,6 +34,8 @@ namespace hotfix
 
         private int _viewBeforeScore = 0; //缓存的本地得分数据
 
+        private Tweener _scoreTween;
+
         public NewPveCommitPropsTrackView(UIElement_newPveCommitPropsTrackView uiElement)
         {
             _uiElement = CreateTrackView(uiElement);
@@ -61,6 +63,12 @@ namespace hotfix
     		}
 
     		_openRewardHandler = null;
+
+    		if (_scoreTween != null)
+    		{
+    			_scoreTween.Kill();
+    			_scoreTween = null;
+    		}
     	}
 
     	public void SetActive(bool b)
@@ -235,7 +243,7 @@ namespace hotfix
             int curValue = _viewBeforeScore;
             int endValue = (int) _memberData.score;
 
-            DOTween.To(() =>
+            _scoreTween = DOTween.To(() =>
             {
                 return curValue;
             }, (x) =>
