@@ -443,8 +443,8 @@ namespace hotfix
             _contentHeight = 0;
             _showHeight = 0;
             // Refreshes happen only after the content has moved more than 20 since the last
-            // refresh. Starting at 30 makes a start position of 0 refresh on the first frame.
-            _tempContentPosy = 30;
+            // refresh. Starting far from any position makes the first frame always refresh.
+            _tempContentPosy = float.MaxValue;
         }
 
         private void OnUpdateRefreshView(int obj)
