@@ -95,6 +95,9 @@ namespace hotfix
             if (score > 0)
             {
                 _model.tagGroup.setActive(true);
+                var tagCanvasGroup = _model.tagGroup.gameObject.GetComponent<CanvasGroup>();
+                tagCanvasGroup.alpha = 1;
+                tagCanvasGroup.interactable = true;
                 SetTags();
             }
             else
@@ -360,10 +363,13 @@ namespace hotfix
             }
             var isEnd = false;
             var isEndChapter = false;
-            // When the current chapter is the plot's last, returns before touching the next
-            // buttons or star_num.
+            // When the current chapter is the plot's last, hides the next buttons and star_num
+            // and returns.
             if (nextIndex >= _plotConfig.chapters.Length - 1)
             {
+                _model.btn_Next.setActive(false);
+                _model.btn_NextSeason.setActive(false);
+                _model.star_num.gameObject.SetActive(false);
                 return;
             }
             _nextChapterId = _plotConfig.chapters[nextIndex + 1];
