@@ -7,7 +7,7 @@ public class NpcAnimWalkState : NpcAnimStateBase
     private Vector3 targetPos;
     private NavMeshAgent m_agent;
     private Quaternion nextRotation = Quaternion.identity;
-    private float rotationTime = 1f;
+    private float rotationTime = 0f;
     private float rotationSpeed = 360;
 
     private CharacterController character;
@@ -152,7 +152,7 @@ public class NpcAnimWalkState : NpcAnimStateBase
                     nextRotation = Quaternion.LookRotation(positionPath[currentPathIndex + 1] - transform.position, Vector3.up);
                     nextRotation.x = 0;
                     nextRotation.z = 0;
-                    rotationTime = Mathf.Abs(transform.rotation.eulerAngles.y - nextRotation.eulerAngles.y);
+                    rotationTime = Mathf.Abs(Mathf.DeltaAngle(transform.rotation.eulerAngles.y, nextRotation.eulerAngles.y));
                     // Turns of 180° or more stop and restart the walk animation; smaller turns
                     // just rotate on the next tick.
                     if (rotationTime >= rotationSpeed / 2f) {
