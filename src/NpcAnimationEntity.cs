@@ -88,7 +88,7 @@ public class NpcAnimationEntity
     /// </summary>
     public void Clear()
     {
-        buildingAssetLoader.UnLoadAsset();
+        buildingAssetLoader?.UnLoadAsset();
         foreach (var VARIABLE in m_nodeEntityDic)
         {
             VARIABLE.Value.Stop((flag) =>
@@ -131,7 +131,7 @@ public class NpcAnimationEntity
             if (animationClip == null)
                 return false;
             else
-                return m_isComplete;
+                return !m_isComplete;
         }
     }
 
