@@ -67,9 +67,9 @@ public class UIFadeEffect : MonoBehaviour
         if (material == null) return;
         if (isOpen)
         {
-            // timesection grows by speed per scaled second. With costTime 1 it grows 1.1 per
-            // second and reaches 1 after about 0.91 s.
-            timesection += Time.deltaTime * speed;
+            // timesection grows by one per scaled second and reaches costTime after costTime
+            // seconds, when the factor reaches costTime * speed.
+            timesection += Time.deltaTime;
             if (timesection >= costTime)
             {
                 enabled = false;
@@ -80,7 +80,7 @@ public class UIFadeEffect : MonoBehaviour
         }
         else
         {
-            timesection += Time.deltaTime * speed;
+            timesection += Time.deltaTime;
             if (timesection >= costTime)
             { 
                 enabled = false;
