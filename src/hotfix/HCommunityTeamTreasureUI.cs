@@ -322,6 +322,11 @@ public class HCommunityTeamTreasureUI : HGameUIBase
 
         // 头像处理
         Vector2 imageSize = new Vector2(108, 108);
+        if (info.role == null)
+        {
+            element.Image_head.imageLoader.load(info.HeadIcon);
+            return;
+        }
         // A Facebook-bound head with no portrait uses a smaller image size.
         if (info.role.isBindFb && info.role.portraitID == 0) {
             imageSize = new Vector2(75, 75);
