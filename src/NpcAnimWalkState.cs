@@ -69,8 +69,8 @@ public class NpcAnimWalkState : NpcAnimStateBase
             // Drops pitch and roll so the character turns only about the vertical axis.
             nextRotation.x = 0;
             nextRotation.z = 0;
-            // Yaw difference in degrees, not wrapped: turning from 350° to 10° counts as 340°.
-            rotationTime = Mathf.Abs(transform.rotation.eulerAngles.y - nextRotation.eulerAngles.y);
+            // Yaw difference in degrees, wrapped: turning from 350° to 10° counts as 20°.
+            rotationTime = Mathf.Abs(Mathf.DeltaAngle(transform.rotation.eulerAngles.y, nextRotation.eulerAngles.y));
             transform.position = startPos;
             // Stops the current animation; walking begins after the CrossAnimation wait.
             npcAnimation.CompleteCurrentAnim();
@@ -174,7 +174,7 @@ public class NpcAnimWalkState : NpcAnimStateBase
             // end and completes.
             if (m_behaviorConfig.rotate.Length == 3) {
                 nextRotation = Quaternion.Euler(0, m_behaviorConfig.rotate[1], 0);
-                rotationTime = Mathf.Abs(transform.rotation.eulerAngles.y - nextRotation.eulerAngles.y);
+                rotationTime = Mathf.Abs(Mathf.DeltaAngle(transform.rotation.eulerAngles.y, nextRotation.eulerAngles.y));
                 return false;
             }
             return true;
