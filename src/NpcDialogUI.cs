@@ -256,7 +256,7 @@ public class NpcDialogUI
             tweener.Kill();
         }
 
-        if (spine.skeletonGraphic.Skeleton == null)
+        if (hasSpine && spine.skeletonGraphic.Skeleton == null)
         {
             return;
         }
@@ -294,7 +294,7 @@ public class NpcDialogUI
         {
             tweener.Kill();
         }
-        if (spine.skeletonGraphic.Skeleton == null)
+        if (hasSpine && spine.skeletonGraphic.Skeleton == null)
         {
             return;
         }
