@@ -240,7 +240,7 @@ public class NpcWardRobeEntity : BuildEntityBase, IBuildingEvent
         // animation are rebound.
         RemoveComponent<UnityEngine.AI.NavMeshAgent>(newObj);
         RemoveComponent<CharacterController>(newObj);
-        m_animation = GameObjectUtil.GetOrAddComponent<ModelAnimator>(m_gameobject);
+        m_animation = GameObjectUtil.GetOrAddComponent<ModelAnimator>(newObj);
         GGameUtils.SetLayer(newObj, LayerMask.NameToLayer(_layer), false);
         newObj.transform.SetParent(oldObj.transform.parent, false);
         newObj.transform.SetPositionAndRotation(oldObj.transform.position, oldObj.transform.rotation);
