@@ -246,7 +246,7 @@ public class NpcDinnerPartyEntity : BuildEntityBase, IBuildingEvent
 			return;
 		}
 
-		float time = Math.Abs(transform.rotation.y - rotation.y) / 500;
+		float time = Math.Abs(Mathf.DeltaAngle(transform.eulerAngles.y, rotation.y)) / 500;
 		transform.DORotate(rotation, time);
 	}
 
