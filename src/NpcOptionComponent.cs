@@ -444,13 +444,13 @@ public class NpcOptionComponent
 
                         if (type1 == 6 || type2 == 6)
                         {
-                            Ctrl.errorLog($"套装和其他单件匹配， {0}, {1}", m_optionConfig.wardrobeIds[j], m_optionConfig.wardrobeIds[k]);
+                            Ctrl.errorLog($"套装和其他单件匹配， {m_optionConfig.wardrobeIds[j]}, {m_optionConfig.wardrobeIds[k]}");
                             return;
                         }
 
                         if (type1 == type2)
                         {
-                            Ctrl.errorLog($"类型重复， {0}, {1}", m_optionConfig.wardrobeIds[j], m_optionConfig.wardrobeIds[k]);
+                            Ctrl.errorLog($"类型重复， {m_optionConfig.wardrobeIds[j]}, {m_optionConfig.wardrobeIds[k]}");
                             return;
                         }
                     }
