@@ -829,7 +829,7 @@ public class HThePuzzleInnerUI : HGameUIBase
 	private void SetBtnContinuedActive()
 	{
 		int maxPictureId = hme.puzzleGame.GetFinishedMaxPictureId(needTopUi);
-		int configPictureId = hme.puzzleGame.GetConfigMaxPictureId();
+		int configPictureId = hme.puzzleGame.GetFunctionMaxPictureId(needTopUi);
 		// The continue button is hidden once the highest finished picture equals the highest
 		// configured picture.
 		bool isMax = maxPictureId == configPictureId;

@@ -802,7 +802,7 @@ public class HThePuzzleUI:HGameUIBase
 		if (hme.puzzleGame.processScrollPos == -1)
 		{
 			int pictureId = hme.puzzleGame.GetFinishedMaxPictureId(_functionId);
-			int pictureConfigId = hme.puzzleGame.GetConfigMaxPictureId();
+			int pictureConfigId = hme.puzzleGame.GetFunctionMaxPictureId(_functionId);
 			// When every picture is finished, step back one id so that page + 1 lands on the last
 			// picture rather than on the tail padding.
 			if (pictureId == pictureConfigId)
@@ -1015,7 +1015,7 @@ public class HThePuzzleUI:HGameUIBase
 				tp = HGameUI.thePuzzle.MaplistGetPageByPictureId(_pictureId);
 				// After a finish the view moves on to the next picture, except for the last
 				// configured picture, which stays in place.
-				if (!_pictureId.Equals(hme.puzzleGame.GetConfigMaxPictureId()))
+				if (!_pictureId.Equals(hme.puzzleGame.GetFunctionMaxPictureId(_functionId)))
 				{
 					tp = tp + 1;
 				}

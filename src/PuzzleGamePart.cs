@@ -359,7 +359,7 @@ public class PuzzleGamePart : PlayerBasePart
 		}
 		return gPictureMaxId;
 	}
-	private int GetFunctionMaxPictureId(int functionID)
+	public int GetFunctionMaxPictureId(int functionID)
 	{
 		int gPictureMaxId = 0;
 		foreach (var item in GPuzzleGamePictureConfig.getGDic())
