@@ -117,8 +117,8 @@ public class FbTipsData : SceneTipsData
     /// <summary>
     /// A non-dress building uses its saved level, or 0 with no record. A dress building takes the
     /// index of the highest-index config entry that matches. Owning its buildId matches; failing
-    /// that, when the group has a functionId, the first type 1 entry matches if the check on 526
-    /// passes, or the first type 0 entry if it fails. With no match the level is 0.
+    /// that, when the group has a functionId, the first type 1 entry matches if the check on that
+    /// functionId passes, or the first type 0 entry if it fails. With no match the level is 0.
     /// </summary>
     private int GetFbLevel(LteFbControl.FbData itemData)
     {
@@ -143,7 +143,7 @@ public class FbTipsData : SceneTipsData
             
             if(groupConfig.functionId > 0){
                 // 走玩法引导流程：玩法开启成功
-                bool funcSuccess = groupConfig.type==0 ? HGameC.player.func.isFunctionOpen(526) : (HGameC.player.hactivity.checkCanJoinActivityForG(526));
+                bool funcSuccess = groupConfig.type==0 ? HGameC.player.func.isFunctionOpen(groupConfig.functionId) : (HGameC.player.hactivity.checkCanJoinActivityForG(groupConfig.functionId));
                 if (funcSuccess)
                 {
                     if (item.type != 1)
