@@ -57,7 +57,7 @@ public class CommunityControl : Singleton<CommunityControl>
         else
         {
             var buildingTaskConfig = GBuildingTaskConfig.getG(lastTaskId);
-            if (buildingTaskConfig == null || buildingTaskConfig.buildingID2s == null)
+            if (buildingTaskConfig == null || buildingTaskConfig.buildingID2s == null || buildingTaskConfig.buildingID2s.Length == 0)
             {
                 return string.Empty;
             }
