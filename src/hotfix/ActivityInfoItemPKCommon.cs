@@ -208,6 +208,10 @@ namespace hotfix
 				GCurrencyConfig c = GCurrencyConfig.getG(58);
 				FlyIconAnim(c.icon,Vector3.zero,_model.leftIcon.transform, _parent.gameObject.transform, cb,3);
 			}
+			else
+			{
+				cb?.Invoke();
+			}
 		}
 	}
 }
