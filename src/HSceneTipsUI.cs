@@ -543,7 +543,7 @@ public class HSceneTipsUI : HGameUIBase
     /// </summary>
     public void onRefreshBuildingTask()
     {
-        if(BuildingTaskUtil.GetTaskPopData().Count > 0)
+        if(BuildingTaskUtil.GetTaskPopData()?.Count > 0)
         {
             bIsTaskEnd = false;
         }
