@@ -23,7 +23,10 @@ namespace hotfix
                 {
                     TestPlaybackErrorLog(string.Format("不存在的卡牌，id为{0}", _commandData.args[1]));
                 }
-                HGameC.card.GetCardSceneBase().eliminateByTennis(card, false);
+                else
+                {
+                    HGameC.card.GetCardSceneBase().eliminateByTennis(card, false);
+                }
                 ExecuteTimeOut(100);
             }
             else
