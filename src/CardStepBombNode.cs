@@ -51,6 +51,7 @@ public class CardStepBombNode : CardBombNode
             // for the fill.
             InitStepValue();
 
+            _alreadyBomb = false;
             changeBombValue(_bombValue);
             if (_alreadyBomb)
             {
