@@ -1814,7 +1814,10 @@ public class HEnterLevelUI:HGameUIBase
 
 		_multiplierBubbleStatus = MultiplierBubbleStatus.FirstShowWait;
 
+		clearTimeOut(_multiplierBubbleFirstShowTimeKey);
 		_multiplierBubbleFirstShowTimeKey = -1;
+		clearTimeOut(_multiplierBubbleShowTimeKey);
+		_multiplierBubbleShowTimeKey = -1;
 
 		var startTime = new TimeExpression(GGlobal.enterLevelMultiplierBubbleStartTime);
 		var endTime = new TimeExpression(GGlobal.enterLevelMultiplierBubbleEndTime);
@@ -1891,7 +1894,8 @@ public class HEnterLevelUI:HGameUIBase
 		_model.wordMultiplier.gameObject.SetActive(false);
 
 		//之后的提示等待下一次展示
-		setTimeOut(OnMultiplierBubbleTipsShow, GGlobal.enterLevelMultiplierBubbleHideCd * 1000);
+		_multiplierBubbleFirstShowTimeKey =
+			setTimeOut(OnMultiplierBubbleTipsShow, GGlobal.enterLevelMultiplierBubbleHideCd * 1000);
 	}
 
 	private void OnMultiplierBubbleTipsAwake()
@@ -1931,7 +1935,8 @@ public class HEnterLevelUI:HGameUIBase
 					clearTimeOut(_multiplierBubbleShowTimeKey);
 					_multiplierBubbleShowTimeKey = -1;
 					_model.wordMultiplier.gameObject.SetActive(false);
-					setTimeOut(OnMultiplierBubbleTipsShow, GGlobal.enterLevelMultiplierBubbleHideCd * 1000);
+					_multiplierBubbleFirstShowTimeKey =
+						setTimeOut(OnMultiplierBubbleTipsShow, GGlobal.enterLevelMultiplierBubbleHideCd * 1000);
 				}
 
 				break;
