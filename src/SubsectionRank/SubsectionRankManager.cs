@@ -432,7 +432,7 @@ namespace SubsectionRank
             }
 
             //计算自己相对大小位置
-            var tempPositionX = this._selfPosition - position + _selfOffset;
+            var tempPositionX = this._selfPosition - position + _selfOffset + _selfMiddle;
 
             if (tempPositionX > _selfRight)
             {

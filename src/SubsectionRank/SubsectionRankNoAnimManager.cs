@@ -309,9 +309,9 @@ namespace SubsectionRank
 			{
 				return;
 			}
-			// Slot position minus scroll, shifted into view coordinates. Example: slot 1400,
-			// scroll 600 and offset -610 give 190 before clamping.
-			float num = _selfPosition - position + _selfOffset;
+			// Slot position minus scroll, shifted into view coordinates and by the view's x.
+			// Example: slot 1400, scroll 600, offset -610 and view x 0 give 190 before clamping.
+			float num = _selfPosition - position + _selfOffset + _selfMiddle;
 			if (num > _selfRight)
 			{
 				num = _selfRight;
