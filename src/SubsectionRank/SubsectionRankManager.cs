@@ -799,7 +799,10 @@ namespace SubsectionRank
             }
 
             //变小特效，标志正在滑动
-            this._self.transform.DOScale(Vector3.one * _util.SELF_ITEM_FINAL_SCALE, 0.2f);
+            if (_self != null && _self.transform != null)
+            {
+                this._self.transform.DOScale(Vector3.one * _util.SELF_ITEM_FINAL_SCALE, 0.2f);
+            }
             // Reattached here after being detached during the animation, so the pinned card
             // follows manual scrolling again.
             _scrollView.scrollView.setScrollPosChangeAction(ShowBigSelf);

@@ -606,7 +606,10 @@ namespace SubsectionRank
 			{
 				return;
 			}
-			_self.transform.DOScale(Vector3.one * _util.SELF_ITEM_FINAL_SCALE, 0.2f);
+			if (_self != null && _self.transform != null)
+			{
+				_self.transform.DOScale(Vector3.one * _util.SELF_ITEM_FINAL_SCALE, 0.2f);
+			}
 			// Restores card tracking and paging, which were switched off during the animation.
 			_scrollView.scrollView.setScrollPosChangeAction(ShowBigSelf);
 			_scrollView.scrollView.setEndAction(() =>
