@@ -500,7 +500,7 @@ namespace SubsectionRank
 			}
 			else
 			{
-				num = (float)(_selfData.number - _screenMiddleNum) * _itemWidth;
+				num = (float)(_selfData.number - _screenMiddleNum + (_isLevelRank ? 1 : 0)) * _itemWidth;
 			}
 			// Same rank as before: no animation. Old rank was worse (a larger number): animate
 			// upward. Otherwise jump straight to the target.

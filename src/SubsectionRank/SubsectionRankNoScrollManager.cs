@@ -404,7 +404,7 @@ namespace SubsectionRank
             }
             else
             {
-                position = (_selfData.number - _screenMiddleNum) * _itemWidth;
+                position = (_selfData.number - _screenMiddleNum + (_isLevelRank ? 1 : 0)) * _itemWidth;
             }
             InitScroll();
             scrollView.scrollView.setScrollPosion(position);
