@@ -93,7 +93,8 @@ public class DinnerPartyMergeConversionRequest:HGameRequest
 		funcId=0;
 		// create stores the caller's IntIntData without copying it, so the request owns it and
 		// returns it to the pool here.
-		targetXY.release(pool);
+		if(targetXY!=null)
+			targetXY.release(pool);
 		targetXY=null;
 	}
 

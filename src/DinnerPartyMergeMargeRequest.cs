@@ -93,7 +93,8 @@ public class DinnerPartyMergeMargeRequest:HGameRequest
 		funcId=0;
 		// create keeps the caller's object as it is, so this request owns it. It is released to
 		// the pool before the reference is dropped.
-		mergeMergeData.release(pool);
+		if(mergeMergeData!=null)
+			mergeMergeData.release(pool);
 		mergeMergeData=null;
 	}
 

@@ -116,7 +116,10 @@ public class ExcavateMazeExcavateRequest:HGameRequest
 		funcId=0;
 		// The position object goes back to the pool first; nulling it afterwards stops a reused
 		// instance from touching it.
-		position.release(pool);
+		if(position!=null)
+		{
+			position.release(pool);
+		}
 		position=null;
 	}
 

@@ -88,7 +88,10 @@ public class JewelMergeConversionRequest:HGameRequest
 		funcId=0;
 		// Hands targetXY back to the pool and clears the reference, so the object given to create
 		// is released along with this message.
-		targetXY.release(pool);
+		if(targetXY!=null)
+		{
+			targetXY.release(pool);
+		}
 		targetXY=null;
 	}
 	

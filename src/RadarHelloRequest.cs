@@ -104,7 +104,10 @@ public class RadarHelloRequest:HGameRequest
 		this.playerId=0L;
 		
 		// Releases the nested social data into the same pool before dropping the reference.
-		this.hRadarRoleSocialDO.release(pool);
+		if(this.hRadarRoleSocialDO!=null)
+		{
+			this.hRadarRoleSocialDO.release(pool);
+		}
 		this.hRadarRoleSocialDO=null;
 		
     }

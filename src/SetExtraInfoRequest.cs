@@ -84,7 +84,10 @@ public class SetExtraInfoRequest:HGameRequest
 		base.toRelease(pool);
 		// The extra info is released into the same pool, so the request owns the object passed to
 		// create.
-		extraInfo.release(pool);
+		if(extraInfo!=null)
+		{
+			extraInfo.release(pool);
+		}
 		extraInfo=null;
 	}
 		
