@@ -407,6 +407,7 @@ public class PersonalAdventureControl : Singleton<PersonalAdventureControl>
                             {
                                 ShowBuildEffect(buildItemEntity, spineBuildId);
                             });
+                        buildItemEntity.spineLoadComplete = null;
                     };
                 }
             }
