@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using ShineEngine;
 
@@ -18,6 +19,9 @@ public class SceneComonTipsComponent : SceneTipsComponent
 		SceneCommonTipsData sceneTips = (SceneCommonTipsData)GetData();
 		sceneTips.anchorObject = anchorObj;
 		sceneTips.Init(prefabPath, offsetPosition);
+		// GetData may hand back a live tip, so its old id is dropped first (none found gives 0, an
+		// id never issued), or RemoveTips on that id would destroy the reused tip.
+		m_tipsDic.Remove(m_tipsDic.FirstOrDefault(pair => pair.Value == sceneTips).Key);
 		// Ids start at 1 and only grow, so a removed id is never issued again.
 		m_tipsDic.Add(++idCount, sceneTips);
 		return idCount;
