@@ -359,6 +359,9 @@ public class PuzzleGamePart : PlayerBasePart
 		}
 		return gPictureMaxId;
 	}
+	/// <summary>
+	/// 获得一个功能配置中最大的图id
+	/// </summary>
 	public int GetFunctionMaxPictureId(int functionID)
 	{
 		int gPictureMaxId = 0;

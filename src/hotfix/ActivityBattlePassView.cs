@@ -256,11 +256,6 @@ namespace hotfix
             hme.activityBattlePass.SetLastTopViewSource(_functionId,curSource);
         }
         
-        private void PlayAnim()
-        {
-            PlayAnim(null);
-        }
-
         private void PlayAnim(Action cb)
         {
             var list = Singleton<ActivityBattlePassControl>.Instance.GetBattlePassStageRewardConfigs(_functionId);

@@ -563,7 +563,6 @@ namespace hotfix
             clearAllTimeOut();
             DOTween.Kill(_model.winst_Fx_Guangdian.transform);
             DOTween.Kill(_model.winst_score_new.transform);
-            DOTween.Kill(_model.winst_score_new.gameObject.transform);
             DOTween.Kill(_model.winst_score_new.text);
             _isWinstAnim = false;
             ClearInterval();

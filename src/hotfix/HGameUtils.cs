@@ -24,7 +24,7 @@ namespace Hotfix
             }
 
             TrackEntry entry;
-            if (anim.skeletonDataAsset != null && anim.skeletonDataAsset.GetSkeletonData(false).FindAnimation(name) != null)
+            if (CheckSpineAnim(anim.skeletonDataAsset, name))
             {
                 // Track 0 replaces whatever is playing. For a looping animation Spine raises
                 // Complete at the end of every loop, so the callback runs each loop.
@@ -59,7 +59,7 @@ namespace Hotfix
             }
 
             TrackEntry entry;
-            if (anim.skeletonDataAsset != null && anim.skeletonDataAsset.GetSkeletonData(false).FindAnimation(name) != null)
+            if (CheckSpineAnim(anim.skeletonDataAsset, name))
             {
                 entry = anim.state.SetAnimation(0, name, isLoop);
                 if (callBack != null)
@@ -80,8 +80,8 @@ namespace Hotfix
         }
 
         /// <summary>
-        /// This is a substring match. For example "idle" passes if an animation named "idle_loop"
-        /// exists. A null asset counts as not found.
+        /// The name must match exactly, as SetAnimation needs: "idle" does not pass for an
+        /// animation named "idle_loop". A null asset counts as not found.
         /// </summary>
         public static bool CheckSpineAnim(SkeletonDataAsset asset, string animName)
         {
@@ -95,7 +95,7 @@ namespace Hotfix
             {
                 if (animations[i] != null)
                 {
-                    if (animations[i].Name.Contains(animName))
+                    if (animations[i].Name == animName)
                     {
                         return true;
                     }

@@ -16,6 +16,7 @@ namespace UnityEngine
 		public static float Atan2(float y, float x) { return (float)Math.Atan2(y, x); }
 		public static float Sqrt(float f) { return (float)Math.Sqrt(f); }
 		public static float Abs(float f) { return Math.Abs(f); }
+		public static int Abs(int value) { return Math.Abs(value); }
 		// The shortest signed turn from current to target, in degrees, from -180 to 180.
 		public static float DeltaAngle(float current, float target)
 		{
@@ -24,7 +25,6 @@ namespace UnityEngine
 			else if (delta < -180f) delta += 360f;
 			return delta;
 		}
-		public static int Abs(int value) { return Math.Abs(value); }
 		public static float Min(float a, float b) { return a < b ? a : b; }
 		public static int Min(int a, int b) { return a < b ? a : b; }
 		public static float Max(float a, float b) { return a > b ? a : b; }
