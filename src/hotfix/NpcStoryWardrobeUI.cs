@@ -46,8 +46,8 @@ namespace hotfix
         }
 
         /// <summary>
-        /// This overload loads no model. PlayExchangeWardrobeAni relies on animation and
-        /// skinCamera, which only ShowWardrobeAnimation assigns.
+        /// This overload loads the model for the single id through ShowWardrobeAnimation, which
+        /// assigns the animation and skinCamera that PlayExchangeWardrobeAni relies on.
         /// </summary>
         public void Open(int shopWardrobeId)
         {
@@ -78,6 +78,9 @@ namespace hotfix
                 {
                     _model.showWardrobe.load(GGlobal.wardrobe_background_boy);
                 }
+                var singleIds = new SList<int>();
+                singleIds.add(shopWardrobeId);
+                ShowWardrobeAnimation(singleIds);
                 _postEffectData.setClose(null);
             };
             _postEffectData.callback = () =>
