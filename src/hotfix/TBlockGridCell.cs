@@ -67,7 +67,7 @@ namespace hotfix
             // Sprites are swapped only for item types below 1000.
             if (itemType < 1000)
             {
-                data.spriteList.TryGetValue(imgtype, out var val);
+                var val = this.GetSprite(imgtype);
                 element.item.image.sprite = val;
                 element.itemActive.image.sprite = val;
             }
