@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using Xunit;
 
@@ -63,5 +64,21 @@ public class JobsBlockJamTests
 		Assert.Contains("miniGameVictoryUI(Clone)/Text_level text=\"ThreeClear_level 1\"",re[0]);
 		Assert.Contains("Button_grand2/score text=\"1/1\"",re[0]);
 		Assert.Equal("",re[1]);
+	}
+
+	/// <summary>
+	/// The block game's pieces are dealt by their percentages: a roll of 0..total-1 picks the first piece whose running
+	/// sum exceeds it, so a piece of percentage 0 is never dealt.
+	/// </summary>
+	[Fact]
+	public void APieceOfPercentageZeroIsNeverDealt()
+	{
+		var pieces=new List<hotfix.TBlockItemMainData>{new hotfix.TBlockItemMainData{id=1,percentage=0},
+			new hotfix.TBlockItemMainData{id=2,percentage=10}};
+		for(int seed=0;seed<50;seed++)
+		{
+			UnityEngine.Random.InitState(seed);
+			Assert.Equal(2,Singleton<hotfix.TBlockMUtil>.Instance.GetBlockByTypeNotSth(pieces,new List<int>()).id);
+		}
 	}
 }

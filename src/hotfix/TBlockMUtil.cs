@@ -109,6 +109,7 @@ namespace hotfix
                 Dictionary<int, Dictionary<int, TBlockGridCell>> mapConfig = CloneMapGrid(TBlockManager.Instance.MapGrid, TBlockDefine.isFulledType.normal);
                 List<TBlockItemMainData> genitem = new List<TBlockItemMainData>();
                 List<int> notList = new List<int>() { TBlockDefine.SepcialType2 };
+                CalcCanputDownList(ref lstblock1, ref lstblock2, ref lstblock3, mapConfig, TBlockManager.Instance.GetConfig(false));
                 if (lstblock3.Count == 0)
                 {
                     lstblock3 = lstblock2;
@@ -118,7 +119,7 @@ namespace hotfix
                   
                     for (int i = 0; i < 2; i++)
                     {
-                        if (genitem[i] == null)
+                        if (i >= genitem.Count || genitem[i] == null)
                         {
                             TBlockItemMainData blocktem = GetBlockByTypeNotSth(lstblock3,notList);
                             genitem.Add(blocktem);
@@ -505,7 +506,7 @@ namespace hotfix
                 for (int i = 0; i < 2; i++)
                 {
                     // Stops adding once a pick is null, so the list can hold 1 to 3 entries.
-                    if(targets2[i] != null)
+                    if(i < targets2.Count && targets2[i] != null)
                     {
                         // The second and third pieces come from the whole config and are not
                         // checked for fit.
@@ -794,7 +795,7 @@ namespace hotfix
 
         /// <summary>
         /// Weighted pick by percentage. An empty list returns null. Example: percentages 10 and 30
-        /// give a total of 40 and a roll of 0..39; rolls 0..10 pick the first entry and 11..39 the
+        /// give a total of 40 and a roll of 0..39; rolls 0..9 pick the first entry and 10..39 the
         /// second. With a total of 0 the roll is 0 and the first entry is picked.
         /// </summary>
         private TBlockItemMainData GetBlockByType(List<TBlockItemMainData> config)
@@ -811,7 +812,7 @@ namespace hotfix
             for (int i = 0; i < config.Count; i++)
             {
                 total += config[i].percentage;
-                if (randomNum <= total)
+                if (randomNum < total || totalprobable == 0)
                 {
                     return config[i];
                 }
