@@ -703,9 +703,9 @@ namespace hotfix
             int insertIndex = undoResult.SelectIndex;
             if (insertIndex <= _selectList.Count - 1)
             {
-                // Tiles from the vacated slot on slide one slot left. The positions come from the
+                // Tiles after the vacated slot slide one slot left. The positions come from the
                 // list before the RemoveAt below, so the removal must stay after this loop.
-                for (int i = insertIndex; i <= _selectList.Count - 1; i++)
+                for (int i = insertIndex + 1; i <= _selectList.Count - 1; i++)
                 {
                     int selectId = _selectList[i];
                     ThreeClearGameItemView selectItemView = _gameItemDic[selectId];
