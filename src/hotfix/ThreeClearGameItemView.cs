@@ -77,6 +77,10 @@ namespace hotfix
 
 		public void SetData(ThreeClearGameItemData itemData)
 		{
+			if (_itemData != null)
+			{
+				_itemData.StateHandler -= OnStateChange;
+			}
 			_itemData = itemData;
 			_curPos = itemData.Pos;
 			_curState = itemData.State;
