@@ -202,11 +202,15 @@ namespace hotfix
         private void PrepareGame()
         {
             _model.effect_eliminate.setActive(false);
+            _sequence?.Kill();
             ResetGameItemBackPool();
             
             _selectList.Clear();
             _gameItemDic.Clear();
             _eliminateResultQueue.Clear();
+            _curEliminateResult = null;
+            _hintResultQueue.Clear();
+            _curHintResult = null;
         }
         
         public void StartGame(int realLevel,ThreeClearInfoCollection infoCollection)
@@ -565,6 +569,15 @@ namespace hotfix
         {
             int startIndex = endIndex - ThreeClearUtil.ClearCount + 1;
             Vector2 startPosition = GetSelectAreaPosition(startIndex);
+            if (_sequence != null)
+            {
+                _sequence.Kill();
+                for (int i = 0; i < _eliminateItemViews.Count; i++)
+                {
+                    GameItemPoolBack(_eliminateItemViews[i]);
+                    _gameItems.Remove(_eliminateItemViews[i]);
+                }
+            }
             _eliminateItemViews.Clear();
             for (int i = startIndex; i < _selectList.Count; i++ )
             {
