@@ -366,7 +366,8 @@ namespace hotfix
             const int width = 1920;
             const int height = 1080;
 
-            renderTexture = RenderTexture.GetTemporary(width, height, 1, RenderTextureFormat.ARGB32, RenderTextureReadWrite.Default);
+            if (renderTexture == null)
+                renderTexture = RenderTexture.GetTemporary(width, height, 1, RenderTextureFormat.ARGB32, RenderTextureReadWrite.Default);
             skinCamera.targetTexture = renderTexture;
             _uiElement.hero.rawImage.texture = renderTexture;
             _uiElement.hero.setActive(true);
@@ -651,11 +652,10 @@ namespace hotfix
             if (m_npcEntityArray.contains(1))
             {
                 var tempEffGo = m_npcEffectMap.get(1);
-                if (tempEffGo == null)
+                if (tempEffGo != null)
                 {
-                    return;
+                    tempEffGo.gameObject.SetActive(false);
                 }
-                tempEffGo.gameObject.SetActive(false);
             }
             if (m_npcEntityArray.contains(2))
             {
