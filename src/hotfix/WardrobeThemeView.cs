@@ -404,7 +404,8 @@ namespace hotfix
 				int wardrobeItemId = wardrobeIds[i];
 				// Only theme items that belong to this character are put on it before the skin
 				// loads.
-				if (GWardrobeItemConfig.GetGToB(wardrobeItemId, HGameC.player.hrole.IsUseNewRole()).npcCharaterID == heroId)
+				GWardrobeItemConfig gtoB = GWardrobeItemConfig.GetGToB(wardrobeItemId, HGameC.player.hrole.IsUseNewRole());
+				if (gtoB != null && gtoB.npcCharaterID == heroId)
 				{
 					this.m_npcEntityArray[heroId].SetWardrobeId(wardrobeItemId, true);
 				}
