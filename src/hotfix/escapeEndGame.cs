@@ -38,7 +38,7 @@ namespace hotfix
             //结算展示
             var config = GEscapeMainConfig.getG(_functionId);
             var stageConfig = GEscapeStageConfig.getG(_functionId, hme.escape.GetMaxIndex(_functionId));
-            if (config != null)
+            if (config != null && stageConfig != null)
             {
                 // Set directly, without the count-up animation.
                 _goldView.Refresh(hme.escape.GetFinalReward(_functionId, stageConfig.rewardGroupId).value, false);
