@@ -395,12 +395,14 @@ public class HFirebasePushSupUtils : GFirebasePushSupUtils
                 bool have = HGameC.playerSave.getBool(topic);
                 if (pushConfig.type == 2)
                 {
-                    // The flag is set before Subscribe, so it stays true even when Subscribe
+                    // The flag is set by the Subscribe callback, so it stays false when Subscribe
                     // returns early.
                     if (lv >= pushConfig.args[0] && !have)
                     {
-                        HGameC.playerSave.setBool(topic, true);
-                        Subscribe(topic);
+                        Subscribe(topic, () =>
+                        {
+                            HGameC.playerSave.setBool(topic, true);
+                        });
                     }
                 }
             }
