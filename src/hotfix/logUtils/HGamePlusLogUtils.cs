@@ -1430,7 +1430,7 @@ namespace src.hotfix.logUtils
             int continueWin = HGameC.player.hrole.getHPartData().nowLastWinTimes;
             int isPay = HGameC.playerSave.getStringNum("after_pay_level_script");
             float ticketBet = Singleton<CardConditionUtil>.Instance.GoldAdd5Bet;
-            int desktopLeftType = HGameC.card.GetCardSceneBase().getDesktopLeftType();
+            int desktopLeftType = _card != null ? _card.getDesktopLeftType() : -1;
             int cloverNum = HGameC.playerSave.getStringNum(CACHE_CLOVER_COUNT);
             int streak = HGameC.playerSave.getStringNum(CACHE_STREAK_TIMES);
             log
