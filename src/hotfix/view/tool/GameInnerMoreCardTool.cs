@@ -55,11 +55,18 @@ public class GameInnerMoreCardTool
 
     public void onExit()
     {
-        // Cancels a pending portal pop so it cannot fire after the level is left.
+        // Cancels pending portal and rope pops so they cannot fire after the level is left.
         if (_portalTimeOutKey != -1)
         {
             ShineEngine.TimeDriver.instance.clearTimeOut(_portalTimeOutKey);
             _portalTimeOutKey = -1;
+        }
+
+        if (_connectTimeOutKey != -1)
+        {
+            ShineEngine.TimeDriver.instance.clearTimeOut(_connectTimeOutKey);
+            _connectTimeOutKey = -1;
+            _scene.allclickEnable(true, true);
         }
     }
 
@@ -377,6 +384,12 @@ public class GameInnerMoreCardTool
             if (_isShowPortal)
             {
                 _isShowPortal = false;
+                if (_portalTimeOutKey != -1)
+                {
+                    ShineEngine.TimeDriver.instance.clearTimeOut(_portalTimeOutKey);
+                    _portalTimeOutKey = -1;
+                    _scene.allclickEnable(true, true);
+                }
                 _uiElement.effect_portal.setActive(false);
             }
 
