@@ -85,7 +85,7 @@ namespace hotfix.view.tool
             _uiElement.setActive(true);
             _tempGrassPosY = _rowSpace;
             // Each row is moved to first sibling in list order, so the last row ends up first;
-            // sorting orders start at 81 and rise with the list index.
+            // sorting orders start at 81 and rise with the sibling index.
             _tempGrassBigPosY = 100;
             _timeKey = TimeDriver.instance.setUpdate(OnUpdate);
             for (int i = 0; i < _grassRowItems.Count; i++)
@@ -93,7 +93,7 @@ namespace hotfix.view.tool
                 var data = _grassRowItems.get(i);
                 data._rectTransform.SetAsFirstSibling();
                 data.Show();
-                data.SetSortingOrder(81 + i);
+                data.SetSortingOrder(81 + _grassRowItems.Count - 1 - i);
             }
         }
         
@@ -714,8 +714,7 @@ namespace hotfix.view.tool
 
             public void SetOverTurn(bool isOverTurn)
             {
-                if (isOverTurn == false) return;
-                _iamge.rectTransform.localEulerAngles = new Vector3(0, 180, 0);
+                _iamge.rectTransform.localEulerAngles = isOverTurn ? new Vector3(0, 180, 0) : Vector3.zero;
             }
 
             private void OnEat()
