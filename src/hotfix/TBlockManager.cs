@@ -175,6 +175,7 @@ namespace hotfix
                 roundCount = 0;
                 stone = new List<int>() { 0, 0, 0 };
                 this.PropUseCount.Clear();
+                this.stone_ran = null;
 
                 LoadLevelMap();
                 LoadBlockItem(false);
@@ -488,7 +489,7 @@ namespace hotfix
         /** 对象池获取对象mapCell index角标 */
         private UIElement_blockMapCell GetMapCellByPool(int index)
         {
-            if (index <= _mapCellPool.Count)
+            if (index >= _mapCellPool.Count)
             {
                 GameObject cell = UnityEngine.Object.Instantiate(_mapCell.gameObject, this._mapRoot.transform) as GameObject;
                 UIElement_blockMapCell pCell = new UIElement_blockMapCell();
@@ -543,7 +544,7 @@ namespace hotfix
         /** 对象池获取对象eff index角标 */
         private GameObject GetEffGridByPool(int index)
         {
-            if (index <= _effGridPool.Count)
+            if (index >= _effGridPool.Count)
             {
                 GameObject cell = UnityEngine.Object.Instantiate(this.effGrid, this._mapRoot.transform) as GameObject;
                 cell.SetActive(false);
@@ -956,9 +957,9 @@ namespace hotfix
             // and j is the x index, which is why the grid is indexed [j][i].
             int[] map = this._levelConfig.map;
             int index = 0;
-            for (int i = TBlockDefine.MapWidth - 1; i >= 0; i--)
+            for (int i = TBlockDefine.MapHeight - 1; i >= 0; i--)
             {
-                for (int j = 0; j < TBlockDefine.MapHeight; j++)
+                for (int j = 0; j < TBlockDefine.MapWidth; j++)
                 {
                     int a = map[index];
                     this.MapGrid[j][i].SetType((TBlockDefine.ItemType)a, false);
@@ -1864,7 +1865,7 @@ namespace hotfix
                 {
                     if (surplus[i] > 0)
                     {
-                        if (this.GetStoneByType(i + 1))
+                        if (this.GetStoneByType(this.GetStoneType(i)))
                         {
                             alreadyCount++;
                             this.stone[i] += 1;
