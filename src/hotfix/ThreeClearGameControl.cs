@@ -234,10 +234,14 @@ namespace hotfix
         private void PrepareGame()
         {
             _model.effect_eliminate.setActive(false);
+            _sequence?.Kill();
             ResetGameItemBackPool();
             _selectList.Clear();
             _gameItemDic.Clear();
             _eliminateResultQueue.Clear();
+            _curEliminateResult = null;
+            _hintResultQueue.Clear();
+            _curHintResult = null;
         }
         
         public void StartGame(int realLevel, bool needRandomDisturb)
@@ -888,6 +892,15 @@ namespace hotfix
             int startIndex = endIndex - 3 + 1;
             Vector2 startPosition = GetSelectAreaPosition(startIndex);
 
+            if (_sequence != null)
+            {
+                _sequence.Kill();
+                for (int i = 0; i < _eliminateItemViews.Count; i++)
+                {
+                    GameItemPoolBack(_eliminateItemViews[i]);
+                    _gameItems.Remove(_eliminateItemViews[i]);
+                }
+            }
             _eliminateItemViews.Clear();
             for (int i = startIndex; i < _selectList.Count; i++)                // i < 最大下标
             {
@@ -937,8 +950,8 @@ namespace hotfix
         private Sequence _sequence;
         public void ClearTweener()
         {
-            // Killing a running sequence does not fire its OnComplete, so the earlier batch's pool
-            // return and queue step do not run. OnKill then nulls the field.
+            // Killing a running sequence does not fire its OnComplete, so EliminateSelectItem pools
+            // the earlier batch itself. OnKill then nulls the field.
             if (_sequence != null && _sequence.IsPlaying())
             {
                 _sequence.Kill();
