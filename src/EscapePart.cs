@@ -395,7 +395,7 @@ public class EscapePart:PlayerBasePart
             int tempStage = stage == -1 ? data.joinStage : stage;
             GEscapeStageConfig stageConfig = GEscapeStageConfig.getG(funcId, tempStage);
             int rate = GetIndexRate(funcId, index);
-            if (rate > 0)
+            if (rate > 0 && stageConfig != null)
             {
                 // rate is one-based and selects the column of levelReward for this stage: rate 2
                 // reads levelReward[index][1].

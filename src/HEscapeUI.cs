@@ -182,8 +182,11 @@ public class HEscapeUI : HGameUIBase
 		_wayTool?.OpenAniPrepare();
 		// _stageConfig is set by InitWay, so every path must call InitWay before opening the main
 		// view.
-		var data = GetFinalReward(_stageConfig.rewardGroupId);
-		_goldView.Refresh(data.value, false);
+		if (_stageConfig != null)
+		{
+			var data = GetFinalReward(_stageConfig.rewardGroupId);
+			_goldView.Refresh(data.value, false);
+		}
 		_playerTool?.ShowAniPrepare();
 		MainViewOpenAnim();
 		// The 200 ms delay lets the panels start sliding in before the path and player animations
