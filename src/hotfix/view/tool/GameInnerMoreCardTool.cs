@@ -60,6 +60,7 @@ public class GameInnerMoreCardTool
         {
             ShineEngine.TimeDriver.instance.clearTimeOut(_portalTimeOutKey);
             _portalTimeOutKey = -1;
+            _scene.allclickEnable(true, true);
         }
 
         if (_connectTimeOutKey != -1)
@@ -396,6 +397,12 @@ public class GameInnerMoreCardTool
             if (_isShowConnect)
             {
                 _isShowConnect = false;
+                if (_connectTimeOutKey != -1)
+                {
+                    ShineEngine.TimeDriver.instance.clearTimeOut(_connectTimeOutKey);
+                    _connectTimeOutKey = -1;
+                    _scene.allclickEnable(true, true);
+                }
                 _uiElement.effect_connect.setActive(false);
             }
         }
