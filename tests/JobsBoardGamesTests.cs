@@ -247,7 +247,7 @@ public class JobsBoardGamesTests
 /// <summary>The start (start/Start.cs) fed a script; loaded by JobsBoardGamesTests into a context of its own.</summary>
 public static class BoardGamesRun
 {
-	/// <summary>A runner's own lines (PartQRun's): true where it ran the line.</summary>
+	/// <summary>A runner's own lines (NewCompetitionRun's): true where it ran the line.</summary>
 	public static Func<string,StringWriter,bool> own=(line,output)=>false;
 
 	/// <summary>

@@ -5,7 +5,7 @@ using Xunit;
 
 /// <summary>
 /// Issue 21, jobs 4 and 7's last screens, run from the start as a player runs them (JobsBoardGamesTests.start with
-/// PartQRun's or CompetitionExcavateRun's lines): the star competitions' windows, the excavate maze's rank and the excavate reward's
+/// NewCompetitionRun's or CompetitionExcavateRun's lines): the star competitions' windows, the excavate maze's rank and the excavate reward's
 /// dollar prize. The server's answers are read from bytes through the game's own reading and run (BoardGamesRun's
 /// "answer").
 /// </summary>
@@ -33,7 +33,7 @@ public class JobsCompetitionExcavateTests
 	public void AFullStarCompetitionOpensItsWindowInTheHall()
 	{
 		string[] re=JobsBoardGamesTests.start(folder(),"wait 10\nclick bottom_Button\nwait 1400\nonline\nanswer 15379 i:63003 l:"+DateTimeOffset.UtcNow.ToUnixTimeMilliseconds()
-			+" i:1 i:1 n:1 O:EmigratedCompetitionMemberData;type=1;trackId=1;rank=1 i:0\nanswer 15569 i:63003 i:10\n"+won+"wait 100\nmarker newEmigratedCompetitionStarAdd\nlook newEmigratedCompetitionStarAdd\n","PartQRun");
+			+" i:1 i:1 n:1 O:EmigratedCompetitionMemberData;type=1;trackId=1;rank=1 i:0\nanswer 15569 i:63003 i:10\n"+won+"wait 100\nmarker newEmigratedCompetitionStarAdd\nlook newEmigratedCompetitionStarAdd\n","NewCompetitionRun");
 
 		Assert.Equal("screens: gameOuter trophyTips buildSpeak sceneTips newEmigratedCompetitionStarAdd commonColumn",Regex.Match(re[0],"screens: .*").Value);
 		Assert.Contains("marker at end",re[0]);
@@ -68,7 +68,7 @@ public class JobsCompetitionExcavateTests
 /// <summary>BoardGamesRun.commands with a clock line; loaded by JobsBoardGamesTests.start into a context of its own.</summary>
 public static class CompetitionExcavateRun
 {
-	/// <summary>BoardGamesRun.commands(script) and beside its lines "clock T" (Jobs20MoreRun's clock).</summary>
+	/// <summary>BoardGamesRun.commands(script) and beside its lines "clock T" (JobsMailCommunityMoreRun's clock).</summary>
 	public static string[] commands(string script)
 	{
 		BoardGamesRun.own=(line,output)=>
@@ -76,7 +76,7 @@ public static class CompetitionExcavateRun
 			if(!line.StartsWith("clock "))
 				return false;
 
-			Jobs20MoreRun.clock(line.Substring(6));
+			JobsMailCommunityMoreRun.clock(line.Substring(6));
 			return true;
 		};
 
