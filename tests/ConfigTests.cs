@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using Xunit;
 
-/// <summary>Job 3: the configs load from the shipped config.bin, and data of another version is refused.</summary>
+/// <summary>The configs load from the shipped config.bin, and data of another version is refused.</summary>
 public class ConfigTests
 {
 	static byte[] shipped()

@@ -2,7 +2,7 @@ using System;
 using ShineEngine;
 using Xunit;
 
-/// <summary>Job 8 (configs): a table added after the first load, read through the head's field switch, its removed keys and its indexes.</summary>
+/// <summary>The configs: a table added after the first load, read through the head's field switch, its removed keys and its indexes.</summary>
 public class ConfigUpdateTests
 {
 	static HUIConfig screen(int id,int functionID,int activityID)

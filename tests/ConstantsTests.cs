@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Issue 16: the added constants take the numbers the first commit's own code shows, so that a value set under one
+/// The added constants take the numbers the first commit's own code shows, so that a value set under one
 /// name is read under another. One test a rule: the screens' ids, the UI-logic ids, the event ids.
 /// </summary>
 public class ConstantsTests

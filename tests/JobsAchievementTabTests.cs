@@ -3,7 +3,7 @@ using System.IO;
 using System.Reflection;
 using Xunit;
 
-/// <summary>Issue 20, the player's hall screen (HFunctionGroup): its achievement tab, in a start of its own and a fresh save folder.</summary>
+/// <summary>The player's hall screen (HFunctionGroup): its achievement tab, in a start of its own and a fresh save folder.</summary>
 public class JobsAchievementTabTests
 {
 	/// <summary>TownRun.play in a fresh context and a fresh save folder: what the start printed, the errors logged.</summary>

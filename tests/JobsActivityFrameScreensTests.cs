@@ -3,7 +3,7 @@ using System.IO;
 using Xunit;
 
 /// <summary>
-/// Issue 23, jobs 4-5's activity frame screens reached from the slots (the join display), run from the start as a
+/// The activity frame screens reached from the slots (the join display), run from the start as a
 /// player runs them (BoardGamesRun's "online" line: the player online, as when the server is reached; its "entry"
 /// line taps the hall's entry that shows the icon).
 /// </summary>

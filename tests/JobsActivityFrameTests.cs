@@ -2,11 +2,11 @@ using System;
 using System.IO;
 using Xunit;
 
-/// <summary>Issue 23 job 5, the activity frame's image help pages: each start in a context of its own, its saves in a folder of its own.</summary>
+/// <summary>The activity frame's image help pages: each start in a context of its own, its saves in a folder of its own.</summary>
 public class JobsActivityFrameTests
 {
 	/// <summary>
-	/// Job 5, the level rank's help (activityImageHelp4): online, the slots (activity 46; their rank 258 graded) open
+	/// The level rank's help (activityImageHelp4): online, the slots (activity 46; their rank 258 graded) open
 	/// from their hall entry; past their first-open dialog a new player's grade (1) shows its badge and button, which
 	/// opens the three steps of the activity's help rows; its picture closes it.
 	/// </summary>

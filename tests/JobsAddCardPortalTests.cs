@@ -2,11 +2,11 @@ using System;
 using System.IO;
 using Xunit;
 
-/// <summary>Issue 23 job 5, the add-card-number portal: a start in a context of its own, its saves in a folder of its own.</summary>
+/// <summary>The add-card-number portal: a start in a context of its own, its saves in a folder of its own.</summary>
 public class JobsAddCardPortalTests
 {
 	/// <summary>
-	/// Job 5: online, the server's ad layer (1, the portal's unlock layer) makes the first login's hall pop the portal
+	/// Online, the server's ad layer (1, the portal's unlock layer) makes the first login's hall pop the portal
 	/// (after the notices and the monthly sign-in); its confirm opens it and goes to the level screen, whose activity
 	/// list shows the portal's ten cards and its time; on a second start, online, the level screen still shows them.
 	/// </summary>

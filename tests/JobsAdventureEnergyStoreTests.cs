@@ -5,7 +5,7 @@ using Xunit;
 using Xunit.Abstractions;
 
 /// <summary>
-/// The adventure's energy store (issue 18, job 5, activity 411): run from the start as a player runs it (a fresh save
+/// The adventure's energy store (activity 411): run from the start as a player runs it (a fresh save
 /// folder, the start fed the player's commands from the login screen, in a context of its own), the server's answers
 /// read from bytes through the game's own reading and run (BoardGamesRun).
 /// </summary>

@@ -4,7 +4,7 @@ using Xunit;
 using Xunit.Abstractions;
 
 /// <summary>
-/// The adventure's hall entry (issue 18, job 5, activity 411): run from the start as a player runs it (a fresh save
+/// The adventure's hall entry (activity 411): run from the start as a player runs it (a fresh save
 /// folder, the start fed the player's commands from the login screen, in a context of its own), the server's answer
 /// read from bytes through the game's own reading and run (BoardGamesRun).
 /// </summary>
@@ -42,8 +42,8 @@ public class JobsAdventureEntryTests
 	/// <summary>
 	/// Online, after the server's adventure data, the entry's tap enters the adventure (its room, rows of
 	/// AdventureMain 794): the hall shows the adventure's bar, its energy and stage; its energy button opens the energy
-	/// store, whose play button opens the level's entry (enterMainLevel); its grand button opens the grand prize (issue
-	/// 23, job 4, HGrandPrizeUI: the grand reward's coins, the stage's box showing the stage's reward), with no error.
+	/// store, whose play button opens the level's entry (enterMainLevel); its grand button opens the grand prize
+	/// (HGrandPrizeUI: the grand reward's coins, the stage's box showing the stage's reward), with no error.
 	/// </summary>
 	[Fact]
 	public void OnlineTheEntryEntersTheAdventure()

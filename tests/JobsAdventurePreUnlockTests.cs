@@ -3,7 +3,7 @@ using System.IO;
 using ShineEngine;
 using Xunit;
 
-/// <summary>Issue 18, job 5's adventure pre-unlock: each start in a context of its own, its saves in a folder of its own.</summary>
+/// <summary>The adventure pre-unlock: each start in a context of its own, its saves in a folder of its own.</summary>
 public class JobsAdventurePreUnlockTests
 {
 	/// <summary>

@@ -3,7 +3,7 @@ using System.IO;
 using Xunit;
 
 /// <summary>
-/// Issue 23, job 4's advertising task (function 249), run from the start as a player runs it; the server's ad tasks
+/// The advertising task (function 249), run from the start as a player runs it; the server's ad tasks
 /// read from bytes through the game's own reading and run (JobsCollectEventsOnlineRun's "online" and "answer" lines).
 /// </summary>
 public class JobsAdvertisingTaskTests
@@ -18,7 +18,7 @@ public class JobsAdvertisingTaskTests
 	const string adTasks="answer 15375 b:0 b:0 b:0 b:0 b:1 n:2 b:1 O:AdTaskData;id=1;rewardId=1;rewardNum=100 b:1 O:AdTaskData;id=2;rewardId=1;rewardNum=200\n";
 
 	/// <summary>
-	/// Job 4, the advertising task (function 249, open from level 1): offline the game asks for the ad tasks and the
+	/// The advertising task (function 249, open from level 1): offline the game asks for the ad tasks and the
 	/// hall's right bar has no entry for it; with the server's ad tasks at login its entry shows, ready to claim, and
 	/// opens the advertising task. Its watch finds no ad (the tip says so) and its buy-all (product 2301) ends unpaid at
 	/// the store; nothing is granted.

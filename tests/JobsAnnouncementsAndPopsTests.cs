@@ -3,7 +3,7 @@ using System.IO;
 using System.Reflection;
 using Xunit;
 
-/// <summary>Issue 20 job 4, the daily things: the server's announcements and the pops on coming back from a level, each in a start of its own and a fresh save folder.</summary>
+/// <summary>The daily things: the server's announcements and the pops on coming back from a level, each in a start of its own and a fresh save folder.</summary>
 public class JobsAnnouncementsAndPopsTests
 {
 	/// <summary>JobsMailCommunityRun.script in a fresh context and a fresh save folder: what the start printed, the errors logged.</summary>

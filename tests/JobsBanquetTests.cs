@@ -2,11 +2,11 @@ using System;
 using System.IO;
 using Xunit;
 
-/// <summary>Issue 18 job 5, the banquet: each start in a context of its own, its saves in a folder of its own.</summary>
+/// <summary>The banquet: each start in a context of its own, its saves in a folder of its own.</summary>
 public class JobsBanquetTests
 {
 	/// <summary>
-	/// Job 5: the banquet's hall entry (activity 476, its function 677) online enters the dinner party room, whose data
+	/// The banquet's hall entry (activity 476, its function 677) online enters the dinner party room, whose data
 	/// activity 71303 made under 677, and the banquet screen shows its 10 tokens; its first task, done for one token,
 	/// leaves 9 and the next task, still 9 after a second start.
 	/// </summary>

@@ -4,7 +4,7 @@ using System.IO;
 using Xunit;
 
 /// <summary>
-/// The mini games whose boards come from their prefab's children (issue 44), each run from the start as a player runs
+/// The mini games whose boards come from their prefab's children, each run from the start as a player runs
 /// it (a fresh save folder, the start fed the player's commands from the login screen, in a context of its own): the
 /// hall's entry opens the game's join pages (their level stops from the prefab's view), the player online as when the
 /// server is reached, the server's answers read from bytes through the game's own reading and run.

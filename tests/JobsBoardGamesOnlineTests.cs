@@ -3,7 +3,7 @@ using System.IO;
 using Xunit;
 
 /// <summary>
-/// The board and puzzle mini games (issue 22), the parts that need the server: each run from the start as a player
+/// The board and puzzle mini games, the parts that need the server: each run from the start as a player
 /// runs it (a fresh save folder, the start fed the player's commands from the login screen, in a context of its own),
 /// the player online as when the server is reached, and the server's answers read from bytes through the game's own
 /// reading and run (BoardGamesRun.commands).

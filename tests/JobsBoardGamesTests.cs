@@ -9,7 +9,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The board and puzzle mini games (issue 22), each run from the start as a player runs it: a fresh save folder, the
+/// The board and puzzle mini games, each run from the start as a player runs it: a fresh save folder, the
 /// start fed the player's commands from the login screen, in a context of its own (fresh static state, as a new
 /// process). Where a game needs the server, its answer is read from bytes through the game's own reading and run, as
 /// the server object runs what it receives, with the player online.
@@ -219,7 +219,7 @@ public class JobsBoardGamesTests
 	}
 
 	/// <summary>
-	/// Issue 19 job 6, the item exchange: with the server, the new monopoly board's exchange opens its shop listing its
+	/// The item exchange: with the server, the new monopoly board's exchange opens its shop listing its
 	/// goods at their score price; with the score its buy is sent, the server's answer shows what it gives, and the shop
 	/// then shows it bought (its buy button gone). The only error logged is the blank start square's missing spine animation (no art here).
 	/// </summary>

@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using Xunit;
 
-/// <summary>Issue 19, job 2's offers not yet reached: each start in a context of its own, its saves in a folder of its own.</summary>
+/// <summary>The offers not yet reached: each start in a context of its own, its saves in a folder of its own.</summary>
 public class JobsBundleGrowthFundTests
 {
 	/// <summary>The runner's commands (BoardGamesRun's unless named) from the start with a fresh save folder (JobsBoardGamesTests.start).</summary>

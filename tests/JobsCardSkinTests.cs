@@ -2,11 +2,11 @@ using System;
 using System.IO;
 using Xunit;
 
-/// <summary>Issue 18 job 3, the card skin bought with coins: each start in a context of its own, its saves in a folder of its own.</summary>
+/// <summary>The card skin bought with coins: each start in a context of its own, its saves in a folder of its own.</summary>
 public class JobsCardSkinTests
 {
 	/// <summary>
-	/// Job 3: in the skin screen the locked card front Card_3 costs 100 coins: online its buy asks the server
+	/// In the skin screen the locked card front Card_3 costs 100 coins: online its buy asks the server
 	/// (UnLockRoleSkinRequest); the server's unlock (UnLockRoleSkinResponse) and selection (SelectRoleSkinResponse),
 	/// read from bytes, show the won card and make it worn.
 	/// </summary>

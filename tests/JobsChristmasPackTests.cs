@@ -3,7 +3,7 @@ using System.IO;
 using Xunit;
 
 /// <summary>
-/// Issue 22 job 10, the Christmas gift pack (activity 9, CURSED_TREE_GIFT_PACK, its pack function 909): run from the
+/// The Christmas gift pack (activity 9, CURSED_TREE_GIFT_PACK, its pack function 909): run from the
 /// start as a player runs it, in a context of its own, with the server's answers read from bytes through the game's
 /// own reading and run (JobsShopRun.commands).
 /// </summary>

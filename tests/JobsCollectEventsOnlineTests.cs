@@ -6,7 +6,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Issue 23's parts that need the server, run from the start as a player runs them (a fresh save folder, the start
+/// The collection events' parts that need the server, run from the start as a player runs them (a fresh save folder, the start
 /// fed the player's commands, in a context of its own); the server's data and answers read from bytes through the
 /// game's own reading and run.
 /// </summary>

@@ -6,7 +6,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs of issue 23, the collection events and activity screens, run from the start as a player runs them: a fresh
+/// Jobs of the collection events and activity screens, run from the start as a player runs them: a fresh
 /// save folder, the start fed the player's commands; each event opens from its hall entry, which its shipped activity
 /// rows turn on. Each run has a context of its own (fresh static state, as a new process).
 /// </summary>
@@ -47,7 +47,7 @@ public class JobsCollectEventsTests
 	}
 
 	/// <summary>
-	/// Job 1, the box collect (activity 544): its hall entry ends offline at the offline alert. In level 1 the streak bar
+	/// The box collect (activity 544): its hall entry ends offline at the offline alert. In level 1 the streak bar
 	/// shows and the win drops the streak box. Connected, the entry opens the event with the boxes the server lists; a box's
 	/// countdown is asked for; "see more" shows the collection and the world progress, the incentive's buy is asked for and
 	/// with the server's answer counts down.
@@ -73,7 +73,7 @@ public class JobsCollectEventsTests
 	}
 
 	/// <summary>
-	/// Job 1, a new box: with the four slots full, the streak box of level 1 does not fit; the next start's hall pops the new
+	/// A new box: with the four slots full, the streak box of level 1 does not fit; the next start's hall pops the new
 	/// box, whose open (paid in coins) is asked for, and the server's answer and the items it adds show the rewards.
 	/// </summary>
 	[Fact]
@@ -97,7 +97,7 @@ public class JobsCollectEventsTests
 	}
 
 	/// <summary>
-	/// Job 2, the life chip album (activity 488): offline its hall entry's window closes at once. Connected, the album
+	/// The life chip album (activity 488): offline its hall entry's window closes at once. Connected, the album
 	/// opens with the grand prize shown on the first open (the reward in coins, the cards collected of all), its
 	/// topic laid out by its chip position table (one topic: one chip on the top row), its progress, its help pages and
 	/// its level button. The topic's chip opens its cards, one on each page. Level 1 won from the album's level button,
@@ -137,7 +137,7 @@ public class JobsCollectEventsTests
 	}
 
 	/// <summary>
-	/// Job 3, the item collection event (activity 26, function 68): its hall entry opens it, with its help on the first
+	/// The item collection event (activity 26, function 68): its hall entry opens it, with its help on the first
 	/// open; an exchange without points only tells so. Its play button leads to level 1, where a card carries the
 	/// event's point, collected as the card is cleared (the bag's tips count it); back in the hall the event shows the
 	/// point, still there after a second start. Offline the exchange does nothing; connected it takes the point, gives
@@ -175,7 +175,7 @@ public class JobsCollectEventsTests
 	}
 
 	/// <summary>
-	/// Job 4, the activity box (activity 531, function 921): offline the hall has no entry for it, as the code joins it
+	/// The activity box (activity 531, function 921): offline the hall has no entry for it, as the code joins it
 	/// only with the server's box data. Connected, with the box data the server sends at login, its entry shows and
 	/// opens it: its keys, its three boxes and their prices; with a key for the first box
 	/// it asks to open it.
@@ -202,7 +202,7 @@ public class JobsCollectEventsTests
 	}
 
 	/// <summary>
-	/// Job 5, the activity's gift show: connected, with the server's pack of the gift pack group (activity 14) on sale,
+	/// The activity's gift show: connected, with the server's pack of the gift pack group (activity 14) on sale,
 	/// the activity box shows its gift button; the button opens the gift show with the pack's price and reward; its buy
 	/// is asked for and, answered, ends unpaid.
 	/// </summary>
@@ -228,7 +228,7 @@ public class JobsCollectEventsTests
 		+"i:2 i:6412 { i:2 b:0 l:4102444800000 } i:3 i:6412 { i:3 b:0 l:4102444800000 } l:1600000000000 }\n";
 
 	/// <summary>
-	/// Job 4, the grid task (activity 944, function 944): offline its hall entry's window closes at once. Connected,
+	/// The grid task (activity 944, function 944): offline its hall entry's window closes at once. Connected,
 	/// with the day's data the server sends at login, its hall entry opens it: its title, the score
 	/// the server counts and the score reward's mark.
 	/// </summary>
@@ -253,7 +253,7 @@ public class JobsCollectEventsTests
 	}
 
 	/// <summary>
-	/// Job 4, the grand reward show of stages (jewel merge, activity 496, function 726): offline the hall entry's window
+	/// The grand reward show of stages (jewel merge, activity 496, function 726): offline the hall entry's window
 	/// closes at once. Connected, its first open shows the grand prize: the reward in coins for the player's level; closed,
 	/// the jewel merge's grand button shows it again.
 	/// </summary>
@@ -272,7 +272,7 @@ public class JobsCollectEventsTests
 	}
 
 	/// <summary>
-	/// Job 5, an activity's notice (activity 9001, announced now, starting later): the hall shows its entry as coming
+	/// An activity's notice (activity 9001, announced now, starting later): the hall shows its entry as coming
 	/// soon; the entry opens the notice with its title, text and picture and the time to its start; the notice closes.
 	/// </summary>
 	[Fact]

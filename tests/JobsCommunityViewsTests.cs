@@ -4,7 +4,7 @@ using System.Reflection;
 using Xunit;
 
 /// <summary>
-/// Issue 20 job 2, the community's remaining views: the gifts from the chat tab, the chat help and the community's
+/// The community's remaining views: the gifts from the chat tab, the chat help and the community's
 /// info, run from the start fed the commands and the server's answers (JobsMailCommunityRun's and
 /// JobsShopRun's "!resp", read from bytes through the game's own reading).
 /// </summary>
@@ -30,7 +30,7 @@ public class JobsCommunityViewsTests
 	const string member="wait 10\nclick bottom_Button\nwait 60\n!inCommunity\nwait 190\n!online\n!communityButton\nwait 30\nclick closebtn\n!community\nwait 10\n";
 
 	/// <summary>
-	/// Job 2, the gifts: a member online, with the server's pack list of the community's function (698, sent as
+	/// The gifts: a member online, with the server's pack list of the community's function (698, sent as
 	/// FuncRefreshOperationsActivity1IDs), taps the chat tab's reward button: the community's gift shows; its buy, once
 	/// the server checks it, ends unpaid at the store, shown at alert2.
 	/// </summary>
@@ -46,7 +46,7 @@ public class JobsCommunityViewsTests
 	}
 
 	/// <summary>
-	/// Job 2, the info: a member opens the community's info from the info tab and quits there (confirmed at alert2):
+	/// The info: a member opens the community's info from the info tab and quits there (confirmed at alert2):
 	/// both community screens close; the server's exit (RefreshExitCommunity) leaves the player in no community, so
 	/// the hall's community button gives the join and create screen again.
 	/// </summary>

@@ -4,7 +4,7 @@ using System.Text.RegularExpressions;
 using Xunit;
 
 /// <summary>
-/// Issue 21, jobs 4 and 7's last screens, run from the start as a player runs them (JobsBoardGamesTests.start with
+/// The last screens of the competitions and the excavate, run from the start as a player runs them (JobsBoardGamesTests.start with
 /// NewCompetitionRun's or CompetitionExcavateRun's lines): the star competitions' windows, the excavate maze's rank and the excavate reward's
 /// dollar prize. The server's answers are read from bytes through the game's own reading and run (BoardGamesRun's
 /// "answer").

@@ -4,7 +4,7 @@ using System.Reflection;
 using Xunit;
 
 /// <summary>
-/// Issue 17 job 4, the continuous challenge's own actions: from the start (start/Start.cs) fed the player's commands
+/// The continuous challenge's own actions: from the start (start/Start.cs) fed the player's commands
 /// in a fresh save folder, each start in a context of its own (as a new process); the server's answer read from bytes
 /// and run by JobsShopRun.
 /// </summary>

@@ -4,7 +4,7 @@ using System.Reflection;
 using Xunit;
 
 /// <summary>
-/// Issue 17 job 4, the continuous challenge: from the start (start/Start.cs) fed the player's commands in a fresh save
+/// The continuous challenge: from the start (start/Start.cs) fed the player's commands in a fresh save
 /// folder, each start in a context of its own (HallLevelsRun, as a new process).
 /// </summary>
 public class JobsContinuousChallengeTests

@@ -2,11 +2,11 @@ using System;
 using System.IO;
 using Xunit;
 
-/// <summary>Issue 18 job 2, decorate: a start in a context of its own, its saves in a folder of its own.</summary>
+/// <summary>Decorate: a start in a context of its own, its saves in a folder of its own.</summary>
 public class JobsDecorateTests
 {
 	/// <summary>
-	/// Job 2: level 1 won opens decorate (function 606); the area's tip in the hall unlocks the first area, the hall's
+	/// Level 1 won opens decorate (function 606); the area's tip in the hall unlocks the first area, the hall's
 	/// decorate button opens the decorate screen and its shop; online, the set's row buys the set (decorateBuy) for
 	/// its gold, its reward (decorateReward) and its item's npc (decorateNpc) show, and the item is put in place from
 	/// the shop (decoratePut): the decorate screen shows its beauty, also after a second start.

@@ -3,7 +3,7 @@ using System.IO;
 using Xunit;
 
 /// <summary>
-/// Issue 44 job e, the dinner party's merge (activity 514, function 790, its screen UI 451): run from the start as a
+/// The dinner party's merge (activity 514, function 790, its screen UI 451): run from the start as a
 /// player runs it (JobsBoardGamesTests.start with DinnerPartyMergeRun's lines), the server's answers read from bytes
 /// through the game's own reading and run (BoardGamesRun's "answer").
 /// </summary>

@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using Xunit;
 
-/// <summary>Issue 18 job 5, the DLC's new area and the limited-time town's stars: each start in a context of its own, its saves in a folder of its own.</summary>
+/// <summary>The DLC's new area and the limited-time town's stars: each start in a context of its own, its saves in a folder of its own.</summary>
 public class JobsDlcLteTests
 {
 	static string folder()
@@ -11,7 +11,7 @@ public class JobsDlcLteTests
 	}
 
 	/// <summary>
-	/// Job 5: online, the limited-time town entered with its currency (30) left over asks the server to turn it into
+	/// Online, the limited-time town entered with its currency (30) left over asks the server to turn it into
 	/// stars; the server's answer shows the exchange (lteToStar), its ok closes it. The DLC's check point bought with a
 	/// clover online: the server's unlock answer shows the new area (dlcNewarea); closed, it plays the room's unlock
 	/// effect, and the DLC button then enters the DLC: its heart offers a ticket (dlcBuyTicket) whose buy ends unpaid,

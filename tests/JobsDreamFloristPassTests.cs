@@ -3,7 +3,7 @@ using System.IO;
 using Xunit;
 
 /// <summary>
-/// Issue 22 job 8, the dream florist's pass (activity and function 4760, its screen UI 476) and the florist's score
+/// The dream florist's pass (activity and function 4760, its screen UI 476) and the florist's score
 /// reward: run from the start as a player runs it, in a context of its own, with the server's answers read from bytes
 /// through the game's own reading and run (BoardGamesRun.commands).
 /// </summary>

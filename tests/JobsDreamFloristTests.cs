@@ -3,7 +3,7 @@ using System.IO;
 using Xunit;
 
 /// <summary>
-/// Issue 22 job 8, the dream florist (activity and function 4480, its screen UI 448): run from the start as a player
+/// The dream florist (activity and function 4480, its screen UI 448): run from the start as a player
 /// runs it, in a context of its own, with the server's answers read from bytes through the game's own reading and run
 /// (BoardGamesRun.commands).
 /// </summary>

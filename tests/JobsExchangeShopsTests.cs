@@ -4,7 +4,7 @@ using System.Text.RegularExpressions;
 using Xunit;
 
 /// <summary>
-/// Issue 19 job 6, the exchange shops, run from the start as a player runs them: a fresh save folder, the start fed the
+/// The exchange shops, run from the start as a player runs them: a fresh save folder, the start fed the
 /// player's commands, in a context of its own; the server's answers read from bytes through the game's own reading.
 /// </summary>
 public class JobsExchangeShopsTests

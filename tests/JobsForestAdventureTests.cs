@@ -3,7 +3,7 @@ using System.IO;
 using ShineEngine;
 using Xunit;
 
-/// <summary>Issue 18, job 5's forest adventure (activity 540, function 953): each start in a context of its own, its saves in a folder of its own.</summary>
+/// <summary>The forest adventure (activity 540, function 953): each start in a context of its own, its saves in a folder of its own.</summary>
 public class JobsForestAdventureTests
 {
 	/// <summary>

@@ -2,11 +2,11 @@ using System;
 using System.IO;
 using Xunit;
 
-/// <summary>Issue 18 job 1, the function buildings: each start in a context of its own, its saves in a folder of its own.</summary>
+/// <summary>The function buildings: each start in a context of its own, its saves in a folder of its own.</summary>
 public class JobsFunctionBuildingsTests
 {
 	/// <summary>
-	/// Job 1: the limited-time town's building level-up button opens the function buildings (room 400's group 3, its
+	/// The limited-time town's building level-up button opens the function buildings (room 400's group 3, its
 	/// level 1); their details button opens the building's guide (FunctionBuildingGuide 3, its three levels), which
 	/// closes back to them.
 	/// </summary>

@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using Xunit;
 
-/// <summary>Issue 17, the hall and the main levels: screens reached only with the server's activity data, each start in a context of its own.</summary>
+/// <summary>The hall and the main levels: screens reached only with the server's activity data, each start in a context of its own.</summary>
 public class JobsHallActivityDataTests
 {
 	/// <summary>

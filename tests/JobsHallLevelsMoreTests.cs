@@ -4,7 +4,7 @@ using System.Reflection;
 using Xunit;
 
 /// <summary>
-/// Issue 17, the parts of the hall and main levels' jobs run later: each from the start (start/Start.cs) fed the
+/// The parts of the hall and main levels' jobs run later: each from the start (start/Start.cs) fed the
 /// player's commands in a fresh save folder, each start in a context of its own (HallLevelsRun, as a new process).
 /// </summary>
 public class JobsHallLevelsMoreTests
@@ -38,7 +38,7 @@ public class JobsHallLevelsMoreTests
 	}
 
 	/// <summary>
-	/// Job 2: level 2's stock drawn with no move left, the offer of five more cards costs 100 coins; paid with coins
+	/// Level 2's stock drawn with no move left, the offer of five more cards costs 100 coins; paid with coins
 	/// the five cards come into the stock and the level goes on (one of them drawn; the end button shows again once all
 	/// are drawn); the coins paid are gone from the column, also after a second start.
 	/// </summary>
@@ -80,7 +80,7 @@ public class JobsHallLevelsMoreTests
 	}
 
 	/// <summary>
-	/// Job 2, more cards with money: with the level gift pack the server offers (its pack list), the stock drawn with
+	/// More cards with money: with the level gift pack the server offers (its pack list), the stock drawn with
 	/// no move left shows the pack's offer beside the coins' one; it opens the pack's details, whose buy, once the
 	/// server checks it, ends unpaid at the store; nothing is granted and the level goes on.
 	/// </summary>
@@ -101,7 +101,7 @@ public class JobsHallLevelsMoreTests
 	}
 
 	/// <summary>
-	/// Job 1, a prop used in the level: in level 2 (500 coins) a tap on the wild card buys one for 100 coins and
+	/// A prop used in the level: in level 2 (500 coins) a tap on the wild card buys one for 100 coins and
 	/// plays it: the hand gets a sixth card (the wild one), the purchase shows, and the column shows 400 coins.
 	/// </summary>
 	[Fact]
@@ -119,7 +119,7 @@ public class JobsHallLevelsMoreTests
 		Assert.DoesNotContain("[Exception]",output);
 	}
 	/// <summary>
-	/// Job 4, the nightmare level: function 663 is open from level 1; its script row picks nightmare 1 when a main
+	/// The nightmare level: function 663 is open from level 1; its script row picks nightmare 1 when a main
 	/// level is won on a day with a main level lost. Level 2 lost and then won opens it: the hall's Play then opens
 	/// its entry screen instead of the level screen, its play enters the nightmare's card level (1001, use type 15),
 	/// won by taps on the cards; the end screen's receive leads back to the hall and the nightmare is gone (Play no longer
@@ -150,7 +150,7 @@ public class JobsHallLevelsMoreTests
 	}
 
 	/// <summary>
-	/// Job 2, a lost level retried from inside the level: after the fail side, the level screen's play enters level 2
+	/// A lost level retried from inside the level: after the fail side, the level screen's play enters level 2
 	/// again (a new scene GAME while in GAME): the level scene comes back (not stuck at the loading screen), and the
 	/// level is won by taps on its cards, its star added.
 	/// </summary>
@@ -171,7 +171,7 @@ public class JobsHallLevelsMoreTests
 	}
 
 	/// <summary>
-	/// Job 4, the sheep nightmare: level 2 lost twice and then won picks nightmare 2 (level 1002, use type 18); its play
+	/// The sheep nightmare: level 2 lost twice and then won picks nightmare 2 (level 1002, use type 18); its play
 	/// shows the sheep screen over the card level, whose close opens the nightmare end screen; its close gives up
 	/// back to the hall.
 	/// </summary>

@@ -5,7 +5,7 @@ using System.Threading;
 using Xunit;
 
 /// <summary>
-/// Issue 17, the hall and the main levels: each job run from the start (start/Start.cs) fed the player's commands in a
+/// The hall and the main levels: each job run from the start (start/Start.cs) fed the player's commands in a
 /// fresh save folder, each start in a context of its own (fresh static state, as a new process).
 /// </summary>
 public class JobsHallLevelsTests
@@ -40,7 +40,7 @@ public class JobsHallLevelsTests
 	}
 
 	/// <summary>
-	/// Job 1: level 1 won from the hall pays 500 coins and a star (first the three, not next to the king in the hand, and
+	/// Level 1 won from the hall pays 500 coins and a star (first the three, not next to the king in the hand, and
 	/// the stock, which level 1 keeps while a desk card goes onto the hand card, are tapped in vain); level 2 then opens
 	/// from the hall, its stock is drawn, two desk cards in a row complete a streak and win it; both levels' coins and
 	/// stars show in the hall's column and are there after a second start.
@@ -74,7 +74,7 @@ public class JobsHallLevelsTests
 	}
 
 	/// <summary>
-	/// Job 1, the level screen: it opens at the first rate; its bet button, tapped once the screen has been up 600 ms (a
+	/// The level screen: it opens at the first rate; its bet button, tapped once the screen has been up 600 ms (a
 	/// lock in real time, which a tap's search of the hierarchy may outlast), raises the bet (the prompt shows the second
 	/// rate); its help and the pre-level props' help open and close, and its close button goes back to the hall.
 	/// </summary>
@@ -120,7 +120,7 @@ public class JobsHallLevelsTests
 		Assert.DoesNotContain("[Exception]",output);
 	}
 	/// <summary>
-	/// Job 2: level 2 lost: both stock cards drawn with no move left, the player ends the level (the end button), the
+	/// Level 2 lost: both stock cards drawn with no move left, the player ends the level (the end button), the
 	/// fail side of the end screen shows; closed, the level screen offers a retry, closed, the hall: still at level 2,
 	/// the coins of level 1 kept, and so after a second start.
 	/// </summary>
@@ -148,7 +148,7 @@ public class JobsHallLevelsTests
 		Assert.Contains("Node_gold_Button_gold_Text_num text=\"500\"",second);
 	}
 	/// <summary>
-	/// Job 3, the in-level settings: opened from the level's set button, its music and sound switches turn both off
+	/// The in-level settings: opened from the level's set button, its music and sound switches turn both off
 	/// (kept after a second start), its help opens the game help, its end quits the level to the fail side of the end
 	/// screen. A level left by closing the game leaves its card record: the next start finds the level to restore.
 	/// </summary>
@@ -176,7 +176,7 @@ public class JobsHallLevelsTests
 		Assert.Contains("需要卡牌恢复, level2",start(left,toHall));
 	}
 	/// <summary>
-	/// Job 6, the hall's common parts: the column's star opens the star detail (its texts) and a tap closes it; the
+	/// The hall's common parts: the column's star opens the star detail (its texts) and a tap closes it; the
 	/// loading curtain covers the way into a level; once the main line's last level is won, the hall's Play shows the
 	/// tip that the last level is reached.
 	/// </summary>
@@ -199,7 +199,7 @@ public class JobsHallLevelsTests
 		Assert.DoesNotContain("[Exception]",output);
 	}
 	/// <summary>
-	/// Job 5, the new player's guide in level 1: left without a move, the level's guide (CardGuideCase) points at the
+	/// The new player's guide in level 1: left without a move, the level's guide (CardGuideCase) points at the
 	/// card that goes onto the hand card and the tutorial manager shows its dialog; the next tap closes it.
 	/// </summary>
 	[Fact]

@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using Xunit;
 
-/// <summary>Issue 17 job 6, the hall's common parts: their tips and popups, each run from the start in a save folder of its own.</summary>
+/// <summary>The hall's common parts: their tips and popups, each run from the start in a save folder of its own.</summary>
 public class JobsHallTipsTests
 {
 	/// <summary>

@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using Xunit;
 
-/// <summary>Issue 22 job 10, the holiday event: each start in a context of its own, its saves in a folder of its own.</summary>
+/// <summary>The holiday event: each start in a context of its own, its saves in a folder of its own.</summary>
 public class JobsHolidayTests
 {
 	/// <summary>

@@ -3,7 +3,7 @@ using System.IO;
 using ShineEngine;
 using Xunit;
 
-/// <summary>Issue 23 job 2, the life chip's achievement cards: each start in a context of its own, its saves in a folder of its own.</summary>
+/// <summary>The life chip's achievement cards: each start in a context of its own, its saves in a folder of its own.</summary>
 public class JobsLifeChipCardsTests
 {
 	/// <summary>

@@ -2,11 +2,11 @@ using System;
 using System.IO;
 using Xunit;
 
-/// <summary>Issue 23 job 5, the limited-time entry: a start in a context of its own, its saves in a folder of its own.</summary>
+/// <summary>The limited-time entry: a start in a context of its own, its saves in a folder of its own.</summary>
 public class JobsLimitedTimeEntryTests
 {
 	/// <summary>
-	/// Job 5: online, the server's data of the limited-time levels (function 524, day 0: one level passed of the two
+	/// Online, the server's data of the limited-time levels (function 524, day 0: one level passed of the two
 	/// tiers' 1 and 2) makes the first login's hall pop the entry (activity 437, after the notices and the monthly
 	/// sign-in); it shows the tiers' levels, the first tier's reward and the building to win; its join button shows the
 	/// join display and then the start button.

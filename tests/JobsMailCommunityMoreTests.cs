@@ -4,7 +4,7 @@ using System.Reflection;
 using Xunit;
 
 /// <summary>
-/// Issue 20's events sent under one id and heard under another, joined: the community's answers (a community's view,
+/// Events sent under one id and heard under another, joined: the community's answers (a community's view,
 /// a member's data) and a badge saved refresh the screens that show them. The start runs fed the commands and the server's answers read from bytes (JobsMailCommunityRun's, and the
 /// ones here).
 /// </summary>
@@ -28,7 +28,7 @@ public class JobsMailCommunityMoreTests
 	}
 
 	/// <summary>
-	/// Job 2: a member opens another member's player info from the community's info tab; the server's data of that
+	/// A member opens another member's player info from the community's info tab; the server's data of that
 	/// player (sent as CommunityOtherData, heard as ViewPlayerReFresh) fills it.
 	/// </summary>
 	[Fact]
@@ -46,7 +46,7 @@ public class JobsMailCommunityMoreTests
 	}
 
 	/// <summary>
-	/// Job 2: the server's view of a community (sent as CommunityQueryDetail, heard as JoinCommunityInfoVCTV_COM) fills
+	/// The server's view of a community (sent as CommunityQueryDetail, heard as JoinCommunityInfoVCTV_COM) fills
 	/// the join screen; a badge saved in the badges screen (sent as BadgeChange) shows on the create tab.
 	/// </summary>
 	[Fact]
@@ -65,7 +65,7 @@ public class JobsMailCommunityMoreTests
 	}
 
 	/// <summary>
-	/// Job 4: online, the clover lucky spin's spin; the server's result (sent as GainMinigameReward, heard as
+	/// Online, the clover lucky spin's spin; the server's result (sent as GainMinigameReward, heard as
 	/// SPIN_RESULT) turns the wheel to the prize won, and its reward shows.
 	/// </summary>
 	[Fact]

@@ -7,7 +7,7 @@ using Xunit;
 using TriPeaks.UI;
 
 /// <summary>
-/// Issue 20's jobs (mail, community, ranks, daily things, settings and account) run from the start, fed the player's
+/// The jobs (mail, community, ranks, daily things, settings and account) run from the start, fed the player's
 /// commands; where a job needs the server's answer, the answer is read from bytes through the game's own reading and
 /// executed on the player, then the screen is looked at. Each start runs in a context of its own (fresh static state,
 /// as a new process).
@@ -37,7 +37,7 @@ public class JobsMailCommunityTests
 	}
 
 	/// <summary>
-	/// Job 5, the login screen's set buttons: the music switch shows its close icon and keeps it on the next start; save
+	/// The login screen's set buttons: the music switch shows its close icon and keeps it on the next start; save
 	/// progress opens the sign-in screen whose Facebook and Google sign-ins fail (the Google failure's alert shown); the
 	/// contact-us mail is typed and sent, and kept in the history of sent mails.
 	/// </summary>
@@ -64,7 +64,7 @@ public class JobsMailCommunityTests
 	const string toHall="wait 10\nclick bottom_Button\nwait 150\n";
 
 	/// <summary>
-	/// Job 1: a new player's hall shows no mail button; a mail the server sends with the player's data shows it, the mail
+	/// A new player's hall shows no mail button; a mail the server sends with the player's data shows it, the mail
 	/// screen lists the mail with its title, text and coin reward; Receive offline does nothing (checkOnline asks silently),
 	/// and the server's answer to take all the mails leaves none to claim, so the button goes.
 	/// </summary>
@@ -89,7 +89,7 @@ public class JobsMailCommunityTests
 	}
 
 	/// <summary>
-	/// Jobs 1 and 5: the server's info code 12 (a new app must be had) opens the new-app tips; its GM button opens the
+	/// The server's info code 12 (a new app must be had) opens the new-app tips; its GM button opens the
 	/// contact mail from the game, the mail is sent, and the history of sent mails shows it.
 	/// </summary>
 	[Fact]
@@ -105,7 +105,7 @@ public class JobsMailCommunityTests
 	}
 
 	/// <summary>
-	/// Job 4, the daily things: the hall's clover button opens the clover lucky spin, whose spin offline shows the
+	/// The daily things: the hall's clover button opens the clover lucky spin, whose spin offline shows the
 	/// net-break screen; with the day started offline at login, the day's first login pops (after the shipped activities'
 	/// hall entries have played) the notices' permission screen and then the monthly sign-in, which signs in at once; the server's sign-in answer keeps the day signed, and the
 	/// notices are asked once (neither pops on the next hall entry).
@@ -131,7 +131,7 @@ public class JobsMailCommunityTests
 	}
 
 	/// <summary>
-	/// Job 4: a returning player's data from the server (a return reward waiting, past the tutorial's first steps) pops
+	/// A returning player's data from the server (a return reward waiting, past the tutorial's first steps) pops
 	/// the welcome-back letter after the day's other pop-ups, showing the reward.
 	/// </summary>
 	[Fact]
@@ -146,7 +146,7 @@ public class JobsMailCommunityTests
 	}
 
 	/// <summary>
-	/// Job 2, the community: offline the hall's community button shows the net-break screen; online a player in no
+	/// The community: offline the hall's community button shows the net-break screen; online a player in no
 	/// community gets the join and create screen, the server's list of communities shows there, a community of the list
 	/// opens its join screen, and the create tab's badge is designed in the badges screen and saved.
 	/// </summary>
@@ -169,7 +169,7 @@ public class JobsMailCommunityTests
 	}
 
 	/// <summary>
-	/// Job 2: a member of a community (the player's data from the server) opens the community screen from the hall's
+	/// A member of a community (the player's data from the server) opens the community screen from the hall's
 	/// button online, and the help a member sent since shows at once; with the server's community the info tab lists
 	/// the members, the community's info screen and another member's player info open from there.
 	/// </summary>
@@ -190,7 +190,7 @@ public class JobsMailCommunityTests
 	}
 
 	/// <summary>
-	/// Job 2, the visit: online, a member taps Ann's visit button in the info tab; the server's answer (sent as
+	/// The visit: online, a member taps Ann's visit button in the info tab; the server's answer (sent as
 	/// VisitCommunityHome, heard as ReVisitCommunityHome) opens Ann's home with her name and likes; a like adds one, and
 	/// the close goes back to the community (the like sent as it closes).
 	/// </summary>

@@ -4,7 +4,7 @@ using System.Reflection;
 using Xunit;
 
 /// <summary>
-/// Issue 20's mail, part qc: a mail's reward claimed online, its coins shown in the hall. The start runs fed the commands
+/// The mail: a mail's reward claimed online, its coins shown in the hall. The start runs fed the commands
 /// and the server's answers read from bytes (JobsMailCommunityMoreRun's and JobsMailCommunityRun's).
 /// </summary>
 public class JobsMailRewardTests
@@ -27,7 +27,7 @@ public class JobsMailRewardTests
 	}
 
 	/// <summary>
-	/// Job 1: the server's mail of 100 coins, claimed online from the mail screen, grants the coins (the hall's coin count
+	/// The server's mail of 100 coins, claimed online from the mail screen, grants the coins (the hall's coin count
 	/// shows them) and shows the reward; the mail then offers delete instead of
 	/// receive, and deleted leaves the list.
 	/// </summary>

@@ -3,7 +3,7 @@ using System.IO;
 using Xunit;
 
 /// <summary>
-/// The mini-game frame the card mini games share (issue 21 job 2), run from the start as a player runs it: a fresh
+/// The mini-game frame the card mini games share, run from the start as a player runs it: a fresh
 /// save folder, the start fed the player's commands from the login screen, in a context of its own (JobsMiniGamesOnlineRun).
 /// </summary>
 public class JobsMiniGameFrameTests

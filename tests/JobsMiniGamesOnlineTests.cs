@@ -7,7 +7,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The card mini games and competitions (issue 21), the parts that need the server: each run from the start as a
+/// The card mini games and competitions, the parts that need the server: each run from the start as a
 /// player runs it (a fresh save folder, the start fed the player's commands from the login screen, in a context of
 /// its own), the player online as when the server is reached, and the server's answers read from bytes through the
 /// game's own reading and run.

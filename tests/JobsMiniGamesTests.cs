@@ -7,7 +7,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The card mini games and competitions (issue 21), each run from the start as a player runs it: a fresh save
+/// The card mini games and competitions, each run from the start as a player runs it: a fresh save
 /// folder, the start fed the player's commands from the login screen, in a context of its own (fresh static state,
 /// as a new process).
 /// </summary>

@@ -3,7 +3,7 @@ using System.IO;
 using Xunit;
 
 /// <summary>
-/// The monopoly (issue 22 job 6) played from its hall entry with the server's answers: the automatic roll, its
+/// The monopoly played from its hall entry with the server's answers: the automatic roll, its
 /// rewards shown, and the rank from the board.
 /// </summary>
 public class JobsMonopolyPlayTests

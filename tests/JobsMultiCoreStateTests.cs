@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using Xunit;
 
-/// <summary>The multi-core game (match three, issue 22) in the game state machine's card game state (GameState.InGame, 2).</summary>
+/// <summary>The multi-core game (match three) in the game state machine's card game state (GameState.InGame, 2).</summary>
 public class JobsMultiCoreStateTests
 {
 	/// <summary>

@@ -3,11 +3,11 @@ using System.IO;
 using ShineEngine;
 using Xunit;
 
-/// <summary>Issue 20 job 5, the new app: a start in a context of its own, its saves in a folder of its own.</summary>
+/// <summary>The new app: a start in a context of its own, its saves in a folder of its own.</summary>
 public class JobsNewAppTests
 {
 	/// <summary>
-	/// Job 5: offline (no version answer) a fresh player's hall has no such pop. When the server's version answer names
+	/// Offline (no version answer) a fresh player's hall has no such pop. When the server's version answer names
 	/// a least app version above the app's (0 here), the login's update check (WinPop type 8) opens the new app tips;
 	/// as the least and the current version differ, the login's pop (WinPop type 28) then opens the new app screen:
 	/// its download button asks the store, its background closes it, and the tips' store button opens the answer's URL.

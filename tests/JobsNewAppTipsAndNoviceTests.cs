@@ -3,7 +3,7 @@ using System.IO;
 using System.Reflection;
 using Xunit;
 
-/// <summary>Issue 20 job 5, the settings and account screens: the new-app tips the server's info code opens, in a start of its own and a fresh save folder.</summary>
+/// <summary>The settings and account screens: the new-app tips the server's info code opens, in a start of its own and a fresh save folder.</summary>
 public class JobsNewAppTipsAndNoviceTests
 {
 	/// <summary>JobsMailCommunityRun.script in a fresh context and a fresh save folder: what the start printed, the errors logged.</summary>
@@ -43,7 +43,7 @@ public class JobsNewAppTipsAndNoviceTests
 	}
 
 	/// <summary>
-	/// Job 4's novice dialog: the excavate maze's first open shows its opening dialog (the novice screen), whose tap
+	/// The novice dialog: the excavate maze's first open shows its opening dialog (the novice screen), whose tap
 	/// closes it and leaves the maze; the next open shows it no more. No error on the way.
 	/// </summary>
 	[Fact]

@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The new level competition (issue 21, job 4): run from the start as a player runs it (JobsBoardGamesTests.start with
+/// The new level competition: run from the start as a player runs it (JobsBoardGamesTests.start with
 /// NewCompetitionRun's lines), the player online as when the server is reached, and the server's join answer (15379: the
 /// function, the join time, level 1, turn 1, the player the one member, ad layer 0) read from bytes through the game's
 /// own reading and run (BoardGamesRun's "answer").

@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using Xunit;
 
-/// <summary>Issue 18, job 5's new town: each start in a context of its own, its saves in a folder of its own.</summary>
+/// <summary>The new town: each start in a context of its own, its saves in a folder of its own.</summary>
 public class JobsNewTownTests
 {
 	/// <summary>

@@ -2,11 +2,11 @@ using System;
 using System.IO;
 using Xunit;
 
-/// <summary>Issue 19 job 2, the gift pack group's remaining page: the start in a context of its own, its saves in a folder of its own.</summary>
+/// <summary>The gift pack group's remaining page: the start in a context of its own, its saves in a folder of its own.</summary>
 public class JobsOffersMoreTests
 {
 	/// <summary>
-	/// Job 2, the gift bag (LOLGiftPackageUI's page of function 2, UI row 47 by its activity 2): with the server's pack
+	/// The gift bag (LOLGiftPackageUI's page of function 2, UI row 47 by its activity 2): with the server's pack
 	/// list at login the hall's gift pack entry opens the group on the bag's page, whose price shows, and its buy, once
 	/// the server checks it, ends unpaid at the store.
 	/// </summary>

@@ -4,7 +4,7 @@ using System.Reflection;
 using Xunit;
 
 /// <summary>
-/// The old level competition (issue 21, job 4; activity 63001, its window emigratedCompetition): run from the start
+/// The old level competition (activity 63001, its window emigratedCompetition): run from the start
 /// as a player runs it (JobsShopRun in a context of its own), online as when the server is reached, the server's join
 /// answer read from bytes through the game's own reading and run.
 /// </summary>

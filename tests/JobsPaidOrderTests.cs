@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using Xunit;
 
-/// <summary>Issue 19, job 1's paid order: the start in a context of its own, its saves in a folder of its own.</summary>
+/// <summary>The paid order: the start in a context of its own, its saves in a folder of its own.</summary>
 public class JobsPaidOrderTests
 {
 	/// <summary>JobsShopRun's commands in a fresh context with a fresh save folder: what the start printed, the errors logged, the coins in the hall and at the end.</summary>

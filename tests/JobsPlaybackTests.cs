@@ -3,7 +3,7 @@ using System.IO;
 using ShineEngine;
 using Xunit;
 
-/// <summary>Issue 17, job 3's last part: a played level watched back, from the settings tab, with the server's answers.</summary>
+/// <summary>A played level watched back, from the settings tab, with the server's answers.</summary>
 public class JobsPlaybackTests
 {
 	/// <summary>

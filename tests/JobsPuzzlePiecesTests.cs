@@ -4,7 +4,7 @@ using Xunit;
 using Xunit.Abstractions;
 
 /// <summary>
-/// The puzzle game (issue 21, job 5): run from the start as a player runs it (a fresh save folder, the start fed the
+/// The puzzle game: run from the start as a player runs it (a fresh save folder, the start fed the
 /// player's commands from the login screen, in a context of its own), the player online as when the server is
 /// reached, and the server's answers read from bytes through the game's own reading and run (BoardGamesRun).
 /// </summary>

@@ -3,7 +3,7 @@ using System.IO;
 using Xunit;
 
 /// <summary>
-/// Issue 21 job 3, PK and the multiple PvP rank, run from the start as a player runs it (fresh save folder, the
+/// PK and the multiple PvP rank, run from the start as a player runs it (fresh save folder, the
 /// start fed the player's commands, the server's answers read from bytes and run, see BoardGamesRun).
 /// </summary>
 public class JobsPvpRankTests

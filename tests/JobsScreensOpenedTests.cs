@@ -3,7 +3,7 @@ using System.IO;
 using Xunit;
 
 /// <summary>
-/// Issue 45, screens the first commit's code opens once their rows are there: the word show (a room task's night-colour
+/// Screens the first commit's code opens once their rows are there: the word show (a room task's night-colour
 /// step), the match three's questionnaire (a login pop) and the wardrobe slots wheel (a hall entry). Each start in a
 /// context of its own, its saves in a folder of its own.
 /// </summary>

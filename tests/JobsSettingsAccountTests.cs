@@ -3,7 +3,7 @@ using System.IO;
 using System.Reflection;
 using Xunit;
 
-/// <summary>Issue 20 job 5, the settings and account screens: each start in a context of its own, its saves in a folder of its own.</summary>
+/// <summary>The settings and account screens: each start in a context of its own, its saves in a folder of its own.</summary>
 public class JobsSettingsAccountTests
 {
 	/// <summary>TownRun.play in a fresh context and a fresh save folder: what the start printed, the errors logged.</summary>
@@ -24,7 +24,7 @@ public class JobsSettingsAccountTests
 	}
 
 	/// <summary>
-	/// Job 5: on the login screen the save-progress button opens the Facebook screen, whose sign-in never succeeds (the
+	/// On the login screen the save-progress button opens the Facebook screen, whose sign-in never succeeds (the
 	/// login screen's failure path), and the contact button opens the contact mail; no error on the way.
 	/// </summary>
 	[Fact]

@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using Xunit;
 
-/// <summary>Issue 20, part s: the hall's settings tab and what opens from it, from the start with a fresh save folder.</summary>
+/// <summary>The hall's settings tab and what opens from it, from the start with a fresh save folder.</summary>
 public class JobsSettingsTabTests
 {
 	/// <summary>

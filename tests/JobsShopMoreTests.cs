@@ -4,7 +4,7 @@ using ShineEngine;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Issue 19, the parts run after the shop's first jobs: each start in a context of its own, its saves in a folder of its own.</summary>
+/// <summary>The parts run after the shop's first jobs: each start in a context of its own, its saves in a folder of its own.</summary>
 public class JobsShopMoreTests
 {
 	/// <summary>The runner's commands (JobsShopMoreRun's, or JobsShopRun's) in a fresh context with its saves in folder (none: a fresh one): what the start printed, the errors logged.</summary>
@@ -14,7 +14,7 @@ public class JobsShopMoreTests
 	}
 
 	/// <summary>
-	/// Job 3, the piggy bank's activity: its help (pigInfo, from the piggy bank's info button) stays open when another
+	/// The piggy bank's activity: its help (pigInfo, from the piggy bank's info button) stays open when another
 	/// activity closes (the saving pot's 538) and closes when the piggy bank's own activity, ActivityType.piggy_bank, closes.
 	/// </summary>
 	[Fact]
@@ -32,7 +32,7 @@ public class JobsShopMoreTests
 	}
 
 	/// <summary>
-	/// Job 2, the degraded gift pack: the server's login data gives it a pack (its data read from bytes), and the next
+	/// The degraded gift pack: the server's login data gives it a pack (its data read from bytes), and the next
 	/// login's hall opens it; a discount chosen shows the pack's gold, and its buy ends unpaid at the store.
 	/// </summary>
 	[Fact]
@@ -51,7 +51,7 @@ public class JobsShopMoreTests
 	}
 
 	/// <summary>
-	/// Job 2, the shop's event goods: the server's pack lists of function 577 and of the seven-day gift's seven days
+	/// The shop's event goods: the server's pack lists of function 577 and of the seven-day gift's seven days
 	/// (68601-68607, read from bytes) put their event goods last in the shop; the first one's activity button opens the
 	/// small amount offer (function 577 by UI row 371) with its pack's price, the second one's the seven-day gift
 	/// (function 68601 by UI row 397), which shows the days' goods (a buy's unpaid end is PurchaseTests').

@@ -36,7 +36,7 @@ public class JobsShopTests
 	}
 
 	/// <summary>
-	/// Job 1: the currency column's gold button opens the shop, which lists its goods; a buy with money goes on only
+	/// The currency column's gold button opens the shop, which lists its goods; a buy with money goes on only
 	/// online (offline the shop stays as it is, no alert), and connected it ends unpaid at the store; nothing is granted.
 	/// In level 2, the stock drawn and the coins of level 1 all paid for more cards, the offer of more cards the coins
 	/// don't cover opens the same shop, whose buy ends unpaid too.
@@ -77,7 +77,7 @@ public class JobsShopTests
 	}
 
 	/// <summary>
-	/// Job 4: the pro pass's hall entry ends offline at the offline alert. Connected, the entry opens the pass; with
+	/// The pro pass's hall entry ends offline at the offline alert. Connected, the entry opens the pass; with
 	/// the stars the server counts, the free track's first stage is claimed (the claim's request, then the server's
 	/// answer and the items it adds, shown), the recommendation follows, and from it the pass shop, whose VIP buy, once
 	/// the server checks it, ends unpaid at the store; the pass's details open from the shop.
@@ -108,7 +108,7 @@ public class JobsShopTests
 	const string winLevel1="click Level_root_Button_play\nwait 30\nclick root_Button_play\nwait 300\nclick Desktop/2\nwait 30\nclick Desktop/1\nwait 30\nclick Desktop/3\nwait 300\n";
 
 	/// <summary>
-	/// Job 3: the saving pot the server gives fills from a won level, and the piggy bank a paid purchase (the test's
+	/// The saving pot the server gives fills from a won level, and the piggy bank a paid purchase (the test's
 	/// own call, as the server confirms it) opens saves its share of the level's coins; both are kept for the next
 	/// start. There the pot's hall entry ends offline at the offline alert; connected, it shows what the level saved
 	/// and its buy ends unpaid at the store. The piggy bank's hall entry shows its coins and bet, its info the help.
@@ -136,7 +136,7 @@ public class JobsShopTests
 	}
 
 	/// <summary>
-	/// Job 1, a buy with coins: the server's pack list at login gives the gift pack group a coin pack. Without the coins
+	/// A buy with coins: the server's pack list at login gives the gift pack group a coin pack. Without the coins
 	/// its buy opens the shop; with them (the server's coins) the buy is sent, and the server's answer, its buy count,
 	/// shows the pack sold out.
 	/// </summary>
@@ -157,7 +157,7 @@ public class JobsShopTests
 	}
 
 	/// <summary>
-	/// Job 2, the cycle gift and the special shop: with the cycle gift the server sends, the hall's gift button opens it
+	/// The cycle gift and the special shop: with the cycle gift the server sends, the hall's gift button opens it
 	/// and its buy ends unpaid; with the special shop's pack list at login, its activity's hall entry opens its window
 	/// and the pack's buy, once the server checks it, ends unpaid.
 	/// </summary>
@@ -178,7 +178,7 @@ public class JobsShopTests
 	}
 
 	/// <summary>
-	/// Job 2, the limited gift: the special shop's activity names its limited gift, whose pack the server sends. The
+	/// The limited gift: the special shop's activity names its limited gift, whose pack the server sends. The
 	/// special shop's window closed in the hall a second time offers the limited gift (after the first login's notices
 	/// and monthly sign-in), whose buy, once the server checks it, ends unpaid at the store.
 	/// </summary>
@@ -199,7 +199,7 @@ public class JobsShopTests
 	}
 
 	/// <summary>
-	/// Job 5: no ad is ever available, so the game's no-ad path holds: the shop leaves out its ad good (the first
+	/// No ad is ever available, so the game's no-ad path holds: the shop leaves out its ad good (the first
 	/// commit's filter on an ad being available), the level screen keeps its watch-ad button hidden, and nothing is
 	/// granted.
 	/// </summary>
@@ -219,7 +219,7 @@ public class JobsShopTests
 	}
 
 	/// <summary>
-	/// Job 1, the other end of a purchase: an order the server confirms as paid (only a test says so) shows the
+	/// The other end of a purchase: an order the server confirms as paid (only a test says so) shows the
 	/// purchase-success screen with what was bought.
 	/// </summary>
 	[Fact]

@@ -3,7 +3,7 @@ using System.IO;
 using System.Reflection;
 using Xunit;
 
-/// <summary>Issue 18 job 3, the skins: each start in a context of its own, its saves in a folder of its own.</summary>
+/// <summary>The skins: each start in a context of its own, its saves in a folder of its own.</summary>
 public class JobsSkinsTests
 {
 	const string toHall="wait 10\nclick bottom_Button\nwait 150\n";
@@ -26,7 +26,7 @@ public class JobsSkinsTests
 	}
 
 	/// <summary>
-	/// Job 3: the profile's card button opens the skin screen; a card back tapped there is worn: the profile shows it,
+	/// The profile's card button opens the skin screen; a card back tapped there is worn: the profile shows it,
 	/// and after a second start so do the level's cards.
 	/// </summary>
 	[Fact]
@@ -47,7 +47,7 @@ public class JobsSkinsTests
 	}
 
 	/// <summary>
-	/// Job 3: in the room's second task the red sofa costs 50 coins: placing it pays them (the plain sofa would leave 700
+	/// In the room's second task the red sofa costs 50 coins: placing it pays them (the plain sofa would leave 700
 	/// of the coins the level and the tasks gave), and the coins stay paid after a second start.
 	/// </summary>
 	[Fact]

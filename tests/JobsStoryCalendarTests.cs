@@ -2,11 +2,11 @@ using System;
 using System.IO;
 using Xunit;
 
-/// <summary>Issue 20 job 4, the story calendar: a start in a context of its own, its saves in a folder of its own.</summary>
+/// <summary>The story calendar: a start in a context of its own, its saves in a folder of its own.</summary>
 public class JobsStoryCalendarTests
 {
 	/// <summary>
-	/// Job 4: the star won in level 1 spent on the room's first task plays the task's action, the calendar page: night
+	/// The star won in level 1 spent on the room's first task plays the task's action, the calendar page: night
 	/// falls, the story calendar shows its days, then closes and the task goes on to its reward.
 	/// </summary>
 	[Fact]

@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using Xunit;
 
-/// <summary>Issue 20 job 2's team treasure (activity and function 704), run from the start in a context of its own.</summary>
+/// <summary>The team treasure (activity and function 704), run from the start in a context of its own.</summary>
 public class JobsTeamTreasureTests
 {
 	/// <summary>

@@ -3,7 +3,7 @@ using System.IO;
 using ShineEngine;
 using Xunit;
 
-/// <summary>Issue 19, job 2's three-day gift: each start in a context of its own, its saves in a folder of its own.</summary>
+/// <summary>The three-day gift: each start in a context of its own, its saves in a folder of its own.</summary>
 public class JobsThreeDayGiftTests
 {
 	/// <summary>

@@ -2,11 +2,11 @@ using System;
 using System.IO;
 using Xunit;
 
-/// <summary>Issue 18 job 1, the town's build path: each start in a context of its own, its saves in a folder of its own.</summary>
+/// <summary>The town's build path: each start in a context of its own, its saves in a folder of its own.</summary>
 public class JobsTownBuildTests
 {
 	/// <summary>
-	/// Job 1: the prosperity screen lists each level's rewards (the level's and its special gift's, laid out in the
+	/// The prosperity screen lists each level's rewards (the level's and its special gift's, laid out in the
 	/// columns of their lists); its up button opens prosperity's way screen (the bar toward the next level, the way
 	/// ProsperityWay 1 shipped); the way's button (function 323, open) hides it and opens the room's task list.
 	/// </summary>

@@ -4,7 +4,7 @@ using System.Reflection;
 using ShineEngine;
 using Xunit;
 
-/// <summary>Issue 18, the parts run after the town's first jobs: each start in a context of its own, its saves in a folder of its own.</summary>
+/// <summary>The parts run after the town's first jobs: each start in a context of its own, its saves in a folder of its own.</summary>
 public class JobsTownMoreTests
 {
 	const string toHall="wait 10\nclick bottom_Button\nwait 150\n";
@@ -33,7 +33,7 @@ public class JobsTownMoreTests
 	}
 
 	/// <summary>
-	/// Job 4: the story's memory: in an NPC's dialog the history button lists the lines read so far; its mask closes it
+	/// The story's memory: in an NPC's dialog the history button lists the lines read so far; its mask closes it
 	/// and the dialog goes on.
 	/// </summary>
 	[Fact]
@@ -56,7 +56,7 @@ public class JobsTownMoreTests
 	}
 
 	/// <summary>
-	/// Job 4: the story package: at the chapter's score, the next chapter's button without the clovers it costs opens the
+	/// The story package: at the chapter's score, the next chapter's button without the clovers it costs opens the
 	/// package of clovers; offline its pack list (sent by the server) is missing; the server's list read from bytes shows
 	/// its price, clovers and discount, and its buy ends unpaid with nothing granted.
 	/// </summary>
@@ -98,7 +98,7 @@ public class JobsTownMoreTests
 	}
 
 	/// <summary>
-	/// Job 5: the personal adventure's rooms are listed in the limited-time town: its left list shows the room, locked at
+	/// The personal adventure's rooms are listed in the limited-time town: its left list shows the room, locked at
 	/// level 2, as LteFbControl places it (an LteFbItemEntity of the town's room); its tap shows the room's lock board
 	/// over the room (the LTE tip's template, lteItem).
 	/// </summary>
@@ -115,7 +115,7 @@ public class JobsTownMoreTests
 	}
 
 	/// <summary>
-	/// Job 5: entering the personal adventure's room: function 526 opens with the first won level and unlocks room 2;
+	/// Entering the personal adventure's room: function 526 opens with the first won level and unlocks room 2;
 	/// the town's left list enters it (HPersonalAdventureRoomUI), its furniture's tip opens the level-up board, whose OK
 	/// asks the server (offline: the net error); the server's furniture level read from bytes plays the step, and the
 	/// room's close leaves it.
@@ -152,7 +152,7 @@ public class JobsTownMoreTests
 	}
 
 	/// <summary>
-	/// Job 5: leaving the personal adventure's room: its close returns the machine to the limited-time town (state 5,
+	/// Leaving the personal adventure's room: its close returns the machine to the limited-time town (state 5,
 	/// entered from the room), which quits the adventure: the room and its mask are gone, and the room enters again.
 	/// </summary>
 	[Fact]
@@ -173,7 +173,7 @@ public class JobsTownMoreTests
 	}
 
 	/// <summary>
-	/// Job 3: the wardrobe: after level 1 won the hall's skin button (function 91) opens it; offline it hides itself at
+	/// The wardrobe: after level 1 won the hall's skin button (function 91) opens it; offline it hides itself at
 	/// once; online it opens and lists its skins.
 	/// </summary>
 	[Fact]

@@ -7,7 +7,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Issue 18, the town's jobs, run from the start as a player would: each start in a context of its own (fresh static
+/// The town's jobs, run from the start as a player would: each start in a context of its own (fresh static
 /// state, as a new process), its saves in a folder of its own; the server's answers read from bytes through the game's
 /// own reading and executed on the player.
 /// </summary>
@@ -51,7 +51,7 @@ public class JobsTownTests
 	const string wonLevel1="click Level_root_Button_play\nwait 30\nclick root_Button_play\nwait 300\nclick Desktop/2\nwait 30\nclick Desktop/1\nwait 30\nclick Desktop/3\nwait 300\n";
 
 	/// <summary>
-	/// Job 1: a star won in level 1 builds the room: the quick task button shows the room's task, the star spent on it
+	/// A star won in level 1 builds the room: the quick task button shows the room's task, the star spent on it
 	/// plays its actions (the npc's talk, whose skip bar takes a tap once half a second has passed) and completes it (its
 	/// gold reward shown); the next task asks for the room's item, chosen in the skin shop, which places
 	/// it, adds its prosperity and completes the room. The prosperity is still there after a further start.
@@ -94,7 +94,7 @@ public class JobsTownTests
 	}
 
 	/// <summary>
-	/// Job 4: the favor button lists the NPC level 1 unlocked; its chapter is unlocked with the star won there, its dialog
+	/// The favor button lists the NPC level 1 unlocked; its chapter is unlocked with the star won there, its dialog
 	/// read line by line ends at the chapter's score; the unlocked chapter is kept.
 	/// </summary>
 	[Fact]
@@ -124,7 +124,7 @@ public class JobsTownTests
 		Assert.Matches("screens: .*npcStoryDialog",second);
 	}
 
-	/// <summary>Job 5: the DLC button shows the DLC area's check point, its three skins; buying it asks the server (offline: the net error).</summary>
+	/// <summary>The DLC button shows the DLC area's check point, its three skins; buying it asks the server (offline: the net error).</summary>
 	[Fact]
 	public void TheDlcButtonShowsTheCheckPointAndItsPurchaseNeedsTheServer()
 	{
@@ -136,7 +136,7 @@ public class JobsTownTests
 		Assert.DoesNotContain("[error]",output);
 	}
 
-	/// <summary>Job 5: the LTE button takes the hall into the limited-time town (its room and its own buttons), its detail screen opens, its close leads back.</summary>
+	/// <summary>The LTE button takes the hall into the limited-time town (its room and its own buttons), its detail screen opens, its close leads back.</summary>
 	[Fact]
 	public void TheLteButtonEntersTheLimitedTimeTownAndItsCloseLeavesIt()
 	{
@@ -149,7 +149,7 @@ public class JobsTownTests
 		Assert.DoesNotContain("[error]",output);
 	}
 
-	/// <summary>Job 6: the hall's Button_open opens the profile; its head opens the portraits, a portrait tapped is worn, and still after a second start.</summary>
+	/// <summary>The hall's Button_open opens the profile; its head opens the portraits, a portrait tapped is worn, and still after a second start.</summary>
 	[Fact]
 	public void APortraitChosenInTheProfileIsWornAndKept()
 	{
@@ -165,7 +165,7 @@ public class JobsTownTests
 		Assert.DoesNotContain("[error]",second);
 	}
 
-	/// <summary>Job 6: a new name typed and sent ends offline at the net error screen; the server's answer renames the player and closes the screen.</summary>
+	/// <summary>A new name typed and sent ends offline at the net error screen; the server's answer renames the player and closes the screen.</summary>
 	[Fact]
 	public void ARenameEndsOfflineAtTheNetErrorAndTheServersAnswerRenames()
 	{
@@ -211,14 +211,14 @@ public static class TownRun
 			output.WriteLine("answered "+response.getDataClassName());
 		}
 
-		//the stars flown to a task: the column sends 435 when they land, the task screen listens under GEN_TASK_FLY (issue 16 aligns the two)
+		//the stars flown to a task: the column sends 435 when they land, the task screen listens under GEN_TASK_FLY (the added constants align the two)
 		if(between=="starsLanded" && PlayerEventType.GEN_TASK_FLY!=435)
 		{
 			GameC.player.dispatch(PlayerEventType.GEN_TASK_FLY);
 			output.WriteLine("stars landed");
 		}
 
-		//a hall button whose function number issue 16 sets (hidden until then): tapped when shown, else its handler's call
+		//a hall button whose function number the added constants set (hidden until then): tapped when shown, else its handler's call
 		if(between=="favorButton")
 			press("bottomGroup_Node_favor/Button",()=>HGameUI.npcStoryList.Open());
 

@@ -3,7 +3,7 @@ using System.IO;
 using Xunit;
 
 /// <summary>
-/// Issue 23's treasure hunt claim, run from the start as a player runs it (JobsCollectEventsOnlineTests' runner); the server's
+/// The treasure hunt claim, run from the start as a player runs it (JobsCollectEventsOnlineTests' runner); the server's
 /// answer read from bytes through the game's own reading and run.
 /// </summary>
 public class JobsTreasureHuntClaimTests

@@ -4,7 +4,7 @@ using System.Reflection;
 using Xunit;
 
 /// <summary>
-/// Issue 17, the normal-video nightmare (use type 20, level 1003) from the start (start/Start.cs) fed the player's
+/// The normal-video nightmare (use type 20, level 1003) from the start (start/Start.cs) fed the player's
 /// commands in a fresh save folder, in a context of its own (HallLevelsRun, as a new process).
 /// </summary>
 public class JobsVideoNightmareTests

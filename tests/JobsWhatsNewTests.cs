@@ -3,11 +3,11 @@ using System.IO;
 using ShineEngine;
 using Xunit;
 
-/// <summary>Issue 20 job 5, the news of an update: each start in a context of its own, its saves in a folder of its own.</summary>
+/// <summary>The news of an update: each start in a context of its own, its saves in a folder of its own.</summary>
 public class JobsWhatsNewTests
 {
 	/// <summary>
-	/// Job 5: a fresh player's hall pops no news; once an update has written a newer resource version (version.bin in
+	/// A fresh player's hall pops no news; once an update has written a newer resource version (version.bin in
 	/// the save folder, as the updater writes it), the next start's login pop (WinPop type 6, activity 27 open) shows
 	/// the news; its right arrow turns to the reward page, its receive ends offline at the reconnect screen and online
 	/// sends the claim and takes the receive button away (received), its close

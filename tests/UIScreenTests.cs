@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using Xunit;
 
-/// <summary>Job 6 (ShineEngine UI): screens opened and closed through the game's UI control, their lists, inputs and texts.</summary>
+/// <summary>The ShineEngine UI: screens opened and closed through the game's UI control, their lists, inputs and texts.</summary>
 public class UIScreenTests
 {
 	/// <summary>Boot with the shipped tables, then the controls a screen goes through (scene, UI) as GameMainControl.init makes them.</summary>

@@ -1,7 +1,7 @@
 using ShineEngine;
 using Xunit;
 
-/// <summary>Job 1: a request the client sends and the server's answer executed on the player.</summary>
+/// <summary>A request the client sends and the server's answer executed on the player.</summary>
 public class WireTests
 {
 	[Fact]
