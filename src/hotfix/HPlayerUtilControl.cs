@@ -404,11 +404,11 @@ namespace hotfix
         {
             ThinkDataCacheUtils.Instance.KeyPropertyMap.clear();
             addProperty(ThinkDataCacheUtils.GetProperty(ThinkDataEventName.player_id, GetPlayerId));
-            addProperty(ThinkDataCacheUtils.GetProperty(ThinkDataEventName.game_show_id, () => (object)GetGameShowId()));
-            addProperty(ThinkDataCacheUtils.GetProperty(ThinkDataEventName.platform, () => (object)Application.platform.ToString()));
-            addProperty(ThinkDataCacheUtils.GetProperty(ThinkDataEventName.version, () => (object)Application.version));
-            addProperty(ThinkDataCacheUtils.GetProperty(ThinkDataEventName.country, () => (object)NativeUtils.getCountryCode()));
-            addProperty(ThinkDataCacheUtils.GetProperty(ThinkDataEventName.device_model, () => (object)SystemInfo.deviceModel));
+            addProperty(ThinkDataCacheUtils.GetProperty(ThinkDataEventName.game_show_id, () => GetGameShowId()));
+            addProperty(ThinkDataCacheUtils.GetProperty(ThinkDataEventName.platform, () => Application.platform.ToString()));
+            addProperty(ThinkDataCacheUtils.GetProperty(ThinkDataEventName.version, () => Application.version));
+            addProperty(ThinkDataCacheUtils.GetProperty(ThinkDataEventName.country, () => NativeUtils.getCountryCode()));
+            addProperty(ThinkDataCacheUtils.GetProperty(ThinkDataEventName.device_model, () => SystemInfo.deviceModel));
             addProperty(ThinkDataCacheUtils.GetProperty(ThinkDataEventName.tester_type, GetAbNTesterType));
             addProperty(ThinkDataCacheUtils.GetProperty(ThinkDataEventName.new_abtest_type, () => hme.hrole.getNewAbnTestType()));
             addProperty(ThinkDataCacheUtils.GetProperty(ThinkDataEventName.campaign_type, () => campaignType));
