@@ -200,7 +200,6 @@ namespace UnityEngine.UI
 			if (!IsActive()) return;
 			List<UIVertex> verts = new List<UIVertex>();
 			vh.GetUIVertexStream(verts);
-			int count = verts.Count;
 			int start = 0;
 			int end = verts.Count;
 			ApplyShadow(verts, effectColor, start, verts.Count, effectDistance.x, effectDistance.y);
