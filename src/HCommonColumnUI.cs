@@ -317,14 +317,14 @@ public class HCommonColumnUI : HGameUIBase
 			// entries take full width, with no animation.
 			for (int i = 0; i < showItemList.Count; i++)
 			{
-				int num = ShowDataContain(willShowData, (int)showItemList[i].stype);
-				if (num < 0)
+				int dataIndex = ShowDataContain(willShowData, (int)showItemList[i].stype);
+				if (dataIndex < 0)
 				{
 					showItemList[i].SetSize(isAnim: false, isMax: false);
 				}
 				else
 				{
-					int[] data = willShowData[num];
+					int[] data = willShowData[dataIndex];
 					RushItemByData(data, isReRush);
 					showItemList[i].SetSize(isAnim: false, isMax: true);
 					showItemList[i].PlayDown(showTime);
@@ -336,19 +336,19 @@ public class HCommonColumnUI : HGameUIBase
 		{
 			// The layout is the same only if the length and the type order both match. Then only
 			// the values are refreshed and nothing slides.
-			bool flag = willShowData.Length == currShowData.Length;
-			if (flag)
+			bool sameLayout = willShowData.Length == currShowData.Length;
+			if (sameLayout)
 			{
 				for (int k = 0; k < willShowData.Length; k++)
 				{
 					if (willShowData[k][0] != currShowData[k][0])
 					{
-						flag = false;
+						sameLayout = false;
 						break;
 					}
 				}
 			}
-			if (flag)
+			if (sameLayout)
 			{
 				for (int l = 0; l < willShowData.Length; l++)
 				{
@@ -363,20 +363,20 @@ public class HCommonColumnUI : HGameUIBase
 				for (int m = 0; m < showItemList.Count; m++)
 				{
 					int[] showData = GetShowData((int)showItemList[m].stype);
-					int num2 = ShowDataContain(willShowData, (int)showItemList[m].stype);
-					bool flag2 = num2 >= 0;
-					if (showData != null && flag2)
+					int dataIndex = ShowDataContain(willShowData, (int)showItemList[m].stype);
+					bool inNewSet = dataIndex >= 0;
+					if (showData != null && inNewSet)
 					{
-						RushItemByData(willShowData[num2], isReRush);
+						RushItemByData(willShowData[dataIndex], isReRush);
 					}
-					else if (showData != null && !flag2)
+					else if (showData != null && !inNewSet)
 					{
 						showItemList[m].SetSize(isAnim: true, isMax: false);
 						showItemList[m].PlayUp();
 					}
-					else if (showData == null && flag2)
+					else if (showData == null && inNewSet)
 					{
-						RushItemByData(willShowData[num2], isReRush);
+						RushItemByData(willShowData[dataIndex], isReRush);
 						showItemList[m].SetSize(isAnim: true, isMax: true);
 						showItemList[m].PlayDown(showTime);
 					}
@@ -391,20 +391,20 @@ public class HCommonColumnUI : HGameUIBase
 	{
 		if (i > 0)
 		{
-			int num = 0;
+			int skipped = 0;
 			for (int j = 0; j < i; j++)
 			{
-				int num2 = ShowDataContain(willShowData, (int)showItemList[j].stype);
-				if (!showItemList[j].root.gameObject.activeSelf || num2 == -1)
+				int dataIndex = ShowDataContain(willShowData, (int)showItemList[j].stype);
+				if (!showItemList[j].root.gameObject.activeSelf || dataIndex == -1)
 				{
-					num++;
+					skipped++;
 				}
 			}
-			// Entry i moves to the originPos of the slot num places earlier, where num counts the
+			// Entry i moves to the originPos of the slot skipped places earlier, where skipped counts the
 			// inactive or unshown entries before it. For example, showing only Coin and Star puts
 			// Coin at Prosperity's origin and Star at Coin's origin. This relies on showItemList
 			// being in ShowType order.
-			showItemList[i].root.localPosition = showItemList[i - num].originPos;
+			showItemList[i].root.localPosition = showItemList[i - skipped].originPos;
 		}
 	}
 
@@ -464,14 +464,14 @@ public class HCommonColumnUI : HGameUIBase
 
 	private void OnUIHide(object InId)
 	{
-		int num = (int)InId;
-		HUIConfig hUIConfig = HUIConfig.getH(num);
+		int uiId = (int)InId;
+		HUIConfig hUIConfig = HUIConfig.getH(uiId);
 		if (IsIgnoreId(hUIConfig.columnSet))
 		{
 			return;
 		}
 		// Hiding screen 109 never recomputes the column.
-		if (109 == num)
+		if (109 == uiId)
 		{
 			return;
 		}
@@ -630,8 +630,8 @@ public class HCommonColumnUI : HGameUIBase
 		}
 		if (args != null)
 		{
-			int num = (int)args;
-			switch (num)
+			int currencyType = (int)args;
+			switch (currencyType)
 			{
 			case 1:
 				if (hme.hrole.delayRefreshCoin.isOver())
@@ -691,7 +691,7 @@ public class HCommonColumnUI : HGameUIBase
 			}
 			// This is a separate switch, so 60 and 61 refresh red points even though the first
 			// switch also handled them in its default branch.
-			switch (num)
+			switch (currencyType)
 			{
 			case 60:
 				HGameC.redPoint.refreshOne(121);
@@ -808,8 +808,8 @@ public class HCommonColumnUI : HGameUIBase
 	{
 		if (obj != null)
 		{
-			int num = (int)obj;
-			if (52 == num)
+			int redPointType = (int)obj;
+			if (52 == redPointType)
 			{
 				RushProsperity();
 			}
@@ -844,7 +844,7 @@ public class HCommonColumnUI : HGameUIBase
 		_model.Node_prosperity.setActive(true);
 		_model.red_prosperity.setActive(HGameC.player.building.UnreceivedProsperityLevelGift() > 0);
 		BuildingPartData hPartData = hme.building.getHPartData();
-		long num = hme.building.GetCurrentProsperity();
+		long currentProsperity = hme.building.GetCurrentProsperity();
 		int curProsperityLv = hPartData.curProsperityLv;
 		long prosperity = hme.building.GetProsperity();
 		long levelProsperity = hme.building.GetLevelProsperity();
@@ -856,9 +856,9 @@ public class HCommonColumnUI : HGameUIBase
 		{
 			// Bar width is a share of 255 against the next level's exp, capped at 255. For
 			// example, current 300 and exp 600 give 127.5. A null config means max level.
-			float num2 = 255f * (float)num / (float)g.exp;
-			num2 = (float)Math.Min(num2, 255.0);
-			_model.Image_prosperity_bar.transform.sizeDelta = new Vector2(num2, sizeDelta.y);
+			float barWidth = 255f * (float)currentProsperity / (float)g.exp;
+			barWidth = (float)Math.Min(barWidth, 255.0);
+			_model.Image_prosperity_bar.transform.sizeDelta = new Vector2(barWidth, sizeDelta.y);
 			_model.Text_prosperity_num.setString($"{prosperity}/{levelProsperity}");
 			// This tests the snapshot from the previous update; UpdateProsperity overwrites it
 			// only afterwards.
@@ -897,8 +897,8 @@ public class HCommonColumnUI : HGameUIBase
 	private void UpdateProsperity()
 	{
 		BuildingPartData hPartData = hme.building.getHPartData();
-		long num = hme.building.GetProsperity();
-		long num2 = hme.building.GetCurrentProsperity();
+		long accProsperity = hme.building.GetProsperity();
+		long currentProsperity = hme.building.GetCurrentProsperity();
 		int curProsperityLv = hPartData.curProsperityLv;
 		long prosperity = hme.building.GetProsperity();
 		long levelProsperity = hme.building.GetLevelProsperity();
@@ -908,9 +908,9 @@ public class HCommonColumnUI : HGameUIBase
 		HideProsperityFullEffect();
 		if (g != null)
 		{
-			float num3 = 255f * (float)num2 / (float)g.exp;
-			num3 = (float)Math.Min(num3, 255.0);
-			_model.Image_prosperity_bar.transform.sizeDelta = new Vector2(num3, sizeDelta.y);
+			float barWidth = 255f * (float)currentProsperity / (float)g.exp;
+			barWidth = (float)Math.Min(barWidth, 255.0);
+			_model.Image_prosperity_bar.transform.sizeDelta = new Vector2(barWidth, sizeDelta.y);
 			_model.Text_prosperity_num.setString($"{prosperity}/{levelProsperity}");
 			if (_prevProsperity >= g.exp)
 			{
@@ -923,8 +923,8 @@ public class HCommonColumnUI : HGameUIBase
 			_model.Text_prosperity_num.setString(GTextEnum.ProsperityLevelMax);
 		}
 		_prevProsperityLv = curProsperityLv;
-		_prevProsperity = num2;
-		_prevAccProsperity = num;
+		_prevProsperity = currentProsperity;
+		_prevAccProsperity = accProsperity;
 		_deltaProsperity = 0L;
 		_isCheckProsperityLevelUp = true;
 	}
@@ -933,7 +933,7 @@ public class HCommonColumnUI : HGameUIBase
 	{
 		BuildingPartData hPartData = hme.building.getHPartData();
 		long price = hme.building.GetProsperity();
-		long num = hme.building.GetCurrentProsperity();
+		long currentProsperity = hme.building.GetCurrentProsperity();
 		int curProsperityLv = hPartData.curProsperityLv;
 		// The snapshot is kept while prosperity changes, so ShowProsperityEffect can animate from
 		// the old values. A snapshot is taken only when none exists or nothing changed.
@@ -944,7 +944,7 @@ public class HCommonColumnUI : HGameUIBase
 		else
 		{
 			_prevProsperityLv = curProsperityLv;
-			_prevProsperity = num;
+			_prevProsperity = currentProsperity;
 			_prevAccProsperity = price;
 		}
 	}
@@ -977,7 +977,7 @@ public class HCommonColumnUI : HGameUIBase
 		}
 		// Captured now as the icon count. The deferred action may run after _deltaProsperity
 		// changes.
-		int num = (int)_deltaProsperity;
+		int iconCount = (int)_deltaProsperity;
 		hme.hscene.addSwitchAction(delegate
 		{
 			try
@@ -1003,23 +1003,23 @@ public class HCommonColumnUI : HGameUIBase
 					}, 1000);
 					BuildingPartData hPartData = hme.building.getHPartData();
 					long price = hme.building.GetProsperity();
-					long num3 = hme.building.GetCurrentProsperity();
+					long currentProsperity = hme.building.GetCurrentProsperity();
 					int curProsperityLv = hPartData.curProsperityLv;
 					if (curProsperityLv == _prevProsperityLv)
 					{
 						_model.Text_prosperity_level.setString($"{curProsperityLv}");
-						ScrollProsperityBar(_prevProsperity, num3, curProsperityLv, 1f);
+						ScrollProsperityBar(_prevProsperity, currentProsperity, curProsperityLv, 1f);
 					}
 					else
 					{
 						_model.Text_prosperity_level.setString($"{_prevProsperityLv}");
 						GProsperityConfig g = GProsperityConfig.getG(HGameC.player.hrole.getNewAbnTestType(), _prevProsperityLv + 1);
-						long num4 = _prevProsperity;
+						long oldLevelCap = _prevProsperity;
 						if (g != null)
 						{
-							// Without a config for the old level, num4 stays at _prevProsperity,
+							// Without a config for the old level, oldLevelCap stays at _prevProsperity,
 							// so the first half does not move.
-							num4 = g.exp;
+							oldLevelCap = g.exp;
 						}
 						else
 						{
@@ -1028,10 +1028,10 @@ public class HCommonColumnUI : HGameUIBase
 						// A level change is shown in two 0.5 s halves: fill to the old level's
 						// cap, then refill from 0 in the new level. Together they match the 1 s
 						// single-level scroll.
-						ScrollProsperityBar(_prevProsperity, num4, _prevProsperityLv, 0.5f, delegate
+						ScrollProsperityBar(_prevProsperity, oldLevelCap, _prevProsperityLv, 0.5f, delegate
 						{
 							_model.Text_prosperity_level.setString($"{curProsperityLv}");
-							ScrollProsperityBar(0L, num3, curProsperityLv, 0.5f, delegate
+							ScrollProsperityBar(0L, currentProsperity, curProsperityLv, 0.5f, delegate
 							{
 								if (_isProsperityLevelUp)
 								{
@@ -1046,16 +1046,16 @@ public class HCommonColumnUI : HGameUIBase
 					}
 					if (_unlockBuildItemId > 0 && Singleton<BuildNewControl>.Instance.GetBuildEntityById(_unlockBuildItemId) != null)
 					{
-						FlyProsperityIcon(_unlockBuildItemId, num);
+						FlyProsperityIcon(_unlockBuildItemId, iconCount);
 					}
 					else
 					{
-						FlyProsperityIcon(_model.root.transform.position, num);
+						FlyProsperityIcon(_model.root.transform.position, iconCount);
 					}
 					_deltaProsperity = 0L;
 					_unlockBuildItemId = -1;
 					_prevProsperityLv = curProsperityLv;
-					_prevProsperity = num3;
+					_prevProsperity = currentProsperity;
 					_prevAccProsperity = price;
 					long levelProsperity = hme.building.GetLevelProsperity();
 					// No full effect when the level cap is zero or less.
@@ -1094,9 +1094,9 @@ public class HCommonColumnUI : HGameUIBase
 		{
 			DOTween.To(() => start, delegate(long prosperity)
 			{
-				float num = 255f * (float)prosperity / (float)config.exp;
-				num = (float)Math.Min(num, 255.0);
-				_model.Image_prosperity_bar.transform.sizeDelta = new Vector2(num, size.y);
+				float barWidth = 255f * (float)prosperity / (float)config.exp;
+				barWidth = (float)Math.Min(barWidth, 255.0);
+				_model.Image_prosperity_bar.transform.sizeDelta = new Vector2(barWidth, size.y);
 				_model.Text_prosperity_num.setString($"{basePro + prosperity}/{basePro + config.exp}");
 			}, end, time).onComplete = delegate
 			{
@@ -1113,7 +1113,7 @@ public class HCommonColumnUI : HGameUIBase
 		}
 	}
 
-	private void FlyProsperityIcon(int buildItemId, int num, Action callback = null)
+	private void FlyProsperityIcon(int buildItemId, int iconCount, Action callback = null)
 	{
 		BuildItemEntity buildEntityById = Singleton<BuildNewControl>.Instance.GetBuildEntityById(buildItemId);
 		if (buildEntityById == null)
@@ -1132,16 +1132,16 @@ public class HCommonColumnUI : HGameUIBase
 			Vector3 worldToScreenPoint = Singleton<CameraMoveControl>.Instance.mainCamera.WorldToScreenPoint(buildEntityById.transform.position);
 			Vector3 result;
 			RectTransformUtility.ScreenPointToWorldPointInRectangle(_model.transform , worldToScreenPoint, UIControl.getUICameraComponent(), out result);
-			FlyProsperityIcon(result, num, callback);
+			FlyProsperityIcon(result, iconCount, callback);
 		}
 	}
 
-	private void FlyProsperityIcon(Vector3 from, int num, Action callback = null)
+	private void FlyProsperityIcon(Vector3 from, int iconCount, Action callback = null)
 	{
 		// At most five icons fly, whatever the gain.
-		if (num > 5)
+		if (iconCount > 5)
 		{
-			num = 5;
+			iconCount = 5;
 		}
 		setTimeOut(delegate
 		{
@@ -1150,7 +1150,7 @@ public class HCommonColumnUI : HGameUIBase
 			Vector3 position = transform.position;
 			// The timings are the ProsperityFlyDuration, ProsperityFlyInterval and
 			// ProsperityFlyDelay values.
-			RewardFlyAnimUtil.FlyIcon(from2, position, transform, num, GGlobal.prosperityIcon, Vector3.one, callback,
+			RewardFlyAnimUtil.FlyIcon(from2, position, transform, iconCount, GGlobal.prosperityIcon, Vector3.one, callback,
 				0.8f, 0.05f, 0.01f, "prosperity_fly");
 		}, 500);
 	}
@@ -1243,10 +1243,10 @@ public class HCommonColumnUI : HGameUIBase
 
 	private void FlyStar(Vector3 InEndPos)
 	{
-		int num = (int)hme.hrole.getCurrency(10);
+		int star = (int)hme.hrole.getCurrency(10);
 		// The displayed count drops by the cost at once, and delayRefreshStar is restarted. While
 		// it runs, RefreshCurrency case 10 does not overwrite the text with the real balance.
-		SetStarNum(num - _inCostStar);
+		SetStarNum(star - _inCostStar);
 		hme.hrole.delayRefreshStar.reStart();
 		Vector3 starPos = GetStarPos();
 		_initPos = new Vector3(starPos.x, starPos.y, 0f);
@@ -1360,17 +1360,17 @@ public class HCommonColumnUI : HGameUIBase
 		}
 	}
 
-	private void SetStarNum(int num = 0)
+	private void SetStarNum(int star = 0)
 	{
-		RefreshStarText(num);
+		RefreshStarText(star);
 	}
 
 	private void FillCloneStar()
 	{
 		if (_effectStar.Count < 1)
 		{
-			int num = 1 - _effectStar.Count;
-			for (int i = 0; i < num; i++)
+			int missingCount = 1 - _effectStar.Count;
+			for (int i = 0; i < missingCount; i++)
 			{
 				GameObject gameObject = UnityEngine.Object.Instantiate(_effectStar[0]);
                 gameObject.transform.SetParent(_model.transform);
@@ -1402,7 +1402,7 @@ public class HCommonColumnUI : HGameUIBase
 		}
 		// An endGoldCount of 0 means "use the current balance", so 0 cannot be given as an
 		// explicit target.
-		long num = ((endGoldCount == 0) ? hme.role.getCurrency(1) : endGoldCount);
+		long targetGold = ((endGoldCount == 0) ? hme.role.getCurrency(1) : endGoldCount);
 		if (_goldTweener != null)
 		{
 			_goldTweener.Kill();
@@ -1411,7 +1411,7 @@ public class HCommonColumnUI : HGameUIBase
 		_goldTweener = DOTween.To(() => _originGold, delegate(long x)
 		{
 			RefreshCoinText(x);
-		}, num, 0.5f).OnComplete(delegate
+		}, targetGold, 0.5f).OnComplete(delegate
 		{
 			_goldTweener = null;
 			// Once the count-up finishes, the delay is marked over, so later coin changes snap
@@ -1583,9 +1583,9 @@ public class HCommonColumnUI : HGameUIBase
 	{
 		if (data != null)
 		{
-			int num = data[2];
-			_model.currency_icon.load(GCurrencyConfig.getG(num).icon);
-			RefreshCurrencyText(num);
+			int currencyType = data[2];
+			_model.currency_icon.load(GCurrencyConfig.getG(currencyType).icon);
+			RefreshCurrencyText(currencyType);
 		}
 	}
 

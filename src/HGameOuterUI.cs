@@ -390,7 +390,7 @@ public partial class HGameOuterUI : HGameUIBase
 	private void onDelayHotfixEnd(object obj)
 	{
 		// The event argument must be a boxed int; any other type throws on this cast.
-		int num = (int)obj;
+		int hotfixId = (int)obj;
 		((UIObject)_model.hotProgress).text.text = "100%";
 		Vector2 sizeDelta = ((UIObject)_model.hotSlider).transform.sizeDelta;
 		sizeDelta.x = 127f;
@@ -407,11 +407,11 @@ public partial class HGameOuterUI : HGameUIBase
 		hme.hactivity.checkActivityAction();
 		hme.funEventGroup.checkEventAction();
 		RefreshLevelText();
-		Singleton<CharaterControl>.Instance.onDelayHotfixEnd(num, new Action(ChangeCharacter));
-		Singleton<DlcControl>.Instance.onDelayHotfixEnd(num);
+		Singleton<CharaterControl>.Instance.onDelayHotfixEnd(hotfixId, new Action(ChangeCharacter));
+		Singleton<DlcControl>.Instance.onDelayHotfixEnd(hotfixId);
 		// Only the pro battle pass bundle matching this id triggers a refresh; with no view the
 		// comparison is false.
-		if (num == _battlePassProGameOuterView?.GetBundleHotfixInfoID())
+		if (hotfixId == _battlePassProGameOuterView?.GetBundleHotfixInfoID())
 		{
 			_battlePassProGameOuterView.RefreshBattlePass();
 		}
@@ -494,8 +494,8 @@ public partial class HGameOuterUI : HGameUIBase
 		// The list is rebuilt from player state on every call, so repeated refreshes never stack
 		// entries.
 		_buffList.clear();
-		int num = hme.hrole.getRealMapLevelLevel(gameLevel);
-		GMapLevelConfig gMapLevelConfig = GMapLevelConfig.getG(hme.hrole.getNewAbnTestType(), num);
+		int mapLevel = hme.hrole.getRealMapLevelLevel(gameLevel);
+		GMapLevelConfig gMapLevelConfig = GMapLevelConfig.getG(hme.hrole.getNewAbnTestType(), mapLevel);
 		if (hme.hrole.haveDoubleClover(gMapLevelConfig))
 		{
 			_buffList.add((BuffBase)BuffDiscount.create(3, null));
@@ -504,10 +504,10 @@ public partial class HGameOuterUI : HGameUIBase
 		{
 			_buffList.add((BuffBase)BuffDiscount.create(2, null));
 		}
-		long num2 = hme.advertise.AdBlockTime(false);
+		long adBlockEndTime = hme.advertise.AdBlockTime(false);
 		long timeMillis = DateControl.getTimeMillis();
 		// The ad-free entry appears only while the block end time is still in the future.
-		if (timeMillis < num2)
+		if (timeMillis < adBlockEndTime)
 		{
 			_buffList.add((BuffBase)BuffDiscount.create(1, null));
 		}
@@ -572,37 +572,37 @@ public partial class HGameOuterUI : HGameUIBase
 		// childCount + childCount2 buffs and any extra are not shown.
 		int childCount = ((Component)((Transform)_model.Node_drawers_nodeGroup.transform).Find("h1")).transform.childCount;
 		int childCount2 = ((Component)((Transform)_model.Node_drawers_nodeGroup.transform).Find("h2")).transform.childCount;
-		int num3 = 0;
-		while (num3 < childCount + childCount2)
+		int slotIndex = 0;
+		while (slotIndex < childCount + childCount2)
 		{
 			UIElement_buffItem uIElement_buffItem = new UIElement_buffItem();
-			if (num3 < childCount)
+			if (slotIndex < childCount)
 			{
-				GameObject val = ((Component)((Transform)_model.Node_drawers_nodeGroup.transform).Find("h1").Find("item" + num3)).gameObject;
-				((UIObject)uIElement_buffItem).init(val);
+				GameObject itemObject = ((Component)((Transform)_model.Node_drawers_nodeGroup.transform).Find("h1").Find("item" + slotIndex)).gameObject;
+				((UIObject)uIElement_buffItem).init(itemObject);
 			}
 			else
 			{
-				Transform val2 = ((Transform)_model.Node_drawers_nodeGroup.transform).Find("h2");
+				Transform h2Node = ((Transform)_model.Node_drawers_nodeGroup.transform).Find("h2");
 				// h2 children are named from item0 again, so the list index is offset by the h1
 				// count; with 4 slots in h1, list index 5 maps to h2/item1.
-				int num4 = num3 - childCount;
-				GameObject val3 = ((Component)val2.Find("item" + num4)).gameObject;
-				((UIObject)uIElement_buffItem).init(val3);
+				int h2Index = slotIndex - childCount;
+				GameObject itemObject = ((Component)h2Node.Find("item" + h2Index)).gameObject;
+				((UIObject)uIElement_buffItem).init(itemObject);
 			}
 			// Slots past the end of the list are hidden, so a shorter list clears old icons.
-			if (num3 < _buffList.length())
+			if (slotIndex < _buffList.length())
 			{
 				((UIObject)uIElement_buffItem).gameObject.SetActive(true);
-				BuffBase buffBase = _buffList.get(num3);
-				int num5 = 0;
-				bool active = false;
-				bool active2 = false;
-				string text = "";
+				BuffBase buffBase = _buffList.get(slotIndex);
+				int offPercent = 0;
+				bool showRed = false;
+				bool showInfinite = false;
+				string iconPath = "";
 				// -1 means no sale badge; only type 4 buffs other than buffType 1 set a real
 				// fraction.
-				decimal num6 = -1m;
-				long num7 = 0L;
+				decimal paidShare = -1m;
+				long remainingMillis = 0L;
 				int buffCount = 0;
 				if (buffBase is BuffDiscount)
 				{
@@ -610,33 +610,33 @@ public partial class HGameOuterUI : HGameUIBase
 					switch (buffDiscount.type)
 					{
 					case 3:
-						text = ItemConfig.get(GGlobal.itemDoubleClover).icon;
+						iconPath = ItemConfig.get(GGlobal.itemDoubleClover).icon;
 						buffCount = hme.hrole.getCurrencyBuffCount(10);
 						break;
 					case 2:
-						text = ItemConfig.get(GGlobal.itemDoubleGold).icon;
+						iconPath = ItemConfig.get(GGlobal.itemDoubleGold).icon;
 						buffCount = hme.hrole.getCurrencyBuffCount(1);
 						break;
 					case 1:
-						num7 = num2 - timeMillis;
-						text = "uiTexture/gameOuter/main_ui_icon_noad.png";
+						remainingMillis = adBlockEndTime - timeMillis;
+						iconPath = "uiTexture/gameOuter/main_ui_icon_noad.png";
 						break;
 					case 4:
-						text = GBuffDiscountConfigConfig.getG(((BuffBase)buffDiscount).buffData.buffType).icon;
+						iconPath = GBuffDiscountConfigConfig.getG(((BuffBase)buffDiscount).buffData.buffType).icon;
 						// A type 4 buff with uses left shows its count; only when none are left
 						// does it show a countdown to endTime.
 						if ((buffCount = ((BuffBase)buffDiscount).buffData.lastTimes) <= 0)
 						{
-							num7 = ((BuffBase)buffDiscount).buffData.endTime - timeMillis;
+							remainingMillis = ((BuffBase)buffDiscount).buffData.endTime - timeMillis;
 						}
 						// buffType 1 shows the infinite mark instead of a percentage.
 						if (((BuffBase)buffDiscount).buffData.buffType == 1)
 						{
-							active2 = true;
+							showInfinite = true;
 						}
 						else
 						{
-							num6 = (decimal)(((double)((BuffBase)buffDiscount).buffData.discount * 1.0) / 1000.0);
+							paidShare = (decimal)(((double)((BuffBase)buffDiscount).buffData.discount * 1.0) / 1000.0);
 						}
 						break;
 					}
@@ -647,35 +647,35 @@ public partial class HGameOuterUI : HGameUIBase
 					GBuffDiscountConfigConfig g = GBuffDiscountConfigConfig.getG(buffItem.itemID);
 					if (g != null)
 					{
-						text = g.icon;
+						iconPath = g.icon;
 					}
 					else
 					{
-						text = ItemConfig.get(buffItem.itemID).icon;
+						iconPath = ItemConfig.get(buffItem.itemID).icon;
 					}
-					num7 = buffItem.endTime - ((Player)me).getTimeMillis();
+					remainingMillis = buffItem.endTime - ((Player)me).getTimeMillis();
 				}
 				initBuffBtnClick(uIElement_buffItem, buffBase);
-				((UIObject)uIElement_buffItem.sale).setActive(num6 != -1m);
-				if (num6 != -1m)
+				((UIObject)uIElement_buffItem.sale).setActive(paidShare != -1m);
+				if (paidShare != -1m)
 				{
 					UIText text_sale = uIElement_buffItem.Text_sale;
 					// The fraction is the share paid, so 0.75 shows 25.
-					num5 = 100 - (int)(num6 * 100m);
-					text_sale.setString(num5.ToString() ?? "");
+					offPercent = 100 - (int)(paidShare * 100m);
+					text_sale.setString(offPercent.ToString() ?? "");
 				}
-				((Component)((UIObject)uIElement_buffItem.button).transform).GetComponent<ImageLoader>().load(text);
-				((UIObject)uIElement_buffItem.infinite).setActive(active2);
-				((UIObject)uIElement_buffItem.Image_red).setActive(active);
+				((Component)((UIObject)uIElement_buffItem.button).transform).GetComponent<ImageLoader>().load(iconPath);
+				((UIObject)uIElement_buffItem.infinite).setActive(showInfinite);
+				((UIObject)uIElement_buffItem.Image_red).setActive(showRed);
 				// A positive remaining time shows the clock text; otherwise the count is shown,
 				// which is 0 for buffs that set neither.
-				if (num7 > 0)
+				if (remainingMillis > 0)
 				{
 					((UIObject)uIElement_buffItem.time_image).setActive(true);
 					((UIObject)uIElement_buffItem.time_text).setActive(true);
 					((UIObject)uIElement_buffItem.times_image).setActive(false);
 					((UIObject)uIElement_buffItem.times_text).setActive(false);
-					uIElement_buffItem.time_text.setString(TimeUtils.getDayOrTimeStringByMillis2(num7, false, true));
+					uIElement_buffItem.time_text.setString(TimeUtils.getDayOrTimeStringByMillis2(remainingMillis, false, true));
 				}
 				else
 				{
@@ -690,7 +690,7 @@ public partial class HGameOuterUI : HGameUIBase
 			{
 				((UIObject)uIElement_buffItem).gameObject.SetActive(false);
 			}
-			num3++;
+			slotIndex++;
 		}
 		// The previous tick is cleared first so repeated refreshes never run two tickers; no
 		// ticker is started for an empty list.

@@ -66,16 +66,16 @@ public class ItemTipsTool
 	public void show(SList<ItemData> sList, GameObject target = null, bool isShowX1 = true, bool isDown = false)
 	{
 		_itemDatas = sList;
-		float num = 0f;
+		float bgWidth = 0f;
 		// Scrolling starts at gridSize items. With gridSize 5, four items sit in a row and five or
 		// more scroll.
-		bool flag = sList.Count > _model.sScrollView.gridSize - 1;
-		_model.sScrollView.setActive(flag);
-		_model.item.setActive(!flag);
-		if (flag)
+		bool isScroll = sList.Count > _model.sScrollView.gridSize - 1;
+		_model.sScrollView.setActive(isScroll);
+		_model.item.setActive(!isScroll);
+		if (isScroll)
 		{
 			// Background width is the scaled scroll view width plus 30 padding.
-			num = _model.sScrollView.transform.sizeDelta.x * _model.sScrollView.transform.localScale.x + 30;
+			bgWidth = _model.sScrollView.transform.sizeDelta.x * _model.sScrollView.transform.localScale.x + 30;
 			// Grid cells are wrapped again on every show so they pick up the current isShowX1.
 			_itemCommonShowTools2.clear();
 			_model.sScrollView.gridForEach(delegate(UIElement_itemCommon2 grid)
@@ -118,12 +118,12 @@ public class ItemTipsTool
 				}
 			}
 			// Each cell is 135 wide, plus 20 padding: three items give 425.
-			num = sList.Count * 135 + 20;
+			bgWidth = sList.Count * 135 + 20;
 		}
 		_hideTimePassData.reStart();
 		_model.setActive(true);
-		_model.Image_bg.transform.sizeDelta = new Vector2(num, _model.Image_bg.transform.rect.height);
-		float num2 = 0f;
+		_model.Image_bg.transform.sizeDelta = new Vector2(bgWidth, _model.Image_bg.transform.rect.height);
+		float offsetX = 0f;
 		_model.Image_arrowUp.setActive(false);
 		_model.Image_arrowDown.setActive(true);
 		if (target == null)
@@ -138,12 +138,12 @@ public class ItemTipsTool
 		}
 		else
 		{
-			Vector3[] array = new Vector3[4];
-			target.GetComponent<RectTransform>().GetWorldCorners(array);
+			Vector3[] corners = new Vector3[4];
+			target.GetComponent<RectTransform>().GetWorldCorners(corners);
 			Vector3 vector;
 			// The anchor is the target's horizontal centre, at its top edge (corner 1), or its
 			// bottom edge (corner 0) when isDown.
-			vector = (((!isDown) ? new Vector3((array[0].x + array[3].x) / 2f, array[1].y, 0f) : new Vector3((array[0].x + array[3].x) / 2f, array[0].y, 0f)));
+			vector = (((!isDown) ? new Vector3((corners[0].x + corners[3].x) / 2f, corners[1].y, 0f) : new Vector3((corners[0].x + corners[3].x) / 2f, corners[0].y, 0f)));
 			_model.transform.position = vector;
 			vector = _model.transform.localPosition;
 			vector.z = 0f;
@@ -151,52 +151,52 @@ public class ItemTipsTool
 			Camera uICameraComponent = UIControl.getUICameraComponent();
 			if (uICameraComponent != null)
 			{
-				Vector3 vector2 = uICameraComponent.ViewportToWorldPoint(new Vector3(0f, 0f, 0f));
-				vector2 = _model.transform.parent.InverseTransformPoint(vector2);
-				Vector3 vector3 = uICameraComponent.ViewportToWorldPoint(new Vector3(1f, 0f, 0f));
-				vector3 = _model.transform.parent.InverseTransformPoint(vector3);
+				Vector3 leftEdge = uICameraComponent.ViewportToWorldPoint(new Vector3(0f, 0f, 0f));
+				leftEdge = _model.transform.parent.InverseTransformPoint(leftEdge);
+				Vector3 rightEdge = uICameraComponent.ViewportToWorldPoint(new Vector3(1f, 0f, 0f));
+				rightEdge = _model.transform.parent.InverseTransformPoint(rightEdge);
 				// Half the background width. If the popup crosses a viewport edge, the content
 				// shifts inward by the overflow, capped at this half. With half 200, left edge
 				// -540 and anchor -500, the shift is 160.
-				float num3 = num / 2f;
-				if (vector.x - num3 < vector2.x)
+				float halfWidth = bgWidth / 2f;
+				if (vector.x - halfWidth < leftEdge.x)
 				{
-					num2 = vector2.x - (vector.x - num3);
-					if (num2 > num3)
+					offsetX = leftEdge.x - (vector.x - halfWidth);
+					if (offsetX > halfWidth)
 					{
-						num2 = num3;
+						offsetX = halfWidth;
 					}
 					// Layouts where IsIphoneX is true get 100 more inward.
 					if (MatchUtil.IsIphoneX())
 					{
-						num2 += 100f;
+						offsetX += 100f;
 					}
 				}
-				else if (vector.x + num3 > vector3.x)
+				else if (vector.x + halfWidth > rightEdge.x)
 				{
-					num2 = 0f - (vector.x + num3 - vector3.x);
-					if (num2 < 0f - num3)
+					offsetX = 0f - (vector.x + halfWidth - rightEdge.x);
+					if (offsetX < 0f - halfWidth)
 					{
-						num2 = 0f - num3;
+						offsetX = 0f - halfWidth;
 					}
 					if (MatchUtil.IsIphoneX())
 					{
-						num2 -= 100f;
+						offsetX -= 100f;
 					}
 				}
 				// With isDown the root is rotated 180°, which mirrors local x, so the shift is
 				// negated to keep the same screen direction.
 				if (isDown)
 				{
-					num2 = 0f - num2;
+					offsetX = 0f - offsetX;
 				}
 			}
 		}
 		// Only the background, row and scroll view move. The root stays on the anchor, and so do
 		// the arrows under it.
-		_model.Image_bg.transform.localPosition = new Vector3(_imageBgInitPos.x + num2, _imageBgInitPos.y, 0f);
-		_model.item.transform.localPosition = new Vector3(_itemInitPos.x + num2, _itemInitPos.y, 0f);
-		_model.sScrollView.transform.localPosition = new Vector3(_scrollViewInitPos.x + num2, _scrollViewInitPos.y, 0f);
+		_model.Image_bg.transform.localPosition = new Vector3(_imageBgInitPos.x + offsetX, _imageBgInitPos.y, 0f);
+		_model.item.transform.localPosition = new Vector3(_itemInitPos.x + offsetX, _itemInitPos.y, 0f);
+		_model.sScrollView.transform.localPosition = new Vector3(_scrollViewInitPos.x + offsetX, _scrollViewInitPos.y, 0f);
 		// The popup starts at zero scale and grows to full size over 0.3 s.
 		_model.transform.localScale = Vector3.zero;
 		_model.transform.localRotation = Quaternion.Euler(0f, 0f, (!isDown) ? 0 : 180);
@@ -208,16 +208,16 @@ public class ItemTipsTool
 
 	private Vector4 GetTargetMaskArea(RectTransform target)
 	{
-		Vector2 result = Vector2.zero;
-		Vector2 result2 = Vector2.zero;
-		Vector2 vector = target.parent.InverseTransformPoint(target.position);
+		Vector2 min = Vector2.zero;
+		Vector2 max = Vector2.zero;
+		Vector2 localPos = target.parent.InverseTransformPoint(target.position);
 		// Returns (minX, minY, maxX, maxY) in the parent's space. Pivot 0.5, width 100 at x 0
 		// gives -50 to 50.
-		result.x = Mathf.Lerp(vector.x, vector.x - target.sizeDelta.x, target.pivot.x);
-		result.y = Mathf.Lerp(vector.y, vector.y - target.sizeDelta.y, target.pivot.y);
-		result2.x = Mathf.Lerp(vector.x + target.sizeDelta.x, vector.x, target.pivot.x);
-		result2.y = Mathf.Lerp(vector.y + target.sizeDelta.y, vector.y, target.pivot.y);
-		return new Vector4(result.x, result.y, result2.x, result2.y);
+		min.x = Mathf.Lerp(localPos.x, localPos.x - target.sizeDelta.x, target.pivot.x);
+		min.y = Mathf.Lerp(localPos.y, localPos.y - target.sizeDelta.y, target.pivot.y);
+		max.x = Mathf.Lerp(localPos.x + target.sizeDelta.x, localPos.x, target.pivot.x);
+		max.y = Mathf.Lerp(localPos.y + target.sizeDelta.y, localPos.y, target.pivot.y);
+		return new Vector4(min.x, min.y, max.x, max.y);
 	}
 
 	/// <summary>

@@ -91,9 +91,9 @@ public class ItemTipsTwoRowTool
 		_model.setActive(true);
 		// Full one-row width, used for the edge clamp. CheckItemRowTrans then resizes the
 		// background to the first row's width.
-		float num = sList.Count * 135 + 20;
-		_model.Image_bg.transform.sizeDelta = new Vector2(num, _startHeight);
-		float num2 = 0f;
+		float bgWidth = sList.Count * 135 + 20;
+		_model.Image_bg.transform.sizeDelta = new Vector2(bgWidth, _startHeight);
+		float offsetX = 0f;
 		_model.Image_arrowUp.setActive(false);
 		_model.Image_arrowDown.setActive(true);
 		if (target == null)
@@ -106,10 +106,10 @@ public class ItemTipsTwoRowTool
 		}
 		else
 		{
-			Vector3[] array = new Vector3[4];
-			target.GetComponent<RectTransform>().GetWorldCorners(array);
+			Vector3[] corners = new Vector3[4];
+			target.GetComponent<RectTransform>().GetWorldCorners(corners);
 			Vector3 vector;
-			vector = (((!isDown) ? new Vector3((array[0].x + array[3].x) / 2f, array[1].y, 0f) : new Vector3((array[0].x + array[3].x) / 2f, array[0].y, 0f)));
+			vector = (((!isDown) ? new Vector3((corners[0].x + corners[3].x) / 2f, corners[1].y, 0f) : new Vector3((corners[0].x + corners[3].x) / 2f, corners[0].y, 0f)));
 			_model.transform.position = vector;
 			vector = _model.transform.localPosition;
 			vector.z = 0f;
@@ -117,50 +117,50 @@ public class ItemTipsTwoRowTool
 			Camera uICameraComponent = UIControl.getUICameraComponent();
 			if (uICameraComponent != null)
 			{
-				Vector3 vector2 = uICameraComponent.ViewportToWorldPoint(new Vector3(0f, 0f, 0f));
-				vector2 = _model.transform.parent.InverseTransformPoint(vector2);
-				Vector3 vector3 = uICameraComponent.ViewportToWorldPoint(new Vector3(1f, 0f, 0f));
-				vector3 = _model.transform.parent.InverseTransformPoint(vector3);
-				float num3 = num / 2f;
-				if (vector.x - num3 < vector2.x)
+				Vector3 leftEdge = uICameraComponent.ViewportToWorldPoint(new Vector3(0f, 0f, 0f));
+				leftEdge = _model.transform.parent.InverseTransformPoint(leftEdge);
+				Vector3 rightEdge = uICameraComponent.ViewportToWorldPoint(new Vector3(1f, 0f, 0f));
+				rightEdge = _model.transform.parent.InverseTransformPoint(rightEdge);
+				float halfWidth = bgWidth / 2f;
+				if (vector.x - halfWidth < leftEdge.x)
 				{
-					num2 = vector2.x - (vector.x - num3);
-					if (num2 > num3)
+					offsetX = leftEdge.x - (vector.x - halfWidth);
+					if (offsetX > halfWidth)
 					{
-						num2 = num3;
+						offsetX = halfWidth;
 					}
 					if (MatchUtil.IsIphoneX())
 					{
-						num2 += 100f;
+						offsetX += 100f;
 					}
 				}
-				else if (vector.x + num3 > vector3.x)
+				else if (vector.x + halfWidth > rightEdge.x)
 				{
-					num2 = 0f - (vector.x + num3 - vector3.x);
-					if (num2 < 0f - num3)
+					offsetX = 0f - (vector.x + halfWidth - rightEdge.x);
+					if (offsetX < 0f - halfWidth)
 					{
-						num2 = 0f - num3;
+						offsetX = 0f - halfWidth;
 					}
 					if (MatchUtil.IsIphoneX())
 					{
-						num2 -= 100f;
+						offsetX -= 100f;
 					}
 				}
 				if (isDown)
 				{
-					num2 = 0f - num2;
+					offsetX = 0f - offsetX;
 				}
 			}
 		}
-		_model.Image_bg.transform.localPosition = new Vector3(_imageBgInitPos.x + num2, _imageBgInitPos.y, 0f);
-		_model.item.transform.localPosition = new Vector3(_itemInitPos.x + num2, _itemInitPos.y, 0f);
+		_model.Image_bg.transform.localPosition = new Vector3(_imageBgInitPos.x + offsetX, _imageBgInitPos.y, 0f);
+		_model.item.transform.localPosition = new Vector3(_itemInitPos.x + offsetX, _itemInitPos.y, 0f);
 		_model.transform.localScale = Vector3.zero;
 		_model.transform.localRotation = Quaternion.Euler(0f, 0f, (!isDown) ? 0 : 180);
 		_model.item.transform.localRotation = Quaternion.Euler(0f, 0f, (!isDown) ? 0 : 180);
 		_model.transform.DOScale(Vector3.one, 0.3f);
 		// Reads the background height just reset to _startHeight, so the extra row height is added
 		// only once.
-		CheckItemRowTrans(sList.Count, num2, isDown);
+		CheckItemRowTrans(sList.Count, offsetX, isDown);
 		for (int i = 0; i < _itemCommonShowTools.length(); i++)
 		{
 			if (i < sList.length())
@@ -186,22 +186,22 @@ public class ItemTipsTwoRowTool
 	/// _firstMaxIndex is the last index of the first row, which holds ceil(n/2) items. Five items
 	/// give 2 (three on top), six give 2, two give 1 (one row) and zero gives -1.
 	/// </summary>
-	private void CheckItemRow(int num, bool isShowX1 = true, bool isDown = false)
+	private void CheckItemRow(int itemCount, bool isShowX1 = true, bool isDown = false)
 	{
-		if (num > 2)
+		if (itemCount > 2)
 		{
-			if (num % 2 == 0)
+			if (itemCount % 2 == 0)
 			{
-				_firstMaxIndex = num / 2 - 1;
+				_firstMaxIndex = itemCount / 2 - 1;
 			}
 			else
 			{
-				_firstMaxIndex = num / 2;
+				_firstMaxIndex = itemCount / 2;
 			}
 		}
 		else
 		{
-			_firstMaxIndex = num - 1;
+			_firstMaxIndex = itemCount - 1;
 		}
 		// The second root is created only once. Its cloned child cells are disabled, since show
 		// moves the real cells in.
@@ -222,18 +222,18 @@ public class ItemTipsTwoRowTool
 		_itemRoots.Add(uIObject);
 	}
 
-	private void CheckItemRowTrans(int num, float posOff, bool isDown = false)
+	private void CheckItemRowTrans(int itemCount, float posOff, bool isDown = false)
 	{
 		// The second row sits one row height plus 20 above the first. A 150-high row gives an
 		// offset of 170.
-		float num2 = _itemRoots[1].transform.sizeDelta.y + 20f;
-		float num3 = _model.Image_bg.transform.rect.height + num2;
+		float rowOffset = _itemRoots[1].transform.sizeDelta.y + 20f;
+		float twoRowHeight = _model.Image_bg.transform.rect.height + rowOffset;
 		// Width is that of the first row. Five items give 3 × 135 + 20 = 425.
-		float num4 = (_firstMaxIndex + 1) * 135 + 20;
-		_model.Image_bg.transform.sizeDelta = new Vector2(num4, (num <= 2) ? _startHeight : num3);
+		float firstRowWidth = (_firstMaxIndex + 1) * 135 + 20;
+		_model.Image_bg.transform.sizeDelta = new Vector2(firstRowWidth, (itemCount <= 2) ? _startHeight : twoRowHeight);
 		if (_itemRoots.Count > 1)
 		{
-			_itemRoots[1].transform.localPosition = new Vector3(_itemInitPos.x + posOff, _itemInitPos.y + num2, 0f);
+			_itemRoots[1].transform.localPosition = new Vector3(_itemInitPos.x + posOff, _itemInitPos.y + rowOffset, 0f);
 			// The second row gets the same horizontal shift and rotation as the first, so both
 			// flip together when isDown.
 			_itemRoots[1].transform.localRotation = Quaternion.Euler(0f, 0f, (!isDown) ? 0 : 180);
