@@ -14,14 +14,14 @@ public class CardNumSmallNode : CardNumNode
 	{
 		// Always uses the Card_small_1 prefab and the Card_1 sprite set, whatever skin is passed
 		// in.
-		string text = "Card_small_1";
+		string prefabName = "Card_small_1";
 		_frontNumName = "png/card/Card_1";
 		if (_numTransform != null)
 		{
 			// Destroys the previous face first, so repeated refreshes do not stack prefabs.
 			UnityEngine.Object.Destroy(_numTransform.gameObject);
 		}
-		_numTransform = LoadControl.getAsset(CardResource.FRONT_NODE_PREFABS_PATH_S + text + ".prefab").transform;
+		_numTransform = LoadControl.getAsset(CardResource.FRONT_NODE_PREFABS_PATH_S + prefabName + ".prefab").transform;
 		GGameUtils.setCustomParent(_numTransform, _animRootTransform, moveDefaultPos: false);
 		// As first sibling the face draws behind the card's other children.
 		_numTransform.SetAsFirstSibling();
@@ -39,43 +39,43 @@ public class CardNumSmallNode : CardNumNode
 
 	protected override void refreshNumShow(Transform contentTransform, int InOriginalNum)
 	{
-		Image component = contentTransform.Find("BigNumAnchor/NumImg").GetComponent<Image>();
-		Image component2 = contentTransform.Find("SuitAnchor/SuitImg").GetComponent<Image>();
-		Image component3 = contentTransform.Find("SuitAnchor2/SuitImg").GetComponent<Image>();
+		Image numImg = contentTransform.Find("BigNumAnchor/NumImg").GetComponent<Image>();
+		Image suitImg = contentTransform.Find("SuitAnchor/SuitImg").GetComponent<Image>();
+		Image pairedSuitImg = contentTransform.Find("SuitAnchor2/SuitImg").GetComponent<Image>();
 		// originalNum packs rank and suit: rank = n % 13 + 1 and the suit enum value = 53 + n /
 		// 13. For example, 27 gives rank 2 and enum value 55.
-		int num = InOriginalNum % 13 + 1;
+		int numIndex = InOriginalNum % 13 + 1;
 		CardSuit cardSuit = (CardSuit)(53 + InOriginalNum / 13);
 		// The second suit slot shows the paired suit of the same colour.
-		int num2 = (int)otherSuit();
+		int pairedSuit = (int)otherSuit();
 		switch (cardSuit)
 		{
 		case CardSuit.hearts:
 		case CardSuit.diamond:
 		{
-			string text3 = string.Format(CardResource.FRONT_CARD_PATH_3, CardResource.FRONT_SMALL_RED_PATH_S);
-			_frontBgImg.sprite = LoadControl.getSprite(text3);
+			string redBgPath = string.Format(CardResource.FRONT_CARD_PATH_3, CardResource.FRONT_SMALL_RED_PATH_S);
+			_frontBgImg.sprite = LoadControl.getSprite(redBgPath);
 			break;
 		}
 		case CardSuit.spade:
 		case CardSuit.club:
 		{
 			// Black suits use a separate run of number sprites that starts at this offset.
-			num += CardResource.BLACK_BIG_CARD_START_INDEX_I;
-			string text2 = string.Format(CardResource.FRONT_CARD_PATH_3, CardResource.FRONT_SMALL_BLACK_PATH_S);
-			_frontBgImg.sprite = LoadControl.getSprite(text2);
+			numIndex += CardResource.BLACK_BIG_CARD_START_INDEX_I;
+			string blackBgPath = string.Format(CardResource.FRONT_CARD_PATH_3, CardResource.FRONT_SMALL_BLACK_PATH_S);
+			_frontBgImg.sprite = LoadControl.getSprite(blackBgPath);
 			break;
 		}
 		}
-		string text5 = string.Format(CardResource.FRONT_CARD_PATH_2, _frontNumName, num);
-		string text6 = string.Format(CardResource.FRONT_CARD_PATH_2, _frontNumName, (int)cardSuit);
-		string text7 = string.Format(CardResource.FRONT_CARD_PATH_2, _frontNumName, num2);
-		Sprite sprite = LoadControl.getSprite(text5);
-		Sprite sprite2 = LoadControl.getSprite(text6);
-		Sprite sprite3 = LoadControl.getSprite(text7);
-		component.sprite = sprite;
-		component2.sprite = sprite2;
-		component3.sprite = sprite3;
+		string numPath = string.Format(CardResource.FRONT_CARD_PATH_2, _frontNumName, numIndex);
+		string suitPath = string.Format(CardResource.FRONT_CARD_PATH_2, _frontNumName, (int)cardSuit);
+		string pairedSuitPath = string.Format(CardResource.FRONT_CARD_PATH_2, _frontNumName, pairedSuit);
+		Sprite numSprite = LoadControl.getSprite(numPath);
+		Sprite suitSprite = LoadControl.getSprite(suitPath);
+		Sprite pairedSuitSprite = LoadControl.getSprite(pairedSuitPath);
+		numImg.sprite = numSprite;
+		suitImg.sprite = suitSprite;
+		pairedSuitImg.sprite = pairedSuitSprite;
 	}
 
 	/// <summary>
@@ -112,22 +112,22 @@ public class CardNumSmallNode : CardNumNode
 			{
 				// A difference of 1 or 12 means adjacent ranks, with wraparound between ranks 13
 				// and 1. A big card is tested on its normal number first, then on its big number.
-				int num = Mathf.Abs(showNum - cardNumNode.showNum);
-				bool flag = false;
-				if (num == 1 || num == 12)
+				int rankGap = Mathf.Abs(showNum - cardNumNode.showNum);
+				bool matched = false;
+				if (rankGap == 1 || rankGap == 12)
 				{
-					flag = colorMatch(originalNum, cardNumNode.originalNum);
+					matched = colorMatch(originalNum, cardNumNode.originalNum);
 				}
-				if (!flag)
+				if (!matched)
 				{
 					CardNumBigNode cardNumBigNode = cardNumNode as CardNumBigNode;
-					num = Mathf.Abs(showNum - cardNumBigNode.showBigNum);
-					if (num == 1 || num == 12)
+					rankGap = Mathf.Abs(showNum - cardNumBigNode.showBigNum);
+					if (rankGap == 1 || rankGap == 12)
 					{
-						flag = colorMatch(originalNum, cardNumBigNode.OriginalBigNum);
+						matched = colorMatch(originalNum, cardNumBigNode.OriginalBigNum);
 					}
 				}
-				return flag;
+				return matched;
 			}
 
 			if (cardNumNode is CardSuitWildNode)
@@ -137,8 +137,8 @@ public class CardNumSmallNode : CardNumNode
 				// A suit wild matches when its suit is either of this card's two suits.
 				return matchSuit(cardSuit.ToString());
 			}
-			int num2 = Mathf.Abs(showNum - cardNumNode.showNum);
-			if (num2 == 1 || num2 == 12)
+			int rankDiff = Mathf.Abs(showNum - cardNumNode.showNum);
+			if (rankDiff == 1 || rankDiff == 12)
 			{
 				return colorMatch(originalNum, cardNumNode.originalNum);
 			}
@@ -152,8 +152,8 @@ public class CardNumSmallNode : CardNumNode
 	/// <param name="cardNumber">卡牌数据</param>
 	public override bool matchClear(CardNumber cardNumber)
 	{
-		int num = Mathf.Abs(showNum - cardNumber.showNum);
-		if (num == 1 || num == 12)
+		int rankGap = Mathf.Abs(showNum - cardNumber.showNum);
+		if (rankGap == 1 || rankGap == 12)
 		{
 			return colorMatch(originalNum, cardNumber.originNum);
 		}
@@ -221,7 +221,7 @@ public class CardNumSmallNode : CardNumNode
 	{
 		// The same rank in the paired suit. If the paired suit's enum value is one above, 2
 		// becomes 15, and both show rank 3.
-		int num = originalNum + ((int)otherSuit() - (int)suit()) * 13;
+		int pairedNum = originalNum + ((int)otherSuit() - (int)suit()) * 13;
 		// The mirror form adds one more item, so the count becomes 3.
 		if (IsMirror)
 		{
@@ -231,7 +231,7 @@ public class CardNumSmallNode : CardNumNode
 				3,
 				GGameLevelItemConfig.getIDByTypeParam(2, 5),
 				GGameLevelItemConfig.getIDByTypeParam(1, originalNum),
-				GGameLevelItemConfig.getIDByTypeParam(1, num)
+				GGameLevelItemConfig.getIDByTypeParam(1, pairedNum)
 			};
 		}
 		return new int[4]
@@ -239,7 +239,7 @@ public class CardNumSmallNode : CardNumNode
 			75,
 			2,
 			GGameLevelItemConfig.getIDByTypeParam(1, originalNum),
-			GGameLevelItemConfig.getIDByTypeParam(1, num)
+			GGameLevelItemConfig.getIDByTypeParam(1, pairedNum)
 		};
 	}
 }

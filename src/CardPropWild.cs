@@ -158,11 +158,11 @@ public class CardPropWild : CardBaseProp
 	}
 
 	/// <summary>
-	/// Splits num across bag stacks in order, taking whole stacks until one covers the rest. Stacks
-	/// 2 and 5 with num 4 give entries 2 and 2. num of 0 or less gives an empty list, and a short
-	/// bag gives every stack whole.
+	/// Splits needed across bag stacks in order, taking whole stacks until one covers the rest.
+	/// Stacks 2 and 5 with needed 4 give entries 2 and 2. needed of 0 or less gives an empty list,
+	/// and a short bag gives every stack whole.
 	/// </summary>
-	private SList<ItemData> calcWildData(int[] useParams, int num)
+	private SList<ItemData> calcWildData(int[] useParams, int needed)
 	{
 		SList<ItemData> toolItemList = this.hme.hbag.getToolItemList(useParams);
 		SList<ItemData> sList = new SList<ItemData>();
@@ -171,22 +171,22 @@ public class CardPropWild : CardBaseProp
 			for (int i = 0; i < toolItemList.Count; i++)
 			{
 				ItemData itemData = toolItemList[i];
-				int num2 = itemData.num;
-				if (num2 >= num && num > 0)
+				int stackCount = itemData.num;
+				if (stackCount >= needed && needed > 0)
 				{
 					// Clones so the bag's own entries keep their counts.
-					ItemData itemData2 = (ItemData)itemData.clone();
-					itemData2.num = num;
-					sList.add(itemData2);
+					ItemData partial = (ItemData)itemData.clone();
+					partial.num = needed;
+					sList.add(partial);
 					break;
 				}
-				if (num > 0)
+				if (needed > 0)
 				{
-					ItemData itemData3 = (ItemData)itemData.clone();
-					itemData3.num = num2;
-					sList.add(itemData3);
+					ItemData whole = (ItemData)itemData.clone();
+					whole.num = stackCount;
+					sList.add(whole);
 				}
-				num -= num2;
+				needed -= stackCount;
 			}
 		}
 		return sList;

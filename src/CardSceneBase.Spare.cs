@@ -30,9 +30,9 @@ public partial class CardSceneBase
 		CardNodeData cardNodeData = _cardSceneData.getSpareNodeList()[0].clone();
 		cardNodeData.initNum = -1;
 		cardNodeData.initNumBig = -1;
-		int num = createInstanceID();
+		int instanceId = createInstanceID();
 		cardNodeData.type = nodeType;
-		cardNodeData.instanceID = num;
+		cardNodeData.instanceID = instanceId;
 		cardNodeData.position = CardNodePosition.Spare;
 		CardBaseNode cardBaseNode = createNode(cardNodeData);
 		cardBaseNode.showCardBack(HGameC.card.CardBackPath);
@@ -57,14 +57,14 @@ public partial class CardSceneBase
 	/// </summary>
 	private void removeCardFromSpare(CardBaseNode cardBaseNode, Vector3 endPos)
 	{
-		int num = _spareList.indexOf(cardBaseNode.instanceID);
-		if (num != -1)
+		int spareIndex = _spareList.indexOf(cardBaseNode.instanceID);
+		if (spareIndex != -1)
 		{
-			for (int i = num; i < _spareList.Count; i++)
+			for (int i = spareIndex; i < _spareList.Count; i++)
 			{
 				_nodeMap.get(_spareList[i]).moveCloseToMain(i - 1);
 			}
-			_spareList.remove(num);
+			_spareList.remove(spareIndex);
 			_nodeMap.remove(cardBaseNode.instanceID);
 			cardBaseNode.moveBackToStreak(endPos);
 			SpareListCountChange();
@@ -90,16 +90,16 @@ public partial class CardSceneBase
 	{
 		// The payload is an object array. Index 0 must be the int item id and index 2 the bool
 		// success flag, or the casts throw.
-		object[] obj = (object[])typeObj;
-		int num = (int)obj[0];
-		bool flag = (bool)obj[2];
-		if (flag)
+		object[] payload = (object[])typeObj;
+		int itemId = (int)payload[0];
+		bool success = (bool)payload[2];
+		if (success)
 		{
-			genCardProp(num).onUseInner1();
+			genCardProp(itemId).onUseInner1();
 		}
 		else
 		{
-			Debug.LogWarning("使用道具失败 " + num);
+			Debug.LogWarning("使用道具失败 " + itemId);
 		}
 	}
 
@@ -259,15 +259,15 @@ public partial class CardSceneBase
 	{
 		// When the spare pile is empty and the desk still has a match, the pending wild is
 		// dropped. The more-card button is shown only when the pile is empty.
-		bool flag = isSpareListEmpty();
-		if (flag)
+		bool spareEmpty = isSpareListEmpty();
+		if (spareEmpty)
 		{
 			if (deskHasMatchedCard())
 			{
 				isAdd5Wild = false;
 			}
 		}
-		HGameC.card.GetGameInnerBase().SetMoreCardActive(flag, needLog);
+		HGameC.card.GetGameInnerBase().SetMoreCardActive(spareEmpty, needLog);
 	}
 
 	private void endlessSpare()
@@ -299,8 +299,8 @@ public partial class CardSceneBase
 		GetGameInner().bottomLogic.SetEndGameAndMoreCardActive(false);
 		// This is the vertical spawn offset, the desktop offset over desktopScale plus the spare
 		// delta over handScale. For example, 100 / 2 + 30 / 1.5 = 70.
-		float num = desktopYOffset / desktopScale + spareDelta / handScale;
-		Vector3 genPos = localPosition + new Vector3(0f, num);
+		float genYOffset = desktopYOffset / desktopScale + spareDelta / handScale;
+		Vector3 genPos = localPosition + new Vector3(0f, genYOffset);
 		CardBaseNode[] spareNodes = addMoreCardToSpareFromDesk(addNum, randomFunc, true);
 		RecordRestoreInfo(false);
 		List<int> randomList = new List<int>(addNum);
@@ -349,8 +349,8 @@ public partial class CardSceneBase
 		isAddMoreCardToSpareFromDesk = true;
 		GetGameInner().bottomLogic.SetEndGameAndMoreCardActive(false);
 		yield return new WaitForSeconds(CardResource.ADD_CARD_ANIM_START_PLAY_TIME_F);
-		float num = desktopYOffset / desktopScale + spareDelta / handScale;
-		Vector3 genPos = localPosition + new Vector3(0f, num);
+		float genYOffset = desktopYOffset / desktopScale + spareDelta / handScale;
+		Vector3 genPos = localPosition + new Vector3(0f, genYOffset);
 		CardBaseNode[] spareNodes = addMoreCardToSpareFromDesk(addNum, randomFunc, true);
 		RecordRestoreInfo(false);
 		// Set before the loop, so the gap between cards is ADD_CARD_ANIM_START_PLAY_TIME_F /
@@ -393,14 +393,14 @@ public partial class CardSceneBase
 
 	private CardBaseNode[] addMoreCardToSpareFromDesk(int addNum, SpareGenFunc randomFunc, bool isInitCard)
 	{
-		CardBaseNode[] array = new CardBaseNode[addNum];
+		CardBaseNode[] nodes = new CardBaseNode[addNum];
 		for (int i = 0; i < addNum; i++)
 		{
 			int instanceId = createInstanceID();
 			CardBaseNode cardBaseNode = createNodeBySpareFromDesk(instanceId, randomFunc, isInitCard);
-			array[i] = cardBaseNode;
+			nodes[i] = cardBaseNode;
 		}
-		return array;
+		return nodes;
 	}
 
 	public CardBaseNode createNodeBySpareFromDesk(int instanceId, SpareGenFunc randomFunc, bool isInitCard)
@@ -513,50 +513,50 @@ public partial class CardSceneBase
 					// The script stage comes from how often item 111 has been used, minus one,
 					// clamped into step_id. With three steps: 0 uses gives -1 and then 0, and 7
 					// uses gives 6 and then 2.
-					int num = _gamePropPart.getUsePropTimes(111) - 1;
-					num = ((num >= gGameLevelAdd5ScriptConfig.step_id.Length) ? (gGameLevelAdd5ScriptConfig.step_id.Length - 1) : num);
-					num = ((num < 0) ? 0 : num);
-					int num2 = gGameLevelAdd5ScriptConfig.step_id[num];
-					Ctrl.localLog(string.Concat("剧本： +5 id:", num2, ",是否是结束节点：", (gGameLevelAdd5ScriptConfig.endStep == num).ToString()));
-					GGameLevelAdd5Config gGameLevelAdd5Config = GGameLevelAdd5Config.getG(HGameC.player.hrole.getNewAbnTestType(), num2);
-					// The scripted path builds exactly num3 cards. Any cards above num3 come from
-					// add5CardToSpare1 with no wild, placed after the scripted ones.
-					int num3 = 5;
-					if (addNum > num3)
+					int scriptStage = _gamePropPart.getUsePropTimes(111) - 1;
+					scriptStage = ((scriptStage >= gGameLevelAdd5ScriptConfig.step_id.Length) ? (gGameLevelAdd5ScriptConfig.step_id.Length - 1) : scriptStage);
+					scriptStage = ((scriptStage < 0) ? 0 : scriptStage);
+					int stepId = gGameLevelAdd5ScriptConfig.step_id[scriptStage];
+					Ctrl.localLog(string.Concat("剧本： +5 id:", stepId, ",是否是结束节点：", (gGameLevelAdd5ScriptConfig.endStep == scriptStage).ToString()));
+					GGameLevelAdd5Config gGameLevelAdd5Config = GGameLevelAdd5Config.getG(HGameC.player.hrole.getNewAbnTestType(), stepId);
+					// The scripted path builds exactly scriptedCount cards. Any cards above scriptedCount
+					// come from add5CardToSpare1 with no wild, placed after the scripted ones.
+					int scriptedCount = 5;
+					if (addNum > scriptedCount)
 					{
 						spareNodes = new CardBaseNode[addNum];
-						CardBaseNode[] array = add5CardToSpare2(gGameLevelAdd5Config, num3, isAddWild);
-						CardBaseNode[] array2 = add5CardToSpare1(addNum - num3, isAddWild: false);
-						for (int i = 0; i < array.Length; i++)
+						CardBaseNode[] scriptedNodes = add5CardToSpare2(gGameLevelAdd5Config, scriptedCount, isAddWild);
+						CardBaseNode[] extraNodes = add5CardToSpare1(addNum - scriptedCount, isAddWild: false);
+						for (int i = 0; i < scriptedNodes.Length; i++)
 						{
-							spareNodes[i] = array[i];
+							spareNodes[i] = scriptedNodes[i];
 						}
-						for (int j = 0; j < array2.Length; j++)
+						for (int j = 0; j < extraNodes.Length; j++)
 						{
-							spareNodes[num3 + j] = array2[j];
+							spareNodes[scriptedCount + j] = extraNodes[j];
 						}
 						playMoreCardStartAnim(spareNodes);
 					}
 					else
 					{
-						spareNodes = add5CardToSpare2(gGameLevelAdd5Config, num3, isAddWild);
+						spareNodes = add5CardToSpare2(gGameLevelAdd5Config, scriptedCount, isAddWild);
 						playMoreCardStartAnim(spareNodes);
 					}
 					int stringNum = HGameC.playerSave.getStringNum(ConstData.LEVEL_FAIL_TIMES) + 1;
 					int enterRate = HGameC.player.hrole.getHPartData().enterRate;
-					// This split needs at least two '_' parts, or reading array3[1] throws.
-					string[] array3 = HGameC.card.GetCardSceneBase().getMaxContinueRoad().Split('_');
+					// This split needs at least two '_' parts, or reading roadParts[1] throws.
+					string[] roadParts = HGameC.card.GetCardSceneBase().getMaxContinueRoad().Split('_');
 					((EventLog)EventTracker.Instance()).Add("play_number", stringNum).Add("first_time", HGameC.player.hrole.getHPartData().isFirstPass ? 1 : 0)
 						.Add("desktop_cards_left", _cardRandom.DesktopCardsLeft)
 						.Add("player_type", _cardRandom.GameScriptId)
 						.Add("math_type", _config.difficultyType)
 						.Add("script_id", _cardRandom.Add5ScriptId)
 						.Add("pass_required_num", gGameLevelAdd5ScriptConfig.passNeedTims)
-						.Add("script_stage", num)
+						.Add("script_stage", scriptStage)
 						.Add("cards_num", gGameLevelAdd5Config.matchCount)
 						.Add("purchases_num", _gamePropPart.getBuyPropTimes(ConstData.item_add_card))
 						.Add("valid_series", getScritValidSeries(gGameLevelAdd5Config.matchPos))
-						.Add("ifarrive_scriptid", gGameLevelAdd5ScriptConfig.endStep == num)
+						.Add("ifarrive_scriptid", gGameLevelAdd5ScriptConfig.endStep == scriptStage)
 						.Add("is_pay_ingame", HGameC.playerSave.getBool(ConstData.GAME_PAID))
 						.Add("wild_num", _gamePropPart.getUsePropTimes(100))
 						.Add("recently_7days", HGameC.player.hsystem.getNearestLoginTimes(7))
@@ -569,8 +569,8 @@ public partial class CardSceneBase
 						.Add("desk_count", HGameC.card.GetCardSceneBase().getDeskCardCount())
 						.Add("deskFrontCard", HGameC.card.GetCardSceneBase().getDeskCardCount(isFront: true))
 						.Add("deskBackCard", HGameC.card.GetCardSceneBase().getDeskCardCount(isFront: false))
-						.Add("continueRoadsCount", array3[0])
-						.Add("continueCardsMax", array3[1])
+						.Add("continueRoadsCount", roadParts[0])
+						.Add("continueCardsMax", roadParts[1])
 						.LogEvent("add_five_script_action");
 				}
 			}
@@ -606,11 +606,11 @@ public partial class CardSceneBase
 		SList<CardNumNode> allAvailableNumNodes = getAllAvailableNumNodes();
 		int allRoads = FakeRandomUtil.getAllRoads(allAvailableNumNodes);
 		// This is the percent of desk cards still left. For example, 12 of 40 gives 30.
-		float num = (float)(getDeskCount() * 100) / (float)_cardSceneData.getAllDesktopNodeCount();
+		float deskLeftPercent = (float)(getDeskCount() * 100) / (float)_cardSceneData.getAllDesktopNodeCount();
 		// Many cards left or four or more roads gives type 0. Otherwise 3 roads gives 1 and 2
 		// roads gives 2. One road gives 3 if it is a true single road and 4 if not, which also
 		// covers a null result. Zero roads stays 0.
-		if (num >= GGlobal.scriptDeskPercent || allRoads >= 4)
+		if (deskLeftPercent >= GGlobal.scriptDeskPercent || allRoads >= 4)
 		{
 			result = 0;
 		}
@@ -621,8 +621,8 @@ public partial class CardSceneBase
 			case 1:
 			{
 				SList<int> sList = FakeRandomUtil.isRealOneRoad(allAvailableNumNodes);
-				bool flag = sList != null && sList.Count == 0;
-				if (flag)
+				bool realOneRoad = sList != null && sList.Count == 0;
+				if (realOneRoad)
 				{
 					result = 3;
 				}
@@ -631,7 +631,7 @@ public partial class CardSceneBase
 					result = 4;
 				}
 
-				Ctrl.localLog("脚本，是否是真一通路：" + flag);
+				Ctrl.localLog("脚本，是否是真一通路：" + realOneRoad);
 				break;
 			}
 			case 2:
@@ -642,7 +642,7 @@ public partial class CardSceneBase
 				break;
 			}
 		}
-		Ctrl.localLog("剧本通路：" + allRoads + ",百分比：" + num);
+		Ctrl.localLog("剧本通路：" + allRoads + ",百分比：" + deskLeftPercent);
 		return result;
 	}
 
@@ -683,17 +683,17 @@ public partial class CardSceneBase
 				// One of the matchCount slots is taken by the joker when isAddWild is set, so only
 				// the rest are drawn. Slots are drawn without repeats, so with matchCount 3 and a
 				// wild, two of the five slots get SpareGenFunc.Zero.
-				int num = isAddWild ? (gameLevelAdd5Config.matchCount - 1) : gameLevelAdd5Config.matchCount;
-				SList<int> sList2 = new SList<int>(addNum);
+				int drawCount = isAddWild ? (gameLevelAdd5Config.matchCount - 1) : gameLevelAdd5Config.matchCount;
+				SList<int> slotPool = new SList<int>(addNum);
 				for (int i = 0; i < addNum; i++)
 				{
-					sList2.add(i);
+					slotPool.add(i);
 				}
-				for (int j = 0; j < num; j++)
+				for (int j = 0; j < drawCount; j++)
 				{
-					int index = MathUtils.randomRange(0, sList2.Count);
-					sList.add(sList2[index]);
-					sList2.remove(index);
+					int index = MathUtils.randomRange(0, slotPool.Count);
+					sList.add(slotPool[index]);
+					slotPool.remove(index);
 				}
 			}
 			else
@@ -716,7 +716,7 @@ public partial class CardSceneBase
 			}
 		}
 		SList<CardNodeData> spareNodeList = _cardSceneData.getSpareNodeList();
-		CardBaseNode[] array = new CardBaseNode[addNum];
+		CardBaseNode[] nodes = new CardBaseNode[addNum];
 		for (int l = 0; l < addNum; l++)
 		{
 			CardNodeData cardNodeData = spareNodeList[0].clone();
@@ -732,7 +732,7 @@ public partial class CardSceneBase
 			cardBaseNode.refreshCardFront(HGameC.card.RoleSkinFront);
 			cardBaseNode.showCardBack(HGameC.card.CardBackPath);
 			cardBaseNode.addSpareNodeInit();
-			array[l] = cardBaseNode;
+			nodes[l] = cardBaseNode;
 			if (cardBaseNode is CardNumNode cardNumNode2)
 			{
 				// Only number cards carry a gen func. Slots in sList get Zero and all others get
@@ -741,42 +741,42 @@ public partial class CardSceneBase
 			}
 			cardBaseNode.setSpareStartAnimPos();
 		}
-		return array;
+		return nodes;
 	}
 
 	private CardBaseNode[] add5CardToSpare1(int addNum, bool isAddWild)
 	{
 		SList<CardNodeData> spareNodeList = _cardSceneData.getSpareNodeList();
-		CardBaseNode[] array = new CardBaseNode[addNum];
+		CardBaseNode[] nodes = new CardBaseNode[addNum];
 		int speToZeroCardShowId = MathUtils.randomRange(0, addNum);
-		SList<int> list = new SList<int>();
+		SList<int> suggestedNums = new SList<int>();
 		// lackRate is the share of desk cards left, counting one fewer. With 11 of 40 left it is
 		// (11 - 1) / 40 = 0.25.
 		float lackRate = (float)(getDeskCount() - 1) * 1f / (float)_cardSceneData.getAllDesktopNodeCount();
 		// Three values are asked for when a wild is added and four otherwise. The values are
 		// handed out below without replacement.
-		list = Singleton<FakeRandomController>.Instance.fakeRandomForMoreSpareCheck(getAllAvailableNumNodes(), hasBackDesktopCard() > 0, lackRate, isAddWild ? 3 : 4);
+		suggestedNums = Singleton<FakeRandomController>.Instance.fakeRandomForMoreSpareCheck(getAllAvailableNumNodes(), hasBackDesktopCard() > 0, lackRate, isAddWild ? 3 : 4);
 		for (int i = 0; i < addNum; i++)
 		{
 			CardNodeData cardNodeData = spareNodeList[0].clone();
 			cardNodeData.initNumBig = -1;
-			if (list.Count > 0)
+			if (suggestedNums.Count > 0)
 			{
 				if (isAddWild)
 				{
 					// The joker slot takes no value and uses up none of the list.
 					if (i != speToZeroCardShowId)
 					{
-						int index = MathUtils.randomRange(0, list.Count);
-						cardNodeData.initNum = list[index];
-						list.remove(index);
+						int index = MathUtils.randomRange(0, suggestedNums.Count);
+						cardNodeData.initNum = suggestedNums[index];
+						suggestedNums.remove(index);
 					}
 				}
 				else
 				{
-					int index2 = MathUtils.randomRange(0, list.Count);
-					cardNodeData.initNum = list[index2];
-					list.remove(index2);
+					int index2 = MathUtils.randomRange(0, suggestedNums.Count);
+					cardNodeData.initNum = suggestedNums[index2];
+					suggestedNums.remove(index2);
 				}
 			}
 			else
@@ -794,20 +794,20 @@ public partial class CardSceneBase
 			cardBaseNode.refreshCardFront(HGameC.card.RoleSkinFront);
 			cardBaseNode.showCardBack(HGameC.card.CardBackPath);
 			cardBaseNode.addSpareNodeInit();
-			array[i] = cardBaseNode;
+			nodes[i] = cardBaseNode;
 			if (cardBaseNode is CardNumNode cardNumNode)
 			{
 				cardNumNode.spareGenFunc = SpareGenFunc.Random;
 			}
 			cardBaseNode.setSpareStartAnimPos();
 		}
-		return array;
+		return nodes;
 	}
 
 	public CardBaseNode[] add5CardToSpare0(int addNum, bool isAddWild)
 	{
 		SList<CardNodeData> spareNodeList = _cardSceneData.getSpareNodeList();
-		CardBaseNode[] array = new CardBaseNode[addNum];
+		CardBaseNode[] nodes = new CardBaseNode[addNum];
 		int speToZeroCardShowId = MathUtils.randomRange(0, addNum);
 		for (int i = 0; i < addNum; i++)
 		{
@@ -824,7 +824,7 @@ public partial class CardSceneBase
 			cardBaseNode.refreshCardFront(HGameC.card.RoleSkinFront);
 			cardBaseNode.showCardBack(HGameC.card.CardBackPath);
 			cardBaseNode.addSpareNodeInit();
-			array[i] = cardBaseNode;
+			nodes[i] = cardBaseNode;
 			if (cardBaseNode is CardNumNode cardNumNode)
 			{
 				// In the skip-tutorial case the cards are generated as Zero.
@@ -832,13 +832,13 @@ public partial class CardSceneBase
 			}
 			cardBaseNode.setSpareStartAnimPos();
 		}
-		return array;
+		return nodes;
 	}
 
 	public void addMoreCardToSpare(int addNum, bool needAnim = false)
 	{
 		SList<CardNodeData> spareNodeList = _cardSceneData.getSpareNodeList();
-		CardBaseNode[] array = new CardBaseNode[addNum];
+		CardBaseNode[] nodes = new CardBaseNode[addNum];
 		for (int i = 0; i < addNum; i++)
 		{
 			CardNodeData cardNodeData = spareNodeList[0].clone();
@@ -854,7 +854,7 @@ public partial class CardSceneBase
 			cardBaseNode.refreshCardFront(HGameC.card.RoleSkinFront);
 			cardBaseNode.showCardBack(HGameC.card.CardBackPath);
 			cardBaseNode.addSpareNodeInit();
-			array[i] = cardBaseNode;
+			nodes[i] = cardBaseNode;
 			if (needAnim)
 			{
 				cardBaseNode.setSpareStartAnimPos();
@@ -875,7 +875,7 @@ public partial class CardSceneBase
 		}
 		if (needAnim)
 		{
-			StartCoroutine(moreCardStartAnim(array));
+			StartCoroutine(moreCardStartAnim(nodes));
 		}
 		resetSpareSiblingIndex();
 		RecordRestoreInfo(false);

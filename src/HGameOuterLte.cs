@@ -405,20 +405,20 @@ public class HGameOuterLte
 	/// </summary>
 	private void CreatFly(GPersonalAdventureRoomConfig lteConfig, int value)
 	{
-		GameObject obj = UnityEngine.Object.Instantiate(_model.Tips_lteRoomCoin.gameObject, _model.center_tipsList.transform);
-		obj.SetActive(value: true);
-		Transform transform = obj.transform;
+		GameObject tipObject = UnityEngine.Object.Instantiate(_model.Tips_lteRoomCoin.gameObject, _model.center_tipsList.transform);
+		tipObject.SetActive(value: true);
+		Transform transform = tipObject.transform;
 		transform.localPosition = Vector3.zero;
 		transform.localScale = Vector3.one;
-		Transform transform2 = transform.Find("layout");
-		Text component = transform2.Find("Text1").GetComponent<Text>();
-		Text component2 = transform2.Find("Text2").GetComponent<Text>();
-		component.text = string.Format(GTextEnum.LTE_new_desc_1, lteConfig.name);
-		component2.text = $"{value}";
+		Transform layoutNode = transform.Find("layout");
+		Text descText = layoutNode.Find("Text1").GetComponent<Text>();
+		Text valueText = layoutNode.Find("Text2").GetComponent<Text>();
+		descText.text = string.Format(GTextEnum.LTE_new_desc_1, lteConfig.name);
+		valueText.text = $"{value}";
 		transform.DOLocalMoveY(450f, 1.3f).SetEase(Ease.Linear).OnComplete(delegate
 		{
-			obj.SetActive(value: false);
-			UnityEngine.Object.Destroy(obj);
+			tipObject.SetActive(value: false);
+			UnityEngine.Object.Destroy(tipObject);
 		});
 	}
 
@@ -488,20 +488,20 @@ public class HGameOuterLte
 	private void LoadLteFbLeftData()
 	{
 		_lteFbLeftDataList = new SList<LteFbLeftData>();
-		int num = 0;
+		int suggestionCount = 0;
 		int valueCount = 0;
 		IOrderedEnumerable<GPersonalAdventureRoomConfig> orderedEnumerable = from c in GPersonalAdventureRoomConfig.getGDic()
 			orderby c.unlockLevel
 			select c;
 		// Takes the first room by unlock level that is not the harvest-coin room and whose
 		// dinner-party activity can be joined.
-		foreach (GPersonalAdventureRoomConfig item in orderedEnumerable)
+		foreach (GPersonalAdventureRoomConfig room in orderedEnumerable)
 		{
-			if (item.id != hme.personalAdventure.GetHarvestCoinRoomId() && item.dinnerPartyActId > 0 && HGameC.player.hactivity.checkCanJoinActivityForG(item.dinnerPartyActId))
+			if (room.id != hme.personalAdventure.GetHarvestCoinRoomId() && room.dinnerPartyActId > 0 && HGameC.player.hactivity.checkCanJoinActivityForG(room.dinnerPartyActId))
 			{
 				_lteFbLeftDataList.add(new LteFbLeftData
 				{
-					Id = item.id,
+					Id = room.id,
 					Type = 2
 				});
 				break;
@@ -509,9 +509,9 @@ public class HGameOuterLte
 		}
 		// Rooms are scanned by id. Skipped rooms are the harvest-coin room and rooms whose dinner
 		// party is open or has not started yet.
-		foreach (GPersonalAdventureRoomConfig item2 in orderedEnumerable.OrderBy((GPersonalAdventureRoomConfig c) => c.id))
+		foreach (GPersonalAdventureRoomConfig room in orderedEnumerable.OrderBy((GPersonalAdventureRoomConfig c) => c.id))
 		{
-			if (num >= 4)
+			if (suggestionCount >= 4)
 			{
 				break;
 			}
@@ -519,34 +519,34 @@ public class HGameOuterLte
 			{
 				break;
 			}
-			if (item2.id == hme.personalAdventure.GetHarvestCoinRoomId() || (item2.dinnerPartyActId > 0 && (HGameC.player.hactivity.isActivityOpen(item2.dinnerPartyActId) || DateControl.getTimeMillis() < item2.dinnerPartyStartTimeT.getNextTime())))
+			if (room.id == hme.personalAdventure.GetHarvestCoinRoomId() || (room.dinnerPartyActId > 0 && (HGameC.player.hactivity.isActivityOpen(room.dinnerPartyActId) || DateControl.getTimeMillis() < room.dinnerPartyStartTimeT.getNextTime())))
 			{
 				continue;
 			}
 			// An unlocked room qualifies while any furniture is below max. A locked room qualifies
 			// when it has no prerequisite room or that room's furniture is all maxed.
-			if (hme.personalAdventure.IsRoomUnLock(526, item2.id))
+			if (hme.personalAdventure.IsRoomUnLock(526, room.id))
 			{
-				if (!hme.personalAdventure.checkAllFurnitureMaxLevel(526, item2.id))
+				if (!hme.personalAdventure.checkAllFurnitureMaxLevel(526, room.id))
 				{
 					_lteFbLeftDataList.add(new LteFbLeftData
 					{
-						Id = item2.id,
+						Id = room.id,
 						Type = 0
 					});
 					valueCount++;
-					num++;
+					suggestionCount++;
 				}
 			}
-			else if (item2.unlockRoomId <= 0 || hme.personalAdventure.checkAllFurnitureMaxLevel(526, item2.unlockRoomId))
+			else if (room.unlockRoomId <= 0 || hme.personalAdventure.checkAllFurnitureMaxLevel(526, room.unlockRoomId))
 			{
 				_lteFbLeftDataList.add(new LteFbLeftData
 				{
-					Id = item2.id,
+					Id = room.id,
 					Type = 0
 				});
 				valueCount++;
-				num++;
+				suggestionCount++;
 			}
 		}
 		// Buildings are suggested only while the resident system is closed. A building qualifies
@@ -555,16 +555,16 @@ public class HGameOuterLte
 		if (!Singleton<LteResidentSysControl>.Instance.IsOpenLteResidentSystem())
 		{
 			IntIntMap intIntMap = new IntIntMap();
-			foreach (GFunctionBuildingLevelUPConfig item3 in GFunctionBuildingLevelUPConfig.getGDic())
+			foreach (GFunctionBuildingLevelUPConfig levelUpConfig in GFunctionBuildingLevelUPConfig.getGDic())
 			{
-				if (intIntMap.contains(item3.id))
+				if (intIntMap.contains(levelUpConfig.id))
 				{
 					continue;
 				}
-				int num2 = hme.functionBuildingLevelUP.GetLevelUpDataById(item3.id)?.level ?? 0;
-				if (num2 > 0 && GFunctionBuildingLevelUPConfig.getG(item3.id, num2 + 1) != null)
+				int buildingLevel = hme.functionBuildingLevelUP.GetLevelUpDataById(levelUpConfig.id)?.level ?? 0;
+				if (buildingLevel > 0 && GFunctionBuildingLevelUPConfig.getG(levelUpConfig.id, buildingLevel + 1) != null)
 				{
-					intIntMap.put(item3.id, num2);
+					intIntMap.put(levelUpConfig.id, buildingLevel);
 				}
 			}
 			SList<DIntData> sList = new SList<DIntData>();
@@ -572,18 +572,18 @@ public class HGameOuterLte
 			{
 				sList.add(DIntData.create(k, v));
 			});
-			foreach (DIntData item4 in sList.OrderBy((DIntData d) => d.value))
+			foreach (DIntData building in sList.OrderBy((DIntData d) => d.value))
 			{
-				if (num >= 4)
+				if (suggestionCount >= 4)
 				{
 					break;
 				}
 				_lteFbLeftDataList.add(new LteFbLeftData
 				{
-					Id = item4.key,
+					Id = building.key,
 					Type = 1
 				});
-				num++;
+				suggestionCount++;
 			}
 		}
 		// Progress is captured now, so the next rebuild can tell whether a room's level changed.
@@ -730,20 +730,20 @@ public class HGameOuterLte
 				// Only one gain is shown, in this priority: a shorter reward cooldown, then a
 				// heritage cooldown change, then more reward items. For example, a cooldown of
 				// 3600 s now and 3000 s next shows "-" and 600 s formatted.
-				int num = g.rewardItemCD - g2.rewardItemCD;
-				int num2 = g2.heritageCD - g.heritageCD;
-				int num3 = g2.rewardItemID.value - g.rewardItemID.value;
-				if (num > 0)
+				int cdCut = g.rewardItemCD - g2.rewardItemCD;
+				int heritageCdGain = g2.heritageCD - g.heritageCD;
+				int extraItems = g2.rewardItemID.value - g.rewardItemID.value;
+				if (cdCut > 0)
 				{
-					element.Text_fbLevelUpProp.setString("-" + TimeUtil.getDayOrTimeStringByMillis4(num * 1000));
+					element.Text_fbLevelUpProp.setString("-" + TimeUtil.getDayOrTimeStringByMillis4(cdCut * 1000));
 				}
-				else if (num2 > 0)
+				else if (heritageCdGain > 0)
 				{
-					element.Text_fbLevelUpProp.setString("-" + TimeUtil.getDayOrTimeStringByMillis4(num2 * 1000));
+					element.Text_fbLevelUpProp.setString("-" + TimeUtil.getDayOrTimeStringByMillis4(heritageCdGain * 1000));
 				}
-				else if (num3 > 0)
+				else if (extraItems > 0)
 				{
-					element.Text_fbLevelUpProp.setString($"+{num3}");
+					element.Text_fbLevelUpProp.setString($"+{extraItems}");
 				}
 				else
 				{
@@ -810,12 +810,12 @@ public class HGameOuterLte
 						}
 						else
 						{
-							string text = $"personalAdventure_{lteRoomId}";
+							string enteredKey = $"personalAdventure_{lteRoomId}";
 							// The keep string marks a room as entered, so the first-enter events
 							// are logged once per room.
-							if (string.IsNullOrEmpty(HGameC.player.hsystem.getKeepString(text)))
+							if (string.IsNullOrEmpty(HGameC.player.hsystem.getKeepString(enteredKey)))
 							{
-								HGameC.player.hsystem.saveKeepStringOffLine(text, "1");
+								HGameC.player.hsystem.saveKeepStringOffLine(enteredKey, "1");
 								EventTracker.Instance().Add("room_ID", lteRoomId).LogEvent("LTE_room_first_enter");
 								EventTracker.Instance().Add("room_id", lteRoomId).LogEventThinkData("lte_room_first_enter");
 							}
@@ -849,7 +849,7 @@ public class HGameOuterLte
 			{
 				element.Image_lteLevelUpCoin.setActive(value: false);
 				element.Image_lteLevelUpStar.setActive(value: true);
-				int num = 0;
+				int starGain = 0;
 				int[] furnitureIds = g.furnitureIds;
 				foreach (int id in furnitureIds)
 				{
@@ -861,10 +861,10 @@ public class HGameOuterLte
 					GPersonalAdventureLevelUPConfig g3 = GPersonalAdventureLevelUPConfig.getG(g2.levelUpId[lteRoomLevel]);
 					if (g3 != null && g3.currencyNum > 0)
 					{
-						num += g3.currencyNum;
+						starGain += g3.currencyNum;
 					}
 				}
-				element.Text_lteLevelUpStar.setString($"+{num}");
+				element.Text_lteLevelUpStar.setString($"+{starGain}");
 			}
 			// The unlocked icon comes from buildId[level + 2]. The locked icon uses index 3 when
 			// the array is long enough, otherwise index 2.
@@ -932,21 +932,21 @@ public class HGameOuterLte
 			// the id is gone, the whole list is rebuilt. The interval then stops itself.
 			_lteDinnerPartyInterval = TimeDriver.instance.setInterval(delegate
 			{
-				long num = endTime - DateControl.getTimeMillis();
-				if (num < 0)
+				long remainingMillis = endTime - DateControl.getTimeMillis();
+				if (remainingMillis < 0)
 				{
-					int num2 = -1;
+					int entryIndex = -1;
 					for (int i = 0; i < _lteFbLeftDataList.Count; i++)
 					{
 						if (_lteFbLeftDataList[i].Id == data.Id)
 						{
-							num2 = i;
+							entryIndex = i;
 							break;
 						}
 					}
-					if (num2 >= 0)
+					if (entryIndex >= 0)
 					{
-						_lteFbLeftDataList.remove(num2);
+						_lteFbLeftDataList.remove(entryIndex);
 						RefreshLteList();
 					}
 					else
@@ -958,7 +958,7 @@ public class HGameOuterLte
 				}
 				else
 				{
-					string dayOrTimeStringByMillis2 = TimeUtils.getDayOrTimeStringByMillis2(num);
+					string dayOrTimeStringByMillis2 = TimeUtils.getDayOrTimeStringByMillis2(remainingMillis);
 					element.Text_dpTime.setText(dayOrTimeStringByMillis2);
 				}
 			}, 1000);
@@ -969,8 +969,8 @@ public class HGameOuterLte
 				// The shown gold comes from the last entry of the score list for the player's
 				// level. If currency 1's bound item appears more than once in the reward, the last
 				// match wins.
-				int num = sList.get(sList.Count - 1);
-				int type = intObjectMap.get(num).get(hme.hrole.getHPartData().levelLevel);
+				int lastScore = sList.get(sList.Count - 1);
+				int type = intObjectMap.get(lastScore).get(hme.hrole.getHPartData().levelLevel);
 				RewardConfig rewardConfig = RewardConfig.get(type);
 				if (rewardConfig != null)
 				{

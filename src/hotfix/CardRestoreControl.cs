@@ -1133,7 +1133,7 @@ namespace hotfix
             {
                 return false;
             }
-            bool flag = false;
+            bool hasSlot = false;
             for (int i = 0; i < _memento.PresetPropList.Count; i++)
             {
                 GItemConfig g = GItemConfig.getG(_memento.PresetPropList[i]);
@@ -1142,11 +1142,11 @@ namespace hotfix
                     var useActions = g.useActions;
                     if (useActions != null && useActions.Length > 0 && useActions[0][0] == 122)
                     {
-                        flag = true;
+                        hasSlot = true;
                     }
                 }
             }
-            return flag;
+            return hasSlot;
         }
 
         public bool CheckLockerNodeCanRestore(int instanceId)
@@ -1204,8 +1204,8 @@ namespace hotfix
 
         public void LogRestore()
         {
-            int num = 0;
-            int num2 = 0;
+            int deskCount = 0;
+            int redCount = 0;
             string handCard = "";
             if (_memento == null)
             {
@@ -1243,7 +1243,7 @@ namespace hotfix
             {
                 if (item.Value.cardPosition == (int)CardNodePosition.Desktop)
                 {
-                    num++;
+                    deskCount++;
                 }
             }
             for (int i = 0; i < _memento.SpareList.Count; i++)
@@ -1256,7 +1256,7 @@ namespace hotfix
                 {
                     if (cardRecord.nodeType == (int)NodeType.RedDragon || cardRecord.nodeType == (int)NodeType.RedFrog || cardRecord.nodeType == (int)NodeType.RedFrog1)
                     {
-                        num2++;
+                        redCount++;
                     }
                 }
             }
@@ -1268,37 +1268,37 @@ namespace hotfix
                 {
                     if (cardRecord.nodeType == (int)NodeType.RedDragon || cardRecord.nodeType == (int)NodeType.RedFrog || cardRecord.nodeType == (int)NodeType.RedFrog1)
                     {
-                        num2++;
+                        redCount++;
                     }
                 }
             }
 
-            int num3 = 0;
-            int num4 = 0;
-            int num5 = 0;
-            int num6 = 0;
+            int backOneUses = 0;
+            int wildUses = 0;
+            int addFiveUses = 0;
+            int addThreeUses = 0;
 
             foreach (var item in _memento.UsePropTimes)
             {
                 if (item.Key == (int)PropType.BackOne)
                 {
-                    num3 += item.Value;
+                    backOneUses += item.Value;
                 }
                 if (item.Key == (int)PropType.Wild)
                 {
-                    num4 += item.Value;
+                    wildUses += item.Value;
                 }
                 if (item.Key == (int)PropType.AddFiveCard)
                 {
-                    num5 += item.Value;
+                    addFiveUses += item.Value;
                 }
                 if (item.Key == (int)PropType.AddThreeCard)
                 {
-                    num6 += item.Value;
+                    addThreeUses += item.Value;
                 }
             }
-            ((EventLog)EventTracker.Instance()).Add("restore_level_id", (object)_memento.level).Add("multiple_time", (object)_memento.EnterRate).Add("hand_card", (object)handCard).Add("spare_card", (object)_memento.SpareList.Count).Add("desk_card", (object)num).Add("have_redblack", (object)num2).Add("back_num", (object)num3).Add("wild_num", (object)num4).Add("addfive_num", (object)num5).Add("addthree_num", (object)num6).Add("streak_num", (object)_memento.streakFinishCount).LogEvent("cardRestore_back");
-            ((EventLog)EventTracker.Instance()).Add("restore_level_id", (object)_memento.level).Add("multiple_time", (object)_memento.EnterRate).Add("hand_card", (object)handCard).Add("spare_card", (object)_memento.SpareList.Count).Add("desk_card", (object)num).Add("have_redblack", (object)num2).Add("back_num", (object)num3).Add("wild_num", (object)num4).Add("addfive_num", (object)num5).Add("addthree_num", (object)num6).Add("streak_num", (object)_memento.streakFinishCount).LogEventThinkData("cardRestore_back");
+            ((EventLog)EventTracker.Instance()).Add("restore_level_id", (object)_memento.level).Add("multiple_time", (object)_memento.EnterRate).Add("hand_card", (object)handCard).Add("spare_card", (object)_memento.SpareList.Count).Add("desk_card", (object)deskCount).Add("have_redblack", (object)redCount).Add("back_num", (object)backOneUses).Add("wild_num", (object)wildUses).Add("addfive_num", (object)addFiveUses).Add("addthree_num", (object)addThreeUses).Add("streak_num", (object)_memento.streakFinishCount).LogEvent("cardRestore_back");
+            ((EventLog)EventTracker.Instance()).Add("restore_level_id", (object)_memento.level).Add("multiple_time", (object)_memento.EnterRate).Add("hand_card", (object)handCard).Add("spare_card", (object)_memento.SpareList.Count).Add("desk_card", (object)deskCount).Add("have_redblack", (object)redCount).Add("back_num", (object)backOneUses).Add("wild_num", (object)wildUses).Add("addfive_num", (object)addFiveUses).Add("addthree_num", (object)addThreeUses).Add("streak_num", (object)_memento.streakFinishCount).LogEventThinkData("cardRestore_back");
         }
 
 
