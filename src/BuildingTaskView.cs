@@ -156,7 +156,7 @@ public class BuildingTaskView
 	}
 
 	/// <summary>
-	/// num is the count of steps already accepted, used as this step's index into every per-step
+	/// taskIndex is the count of steps already accepted, used as this step's index into every per-step
 	/// config array. In DLC mode a step past joinNpcIds falls back to NpcArray; normal mode then
 	/// plays no dialogue.
 	/// </summary>
@@ -164,10 +164,10 @@ public class BuildingTaskView
 	{
 		if (Singleton<DlcControl>.Instance.isInDlc)
 		{
-			int num = buildingDlcData.dlcs.get(Singleton<DlcControl>.Instance.currentDlcBuildConfig.id).acceptTasks.get(_buildingDlcTaskConfig.id);
-			if (num < _buildingDlcTaskConfig.joinNpcIds.Length)
+			int taskIndex = buildingDlcData.dlcs.get(Singleton<DlcControl>.Instance.currentDlcBuildConfig.id).acceptTasks.get(_buildingDlcTaskConfig.id);
+			if (taskIndex < _buildingDlcTaskConfig.joinNpcIds.Length)
 			{
-				int[] talkGroup = _buildingDlcTaskConfig.joinNpcIds[num];
+				int[] talkGroup = _buildingDlcTaskConfig.joinNpcIds[taskIndex];
 				Singleton<CharaterControlProxy>.Instance.StartDialog(talkGroup);
 			}
 			else
@@ -181,28 +181,28 @@ public class BuildingTaskView
 			Singleton<BuildingTaskActionController>.Instance.isInTask = true;
 			// A scene action runs only when this step has one; otherwise the task executes
 			// straight away.
-			if (num < _buildingDlcTaskConfig.taskActionId.Length)
+			if (taskIndex < _buildingDlcTaskConfig.taskActionId.Length)
 			{
-				Singleton<BuildingTaskActionController>.Instance.Excute(_buildingDlcTaskConfig.taskActionId[num], delegate
+				Singleton<BuildingTaskActionController>.Instance.Excute(_buildingDlcTaskConfig.taskActionId[taskIndex], delegate
 				{
-					toExecuteDlcTask(_buildingDlcTaskConfig, num, false);
+					toExecuteDlcTask(_buildingDlcTaskConfig, taskIndex, false);
 				}, false, true);
 			}
 			else
 			{
-				toExecuteDlcTask(_buildingDlcTaskConfig, num, false);
+				toExecuteDlcTask(_buildingDlcTaskConfig, taskIndex, false);
 			}
 		}
 		else
 		{
-			int num2 = buildingData.acceptTasks.get(_buildingTaskConfig.id);
+			int taskIndex = buildingData.acceptTasks.get(_buildingTaskConfig.id);
 			// Checked before execution so the coin refresh delay restarts before the step's reward
 			// lands.
-			CheckCoinDelayRefresh(num2);
-			if (num2 < _buildingTaskConfig.joinNpcIds.Length)
+			CheckCoinDelayRefresh(taskIndex);
+			if (taskIndex < _buildingTaskConfig.joinNpcIds.Length)
 			{
-				int[] talkGroup2 = _buildingTaskConfig.joinNpcIds[num2];
-				Singleton<CharaterControlProxy>.Instance.StartDialog(talkGroup2);
+				int[] talkGroup = _buildingTaskConfig.joinNpcIds[taskIndex];
+				Singleton<CharaterControlProxy>.Instance.StartDialog(talkGroup);
 			}
 			Tripeaks.Utils.WinManager.Instance.CloseAll();
 			HGameUI.gameOuter.SetWaitStage(true);
@@ -210,19 +210,19 @@ public class BuildingTaskView
 			Singleton<BuildingInputSystem>.Instance.ForbidInput(true);
 			Singleton<BuildingTaskActionController>.Instance.isInTask = true;
 			// The order is room change, then action, then task execution. buildingID2s has no
-			// bounds check here, so it must hold an entry for num2.
-			Singleton<SubMapControl>.Instance.ChangeStateByRoom(_buildingTaskConfig.buildingID2s[num2], delegate
+			// bounds check here, so it must hold an entry for taskIndex.
+			Singleton<SubMapControl>.Instance.ChangeStateByRoom(_buildingTaskConfig.buildingID2s[taskIndex], delegate
 			{
-				if (num2 < _buildingTaskConfig.taskActionId.Length)
+				if (taskIndex < _buildingTaskConfig.taskActionId.Length)
 				{
-					Singleton<BuildingTaskActionController>.Instance.Excute(_buildingTaskConfig.taskActionId[num2], delegate
+					Singleton<BuildingTaskActionController>.Instance.Excute(_buildingTaskConfig.taskActionId[taskIndex], delegate
 					{
-						hotfix.BuildingTaskUtil.ToExecuteTask(_buildingTaskConfig, num2, false);
+						hotfix.BuildingTaskUtil.ToExecuteTask(_buildingTaskConfig, taskIndex, false);
 					}, false, true);
 				}
 				else
 				{
-					hotfix.BuildingTaskUtil.ToExecuteTask(_buildingTaskConfig, num2, false);
+					hotfix.BuildingTaskUtil.ToExecuteTask(_buildingTaskConfig, taskIndex, false);
 				}
 			});
 		}
@@ -244,12 +244,12 @@ public class BuildingTaskView
 				break;
 			}
 			// Progress check marks are shown only for tasks with more than one step.
-			bool flag = _buildingTaskConfig.buildingID2s.Length > 1;
-			_element.check.setActive(flag);
+			bool multiStep = _buildingTaskConfig.buildingID2s.Length > 1;
+			_element.check.setActive(multiStep);
 			_element.Text_desc.setString(_buildingTaskConfig.getDescribe());
 			_element.Button_ok.setTextString(_buildingTaskConfig.costStar[_curTaskIndex].ToString());
 			_element.Image_icon.load(_buildingTaskConfig.icon);
-			if (flag)
+			if (multiStep)
 			{
 				int length = _buildingTaskConfig.buildingID2s.Length;
 				TaskCheckConfig(length, _curTaskIndex);
@@ -283,22 +283,22 @@ public class BuildingTaskView
 				UnityEngine.Debug.LogError((object)("对应的owner字段，填写错误，任务id ：" + _buildingDlcTaskConfig.id.ToString()));
 				break;
 			}
-			bool flag2 = _buildingDlcTaskConfig.buildingID2s.Length > 1;
-			_element.check.setActive(flag2);
+			bool multiStep = _buildingDlcTaskConfig.buildingID2s.Length > 1;
+			_element.check.setActive(multiStep);
 			_element.Text_desc.setString(_buildingDlcTaskConfig.describe);
 			_element.Button_ok.setTextString(_buildingDlcTaskConfig.costStar[_curTaskIndex].ToString());
 			_element.Image_icon.load(_buildingDlcTaskConfig.icon);
-			if (flag2)
+			if (multiStep)
 			{
-				int length2 = _buildingDlcTaskConfig.buildingID2s.Length;
-				TaskCheckConfig(length2, _curTaskIndex);
+				int length = _buildingDlcTaskConfig.buildingID2s.Length;
+				TaskCheckConfig(length, _curTaskIndex);
 			}
 			// Unlike the normal branch, a missing DLC reward both hides the panel and logs.
 			if (_buildingDlcTaskConfig.giftReward.Length > _curTaskIndex)
 			{
 				_element.reward.setActive(true);
-				int rewardId2 = _buildingDlcTaskConfig.giftReward[_curTaskIndex];
-				TaskRewardConfig(rewardId2);
+				int rewardId = _buildingDlcTaskConfig.giftReward[_curTaskIndex];
+				TaskRewardConfig(rewardId);
 			}
 			else
 			{
@@ -316,19 +316,19 @@ public class BuildingTaskView
 	/// </summary>
 	private void TaskCheckConfig(int length, int curIndex)
 	{
-		List<Transform> list = new List<Transform>();
+		List<Transform> checkSlots = new List<Transform>();
 		for (int i = 0; i < 3; i++)
 		{
-			string text = "check" + i;
-			Transform val = _element.check.transform.Find("check").Find(text);
-			((Component)val).gameObject.SetActive(false);
-			list.Add(val);
+			string slotName = "check" + i;
+			Transform slot = _element.check.transform.Find("check").Find(slotName);
+			((Component)slot).gameObject.SetActive(false);
+			checkSlots.Add(slot);
 		}
 		for (int j = 0; j < length; j++)
 		{
-			((Component)list[j]).gameObject.SetActive(true);
+			((Component)checkSlots[j]).gameObject.SetActive(true);
 			bool active = curIndex > j;
-			((Component)list[j].Find("Image_check")).gameObject.SetActive(active);
+			((Component)checkSlots[j].Find("Image_check")).gameObject.SetActive(active);
 		}
 	}
 
@@ -338,24 +338,24 @@ public class BuildingTaskView
 	private void TaskRewardConfig(int rewardId)
 	{
 		DIntData[] items = RewardConfig.get(rewardId).items;
-		int num = items.Length;
-		List<Transform> list = new List<Transform>();
+		int itemCount = items.Length;
+		List<Transform> iconSlots = new List<Transform>();
 		for (int i = 0; i < 2; i++)
 		{
-			string text = "icon_" + (i + 1);
-			Transform val = _element.icon.transform.Find(text);
-			((Component)val).gameObject.SetActive(false);
-			list.Add(val);
+			string slotName = "icon_" + (i + 1);
+			Transform slot = _element.icon.transform.Find(slotName);
+			((Component)slot).gameObject.SetActive(false);
+			iconSlots.Add(slot);
 		}
-		for (int j = 0; j < num; j++)
+		for (int j = 0; j < itemCount; j++)
 		{
-			Transform val2 = list[j];
-			((Component)val2).gameObject.SetActive(true);
-			ImageLoader componentInChildren = ((Component)val2).GetComponentInChildren<ImageLoader>();
+			Transform slot = iconSlots[j];
+			((Component)slot).gameObject.SetActive(true);
+			ImageLoader componentInChildren = ((Component)slot).GetComponentInChildren<ImageLoader>();
 			ItemConfig itemConfig = ItemConfig.get(items[j].key);
 			componentInChildren.load(itemConfig.icon);
 			UIText uiText = new UIText();
-			uiText.init(((Component)val2.Find("Text")).gameObject);
+			uiText.init(((Component)slot.Find("Text")).gameObject);
 			uiText.setString(items[j].value.ToString());
 		}
 	}
@@ -402,18 +402,18 @@ public class BuildingTaskView
 		{
 			return;
 		}
-		bool flag = false;
+		bool hasCoin = false;
 		RewardData rewardData = RewardConfig.get(_buildingTaskConfig.giftRewards[taskIndex]);
 		DIntData[] items = rewardData.items;
 		foreach (DIntData dIntData in items)
 		{
 			if (GItemConfig.getG(dIntData.key).isTargetCurrency(1))
 			{
-				flag = true;
+				hasCoin = true;
 				break;
 			}
 		}
-		if (flag)
+		if (hasCoin)
 		{
 			hme.hrole.delayRefreshCoin.reStart();
 		}

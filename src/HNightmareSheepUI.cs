@@ -216,10 +216,10 @@ public class HNightmareSheepUI : HGameInnerUIBase
     this.SetGrassRectMask();
   }
 
-  private void SetCurGoal(int num)
+  private void SetCurGoal(int weight)
   {
     this._curSB.Clear();
-    this._curSB.Append(string.Format("{0}Kg", (object) num.ToString()));
+    this._curSB.Append(string.Format("{0}Kg", (object) weight.ToString()));
     this._model.Text_cur.setText(this._curSB.ToString());
   }
 
@@ -241,30 +241,30 @@ public class HNightmareSheepUI : HGameInnerUIBase
     // the field to null, so doing it later would drop the new sequence.
     this.ClearSheepTweener();
     this._sheepTweener = DOTween.Sequence();
-    float num2 = 0.3f;
-    float num3 = 0.5f;
-    this._sheepTweener.Join(this._model.spine_sheep.transform.DOScale(Vector3.one * this._sceneScaleRate, num2).SetEase<Tweener>(Ease.Linear));
-    this._sheepTweener.Insert(num2, this._model.spine_sheep.transform.DOScale(Vector3.one, num3).SetEase<Tweener>(Ease.Linear));
-    this._sheepTweener.Insert(num2, this._model.nightmareSheep.grassRoot.transform.DOScale(Vector3.one * this._curSceneRate, num3).SetEase<Tweener>(Ease.Linear));
-    this._sheepTweener.Insert(num2, this._model.nightmareSheep.grassBigRoot.transform.DOScale(Vector3.one * this._curSceneRate, num3).SetEase<Tweener>(Ease.Linear));
+    float growTime = 0.3f;
+    float shrinkTime = 0.5f;
+    this._sheepTweener.Join(this._model.spine_sheep.transform.DOScale(Vector3.one * this._sceneScaleRate, growTime).SetEase<Tweener>(Ease.Linear));
+    this._sheepTweener.Insert(growTime, this._model.spine_sheep.transform.DOScale(Vector3.one, shrinkTime).SetEase<Tweener>(Ease.Linear));
+    this._sheepTweener.Insert(growTime, this._model.nightmareSheep.grassRoot.transform.DOScale(Vector3.one * this._curSceneRate, shrinkTime).SetEase<Tweener>(Ease.Linear));
+    this._sheepTweener.Insert(growTime, this._model.nightmareSheep.grassBigRoot.transform.DOScale(Vector3.one * this._curSceneRate, shrinkTime).SetEase<Tweener>(Ease.Linear));
     // Mask padding per side keeps the visible grass width equal to the scaled grassland width.
     // Example: grassland 1200, root 1000, rate 0.9 gives (1080 - 1000) / 2 = 40.
     float endValue = (this._grasslandWidth * this._curSceneRate - this._grassRootWidth) / 2f;
     int childCount = this._model.nightmareSheep.grassRoot.transform.childCount;
-    RectMask2D component1 = this._model.nightmareSheep.grassRoot.transform.GetChild(0).GetComponent<RectMask2D>();
-    float curOffset = component1.padding.x;
+    RectMask2D firstMask = this._model.nightmareSheep.grassRoot.transform.GetChild(0).GetComponent<RectMask2D>();
+    float curOffset = firstMask.padding.x;
     // Tweens from child 0's current padding and writes the same value to every child, so all
     // strips stay aligned.
-    this._sheepTweener.Insert(num2, DOTween.To((DOGetter<float>) (() => curOffset), (DOSetter<float>) (x =>
+    this._sheepTweener.Insert(growTime, DOTween.To((DOGetter<float>) (() => curOffset), (DOSetter<float>) (x =>
    {
      curOffset = x;
-     Vector4 vector4 = new Vector4(curOffset, -20f, curOffset, -20f);
+     Vector4 padding = new Vector4(curOffset, -20f, curOffset, -20f);
      for (int index = 0; index < childCount; ++index)
      {
-       RectMask2D component = this._model.nightmareSheep.grassRoot.transform.GetChild(index).GetComponent<RectMask2D>();
-       component.padding = vector4;
+       RectMask2D mask = this._model.nightmareSheep.grassRoot.transform.GetChild(index).GetComponent<RectMask2D>();
+       mask.padding = padding;
      }
-   }), endValue, num3).SetEase<TweenerCore<float, float, FloatOptions>>(Ease.Linear));
+   }), endValue, shrinkTime).SetEase<TweenerCore<float, float, FloatOptions>>(Ease.Linear));
     this._sheepTweener.OnComplete<Sequence>((TweenCallback) (() => {}));
     this._sheepTweener.OnKill<Sequence>((TweenCallback) (() => this._sheepTweener = (Sequence) null));
   }
@@ -273,14 +273,14 @@ public class HNightmareSheepUI : HGameInnerUIBase
   {
     // Progress trims up to 20% of the grassland width. Example: half progress gives 0.9. At zero
     // weight the factor is 1.
-    float num = (float) this._curWeight / (float) this._totalWeight;
-    num = 1f - num * 0.2f;
-    float width = (this._grasslandWidth * num - this._grassRootWidth) / 2f;
+    float widthRate = (float) this._curWeight / (float) this._totalWeight;
+    widthRate = 1f - widthRate * 0.2f;
+    float width = (this._grasslandWidth * widthRate - this._grassRootWidth) / 2f;
     int childCount = this._model.nightmareSheep.grassRoot.transform.childCount;
     for (int index = 0; index < childCount; ++index)
     {
-      RectMask2D component = this._model.nightmareSheep.grassRoot.transform.GetChild(index).GetComponent<RectMask2D>();
-      component.padding = new Vector4(width, -20f, width, -20f);
+      RectMask2D mask = this._model.nightmareSheep.grassRoot.transform.GetChild(index).GetComponent<RectMask2D>();
+      mask.padding = new Vector4(width, -20f, width, -20f);
     }
   }
 

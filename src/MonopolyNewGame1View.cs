@@ -45,14 +45,14 @@ public class MonopolyNewGame1View
 			_boardItems.Add(uIElement_monopolyBoardItem);
 		}
 		_basketItems = new List<UIElement_monopolyBasket>(9);
-		for (int num = 0; num < _model.basket.transform.childCount; num++)
+		for (int i = 0; i < _model.basket.transform.childCount; i++)
 		{
 			// Per-iteration copy. A C# for-loop variable is shared, so handlers capturing it would
 			// all see the final count.
-			int index = num;
-			Transform child2 = _model.basket.transform.GetChild(num);
+			int index = i;
+			Transform child = _model.basket.transform.GetChild(i);
 			UIElement_monopolyBasket uIElement_monopolyBasket = new UIElement_monopolyBasket();
-			uIElement_monopolyBasket.init(child2.gameObject);
+			uIElement_monopolyBasket.init(child.gameObject);
 			uIElement_monopolyBasket.Image_basket.getPointer().onClick = delegate
 			{
 				OnBasketClick(index);
@@ -155,24 +155,24 @@ public class MonopolyNewGame1View
 	private GMonopolyNewGame1Config RandomBasket()
 	{
 		GMonopolyNewGame1Config gMonopolyNewGame1Config = null;
-		int num = 0;
+		int totalWeight = 0;
 		for (int i = 0; i < _game1Configs.Count; i++)
 		{
 			if (_game1Configs[i] != null)
 			{
-				num += _game1Configs[i].weight;
+				totalWeight += _game1Configs[i].weight;
 			}
 		}
 		// Integer Range excludes the top. Weights 5, 3, 2 map rolls 0–4, 5–7 and 8–9 to each
 		// entry. A zero total always yields null.
-		int num2 = UnityEngine.Random.Range(0, num);
-		int num3 = 0;
+		int roll = UnityEngine.Random.Range(0, totalWeight);
+		int cumulativeWeight = 0;
 		for (int i = 0; i < _game1Configs.Count; i++)
 		{
 			if (_game1Configs[i] != null)
 			{
-				num3 += _game1Configs[i].weight;
-				if (num2 < num3)
+				cumulativeWeight += _game1Configs[i].weight;
+				if (roll < cumulativeWeight)
 				{
 					gMonopolyNewGame1Config = _game1Configs[i];
 					break;

@@ -25,17 +25,17 @@ namespace hotfix
 			// Sizes the background to cover the whole screen while keeping the base aspect ratio.
 			// For example, with a base ratio of 0.5, a 1000x1600 screen (ratio 0.625) takes the
 			// first branch and gets 1000x2000.
-			float num = ConstData.BASE_WIDTH / ConstData.BASE_HEIGHT;
+			float baseRatio = ConstData.BASE_WIDTH / ConstData.BASE_HEIGHT;
 			int real_Width = BaseSetting.Real_Width;
 			int real_Height = BaseSetting.Real_Height;
-			float num2 = (float)real_Width / (float)real_Height;
-			if (num2 >= num)
+			float screenRatio = (float)real_Width / (float)real_Height;
+			if (screenRatio >= baseRatio)
 			{
-				this._uiElement.bg.transform.sizeDelta = new Vector2((float)real_Width, (float)real_Width / num);
+				this._uiElement.bg.transform.sizeDelta = new Vector2((float)real_Width, (float)real_Width / baseRatio);
 			}
 			else
 			{
-				this._uiElement.bg.transform.sizeDelta = new Vector2((float)real_Height * num, (float)real_Height);
+				this._uiElement.bg.transform.sizeDelta = new Vector2((float)real_Height * baseRatio, (float)real_Height);
 			}
 		}
 
@@ -169,7 +169,7 @@ namespace hotfix
 			{
 				this._scoreSequence.Kill(false);
 			}
-			float num = 0.3f;
+			float slideTime = 0.3f;
 			this._uiElement.Text_continue.setActive(false);
 			this._uiElement.Button_close.setActive(false);
 			// Half the view width plus 450 puts the hero past the left edge and the border past
@@ -177,8 +177,8 @@ namespace hotfix
 			this._uiElement.hero.transform.anchoredPosition = new Vector2(this._heroStartPos.x - (this._rectSize.x / 2f + 450f), this._heroStartPos.y);
 			this._uiElement.border.transform.anchoredPosition = new Vector2(this._borderStartPos.x + (this._rectSize.x / 2f + 450f), this._borderStartPos.y);
 			this._scoreSequence = DOTween.Sequence();
-			this._scoreSequence.Join(this._uiElement.hero.transform.DOAnchorPosX(this._heroStartPos.x, num, false));
-			this._scoreSequence.Join(this._uiElement.border.transform.DOAnchorPosX(this._borderStartPos.x, num, false));
+			this._scoreSequence.Join(this._uiElement.hero.transform.DOAnchorPosX(this._heroStartPos.x, slideTime, false));
+			this._scoreSequence.Join(this._uiElement.border.transform.DOAnchorPosX(this._borderStartPos.x, slideTime, false));
 			this._scoreSequence.OnComplete(delegate
 			{
 				this._uiElement.Button_close.setActive(true);
@@ -263,7 +263,7 @@ namespace hotfix
 		{
 			long stringLong = HGameC.playerSave.getStringLong("WardrobeThemeDefineCD");
 			long timeMillis = DateControl.getTimeMillis();
-			long num = timeMillis - stringLong;
+			long sinceLastOpen = timeMillis - stringLong;
 			// The first check on a new day always opens and resets the count to 1. Later checks
 			// need the count below limitTimes and more than showCD seconds since the last open.
 			// For example, with showCD 600 after a 9:00 open, the next open comes after 9:10.
@@ -273,12 +273,12 @@ namespace hotfix
 				HGameC.playerSave.setStringLong("WardrobeThemeDefineLimit", 1L);
 				return true;
 			}
-			long num2 = HGameC.playerSave.getStringLong("WardrobeThemeDefineLimit");
-			if (num2 < (long)this._wardrobeThemeConfig.limitTimes && num / 1000L > (long)this._wardrobeThemeConfig.showCD)
+			long openCount = HGameC.playerSave.getStringLong("WardrobeThemeDefineLimit");
+			if (openCount < (long)this._wardrobeThemeConfig.limitTimes && sinceLastOpen / 1000L > (long)this._wardrobeThemeConfig.showCD)
 			{
 				HGameC.playerSave.setStringLong("WardrobeThemeDefineCD", timeMillis);
-				num2 += 1L;
-				HGameC.playerSave.setStringLong("WardrobeThemeDefineLimit", num2);
+				openCount += 1L;
+				HGameC.playerSave.setStringLong("WardrobeThemeDefineLimit", openCount);
 				return true;
 			}
 			return false;
@@ -286,7 +286,7 @@ namespace hotfix
 
 		private void RefreshThemeInfo()
 		{
-			float num = 0f;
+			float prosperityTotal = 0f;
 			int[] wardrobeIds = this._wardrobeThemeConfig.wardrobeIds;
 			for (int i = 0; i < wardrobeIds.Length; i++)
 			{
@@ -300,15 +300,15 @@ namespace hotfix
 				}
 				else if (!this.hme.wardrobe.hasWardrobeItem(gtoB.id))
 				{
-					num += gtoB.prosperity;
+					prosperityTotal += gtoB.prosperity;
 				}
 			}
 			// Capped so the label never shows more than five digits.
-			if (num > 99999f)
+			if (prosperityTotal > 99999f)
 			{
-				num = 99999f;
+				prosperityTotal = 99999f;
 			}
-			this._uiElement.Text_prosperity.setString(num.ToString());
+			this._uiElement.Text_prosperity.setString(prosperityTotal.ToString());
 			this._uiElement.Image_prosperity.load(GGlobal.prosperityIcon);
 			this.activity1Tool = this.hme.hfunc.getOperationsActivity1Tool(this._wardrobeThemeConfig.id);
 			if (this.activity1Tool == null)
@@ -435,8 +435,8 @@ namespace hotfix
 		{
 			// The camera fits half the character's height plus a small margin. Whichever hero
 			// loads last sets the final size.
-			float num = GNPCCharaterConfig.getG(heroId).wardRobeHeigh / 2f + this.heroSpace;
-			this.skinCamera.orthographicSize = num;
+			float cameraSize = GNPCCharaterConfig.getG(heroId).wardRobeHeigh / 2f + this.heroSpace;
+			this.skinCamera.orthographicSize = cameraSize;
 			heroObj.SetActive(true);
 			heroObj.transform.rotation = Quaternion.Euler(0f, 180f, 0f);
 			// Offsets are added to the current position, so they apply once per entity creation.

@@ -75,16 +75,16 @@ namespace ShineEngine.level
 			_sizeDate = sizeDate;
 			// Keeps the pig hidden until FlyPigAni sets its starting scale of 0.65.
 			_model.pig.transform.localScale = Vector3.zero;
-			int num = 0;
+			int starCount = 0;
 			// If several entries match, the last one wins. If none match, "x0" is shown.
-			foreach (DIntData item in GGlobal.starGuaranteeGroup)
+			foreach (DIntData entry in GGlobal.starGuaranteeGroup)
 			{
-				if (item.key == HGameC.player.hrole.getHPartData().enterRate)
+				if (entry.key == HGameC.player.hrole.getHPartData().enterRate)
 				{
-					num = item.value;
+					starCount = entry.value;
 				}
 			}
-			_model.txtStar.setString("x" + num);
+			_model.txtStar.setString("x" + starCount);
 			_model.txtContent.text.text = string.Format(GTextEnum.Star_guarantee, HGameC.player.hrole.getHPartData().enterRate);
 			FlyPigAni(null);
 		}
@@ -110,14 +110,14 @@ namespace ShineEngine.level
 			Sequence sequence = (_pigSequence = DOTween.Sequence());
 			// Start just past the left edge. For sizeDate.x = 1080 this is -640, the first leg
 			// ends at -280, and FlyPigAni2 ends at -190.
-			float num = (0f - _sizeDate.x) / 2f - 100f;
-			float num2 = _sizeDate.y / 2f - 552f;
-			RectTransform component = _model.pig.gameObject.GetComponent<RectTransform>();
+			float startX = (0f - _sizeDate.x) / 2f - 100f;
+			float startY = _sizeDate.y / 2f - 552f;
+			RectTransform pigRect = _model.pig.gameObject.GetComponent<RectTransform>();
 			GGameUtils.setCustomParent(_model.star.transform, _model.pigStarPoint.transform, false);
-			component.localScale = new Vector3(0.65f, 0.65f);
-			Vector3 localPosition = new Vector2(num, num2);
-			component.localPosition = localPosition;
-			_pigSequence.Join(_model.pig.transform.DOLocalMoveX(num + 360f, 2f).SetEase(Ease.Linear));
+			pigRect.localScale = new Vector3(0.65f, 0.65f);
+			Vector3 localPosition = new Vector2(startX, startY);
+			pigRect.localPosition = localPosition;
+			_pigSequence.Join(_model.pig.transform.DOLocalMoveX(startX + 360f, 2f).SetEase(Ease.Linear));
 			Bone bone = _model.pig.skeleton.Skeleton.FindBone("z");
 			CheckPigSpineBone();
 			// Each fixed update moves the star's carrier point to follow the y of the bone named
@@ -151,8 +151,8 @@ namespace ShineEngine.level
 			_model.pig.skeleton.freeze = true;
 			CheckPigSpineBone();
 			Sequence sequence = (_pigSequence = DOTween.Sequence());
-			float num = (0f - _sizeDate.x) / 2f - 100f;
-			_pigSequence.Join(_model.pig.transform.DOLocalMoveX(num + 450f, 0.5f).SetEase(Ease.Linear));
+			float startX = (0f - _sizeDate.x) / 2f - 100f;
+			_pigSequence.Join(_model.pig.transform.DOLocalMoveX(startX + 450f, 0.5f).SetEase(Ease.Linear));
 			_pigSequence.Join(_model.pig.transform.DOScale(new Vector3(0.8f, 0.8f), 0.25f).SetEase(Ease.Linear));
 			// The 0.25 s delay makes this run after the previous scale, giving 0.65 → 0.8 → 0.7
 			// over 0.5 s.
@@ -175,28 +175,28 @@ namespace ShineEngine.level
 		private void FlyPigAni3(Action callback)
 		{
 			Sequence sequence = (_pigSequence = DOTween.Sequence());
-			float num = 0.8f;
+			float duration = 0.8f;
 			_model.pig.skeleton.freeze = true;
 			Vector2 p = new Vector2(_pigPosition.x, _model.pig.transform.localPosition.y);
 			Vector3[] path = CardUtility.CalculateQuadraticParameter(_model.pig.transform.localPosition, _pigPosition, p);
-			_pigSequence.Join(_model.pig.transform.DOLocalPath(path, num, PathType.CatmullRom, PathMode.Ignore).SetEase(Ease.Linear));
-			_pigSequence.Join(_model.pig.transform.DOScale(new Vector3(0.8f, 0.8f), num).SetEase(Ease.InCubic));
+			_pigSequence.Join(_model.pig.transform.DOLocalPath(path, duration, PathType.CatmullRom, PathMode.Ignore).SetEase(Ease.Linear));
+			_pigSequence.Join(_model.pig.transform.DOScale(new Vector3(0.8f, 0.8f), duration).SetEase(Ease.InCubic));
 			// The star is moved off the pig before the paths are computed. Its local position is
 			// then in the pig's parent space, which FlyPigAniEnd also uses with _starPosition.
 			_model.star.transform.SetParent(_model.pig.transform.parent);
-			float num2 = (_model.star.transform.localPosition.x + _starPosition.x) / 2f;
+			float midX = (_model.star.transform.localPosition.x + _starPosition.x) / 2f;
 			// The extra 300 lifts the midpoint, so the star arcs upward before it settles.
-			float num3 = (_model.star.transform.localPosition.y + _starPosition.y + 300f) / 2f;
-			Vector2 middle = new Vector2(num2 + 100f, num3 - 100f);
-			Vector3[] path2 = new Vector3[3]
+			float midY = (_model.star.transform.localPosition.y + _starPosition.y + 300f) / 2f;
+			Vector2 middle = new Vector2(midX + 100f, midY - 100f);
+			Vector3[] starPath = new Vector3[3]
 			{
 				_model.star.transform.localPosition,
 				middle,
 				_starPosition
 			};
-			_pigSequence.Join(_model.star.transform.DOLocalPath(path2, num, PathType.CatmullRom, PathMode.Ignore).SetEase(Ease.Linear));
-			_pigSequence.Join(_model.star.transform.DOScale(_starScale, num).SetEase(Ease.Linear));
-			_pigSequence.Join(_btnMaskImage.DOFade(0.8823529f, num).SetEase(Ease.Linear));
+			_pigSequence.Join(_model.star.transform.DOLocalPath(starPath, duration, PathType.CatmullRom, PathMode.Ignore).SetEase(Ease.Linear));
+			_pigSequence.Join(_model.star.transform.DOScale(_starScale, duration).SetEase(Ease.Linear));
+			_pigSequence.Join(_btnMaskImage.DOFade(0.8823529f, duration).SetEase(Ease.Linear));
 			_pigSequence.OnComplete(delegate
 			{
 				FlyPigAni4(delegate
