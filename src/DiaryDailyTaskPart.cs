@@ -76,20 +76,20 @@ public class DiaryDailyTaskPart : PlayerBasePart
 	public override void beforeLogin()
 	{
 		base.beforeLogin();
-		int num = 0;
+		int zoneOffset = 0;
 		try
 		{
 			// BaseUtcOffset ignores daylight saving. For UTC+8 this gives 28,800,000 ms. Any
 			// failure falls back to 0.
-			num = (int)TimeZoneInfo.Local.BaseUtcOffset.TotalMilliseconds;
+			zoneOffset = (int)TimeZoneInfo.Local.BaseUtcOffset.TotalMilliseconds;
 		}
 		catch (Exception)
 		{
-			num = 0;
+			zoneOffset = 0;
 		}
 		// The server is told the offset before the local copy is updated.
-		me.send(RefreshZoneOffTimeRequest.create(num));
-		refreshZoneOffTime(num);
+		me.send(RefreshZoneOffTimeRequest.create(zoneOffset));
+		refreshZoneOffTime(zoneOffset);
 	}
 
 	protected override void beforeMakeData()
@@ -306,10 +306,10 @@ public class DiaryDailyTaskPart : PlayerBasePart
 		if (_d.zoneOffTime != zoneOffTime || zoneOffTime == 0)
 		{
 			_d.zoneOffTime = zoneOffTime;
-			long num = TimeUtils.hourToMillisecond(12);
+			long maxOffset = TimeUtils.hourToMillisecond(12);
 			// A zero offset, or one beyond ±12 hours, is stored as -1. The rollover then uses
 			// offset 0, while a stored 0 means no offset is known.
-			if (_d.zoneOffTime == 0 || _d.zoneOffTime > num || _d.zoneOffTime < -num)
+			if (_d.zoneOffTime == 0 || _d.zoneOffTime > maxOffset || _d.zoneOffTime < -maxOffset)
 			{
 				_d.zoneOffTime = -1;
 			}
@@ -325,12 +325,12 @@ public class DiaryDailyTaskPart : PlayerBasePart
 			// A next time of 0 triggers a rollover on the first tick after load.
 			if (_d.nextTaskRefreshTime == 0L || timeMillis > _d.nextTaskRefreshTime)
 			{
-				int num = _d.zoneOffTime;
-				if (num == -1)
+				int zoneOffset = _d.zoneOffTime;
+				if (zoneOffset == -1)
 				{
-					num = 0;
+					zoneOffset = 0;
 				}
-				_d.nextTaskRefreshTime = TimeUtils.getNextDailyTime(timeMillis, num);
+				_d.nextTaskRefreshTime = TimeUtils.getNextDailyTime(timeMillis, zoneOffset);
 				onZoneDaily(_d.nextTaskRefreshTime);
 			}
 		}
@@ -417,8 +417,8 @@ public class DiaryDailyTaskPart : PlayerBasePart
 			{
 				continue;
 			}
-			int num = idOrderMap[id];
-			taskPosTaskDic.put(num, id);
+			int pos = idOrderMap[id];
+			taskPosTaskDic.put(pos, id);
 		}
 	}
 
@@ -503,13 +503,13 @@ public class DiaryDailyTaskPart : PlayerBasePart
 		// b.
 		for (int i = 0; i < config.chargeRewardID.Length; i++)
 		{
-			int[] array = config.chargeRewardID[i];
-			int num = array[0];
-			int num2 = array[1];
-			int num3 = array[2];
-			if (sectionCharge >= (float)num && (num2 == -1 || sectionCharge < (float)num2))
+			int[] row = config.chargeRewardID[i];
+			int min = row[0];
+			int max = row[1];
+			int rewardId = row[2];
+			if (sectionCharge >= (float)min && (max == -1 || sectionCharge < (float)max))
 			{
-				result = num3;
+				result = rewardId;
 			}
 		}
 		if (result == -1)

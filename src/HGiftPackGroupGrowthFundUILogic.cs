@@ -106,16 +106,16 @@ public class HGiftPackGroupGrowthFundUILogic:HGameUILogicBase
 		RewardConfig rewardConfig = RewardConfig.get(config.rewardId);
 		// Assumes each reward has at least two show items. The first item's count is shown as
 		// gold, and the second supplies the icon and count.
-		int num1 = rewardConfig.getShowItems()[0].num;
+		int goldCount = rewardConfig.getShowItems()[0].num;
 		GItemConfig gItemConfig=GItemConfig.getG(rewardConfig.getShowItems()[1].id);
-		grid.gold_num.setString(num1.ToString());
-		int num2 = rewardConfig.getShowItems()[1].num;
+		grid.gold_num.setString(goldCount.ToString());
+		int itemCount = rewardConfig.getShowItems()[1].num;
 		grid.Image_item.load(gItemConfig.icon);
-		grid.item_num.setString(num2.ToString());
+		grid.item_num.setString(itemCount.ToString());
 		grid.card_back.load(config.cardBack);
 		grid.card_Front.load(config.cardFront);
-		string text = string.Format(GTextEnum.Growth_unlock, config.unlockLv);
-		grid.Text_unlock.setString(text);
+		string unlockText = string.Format(GTextEnum.Growth_unlock, config.unlockLv);
+		grid.Text_unlock.setString(unlockText);
 		bool received = hme.store.isFoundReceived(config.id);
 		// True when GrowthLvValid fails, meaning the level is not reached yet. In that case a
 		// progress slider replaces the claim button.

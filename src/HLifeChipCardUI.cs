@@ -165,12 +165,12 @@ public class HLifeChipCardUI : HGameUIBase
         _leftCards.clear();
         _rightCards.clear();
 
-        RectTransform card1 = _model.scroll_card_left.transform;
-        int num1 = card1.childCount;
+        RectTransform leftRoot = _model.scroll_card_left.transform;
+        int leftCount = leftRoot.childCount;
 
-        for (int i = 0; i < num1; i++)
+        for (int i = 0; i < leftCount; i++)
         {
-            Transform card = card1.GetChild(i);
+            Transform card = leftRoot.GetChild(i);
             UIElement_lifeChipCard element = new UIElement_lifeChipCard();
             element.init(card.gameObject);
             element.setActive(true);
@@ -180,12 +180,12 @@ public class HLifeChipCardUI : HGameUIBase
             _leftCards.add(element);
         }
 
-        RectTransform card2 = _model.scroll_card_right.transform;
-        int num2 = card2.childCount;
+        RectTransform rightRoot = _model.scroll_card_right.transform;
+        int rightCount = rightRoot.childCount;
 
-        for (int i = 0; i < num2; i++)
+        for (int i = 0; i < rightCount; i++)
         {
-            Transform card = card2.GetChild(i);
+            Transform card = rightRoot.GetChild(i);
             UIElement_lifeChipCard element = new UIElement_lifeChipCard();
             element.init(card.gameObject);
             element.setActive(true);

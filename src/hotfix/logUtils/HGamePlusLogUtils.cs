@@ -640,8 +640,8 @@ namespace src.hotfix.logUtils
             // config has useType 1 add to SKILLOVERALL.
             if (finish && gMapCfg.useType == 1)
             {
-                int num = HGameC.playerSave.getStringNum(CACHE_STREAK_TIMES);
-                HGameC.playerSave.addStringValue(ConstData.SKILLOVERALL, num);
+                int streakTimes = HGameC.playerSave.getStringNum(CACHE_STREAK_TIMES);
+                HGameC.playerSave.addStringValue(ConstData.SKILLOVERALL, streakTimes);
             }
 
             if (gMapCfg.useType == 17)
@@ -828,7 +828,7 @@ namespace src.hotfix.logUtils
         /// </summary>
         private void GpLevelUsedItemNum(EventLog log)
         {
-            int num = 0;
+            int levelItemNum = 0;
             int limitItemNum = 0;
             int limitlessItemNum = 0;
             foreach (KeyValuePair<int, UsePropInfo> kv in _usePropDic)
@@ -844,7 +844,7 @@ namespace src.hotfix.logUtils
                 
                 if (usedNum > 0)
                 {
-                    num += usedNum;
+                    levelItemNum += usedNum;
                     GItemConfig itemConfig = GItemConfig.getG(kv.Key);
                     if (itemConfig != null)
                     {
@@ -861,7 +861,7 @@ namespace src.hotfix.logUtils
                     }
                 }
             }
-            log.Add("level_item_num", num);
+            log.Add("level_item_num", levelItemNum);
             log.Add("level_limit_item_num", limitItemNum);
             log.Add("level_limitless_item_num", limitlessItemNum);
         }
@@ -1161,14 +1161,14 @@ namespace src.hotfix.logUtils
 
         public void LogCurrencyReward(int id, long num, string from)
         {
-            SList<ItemData> list = new SList<ItemData>(1);
-            ItemData item = new ItemData();
-            item.id = id;
+            SList<ItemData> rewardList = new SList<ItemData>(1);
+            ItemData reward = new ItemData();
+            reward.id = id;
             // The long amount is narrowed to int for ItemData. Amounts above int.MaxValue would
             // wrap, because the cast is unchecked by default.
-            item.num = (int)num;
-            list.add(item);
-            LogReward(list, from, 0);
+            reward.num = (int)num;
+            rewardList.add(reward);
+            LogReward(rewardList, from, 0);
         }
 
         /// <summary>
@@ -1249,10 +1249,10 @@ namespace src.hotfix.logUtils
         /// </summary>
         int GetCacheAddFiveItemNum(string key)
         {
-            int num;
-            if (_addFiveShowItemNumCache.TryGetValue(key, out num))
+            int count;
+            if (_addFiveShowItemNumCache.TryGetValue(key, out count))
             {
-                return num;
+                return count;
             }
             return 0;
         }
@@ -1292,10 +1292,10 @@ namespace src.hotfix.logUtils
             float goldBet = Singleton<CardConditionUtil>.Instance.GoldAdd5Bet;
             int isPay = HGameC.playerSave.getStringNum("after_pay_level_script");
             long ownCoins = HGameC.player.hrole.GetGameOverGetCoin();
-            int num4 = -1;
+            int desktopLeftType = -1;
             if (_card != null)
             {
-                num4 = _card.getDesktopLeftType();
+                desktopLeftType = _card.getDesktopLeftType();
             }
             int gcbLevel;
             int.TryParse(HGameC.player.hrole.GetCacheLogData("level_gold_num").ToString(), out gcbLevel);
@@ -1321,7 +1321,7 @@ namespace src.hotfix.logUtils
                 .Add("desk_back_card_num", deskBackCard)
                 .Add("continue_roads_num", cr[0])
                 .Add("continue_cards_max", cr[1])
-                .Add("desktop_cards_left", num4)
+                .Add("desktop_cards_left", desktopLeftType)
                 .Add("level_match_num", useItemCards)
                 .Add("clover_change", HGameC.playerSave.getStringNum(CACHE_CLOVER_COUNT))
                 .Add("gold_change", ownCoins)
