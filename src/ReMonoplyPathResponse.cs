@@ -35,52 +35,52 @@ public class ReMonoplyPathResponse:HGameResponse
 		
 		// An existing cubeList is cleared and reused. After toRelease it is null, so a new list is
 		// made.
-		int num=stream.readLen();
-		SList<MillionaireCubeData> list1 = cubeList;
-		if(list1!=null)
+		int len=stream.readLen();
+		SList<MillionaireCubeData> cubes = cubeList;
+		if(cubes!=null)
 		{
-			list1.clear();
+			cubes.clear();
 			
-			list1.ensureCapacity(num);
+			cubes.ensureCapacity(len);
 		}
 		else
 		{
-			list1=cubeList=new SList<MillionaireCubeData>();
+			cubes=cubeList=new SList<MillionaireCubeData>();
 		}
 		
-		SList<MillionaireCubeData> list1__=list1;
+		SList<MillionaireCubeData> cubesToFill=cubes;
 		
-		// The counter only repeats the read. add appends, so entries keep wire order. With num=3
+		// The counter only repeats the read. add appends, so entries keep wire order. With len=3
 		// the loop runs for 2, 1, 0 and adds three items.
-		for(int i1=num - 1;i1>=0;--i1)
+		for(int i=len - 1;i>=0;--i)
 		{
-			MillionaireCubeData v1;
-			BaseData data1=stream.readDataFullNotNull();
-			if(data1!=null)
+			MillionaireCubeData cube;
+			BaseData data=stream.readDataFullNotNull();
+			if(data!=null)
 			{
-				if(data1 is MillionaireCubeData)
+				if(data is MillionaireCubeData)
 				{
-					v1=(MillionaireCubeData)data1;
+					cube=(MillionaireCubeData)data;
 				}
 				else
 				{
-					v1=new MillionaireCubeData();
+					cube=new MillionaireCubeData();
 					// A base-type object is shallow-copied into a new MillionaireCubeData. Any
 					// other type raises a read error.
-					if(!(data1.GetType().IsAssignableFrom(typeof(MillionaireCubeData))))
+					if(!(data.GetType().IsAssignableFrom(typeof(MillionaireCubeData))))
 					{
-						stream.throwTypeReadError(typeof(MillionaireCubeData),data1.GetType());
+						stream.throwTypeReadError(typeof(MillionaireCubeData),data.GetType());
 					}
-					v1.shadowCopy(data1);
+					cube.shadowCopy(data);
 				}
 			}
 			else
 			{
-				// A null entry is kept as a null slot, so the list still holds num entries.
-				v1=null;
+				// A null entry is kept as a null slot, so the list still holds len entries.
+				cube=null;
 			}
 			
-			list1__.add(v1);
+			cubesToFill.add(cube);
 		}
 		
 		// pathIds follows the whole list on the wire.
@@ -97,27 +97,27 @@ public class ReMonoplyPathResponse:HGameResponse
 		writer.sb.Append("cubeList");
 		writer.sb.Append(':');
 		writer.sb.Append("List<MillionaireCubeData>");
-		SList<MillionaireCubeData> list1 = cubeList;
-		if(list1!=null)
+		SList<MillionaireCubeData> cubes = cubeList;
+		if(cubes!=null)
 		{
-			int num1=list1.size();
+			int count=cubes.size();
 			
 			writer.sb.Append('(');
-			writer.sb.Append(num1);
+			writer.sb.Append(count);
 			writer.sb.Append(')');
 			writer.writeEnter();
 			writer.writeLeftBrace();
 			
-			for(int i1=0;i1 < num1;++i1)
+			for(int i=0;i < count;++i)
 			{
-				MillionaireCubeData v1=list1.get(i1);
+				MillionaireCubeData cube=cubes.get(i);
 				
 				writer.writeTabs();
-				writer.sb.Append(i1);
+				writer.sb.Append(i);
 				writer.sb.Append(':');
-				if(v1!=null)
+				if(cube!=null)
 				{
-					v1.writeDataString(writer);
+					cube.writeDataString(writer);
 				}
 				else
 				{

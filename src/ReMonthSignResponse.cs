@@ -39,53 +39,53 @@ public class ReMonthSignResponse:HGameResponse
 		// day comes before the reward list on the wire.
 		day=stream.readInt();
 		
-		int num=stream.readLen();
+		int len=stream.readLen();
 		// A reused itemDataList is cleared and refilled. A new list is made only when none is
 		// held.
-		SList<ItemData> list1 = itemDataList;
-		if(list1!=null)
+		SList<ItemData> items = itemDataList;
+		if(items!=null)
 		{
-			list1.clear();
+			items.clear();
 			
-			list1.ensureCapacity(num);
+			items.ensureCapacity(len);
 		}
 		else
 		{
-			list1=itemDataList=new SList<ItemData>();
+			items=itemDataList=new SList<ItemData>();
 		}
 		
-		SList<ItemData> list1__=list1;
+		SList<ItemData> itemsToFill=items;
 		
 		// The counter only repeats the read. Items are appended in wire order, so two items get
 		// indexes 0 and 1 in read order.
-		for(int i1=num - 1;i1>=0;--i1)
+		for(int i=len - 1;i>=0;--i)
 		{
-			ItemData v1;
-			BaseData data1=stream.readDataFullNotNull();
-			if(data1!=null)
+			ItemData item;
+			BaseData data=stream.readDataFullNotNull();
+			if(data!=null)
 			{
-				if(data1 is ItemData)
+				if(data is ItemData)
 				{
-					v1=(ItemData)data1;
+					item=(ItemData)data;
 				}
 				else
 				{
-					v1=new ItemData();
+					item=new ItemData();
 					// A base-type object is shallow-copied into a new ItemData. An unrelated type
 					// raises a read error.
-					if(!(data1.GetType().IsAssignableFrom(typeof(ItemData))))
+					if(!(data.GetType().IsAssignableFrom(typeof(ItemData))))
 					{
-						stream.throwTypeReadError(typeof(ItemData),data1.GetType());
+						stream.throwTypeReadError(typeof(ItemData),data.GetType());
 					}
-					v1.shadowCopy(data1);
+					item.shadowCopy(data);
 				}
 			}
 			else
 			{
-				v1=null;
+				item=null;
 			}
 			
-			list1__.add(v1);
+			itemsToFill.add(item);
 		}
 		
 		stream.endReadObj(_);
@@ -105,27 +105,27 @@ public class ReMonthSignResponse:HGameResponse
 		writer.sb.Append("itemDataList");
 		writer.sb.Append(':');
 		writer.sb.Append("List<ItemData>");
-		SList<ItemData> list1 = itemDataList;
-		if(list1!=null)
+		SList<ItemData> items = itemDataList;
+		if(items!=null)
 		{
-			int num1=list1.size();
+			int count=items.size();
 			
 			writer.sb.Append('(');
-			writer.sb.Append(num1);
+			writer.sb.Append(count);
 			writer.sb.Append(')');
 			writer.writeEnter();
 			writer.writeLeftBrace();
 			
-			for(int i1=0;i1 < num1;++i1)
+			for(int i=0;i < count;++i)
 			{
-				ItemData v1=list1.get(i1);
+				ItemData item=items.get(i);
 				
 				writer.writeTabs();
-				writer.sb.Append(i1);
+				writer.sb.Append(i);
 				writer.sb.Append(':');
-				if(v1!=null)
+				if(item!=null)
 				{
-					v1.writeDataString(writer);
+					item.writeDataString(writer);
 				}
 				else
 				{

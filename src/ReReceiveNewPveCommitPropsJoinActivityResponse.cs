@@ -68,55 +68,55 @@ public class ReReceiveNewPveCommitPropsJoinActivityResponse:HGameResponse
 		
 		curNpcId=stream.readInt();
 		
-		int num=stream.readLen();
+		int len=stream.readLen();
 		// A reused memberList is cleared and refilled. After toRelease it is null, so a new list
 		// is made. A length of 0 gives an empty list, not null.
-		SList<EmigratedCompetitionMemberData> list1 = memberList;
-		if(list1!=null)
+		SList<EmigratedCompetitionMemberData> members = memberList;
+		if(members!=null)
 		{
-			list1.clear();
+			members.clear();
 			
-			list1.ensureCapacity(num);
+			members.ensureCapacity(len);
 		}
 		else
 		{
-			list1=memberList=new SList<EmigratedCompetitionMemberData>();
+			members=memberList=new SList<EmigratedCompetitionMemberData>();
 		}
 		
-		SList<EmigratedCompetitionMemberData> list1__=list1;
+		SList<EmigratedCompetitionMemberData> membersToFill=members;
 		
 		// The counter only repeats the read. Members are appended in wire order, so memberList[0]
 		// is the first one read.
-		for(int i1=num - 1;i1>=0;--i1)
+		for(int i=len - 1;i>=0;--i)
 		{
-			EmigratedCompetitionMemberData v1;
-			BaseData data1=stream.readDataFullNotNull();
-			if(data1!=null)
+			EmigratedCompetitionMemberData member;
+			BaseData data=stream.readDataFullNotNull();
+			if(data!=null)
 			{
-				if(data1 is EmigratedCompetitionMemberData)
+				if(data is EmigratedCompetitionMemberData)
 				{
-					v1=(EmigratedCompetitionMemberData)data1;
+					member=(EmigratedCompetitionMemberData)data;
 				}
 				else
 				{
-					v1=new EmigratedCompetitionMemberData();
+					member=new EmigratedCompetitionMemberData();
 					// A base-type object is shallow-copied into a new
 					// EmigratedCompetitionMemberData. An unrelated type raises a read error.
-					if(!(data1.GetType().IsAssignableFrom(typeof(EmigratedCompetitionMemberData))))
+					if(!(data.GetType().IsAssignableFrom(typeof(EmigratedCompetitionMemberData))))
 					{
-						stream.throwTypeReadError(typeof(EmigratedCompetitionMemberData),data1.GetType());
+						stream.throwTypeReadError(typeof(EmigratedCompetitionMemberData),data.GetType());
 					}
-					v1.shadowCopy(data1);
+					member.shadowCopy(data);
 				}
 			}
 			else
 			{
 				// A null entry is kept as a null slot and prints as
 				// "EmigratedCompetitionMemberData=null".
-				v1=null;
+				member=null;
 			}
 			
-			list1__.add(v1);
+			membersToFill.add(member);
 		}
 		
 		stream.endReadObj(_);
@@ -160,27 +160,27 @@ public class ReReceiveNewPveCommitPropsJoinActivityResponse:HGameResponse
 		writer.sb.Append("memberList");
 		writer.sb.Append(':');
 		writer.sb.Append("List<EmigratedCompetitionMemberData>");
-		SList<EmigratedCompetitionMemberData> list1 = memberList;
-		if(list1!=null)
+		SList<EmigratedCompetitionMemberData> members = memberList;
+		if(members!=null)
 		{
-			int num1=list1.size();
+			int count=members.size();
 			
 			writer.sb.Append('(');
-			writer.sb.Append(num1);
+			writer.sb.Append(count);
 			writer.sb.Append(')');
 			writer.writeEnter();
 			writer.writeLeftBrace();
 			
-			for(int i1=0;i1 < num1;++i1)
+			for(int i=0;i < count;++i)
 			{
-				EmigratedCompetitionMemberData v1=list1.get(i1);
+				EmigratedCompetitionMemberData member=members.get(i);
 				
 				writer.writeTabs();
-				writer.sb.Append(i1);
+				writer.sb.Append(i);
 				writer.sb.Append(':');
-				if(v1!=null)
+				if(member!=null)
 				{
-					v1.writeDataString(writer);
+					member.writeDataString(writer);
 				}
 				else
 				{

@@ -44,45 +44,45 @@ public class ReThrowDiceNewResponse:HGameResponse
 		
 		// Reuses the existing IntList when present, otherwise makes a new one. A length of 0
 		// leaves an empty list, not null.
-		int num=stream.readLen();
-		IntList list1 = dicePoints;
-		if(list1!=null)
+		int len=stream.readLen();
+		IntList pointList = dicePoints;
+		if(pointList!=null)
 		{
-			list1.clear();
+			pointList.clear();
 			
-			list1.ensureCapacity(num);
+			pointList.ensureCapacity(len);
 		}
 		else
 		{
-			list1=dicePoints=new IntList();
+			pointList=dicePoints=new IntList();
 		}
 		
-		IntList list1__=list1;
+		IntList pointListToFill=pointList;
 		
 		// The counter only repeats the read. Values are appended, so dicePoints[0] is the first
 		// int read. With dice 3 and 5 the list is [3,5].
-		for(int i1=num - 1;i1>=0;--i1)
+		for(int i=len - 1;i>=0;--i)
 		{
-			list1__.add(stream.readInt());
+			pointListToFill.add(stream.readInt());
 		}
 		
-		BaseData data1=stream.readDataFullNotNull();
-		if(data1!=null)
+		BaseData data=stream.readDataFullNotNull();
+		if(data!=null)
 		{
-			if(data1 is MonoplyData)
+			if(data is MonoplyData)
 			{
-				monoplyDO=(MonoplyData)data1;
+				monoplyDO=(MonoplyData)data;
 			}
 			else
 			{
 				monoplyDO=new MonoplyData();
 				// A base-type object is shallow-copied into a new MonoplyData. An unrelated type
 				// raises a read error.
-				if(!(data1.GetType().IsAssignableFrom(typeof(MonoplyData))))
+				if(!(data.GetType().IsAssignableFrom(typeof(MonoplyData))))
 				{
-					stream.throwTypeReadError(typeof(MonoplyData),data1.GetType());
+					stream.throwTypeReadError(typeof(MonoplyData),data.GetType());
 				}
-				monoplyDO.shadowCopy(data1);
+				monoplyDO.shadowCopy(data);
 			}
 		}
 		else
@@ -111,25 +111,25 @@ public class ReThrowDiceNewResponse:HGameResponse
 		writer.sb.Append("dicePoints");
 		writer.sb.Append(':');
 		writer.sb.Append("List<int>");
-		IntList list1 = dicePoints;
-		if(list1!=null)
+		IntList pointList = dicePoints;
+		if(pointList!=null)
 		{
-			int num1=list1.size();
+			int count=pointList.size();
 			
 			writer.sb.Append('(');
-			writer.sb.Append(num1);
+			writer.sb.Append(count);
 			writer.sb.Append(')');
 			writer.writeEnter();
 			writer.writeLeftBrace();
 			
-			for(int i1=0;i1 < num1;++i1)
+			for(int i=0;i < count;++i)
 			{
-				int v1=list1.get(i1);
+				int point=pointList.get(i);
 				
 				writer.writeTabs();
-				writer.sb.Append(i1);
+				writer.sb.Append(i);
 				writer.sb.Append(':');
-				writer.sb.Append(v1);
+				writer.sb.Append(point);
 				writer.writeEnter();
 			}
 			

@@ -49,53 +49,53 @@ public class ThrowBetDiceNewResultResponse:HGameResponse
 		// Wire order: funcId, the step count and steps, dicePoints, numberOfThrows.
 		funcId=stream.readInt();
 		
-		int num=stream.readLen();
+		int len=stream.readLen();
 		// A reused steps list is cleared. After toRelease it is null, so a new list is made.
-		SList<MonopolyNewStepsActionData> list1 = steps;
-		if(list1!=null)
+		SList<MonopolyNewStepsActionData> stepList = steps;
+		if(stepList!=null)
 		{
-			list1.clear();
+			stepList.clear();
 			
-			list1.ensureCapacity(num);
+			stepList.ensureCapacity(len);
 		}
 		else
 		{
-			list1=steps=new SList<MonopolyNewStepsActionData>();
+			stepList=steps=new SList<MonopolyNewStepsActionData>();
 		}
 		
-		SList<MonopolyNewStepsActionData> list1__=list1;
+		SList<MonopolyNewStepsActionData> stepListToFill=stepList;
 		
 		// The counter only repeats the read. Steps are appended in wire order, so steps[0] is the
 		// first step read.
-		for(int i1=num - 1;i1>=0;--i1)
+		for(int i=len - 1;i>=0;--i)
 		{
-			MonopolyNewStepsActionData v1;
-			BaseData data1=stream.readDataFullNotNull();
-			if(data1!=null)
+			MonopolyNewStepsActionData step;
+			BaseData data=stream.readDataFullNotNull();
+			if(data!=null)
 			{
-				if(data1 is MonopolyNewStepsActionData)
+				if(data is MonopolyNewStepsActionData)
 				{
-					v1=(MonopolyNewStepsActionData)data1;
+					step=(MonopolyNewStepsActionData)data;
 				}
 				else
 				{
-					v1=new MonopolyNewStepsActionData();
+					step=new MonopolyNewStepsActionData();
 					// A base-type object is shallow-copied into a new MonopolyNewStepsActionData.
 					// An unrelated type raises a read error.
-					if(!(data1.GetType().IsAssignableFrom(typeof(MonopolyNewStepsActionData))))
+					if(!(data.GetType().IsAssignableFrom(typeof(MonopolyNewStepsActionData))))
 					{
-						stream.throwTypeReadError(typeof(MonopolyNewStepsActionData),data1.GetType());
+						stream.throwTypeReadError(typeof(MonopolyNewStepsActionData),data.GetType());
 					}
-					v1.shadowCopy(data1);
+					step.shadowCopy(data);
 				}
 			}
 			else
 			{
 				// Null entries stay as null slots, so code reading steps must allow for them.
-				v1=null;
+				step=null;
 			}
 			
-			list1__.add(v1);
+			stepListToFill.add(step);
 		}
 		
 		// dicePoints here is one int, unlike the IntList of the same name in
@@ -121,27 +121,27 @@ public class ThrowBetDiceNewResultResponse:HGameResponse
 		writer.sb.Append("steps");
 		writer.sb.Append(':');
 		writer.sb.Append("List<MonopolyNewStepsActionData>");
-		SList<MonopolyNewStepsActionData> list1 = steps;
-		if(list1!=null)
+		SList<MonopolyNewStepsActionData> stepList = steps;
+		if(stepList!=null)
 		{
-			int num1=list1.size();
+			int count=stepList.size();
 			
 			writer.sb.Append('(');
-			writer.sb.Append(num1);
+			writer.sb.Append(count);
 			writer.sb.Append(')');
 			writer.writeEnter();
 			writer.writeLeftBrace();
 			
-			for(int i1=0;i1 < num1;++i1)
+			for(int i=0;i < count;++i)
 			{
-				MonopolyNewStepsActionData v1=list1.get(i1);
+				MonopolyNewStepsActionData step=stepList.get(i);
 				
 				writer.writeTabs();
-				writer.sb.Append(i1);
+				writer.sb.Append(i);
 				writer.sb.Append(':');
-				if(v1!=null)
+				if(step!=null)
 				{
-					v1.writeDataString(writer);
+					step.writeDataString(writer);
 				}
 				else
 				{
