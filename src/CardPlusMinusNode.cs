@@ -305,15 +305,15 @@ public class CardPlusMinusNode : CardNumNode
 	{
 		// Matches against the number the card will become, ignoring colour. A plus card showing 5
 		// becomes 6 and so matches 5 or 7.
-		int num = getRealOriginalNum(originalNum, 1);
+		int nextNum = getRealOriginalNum(originalNum, 1);
 		if (nodeType == NodeType.minus)
 		{
-			num = getRealOriginalNum(originalNum, -1);
+			nextNum = getRealOriginalNum(originalNum, -1);
 		}
-		int num2 = Mathf.Abs(num % 13 + 1 - cardNumber.showNum);
-		if (num2 != 1)
+		int rankGap = Mathf.Abs(nextNum % 13 + 1 - cardNumber.showNum);
+		if (rankGap != 1)
 		{
-			return num2 == 12;
+			return rankGap == 12;
 		}
 		return true;
 	}

@@ -14,13 +14,13 @@ public class DecorateAreaEntity
         areas = new SList<GameObject>(area.Length);
 		for (int i = 0; i < area.Length; i++)
 		{
-			int[] array = area[i];
+			int[] bounds = area[i];
 			// Bounds are inclusive, so [2,3,4,3] spans 3 rows by 1 column. Width comes from the
 			// column span and height from the row span. The anchor is the rectangle's center.
-			float num = array[2] - array[0] + 1;
-			float num2 = array[3] - array[1] + 1;
-			Vector2 size = new Vector2(num2, num) * GGlobal.decorateGridSize;
-			Vector3 posByAnchor = Singleton<DecorateControl>.Instance.getPosByAnchor(array[0] + num / 2f, array[1] + num2 / 2f);
+			float rows = bounds[2] - bounds[0] + 1;
+			float cols = bounds[3] - bounds[1] + 1;
+			Vector2 size = new Vector2(cols, rows) * GGlobal.decorateGridSize;
+			Vector3 posByAnchor = Singleton<DecorateControl>.Instance.getPosByAnchor(bounds[0] + rows / 2f, bounds[1] + cols / 2f);
 			posByAnchor.y = 0.001f;
 			GameObject asset = LoadControl.getAsset(GGlobal.decorateFloor);
 			asset.transform.SetParent(Singleton<DecorateControl>.Instance.DecorateRoot);

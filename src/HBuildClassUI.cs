@@ -231,7 +231,7 @@ public class HBuildClassUI : HGameUIBase
 		}
 		if (_removeCountDown.Count > 0)
 		{
-			for (int j = 0, num2 = _removeCountDown.Count; j < num2; j++)
+			for (int j = 0, removeCount = _removeCountDown.Count; j < removeCount; j++)
 			{
 				int hashCode = _removeCountDown[j];
 				if (_countDownDatas.ContainsKey(hashCode))

@@ -139,8 +139,8 @@ namespace SubsectionRank
 				{
 					return;
 				}
-				SList<KeyData> list = subsectionPageShowTool.getList();
-				if (list == null || list.Count == 0)
+				SList<KeyData> rankList = subsectionPageShowTool.getList();
+				if (rankList == null || rankList.Count == 0)
 				{
 					_pointToRank.setActive(true);
 					(_pointToRank as UIText).setString(GTextEnum.PointToRank);
@@ -174,9 +174,9 @@ namespace SubsectionRank
 			if (args != null)
 			{
 				object obj = args;
-				int[] array = obj as int[];
+				int[] payload = obj as int[];
 				// Events for another functionId are ignored. An empty array passes through.
-				if (array.Length != 0 && array[0] != _functionId)
+				if (payload.Length != 0 && payload[0] != _functionId)
 				{
 					return;
 				}
@@ -269,10 +269,10 @@ namespace SubsectionRank
 				{
 					// The list container starts 2000 units to the right and slides back. IsReady
 					// is set only when the slide ends.
-					float num = 2000f;
+					float slideOffset = 2000f;
 					Transform transform = _scrollView.transform.parent.transform;
 					Vector3 localPosition = transform.localPosition;
-					transform.localPosition = new Vector3(localPosition.x + num, localPosition.y);
+					transform.localPosition = new Vector3(localPosition.x + slideOffset, localPosition.y);
 					_tweener = transform.DOLocalMoveX(localPosition.x, _util.SHOW_RANK_LIST_TIME).SetEase(Ease.InOutExpo).OnComplete(OnShowEffectComplete);
 					return;
 				}
@@ -311,20 +311,20 @@ namespace SubsectionRank
 			}
 			// Slot position minus scroll, shifted into view coordinates and by the view's x.
 			// Example: slot 1400, scroll 600, offset -610 and view x 0 give 190 before clamping.
-			float num = _selfPosition - position + _selfOffset + _selfMiddle;
-			if (num > _selfRight)
+			float selfX = _selfPosition - position + _selfOffset + _selfMiddle;
+			if (selfX > _selfRight)
 			{
-				num = _selfRight;
+				selfX = _selfRight;
 			}
-			if (num < _selfLeft)
+			if (selfX < _selfLeft)
 			{
-				num = _selfLeft;
+				selfX = _selfLeft;
 			}
-			_self.transform.localPosition = new Vector3(num, _selfY);
+			_self.transform.localPosition = new Vector3(selfX, _selfY);
 			// Once the scroll passes the start of the last screenful plus one item, the next page
 			// is requested.
-			float num2 = (float)(_dataList.Count - _screenItemNum + 1) * _itemWidth;
-			if (position > num2)
+			float nextPageStart = (float)(_dataList.Count - _screenItemNum + 1) * _itemWidth;
+			if (position > nextPageStart)
 			{
 				LoadNewRanking();
 			}
@@ -336,10 +336,10 @@ namespace SubsectionRank
 			{
 				_isLoadingRanking = true;
 				PlayerSubsectionPageShowTool subsectionRankTool = HGameC.player.func.getSubsectionRankTool(_functionId).getPageShowTool();
-				SList<KeyData> list = subsectionRankTool.getList();
+				SList<KeyData> rankList = subsectionRankTool.getList();
 				// The page advances only while every loaded page is full. A short list means no
 				// further pages exist.
-				if (list == null || list.Count >= subsectionRankTool.getEachPageShowMax() * (_rankingPage + 1))
+				if (rankList == null || rankList.Count >= subsectionRankTool.getEachPageShowMax() * (_rankingPage + 1))
 				{
 					_rankingPage++;
 					subsectionRankTool.setCurrentPage(_rankingPage);
@@ -359,12 +359,12 @@ namespace SubsectionRank
 				return;
 			}
 			PlayerSubsectionPageShowTool pageShowTool = subsectionRankTool.getPageShowTool();
-			SList<KeyData> list = pageShowTool.getList();
-			if (list != null && list.Count != 0)
+			SList<KeyData> rankList = pageShowTool.getList();
+			if (rankList != null && rankList.Count != 0)
 			{
 				// Example: 45 cached entries at 20 per page give _rankingPage 2. The cached data
 				// is shown at once, then pages 0..2 are requested again.
-				_rankingPage = (list.Count - 1) / pageShowTool.getEachPageShowMax();
+				_rankingPage = (rankList.Count - 1) / pageShowTool.getEachPageShowMax();
 				OnFuncRefreshSubsectionPageShow();
 			}
 			pageShowTool.closePage();
@@ -425,7 +425,7 @@ namespace SubsectionRank
 			{
 				rankShowData.rankingGift = "";
 				rankShowData.rankingReward = null;
-				bool flag = false;
+				bool matched = false;
 				{
 					foreach (GSubsectionRankRewardConfig rankingReward in _rankingRewards)
 					{
@@ -433,11 +433,11 @@ namespace SubsectionRank
 						{
 							rankShowData.rankingGift = rankingReward.rewardIcon;
 							rankShowData.rankingReward = RewardConfig.get(rankingReward.rewardID).getShowItems();
-							flag = true;
+							matched = true;
 							break;
 						}
 					}
-					if (!flag)
+					if (!matched)
 					{
 						GSubsectionRankRewardConfig gSubsectionRankRewardConfig = _rankingRewards[_rankingRewards.Count - 1];
 						if (data.number == gSubsectionRankRewardConfig.rankMax)
@@ -473,7 +473,7 @@ namespace SubsectionRank
 			UISScrollView<T> scroll = _scrollView;
 			float scrollPosion = scroll.scrollView.getScrollPosion;
 			int funcSaveKeepIntInt = _hme.hsystem.getFuncSaveKeepIntInt(_functionId, 1);
-			float num;
+			float targetPos;
 			// First pass only. The list jumps to the end, or to the old rank's screen if that
 			// comes earlier, so the animation starts from where the player was.
 			if (!_isAlreadyScroll)
@@ -492,15 +492,15 @@ namespace SubsectionRank
 			// screenful near the end.
 			if (_selfData.number < _screenMiddleNum || _dataList.Count < _screenItemNum)
 			{
-				num = 0f;
+				targetPos = 0f;
 			}
 			else if (_selfData.number > _dataList.Count - _screenMiddleNum - (_isLevelRank ? 1 : 0))
 			{
-				num = (float)(_dataList.Count - _screenItemNum) * _itemWidth;
+				targetPos = (float)(_dataList.Count - _screenItemNum) * _itemWidth;
 			}
 			else
 			{
-				num = (float)(_selfData.number - _screenMiddleNum + (_isLevelRank ? 1 : 0)) * _itemWidth;
+				targetPos = (float)(_selfData.number - _screenMiddleNum + (_isLevelRank ? 1 : 0)) * _itemWidth;
 			}
 			// Same rank as before: no animation. Old rank was worse (a larger number): animate
 			// upward. Otherwise jump straight to the target.
@@ -515,12 +515,12 @@ namespace SubsectionRank
 				{
 					_self.transform.localPosition = new Vector3((float)(funcSaveKeepIntInt - _screenMiddleNum + (_isLevelRank ? 1 : 0)) * _itemWidth + _selfMiddle, _selfY);
 				}
-				ScrollListView(scrollPosion, num);
+				ScrollListView(scrollPosion, targetPos);
 			}
 			else
 			{
 				InitScroll();
-				scroll.scrollView.setScrollPosion(num);
+				scroll.scrollView.setScrollPosion(targetPos);
 			}
 			// Saved here so the next entry compares against this rank.
 			_hme.hsystem.setFuncSaveKeepIntInt(_functionId, 1, _selfData.number);
@@ -547,15 +547,15 @@ namespace SubsectionRank
 			{
 				// 0.5 s per item travelled, clamped to 0.5–2 s. Example: 10 items gives 5 s,
 				// clamped to 2 s.
-				float num = Math.Abs(finalPos - curPos) / _itemWidth * 0.5f;
-				num = MathUtils.clamp(num, 0.5f, 2f);
+				float duration = Math.Abs(finalPos - curPos) / _itemWidth * 0.5f;
+				duration = MathUtils.clamp(duration, 0.5f, 2f);
 				_tweener = DOTween.To(() => curPos, delegate(float pos)
 				{
 					if (_onShow && _scrollView != null && !(_scrollView.scrollView == null))
 					{
 						_scrollView.scrollView.setScrollPosion(pos);
 					}
-				}, finalPos, num).SetEase(Ease.InOutQuart).OnComplete(delegate
+				}, finalPos, duration).SetEase(Ease.InOutQuart).OnComplete(delegate
 				{
 					ScrollMoveSelf(finalPos);
 				});
@@ -582,10 +582,10 @@ namespace SubsectionRank
 			}
 			else
 			{
-				int num = _dataList.Count - _selfData.number - (_isLevelRank ? 1 : 0);
-				if (num < _screenMiddleNum - 1)
+				int itemsAfterSelf = _dataList.Count - _selfData.number - (_isLevelRank ? 1 : 0);
+				if (itemsAfterSelf < _screenMiddleNum - 1)
 				{
-					_tweener = _self.transform.DOLocalMoveX((float)(_screenMiddleNum - 1 - num) * _itemWidth + _selfMiddle, 0.5f).OnComplete(EndScroll);
+					_tweener = _self.transform.DOLocalMoveX((float)(_screenMiddleNum - 1 - itemsAfterSelf) * _itemWidth + _selfMiddle, 0.5f).OnComplete(EndScroll);
 				}
 				else
 				{
@@ -616,20 +616,20 @@ namespace SubsectionRank
 			{
 				if (_dataList.Count > _screenItemNum)
 				{
-					float num = _scrollView.scrollView.getScrollPosion;
-					if (!(num < 0f) && !(num > (float)(_dataList.Count - _screenItemNum) * _itemWidth))
+					float scrollPos = _scrollView.scrollView.getScrollPosion;
+					if (!(scrollPos < 0f) && !(scrollPos > (float)(_dataList.Count - _screenItemNum) * _itemWidth))
 					{
 						// Snap to the nearest whole item. Example: 530 at width 200 gives 600, in
 						// 0.175 s at 0.5 s per item. Overscroll outside the range is left to the
 						// scroll view.
-						num = (int)(num / _itemWidth + 0.5f) * _itemWidth;
+						scrollPos = (int)(scrollPos / _itemWidth + 0.5f) * _itemWidth;
 						_tweener = DOTween.To(() => _scrollView.scrollView.getScrollPosion, delegate(float value)
 						{
 							if (_onShow && _scrollView != null && !(_scrollView.scrollView == null))
 							{
 								_scrollView.scrollView.setScrollPosion(value);
 							}
-						}, num, Math.Abs(_scrollView.scrollView.getScrollPosion - num) / _itemWidth * 0.5f);
+						}, scrollPos, Math.Abs(_scrollView.scrollView.getScrollPosion - scrollPos) / _itemWidth * 0.5f);
 					}
 				}
 			});
