@@ -358,14 +358,14 @@ public class DinnerPartyPart : PlayerBasePart
     /// </summary>
     bool isEventOpen(int funcId)
     {
-        var flag = false;
+        var isOpen = false;
         if (funcId == ConstData.FunctionDinnerParty)
         {
-            flag = this.hme.hactivity.checkCanJoinActivityForG(ConstData.ActivityDinnerParty2025, false);
+            isOpen = this.hme.hactivity.checkCanJoinActivityForG(ConstData.ActivityDinnerParty2025, false);
         }
         else
-            flag = this.hme.funEventGroup.isEventOpen(ConstData.FunctionDinnerParty);
-        return flag;
+            isOpen = this.hme.funEventGroup.isEventOpen(ConstData.FunctionDinnerParty);
+        return isOpen;
     }
 
     /// <summary>
@@ -390,17 +390,17 @@ public class DinnerPartyPart : PlayerBasePart
             }
             else
             {
-                var flag = true;
+                var allPreDone = true;
                 foreach (var t in config.preTaskIDs)
                 {
                     if (!dinnerPartyData.completeSets.contains(t))
                     {
-                        flag = false;
+                        allPreDone = false;
                         break;
                     }
                 }
 
-                if (flag)
+                if (allPreDone)
                 {
                     dinnerPartyData.acceptTasks.put(config.id, 0);
                     refreshIDs.add(config.id);

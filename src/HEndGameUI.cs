@@ -539,8 +539,8 @@ public class HEndGameUI : HGameUIBase
 				rewardNum = rewardItem.count;
 			}
 			int digits = (rewardItem.currencyType == 1) ? 6 : 3;
-			string num = TriPeaks.Framework.Utility.NumberUtil.SimplifyNumberLength(rewardNum, digits);
-			collectItem.Text.setString(string.Format("x{0}", num));
+			string countText = TriPeaks.Framework.Utility.NumberUtil.SimplifyNumberLength(rewardNum, digits);
+			collectItem.Text.setString(string.Format("x{0}", countText));
 
 			if (_isFirstPass && rewardItem.firstWinPointsRate > 1)
 			{
@@ -600,8 +600,8 @@ public class HEndGameUI : HGameUIBase
 					}
 					else
 					{
-						string num = TriPeaks.Framework.Utility.NumberUtil.SimplifyNumberLength(rewardItem.count, digits);
-						failTip2Item.Text.setString(string.Format("x{0}", num));
+						string countText = TriPeaks.Framework.Utility.NumberUtil.SimplifyNumberLength(rewardItem.count, digits);
+						failTip2Item.Text.setString(string.Format("x{0}", countText));
 					}
 
 					if (rewardItem.currencyType == 1)
@@ -655,8 +655,8 @@ public class HEndGameUI : HGameUIBase
 					}
 					else
 					{
-						string num = TriPeaks.Framework.Utility.NumberUtil.SimplifyNumberLength(rewardItem.count, digits);
-						failTip2Item.Text.setString(string.Format("x{0}", num));
+						string countText = TriPeaks.Framework.Utility.NumberUtil.SimplifyNumberLength(rewardItem.count, digits);
+						failTip2Item.Text.setString(string.Format("x{0}", countText));
 					}
 
 					if (rewardItem.currencyType == 1)
@@ -791,8 +791,8 @@ public class HEndGameUI : HGameUIBase
 								rewardItemElement.doubleEff.setActive(true);
 							}, 500);
 							setTimeOut(() => {
-								string num1 = TriPeaks.Framework.Utility.NumberUtil.SimplifyNumberLength(rewardItem.count, 3);
-								rewardItemElement.Text.setString(string.Format("x{0}", num1));
+								string countText = TriPeaks.Framework.Utility.NumberUtil.SimplifyNumberLength(rewardItem.count, 3);
+								rewardItemElement.Text.setString(string.Format("x{0}", countText));
 								var seq = DOTween.Sequence();
 								seq.Append(rewardItemElement.Text.transform.DOScale(2, 0.2f));
 								seq.Insert(0.2f, rewardItemElement.Text.transform.DOScale(1, 0.2f));
@@ -801,8 +801,8 @@ public class HEndGameUI : HGameUIBase
 						long count = 0;
 						DOTween.To(() => count, x => {
 							count = x;
-							string num = TriPeaks.Framework.Utility.NumberUtil.SimplifyNumberLength(count, 3);
-							rewardItemElement.Text.setString(string.Format("x{0}", num));
+							string countText = TriPeaks.Framework.Utility.NumberUtil.SimplifyNumberLength(count, 3);
+							rewardItemElement.Text.setString(string.Format("x{0}", countText));
 						}, (long)rewardNum, 0.5f).SetEase(Ease.InQuad);
 					}
 				}
@@ -1705,11 +1705,11 @@ public class HEndGameUI : HGameUIBase
                 #region 钻石掉落
                 if (hme.personalAdventure.CheckFirstRoomOpen(526))
                 {
-					var num = hme.collectExchange.getFunctionNum(526);
-					if (num > 0)
+					var collectCount = hme.collectExchange.getFunctionNum(526);
+					if (collectCount > 0)
                     {
 						string icon = HGameC.player.collectExchange.getItemIcon(526);
-						this.addOneRewardByFunctionId(526, icon, num);
+						this.addOneRewardByFunctionId(526, icon, collectCount);
 					}
 				}
                 #endregion
@@ -1761,33 +1761,33 @@ public class HEndGameUI : HGameUIBase
 				}
 				if (hme.collectExchange.isEventOpen())
 				{
-					var num = hme.collectExchange.getFunctionNum(hme.collectExchange.getCurFunctionID());
-					if (num > 0)
+					var collectCount = hme.collectExchange.getFunctionNum(hme.collectExchange.getCurFunctionID());
+					if (collectCount > 0)
 					{
-						this.addOneReward(hme.collectExchange.getCollectItemConfig().icon, num);
+						this.addOneReward(hme.collectExchange.getCollectItemConfig().icon, collectCount);
 					}
 				}
 
 				if (hme.pveSubmitProp.isEventOpen())
 				{
-					var num = hme.collectExchange.getFunctionNum(hme.pveSubmitProp.getCurFunctionID());
-					if (num > 0)
+					var collectCount = hme.collectExchange.getFunctionNum(hme.pveSubmitProp.getCurFunctionID());
+					if (collectCount > 0)
 					{
 						var itemId = GPveSubmitPropConfig.getG(hme.pveSubmitProp.getCurFunctionID()).commitItem.key;
-						this.addOneRewardByFunctionId(hme.pveSubmitProp.getCurFunctionID(), ItemConfig.get(itemId).icon, num);
+						this.addOneRewardByFunctionId(hme.pveSubmitProp.getCurFunctionID(), ItemConfig.get(itemId).icon, collectCount);
 					}
 				}
 
 				GLevelDropItemConfig.getGDic().forEachValue((config) => {
 					if (config.id == 996 || hme.funEventGroup.isEventOpen(config.id))
 					{
-						int num = hme.collectExchange.getFunctionNum(config.id);
-						if (num > 0)
+						int collectCount = hme.collectExchange.getFunctionNum(config.id);
+						if (collectCount > 0)
 						{
 							string icon = hme.collectExchange.getItemIcon(config.id);
 							if (!string.IsNullOrEmpty(icon))
 							{
-								this.addOneRewardByFunctionId(config.id, icon, num);
+								this.addOneRewardByFunctionId(config.id, icon, collectCount);
 							}
 						}
 					} else
@@ -1795,17 +1795,17 @@ public class HEndGameUI : HGameUIBase
 						int activityId = GActivityConfig.getIDByFunctionID(config.id);
 						if (activityId != 0 && hme.hactivity.checkCanJoinActivityForHasJoin(activityId, false, false, _result))
 						{
-							int num = hme.collectExchange.getFunctionNum(config.id);
+							int collectCount = hme.collectExchange.getFunctionNum(config.id);
 							if (activityId == 536 && Singleton<GameBigTicketControl>.Instance.IsRewardMainLevelCollect())
 							{
-								num += Singleton<GameBigTicketControl>.Instance.GameTicket.num;
+								collectCount += Singleton<GameBigTicketControl>.Instance.GameTicket.num;
 							}
-							if (num > 0)
+							if (collectCount > 0)
 							{
 								string icon = hme.collectExchange.getItemIcon(config.id);
 								if (!string.IsNullOrEmpty(icon))
 								{
-									this.addOnRewardByActivityId(activityId, icon, num);
+									this.addOnRewardByActivityId(activityId, icon, collectCount);
 								}
 							}
 						}
@@ -1817,13 +1817,13 @@ public class HEndGameUI : HGameUIBase
 					var activityId = GActivityConfig.getIDByFunctionID(funcId);
 					if (hme.hactivity.checkCanJoinActivityForHasJoin(activityId, false, false, _result))
 					{
-						int num = hme.collectExchange.getFunctionNum(funcId);
-						if (num > 0)
+						int collectCount = hme.collectExchange.getFunctionNum(funcId);
+						if (collectCount > 0)
 						{
 							string icon = hme.collectExchange.getItemIcon(funcId);
 							if (!string.IsNullOrEmpty(icon))
 							{
-								this.addOnRewardByActivityId(activityId, icon, num);
+								this.addOnRewardByActivityId(activityId, icon, collectCount);
 							}
 						}
 					}
@@ -1834,10 +1834,10 @@ public class HEndGameUI : HGameUIBase
                 {
 					if (!hme.lastWin.isAllFinished())
                     {
-						var num = hme.lastWin.calcLastWinTimes();
-						if (num > 0)
+						var lastWinTimes = hme.lastWin.calcLastWinTimes();
+						if (lastWinTimes > 0)
 						{
-							this.addOneReward(GGlobal.lastWinIcon2, num);
+							this.addOneReward(GGlobal.lastWinIcon2, lastWinTimes);
 						}
 					}
                 }
@@ -1942,11 +1942,11 @@ public class HEndGameUI : HGameUIBase
 
 				if (!_result)
 				{
-					var num = hme.pigSavingPot.GetSaveGold(945);
-					if (num > 0)
+					var savedGold = hme.pigSavingPot.GetSaveGold(945);
+					if (savedGold > 0)
 					{
 						var config = GPigSavingPotMainConfig.getG(945);
-						this.addOneReward(config.endGameIcon, num);
+						this.addOneReward(config.endGameIcon, savedGold);
 					}
 				}
 
@@ -1984,8 +1984,8 @@ public class HEndGameUI : HGameUIBase
 							}
 						}
 					}
-					IntIntMap map1 = new IntIntMap();
-					IntIntMap map2 = new IntIntMap();
+					IntIntMap baseItems = new IntIntMap();
+					IntIntMap collectItems = new IntIntMap();
 					for (int idx = 0; idx < rewardsItemList.Count; idx++)
 					{
 						var rewardConfig = RewardConfig.get(rewardsItemList[idx]);
@@ -1998,34 +1998,34 @@ public class HEndGameUI : HGameUIBase
 							// summed, so each item appears once.
 							if (item.key == activityConfigDaily.itemId)
 							{
-								if (!map1.contains(item.key))
+								if (!baseItems.contains(item.key))
 								{
-									map1.put(item.key, item.value);
+									baseItems.put(item.key, item.value);
 								}
 								else
 								{
-									map1.addValue(item.key, item.value);
+									baseItems.addValue(item.key, item.value);
 								}
 							}
 							else
 							{
-								if (!map2.contains(item.key))
+								if (!collectItems.contains(item.key))
 								{
-									map2.put(item.key, item.value);
+									collectItems.put(item.key, item.value);
 								}
 								else
 								{
-									map2.addValue(item.key, item.value);
+									collectItems.addValue(item.key, item.value);
 								}
 							}
 						}
 
 					}
-					map1.forEach((itemId, itemNum) => {
+					baseItems.forEach((itemId, itemNum) => {
 						var itemConfig = ItemConfig.get(itemId);
 						this.addOnRewardToBase(0, itemConfig.icon, itemNum);
 					});
-					map2.forEach((itemId, itemNum) => {
+					collectItems.forEach((itemId, itemNum) => {
 						var itemConfig = ItemConfig.get(itemId);
 						this.addOneReward(itemConfig.icon, itemNum);
 					});
@@ -2093,13 +2093,13 @@ public class HEndGameUI : HGameUIBase
 	/// Any positive gold sets the flag that makes exit fly coins to the column. Gold is always base
 	/// currency 1.
 	/// </summary>
-	private void addGold(long num)
+	private void addGold(long gold)
     {
-		if (num > 0)
+		if (gold > 0)
         {
 			hasGoldFly = true;
 		}
-		this.addOnRewardToBase(1, GGlobal.gold_Icon, (int)num);
+		this.addOnRewardToBase(1, GGlobal.gold_Icon, (int)gold);
 	}
 
 	private void addTicket()
@@ -2135,7 +2135,7 @@ public class HEndGameUI : HGameUIBase
 		this.addOnRewardToBase(10, GGlobal.clover_Icon, cloverCount);
 	}
 
-	private void addActivityBattlePassScore(int functionId, int num)
+	private void addActivityBattlePassScore(int functionId, int score)
 	{
 		var currencyConfig = GActivityBattlePassMainConfig.getG(functionId);
 		if (currencyConfig == null)
@@ -2145,9 +2145,9 @@ public class HEndGameUI : HGameUIBase
 		var config = GCurrencyConfig.getG(currencyConfig.scoreCurrency);
 		if (_result)
         {
-			hme.activityBattlePass.AddBattlePassSource(functionId, num);
+			hme.activityBattlePass.AddBattlePassSource(functionId, score);
 		}
-		this.addOnRewardToBase(currencyConfig.scoreCurrency, config.icon, num);
+		this.addOnRewardToBase(currencyConfig.scoreCurrency, config.icon, score);
 	}
 
 	private void addOnRewardToBase(int currencyType, string icon, int count) {
@@ -2341,8 +2341,8 @@ public class HEndGameUI : HGameUIBase
 		seq.Append(DOTween.To(() => subCoin, (val) =>
 		{
 			subCoin = val;
-			var num = TriPeaks.Framework.Utility.NumberUtil.SimplifyNumberLength(subCoin, intersNum);
-			failTip2Item.Text.setString(string.Format("x{0}", num));
+			var countText = TriPeaks.Framework.Utility.NumberUtil.SimplifyNumberLength(subCoin, intersNum);
+			failTip2Item.Text.setString(string.Format("x{0}", countText));
 		}, goldNum1, 0.8f).SetEase(Ease.InQuad));
 		seq.Join(DOTween.To(() => targetTran.localScale, x => targetTran.localScale = x, endScale, 0.8f).SetEase(Ease.InQuad));
 		seq.AppendCallback(() => {
@@ -2389,8 +2389,8 @@ public class HEndGameUI : HGameUIBase
 				seq.Append(DOTween.To(() => subCoin, (val) =>
 				{
 					subCoin = val;
-					var num = TriPeaks.Framework.Utility.NumberUtil.SimplifyNumberLength(subCoin, intersNum);
-					failTip2Item.Text.setString(string.Format("x{0}", num));
+					var countText = TriPeaks.Framework.Utility.NumberUtil.SimplifyNumberLength(subCoin, intersNum);
+					failTip2Item.Text.setString(string.Format("x{0}", countText));
 				}, (long)stepGold, 0f).SetEase(Ease.InQuad));
 				
 				seq.Append(DOTween.To(() => failTip2Item.Text.transform.localScale, x => failTip2Item.Text.transform.localScale = x, _textStartScale * 1.2f, 0.1f));
@@ -2424,8 +2424,8 @@ public class HEndGameUI : HGameUIBase
 				seq.Append(DOTween.To(() => subCoin, (val) =>
 				{
 					subCoin = val;
-					var num = TriPeaks.Framework.Utility.NumberUtil.SimplifyNumberLength(subCoin, intersNum);
-					failTip2Item.Text.setString(string.Format("x{0}", num));
+					var countText = TriPeaks.Framework.Utility.NumberUtil.SimplifyNumberLength(subCoin, intersNum);
+					failTip2Item.Text.setString(string.Format("x{0}", countText));
 				}, (long)rewardItem.count, 0.2f).SetEase(Ease.InQuad));
 			}
             else
@@ -2434,8 +2434,8 @@ public class HEndGameUI : HGameUIBase
 				{
 					subCoin = val;
 
-					var num = TriPeaks.Framework.Utility.NumberUtil.SimplifyNumberLength(subCoin, intersNum);
-					failTip2Item.Text.setString(string.Format("x{0}", num));
+					var countText = TriPeaks.Framework.Utility.NumberUtil.SimplifyNumberLength(subCoin, intersNum);
+					failTip2Item.Text.setString(string.Format("x{0}", countText));
 				}, (long)rewardItem.count, 0f).SetEase(Ease.InQuad));
 				seq.Append(DOTween.To(() => failTip2Item.Text.transform.localScale, x => failTip2Item.Text.transform.localScale = x, _textStartScale * 1.2f, 0.2f));
 				seq.Append(DOTween.To(() => failTip2Item.Text.transform.localScale, x => failTip2Item.Text.transform.localScale = x, _textStartScale, 0.2f));
@@ -2447,8 +2447,8 @@ public class HEndGameUI : HGameUIBase
 			targetTran.localScale = _textStartScale;
 			failTip2Item.Text.setActive(true);
 			failTip2Item.Image_other.setActive(false);
-			var num = TriPeaks.Framework.Utility.NumberUtil.SimplifyNumberLength(rewardItem.count, intersNum);
-			failTip2Item.Text.setString(string.Format("x{0}", num));
+			var countText = TriPeaks.Framework.Utility.NumberUtil.SimplifyNumberLength(rewardItem.count, intersNum);
+			failTip2Item.Text.setString(string.Format("x{0}", countText));
 			HGameUI.windowMask.hide();
 			cb?.Invoke();
 		});
@@ -2619,11 +2619,11 @@ public class HEndGameUI : HGameUIBase
 		GLevelDropItemConfig.getGDic().forEachValue((config) => {
 			if (hme.funEventGroup.isEventOpen(config.id))
 			{
-				int num = hme.collectExchange.getFunctionNum(config.id);
-				if (num > 0)
+				int collectCount = hme.collectExchange.getFunctionNum(config.id);
+				if (collectCount > 0)
 				{
 					string icon = hme.collectExchange.getItemIcon(config.id);
-					addOneRewardByFunctionId(config.id, icon, num);
+					addOneRewardByFunctionId(config.id, icon, collectCount);
 				}
 			}
 			else
@@ -2631,15 +2631,15 @@ public class HEndGameUI : HGameUIBase
 				int activityId = GActivityConfig.getIDByFunctionID(config.id);
 				if (activityId != 0 && hme.hactivity.checkCanJoinActivityForHasJoin(activityId, false, false, _result))
 				{
-					int num = hme.collectExchange.getFunctionNum(config.id);
+					int collectCount = hme.collectExchange.getFunctionNum(config.id);
 					if (activityId == 536 && Singleton<GameBigTicketControl>.Instance.IsRewardMainLevelCollect())
 					{
-						num += Singleton<GameBigTicketControl>.Instance.GameTicket.num;
+						collectCount += Singleton<GameBigTicketControl>.Instance.GameTicket.num;
 					}
-					if (num > 0)
+					if (collectCount > 0)
 					{
 						string icon = hme.collectExchange.getItemIcon(config.id);
-						this.addOnRewardByActivityId(activityId, icon, num);
+						this.addOnRewardByActivityId(activityId, icon, collectCount);
 					}
 				}
 			}

@@ -1249,11 +1249,11 @@ public class HEnterLevelUI:HGameUIBase
 		if (levelItems.Contains(id))
 		{
 			int pos = Array.IndexOf(levelItems, id);
-			int num = hme.hbag.getBagNumByItemId(id);
-			ItemData sellItem = hme.hbag.createItem(id, num);
+			int bagCount = hme.hbag.getBagNumByItemId(id);
+			ItemData sellItem = hme.hbag.createItem(id, bagCount);
 			int cost = hme.hrole.getPropCostNum(_mapConfig.useType);
 			// A level item is auto-selected when its count matches the prop cost or it was bought.
-			if (num == cost || hme.store.hasBuyPreProp(id))
+			if (bagCount == cost || hme.store.hasBuyPreProp(id))
 			{
 				HGameC.playerSave.setBool(ConstData.ITEM_SELECT_STATE + id, true);
 			}
@@ -1298,8 +1298,8 @@ public class HEnterLevelUI:HGameUIBase
 			if (levelItems.Length > i)
 			{
 				int itemTypeId = levelItems[i];
-				int num = hme.hbag.getBagNumByItemId(itemTypeId);
-				itemData = hme.hbag.createItem(itemTypeId, num);
+				int bagCount = hme.hbag.getBagNumByItemId(itemTypeId);
+				itemData = hme.hbag.createItem(itemTypeId, bagCount);
 			}
 
 			var isChange = needChangeAnim && itemData != null && hme.hrole.hasItemBuff(itemData.id);
@@ -2422,18 +2422,18 @@ public class HEnterLevelUI:HGameUIBase
 		},500);
 	}
 
-	private void SetWinistState(int state, int num)
+	private void SetWinistState(int state, int streak)
 	{
 		// Negative streaks show as 0.
-		if (num < 0)
+		if (streak < 0)
 		{
-			num = 0;
+			streak = 0;
 		}
 		if (state == 1)
 		{
 			_model.mutilpleWinBg.setActive(true);
 			_model.mulitpleSpine.skeleton.AnimationState.SetAnimation(0, winistSpine_win, false);
-			_model.Text_mutilpleWin.setString(num.ToString());
+			_model.Text_mutilpleWin.setString(streak.ToString());
 		}
 		else
 		{
@@ -2616,25 +2616,25 @@ public class HEnterLevelUI:HGameUIBase
 
 	private void RefreshRightBorderSize()
 	{
-		int num = 0;
+		int visibleBlocks = 0;
 		if (_model.buff4.gameObject.activeSelf)
 		{
-			num++;
+			visibleBlocks++;
 		}
 
 		if (_model.multipleWinRoot.gameObject.activeSelf)
 		{
-			num++;
+			visibleBlocks++;
 		}
 
-		if (num == 0)
+		if (visibleBlocks == 0)
 		{
 			_model.Image_bg_right.transform.sizeDelta = new Vector2(200, 0);
 			return;
 		}
 		// The right panel height grows per visible block. None gives 0, one gives 86 + 170 = 256
 		// and two give 426.
-		var width = 86 + (num * 170);
+		var width = 86 + (visibleBlocks * 170);
 		_model.Image_bg_right.transform.sizeDelta = new Vector2(200, width);
 	}
 
