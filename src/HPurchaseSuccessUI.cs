@@ -134,12 +134,12 @@ public class HPurchaseSuccessUI:HGameUIBase
 		base.onRefreshLanguage();
 
 
-		string text = InternationalResourceConfig.getText("chargeSucTitle");
+		string successTitle = InternationalResourceConfig.getText("chargeSucTitle");
 		// The localized text goes to load, so it names an image resource.
-		_model.title_purchase.load(text);
+		_model.title_purchase.load(successTitle);
 
-		string text2 = InternationalResourceConfig.getText("chargeConpensate");
-		_model.item_prop_Image_title.load(text2);
+		string compensateTitle = InternationalResourceConfig.getText("chargeConpensate");
+		_model.item_prop_Image_title.load(compensateTitle);
 	}
 
 	private void Close()

@@ -1660,15 +1660,15 @@ public class HShopUI : HGameUIBase
     /// </summary>
     int GetVipNum(SList<ItemData> showItems)
     {
-        var num = 0;
+        var vipPoints = 0;
         foreach (var item in showItems)
         {
             if (item.id == GGlobal.vipLvItemId)
             {
-                num = item.num;
+                vipPoints = item.num;
             }
         }
-        return num;
+        return vipPoints;
     }
 
     void SetGiftContent(UIElement_shopGift element, SList<ItemData> showItems, 

@@ -102,12 +102,12 @@ public class PrerogativeGiftControl:Singleton<PrerogativeGiftControl>
 
     public int GetOneDayShowCount(int id)
     {
-        int num = HGameC.playerSave.getStringNum(string.Format("prerogativeGift_oneDayCount_{0}", id));
-        if (num < 0)
+        int showCount = HGameC.playerSave.getStringNum(string.Format("prerogativeGift_oneDayCount_{0}", id));
+        if (showCount < 0)
         {
-            num = 0;
+            showCount = 0;
         }
-        return num;
+        return showCount;
     }
 
     /// <summary>
@@ -119,10 +119,10 @@ public class PrerogativeGiftControl:Singleton<PrerogativeGiftControl>
     {
         // Reads through GetOneDayShowCount, so a negative stored value restarts at 0 (stored -3
         // gives 1).
-        int num = GetOneDayShowCount(id);
-        num = HGameC.playerSave.setStringNum(string.Format("prerogativeGift_oneDayCount_{0}", id), num + 1);
+        int showCount = GetOneDayShowCount(id);
+        showCount = HGameC.playerSave.setStringNum(string.Format("prerogativeGift_oneDayCount_{0}", id), showCount + 1);
 
-        return num;
+        return showCount;
     }
     public void ClearOneDayShowCount(int id)
     {
@@ -451,16 +451,16 @@ public class PrerogativeGiftControl:Singleton<PrerogativeGiftControl>
                 {
                     DIntData dIntData = RewardConfig.get(rewardId).items[0];
                     ItemConfig itemConfig = ItemConfig.get(dIntData.key);
-                    int num = dIntData.value;
-                    retu = string.Format(GTextEnum.RemoveAd_privileges04, itemConfig.name, num);
+                    int itemCount = dIntData.value;
+                    retu = string.Format(GTextEnum.RemoveAd_privileges04, itemConfig.name, itemCount);
                 }
                 break;
             case PrerogativeGiftType.FreeAd:
                 retu = GTextEnum.RemoveAd_privileges01;
                 break;
             case PrerogativeGiftType.TurnplateCount:
-                int num2 = GetPrerogativeArg(config, PrerogativeGiftType.TurnplateCount);
-                retu = string.Format(GTextEnum.RemoveAd_privileges02, num2);
+                int turnplateCount = GetPrerogativeArg(config, PrerogativeGiftType.TurnplateCount);
+                retu = string.Format(GTextEnum.RemoveAd_privileges02, turnplateCount);
                 break;
             case PrerogativeGiftType.LuckyRewardCount:
                 retu = string.Format(GTextEnum.RemoveAd_privileges03, config.luckyRewardCount.value);
