@@ -321,8 +321,7 @@ public partial class CardSceneBase
 			// extraCard1Time + extraCard2Time seconds, given in milliseconds.
 			spareNodes[i].CanClick = false;
 			yield return new WaitForSeconds(MonoSingleton<CardParams>.Instance.extraCardSpaceTime);
-			int num2 = i + 1;
-			i = num2;
+			i++;
 		}
 		TimeDriver.instance.setTimeOut(delegate
 		{
@@ -370,8 +369,7 @@ public partial class CardSceneBase
 			{
 				yield return new WaitForSeconds(CardResource.ADD_CARD_ANIM_START_PLAY_TIME_F / CardResource.EXTRA_MOVE_CLICK_SPEED);
 			}
-			int num2 = i + 1;
-			i = num2;
+			i++;
 		}
 		TimeDriver.instance.setTimeOut(delegate
 		{

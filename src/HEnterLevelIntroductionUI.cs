@@ -56,17 +56,15 @@ public class HEnterLevelIntroductionUI : HGameUIBase
         _model.Text_continue.setString(GTextEnum.EnterLevelIntroductionContinue);
 
         //区域1
-        string title3 = GTextEnum.EnterLevelIntroductionBet3Title;
-        string text3 = GTextEnum.EnterLevelIntroductionBet3Text;
         string[] titles = new string[3] {
             GTextEnum.EnterLevelIntroductionBet1Title,
             GTextEnum.EnterLevelIntroductionBet2Title,
-            title3,
+            GTextEnum.EnterLevelIntroductionBet3Title,
         };
         string[] texts = new string[3] {
             GTextEnum.EnterLevelIntroductionBet1Text,
             GTextEnum.EnterLevelIntroductionBet2Text,
-            text3,
+            GTextEnum.EnterLevelIntroductionBet3Text,
         };
 
         RectTransform items = _model.items.transform;

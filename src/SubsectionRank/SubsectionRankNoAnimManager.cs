@@ -173,8 +173,7 @@ namespace SubsectionRank
 		{
 			if (args != null)
 			{
-				object obj = args;
-				int[] payload = obj as int[];
+				int[] payload = args as int[];
 				// Events for another functionId are ignored. An empty array passes through.
 				if (payload.Length != 0 && payload[0] != _functionId)
 				{
