@@ -63,14 +63,14 @@ public class HAchievementGroupCareerUILogic : HGameUILogicBase
         var datas = hme.hachievement.getHPartData().careerSaveDatas;
         foreach (var id in sortData)
         {
-            var item = GAchievementCareerConfig.getG(id);
+            var config = GAchievementCareerConfig.getG(id);
             // A statistic with no save entry shows 0.
-            var num = datas.get(item.id)?.num ?? 0;
+            var count = datas.get(config.id)?.num ?? 0;
             var d = new CareerItem
             {
-                desc = item.explain,
-                num = num,
-                icon = item.icon
+                desc = config.explain,
+                num = count,
+                icon = config.icon
             };
             CareerItems.add(d);
         }
