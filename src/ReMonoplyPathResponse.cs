@@ -35,52 +35,52 @@ public class ReMonoplyPathResponse:HGameResponse
 		
 		// An existing cubeList is cleared and reused. After toRelease it is null, so a new list is
 		// made.
-		int len=stream.readLen();
-		SList<MillionaireCubeData> cubes = cubeList;
-		if(cubes!=null)
+		int num=stream.readLen();
+		SList<MillionaireCubeData> list1 = cubeList;
+		if(list1!=null)
 		{
-			cubes.clear();
+			list1.clear();
 			
-			cubes.ensureCapacity(len);
+			list1.ensureCapacity(num);
 		}
 		else
 		{
-			cubes=cubeList=new SList<MillionaireCubeData>();
+			list1=cubeList=new SList<MillionaireCubeData>();
 		}
 		
-		SList<MillionaireCubeData> cubesToFill=cubes;
+		SList<MillionaireCubeData> list1__=list1;
 		
-		// The counter only repeats the read. add appends, so entries keep wire order. With len=3
+		// The counter only repeats the read. add appends, so entries keep wire order. With num=3
 		// the loop runs for 2, 1, 0 and adds three items.
-		for(int i=len - 1;i>=0;--i)
+		for(int i1=num - 1;i1>=0;--i1)
 		{
-			MillionaireCubeData cube;
-			BaseData data=stream.readDataFullNotNull();
-			if(data!=null)
+			MillionaireCubeData v1;
+			BaseData data1=stream.readDataFullNotNull();
+			if(data1!=null)
 			{
-				if(data is MillionaireCubeData)
+				if(data1 is MillionaireCubeData)
 				{
-					cube=(MillionaireCubeData)data;
+					v1=(MillionaireCubeData)data1;
 				}
 				else
 				{
-					cube=new MillionaireCubeData();
+					v1=new MillionaireCubeData();
 					// A base-type object is shallow-copied into a new MillionaireCubeData. Any
 					// other type raises a read error.
-					if(!(data.GetType().IsAssignableFrom(typeof(MillionaireCubeData))))
+					if(!(data1.GetType().IsAssignableFrom(typeof(MillionaireCubeData))))
 					{
-						stream.throwTypeReadError(typeof(MillionaireCubeData),data.GetType());
+						stream.throwTypeReadError(typeof(MillionaireCubeData),data1.GetType());
 					}
-					cube.shadowCopy(data);
+					v1.shadowCopy(data1);
 				}
 			}
 			else
 			{
-				// A null entry is kept as a null slot, so the list still holds len entries.
-				cube=null;
+				// A null entry is kept as a null slot, so the list still holds num entries.
+				v1=null;
 			}
 			
-			cubesToFill.add(cube);
+			list1__.add(v1);
 		}
 		
 		// pathIds follows the whole list on the wire.
@@ -97,27 +97,27 @@ public class ReMonoplyPathResponse:HGameResponse
 		writer.sb.Append("cubeList");
 		writer.sb.Append(':');
 		writer.sb.Append("List<MillionaireCubeData>");
-		SList<MillionaireCubeData> cubes = cubeList;
-		if(cubes!=null)
+		SList<MillionaireCubeData> list1 = cubeList;
+		if(list1!=null)
 		{
-			int count=cubes.size();
+			int num1=list1.size();
 			
 			writer.sb.Append('(');
-			writer.sb.Append(count);
+			writer.sb.Append(num1);
 			writer.sb.Append(')');
 			writer.writeEnter();
 			writer.writeLeftBrace();
 			
-			for(int i=0;i < count;++i)
+			for(int i1=0;i1 < num1;++i1)
 			{
-				MillionaireCubeData cube=cubes.get(i);
+				MillionaireCubeData v1=list1.get(i1);
 				
 				writer.writeTabs();
-				writer.sb.Append(i);
+				writer.sb.Append(i1);
 				writer.sb.Append(':');
-				if(cube!=null)
+				if(v1!=null)
 				{
-					cube.writeDataString(writer);
+					v1.writeDataString(writer);
 				}
 				else
 				{

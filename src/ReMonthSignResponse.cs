@@ -39,53 +39,53 @@ public class ReMonthSignResponse:HGameResponse
 		// day comes before the reward list on the wire.
 		day=stream.readInt();
 		
-		int len=stream.readLen();
+		int num=stream.readLen();
 		// A reused itemDataList is cleared and refilled. A new list is made only when none is
 		// held.
-		SList<ItemData> items = itemDataList;
-		if(items!=null)
+		SList<ItemData> list1 = itemDataList;
+		if(list1!=null)
 		{
-			items.clear();
+			list1.clear();
 			
-			items.ensureCapacity(len);
+			list1.ensureCapacity(num);
 		}
 		else
 		{
-			items=itemDataList=new SList<ItemData>();
+			list1=itemDataList=new SList<ItemData>();
 		}
 		
-		SList<ItemData> itemsToFill=items;
+		SList<ItemData> list1__=list1;
 		
 		// The counter only repeats the read. Items are appended in wire order, so two items get
 		// indexes 0 and 1 in read order.
-		for(int i=len - 1;i>=0;--i)
+		for(int i1=num - 1;i1>=0;--i1)
 		{
-			ItemData item;
-			BaseData data=stream.readDataFullNotNull();
-			if(data!=null)
+			ItemData v1;
+			BaseData data1=stream.readDataFullNotNull();
+			if(data1!=null)
 			{
-				if(data is ItemData)
+				if(data1 is ItemData)
 				{
-					item=(ItemData)data;
+					v1=(ItemData)data1;
 				}
 				else
 				{
-					item=new ItemData();
+					v1=new ItemData();
 					// A base-type object is shallow-copied into a new ItemData. An unrelated type
 					// raises a read error.
-					if(!(data.GetType().IsAssignableFrom(typeof(ItemData))))
+					if(!(data1.GetType().IsAssignableFrom(typeof(ItemData))))
 					{
-						stream.throwTypeReadError(typeof(ItemData),data.GetType());
+						stream.throwTypeReadError(typeof(ItemData),data1.GetType());
 					}
-					item.shadowCopy(data);
+					v1.shadowCopy(data1);
 				}
 			}
 			else
 			{
-				item=null;
+				v1=null;
 			}
 			
-			itemsToFill.add(item);
+			list1__.add(v1);
 		}
 		
 		stream.endReadObj(_);
@@ -105,27 +105,27 @@ public class ReMonthSignResponse:HGameResponse
 		writer.sb.Append("itemDataList");
 		writer.sb.Append(':');
 		writer.sb.Append("List<ItemData>");
-		SList<ItemData> items = itemDataList;
-		if(items!=null)
+		SList<ItemData> list1 = itemDataList;
+		if(list1!=null)
 		{
-			int count=items.size();
+			int num1=list1.size();
 			
 			writer.sb.Append('(');
-			writer.sb.Append(count);
+			writer.sb.Append(num1);
 			writer.sb.Append(')');
 			writer.writeEnter();
 			writer.writeLeftBrace();
 			
-			for(int i=0;i < count;++i)
+			for(int i1=0;i1 < num1;++i1)
 			{
-				ItemData item=items.get(i);
+				ItemData v1=list1.get(i1);
 				
 				writer.writeTabs();
-				writer.sb.Append(i);
+				writer.sb.Append(i1);
 				writer.sb.Append(':');
-				if(item!=null)
+				if(v1!=null)
 				{
-					item.writeDataString(writer);
+					v1.writeDataString(writer);
 				}
 				else
 				{

@@ -68,55 +68,55 @@ public class ReReceiveNewPveCommitPropsJoinActivityResponse:HGameResponse
 		
 		curNpcId=stream.readInt();
 		
-		int len=stream.readLen();
+		int num=stream.readLen();
 		// A reused memberList is cleared and refilled. After toRelease it is null, so a new list
 		// is made. A length of 0 gives an empty list, not null.
-		SList<EmigratedCompetitionMemberData> members = memberList;
-		if(members!=null)
+		SList<EmigratedCompetitionMemberData> list1 = memberList;
+		if(list1!=null)
 		{
-			members.clear();
+			list1.clear();
 			
-			members.ensureCapacity(len);
+			list1.ensureCapacity(num);
 		}
 		else
 		{
-			members=memberList=new SList<EmigratedCompetitionMemberData>();
+			list1=memberList=new SList<EmigratedCompetitionMemberData>();
 		}
 		
-		SList<EmigratedCompetitionMemberData> membersToFill=members;
+		SList<EmigratedCompetitionMemberData> list1__=list1;
 		
 		// The counter only repeats the read. Members are appended in wire order, so memberList[0]
 		// is the first one read.
-		for(int i=len - 1;i>=0;--i)
+		for(int i1=num - 1;i1>=0;--i1)
 		{
-			EmigratedCompetitionMemberData member;
-			BaseData data=stream.readDataFullNotNull();
-			if(data!=null)
+			EmigratedCompetitionMemberData v1;
+			BaseData data1=stream.readDataFullNotNull();
+			if(data1!=null)
 			{
-				if(data is EmigratedCompetitionMemberData)
+				if(data1 is EmigratedCompetitionMemberData)
 				{
-					member=(EmigratedCompetitionMemberData)data;
+					v1=(EmigratedCompetitionMemberData)data1;
 				}
 				else
 				{
-					member=new EmigratedCompetitionMemberData();
+					v1=new EmigratedCompetitionMemberData();
 					// A base-type object is shallow-copied into a new
 					// EmigratedCompetitionMemberData. An unrelated type raises a read error.
-					if(!(data.GetType().IsAssignableFrom(typeof(EmigratedCompetitionMemberData))))
+					if(!(data1.GetType().IsAssignableFrom(typeof(EmigratedCompetitionMemberData))))
 					{
-						stream.throwTypeReadError(typeof(EmigratedCompetitionMemberData),data.GetType());
+						stream.throwTypeReadError(typeof(EmigratedCompetitionMemberData),data1.GetType());
 					}
-					member.shadowCopy(data);
+					v1.shadowCopy(data1);
 				}
 			}
 			else
 			{
 				// A null entry is kept as a null slot and prints as
 				// "EmigratedCompetitionMemberData=null".
-				member=null;
+				v1=null;
 			}
 			
-			membersToFill.add(member);
+			list1__.add(v1);
 		}
 		
 		stream.endReadObj(_);
@@ -160,27 +160,27 @@ public class ReReceiveNewPveCommitPropsJoinActivityResponse:HGameResponse
 		writer.sb.Append("memberList");
 		writer.sb.Append(':');
 		writer.sb.Append("List<EmigratedCompetitionMemberData>");
-		SList<EmigratedCompetitionMemberData> members = memberList;
-		if(members!=null)
+		SList<EmigratedCompetitionMemberData> list1 = memberList;
+		if(list1!=null)
 		{
-			int count=members.size();
+			int num1=list1.size();
 			
 			writer.sb.Append('(');
-			writer.sb.Append(count);
+			writer.sb.Append(num1);
 			writer.sb.Append(')');
 			writer.writeEnter();
 			writer.writeLeftBrace();
 			
-			for(int i=0;i < count;++i)
+			for(int i1=0;i1 < num1;++i1)
 			{
-				EmigratedCompetitionMemberData member=members.get(i);
+				EmigratedCompetitionMemberData v1=list1.get(i1);
 				
 				writer.writeTabs();
-				writer.sb.Append(i);
+				writer.sb.Append(i1);
 				writer.sb.Append(':');
-				if(member!=null)
+				if(v1!=null)
 				{
-					member.writeDataString(writer);
+					v1.writeDataString(writer);
 				}
 				else
 				{

@@ -44,45 +44,45 @@ public class ReThrowDiceNewResponse:HGameResponse
 		
 		// Reuses the existing IntList when present, otherwise makes a new one. A length of 0
 		// leaves an empty list, not null.
-		int len=stream.readLen();
-		IntList pointList = dicePoints;
-		if(pointList!=null)
+		int num=stream.readLen();
+		IntList list1 = dicePoints;
+		if(list1!=null)
 		{
-			pointList.clear();
+			list1.clear();
 			
-			pointList.ensureCapacity(len);
+			list1.ensureCapacity(num);
 		}
 		else
 		{
-			pointList=dicePoints=new IntList();
+			list1=dicePoints=new IntList();
 		}
 		
-		IntList pointListToFill=pointList;
+		IntList list1__=list1;
 		
 		// The counter only repeats the read. Values are appended, so dicePoints[0] is the first
 		// int read. With dice 3 and 5 the list is [3,5].
-		for(int i=len - 1;i>=0;--i)
+		for(int i1=num - 1;i1>=0;--i1)
 		{
-			pointListToFill.add(stream.readInt());
+			list1__.add(stream.readInt());
 		}
 		
-		BaseData data=stream.readDataFullNotNull();
-		if(data!=null)
+		BaseData data1=stream.readDataFullNotNull();
+		if(data1!=null)
 		{
-			if(data is MonoplyData)
+			if(data1 is MonoplyData)
 			{
-				monoplyDO=(MonoplyData)data;
+				monoplyDO=(MonoplyData)data1;
 			}
 			else
 			{
 				monoplyDO=new MonoplyData();
 				// A base-type object is shallow-copied into a new MonoplyData. An unrelated type
 				// raises a read error.
-				if(!(data.GetType().IsAssignableFrom(typeof(MonoplyData))))
+				if(!(data1.GetType().IsAssignableFrom(typeof(MonoplyData))))
 				{
-					stream.throwTypeReadError(typeof(MonoplyData),data.GetType());
+					stream.throwTypeReadError(typeof(MonoplyData),data1.GetType());
 				}
-				monoplyDO.shadowCopy(data);
+				monoplyDO.shadowCopy(data1);
 			}
 		}
 		else
@@ -111,25 +111,25 @@ public class ReThrowDiceNewResponse:HGameResponse
 		writer.sb.Append("dicePoints");
 		writer.sb.Append(':');
 		writer.sb.Append("List<int>");
-		IntList pointList = dicePoints;
-		if(pointList!=null)
+		IntList list1 = dicePoints;
+		if(list1!=null)
 		{
-			int count=pointList.size();
+			int num1=list1.size();
 			
 			writer.sb.Append('(');
-			writer.sb.Append(count);
+			writer.sb.Append(num1);
 			writer.sb.Append(')');
 			writer.writeEnter();
 			writer.writeLeftBrace();
 			
-			for(int i=0;i < count;++i)
+			for(int i1=0;i1 < num1;++i1)
 			{
-				int point=pointList.get(i);
+				int v1=list1.get(i1);
 				
 				writer.writeTabs();
-				writer.sb.Append(i);
+				writer.sb.Append(i1);
 				writer.sb.Append(':');
-				writer.sb.Append(point);
+				writer.sb.Append(v1);
 				writer.writeEnter();
 			}
 			

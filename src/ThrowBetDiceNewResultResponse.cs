@@ -49,53 +49,53 @@ public class ThrowBetDiceNewResultResponse:HGameResponse
 		// Wire order: funcId, the step count and steps, dicePoints, numberOfThrows.
 		funcId=stream.readInt();
 		
-		int len=stream.readLen();
+		int num=stream.readLen();
 		// A reused steps list is cleared. After toRelease it is null, so a new list is made.
-		SList<MonopolyNewStepsActionData> stepList = steps;
-		if(stepList!=null)
+		SList<MonopolyNewStepsActionData> list1 = steps;
+		if(list1!=null)
 		{
-			stepList.clear();
+			list1.clear();
 			
-			stepList.ensureCapacity(len);
+			list1.ensureCapacity(num);
 		}
 		else
 		{
-			stepList=steps=new SList<MonopolyNewStepsActionData>();
+			list1=steps=new SList<MonopolyNewStepsActionData>();
 		}
 		
-		SList<MonopolyNewStepsActionData> stepListToFill=stepList;
+		SList<MonopolyNewStepsActionData> list1__=list1;
 		
 		// The counter only repeats the read. Steps are appended in wire order, so steps[0] is the
 		// first step read.
-		for(int i=len - 1;i>=0;--i)
+		for(int i1=num - 1;i1>=0;--i1)
 		{
-			MonopolyNewStepsActionData step;
-			BaseData data=stream.readDataFullNotNull();
-			if(data!=null)
+			MonopolyNewStepsActionData v1;
+			BaseData data1=stream.readDataFullNotNull();
+			if(data1!=null)
 			{
-				if(data is MonopolyNewStepsActionData)
+				if(data1 is MonopolyNewStepsActionData)
 				{
-					step=(MonopolyNewStepsActionData)data;
+					v1=(MonopolyNewStepsActionData)data1;
 				}
 				else
 				{
-					step=new MonopolyNewStepsActionData();
+					v1=new MonopolyNewStepsActionData();
 					// A base-type object is shallow-copied into a new MonopolyNewStepsActionData.
 					// An unrelated type raises a read error.
-					if(!(data.GetType().IsAssignableFrom(typeof(MonopolyNewStepsActionData))))
+					if(!(data1.GetType().IsAssignableFrom(typeof(MonopolyNewStepsActionData))))
 					{
-						stream.throwTypeReadError(typeof(MonopolyNewStepsActionData),data.GetType());
+						stream.throwTypeReadError(typeof(MonopolyNewStepsActionData),data1.GetType());
 					}
-					step.shadowCopy(data);
+					v1.shadowCopy(data1);
 				}
 			}
 			else
 			{
 				// Null entries stay as null slots, so code reading steps must allow for them.
-				step=null;
+				v1=null;
 			}
 			
-			stepListToFill.add(step);
+			list1__.add(v1);
 		}
 		
 		// dicePoints here is one int, unlike the IntList of the same name in
@@ -121,27 +121,27 @@ public class ThrowBetDiceNewResultResponse:HGameResponse
 		writer.sb.Append("steps");
 		writer.sb.Append(':');
 		writer.sb.Append("List<MonopolyNewStepsActionData>");
-		SList<MonopolyNewStepsActionData> stepList = steps;
-		if(stepList!=null)
+		SList<MonopolyNewStepsActionData> list1 = steps;
+		if(list1!=null)
 		{
-			int count=stepList.size();
+			int num1=list1.size();
 			
 			writer.sb.Append('(');
-			writer.sb.Append(count);
+			writer.sb.Append(num1);
 			writer.sb.Append(')');
 			writer.writeEnter();
 			writer.writeLeftBrace();
 			
-			for(int i=0;i < count;++i)
+			for(int i1=0;i1 < num1;++i1)
 			{
-				MonopolyNewStepsActionData step=stepList.get(i);
+				MonopolyNewStepsActionData v1=list1.get(i1);
 				
 				writer.writeTabs();
-				writer.sb.Append(i);
+				writer.sb.Append(i1);
 				writer.sb.Append(':');
-				if(step!=null)
+				if(v1!=null)
 				{
-					step.writeDataString(writer);
+					v1.writeDataString(writer);
 				}
 				else
 				{
