@@ -67,6 +67,23 @@ public class JobsBlockJamTests
 	}
 
 	/// <summary>
+	/// The jam game's level saved for its restore: a board (as a level file holds it) with a box of jam 2, a warehouse
+	/// facing left that holds two more of jam 2, and a bolt facing down, decoded as a first entry does, which saves it; the
+	/// save keeps each one's jam, facing and jams held, as the level rebuilt from it needs them.
+	/// </summary>
+	[Fact]
+	public void TheJamLevelSavedKeepsItsBoxWarehouseAndBolt()
+	{
+		string[] re=JobsBoardGamesTests.start(folder(),toHall+"online\ncurrency 1 1\nentry activity_jam\nwait 60\n"
+			+"click miniGameJoinUI(Clone)/Button_join\nanswer 15660 i:956\nwait 100\njamboard\nwait 10\n","JamBoardRun");
+
+		Assert.Contains("{\"X\":1,\"Y\":3,\"Type\":4,\"JamAssetType\":2}",re[0]);
+		Assert.Contains("{\"X\":2,\"Y\":3,\"Type\":5,\"Towards\":3,\"JamAssetTypeList\":[2,2]}",re[0]);
+		Assert.Contains("{\"X\":5,\"Y\":3,\"Type\":6,\"Towards\":2}",re[0]);
+		Assert.Equal("",re[1]);
+	}
+
+	/// <summary>
 	/// The block game's pieces are dealt by their percentages: a roll of 0..total-1 picks the first piece whose running
 	/// sum exceeds it, so a piece of percentage 0 is never dealt.
 	/// </summary>
@@ -80,5 +97,28 @@ public class JobsBlockJamTests
 			UnityEngine.Random.InitState(seed);
 			Assert.Equal(2,Singleton<hotfix.TBlockMUtil>.Instance.GetBlockByTypeNotSth(pieces,new List<int>()).id);
 		}
+	}
+}
+
+/// <summary>BoardGamesRun.commands with "jamboard": the jam level's board decoded afresh from three jams, a box, a warehouse and a bolt, then the save printed.</summary>
+public static class JamBoardRun
+{
+	public static string[] commands(string script)
+	{
+		BoardGamesRun.own=(line,output)=>
+		{
+			if(line!="jamboard")
+				return false;
+
+			List<Hotfix.GridData> board=new List<Hotfix.GridData>{new Hotfix.GridData{X=1,Y=1,Type=3,AssetType=1},
+				new Hotfix.GridData{X=2,Y=1,Type=3,AssetType=1},new Hotfix.GridData{X=3,Y=1,Type=3,AssetType=1},
+				new Hotfix.GridData{X=1,Y=3,Type=4,JamAssetType=2},new Hotfix.GridData{X=2,Y=3,Type=5,Towards=3,JamAssetTypeList=new List<int>{2,2}},
+				new Hotfix.GridData{X=5,Y=3,Type=6,Towards=2}};
+			Singleton<Hotfix.JamClearActivityManager>.Instance.levelManager.DecodeMapData(board,null,null,true);
+			output.WriteLine("saved "+HGameC.playerSave.getString("JamSaveKey"));
+			return true;
+		};
+
+		return BoardGamesRun.commands(script);
 	}
 }

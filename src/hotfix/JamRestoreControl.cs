@@ -80,24 +80,24 @@ namespace hotfix
                             data.X = i + 1;
                             data.Y = j + 1;
                             data.Type = (int) type;
-                            // Each type stores only the extra fields it needs. Box, Warehouse,
-                            // Bolt, Empty and MysteryMerchant keep only position and type.
+                            // Each type stores only the extra fields it needs. Empty and
+                            // MysteryMerchant keep only position and type.
                             if (data.Type == (int) ConfigElementType.Jam)
                             {
                                 data.AssetType = grid.element.GetChildType();
                             }
-                            else if (data.Type == (int) ConfigElementType.Comb1)
+                            else if (data.Type == (int) ConfigElementType.Box)
                             {
                                 data.JamAssetType = grid.element.gridData.JamAssetType;
                             }
-                            else if (data.Type == (int) ConfigElementType.Grape)
+                            else if (data.Type == (int) ConfigElementType.Warehouse)
                             {
                                 data.Towards = grid.element.gridData.Towards;
                                 // This assigns the list reference, so the snapshot shares the
                                 // grid's list until it is serialized.
                                 data.JamAssetTypeList = grid.element.gridData.JamAssetTypeList;
                             }
-                            else if (data.Type == (int) ConfigElementType.Fence)
+                            else if (data.Type == (int) ConfigElementType.Bolt)
                             {
                                 data.Towards = grid.element.gridData.Towards;
                             }
