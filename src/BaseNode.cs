@@ -2117,11 +2117,11 @@ public class BaseNode
 			changeList.add(preCurrentNum);
 			Shuffle.findOneNotEqualOrigin(changeList);
 			int currentNum = Shuffle.GetCardNum();
-			buffData.magicChangeList.add(currentNum);
 			if (HGameC.cardRecord.CheckMagicCanPlayback())
 			{
 				currentNum = HGameC.cardRecord.GetMagicOriginalNum(instanceID);
 			}
+			buffData.magicChangeList.add(currentNum);
 			changeNode.RefreshNumByMagic(currentNum);
 			HGameC.cardRecord.RecordCommand(CardRecordCommandType.Magic, new int[] { instanceID, currentNum });
 		}
