@@ -95,7 +95,7 @@ namespace hotfix
 		/// Writes only the pause time. Board fields are not refreshed from the tool, unlike
 		/// SaveMemento.
 		/// </summary>
-		public void SetPauseTime(long gameTimer)
+		public virtual void SetPauseTime(long gameTimer)
 		{
 			_memento.PauseGameTime = gameTimer;
 			string value = JsonConvert.SerializeObject(_memento, GetJsonSetting());

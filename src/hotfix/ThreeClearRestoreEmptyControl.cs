@@ -4,8 +4,8 @@ using src.game.repository;
 namespace hotfix
 {
 	/// <summary>
-	/// Load, save and clear do nothing, so nothing is persisted. The memento exists only through
-	/// CreateMemento.
+	/// Load, save and clear do nothing, and the pause time is kept only in the memento, so nothing
+	/// is persisted. The memento exists only through CreateMemento.
 	/// </summary>
 	public class ThreeClearRestoreEmptyControl : ThreeClearRestoreControl
 	{
@@ -26,6 +26,11 @@ namespace hotfix
 
 		public override void ClearMemento()
 		{
+		}
+
+		public override void SetPauseTime(long gameTimer)
+		{
+			GetMemento().PauseGameTime = gameTimer;
 		}
 	}
 }
