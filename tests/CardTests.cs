@@ -212,6 +212,13 @@ public class CardTests
 		Assert.Equal(new[]{1,1,1,1,1,0},game.stockLeft);
 		Assert.True(result.isSuccess);
 		Assert.Equal(3,result.clover);
+
+		//hand 2; desk 3h 4d (red, the level's first streak: 2), 5s 6c (black, after a red card: 2)
+		config=level(new[]{new[]{5,card(2,0)},new[]{1,card(3,0)},new[]{2,card(4,1)},new[]{3,card(5,2)},new[]{4,card(6,3)},new[]{6,card(10,1)}});
+		config.streakBonus=new[]{9001};
+		config.streakWeight=new[]{1};
+
+		Assert.Equal(4,play(new Played(4),config,layout(4,1)).clover);
 	}
 
 	[Fact]

@@ -196,10 +196,11 @@ namespace TriPeaks.Card.Observer
         /// <param name="InSuit"></param>
         private void changeColorState(CardSuit InSuit)
         {
-            // Spade and Club form one colour, Heart and Diamond the other. Once false, the flag
+            // Spade and Club form one colour, Heart and Diamond the other. The first card of a
+            // streak has no card of the streak before it to compare with. Once false, the flag
             // stays false until ClearReward or the next streak. Any other suit leaves it
             // unchanged.
-            if (isSingleColor == true && currentSBCount > 0)
+            if (isSingleColor == true && currentSBCount > 1)
             {
                 CardSuit sourceSuit = streakList.getLast();
                 switch (InSuit)
