@@ -85,6 +85,10 @@ public class HNpcStoryDialogUI : HGameUIBase
 
         m_optionCom = new NpcOptionComponent();
         m_optionCom.Awake(_model.option, _model.expression);
+        optionNode[0] = _model.option.npcStoryDialogOptionNode0;
+        optionNode[1] = _model.option.npcStoryDialogOptionNode1;
+        optionNode[2] = _model.option.npcStoryDialogOptionNode2;
+        optionNode[3] = _model.option.npcStoryDialogOptionNode3;
 
         m_StoreScore = new NpcStoryScoreUI();
         m_StoreScore.Init(_model.npcStoryScore, OnRefreshHandle);

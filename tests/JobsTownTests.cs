@@ -124,6 +124,21 @@ public class JobsTownTests
 		Assert.Matches("screens: .*npcStoryDialog",second);
 	}
 
+	/// <summary>A dialog line that lists wardrobe items shows their names as the dialog's options.</summary>
+	[Fact]
+	public void ADialogLineListingWardrobeItemsShowsThemAsOptions()
+	{
+		string dir=folder();
+		play(dir,toHall+wonLevel1);
+
+		string output=play(dir,toHall,null,"click bottomGroup_Node_favor/Button\nwait 30\nclick g0/kuang\nwait 30\nclick scrollview/g0/bg\nwait 30\nclick scrollview/g0/bg\nwait 60\n"
+			+"click npcStoryDialogUI(Clone)/btn\nwait 60\nlook npcStoryDialog\n","wardrobeLine");
+		Assert.Contains("npcStoryDialogOptionNode0/text text=\"wardrobe_201\"",output);
+		Assert.Contains("npcStoryDialogOptionNode1/text text=\"wardrobe_202\"",output);
+		Assert.DoesNotContain("npcStoryDialogOptionNode2/",output);
+		Assert.DoesNotContain("[error]",output);
+	}
+
 	/// <summary>The DLC button shows the DLC area's check point, its three skins; buying it asks the server (offline: the net error).</summary>
 	[Fact]
 	public void TheDlcButtonShowsTheCheckPointAndItsPurchaseNeedsTheServer()
@@ -224,6 +239,10 @@ public static class TownRun
 
 		if(between=="dlcButton")
 			press("bottomGroup_Node_dlc/Button",()=>HGameC.player.dlc.enterDlcUI());
+
+		//a dialog line that lists wardrobe items (no shipped line does): the first dialog's second line lists two
+		if(between=="wardrobeLine")
+			GNPCBranchDialogConfig.getG(1,2).wardrobeIds=new int[]{201,202};
 
 		foreach(string line in after.Split('\n'))
 		{
