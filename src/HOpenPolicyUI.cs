@@ -53,10 +53,10 @@ public class HOpenPolicyUI:HGameUIBase
     }
 
     private void OnTerm() {
-        Application.OpenURL(GGlobal.privacyPolicy);
+        Application.OpenURL(GGlobal.termsOfUse);
     }
     private void OnPolicy() {
-        Application.OpenURL(GGlobal.termsOfUse);
+        Application.OpenURL(GGlobal.privacyPolicy);
     }
 
     private void OnClose() {
