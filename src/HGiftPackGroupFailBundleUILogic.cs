@@ -128,6 +128,15 @@ public class HGiftPackGroupFailBundleUILogic : HGameUILogicBase
 
     private void CheckContent(int passTime)
     {
+        // The reward slots shown, left column then right, are played in that order.
+        for (int i = 0; i < _model.left.transform.childCount; i++)
+        {
+            AddAnimator(_model.left.transform.GetChild(i));
+        }
+        for (int i = 0; i < _model.right.transform.childCount; i++)
+        {
+            AddAnimator(_model.right.transform.GetChild(i));
+        }
         StartPlayAnim();
         if (_TerverIndex > 0)
         {
