@@ -12,7 +12,12 @@ public class PostEffectManager:Singleton<PostEffectManager>
     {
         // Throws KeyNotFoundException for a type with no registered view.
         PostEffectViewBase view = GetEffect(effectType);
-        // One shared view per type, so each call replaces the data it holds.
+        // One shared view per type, so each call replaces the data it holds. A callback given here is
+        // the one the effect's end runs.
+        if (callback != null)
+        {
+            effectData.callback = callback;
+        }
         view.SetData(effectData);
         if(effectData.isOpen)
         {

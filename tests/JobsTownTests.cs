@@ -139,6 +139,15 @@ public class JobsTownTests
 		Assert.DoesNotContain("[error]",output);
 	}
 
+	/// <summary>The story's cross effect, closed, runs the completion callback its caller gives.</summary>
+	[Fact]
+	public void TheStorysCrossEffectRunsTheCallbackGivenWhenItCloses()
+	{
+		bool done=false;
+		Singleton<PostEffectManager>.Instance.PlayEffect(PostEffectType.CrossAnimator,new PostEffectData(new GameObject("camera"),false),()=>done=true);
+		Assert.True(done);
+	}
+
 	/// <summary>The DLC button shows the DLC area's check point, its three skins; buying it asks the server (offline: the net error).</summary>
 	[Fact]
 	public void TheDlcButtonShowsTheCheckPointAndItsPurchaseNeedsTheServer()
