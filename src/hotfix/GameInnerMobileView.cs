@@ -139,12 +139,13 @@ namespace hotfix
 
 		private void InitMobileBox(GMapLevelConfig levelConfig)
 		{
-			// Every child under the box root is removed before the early returns below. A level
-			// that is not DOUDIZHU therefore ends up with no boxes.
+			// Every child under the box root, and the box list, is removed before the early returns
+			// below. A level that is not DOUDIZHU therefore ends up with no boxes.
 			for (int i = _element.mobile_BoxRoot.transform.childCount - 1; i >= 0; i --)
 			{
 				GameObject.Destroy(_element.mobile_BoxRoot.transform.GetChild(i).gameObject);
 			}
+			DestroyMobileBox();
 
 			if (levelConfig.useType != MapLevelFunctionConfigType.DOUDIZHU)
 			{
@@ -157,7 +158,6 @@ namespace hotfix
 				return;
 			}
 
-			DestroyMobileBox();
 			_mobileBoxs = new List<MobileBoxItemData>();
 			float boxRothWidth = _element.mobile_BoxRoot.transform.sizeDelta.x;
 			int boxCount = GetBoxCount(challengeConfig);
