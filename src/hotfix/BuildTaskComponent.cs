@@ -104,7 +104,7 @@ namespace hotfix
 
         private void FunctionClick()
         {
-            HGameUI.functionGroupTaskInMap.Open(false, false, config, buildItem);
+            HGameUI.functionGroupTaskInMap.Open(false, false, Singleton<DlcControl>.Instance.isInDlc ? (object)dlcConfig : config, buildItem);
         }
     }
 }
