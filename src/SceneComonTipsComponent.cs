@@ -36,6 +36,7 @@ public class SceneComonTipsComponent : SceneTipsComponent
 			return;
 		}
 		m_tipsDic[id].Destory();
+		currentDatas.Remove(m_tipsDic[id]);
 		m_tipsDic.Remove(id);
 	}
 
