@@ -194,4 +194,24 @@ public class UIScreenTests
 			Host.runFrames(1,1f/30f);
 		}
 	}
+
+	/// <summary>
+	/// A bar split into one segment per threshold (the dream florist's has one, at 10 points) fills its last segment
+	/// in part: 1 point fills a tenth, and 350 of thresholds 100 to 400 fill 350 of 400.
+	/// </summary>
+	[Fact]
+	public void ASegmentedBarFillsItsLastSegmentInPart()
+	{
+		UnityEngine.UI.Slider slider=new GameObject("bar",typeof(RectTransform)).AddComponent<UnityEngine.UI.Slider>();
+		slider.fillRect=new GameObject("fill",typeof(RectTransform)).GetComponent<RectTransform>();
+		slider.fillRect.sizeDelta=new Vector2(400,20);
+		hotfix.ProgressCommonComponent bar=new hotfix.ProgressCommonComponent(slider);
+
+		bar.Init(new[]{10});
+		bar.SetProgress(1);
+		Assert.Equal(0.1f,slider.value,3);
+
+		bar.Init(new[]{100,200,300,400});
+		Assert.Equal(350f,bar.CalculateProgressWidth(350),3);
+	}
 }

@@ -164,8 +164,8 @@ namespace hotfix
             }
 
             float progress = 0;
-            // Passing the second-to-last threshold already fills the whole bar.
-            if (index >= _scores.Length - 1)
+            // Only passing the last threshold fills the whole bar.
+            if (index >= _scores.Length)
             {
                 progress = _progressWidth;
             }
@@ -181,7 +181,7 @@ namespace hotfix
 
                 // Example: scores {100,200,300,400}, width 400, segments of 100. Score 150 gives
                 // index 1 and 100 + 100/100*50 = 150. Score 200 gives 200. Score 350 gives index 3
-                // and a full bar. Negative scores clamp to 0.
+                // and 300 + 100/100*50 = 350. Negative scores clamp to 0.
                 float secondWidth = everyOnWidth/ (cureEndScore - lastScore) * (cureScore - lastScore);
                 progress = MathUtils.clamp(firstWidth + secondWidth, 0, _progressWidth);
             }
