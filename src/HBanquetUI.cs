@@ -836,7 +836,9 @@ public class HBanquetUI : HGameUIBase
     {
         _modelCamera = _modelCameraRoom.transform.Find("Camera").GetComponent<Camera>();
         var rect = _model.hero.transform.rect;
-        // The texture matches the hero RawImage's rect size.
+        // The texture matches the hero RawImage's rect size. The one taken on an earlier enter is
+        // released first.
+        RenderTexture.ReleaseTemporary(_renderTexture);
         _renderTexture = RenderTexture.GetTemporary((int)rect.width, (int)rect.height, 1,
             RenderTextureFormat.ARGB32, RenderTextureReadWrite.Default);
         _modelCamera.targetTexture = _renderTexture;
