@@ -30,7 +30,7 @@ public class WinPopWelcomeBack : WinPopBase
 					}
 
 				}, () => {
-					return HGameUI.welcomBack.isShow || HGameUI.awesomeItem.isShow;
+					return !HGameUI.welcomBack.isShow && !HGameUI.awesomeItem.isShow;
 				});
 			}
 		}

@@ -132,16 +132,18 @@ public class JobsMailCommunityTests
 
 	/// <summary>
 	/// A returning player's data from the server (a return reward waiting, past the tutorial's first steps) pops
-	/// the welcome-back letter after the day's other pop-ups, showing the reward.
+	/// the welcome-back letter after the day's other pop-ups, showing the reward; the hall's pop sequence waits
+	/// while the letter is open.
 	/// </summary>
 	[Fact]
 	public void AReturningPlayersDataFromTheServerPopsTheWelcomeBackLetterWithItsReward()
 	{
 		string output=run(folder(),"script","wait 10\nclick bottom_Button\nwait 60\n!online\n!returning\nwait 1800\nclick notifyUI(Clone)/Button_close\nwait 200\n"
-			+"click signInUI(Clone)/Button_close\nwait 30\nscreens\nlook welcomBack\n");
+			+"click signInUI(Clone)/Button_close\nwait 30\nscreens\nlook welcomBack\nwait 30\n!pops\n");
 
 		Assert.Matches("screens: .*welcomBack",output);
 		Assert.Contains("welcomBackUI(Clone)/sScrollView_item/g0/itemCommon2/downText text=\"x100\"",output);
+		Assert.Contains("pops waiting: True",output);
 		Assert.DoesNotContain("errors:",output);
 	}
 
@@ -393,6 +395,12 @@ public static class JobsMailCommunityRun
 		ShineEngine.BytesWriteStream w=new ShineEngine.BytesWriteStream();
 		w.writeDataFullNotNull(data);
 		part.setData(new ShineEngine.BytesReadStream(w.getByteArray()).readDataFullNotNull());
+	}
+
+	/// <summary>Whether the hall's pop sequence (HScenePart's switch actions) still waits on a pop, as printed.</summary>
+	static void pops(string args)
+	{
+		_output.WriteLine("pops waiting: "+HGameC.player.hscene.hasSwitchAction());
 	}
 
 	/// <summary>A returning player's data as the server sends it: past the tutorial's first steps, a return reward (config 1) waiting.</summary>
