@@ -27,6 +27,11 @@ public class HLoadSceneUI:HGameUIBase
     {
         base.onEnter();
         
+        // Reset for every show, so a previous hideLoad does not block opening this curtain or
+        // hiding this screen.
+        isDelayOpen = false;
+        isOutOpen = false;
+
         // With no spine path there is no curtain: the callback runs at once and touch is never
         // disabled here.
         if(string.IsNullOrWhiteSpace(_spinePath))
@@ -34,10 +39,6 @@ public class HLoadSceneUI:HGameUIBase
             executeShowCallBack();
             return;
         }
-
-        // Reset for every show, so a previous hideLoad does not block opening this curtain.
-        isDelayOpen = false;
-        isOutOpen = false;
 
         float scale;
         float designRatio = ConstData.BASE_WIDTH / ConstData.BASE_HEIGHT;

@@ -214,4 +214,46 @@ public class UIScreenTests
 		bar.Init(new[]{100,200,300,400});
 		Assert.Equal(350f,bar.CalculateProgressWidth(350),3);
 	}
+
+	/// <summary>
+	/// The loading screen shown with a curtain and hidden, then shown for a loading type whose row has no spine (no
+	/// curtain): hideLoad hides it again.
+	/// </summary>
+	[Fact]
+	public void TheLoadingScreenWithoutACurtainHidesAfterOneWithACurtain()
+	{
+		start();
+		HLoadSceneUI ui=HGameUI.loadScene;
+		HConfigReadData data=(HConfigReadData)GameC.factory.createConfigReadData();
+		GLoadSpineConfig plain=new GLoadSpineConfig();
+		plain.id=99;
+		plain.spinePath="";
+		data.gLoadSpineDic=new IntObjectMap<GLoadSpineConfig>();
+		data.gLoadSpineDic.put(99,plain);
+		data.addToConfigOne(ConfigType.LoadSpine);
+		//the touch control the curtain turns off, as GameMainControl.init makes it
+		GTouchControl touch=GGameC.touch;
+		GGameC.touch=GameC.factory.createTouchControl();
+
+		try
+		{
+			ui.showLoad(3);
+			Host.runFrames(60,1f/30f);
+			ui.hideLoad();
+			Host.runFrames(120,1f/30f);
+			Assert.False(ui.isShow);
+
+			ui.showLoad(99);
+			Host.runFrames(2,1f/30f);
+			ui.hideLoad();
+			Host.runFrames(120,1f/30f);
+			Assert.False(ui.isShow);
+		}
+		finally
+		{
+			ui.hide();
+			Host.runFrames(1,1f/30f);
+			GGameC.touch=touch;
+		}
+	}
 }
