@@ -142,19 +142,42 @@ public class HGameStartAnimationUI : HGameUIBase
 		_model.Spine.skeleton.color = Color.white;
 		TweenMaskAlpha();
 		// The skeleton data loads asynchronously while the slide-in tween already runs. The
-		// animation is set only when the tween completes.
+		// animation is set once both the load and the tween have completed, by whichever ends last.
+		var loaded = false;
+		System.Action playAnimation = null;
 		LoadControl.loadOne(animationConfig.spinePath, () =>
 		{
 			_model.Spine.skeleton.skeletonDataAsset = LoadControl.getResource(animationConfig.spinePath) as SkeletonDataAsset;
 			_model.Spine.skeleton.Initialize(true);
+			loaded = true;
+			// A load that ends after the slide-in plays the animation, unless a mask click has
+			// already ended the start animation.
+			if (_stepType == AnimationStepType.GameStartAnimation)
+			{
+				playAnimation?.Invoke();
+			}
 		});
 		var animationName = animationConfig.animationName;
 		var endPos = animationConfig.endPosition;
 		_model.Spine.transform.DOAnchorPos(new Vector2(_positionX, endPos), _enterTime).onComplete = () =>
 		{
-			GMainC.audio.playSoundByID(127, true);
-			_model.Spine.skeleton.AnimationState.SetAnimation(0, animationName, false)
-				.Complete += _ => { ExitGameStartAnimation(); };
+			playAnimation = () =>
+			{
+				GMainC.audio.playSoundByID(127, true);
+				_model.Spine.skeleton.AnimationState.SetAnimation(0, animationName, false)
+					.Complete += _ =>
+				{
+					// A mask click during the animation has already run the exit.
+					if (_stepType == AnimationStepType.GameStartAnimation)
+					{
+						ExitGameStartAnimation();
+					}
+				};
+			};
+			if (loaded)
+			{
+				playAnimation();
+			}
 		};
 		setTimeOut(() =>
 		{
@@ -171,6 +194,7 @@ public class HGameStartAnimationUI : HGameUIBase
 	{
 		var controller = HGameC.card.GetCardSceneBase();
 		controller.GameStartPlayDone();
+		_stepType = AnimationStepType.None;
 		_canClickMask = false;
 		var alpha = _maskAlpha;
 		DOTween.To(() => alpha, x => alpha = x, 0, _exitTime)

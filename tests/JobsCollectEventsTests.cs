@@ -323,6 +323,8 @@ public static class JobsCollectEventsRun
 				response(line.Substring(6).Split(' '));
 			else if(line.StartsWith("entry "))
 				BoardGamesRun.entry(output,line.Substring(6));
+			else if(line=="!mask")
+				output.WriteLine("mask alpha: "+((UIModel_gameStartAnimationUI)HGameUI.gameStartAnimation.getSModel()).Image_mask.image.color.a.ToString("0.00"));
 			else if(line.StartsWith("!add "))
 			{
 				string[] args=line.Substring(5).Split(' ');

@@ -7,20 +7,20 @@ public class JobsHallActivityDataTests
 {
 	/// <summary>
 	/// The level's start animation: with the activity box joined (the server's box data at login), level 1 from the hall
-	/// opens with the box's start animation (GameStartAnimation 1, function 921) over the level; a tap on it ends it and
-	/// the level is played and won by taps on its cards.
+	/// opens with the box's start animation (GameStartAnimation 1, function 921) over the level; a tap on it as it ends
+	/// leaves its mask fading out, and the level is played and won by taps on its cards.
 	/// </summary>
 	[Fact]
 	public void TheActivityBoxsStartAnimationPlaysOverLevelOne()
 	{
 		string dir=Path.Combine(Path.GetTempPath(),"JobsHallActivityDataTests-"+Guid.NewGuid().ToString("N"));
 		string[] re=JobsBoardGamesTests.start(dir,"wait 10\nclick bottom_Button\nwait 60\n!online\n"+JobsCollectEventsTests.activityBox+"wait 1340\n"
-			+"click Level_root_Button_play\nwait 30\nclick root_Button_play\nwait 180\nscreens\nlook gameStartAnimation\nclick Button_mask\nwait 60\nscreens\n"
+			+"click Level_root_Button_play\nwait 30\nclick root_Button_play\nwait 180\nscreens\nlook gameStartAnimation\nclick Button_mask\nwait 1\n!mask\nwait 59\nscreens\n"
 			+"click Desktop/2\nwait 30\nclick Desktop/1\nwait 30\nclick Desktop/3\nwait 300\nscreens\n","JobsCollectEventsRun");
 
 		Assert.Equal("",re[1]);
 		Assert.Contains("tapped UIRoot/enterLevelUI(Clone)/root_Button_play\nscreens: gameInner trophyTips buildSpeak sceneTips gameStartAnimation gameInnerActivityBox commonColumn",re[0]);
-		Assert.Contains("tapped UIRoot/gameStartAnimationUI(Clone)/Button_mask\nscreens: gameInner trophyTips buildSpeak sceneTips gameInnerActivityBox commonColumn",re[0]);
+		Assert.Contains("tapped UIRoot/gameStartAnimationUI(Clone)/Button_mask\nmask alpha: 0.00\nscreens: gameInner trophyTips buildSpeak sceneTips gameInnerActivityBox commonColumn",re[0]);
 		Assert.Matches("tapped cardScene/Card/CardRoot\\(Clone\\)/Desktop/3\nscreens: .*endGame",re[0]);
 	}
 
