@@ -97,8 +97,8 @@ public class BuildingEventSystem : Singleton<BuildingEventSystem>
         if (buildItem == null)
             return false;
         buildItem.Click(go);
-        // isRrag is cleared only here, by a tap that hits an entity. Until then OnTouchUp ignores
-        // every touch-up.
+        // isRrag is also cleared here, by a tap that hits an entity, and by the touch-up that ends
+        // the drag.
         isRrag = false;
         return true;
     }
@@ -155,8 +155,8 @@ public class BuildingEventSystem : Singleton<BuildingEventSystem>
     /// <returns>是否因为touch 导致的start drag 事件</returns>
     public bool StartDrag(Gesture gesture)
     {
-        // Set before the edit-mode checks, so any drag, even outside edit mode, suppresses later
-        // touch-ups.
+        // Set before the edit-mode checks, so any drag, even outside edit mode, suppresses the
+        // touch-up that ends it.
         isRrag = true;
         m_dragObj = null;
 
@@ -208,6 +208,9 @@ public class BuildingEventSystem : Singleton<BuildingEventSystem>
     {
         m_currentScreenPosition = gesture.position;
         GameObject pickObj = gesture.pickedObject;
+        // Only the touch-up that ends a drag is ignored; the next touch starts without the flag.
+        var isDragUp = isRrag;
+        isRrag = false;
 
         if (pickObj == null)
             return false;
@@ -215,7 +218,7 @@ public class BuildingEventSystem : Singleton<BuildingEventSystem>
         var buildItem = GetClickBuildItem(pickObj, out go);
         if (buildItem == null)
             return false;
-        if (isRrag)
+        if (isDragUp)
             return false;
         buildItem.OnTouchUp(go);
         return true;

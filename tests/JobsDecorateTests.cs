@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using HedgehogTeam.EasyTouch;
+using UnityEngine;
 using Xunit;
 
 /// <summary>Decorate: a start in a context of its own, its saves in a folder of its own.</summary>
@@ -30,5 +32,46 @@ public class JobsDecorateTests
 		Assert.Contains("decorateUI(Clone)/Text_beautification text=\"1\"",re[0]);
 		Assert.Contains("decorateShopUI(Clone)/sScroll/g1/text_used text=\"1/1\"",re[0]);
 		Assert.Equal("",re[1]);
+	}
+
+	/// <summary>
+	/// The hall's touches on its items (a decorate item takes a touch-up to be chosen in edit mode): after a drag of the
+	/// view that starts and ends on an item, the touch-up that ends the drag is not the item's, but the next touch-up on
+	/// it is.
+	/// </summary>
+	[Fact]
+	public void AfterADragTheNextTouchUpOnAnItemReachesIt()
+	{
+		Boot.start();
+		TouchedItem item=new TouchedItem();
+		BuildingEventSystem events=Singleton<BuildingEventSystem>.Instance;
+		events.AddBuildEntity(item);
+
+		try
+		{
+			Gesture onItem=new Gesture{pickedObject=item.obj};
+			events.StartDrag(onItem);
+			Assert.False(events.OnTouchUp(onItem));
+			Assert.True(events.OnTouchUp(onItem));
+			Assert.Equal(1,item.touchUps);
+		}
+		finally
+		{
+			events.DeleteBuildEntity(item);
+		}
+	}
+
+	/// <summary>An item of the hall that counts the touch-ups it is given.</summary>
+	class TouchedItem:IBuildingEvent
+	{
+		public GameObject obj=new GameObject("item");
+		public int touchUps;
+
+		public GameObject GetCurrentObject(){return obj;}
+		public void Click(GameObject collider){}
+		public void DoubleClick(GameObject collider){}
+		public void StartLongClick(GameObject collider){}
+		public void EndLongClick(GameObject collider){}
+		public void OnTouchUp(GameObject collider){touchUps++;}
 	}
 }
